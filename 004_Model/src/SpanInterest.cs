@@ -1,0 +1,14 @@
+namespace Model
+{
+    /// <summary>
+    /// Outside this enum the first member is written SpanInterest.SpanInterest. It is 0, which
+    /// makes it the default.
+    /// </summary>
+    public enum SpanInterest
+    {
+        SpanInterest,
+        CompeteWork,
+        ArbitrageInt,
+        SpanIntScheduler
+    }
+}

@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using Core;
+
+namespace SelleZaDll.Apex.SelleZa.Dll
+{
+    public sealed partial class ClsMangementDashbord : SpanCalculate
+    {
+        private void ExportDashboardReport(string strCondition)
+        {
+            char[] separators = CharArrays.Create(BlobReader.ReadInt32(20832));
+            separators[BlobReader.ReadInt32(20836)] = (char)BlobReader.ReadInt32(20840);
+            string[] strArray = StaticHolder30.Split(strCondition, separators);
+            DataTable objtable = TableFactory.Create();
+            try
+            {
+                statusMessage = "";
+
+                string sbComponent = "";
+
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700004), (object)TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20844)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700168), (object)TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20848)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(694949));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(695000), (object)TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20852)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700318));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700448));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700636));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(695553));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(695707));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700778));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700950));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701144));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(695927));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(696087));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(696214));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(696346));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701269));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701399));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701531));
+                sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText1, ResourceStrings.Get(28873), ResourceStrings.Get(282526)));
+                sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText2, ResourceStrings.Get(77725), ResourceStrings.Get(282465)));
+                sbComponent = StaticHolder18.Concat(sbComponent, additionalCondition);
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696762), strArray[BlobReader.ReadInt32(20856)]));
+
+                bool flag = (Core.StringComparer.Compare(TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20860)]), "", BlobReader.ReadInt32(20864) != 0) == BlobReader.ReadInt32(20868) ? 1 : 0) == BlobReader.ReadInt32(20872);
+                if (flag)
+                {
+                    sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696910), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20876)])));
+                }
+
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701667));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(260326));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701799));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(697269));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(697421));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(697538));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701924));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700950));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702092));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(697750));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(697904));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(698027));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(698154));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(698286));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(698422));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702226));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702351));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702478));
+                sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText1, ResourceStrings.Get(28873), ResourceStrings.Get(312245)));
+                sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText2, ResourceStrings.Get(77725), ResourceStrings.Get(155229)));
+                sbComponent = StaticHolder18.Concat(sbComponent, additionalCondition);
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(698907), strArray[BlobReader.ReadInt32(20880)]));
+
+                flag = (Core.StringComparer.Compare(TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20884)]), "", BlobReader.ReadInt32(20888) != 0) == BlobReader.ReadInt32(20892) ? 1 : 0) == BlobReader.ReadInt32(20896);
+                if (flag)
+                {
+                    sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699051), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20900)])));
+                }
+
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702610));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699270));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699307));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702737));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699427));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699476));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702782), (object)TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20904)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702903), (object)TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20908)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699743), (object)TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20912)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699830));
+
+                QueryText = DataRowQueries.BuildQuery(ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);
+                object objresult = StaticHolder99.Unwrap(RowValueReader.Read(sbComponent, QueryText));
+
+                object output = objresult;
+                string getReturnVal = ResourceStrings.Get(528419);
+                object[] obj = ObjectArrays.Create(BlobReader.ReadInt32(20916));
+                obj[BlobReader.ReadInt32(20920)] = objtable;
+                bool[] argsarr = BoolArrays.Create(BlobReader.ReadInt32(20924));
+                argsarr[BlobReader.ReadInt32(20928)] = BlobReader.ReadInt32(20932) != 0;
+                object returnVal = StaticHolder11.LateCall(output, null, getReturnVal, obj, null, null, argsarr, BlobReader.ReadInt32(20936) != 0);
+                if (argsarr[BlobReader.ReadInt32(20940)])
+                {
+                    objtable = TableConverter.ToDataTable(StaticHolder120.ChangeType(StaticHolder99.Unwrap(obj[BlobReader.ReadInt32(20944)]), ValueFormatter.Format(ContextProvider.GetHandle())));
+                }
+
+                string strVal2 = TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20948)]);
+                if (Core.StringComparer.Compare(strVal2, ResourceStrings.Get(577), BlobReader.ReadInt32(20952) != 0) == BlobReader.ReadInt32(20956))
+                {
+                    dashboardTable1 = objtable;
+                }
+                else if (Core.StringComparer.Compare(strVal2, ResourceStrings.Get(570), BlobReader.ReadInt32(20960) != 0) == BlobReader.ReadInt32(20964))
+                {
+                    dashboardTable2 = objtable;
+                }
+                else if (Core.StringComparer.Compare(strVal2, ResourceStrings.Get(593), BlobReader.ReadInt32(20968) != 0) == BlobReader.ReadInt32(20972))
+                {
+                    dashboardTable3 = objtable;
+                }
+                else if (Core.StringComparer.Compare(strVal2, ResourceStrings.Get(602), BlobReader.ReadInt32(20976) != 0) == BlobReader.ReadInt32(20980))
+                {
+                    dashboardTable4 = objtable;
+                }
+                else if (Core.StringComparer.Compare(strVal2, ResourceStrings.Get(609), BlobReader.ReadInt32(20984) != 0) == BlobReader.ReadInt32(20988))
+                {
+                    dashboardTable5 = objtable;
+                }
+                else if (Core.StringComparer.Compare(strVal2, ResourceStrings.Get(584), BlobReader.ReadInt32(20992) != 0) == BlobReader.ReadInt32(20996))
+                {
+                    dashboardTable6 = objtable;
+                }
+                else if (Core.StringComparer.Compare(strVal2, ResourceStrings.Get(618), BlobReader.ReadInt32(21000) != 0) == BlobReader.ReadInt32(21004))
+                {
+                    dashboardTable7 = objtable;
+                }
+                else if (Core.StringComparer.Compare(strVal2, ResourceStrings.Get(531338), BlobReader.ReadInt32(21008) != 0) == BlobReader.ReadInt32(21012))
+                {
+                    dashboardTable8 = objtable;
+                }
+                else if (Core.StringComparer.Compare(strVal2, ResourceStrings.Get(531347), BlobReader.ReadInt32(21016) != 0) == BlobReader.ReadInt32(21020))
+                {
+                    dashboardTable9 = objtable;
+                }
+                else if (Core.StringComparer.Compare(strVal2, ResourceStrings.Get(531356), BlobReader.ReadInt32(21024) != 0) == BlobReader.ReadInt32(21028))
+                {
+                    dashboardTable10 = objtable;
+                }
+                else if (Core.StringComparer.Compare(strVal2, "", BlobReader.ReadInt32(21032) != 0) == BlobReader.ReadInt32(21036))
+                {
+                    dashboardTable11 = objtable;
+                }
+            }
+            catch (Exception ex)
+            {
+                Exception exc = ex;
+                StaticHolder89.SetError(ex);
+                statusMessage = StaticHolder18.Concat(ResourceStrings.Get(703024), ErrorFormatter.Format(exc));
+                StaticHolder47.ClearError();
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace WELVAVEX.AppControls
+{
+    internal class IBaseControl
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using Oracle.ManagedDataAccess.Client;
+using Oracle.ManagedDataAccess.Types;
+
+namespace cashandjournal
+{
+    public partial class cashjournal
+    {
+        public cashjournal()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace BriroRex.BLL.Authentication
+{
+    internal class AssemblyInfoAttribute : Attribute
+    {
+        public AssemblyInfoAttribute(string str)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace BriroRex.DAL
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class Class1
+    {
+    }
+}

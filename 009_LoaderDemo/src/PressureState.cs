@@ -1,0 +1,6 @@
+namespace LoaderDemo {
+
+    public enum PressureState {
+        Low, Normal, High, Undefined
+    }
+}

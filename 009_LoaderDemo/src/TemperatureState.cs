@@ -1,0 +1,5 @@
+namespace LoaderDemo {
+    public enum TemperatureState {
+        Low, High
+    }
+}
