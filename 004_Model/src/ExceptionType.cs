@@ -20,6 +20,16 @@ namespace Model
         /// Message
         /// </summary>
         Message,
-        Custom
+        Custom,
+        BusinessRuleException,
+        DeadlockException,
+        Error,
+        Exception,
+        InformationException,
+        PopupException,
+        ProgrammerError,
+        SaftyNetException,
+        SignalException,
+        SqlError,
     }
 }

@@ -6,7 +6,7 @@ namespace Model
     /// Tags come from the alphabetical order of public property names: ClientCode 1, ClientName 2,
     /// InternalCode 3. Renaming a property changes its tag and breaks data saved earlier.
     /// </summary>
-    [ProtoContract(ImplicitFields = ImplicitFields.PublicProperties)]
+    [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
     public class ClientListEntity : ModelBase<ClientListEntity>
     {
 
@@ -38,7 +38,7 @@ namespace Model
     /// Ordinal sorting puts the upper-case names first, so CLDPID, IsDefault and IsPowerOfAttorney
     /// come ahead of dpcode, dpid and oowncode. Any rename reshuffles the tags.
     /// </summary>
-    [ProtoContract(ImplicitFields = ImplicitFields.PublicProperties)]
+    [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
     public class DPEntity : ModelBase<DPEntity>
     {
         /// <summary>
@@ -98,7 +98,7 @@ namespace Model
     /// Display names here are metadata only and play no part in protobuf tag numbering, which still
     /// follows the upper-case property names alphabetically.
     /// </summary>
-    [ProtoContract(ImplicitFields = ImplicitFields.PublicProperties)]
+    [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
     public class DeliveryRequestFormula : ModelBase<DeliveryRequestFormula>
     {
         private string _CCLIENTCODE;
@@ -186,7 +186,7 @@ namespace Model
     /// Tags follow the public property names, not the field names, so renaming BankCode or IFSCCode
     /// changes the wire format even though _CBANKCODE and _CIFSCODE stay the same.
     /// </summary>
-    [ProtoContract(ImplicitFields = ImplicitFields.PublicProperties)]
+    [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
     public class PayClientBank : ModelBase<PayClientBank>
     {
         private string _ClientCode;

@@ -9,6 +9,12 @@ namespace Model
         SpanInterest,
         CompeteWork,
         ArbitrageInt,
-        SpanIntScheduler
+        SpanIntScheduler,
+        AutoScheduler,
+        CashSegment,
+        DelayedPayment,
+        Ledgerwise,
+        Rook,
+        WorkingDetails,
     }
 }

@@ -1,8 +1,6 @@
 namespace Model
 {
-    using Utility;
     using ProtoBuf;
-    using static Utility.GeneralEnum;
 using System;
     
 

@@ -6,7 +6,7 @@ namespace Model
     /// tag 1, NINT17 tag 2, then Str1, Str10 through Str15, Str2 through Str9. Renaming, adding or
     /// removing a property shifts the tags and breaks reading of data written before the change.
     /// </summary>
-    [ProtoContract(ImplicitFields = ImplicitFields.PublicProperties)]
+    [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
     public class tblld
     {
         /// <summary>

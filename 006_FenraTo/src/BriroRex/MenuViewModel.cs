@@ -227,7 +227,7 @@ namespace BriroRex
             IExpiryRates = _CommandGenerator.GetCommand<FenraTo.DayToDay.NoDelivery.NoDeliveryMarking>("IExpiryRates", "DayToDay75");
             // ClientSpanMargin serves three commands. Here it is the scripwise view with a key,
             // while ISpanMarginC and ISpanMarginS pass an empty key.
-            ICustodian = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.ClientSpanMargin>("ICustodian", FormTypeName.Scripwise, "brDematStock2710");
+            ICustodian = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.ClientSpanMargin>("ICustodian", FormTypeName.ScripWise, "brDematStock2710");
             IDeliveryRequest = _CommandGenerator.GetCommand<FenraTo.DayToDay.DeliveryRequest>("IDeliveryRequest");
             IReceiptRequest = _CommandGenerator.GetCommand<FenraTo.DayToDay.ReceiptRequest>("IReceiptRequest");
             IProfileRequest = _CommandGenerator.GetCommand<FenraTo.DayToDay.ProfileChange.ProfileChange>("IProfileRequest");
@@ -252,7 +252,7 @@ namespace BriroRex
             INetPossitionCumulativeC = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition.CashSegCumulative>("INetPossitionCumulativeC", "glnocade235");
             INetPossitionDetailsC = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition.CashSegCumulative>("INetPossitionDetailsC", "glnocade237");
             IGlobalTrans = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition.CashSegCumulative>("IGlobalTrans", "Cglobal229");
-            ISpanMarginC = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.ClientSpanMargin>("ISpanMarginC", FormTypeName.Clientwise, string.Empty);
+            ISpanMarginC = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.ClientSpanMargin>("ISpanMarginC", FormTypeName.ClientWise, string.Empty);
             IShortage = _CommandGenerator.GetCommand<FenraTo.QueryData.SettlementwiseDetails.ShortageDeliveryScreen>("IShortage");
             IFinancialStauts = _CommandGenerator.GetCommand<FenraTo.MainReports.TrialBalance>("IFinancialStauts", "FinancialS200");
             ICollateralInformation = _CommandGenerator.GetCommand<FenraTo.MainReport.CollateralRegister.CashEquivalents>("ICollateralInformation", "brcoleqca526");
@@ -260,15 +260,15 @@ namespace BriroRex
             IDPCharges = _CommandGenerator.GetCommand<FenraTo.DayToDay.HoldingTransactionCharges.BeneficaryCharges>("IDPCharges", "HoldingTra1629");
             IFinancialStatement = _CommandGenerator.GetCommand<FenraTo.MainReports.FinanceScreen>("IFinancialStatement");
             // UltimateDeliveryStatus opens clientwise here and scripwise for IUltimateDeliveryS.
-            IUltimateDeliveryC = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.UltimateDeliveryStatus>("IUltimateDeliveryC", FormTypeName.Clientwise);
+            IUltimateDeliveryC = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.UltimateDeliveryStatus>("IUltimateDeliveryC", FormTypeName.ClientWise);
             IClientTransaction = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.Transactions.TransactionsScreen>("IClientTransaction", "brClientWise203");
             IClNotionalProfitLoss = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss.NotionalProfitLossDerScreen>("IClNotionalProfitLoss", "brClientWise211");
             IClDervBillBrkUp = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition.CashSegCumulative>("IClDervBillBrkUp", "glnocade2594");
             INetPossitionExpiryS = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition.CashSegCumulative>("INetPossitionExpiryS", "scnofo283");
             INetPossitionCumulativeS = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition.CashSegCumulative>("INetPossitionCumulativeS", "scnofo281");
             INetPossitionDetailsS = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition.CashSegCumulative>("INetPossitionDetailsS", "scnofo285");
-            ISpanMarginS = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.ClientSpanMargin>("ISpanMarginS", FormTypeName.Scripwise, string.Empty);
-            IUltimateDeliveryS = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.UltimateDeliveryStatus>("IUltimateDeliveryS", FormTypeName.Scripwise);
+            ISpanMarginS = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.ClientSpanMargin>("ISpanMarginS", FormTypeName.ScripWise, string.Empty);
+            IUltimateDeliveryS = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.UltimateDeliveryStatus>("IUltimateDeliveryS", FormTypeName.ScripWise);
             // Dashboard commands choose their content by DashboardType. UnderlyingDashBoard and
             // BranchManagerDashBoard each serve more than one entry.
             IlmrUnderlyingDashboard = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.UnderlyingDashBoard>("IlmrUnderlyingDashboard", DashboardType.DerUnderlyingCategoryWo);

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using Model;
+using Xunit;
+
+namespace Model.Tests
+{
+    public class ModelTests
+    {
+        [Fact]
+        public void ServerSerialisation_ReadsBackTheWholeModelList()
+        {
+            var rows = new List<ClientListEntity>
+            {
+                new ClientListEntity { ClientCode = "A001", ClientName = "First Client", InternalCode = "7" },
+                new ClientListEntity { ClientCode = "B002", ClientName = "Second Client" },
+            };
+            var stream = new MemoryStream();
+            ServerSerialisation.Serialize(stream, rows);
+            stream.Position = 0;
+
+            var back = ServerSerialisation.DeSerialize<List<ClientListEntity>>(stream);
+
+            Assert.Equal(2, back.Count);
+            Assert.Equal("A001", back[0].ClientCode);
+            Assert.Equal("First Client", back[0].ClientName);
+            Assert.Equal("7", back[0].InternalCode);
+            Assert.Equal("B002", back[1].ClientCode);
+            Assert.Null(back[1].InternalCode);
+        }
+
+        [Fact]
+        public void SetValue_RaisesThePropertyNameOnlyForANewValue()
+        {
+            var row = new ClientListEntity { ClientCode = "A001" };
+            var raised = new List<string>();
+            row.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+
+            row.ClientCode = "A001";
+            Assert.Empty(raised);
+
+            row.ClientCode = "A002";
+            Assert.Equal(new[] { "ClientCode" }, raised);
+        }
+
+        [Fact]
+        public void CancelEdit_RestoresTheValuesOfBeginEdit_EndEditKeepsThem()
+        {
+            var row = new ClientListEntity { ClientCode = "A001", ClientName = "Old" };
+            row.BeginEdit();
+            row.ClientName = "New";
+            row.CancelEdit();
+            Assert.Equal("Old", row.ClientName);
+
+            row.BeginEdit();
+            row.ClientName = "Kept";
+            row.EndEdit();
+            row.CancelEdit();
+            Assert.Equal("Kept", row.ClientName);
+        }
+    }
+}
