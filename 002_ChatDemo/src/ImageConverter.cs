@@ -26,7 +26,10 @@ namespace ChatDemo
                     byte[] data = value as byte[];
                     using (MemoryStream ms = new MemoryStream(data, 0, data.Length))
                     {
-                        img.SetSource(ms);
+                        img.BeginInit();
+                        img.CacheOption = BitmapCacheOption.OnLoad;
+                        img.StreamSource = ms;
+                        img.EndInit();
                     }
                 }
 
@@ -59,7 +62,8 @@ namespace ChatDemo
         /// </summary>
         public static byte[] ToByteArray(WriteableBitmap bmp)
         {
-            int[] p = bmp.Pixels;
+            int[] p = new int[bmp.PixelWidth * bmp.PixelHeight];
+            new FormatConvertedBitmap(bmp, System.Windows.Media.PixelFormats.Pbgra32, null, 0).CopyPixels(p, bmp.PixelWidth * 4, 0);
             // Each pixel is a 32-bit premultiplied ARGB int, so a 24x24 bitmap gives 576 ints and
             // 2304 bytes. Byte order within a pixel follows the machine's endianness.
             int len = p.Length * 4;

@@ -20,6 +20,7 @@ namespace Model
         public bool tlOleclass { get; set; }
         public bool isCommodityFirm { get; set; }
         public bool IgnoreDecimal { get; set; }
+        public string VersionNo { get; set; }
         public string FromEmailAddress { get; set; }
         public string FromEmailDisplayName { get; set; }
         public string CompanyAddress1 { get; set; }

@@ -2,9 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows;
 
 namespace LoaderDemo
@@ -156,7 +158,7 @@ namespace LoaderDemo
 
                 var line = frame.GetFileLineNumber();
 
-                MessageBox.Show( "Line No. " + Convert.ToString( line ) + " - " + vException.Message );
+                ShowMessage( "Line No. " + Convert.ToString( line ) + " - " + vException.Message );
             }
         }
         #endregion
@@ -179,13 +181,13 @@ namespace LoaderDemo
 
             try
             {
-                string vFilePath = vZipFilePath + "\\" + vZipFileName;
+                string vFilePath = Path.Combine( vZipFilePath, vZipFileName );
 
                 //Check Zip Path
                 if( !File.Exists( vFilePath ) )
                 {
                     vStatus = false;
-                    MessageBox.Show( "Zip File does not exist" );
+                    ShowMessage( "Zip File does not exist" );
                 }
 
                 //Check Orginal dll too
@@ -195,10 +197,13 @@ namespace LoaderDemo
                     vOrignalAssemblyName = "ChilkatDotNet4.dll";
 
 
+                //Without the Chilkat dll in the folder the framework's zip unpacks
                 if( !File.Exists( AppDomain.CurrentDomain.BaseDirectory + vOrignalAssemblyName ) )
                 {
-                    vStatus = false;
-                    MessageBox.Show( "Chilkat dll does not exist in folder. (" + AppDomain.CurrentDomain.BaseDirectory + vOrignalAssemblyName + ")" );
+                    if( vStatus )
+                        UnzipWithFramework( vFilePath, vSelectiveFile );
+
+                    return vStatus;
                 }
 
                 //Check Main dll file
@@ -242,10 +247,43 @@ namespace LoaderDemo
             {
                 vStatus = false;
                 WriteContent( "Error while Unzip", "" );
-                MessageBox.Show( vException.Message );
+                ShowMessage( vException.Message );
             }
 
             return vStatus;
+        }
+
+        /// <summary>
+        /// Unpacks the zip into its own folder with System.IO.Compression, overwriting the files there;
+        /// with vSelectiveFile (a pattern with * and ?) only the entries that match it.
+        /// </summary>
+        private static void UnzipWithFramework( string vFilePath, string vSelectiveFile )
+        {
+            string lTargetDir = Path.GetDirectoryName( vFilePath );
+
+            using( ZipArchive lZip = ZipFile.OpenRead( vFilePath ) )
+            {
+                foreach( ZipArchiveEntry lEntry in lZip.Entries )
+                {
+                    if( !string.IsNullOrWhiteSpace( vSelectiveFile ) && !Regex.IsMatch( lEntry.FullName, "^" + Regex.Escape( vSelectiveFile ).Replace( @"\*", ".*" ).Replace( @"\?", "." ) + "$", RegexOptions.IgnoreCase ) )
+                        continue;
+
+                    string lPath = Path.Combine( lTargetDir, lEntry.FullName );
+                    Directory.CreateDirectory( Path.GetDirectoryName( lPath ) );
+
+                    if( lEntry.Name.Length > 0 )
+                        lEntry.ExtractToFile( lPath, true );
+                }
+            }
+        }
+
+        /// <summary>
+        /// The one place that shows a message box, so that the download, unzip and path code also runs
+        /// where WPF is missing (the tests under Mono).
+        /// </summary>
+        private static void ShowMessage( string vMessage )
+        {
+            MessageBox.Show( vMessage );
         }
 
         private static string getAssemblyVersion( string vAssemblyName )
