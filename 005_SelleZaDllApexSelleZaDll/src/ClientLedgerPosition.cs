@@ -6,7 +6,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 namespace SelleZaDll.Apex.SelleZa.Dll
 {
-	public class ClientLedgerPosition : Apex.ApexClass
+	public class ClientLedgerPosition : ApexClass
 	{
 		public string ClientLedgerPositionErrorMessage;
 		private string LoginId;

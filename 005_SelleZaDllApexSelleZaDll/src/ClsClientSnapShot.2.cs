@@ -16,7 +16,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
         private DataTable snapShotTable;
         private string resultMessage;
-        private bool includeHidden;
+        private bool includeMarginDetail;
         private string sqlQuery;
 
 
@@ -38,12 +38,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sqlQuery =
                 DataRowQueries.GetLinkIdValue(ResourceStrings.Get(39141), p_cCDBLinkId, sPeriodId, sSpanTypeId);
 
-                // Fields must be set before ProcessClientSnapShot runs, since it reads them
+                // Fields must be set before BuildSummaryTables runs, since it reads them
                 // instead of taking parameters.
                 sourceName = pivotColumns;
                 snapshotTime = fromDate;
-                includeHidden = fnSWT;
-                ProcessClientSnapShot();
+                includeMarginDetail = fnSWT;
+                BuildSummaryTables();
                 p_result = resultMessage;
             }
 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using Core;
+using StringComparer = Core.StringComparer;
 using SelleZaDll.Apex.SelleZa.Dll;
 
 namespace SelleZaDll.Apex.SelleZa.Dll
@@ -12,7 +13,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
         /// <summary>
         /// Fills snapshot columns from each segment's summary table, totals the span rows for this
         /// source by segment, builds one summary table, and gathers it with the other tables into
-        /// summaryDataSet. Errors are caught and kept as text, so a caller must check errorMessage,
+        /// summaryDataSet. Errors are caught and kept as text, so a caller must check resultMessage,
         /// not wait for an exception.
         /// </summary>
         private void BuildSummaryTables()
@@ -840,7 +841,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             catch (Exception ex)
             {
                 StaticHolder89.Invoke(ex);
-                errorMessage = ErrorFormatter.Call(ex);
+                resultMessage = ErrorFormatter.Call(ex);
                 StaticHolder47.Invoke();
             }
         }

@@ -1,6 +1,4 @@
-using SelleZaDll.Apex.Morpheus.DalUtils;
 using System.Data;
-using SelleZaDll.Apex.Morpheus.ThreeLayerUtility;
 using System;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

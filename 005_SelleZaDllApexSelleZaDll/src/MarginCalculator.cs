@@ -364,7 +364,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 		[DebuggerStepThrough]
 		private void InvokeSpancalculator(object SqlFileBasePath)
 		{
-			this.SpanCalculator(Conversions.ToString(SqlFileBasePath));
+			this.CalculateSpan(Conversions.ToString(SqlFileBasePath));
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using Core;
-using SelleZaDll.Apex.CommonUI;
 
 namespace SelleZaDll.Apex.SelleZa.Dll
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Core;
+using StringComparer = Core.StringComparer;
 
 namespace SelleZaDll.Apex.SelleZa.Dll
 {

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using Core;
+using StringConverter = Core.StringConverter;
 namespace SelleZaDll.Apex.SelleZa.Dll;
 
 public abstract partial class SpanCalculate : ApexClass

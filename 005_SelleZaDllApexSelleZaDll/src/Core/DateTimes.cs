@@ -1,0 +1,13 @@
+using System;
+
+namespace Core
+{
+	/// <summary>
+	/// The current local time.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class DateTimes
+	{
+		internal static DateTime Invoke() { return DateTime.Now; }
+	}
+}

@@ -1,0 +1,11 @@
+namespace Core
+{
+	/// <summary>
+	/// No copy-back flags for a late-bound call.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class StaticHolder06
+	{
+		internal static readonly bool[] Flags = null;
+	}
+}

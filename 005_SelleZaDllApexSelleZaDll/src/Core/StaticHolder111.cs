@@ -1,0 +1,13 @@
+using System.Data;
+
+namespace Core
+{
+	/// <summary>
+	/// A column of a collection by name.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class StaticHolder111
+	{
+		internal static DataColumn Call(DataColumnCollection columns, string name) { return columns[name]; }
+	}
+}

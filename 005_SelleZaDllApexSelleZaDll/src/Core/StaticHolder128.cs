@@ -1,0 +1,13 @@
+using System;
+
+namespace Core
+{
+	/// <summary>
+	/// The minutes part of a time span.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class StaticHolder128
+	{
+		internal static int Invoke(ref TimeSpan value) { return value.Minutes; }
+	}
+}

@@ -1,0 +1,13 @@
+namespace Core
+{
+	/// <summary>
+	/// Joins two strings.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class StaticHolder18
+	{
+		internal static string Invoke(string first, string second) { return string.Concat(first, second); }
+		internal static string Concat(string first, string second) { return string.Concat(first, second); }
+		internal static string GetLastException(string first, string second) { return string.Concat(first, second); }
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Core
+{
+	/// <summary>
+	/// The current local time written as text, for error messages.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class StaticHolder23
+	{
+		internal static string Invoke() { return DateTime.Now.ToString(); }
+	}
+}

@@ -1,0 +1,13 @@
+using System.Threading;
+
+namespace Core
+{
+	/// <summary>
+	/// A new thread for a method.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class StaticHolder32
+	{
+		internal static Thread Invoke(ThreadStart start) { return new Thread(start); }
+	}
+}

@@ -1,0 +1,15 @@
+using System.Data;
+
+namespace Core
+{
+	/// <summary>
+	/// The index of a row in a row collection.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class StaticHolder37
+	{
+		internal static int Apply(DataRowCollection rows, DataRow row) { return rows.IndexOf(row); }
+		internal static int Call(DataRowCollection rows, DataRow row) { return rows.IndexOf(row); }
+		internal static int Get(DataRowCollection rows, DataRow row) { return rows.IndexOf(row); }
+	}
+}

@@ -1,0 +1,16 @@
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace Core
+{
+	/// <summary>
+	/// Clears the VB runtime's recorded error at the end of a handler.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class StaticHolder47
+	{
+		internal static void Invoke() { ProjectData.ClearProjectError(); }
+		internal static void ClearError() { ProjectData.ClearProjectError(); }
+		internal static void Run() { ProjectData.ClearProjectError(); }
+		internal static void c0b0dcec2dffaf4ca19663fe17f4ff89c() { ProjectData.ClearProjectError(); }
+	}
+}

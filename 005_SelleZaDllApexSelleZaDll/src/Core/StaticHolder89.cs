@@ -1,0 +1,17 @@
+using System;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace Core
+{
+	/// <summary>
+	/// Records an exception as the VB runtime's current error at the start of a handler.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class StaticHolder89
+	{
+		internal static void Invoke(Exception ex) { ProjectData.SetProjectError(ex); }
+		internal static void SetError(Exception ex) { ProjectData.SetProjectError(ex); }
+		internal static void WriteExceptionLog(Exception ex) { ProjectData.SetProjectError(ex); }
+		internal static void c0b0dcec2dffaf4ca19663fe17f4ff89c(Exception ex) { ProjectData.SetProjectError(ex); }
+	}
+}

@@ -1,0 +1,14 @@
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace Core
+{
+	/// <summary>
+	/// A text read as a number.
+	/// (Core helper of this library, written from its callers.)
+	/// </summary>
+	internal static class TextNormalizer
+	{
+		internal static double Invoke(string text) { return Conversions.ToDouble(text); }
+		internal static double Normalize(string text) { return Conversions.ToDouble(text); }
+	}
+}
