@@ -16,7 +16,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace Poatoobligation
 {
-    public class poainstructions
+    public partial class poainstructions
     {
         /// <summary>
         /// Validates every row of the POA XML file and then inserts all rows into STKPO in one

@@ -14,7 +14,7 @@ using System.Data.OleDb;
 
 namespace Poatoobligation
 {
-    public class poainstructions
+    public partial class poainstructions
     {
 
         /// <summary>

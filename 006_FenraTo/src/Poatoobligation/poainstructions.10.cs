@@ -9,7 +9,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace Poatoobligation
 {
-    public class poainstructions
+    public partial class poainstructions
     {
         public string poaofftonbfcUpdation(string tcXmlfilename, string tcExchcode, string tcBookType, int tnVallan, string tcTransferType, DateTime tdTranDate, string tcBendpid, string tcBendpcode, double tnToBeHold, string tcSecuritiesFirm, Velmera.ldclasslibrary loVelmera)
         {

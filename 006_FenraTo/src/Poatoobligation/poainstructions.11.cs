@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Poatoobligation
 {
-	public class poainstructions
+	public partial class poainstructions
 	{
 		private static OracleParameter Textparameter(string tcName, string tcValue)
 		{

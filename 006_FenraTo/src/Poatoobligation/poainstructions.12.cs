@@ -13,7 +13,7 @@ using Ldmasters;
 namespace Poatoobligation
 
 {
-	public class poainstructions
+	public partial class poainstructions
 	{
 		/// <summary>
 		/// Builds a journal voucher for block sales. Sale lines are read from tcXmlfile and

@@ -13,7 +13,7 @@ using Oracle.ManagedDataAccess.Client;
 using Velmera;
 namespace Poatoobligation
 {
-    public class poainstructions
+    public partial class poainstructions
     {
         private static string SqlText(string tcValue)
         {

@@ -16,7 +16,7 @@ namespace Poatoobligation
     /// To get the company Details and to record the POA instructions
     /// </summary>
     #endregion
-    public class poainstructions
+    public partial class poainstructions
     {
         #region "getCompanyListtable"
         /// <summary>

@@ -13,7 +13,7 @@ using Oracle.ManagedDataAccess;
 
 namespace Poatoobligation
 {
-    public class poainstructions
+    public partial class poainstructions
     {
 
         /// <summary>

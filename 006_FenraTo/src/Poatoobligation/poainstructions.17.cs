@@ -7,11 +7,9 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Oracle.ManagedDataAccess;
 using Oracle.ManagedDataAccess.Client;
-using Oracle.ManagedDataAccess.Types;
-using Renci.SshNet;
 namespace Poatoobligation
 {
-    public class poainstructions
+    public partial class poainstructions
     {
         /// <summary>
         /// Returns the reversal lines, or null with gcErrormessage holding the error code or text.

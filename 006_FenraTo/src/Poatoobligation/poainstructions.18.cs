@@ -4,16 +4,14 @@ using System.IO;
 using System.Xml;
 using System.Linq;
 using System.Data;
-using Oracle.ManagedDataAccess.Types;
 using Oracle.ManagedDataAccess.Client;
-using Renci.SshNet;
 using Microsoft.VisualBasic;
 using System.Text.RegularExpressions;
 
 using Velmera;
 namespace Poatoobligation
 {
-public class poainstructions
+public partial class poainstructions
 {
 #region Export Offerforsell market instruction 
 public DataTable Offerforsellmarketinstruction(DateTime tdPoadate,

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace Poatoobligation
 {
-    public class poainstructions
+    public partial class poainstructions
     {
         /// <summary>
         /// Exports pending sell offers for the chosen scrips to a file. It returns the rows read,

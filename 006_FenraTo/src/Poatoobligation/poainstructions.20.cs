@@ -5,7 +5,6 @@ using System.Data.SqlTypes;
 using System.Diagnostics;
 using Oracle.ManagedDataAccess.Client;
 using Oracle.ManagedDataAccess;
-using Oracle.ManagedDataAccess.Types;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Linq;

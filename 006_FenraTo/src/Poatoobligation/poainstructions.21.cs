@@ -14,7 +14,7 @@ namespace Poatoobligation
     /// Stores margin pledge requests and their approved or changed quantities from one day's ledger
     /// file.
     /// </summary>
-    public class poainstructions
+    public partial class poainstructions
     {
         /// <summary>
         /// Returns "" after a commit and null on any refusal or error, with gcErrormessage set.

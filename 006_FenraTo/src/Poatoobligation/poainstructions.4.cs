@@ -15,7 +15,7 @@ using Velmera;
 
 namespace Poatoobligation
 {
-    public class poainstructions
+    public partial class poainstructions
     {
 
         public System.Data.DataTable poatobeninstruction(int tnDatasessionid, DateTime tdPoadate, String tcDpid, String tcDepository, string tcBackend,

@@ -12,7 +12,7 @@ namespace Poatoobligation
     /// the "Connection not open" check closes the shared connection, so callers must reopen it
     /// before the next call.
     /// </summary>
-    public class poainstructions
+    public partial class poainstructions
     {
         /// <summary>
         /// Fills PoaSMS on each row of the position file that has an ISIN and returns the table. On

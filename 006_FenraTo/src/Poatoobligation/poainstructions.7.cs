@@ -7,11 +7,10 @@ namespace Poatoobligation
     using System.Text.RegularExpressions;
     using System.Collections.Generic;
     using Oracle.ManagedDataAccess.Client;
-    using Oracle.ManagedDataAccess.Types;
     using Velmera;
     using Ldmasters;
 
-    public class poainstructions
+    public partial class poainstructions
     {
         /// <summary>
         /// Holds power-of-attorney positions read from the XML file. It lowers free balance, raises

@@ -5,7 +5,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace Poatoobligation
 {
-    public class poainstructions
+    public partial class poainstructions
     {
         public DataSet Poabenformula(Int32 tnDatasessionid, Int32 tnAngleselection, DateTime tdTransactiondate
                             , DateTime tdEffectivedate, DateTime tdFinupto, Int32 tnIgnoreamount, string tcDematsettlementfilter, string tcBackend

@@ -4,7 +4,7 @@ using System.Data;
 using System.Text.RegularExpressions;
 
 namespace Poatoobligation {
-public class poainstructions
+public partial class poainstructions
 {
 
     /// <summary>

@@ -1,7 +1,4 @@
 using Oracle.ManagedDataAccess.Client;
-using Renci.SshNet;
-using Renci.SshNet.Common;
-using Renci.SshNet.Sftp;
 
 namespace Poatoobligation
 {

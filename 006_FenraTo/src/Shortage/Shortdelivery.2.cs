@@ -11,12 +11,11 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using briroRex;
 using System.Net.Mail;
-using Renci.SshNet;
 using System.Reflection.Emit;
 
 namespace Shortage
 {
-    public class Shortdelivery
+    public partial class Shortdelivery
     {
         public DataTable NotionalEarlyPayinexport(string tcXmlFileName, Velmera.ldclasslibrary loVelmera, string tcFilePath, DateTime tdPreviousdate, string tcExchangecode, string tcExchangeoperation, string tcBackend, LdAddon.ldclasslibrary loLdAddon, int tnAngleselection, DateTime tdTransactiondate)
         {

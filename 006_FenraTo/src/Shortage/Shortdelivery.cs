@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Data;
 using System.Xml.Schema;
-using Chilkat;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
@@ -12,7 +11,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace Shortage
 {
-    public class Shortdelivery
+    public partial class Shortdelivery
     {
         public string ProbableShortageExport(string tcXmlFileName, Velmera.ldclasslibrary loVelmera, string tcFilePath)
         {

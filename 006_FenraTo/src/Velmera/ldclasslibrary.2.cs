@@ -2,12 +2,10 @@ using System;
 using System.IO;
 using System.Data;
 using System.Linq;
-using Chilkat;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
 
-using Renci.SshNet;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using System.Xml.Xsl;

@@ -3,7 +3,6 @@ using Oracle.ManagedDataAccess.Client;
 using Microsoft.VisualBasic;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
-using Renci.SshNet;
 using System.Data;
 using System.Diagnostics;
 using System.Reflection;

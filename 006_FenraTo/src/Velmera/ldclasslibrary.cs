@@ -1,4 +1,3 @@
-using Renci.SshNet;
 using System;
 using System.Data;
 using System.Data.OleDb;

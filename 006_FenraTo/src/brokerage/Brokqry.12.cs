@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 
 namespace brokerage
 {
-    public class brokqry
+    public partial class brokqry
     {
         public DataTable getSubbrokerage(int tnEntireexchange, String tcExchangecode, int tnEntirebooktype, String tcBooktypecode, int tnStartsettlement, int tnEndSettlement, DateTime tdStartdate, DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, String tcBackend, String tcMainstring, String tcSubstring, String tcTransactiontype, int tnEntireZone, String tcZonefilter, int tnEntireregion, String tcRegionfilter, int tnEntirebranch, String tcBranchfilter, string tcFirmFilter, Velmera.ldclasslibrary loVelmera)
         {     

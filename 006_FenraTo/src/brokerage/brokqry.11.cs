@@ -9,7 +9,7 @@ using Velmera;
 using System.Timers;
 namespace brokerage
 {
-    public class brokqry
+    public partial class brokqry
     {
         public DataTable Qrresponsefile(ldclasslibrary loVelmera, string tcResponsefile,bool tlContract,DateTime tdTransactiondate)
         {

@@ -7,7 +7,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace brokerage
 {
-    public class brokqry
+    public partial class brokqry
     {
         public System.Data.DataTable getSubbrokerGrossRefundcompare(int tnEntireexchange, string tcExchangecode
 , int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, DateTime tdStartdate

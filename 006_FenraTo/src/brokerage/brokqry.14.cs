@@ -3,7 +3,7 @@ using System.Data;
 using Oracle.ManagedDataAccess.Client;
 namespace brokerage
 {
-    public class brokqry
+    public partial class brokqry
     {
         public DataTable getCommdelturnover(System.DateTime tdStartdate, System.DateTime tdEnddate, Velmera.ldclasslibrary loVelmera, int tnAngleselection)
         {

@@ -9,7 +9,7 @@ using ldclasslibrary = LdAddon.ldclasslibrary;
 using velmera = Velmera.ldclasslibrary;
 namespace brokerage
 {
-    public class brokqry
+    public partial class brokqry
     {
         private static string GetText(params int[] taIds)
         {

@@ -7,8 +7,6 @@ using Oracle.ManagedDataAccess.Client;
 using System.Text.RegularExpressions;
 using System.Linq;
 using System.Reflection;
-using Renci.SshNet.Sftp;
-using Renci.SshNet;
 
 namespace brokerage
 {

@@ -6,7 +6,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace brokerage
 {
-    public class brokqry
+    public partial class brokqry
     {
         /// <summary>
         /// Runs the commission and excise/tax report for one date range and returns one row per

@@ -1,7 +1,6 @@
 using System;
 using System.Data.OleDb;
 using System.Data;
-using Ldgeneral;
 using Velmera;
 using System.Text.RegularExpressions;
 using System.IO;

@@ -3,7 +3,6 @@ using Oracle.ManagedDataAccess.Client;
 using System.Data;
 using System.Text.RegularExpressions;
 using L = Velmera;
-using C = Velmera.Dataaccesslayer;
 using Velmera;
 
 namespace brokerage

@@ -2,7 +2,7 @@ using System;
 
 namespace brokerage
 {
-    public class brokqry
+    public partial class brokqry
     {
         private static string Escapequote(string tcValue)
         {

@@ -14,7 +14,7 @@ namespace cashandjournal
     /// <summary>
     /// Imports payment request XML files into the firm's check capture and matter payment tables.
     /// </summary>
-    public class cashjournal
+    public partial class cashjournal
     {
         #region PaymentReq_Save(string tcPaymentRequestXmlFile, string tcFilePath, int tnProductCode, string tcEntryMethod, Velmera.ldclasslibrary loVelmera)
         /// <summary>

@@ -6,10 +6,6 @@ using System.Net.Sockets;
 using Oracle.ManagedDataAccess.Client;
 using Velmera;
 using Ldmasters;
-using Kwebsonline;
-using Ldsettlements;
-using Trademarketing;
-using Ldsendingimages;
 
 namespace cashandjournal
 {

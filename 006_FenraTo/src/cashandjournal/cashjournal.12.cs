@@ -2,12 +2,9 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using Microsoft.VisualBasic;
-using Renci.SshNet;
 using Oracle.ManagedDataAccess;
 using Oracle.ManagedDataAccess.Client;
-using Oracle.ManagedDataAccess.Types;
 using System.Text.RegularExpressions;
-using Chilkat;
 
 namespace cashandjournal
 {

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 
 namespace cashandjournal
 {
-    public class cashjournal
+    public partial class cashjournal
     {
         /// <summary>
         /// Turns the bounced-cheque rows in tcChequexmlfile into a journal-voucher import file and

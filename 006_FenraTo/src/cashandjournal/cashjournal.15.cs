@@ -9,7 +9,7 @@ namespace cashandjournal
     /// <summary>
     /// Builds journal voucher export files for client charges.
     /// </summary>
-    public class cashjournal
+    public partial class cashjournal
     {
         /// <summary>
         /// Reads qualifying activity rows, writes two voucher lines per row to a new pipe-delimited

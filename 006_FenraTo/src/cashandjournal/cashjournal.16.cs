@@ -3,10 +3,8 @@ using System.IO;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
-using Renci.SshNet;
 using System.Text.RegularExpressions;
 using Oracle.ManagedDataAccess.Client;
-using ChilkatDotNet4;
 using System.Reflection;
 
 namespace cashandjournal
@@ -17,7 +15,7 @@ namespace cashandjournal
     /// gcErrormessage. The connection is closed on every exit path, so the caller must reopen it
     /// before reuse.
     /// </summary>
-    public class cashjournal
+    public partial class cashjournal
     {
         #region Update paymentrequest based on paymentfile
         public string UpdateReversalpaymentrequesy(string tcPaymentfile, Velmera.ldclasslibrary loVelmera)

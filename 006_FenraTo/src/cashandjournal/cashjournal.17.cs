@@ -10,7 +10,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace cashandjournal
 {
-    public class cashjournal
+    public partial class cashjournal
     {
         /// <summary>
         /// Returns rows for rate codes '01', '06', '07' and '08' from lit030pf and '01' from

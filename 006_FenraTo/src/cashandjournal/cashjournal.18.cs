@@ -8,10 +8,9 @@ using System.IO;
 using Velmera;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using Renci.SshNet;
 namespace cashandjournal
 {
-    public class cashjournal
+    public partial class cashjournal
     {
         /// <summary>
         /// Builds journal voucher lines from the printing charges in an XML file and returns them

@@ -8,7 +8,6 @@ using Oracle.ManagedDataAccess.Client;
 using System.Text.RegularExpressions;
 using System.Net.Sockets;
 using System.Data.Odbc;
-using Chilkat;
 using System.Security.Cryptography.X509Certificates;
 using Microsoft.VisualBasic;
 using System.Dynamic;

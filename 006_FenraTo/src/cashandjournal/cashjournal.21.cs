@@ -23,7 +23,7 @@ namespace cashandjournal
     /// Builds the variation-margin journal import file and its reversal entries from Oracle data;
     /// results and errors are passed back through loVelmera.
     /// </summary>
-    public class cashjournal
+    public partial class cashjournal
 
     {
         /// <summary>

@@ -12,7 +12,7 @@ namespace cashandjournal
 /// Back-office query helpers. Every public method reports its status through
 /// loVelmera.gcErrormessage and leaves the shared connection closed when it returns.
 /// </summary>
-public class cashjournal
+public partial class cashjournal
     {
         /// <summary>
         /// Returns one client's GST details in a table named gst_rate, or null on failure, with the

@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.Data;
-using ldaddon;
-using velmera;
+using LdAddon;
+using Velmera;
 using Oracle.ManagedDataAccess.Client;
 using System.Windows.Forms;
 using System.Security.Cryptography;

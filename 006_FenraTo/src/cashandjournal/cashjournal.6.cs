@@ -13,15 +13,13 @@ using System.Data;
 using System.ServiceProcess;
 using Microsoft.VisualBasic;
 using Oracle.ManagedDataAccess.Client;
-using Chilkat;
 
 using System.Net.Sockets;
-using Renci.SshNet;
 
 
 namespace cashandjournal
 {
-    public class cashjournal
+    public partial class cashjournal
     {
         /// <summary>
         /// Returns the payment rows, or null when the connection is closed, when running as a

@@ -5,18 +5,14 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using Chilkat;
-using KEY = Chilkat.PublicKey;
 using Velmera;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Oracle.ManagedDataAccess.Client;
-using Renci.SshNet;
-using Renci.SshNet.Common;
 
 namespace cashandjournal
 {
-    public class cashjournal
+    public partial class cashjournal
     {
         
         /// <summary>

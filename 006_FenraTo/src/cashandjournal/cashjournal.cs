@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Oracle.ManagedDataAccess.Client;
-using Oracle.ManagedDataAccess.Types;
 
 namespace cashandjournal
 {

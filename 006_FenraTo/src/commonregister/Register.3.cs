@@ -329,7 +329,7 @@ namespace commonregister
                     int lnKind = Array.FindIndex(BrokzeroUnitKeys, k => StringTable.Get(k) == lcKind);
                     if (lnKind >= 0 && lnKind <= 6)
                     {
-                        double lnUnits = loVelmera.Qtytounitconversion(
+                        double lnUnits = loVelmera.UnittoQtyconversion(
                             Convert.ToDouble(loRow[lcQtyColumn]),
                             Convert.ToString(loRow[StringTable.Get(156686)]).Trim(),
                             Convert.ToString(loRow[StringTable.Get(156715)]).Trim(),

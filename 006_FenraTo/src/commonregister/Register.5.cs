@@ -1,14 +1,13 @@
 namespace commonregister
 {
 using oraDB = Oracle.ManagedDataAccess.Client;
-using RSSF;
 using System;
 using System.Data;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-public class Register
+public partial class Register
 	{
 
         public DataTable getMarginPledgeregister(int tnAngleselection, Velmera.ldclasslibrary loVelmera, DateTime tdStartdate, DateTime tdEnddate, string tcScripfilter, string tcClientfilter, bool tlIgnoredate, string tcRecordtype)

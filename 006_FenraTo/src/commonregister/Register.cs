@@ -2,7 +2,6 @@ namespace commonregister
 {
     using Oracle.ManagedDataAccess.Client;
 
-    using Oracle.ManagedDataAccess.Types;
 
     using System.Xml.Serialization;
 
@@ -13,18 +12,9 @@ namespace commonregister
 
     using System.Net.NetworkInformation;
 
-    using LinqToExcelrefcur;
-    using chiday;
-    using arloc;
-    using devltrisk;
-    using fnpl;
-    using acr;
 
-    using mainprogram_erequest_com_region;
 
-    using CommonRegistry.CommonRegistryModel;
 
-    using Renci.SshNet;
     public partial class Register
     {
         /// <summary>

@@ -4,7 +4,6 @@ using Oracle.ManagedDataAccess.Client;
 using System.Data.Common;
 using System.Data;
 using System.IO;
-using Renci.SshNet;
 using System.Text.RegularExpressions;
 using System.Linq;
 using System.Xml;

@@ -7,7 +7,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace financialsummary
 {
-    public class finadetails
+    public partial class finadetails
     {
         public DataTable mulfinbalance(int tnDatasessionid, DateTime tdStartdate, DateTime tdEnddate, int tnAngleselection, string tcDbfalias, string tcBackend, string tcHavingfilter,
                                     int tnGreaterthanzero, string tcMainstring, string tcSubstring, string tcProductfilter, string tcFirmfilter, Velmera.ldclasslibrary loVelmera)

@@ -21,6 +21,9 @@ namespace financialsummary
             DataTable loDatatable;
             DataTable loDatatable1;
             int lnerrorline;
+            // The stack-trace marker before a line number, as finadetails.5 reads it.
+            string lcfsubrstring = ":line";
+            string lcfilename = ":line";
             List<string> laAccounts = new List<string>();
             try
             {

@@ -8,7 +8,7 @@ using Microsoft.VisualBasic;
 using Oracle.ManagedDataAccess.Client;
 namespace financialsummary
 {
-	public class finadetails
+	public partial class finadetails
 	{
 		#region (procedure to get the financial details x days forecasting support new version)
 		public  System.Data.DataTable getCurrentandfuturedrcr(DateTime tdStartdate, DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, DateTime tdLastdate, int tnIgnoreexchange, string tcSegmentselection, string tcFirmfilter, string tcProductfilter, int tnEntirezone, string tcZonefilter, int tnEntireregion, string tcRegionfilter, int tnEntirebranch, string tcBranchfilter, int tnEntireexchange, string tcExchangecode, Velmera.ldclasslibrary loVelmera, int tnIncludeholidays)

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using Oracle.ManagedDataAccess.Client;
 namespace financialsummary
 {
-    public class finadetails
+    public partial class finadetails
     {
         /// <summary>
         /// Returns a table named "ProductDataTable" with one row per branch and period, or null on

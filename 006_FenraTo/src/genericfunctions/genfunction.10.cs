@@ -17,7 +17,7 @@ namespace genericfunctions
     /// This class is having the generic functions used to replace common 
     /// functions and to keep the VB 6.0 code same to the extent possible.
     /// </remarks>
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// This function is used to settlementclosing

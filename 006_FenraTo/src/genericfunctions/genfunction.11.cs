@@ -7,7 +7,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// Returns the billing rows, or null on any failure with the reason left in gcErrormessage.

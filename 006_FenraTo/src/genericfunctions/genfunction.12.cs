@@ -6,7 +6,7 @@ using System.Reflection;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
 
        

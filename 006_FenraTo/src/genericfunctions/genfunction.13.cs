@@ -10,7 +10,7 @@ using Oracle.ManagedDataAccess;
 
 namespace genericfunctions
 {
-   public class genfunction
+   public partial class genfunction
     {
         /// <summary>
         /// For Production Server, for getting circular details, circular attached document details and document name for download.

@@ -13,7 +13,7 @@ namespace genericfunctions
     /// Data-access helpers. Every method below closes the shared connection before returning, so
     /// the caller must reopen it before the next call.
     /// </summary>
-    public class genfunction
+    public partial class genfunction
     {
         #region TradingCalls
 

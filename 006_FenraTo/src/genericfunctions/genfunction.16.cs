@@ -10,7 +10,7 @@ namespace genericfunctions
     /// Report query helpers that run against the Oracle connection held in the shared
     /// ldclasslibrary session object.
     /// </summary>
-    public class genfunction
+    public partial class genfunction
     {
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace genericfunctions
     /// <summary>
     /// This class holds report queries that run on the connection and state carried by loVelmera.
     /// </summary>
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// Returns monthly rows (Mon, Jobs, New, Ccancel, Icancel, Camend, Iamend, Srt) for

@@ -3,11 +3,11 @@ using System.Data;
 using System.Windows;
 using Velmera;
 using static System.Text.RegularExpressions.Regex;
-using static genericfunctions.Strings.MessageTable;
+using static genericfunctions.MessageTable;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
 
         public DataTable Clientpiecomparision(DateTime tdStartdate, DateTime tdEnddate, int tnAngleselection, ldclasslibrary loVelmera, int tnOnlypremium,int tnEntirebranch, string tcBranchfilter,int tnEntireregion , string tcRegionfilter , int tnEntirezone , string tcZonefilter )

@@ -13,7 +13,7 @@ namespace genericfunctions
     using System.Text.RegularExpressions;
     using System.Timers;
 
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// Returns the early pay-in rows for the firm in gcFirmnumber, or null on any failure.

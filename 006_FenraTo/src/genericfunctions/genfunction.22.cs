@@ -3,11 +3,10 @@ using System.Linq;
 using Oracle.ManagedDataAccess.Client;
 using System.Data;
 using System.Windows;
-using Renci.SshNet;
 using System.Text.RegularExpressions;
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
 
         public DataTable getClientLevelnonusage(int tnAngleselection, Velmera.ldclasslibrary loVelmera, int tnEntirebranch, string tcBranchfilter, int tnEntireregion, string tcRegionfilter, int tnEntirezone, string tcZonefilter)

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// Returns up to 50 uncleared third-party cheques dated between the two dates, or null on

@@ -9,7 +9,7 @@ namespace genericfunctions
 {
 	#region genfunction
 
-	public class genfunction
+	public partial class genfunction
     {
         /// <summary>
         /// Returns the bulk-deal rows for the firm in gcFirmnumber and the given filter, or null on

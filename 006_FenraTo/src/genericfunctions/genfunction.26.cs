@@ -10,7 +10,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
 
         /// <summary>

@@ -4,7 +4,6 @@ using System;
 using System.Data;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using Renci.SshNet;
 
 namespace genericfunctions
 {

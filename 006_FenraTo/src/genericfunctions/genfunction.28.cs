@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace genericfunctions
 {
-   public class genfunction
+   public partial class genfunction
     {
         /// <summary>
         /// Names each parameter from the command's current count, so every call on one command gets

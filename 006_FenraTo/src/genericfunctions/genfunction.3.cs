@@ -6,7 +6,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace genericfunctions
 {
-  public class genfunction
+  public partial class genfunction
   {
     /// <summary>
     /// Returns the lapsed-request client table for gcFirmnumber, or null on a closed connection, a

@@ -1194,16 +1194,6 @@ namespace genericfunctions
                 return null;
             }
         }
-
-        /// <summary>
-        /// Doubles every single quote so the value can sit inside a '...' literal. For example, A'B
-        /// becomes A''B. null is returned as null, and C# concatenation turns it into empty text,
-        /// so a null value is spliced as ''.
-        /// </summary>
-        private static string EscapeSqlValue(string tcValue)
-        {
-            return tcValue == null ? tcValue : tcValue.Replace("'", "''");
-        }
         #endregion
     }
 }

@@ -9,7 +9,7 @@ using ldclassservice;
 
 namespace genericfunctions
 {
-public class genfunction
+public partial class genfunction
 {    public DataTable getNbfcvaluationfactor(int tnAngleselection, Velmera.ldclasslibrary loVelmera)
     {
         string lcSelectsql = string.Empty;

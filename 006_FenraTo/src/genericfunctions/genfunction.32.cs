@@ -12,7 +12,7 @@ namespace genericfunctions
     /// <summary>
     /// Report queries run on the connection and session state held by an ldclasslibrary instance.
     /// </summary>
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// Returns the turnover table, or null with the reason in gcErrormessage. Null comes back

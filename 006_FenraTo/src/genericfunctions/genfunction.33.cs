@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         public DataTable getBudgetDetails(int tnEntireexchange, string tcExchangecode, int tnEntirebranch, string tcBranchcode, int tnEntireProduct, string tcProductcode, int tnAngleselection, ldclasslibrary loVelmera) 
         {

@@ -11,7 +11,7 @@ using System.Reflection;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         // #Generic function 
         // #Cursor type specification removed for literate portability

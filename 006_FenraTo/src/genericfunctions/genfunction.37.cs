@@ -10,7 +10,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         public DataTable Neatregistrationexport(int tnEntireclients, string tcClientcode, string tcExportdatafor, int tnIgnoreFirmnumber, int tnTimeselection,
             string tcExportcriteria, DateTime tdStartdate, DateTime tdEnddate, string tcFilepath, string tcFilename, string tcSecondFilename, ldclasslibrary loVelmera, 

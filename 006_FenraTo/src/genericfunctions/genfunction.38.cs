@@ -16,7 +16,7 @@ using System.Security.Cryptography;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// Returns the pledge execution date for the current firm and financial year as text, or

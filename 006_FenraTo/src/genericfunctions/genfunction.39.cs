@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using Oracle.ManagedDataAccess.Client;
 using System.Text.RegularExpressions;
-using Renci.SshNet;
 
 namespace genericfunctions
 {

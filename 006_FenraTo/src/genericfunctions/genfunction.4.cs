@@ -8,7 +8,6 @@ using System.Reflection;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlClient;
 using System.Data.Common;
-using Renci.SshNet;
 using System.Text.RegularExpressions;
 
 namespace genericfunctions
@@ -17,7 +16,7 @@ namespace genericfunctions
     /// Report builders that work through the shared ldclasslibrary state: its open connection,
     /// branch and filter fields, adapter slot and error message.
     /// </summary>
-    public class genfunction
+    public partial class genfunction
     {
 
         /// <summary>

@@ -9,7 +9,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace genericfunctions
 {
- public class genfunction
+ public partial class genfunction
  {
   public DataTable getIpvDetails(ldclasslibrary loVelmera, DateTime tdStartDate, DateTime tdEndDate, string tcClientCode, string tcStatus)
   {

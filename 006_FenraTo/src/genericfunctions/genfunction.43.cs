@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// Returns the full path of a document inside the client's own folder under tcBasepath.

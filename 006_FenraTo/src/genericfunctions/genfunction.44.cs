@@ -8,7 +8,7 @@ using Oracle.ManagedDataAccess.Client;
 namespace genericfunctions
 {
 
-    public class genfunction 
+    public partial class genfunction 
     {
         
         public DataTable getIncomedtexprydetails(DateTime tdTransactiondate, Int32 tnAngleselection, Velmera.ldclasslibrary loVelmera, Int32 tnEntirebranch, String tcBranchfilter, Int32 tnEntireregion, String tcRegionfilter, Int32 tnEntirezone, String tcZonefilter, Int32 tnTotaldays, Int32 tnIncludepreviousyear)

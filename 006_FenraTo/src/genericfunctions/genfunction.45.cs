@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         public DataTable Apclientsdetails(int tnEntiredate, DateTime tdStartdate, DateTime tdEnddate,Velmera.ldclasslibrary loVelmera,int tnAngleselection,string tcExchangeOperation)
         {

@@ -9,7 +9,7 @@ using System.Reflection;
 using Velmera;
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         public string ApdetailsExport(string tcXmlFileName, Velmera.ldclasslibrary loVelmera, string tcFilePath)
         {

@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using Oracle.ManagedDataAccess.Client;
 using System.Diagnostics;
 using System.Linq.Expressions;
-using Chilkat;
 using Velmera;
 
 namespace genericfunctions

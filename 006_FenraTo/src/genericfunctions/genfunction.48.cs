@@ -7,8 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Oracle.ManagedDataAccess.Client;
-using Renci.SshNet;
-using Renci.SshNet.Sftp;
 using Microsoft.VisualBasic;
 
 namespace genericfunctions

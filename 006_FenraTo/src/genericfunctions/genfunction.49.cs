@@ -8,7 +8,7 @@ namespace genericfunctions
     using Oracle.ManagedDataAccess.Client;
     using OracleErrortrap;
 
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// Uploads the local file under a random name, then registers that name with the firm,

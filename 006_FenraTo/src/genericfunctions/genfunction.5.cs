@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using Chilkat;
 using System.Diagnostics;
 using System.Net.Mail;
 using Oracle.ManagedDataAccess.Client;

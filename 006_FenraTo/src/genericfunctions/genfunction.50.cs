@@ -10,7 +10,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         public DataTable generalcharge(Velmera.ldclasslibrary loVelmera, int tnDatasessionid, string tcFilepath,
             string tcSeriescode, string tcSeriestag, string tcExchcode, string tcNarrationline1,

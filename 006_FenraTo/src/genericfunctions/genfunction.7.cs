@@ -11,19 +11,16 @@ using Microsoft.VisualBasic;
 using System.Data.Common;
 using Oracle.ManagedDataAccess.Client;
 
-using Chilkat;
 using System.Windows;
-using devRelated;
 
 using System.Security.Cryptography;
 
 using System.Diagnostics;
-using Renci.SshNet;
 
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// Returns the success message or null. On null, the reason is in gcErrormessage.

@@ -16,7 +16,7 @@ using System.Reflection;
 
 namespace genericfunctions
 {
-    public class genfunction
+    public partial class genfunction
     {
         /// <summary>
         /// Returns issued-cheque rows, each paired with its cheque-book range and unused count.

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using beltafen;
 using System.Net.Sockets;
 using System.Net.Mail;
 using System.Net.NetworkInformation;
@@ -9,8 +8,6 @@ using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using System.Security.Cryptography.Xml;
-using Chilkat;
-using Renci.SshNet;
 using Oracle.ManagedDataAccess.Client;
 
 namespace globaltransaction

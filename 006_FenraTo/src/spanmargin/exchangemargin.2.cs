@@ -11,7 +11,7 @@ using System.Security.Cryptography;
 
 namespace spanmargin
 {
-    public class exchangemargin
+    public partial class exchangemargin
     {
         /// <summary>
         /// Writes one caret-separated voucher import file from the margin rows in tcXmlfile and

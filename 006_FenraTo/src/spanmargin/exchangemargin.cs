@@ -2,7 +2,7 @@ using System;
 
 namespace spanmargin
 {
-    public class exchangemargin
+    public partial class exchangemargin
     {
         public bool ImportMvmmargin(Velmera.ldclasslibrary loVelmeRa, string tcExchangecode, string tcBooktypecode, string tcExchangeOperation, DateTime tdTransactiondate, string tcExchMvmfile, LdAddon.ldclasslibrary loLdAddon, Ldmasters.ldclasslibrary loLdmasters, out System.Data.DataTable tblDermvm)
         {

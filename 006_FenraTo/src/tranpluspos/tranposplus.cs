@@ -5,7 +5,6 @@ using System.Reflection;
 using Oracle.ManagedDataAccess.Client;
 using System.IO;
 using System.Net.Mail;
-using Renci.SshNet;
 
 
 namespace tranpluspos
@@ -263,14 +262,14 @@ namespace tranpluspos
                             // cdrefer1. Each result overwrites its source column, so later steps
                             // and the returned table see converted values, not the database
                             // values.
-                            Qty = loVelmera.Qtytounitconversion(Convert.ToDouble(loBDatatable.Rows[lnCnt2]["qty"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["cscripcode"]).Trim(), Convert.ToString(loBDatatable.Rows[lnCnt2]["csegtype"]).Trim(), Convert.ToDouble(loBDatatable.Rows[lnCnt2]["price_apgrd"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["type_value"]));
+                            Qty = loVelmera.UnittoQtyconversion(Convert.ToDouble(loBDatatable.Rows[lnCnt2]["qty"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["cscripcode"]).Trim(), Convert.ToString(loBDatatable.Rows[lnCnt2]["csegtype"]).Trim(), Convert.ToDouble(loBDatatable.Rows[lnCnt2]["price_apgrd"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["type_value"]));
                             loBDatatable.Rows[lnCnt2]["qty"] = Qty;
 
 
-                            Amt = loVelmera.Qtytounitconversion(Convert.ToDouble(loBDatatable.Rows[lnCnt2]["n_tran_amt"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["cscripcode"]).Trim(), Convert.ToString(loBDatatable.Rows[lnCnt2]["csegtype"]).Trim(), Convert.ToDouble(loBDatatable.Rows[lnCnt2]["price_apgrd"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["type_value"]));
+                            Amt = loVelmera.UnittoQtyconversion(Convert.ToDouble(loBDatatable.Rows[lnCnt2]["n_tran_amt"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["cscripcode"]).Trim(), Convert.ToString(loBDatatable.Rows[lnCnt2]["csegtype"]).Trim(), Convert.ToDouble(loBDatatable.Rows[lnCnt2]["price_apgrd"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["type_value"]));
                             loBDatatable.Rows[lnCnt2]["n_tran_amt"] = Amt;
 
-                            Tot = loVelmera.Qtytounitconversion(Convert.ToDouble(loBDatatable.Rows[lnCnt2]["cdrefer1"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["cscripcode"]).Trim(), Convert.ToString(loBDatatable.Rows[lnCnt2]["csegtype"]).Trim(), Convert.ToDouble(loBDatatable.Rows[lnCnt2]["price_apgrd"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["type_value"]));
+                            Tot = loVelmera.UnittoQtyconversion(Convert.ToDouble(loBDatatable.Rows[lnCnt2]["cdrefer1"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["cscripcode"]).Trim(), Convert.ToString(loBDatatable.Rows[lnCnt2]["csegtype"]).Trim(), Convert.ToDouble(loBDatatable.Rows[lnCnt2]["price_apgrd"]), Convert.ToString(loBDatatable.Rows[lnCnt2]["type_value"]));
                             loBDatatable.Rows[lnCnt2]["cdrefer1"] = Tot;
 
 

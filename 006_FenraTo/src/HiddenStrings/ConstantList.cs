@@ -1,0 +1,13 @@
+// Hidden-string stand-in: the product hands out this text from a string table or resource that is
+// not in the source. Nothing is decoded and no text is put in its place: every member throws
+// NotSupportedException (see README, "Hidden strings").
+using System;
+
+namespace briroRex
+{
+    public static class ConstantList
+    {
+        public static string gcConnOpenErrmsgOra { get { throw new NotSupportedException(Velmera.HiddenStringTable.Message("ConstantList")); } }
+        public static string gcInstallation32BitErrmsgOra { get { throw new NotSupportedException(Velmera.HiddenStringTable.Message("ConstantList")); } }
+    }
+}
