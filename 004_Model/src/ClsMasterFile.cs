@@ -48,6 +48,12 @@ namespace Model
             set { base.SetValue(ref _DCREDITDATE, value, "DCREDITDATE"); }
         }
         private DateTime? _DCREDITDATE;
+        public DateTime DBILLDATE
+        {
+            get { return _DBILLDATE; }
+            set { base.SetValue(ref _DBILLDATE, value, "DBILLDATE"); }
+        }
+        private DateTime _DBILLDATE;
         /// <summary>
         /// The amount, quantity and rate of this side are nullable, so an absent value stays
         /// distinct from zero. Readers must handle null before doing arithmetic with them.

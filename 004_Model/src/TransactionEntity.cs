@@ -18,7 +18,7 @@ namespace Model
         public double BrokPerContarct { get; set; }
         public double BuyAvg { get; set; }
         public double BuyQty { get; set; }
-        public double BuySell { get; set; }
+        public string BuySell { get; set; }
         public double BuyVolume { get; set; }
         public string Careamanagercode { get; set; }
         public string Careamanagername { get; set; }

@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Globalization;
-using LDClient;
-using PrintConstituents;
 
-using CI = ConstImpexp.Data;
 using QW = LDWordSecurity.Data;
 
 using BriroRex.DAL;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Model;
 using LDCrypto;
-using BriroRexBLL;
 using System.Data;
 
 public class ClientBillCashDos

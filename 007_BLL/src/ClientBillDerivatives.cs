@@ -10,12 +10,12 @@ using System.Linq;
 using String = System.String;
 using System.Drawing.Imaging;
 
-public class ClientBillDerivatives
+public partial class ClientBillDerivatives
 {
     public ClientBillDerivatives()
     { }
 
-    public class Ledger : DosPrinting
+    public partial class Ledger : DosPrinting
     {
         private modUser CurrUserObj { get; set; }
         public int TotalExchPerClient { get; set; }

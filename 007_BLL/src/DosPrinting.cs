@@ -10,7 +10,7 @@ using System.Web;
 /// Keeps report options, printer control strings, the output stream and page and line counters for
 /// one plain-text report. Each instance writes to a single file opened by GetOptionSelect.
 /// </summary>
-public class DosPrinting
+public partial class DosPrinting
 {
     //***********************
     //**************       REPORT SELECTION DETAILS  

@@ -7,7 +7,7 @@ public class ClientBrok
 	{
 	}
 
-	public class Ledger: Reports.DosPrinting
+	public class Ledger: DosPrinting
 	{
 		double NL = 0, FL = 0, PL = 0, TL = 0, LL = 0, GL = 0, HL = 0, YL = 0, KL = 0, CL = 0;
 		double ML = 0, SL = 0, UL = 0, AL = 0, WL = 0, ZL = 0;

@@ -4,7 +4,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace DAL
 {
-    public class DALBase
+    public partial class DALBase
     {
         /// <summary>
         /// Set by callers, not by the constructor; it stays null until someone assigns it.

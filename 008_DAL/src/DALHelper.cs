@@ -82,6 +82,24 @@ namespace DAL
             return string.Format("ORA-{0}:", vErrorCode);
         }
 
+        /// <summary>
+        /// The data string in the form the margin engine reads: each "'" written as '|', which
+        /// MarginCalculator.GetMarginCalc turns back into "'".
+        /// </summary>
+        internal static string TN(string vDataString)
+        {
+            return Convert.ToString(vDataString).Replace("'", "|");
+        }
+
+        /// <summary>
+        /// Adds the caller's session information (the server machine's name) as the in-parameter
+        /// the procedure names.
+        /// </summary>
+        internal static void AddSessionInfoInParameter(this Database DbDatabase, DbCommand DBCommandWrapper, string ParameterName)
+        {
+            DbDatabase.AddInParameter(DBCommandWrapper, ParameterName, System.Data.DbType.AnsiString, Environment.MachineName);
+        }
+
         public delegate void BorrowReader(DbDataReader reader);
     }
 }

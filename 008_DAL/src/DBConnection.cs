@@ -51,7 +51,7 @@ namespace DAL
 
             if (moduser.UserName == "ADMIN")
                 tlOleclass = false;
-            lcMessage = LDClassLib.Initconnection(moduser.DataString, moduser.UserName, moduser.Password, moduser.FirmNumber, moduser.FinancialYear, lcOledll, lcConnectionString, lnTimeout, lcCurrentUserTime, lcBranchCode, tlOleclass, lcLocalMacIp, 0);
+            lcMessage = LDClassLib.CCMInitconnection(moduser.DataString, moduser.UserName, moduser.Password, moduser.FirmNumber, moduser.FinancialYear, lcOledll, lcConnectionString, lnTimeout, lcCurrentUserTime, lcBranchCode, tlOleclass, lcLocalMacIp, 0);
             // The result of the error check is ignored here, so any failure only shows up in
             // gcErrormessage and the returned message.
             ErrorHelper.HasError(LDClassLib.gcErrormessage);
@@ -73,7 +73,7 @@ namespace DAL
                 string lcLocalMacIp = (string.IsNullOrWhiteSpace(moduser.LocalMacIp)) ? "192.168.149.1" : moduser.LocalMacIp;
                 DateTime lcCurrentUserTime = DateTime.Today;
 
-                lcMessage = LDClassLib.Initconnection(DataString, UserID, Pass, moduser.FirmNumber, moduser.FinancialYear, lcOledll, lcConnectionString, lnTimeout, lcCurrentUserTime, "AT SB " + moduser.BranchID, tlOleclass, lcLocalMacIp, 0);
+                lcMessage = LDClassLib.CCMInitconnection(DataString, UserID, Pass, moduser.FirmNumber, moduser.FinancialYear, lcOledll, lcConnectionString, lnTimeout, lcCurrentUserTime, "AT SB " + moduser.BranchID, tlOleclass, lcLocalMacIp, 0);
                 if (ErrorHelper.HasError(LDClassLib.gcErrormessage))
                     throw new FaultException(LDClassLib.gcErrormessage);
                 return lcMessage;
@@ -85,8 +85,8 @@ namespace DAL
         }
 
         /// <summary>
-        /// Opens gcConn directly with a fixed connection string instead of going through
-        /// ldclasslibrary.Initconnection.
+        /// Opens gcConn directly (host from the appSettings key LDCCMServer) instead of going through
+        /// ldclasslibrary.CCMInitconnection.
         /// </summary>
         public static string InitconnectionLDCCM(modUser moduser, ldclasslibrary LDClassLib)
         {
@@ -94,7 +94,7 @@ namespace DAL
             {
                 string lcMessage = string.Empty;
                 string alDataSource = null;
-                alDataSource = "SERVER = 192.168.149.1:1521/FIXEDASSETS;PARTITIONING=YES;PERSIST SECURITY INFO = TRUE;USER ID =FIXEDASSETS;PASSWORD =FIXEDASSETS; CONNECTION TIMEOUT = 0";
+                alDataSource = "SERVER = " + LDCCMServer + ":1521/FIXEDASSETS;PARTITIONING=YES;PERSIST SECURITY INFO = TRUE;USER ID =FIXEDASSETS;PASSWORD =FIXEDASSETS; CONNECTION TIMEOUT = 0";
                 LDClassLib.gcConn = new OracleConnection(alDataSource);
                 LDClassLib.gcConn.Open();
 
@@ -104,6 +104,14 @@ namespace DAL
             {
                 throw new FaultException(Ex.Message);
             }
+        }
+
+        /// <summary>
+        /// Host of the LDCCM/FIXEDASSETS database, from the appSettings key LDCCMServer.
+        /// </summary>
+        private static string LDCCMServer
+        {
+            get { return System.Configuration.ConfigurationManager.AppSettings["LDCCMServer"]; }
         }
 
        public static DbProviderFactory GetDbProvider()
@@ -135,7 +143,7 @@ namespace DAL
 
         public static string getConnectionString()
         {
-           return "Data Source=192.168.149.1:1521/AHEWEB;User ID=LDCCM;PASSWORD=LDCCM";
+           return "Data Source=" + LDCCMServer + ":1521/AHEWEB;User ID=LDCCM;PASSWORD=LDCCM";
         }
 
         /// <summary>

@@ -89,6 +89,14 @@ namespace DAL
         #endregion
 
         #region AddCursor
+        /// <summary>
+        /// Adds the ref-cursor output under DALHelper's default cursor name.
+        /// </summary>
+        public static void AddCursor(ref DbCommand DbCommand)
+        {
+            AddCursor(ref DbCommand, DALHelper.strOutputCursor);
+        }
+
         public static void AddCursor(ref DbCommand DbCommand, string CursorName)
         {
             OracleParameter parameter = ((OracleCommand)DbCommand).Parameters.Add(CursorName, OracleDbType.RefCursor, System.Data.ParameterDirection.Output);
@@ -120,7 +128,7 @@ namespace DAL
             if (LDClassLib.gaSubbranchho == null)
                 return string.Format(" ({0}.BRANCH_CODE='{1}')", TableString, LDClassLib.gcBranchcode);
             else
-                return string.Format(" ({0}.BRANCH_CODE IN ('{1}'))", TableString, string.Join("','" + TableString + ".BRANCH_CODE IN('", LDClassLib.gaSubbranchho));
+                return string.Format(" ({0}.BRANCH_CODE IN ('{1}'))", TableString, string.Join("','", LDClassLib.gaSubbranchho));
         }
 
         #endregion

@@ -11,7 +11,6 @@ using Velmera;
 using FenraTo;
 
 using dalvezo;
-using Oracle.ManagedDataAccess.Types;
 using System.Text.RegularExpressions;
 
 namespace DAL

@@ -5,6 +5,23 @@ namespace DAL
 {
     public class ErrorHelper
     {
+        /// <summary>
+        /// Start of the message the report engines leave when a query returned no rows (e.g.
+        /// "No Rows return from RkCapitalDashboard"): not an error.
+        /// </summary>
+        public const string _NODATAFOUND = "No Rows";
+        /// <summary>
+        /// Header of the fault raised when a call into the dalvezo library reports an error.
+        /// </summary>
+        public static string DAL_CallDalvezoDal()
+        {
+            return "Error in the dalvezo data library";
+        }
+        /// <summary>
+        /// What the session's gcErrormessage holds after ldclasslibrary.CCMInitconnection opened it
+        /// (DBConnection.Initconnection): not an error.
+        /// </summary>
+        private const string SESSIONOPENED = "C";
         public ErrorHelper()
         {
 
@@ -14,8 +31,9 @@ namespace DAL
         /// </summary>
         public static bool HasError(string vErrDetails)
         {
-            // Input shorter than 2 characters throws here; "0;" at the start means success.
-            if (string.IsNullOrWhiteSpace(vErrDetails) || vErrDetails.Substring(0, 2) == ("0;")) return false;
+            // "0;" at the start, or the opened-session mark, means success; other input shorter
+            // than 2 characters throws here.
+            if (string.IsNullOrWhiteSpace(vErrDetails) || vErrDetails == SESSIONOPENED || vErrDetails.Substring(0, 2) == ("0;")) return false;
             // SendMessage always throws, so true is never returned. Substring(3) drops "1;" plus
             // one more character and throws on input shorter than 3.
             DALException.SendMessage(vErrDetails.Substring(3));
@@ -24,7 +42,7 @@ namespace DAL
         public static bool HasError(string vErrDetails, out string vFormatedError)
         {
             vFormatedError = string.Empty;
-            if (string.IsNullOrWhiteSpace(vErrDetails) || vErrDetails.Substring(0, 2) == ("0;")) return false;
+            if (string.IsNullOrWhiteSpace(vErrDetails) || vErrDetails == SESSIONOPENED || vErrDetails.Substring(0, 2) == ("0;")) return false;
             // Does not throw; the message is formatted and handed back instead.
             vFormatedError= ODBCError.ErrorList(vErrDetails);
             return true;

@@ -68,7 +68,7 @@ namespace DAL
                 // The "0" and empty arguments select the plain net-position run.
                 // SLMarginReCalculate passes "Y" and a query in the same positions to drive a
                 // recalculation instead.
-                Value_Temp = MarginCalculator.MarginCalculator(UserId, UserPass, DALHelper.TN(DataString), TransactionDate, string.Empty, "", "0", BranchCode, string.Empty, ClientCode, Exchange, string.Empty);
+                Value_Temp = MarginCalculator.GetMarginCalc(UserId, UserPass, DALHelper.TN(DataString), TransactionDate, string.Empty, "", "0", BranchCode, string.Empty, ClientCode, Exchange, string.Empty);
                 if (Value_Temp != null)
                 { Value_Temp.TableName = "fn_GetScrips"; }
                 else
@@ -768,7 +768,7 @@ namespace DAL
                 DataTable DtblExecute = new DataTable();
                 // "Y" with the built query runs the recalculation, unlike the "0" net-position
                 // call.
-                DtblExecute = MarginCalculator.MarginCalculator(p_UserId, p_UserPass, DALHelper.TN(p_DataString), p_TransactionDate, string.Empty, "Y", p_Called, p_BranchCode, Margin, p_ClientCode, p_Exchange, ComputerName);
+                DtblExecute = MarginCalculator.GetMarginCalc(p_UserId, p_UserPass, DALHelper.TN(p_DataString), p_TransactionDate, string.Empty, "Y", p_Called, p_BranchCode, Margin, p_ClientCode, p_Exchange, ComputerName);
                 if (MarginCalculator.MarginCalculatorErrorMessage.Substring(0, 2) != "00")
                 {
                     sErrorMsg = MarginCalculator.MarginCalculatorErrorMessage;
@@ -823,7 +823,7 @@ namespace DAL
                     MarginCalculator = new SelleZaDll.Apex.SelleZa.Dll.MarginCalculator();
                     // A fresh engine instance is created so the error message checked next comes
                     // from this run alone.
-                    dsRecall = MarginCalculator.MarginCalculator(p_UserId, p_UserPass, DALHelper.TN(p_DataString), p_TransactionDate, string.Empty, "", p_Called, p_BranchCode, "", p_ClientCode, p_Exchange, ComputerName);
+                    dsRecall = MarginCalculator.GetMarginCalc(p_UserId, p_UserPass, DALHelper.TN(p_DataString), p_TransactionDate, string.Empty, "", p_Called, p_BranchCode, "", p_ClientCode, p_Exchange, ComputerName);
                     if (MarginCalculator.MarginCalculatorErrorMessage.Substring(0, 2) != "00")
                     {
                         sErrorMsg = MarginCalculator.MarginCalculatorErrorMessage;
@@ -980,7 +980,7 @@ namespace DAL
                     MarginCalculator = new SelleZaDll.Apex.SelleZa.Dll.MarginCalculator();
                     // The third engine call recalculates the combined positions. Its result goes
                     // to dsUncommited, while dsUpdated keeps the first-pass result.
-                    DtblExecute = MarginCalculator.MarginCalculator(p_UserId, p_UserPass, DALHelper.TN(p_DataString), p_TransactionDate, string.Empty, "Y", p_Called, p_BranchCode, Margin, p_ClientCode, p_Exchange, ComputerName);
+                    DtblExecute = MarginCalculator.GetMarginCalc(p_UserId, p_UserPass, DALHelper.TN(p_DataString), p_TransactionDate, string.Empty, "Y", p_Called, p_BranchCode, Margin, p_ClientCode, p_Exchange, ComputerName);
                     if (MarginCalculator.MarginCalculatorErrorMessage.Substring(0, 2) != "00")
                     {
                         sErrorMsg = MarginCalculator.MarginCalculatorErrorMessage;

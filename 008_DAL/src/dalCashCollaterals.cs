@@ -5,12 +5,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Velmera;
-using Brirorex;
 using Model;
-using Model.Reports;
-using Formulae;
-using BusinessLogic;
-using ExemptedCheck;
 
 namespace DAL
 {

@@ -2,21 +2,14 @@ using System;
 using Model;
 using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Common;
-using Brirorex;
 
 using Ldmasters;
 
 using System.Data.SqlClient;
-using BusinessLogic;
-using Model.Reports;
 using Velmera;
 
 
 using LdAddon;
-using Excelhelper;
-using Ldreports;
-using Chilkat;
 using System.Xml.Serialization;
 using System.Data.OleDb;
 

@@ -60,12 +60,12 @@ namespace DAL
                 ContSB.Append(@" and BRANCHCD='" + EscapeSql(Clientcode) + "'");
                 ContSB.Append(ldclasslibraryObj.Loginoperatorfilter("", "", 1, true));
                 DataTable lodatatable = ldclasslibraryObj.Ld_Datatable(ContSB.ToString());
-                bool lbErrorMessage = FenraTo.ErrorHelper.HasError(ldclasslibraryObj.gcErrormessage);
+                bool lbErrorMessage = ErrorHelper.HasError(ldclasslibraryObj.gcErrormessage);
                 return lodatatable;
             }
             finally
             {
-                FenraTo.DBConnection.Kill(ldclasslibraryObj);
+                DBConnection.Kill(ldclasslibraryObj);
             }
 
         }
@@ -87,12 +87,12 @@ namespace DAL
 
                 ContSB.Append(@" and BRANCHCD='" + EscapeSql(Clientcode) + "'");
                 DataTable lodatatable = ldclasslibraryObj.Ld_Datatable(ContSB.ToString());
-                bool lbErrorMessage = FenraTo.ErrorHelper.HasError(ldclasslibraryObj.gcErrormessage);
+                bool lbErrorMessage = ErrorHelper.HasError(ldclasslibraryObj.gcErrormessage);
                 return lodatatable;
             }
             finally
             {
-                FenraTo.DBConnection.Kill(ldclasslibraryObj);
+                DBConnection.Kill(ldclasslibraryObj);
             }
 
         }
@@ -119,12 +119,12 @@ namespace DAL
                 int vnOption = 5555;
                 dalLDClassLibrary objHistory = new dalLDClassLibrary(CurrUserObj);
                 objHistory.OptionHistory("", vcOpGroup, vnOption);
-                bool lbErrorMessage = FenraTo.ErrorHelper.HasError(ldclasslibraryObj.gcErrormessage);
+                bool lbErrorMessage = ErrorHelper.HasError(ldclasslibraryObj.gcErrormessage);
                 return lodatatable;
             }
             finally
             {
-                FenraTo.DBConnection.Kill(ldclasslibraryObj);
+                DBConnection.Kill(ldclasslibraryObj);
             }
 
         }
@@ -169,7 +169,7 @@ namespace DAL
                 int vnOption = 5555;
                 dalLDClassLibrary objHistory = new dalLDClassLibrary(CurrUserObj);
                 objHistory.OptionHistory("", vcOpGroup, vnOption);
-                bool lbErrorMessage = FenraTo.ErrorHelper.HasError(ldclasslibraryObj.gcErrormessage);
+                bool lbErrorMessage = ErrorHelper.HasError(ldclasslibraryObj.gcErrormessage);
                 if (string.IsNullOrWhiteSpace(tcMainstring))
                 {
                     if (lodatatable == null || lodatatable.Rows.Count == 0) DALException.SendMessage("No trades found. Please change the search criteria to obtain" + Environment.NewLine + "and then try again.");
@@ -178,7 +178,7 @@ namespace DAL
             }
             finally
             {
-                FenraTo.DBConnection.Kill(ldclasslibraryObj);
+                DBConnection.Kill(ldclasslibraryObj);
             }
 
         }

@@ -145,7 +145,7 @@ namespace DAL
                 }
 
                 DataSet dsFeatureList = new DataSet();
-                string ls_LowerFilter = new DalBranchManagerDashBoard(_CurrentUser).Loginoperatorfilter("client1", "msts_client", 1, false, velmeraclass);
+                string ls_LowerFilter = velmeraclass.Loginoperatorfilter("client1", "msts_client", 1, false);
                 financestmt objFinancestmt = new financestmt();
                 //Get the Financial Header & details
                 dsFeatureList = objFinancestmt.getFinancialstatement(tdStartdate,

@@ -13,22 +13,15 @@ using System.Runtime;
 using System.ServiceModel;
 using System.Text;
 using ftpservertransfer;
-using LicenceHandler;
-using LicenceHandler.Licence;
 using Velmera;
 using LdAddon;
 using LdTableLookup;
-using LDClassLibraryBal;
-using LdTran;
-using LDUtility;
 using ldclasslibrary = Velmera.ldclasslibrary;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Model;
 using Oracle.ManagedDataAccess.Client;
-using ProgressStatusDLL;
 using System.Net.Sockets;
 using System.Data.SqlClient;
-using BL;
 #endregion
 
 namespace DAL
@@ -1435,7 +1428,7 @@ namespace DAL
             try 
             { 
                 LdAddon.ldclasslibrary lobjLdAddon = new LdAddon.ldclasslibrary(); 
-                _MainString += objlssrv.Loginoperatorfilter(m_backoffice.GcFirmnumber, m_backoffice.GcTransYear, 1, true); 
+                _MainString += objlssrv.Loginoperatorfilter(lLoginUser.FirmNumber, lLoginUser.FinancialYear, 1, true); 
                 _dtClient = lobjLdAddon.getClientlisttable(_Angleselection, 0, "", _Ordercriteria, _MainString, "", "LeadsOL", objlssrv); 
                 var lcErrorMessage = objlssrv.gcErrormessage; 
                 if (ErrorHelper.HasError(lcErrorMessage)) DALException.SendMessage(lcErrorMessage); 
@@ -1874,7 +1867,7 @@ namespace DAL
         {
             try
             {
-                return objlssrv.Loginoperatorfilter(m_backoffice.GcFirmnumber, m_backoffice.GcTransYear, 1, true);
+                return objlssrv.Loginoperatorfilter(lLoginUser.FirmNumber, lLoginUser.FinancialYear, 1, true);
             }
             finally
             {

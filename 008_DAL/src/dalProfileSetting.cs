@@ -64,7 +64,7 @@ namespace DAL
 
                 return ldt_Result;
             }
-            finally { DBConnection.Kill<ldclasslibrary>(velmeraclass); }
+            finally { DBConnection.Kill(velmeraclass); }
         }
         
         /// <summary>
@@ -95,7 +95,7 @@ namespace DAL
                 }
                 return dtProfile;
             }
-            finally { DBConnection.Kill<ldclasslibrary>(velmeraclass); }
+            finally { DBConnection.Kill(velmeraclass); }
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace DAL
 
                 if (ErrorHelper.HasError(ls_ErrorMessage)) throw new Exception(ls_ErrorMessage);
             }
-            finally { DBConnection.Kill<ldclasslibrary>(velmeraclass); }
+            finally { DBConnection.Kill(velmeraclass); }
             return lnresults = 1;
         }
 
@@ -193,7 +193,7 @@ namespace DAL
             }
             finally
             {
-                DBConnection.Kill<ldclasslibrary>(velmeraclass);
+                DBConnection.Kill(velmeraclass);
                 if (objDbCommand != null) objDbCommand.Dispose();
             }
             return Insertprofilesetting; 

@@ -320,8 +320,8 @@ namespace DAL
                 db.AddInParameter(cmd, "LD_CLIENT_CODE", DbType.String, ClientCode);
                 db.AddInParameter(cmd, "Token", DbType.Int32, Token);
 
-                DALHelper.FN(db, cmd, "cursor_1");
-                DALHelper.FN(db, cmd, "cursor_FN");
+                DALHelper.AddCursor(db, cmd, "cursor_1");
+                DALHelper.AddCursor(db, cmd, "cursor_FN");
                 tables = db.ExecuteDataSet(cmd);
 
 
@@ -734,7 +734,7 @@ Select '2' as SRNO,RMS.Code as Code,RMS.Ename as Ename FROM RIS_LibraryMaster RM
                 int lResult = db.ExecuteNonQuery(cmd);
                 // The token comes from the output parameter, not from the entity's Tokennumber
                 // sent in. A new request can therefore pass any placeholder there.
-                int ltokenNumber = Convert.ToInt32(DALHelper.PN(db, cmd, "Token_Number"));
+                int ltokenNumber = Convert.ToInt32(DALHelper.GetResultParameters(db, cmd, "Token_Number"));
                 cmd = db.GetSqlStringCommand("DAL_S_ENTRYDATE");
                 DataSet _lts = db.ExecuteDataSet(cmd);
                 if (_lts != null && _lts.Tables[0].Rows.Count > 0) EntryDate = _lts.Tables[0].Rows[0][0].ToString();

@@ -1,6 +1,6 @@
 using ProtoBuf;
 
-namespace Model.Authentication
+namespace Model
 {
     /// <summary>A company of the group, as listed for a firm change.</summary>
     [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using Model;
 using DAL;
+using WELVAVEX.DalveZo.BLL;
 
 namespace BLL
 {

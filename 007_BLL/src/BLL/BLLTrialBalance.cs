@@ -8,7 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Xml.Serialization;
-using ZLib;
+using BriroRex.BLL;
 
 namespace BLL
 {

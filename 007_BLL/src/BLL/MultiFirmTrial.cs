@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Data;
 using System.Globalization;
-using BriroRex.DAL.Repository;
 using Model;
 using BLL;
 

@@ -9,7 +9,7 @@ namespace BLL
     /// passed to PrintBody. Page and line counters live in the DosPrinting base and are reset at
     /// the start of every copy.
     /// </summary>
-    public class TransactionBookDos : DosPrinting
+    public partial class TransactionBookDos : DosPrinting
     {
         #region ObjAssign
         Model.modUser CurrUserObj;

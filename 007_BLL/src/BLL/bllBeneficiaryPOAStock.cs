@@ -4,9 +4,10 @@ using System.Data;
 using System.Linq;
 using System.Collections.Generic;
 using Model;
+using Model.Authentication;
 using DAL;
 using System.Collections.Concurrent;
-using BLL.DosReports.BeneficiaryPOADOSPrint;
+using static BLL.DosReports.BeneficiaryPOADOSPrint;
 
 namespace BLL
 {

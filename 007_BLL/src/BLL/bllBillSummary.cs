@@ -7,7 +7,6 @@ using System.Linq;
 using System.Data;
 using System.Web;
 using System.Data.SqlClient;
-using A.EK;
 using System.Data.OleDb;
 using A;
 
@@ -142,9 +141,9 @@ namespace BLL
             // result; a missing file makes ReadAllBytes throw.
             byte[] bytes = System.IO.File.ReadAllBytes(virtualCachePath);
             List<BillSummaryMod> lstData = Compressor.DecompExecute<List<BillSummaryMod>>(bytes);
-            BillSummaryDOSReport oPR = new BillSummaryDOSReport();
+            BLL.DosReports.BillSummaryPrinting.BillSummary oPR = new BLL.DosReports.BillSummaryPrinting.BillSummary();
             oPR.tcReportselect = calledFor;
-            // The output file must be named before ParseRecords runs, because the zip step reads
+            // The output file must be named before PrintBody runs, because the zip step reads
             // that same name afterwards.
             oPR.tcOutputfile = (string.IsNullOrWhiteSpace(data) ? bllBase.getFileName() : data) + ".txt";
             // The copy count passes through unchecked; its range is left to the report.
@@ -152,7 +151,7 @@ namespace BLL
             oPR.gcFinancialyear = CurrUserObj.FinancialYear;
             oPR.gcFirmname = companyName;
             // Dates travel to the report as strings, exactly as the caller formatted them.
-            oPR.ParseRecords(lstData, TransactionDate, LedgerDate);
+            oPR.PrintBody(lstData, TransactionDate, LedgerDate);
             return ServerZip.fnZipData(oPR.tcOutputfile);
         }
         private void WriteLog(string message)

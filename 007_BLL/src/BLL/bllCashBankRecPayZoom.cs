@@ -6,7 +6,6 @@ using System.Linq;
 using System.Data;
 using System.Web;
 using System.Data.SqlClient;
-using A.EK;
 using System.Data.OleDb;
 using A;
 

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Collections.Generic;
 using Model;
-using ExcelFiles;
   
 namespace BLL
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Model;
 using System.Data;
 using DAL;
-using Generic;
 
 namespace BLL
 {

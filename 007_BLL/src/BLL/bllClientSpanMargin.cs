@@ -4,9 +4,7 @@ using System.Linq;
 using System.Data;
 using Model;
 using DAL;
-using BLL.DosReports.QweryData.ClientWiseDetails.SpanMarginDOSPrint;
-using DOSC.QweryData;
-using Generic;
+using static BLL.DosReports.QweryData.ClientWiseDetails.SpanMarginDOSPrint;
 
 namespace BLL
 {

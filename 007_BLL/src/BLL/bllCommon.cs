@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DAL;
 using Model;
-using Model.Print;
 using System.Data;
 using System.IO;
 

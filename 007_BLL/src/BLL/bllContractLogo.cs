@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Model;
 using System.Data;
-using A = AssemblySettings;
 
 namespace BLL
 {

@@ -4,8 +4,9 @@ using System.Data;
 using System.Linq;
 using DAL;
 using Model;
+using Model.Authentication;
 using System.Configuration;
-using BLL.DosReports.FinancialStatementDOSPrint;
+using static BLL.DosReports.FinancialStatementDOSPrint;
 using A;
 
 namespace BLL

@@ -164,7 +164,7 @@ namespace BLL
             tcResult = new dalPaymentRequest(CurrUserObj).PaymentRequest_Save(NloAuditor);
             // The DAL reports failure through its result string, so any error text is raised as an
             // exception and a string is returned only on success.
-            if (ErrorHelper.HasError(tcResult, out tcErrorMsg))
+            if (DAL.ErrorHelper.HasError(tcResult, out tcErrorMsg))
                 throw new Exception(tcErrorMsg);
             return tcResult;
         }

@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using BLL.DAL;
 using Model;
 
 #endregion

@@ -6,7 +6,6 @@ using System.IO;
 using System.Net;
 using Model;
 using System.Data;
-using A = AssemblySettings;
 
 namespace BLL
 {

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Timers;
 using DAL;
 using Model;
+using Model.Authentication;
 
 namespace BLL
 {

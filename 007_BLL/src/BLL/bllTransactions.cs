@@ -1,4 +1,4 @@
-using BLL.DosReports.QweryData.ClientWiseDetails.Transactions.TransactionDOSPrint;
+using static BLL.DosReports.QweryData.ClientWiseDetails.Transactions.TransactionDOSPrint;
 using DAL;
 using Model;
 using System;

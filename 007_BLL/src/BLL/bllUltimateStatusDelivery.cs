@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic; 
 using System.Linq; 
 using Model; 
-using A = Global.AppConstants; using System.Configuration; 
+using Model.Authentication;
+using System.Configuration; 
 using System.Data; 
 
 namespace BLL

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using DALSecurity;
 using System.Linq;
 using System.Data.OleDb;
 using DAL;

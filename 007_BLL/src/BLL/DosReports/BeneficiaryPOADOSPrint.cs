@@ -3,9 +3,8 @@ using System.Linq;
 using System.Data; 
 using System.Data.SqlClient;
 using Model;
-using A = Global.AppConstants; using BLL; 
-using Global;
-using QueryAssembler; using DAL;
+using BLL; 
+using DAL;
 
 namespace BLL.DosReports
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
-using WELVAVEX.DalveZo.Model;
-using WELVAVEX.DalveZo.DAL;
 using System.Drawing.Printing;
 using System.Globalization;
 namespace WELVAVEX.DalveZo.BLL

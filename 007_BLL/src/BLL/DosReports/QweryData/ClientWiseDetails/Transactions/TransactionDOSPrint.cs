@@ -1,6 +1,3 @@
-using BLL.CommonLibrary;
-using BLL.GatewayLayers.Accounts.CRUD;
-using BLL.GatewayLayers.FO.FOReports.CRUD;
 using Model;
 using System;
 using System.Collections.Generic;

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Model;
 using LDCrypto;
-using WELVAVEX.DAL;
-using WELVAVEX.DAL.DosReports.DapperDAL;
-using WELVAVEX.BLL.DosReports.QueryData;
-using cDosPrint;
 namespace WELVAVEX.BLL.DosReports.QweryData.ClientWiseDetails.NotionalProfitLoss
 {
     public class NotionalProfitLossDosPrint

@@ -1,0 +1,13 @@
+using System;
+using ProtoBuf;
+
+namespace Model
+{
+    [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+    public class DerivativeContractEntity : ModelBase<DerivativeContractEntity>
+    {
+        public string Contract { get; set; }
+        public decimal Quantity { get; set; }
+        public decimal Value { get; set; }
+    }
+}

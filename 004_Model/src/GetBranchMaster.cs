@@ -1,0 +1,20 @@
+using System;
+using ProtoBuf;
+
+namespace Model
+{
+    [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+    public class GetBranchMaster : ModelBase<GetBranchMaster>
+    {
+        public string BRANCHCODE { get; set; }
+        public string BRANCHNAME { get; set; }
+        public string CROCODE { get; set; }
+        public string CRONAME { get; set; }
+        public string CZOCODE { get; set; }
+        public string CZONAME { get; set; }
+        public double NewMarketValue { get; set; }
+        public string TotalRequestAmount { get; set; }
+        public string clientCode { get; set; }
+        public string clientName { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using ProtoBuf;
+
+namespace Model
+{
+    [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+    public class ModBankAccDetails : ModelBase<ModBankAccDetails>
+    {
+        // The client master (Master/ClientMaster) binds it to an auto-generated grid or a layout
+        // group; no code names a member of it, so none is written here.
+    }
+}

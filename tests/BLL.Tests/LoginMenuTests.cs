@@ -1,0 +1,43 @@
+using System;
+using System.Data;
+using System.Linq;
+using BriroRex.BLL.Authentication;
+using Model.Authentication;
+using Model;
+using Xunit;
+
+namespace BLL.Tests
+{
+    public class LoginMenuTests
+    {
+        [Fact]
+        public void MenuRowsCarryTheRightsFlagsAsOracleNumbers()
+        {
+            var table = new DataTable();
+            foreach (string column in new[] { "SysMenuId", "MenuCaption", "MenuName", "Size", "Description", "ImageName", "IcommandName" })
+                table.Columns.Add(column, typeof(string));
+            foreach (string column in new[] { "Authorized", "CanCreate", "CanDelete", "CanModify", "Qlaunch", "ParentID", "SortOrder" })
+                table.Columns.Add(column, typeof(decimal));
+            DataRow row = table.NewRow();
+            row["SysMenuId"] = " M12 "; row["MenuCaption"] = "Client Bill"; row["MenuName"] = "ClientBill";
+            row["Size"] = "L"; row["Description"] = ""; row["ImageName"] = "bill.png"; row["IcommandName"] = "ClientBillCommand";
+            row["Authorized"] = 1m; row["CanCreate"] = 1m; row["CanDelete"] = 0m; row["CanModify"] = 1m; row["Qlaunch"] = DBNull.Value;
+            row["ParentID"] = 3m; row["SortOrder"] = 7m;
+            table.Rows.Add(row);
+
+            new bllLogin(new modUser { UserName = "ANIL" });
+            MenuSC menu = bllLogin.FillMenuList(table).Single();
+
+            Assert.Equal("M12", menu.ID);
+            Assert.True(menu.IsAuthorized);
+            Assert.True(menu.canCreate);
+            Assert.False(menu.canDelete);
+            Assert.True(menu.canUpdate);
+            Assert.False(menu.IsQuickLaunch);
+            Assert.Equal(3, menu.ParentID);
+            Assert.Equal(7, menu.Order);
+            Assert.Equal("ANIL", menu.COPERATORNAME);
+            Assert.Equal("ClientBillCommand", menu.IcommandName);
+        }
+    }
+}
