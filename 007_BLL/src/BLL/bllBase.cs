@@ -8,8 +8,8 @@ namespace BLL
 {
     /// <summary>
     /// Shared helpers of the business layer: null-safe conversion of the values read from a
-    /// DataRow or reader (handed on to ModelConverters), the server's download folder for report and zip files, a unique file
-    /// name per call, and the product's hidden strings (NN).
+    /// DataRow or reader (handed on to ModelConverters), the server's download folder for report
+    /// and zip files, a unique file name per call, and the product's hidden strings (NN).
     /// Written from its callers; the class is not in the source.
     /// </summary>
     public static class bllBase
