@@ -12,10 +12,31 @@ namespace DevExpress.Xpf.Core
 
     public class DXTabControl : TabControl
     {
+        /// <summary>The tab at index, or null.</summary>
+        public DXTabItem GetTabItem(int index)
+        {
+            if (index < 0 || index >= Items.Count)
+                return null;
+            return Items[index] as DXTabItem ?? ItemContainerGenerator.ContainerFromIndex(index) as DXTabItem;
+        }
     }
 
     public class DXTabItem : TabItem
     {
+        public static readonly DependencyProperty AllowHideProperty =
+            DependencyProperty.Register("AllowHide", typeof(DevExpress.Utils.DefaultBoolean), typeof(DXTabItem), new PropertyMetadata(DevExpress.Utils.DefaultBoolean.Default));
+
+        /// <summary>Whether the tab shows a button that hides it.</summary>
+        public DevExpress.Utils.DefaultBoolean AllowHide { get => (DevExpress.Utils.DefaultBoolean)GetValue(AllowHideProperty); set => SetValue(AllowHideProperty, value); }
+    }
+
+    public static class FrameworkElementExtensions
+    {
+        /// <summary>Sets the element's tool tip.</summary>
+        public static void SetToolTip(this FrameworkElement element, object toolTip)
+        {
+            element.ToolTip = toolTip;
+        }
     }
 
     /// <summary>The application's theme name; the stand-in ships no themes, so it is only a value.</summary>

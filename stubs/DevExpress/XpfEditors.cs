@@ -107,7 +107,6 @@ namespace DevExpress.Xpf.Editors
         public static readonly DependencyProperty NullValueProperty = Dp.Reg<BaseEdit, object>("NullValue");
         public static readonly DependencyProperty DisplayFormatStringProperty = Dp.Reg<BaseEdit, string>("DisplayFormatString");
         public static readonly DependencyProperty ShowBorderProperty = Dp.Reg<BaseEdit, bool>("ShowBorder", true);
-        public static readonly DependencyProperty ValidateOnTextInputProperty = Dp.Reg<BaseEdit, bool>("ValidateOnTextInput", true);
         public static readonly DependencyProperty InvalidValueBehaviorProperty = Dp.Reg<BaseEdit, InvalidValueBehavior>("InvalidValueBehavior");
         public static readonly DependencyProperty HasValidationErrorProperty = Dp.Reg<BaseEdit, bool>("HasValidationError");
         public static readonly DependencyProperty ValidationErrorProperty = Dp.Reg<BaseEdit, object>("ValidationError");
@@ -123,7 +122,6 @@ namespace DevExpress.Xpf.Editors
         public object NullValue { get => GetValue(NullValueProperty); set => SetValue(NullValueProperty, value); }
         public string DisplayFormatString { get => (string)GetValue(DisplayFormatStringProperty); set => SetValue(DisplayFormatStringProperty, value); }
         public bool ShowBorder { get => (bool)GetValue(ShowBorderProperty); set => SetValue(ShowBorderProperty, value); }
-        public bool ValidateOnTextInput { get => (bool)GetValue(ValidateOnTextInputProperty); set => SetValue(ValidateOnTextInputProperty, value); }
         public InvalidValueBehavior InvalidValueBehavior { get => (InvalidValueBehavior)GetValue(InvalidValueBehaviorProperty); set => SetValue(InvalidValueBehaviorProperty, value); }
         public bool HasValidationError { get => (bool)GetValue(HasValidationErrorProperty); private set => SetValue(HasValidationErrorProperty, value); }
         public object ValidationError { get => GetValue(ValidationErrorProperty); private set => SetValue(ValidationErrorProperty, value); }
@@ -152,16 +150,19 @@ namespace DevExpress.Xpf.Editors
 
         protected virtual void OnEditValueChanged(object oldValue, object newValue)
         {
-            if (settingValue)
-                return;
-            settingValue = true;
-            try
+            // A value set from outside updates the editor's own properties; one that came from
+            // them (SetEditValueFromEditor) does not loop back. Both raise EditValueChanged.
+            if (!settingValue)
             {
-                SyncFromEditValue(newValue);
-            }
-            finally
-            {
-                settingValue = false;
+                settingValue = true;
+                try
+                {
+                    SyncFromEditValue(newValue);
+                }
+                finally
+                {
+                    settingValue = false;
+                }
             }
             EditValueChanged?.Invoke(this, new EditValueChangedEventArgs(oldValue, newValue));
         }
@@ -224,7 +225,6 @@ namespace DevExpress.Xpf.Editors
         public static readonly DependencyProperty MaskCultureProperty = Dp.Reg<TextEditBase, CultureInfo>("MaskCulture");
         public static readonly DependencyProperty CharacterCasingProperty = Dp.Reg<TextEditBase, CharacterCasing>("CharacterCasing");
         public static readonly DependencyProperty MaxLengthProperty = Dp.Reg<TextEditBase, int>("MaxLength");
-        public static readonly DependencyProperty TextWrappingProperty = Dp.Reg<TextEditBase, TextWrapping>("TextWrapping");
 
         public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
         public MaskType MaskType { get => (MaskType)GetValue(MaskTypeProperty); set => SetValue(MaskTypeProperty, value); }
@@ -233,13 +233,20 @@ namespace DevExpress.Xpf.Editors
         public CultureInfo MaskCulture { get => (CultureInfo)GetValue(MaskCultureProperty); set => SetValue(MaskCultureProperty, value); }
         public CharacterCasing CharacterCasing { get => (CharacterCasing)GetValue(CharacterCasingProperty); set => SetValue(CharacterCasingProperty, value); }
         public int MaxLength { get => (int)GetValue(MaxLengthProperty); set => SetValue(MaxLengthProperty, value); }
-        public TextWrapping TextWrapping { get => (TextWrapping)GetValue(TextWrappingProperty); set => SetValue(TextWrappingProperty, value); }
 
         public int SelectionStart { get; set; }
-        public int SelectionLength { get; set; }
         public int CaretIndex { get; set; }
+        public int SelectionLength { get; set; }
 
         public event SpinEventHandler Spin;
+
+        /// <summary>The Up and Down keys spin the value (raising Spin).</summary>
+        protected override void OnKeyDown(System.Windows.Input.KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (!e.Handled && !IsReadOnly && (e.Key == System.Windows.Input.Key.Up || e.Key == System.Windows.Input.Key.Down))
+                Spin?.Invoke(this, new SpinEventArgs(e.Key == System.Windows.Input.Key.Up));
+        }
 
         /// <summary>The selected part of Text; setting it replaces that part.</summary>
         public string SelectedText
@@ -305,22 +312,8 @@ namespace DevExpress.Xpf.Editors
             Text = newValue == null || newValue == DBNull.Value ? null : DisplayText;
         }
 
-        protected void RaiseSpin(bool up)
-        {
-            Spin?.Invoke(this, new SpinEventArgs(up));
-        }
 
-        public void SelectAll()
-        {
-            SelectionStart = 0;
-            SelectionLength = Text?.Length ?? 0;
-        }
 
-        public void Select(int start, int length)
-        {
-            SelectionStart = start;
-            SelectionLength = length;
-        }
     }
 
     public class TextEdit : TextEditBase
@@ -374,15 +367,13 @@ namespace DevExpress.Xpf.Editors
     public class ButtonInfo : ButtonInfoBase
     {
         public static readonly DependencyProperty ContentProperty = Dp.Reg<ButtonInfo, object>("Content");
+        public static readonly DependencyProperty ContentTemplateProperty = Dp.Reg<ButtonInfo, DataTemplate>("ContentTemplate");
         public static readonly DependencyProperty GlyphKindProperty = Dp.Reg<ButtonInfo, GlyphKind>("GlyphKind");
-        public static readonly DependencyProperty IsDefaultButtonProperty = Dp.Reg<ButtonInfo, bool>("IsDefaultButton");
-        public static readonly DependencyProperty CommandProperty = Dp.Reg<ButtonInfo, System.Windows.Input.ICommand>("Command");
         public static readonly DependencyProperty VisibilityProperty = Dp.Reg<ButtonInfo, Visibility>("Visibility");
 
         public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
+        public DataTemplate ContentTemplate { get => (DataTemplate)GetValue(ContentTemplateProperty); set => SetValue(ContentTemplateProperty, value); }
         public GlyphKind GlyphKind { get => (GlyphKind)GetValue(GlyphKindProperty); set => SetValue(GlyphKindProperty, value); }
-        public bool IsDefaultButton { get => (bool)GetValue(IsDefaultButtonProperty); set => SetValue(IsDefaultButtonProperty, value); }
-        public System.Windows.Input.ICommand Command { get => (System.Windows.Input.ICommand)GetValue(CommandProperty); set => SetValue(CommandProperty, value); }
         public Visibility Visibility { get => (Visibility)GetValue(VisibilityProperty); set => SetValue(VisibilityProperty, value); }
 
         public event RoutedEventHandler Click;
@@ -390,8 +381,6 @@ namespace DevExpress.Xpf.Editors
         public void RaiseClick()
         {
             Click?.Invoke(this, new RoutedEventArgs());
-            if (Command != null && Command.CanExecute(null))
-                Command.Execute(null);
         }
     }
 
@@ -400,16 +389,17 @@ namespace DevExpress.Xpf.Editors
     {
         public static readonly DependencyProperty IsPopupOpenProperty = Dp.TwoWay<PopupBaseEdit, bool>("IsPopupOpen", false, (d, e) => ((PopupBaseEdit)d).OnIsPopupOpenChanged((bool)e.NewValue));
         public static readonly DependencyProperty PopupMaxWidthProperty = Dp.Reg<PopupBaseEdit, double>("PopupMaxWidth", double.PositiveInfinity);
-        public static readonly DependencyProperty PopupMaxHeightProperty = Dp.Reg<PopupBaseEdit, double>("PopupMaxHeight", double.PositiveInfinity);
         public static readonly DependencyProperty PopupWidthProperty = Dp.Reg<PopupBaseEdit, double>("PopupWidth", double.NaN);
-        public static readonly DependencyProperty PopupContentTemplateProperty = Dp.Reg<PopupBaseEdit, ControlTemplate>("PopupContentTemplate");
+        public static readonly DependencyProperty PopupMaxHeightProperty = Dp.Reg<PopupBaseEdit, double>("PopupMaxHeight", double.PositiveInfinity);
+        public static readonly DependencyProperty PopupContentTemplateProperty = Dp.Reg<PopupBaseEdit, FrameworkTemplate>("PopupContentTemplate");
         public static readonly DependencyProperty ClosePopupOnMouseWheelProperty = Dp.Reg<PopupBaseEdit, bool>("ClosePopupOnMouseWheel");
 
         public bool IsPopupOpen { get => (bool)GetValue(IsPopupOpenProperty); set => SetValue(IsPopupOpenProperty, value); }
         public double PopupMaxWidth { get => (double)GetValue(PopupMaxWidthProperty); set => SetValue(PopupMaxWidthProperty, value); }
-        public double PopupMaxHeight { get => (double)GetValue(PopupMaxHeightProperty); set => SetValue(PopupMaxHeightProperty, value); }
         public double PopupWidth { get => (double)GetValue(PopupWidthProperty); set => SetValue(PopupWidthProperty, value); }
-        public ControlTemplate PopupContentTemplate { get => (ControlTemplate)GetValue(PopupContentTemplateProperty); set => SetValue(PopupContentTemplateProperty, value); }
+        public double PopupMaxHeight { get => (double)GetValue(PopupMaxHeightProperty); set => SetValue(PopupMaxHeightProperty, value); }
+        /// <summary>What the drop-down shows: a control template, or a data template of the items.</summary>
+        public FrameworkTemplate PopupContentTemplate { get => (FrameworkTemplate)GetValue(PopupContentTemplateProperty); set => SetValue(PopupContentTemplateProperty, value); }
         public bool ClosePopupOnMouseWheel { get => (bool)GetValue(ClosePopupOnMouseWheelProperty); set => SetValue(ClosePopupOnMouseWheelProperty, value); }
 
         public event RoutedEventHandler PopupOpened;
@@ -425,10 +415,6 @@ namespace DevExpress.Xpf.Editors
             IsPopupOpen = false;
         }
 
-        public void CancelPopup()
-        {
-            IsPopupOpen = false;
-        }
 
         protected virtual void OnIsPopupOpenChanged(bool open)
         {
@@ -463,7 +449,6 @@ namespace DevExpress.Xpf.Editors
         public static readonly DependencyProperty SeparatorStringProperty = Dp.Reg<LookUpEditBase, string>("SeparatorString", ", ");
         public static readonly DependencyProperty AutoCompleteProperty = Dp.Reg<LookUpEditBase, bool>("AutoComplete");
         public static readonly DependencyProperty ImmediatePopupProperty = Dp.Reg<LookUpEditBase, bool>("ImmediatePopup");
-        public static readonly DependencyProperty IncrementalFilteringProperty = Dp.Reg<LookUpEditBase, bool?>("IncrementalFiltering");
 
         readonly ObservableCollection<object> items = new ObservableCollection<object>();
         bool selecting;
@@ -478,7 +463,6 @@ namespace DevExpress.Xpf.Editors
         public string SeparatorString { get => (string)GetValue(SeparatorStringProperty); set => SetValue(SeparatorStringProperty, value); }
         public bool AutoComplete { get => (bool)GetValue(AutoCompleteProperty); set => SetValue(AutoCompleteProperty, value); }
         public bool ImmediatePopup { get => (bool)GetValue(ImmediatePopupProperty); set => SetValue(ImmediatePopupProperty, value); }
-        public bool? IncrementalFiltering { get => (bool?)GetValue(IncrementalFilteringProperty); set => SetValue(IncrementalFilteringProperty, value); }
 
         /// <summary>Items added in XAML or code, used when no ItemsSource is set.</summary>
         public ObservableCollection<object> Items => items;
@@ -567,11 +551,6 @@ namespace DevExpress.Xpf.Editors
             return -1;
         }
 
-        public object GetItemFromValue(object value)
-        {
-            int index = FindIndexByValue(value);
-            return index < 0 ? null : ItemList[index];
-        }
 
         void Select(int index, object item, object value)
         {
@@ -669,7 +648,6 @@ namespace DevExpress.Xpf.Editors
         public static readonly DependencyProperty MinValueProperty = Dp.Reg<DateEdit, DateTime?>("MinValue");
         public static readonly DependencyProperty MaxValueProperty = Dp.Reg<DateEdit, DateTime?>("MaxValue");
         public static readonly DependencyProperty ShowTodayProperty = Dp.Reg<DateEdit, bool>("ShowToday", true);
-        public static readonly DependencyProperty ShowClearButtonProperty = Dp.Reg<DateEdit, bool>("ShowClearButton", true);
         public static readonly DependencyProperty DropDownButtonGlyphProperty = Dp.Reg<DateEdit, ImageSource>("DropDownButtonGlyph");
         public static readonly DependencyProperty SelectOnMouseUpProperty = Dp.Reg<DateEdit, bool>("SelectOnMouseUp");
 
@@ -677,7 +655,6 @@ namespace DevExpress.Xpf.Editors
         public DateTime? MinValue { get => (DateTime?)GetValue(MinValueProperty); set => SetValue(MinValueProperty, value); }
         public DateTime? MaxValue { get => (DateTime?)GetValue(MaxValueProperty); set => SetValue(MaxValueProperty, value); }
         public bool ShowToday { get => (bool)GetValue(ShowTodayProperty); set => SetValue(ShowTodayProperty, value); }
-        public bool ShowClearButton { get => (bool)GetValue(ShowClearButtonProperty); set => SetValue(ShowClearButtonProperty, value); }
         public ImageSource DropDownButtonGlyph { get => (ImageSource)GetValue(DropDownButtonGlyphProperty); set => SetValue(DropDownButtonGlyphProperty, value); }
         public bool SelectOnMouseUp { get => (bool)GetValue(SelectOnMouseUpProperty); set => SetValue(SelectOnMouseUpProperty, value); }
 
@@ -726,13 +703,11 @@ namespace DevExpress.Xpf.Editors
         public static readonly DependencyProperty MinValueProperty = Dp.Reg<SpinEdit, decimal?>("MinValue");
         public static readonly DependencyProperty MaxValueProperty = Dp.Reg<SpinEdit, decimal?>("MaxValue");
         public static readonly DependencyProperty IsFloatValueProperty = Dp.Reg<SpinEdit, bool>("IsFloatValue", true);
-        public static readonly DependencyProperty IncrementProperty = Dp.Reg<SpinEdit, decimal>("Increment", 1m);
 
         public decimal Value { get => (decimal)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
         public decimal? MinValue { get => (decimal?)GetValue(MinValueProperty); set => SetValue(MinValueProperty, value); }
         public decimal? MaxValue { get => (decimal?)GetValue(MaxValueProperty); set => SetValue(MaxValueProperty, value); }
         public bool IsFloatValue { get => (bool)GetValue(IsFloatValueProperty); set => SetValue(IsFloatValueProperty, value); }
-        public decimal Increment { get => (decimal)GetValue(IncrementProperty); set => SetValue(IncrementProperty, value); }
 
         protected override void SyncFromEditValue(object newValue)
         {
@@ -756,17 +731,7 @@ namespace DevExpress.Xpf.Editors
             return v;
         }
 
-        public void SpinUp()
-        {
-            Value = Clamp(Value + Increment);
-            RaiseSpin(true);
-        }
 
-        public void SpinDown()
-        {
-            Value = Clamp(Value - Increment);
-            RaiseSpin(false);
-        }
     }
 
     /// <summary>A check box: IsChecked follows EditValue and raises Checked / Unchecked.</summary>
@@ -775,15 +740,12 @@ namespace DevExpress.Xpf.Editors
     {
         public static readonly DependencyProperty IsCheckedProperty = Dp.TwoWay<CheckEdit, bool?>("IsChecked", false, (d, e) => ((CheckEdit)d).OnIsCheckedChanged((bool?)e.NewValue));
         public static readonly DependencyProperty ContentProperty = Dp.Reg<CheckEdit, object>("Content");
-        public static readonly DependencyProperty IsThreeStateProperty = Dp.Reg<CheckEdit, bool>("IsThreeState");
 
         public bool? IsChecked { get => (bool?)GetValue(IsCheckedProperty); set => SetValue(IsCheckedProperty, value); }
         public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
-        public bool IsThreeState { get => (bool)GetValue(IsThreeStateProperty); set => SetValue(IsThreeStateProperty, value); }
 
         public event RoutedEventHandler Checked;
         public event RoutedEventHandler Unchecked;
-        public event RoutedEventHandler Indeterminate;
 
         void OnIsCheckedChanged(bool? value)
         {
@@ -792,8 +754,6 @@ namespace DevExpress.Xpf.Editors
                 Checked?.Invoke(this, new RoutedEventArgs());
             else if (value == false)
                 Unchecked?.Invoke(this, new RoutedEventArgs());
-            else
-                Indeterminate?.Invoke(this, new RoutedEventArgs());
         }
 
         protected override void SyncFromEditValue(object newValue)
@@ -813,13 +773,6 @@ namespace DevExpress.Xpf.Editors
 
     public class ProgressBarEdit : BaseEdit
     {
-        public static readonly DependencyProperty ValueProperty = Dp.Reg<ProgressBarEdit, double>("Value");
-        public static readonly DependencyProperty MinimumProperty = Dp.Reg<ProgressBarEdit, double>("Minimum");
-        public static readonly DependencyProperty MaximumProperty = Dp.Reg<ProgressBarEdit, double>("Maximum", 100d);
-
-        public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
-        public double Minimum { get => (double)GetValue(MinimumProperty); set => SetValue(MinimumProperty, value); }
-        public double Maximum { get => (double)GetValue(MaximumProperty); set => SetValue(MaximumProperty, value); }
     }
 }
 
@@ -839,5 +792,5 @@ namespace DevExpress.Xpf.Editors.Validation
 namespace DevExpress.Xpf.Editors.Validation.Native
 {
     /// <summary>What made an editor check its value.</summary>
-    public enum UpdateEditorSource { DoValidate, EditValueChanging, EditValueChanged, EditValue, LostFocus, ExplicitSave, TextInput, Enter }
+    public enum UpdateEditorSource { DoValidate, EditValueChanging, EditValueChanged, EditValue, ValueChanging, LostFocus, ExplicitSave, TextInput, Enter }
 }

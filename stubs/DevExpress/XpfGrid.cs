@@ -34,13 +34,50 @@ namespace DevExpress.Xpf.Grid
     public delegate void EditorEventHandler(object sender, EditorEventArgs e);
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
     public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
-    public delegate void CustomSummaryEventHandler(object sender, CustomSummaryEventArgs e);
+
+    public delegate void CurrentColumnChangedEventHandler(object sender, CurrentColumnChangedEventArgs e);
+
+    public class CurrentColumnChangedEventArgs : RoutedEventArgs
+    {
+        public CurrentColumnChangedEventArgs(GridColumn oldColumn, GridColumn newColumn)
+        {
+            OldColumn = oldColumn;
+            NewColumn = newColumn;
+        }
+
+        public GridColumn OldColumn { get; }
+        public GridColumn NewColumn { get; }
+    }
+
+    public enum UseLightweightTemplates { None, Row, Cell, All }
+
+    /// <summary>What the column chooser remembers; the default state holds nothing.</summary>
+    public interface IColumnChooserState
+    {
+    }
+
+    public class DefaultColumnChooserState : IColumnChooserState
+    {
+    }
+
+    /// <summary>The data of one row as the view shows it.</summary>
+    public class RowData
+    {
+        public RowData(int rowHandle, object row)
+        {
+            RowHandle = rowHandle;
+            Row = row;
+        }
+
+        public int RowHandle { get; }
+        public object Row { get; }
+    }
 
     public class RowDoubleClickEventArgs : RoutedEventArgs
     {
-        public RowDoubleClickEventArgs(int rowHandle, DataViewBase source)
+        public RowDoubleClickEventArgs(int rowHandle, GridColumn column, DataViewBase source)
         {
-            HitInfo = new TableViewHitInfo(rowHandle);
+            HitInfo = new TableViewHitInfo(rowHandle, column);
             Source = source;
         }
 
@@ -50,31 +87,43 @@ namespace DevExpress.Xpf.Grid
 
     public class TableViewHitInfo
     {
-        public TableViewHitInfo(int rowHandle)
-        {
-            RowHandle = rowHandle;
-        }
-
-        public int RowHandle { get; }
-        public bool InRow => RowHandle != DataControlBase.InvalidRowHandle;
-    }
-
-    public class CellValueChangedEventArgs : RoutedEventArgs
-    {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value, object oldValue, object row)
+        public TableViewHitInfo(int rowHandle, GridColumn column)
         {
             RowHandle = rowHandle;
             Column = column;
-            Value = value;
-            OldValue = oldValue;
-            Row = row;
         }
 
         public int RowHandle { get; }
         public GridColumn Column { get; }
+        public bool InRow => RowHandle != DataControlBase.InvalidRowHandle;
+    }
+
+    /// <summary>Base of the event arguments that concern one row.</summary>
+    public class RowEventArgs : RoutedEventArgs
+    {
+        public RowEventArgs(int rowHandle, object row)
+        {
+            RowHandle = rowHandle;
+            Row = row;
+        }
+
+        public int RowHandle { get; }
+        public object Row { get; }
+    }
+
+    public class CellValueChangedEventArgs : RowEventArgs
+    {
+        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value, object oldValue, object row)
+            : base(rowHandle, row)
+        {
+            Column = column;
+            Value = value;
+            OldValue = oldValue;
+        }
+
+        public GridColumn Column { get; }
         public object Value { get; }
         public object OldValue { get; }
-        public object Row { get; }
         public GridCell Cell => new GridCell(RowHandle, Column);
     }
 
@@ -104,14 +153,16 @@ namespace DevExpress.Xpf.Grid
 
     public class ShowingEditorEventArgs : RoutedEventArgs
     {
-        public ShowingEditorEventArgs(int rowHandle, GridColumn column, object value)
+        public ShowingEditorEventArgs(int rowHandle, GridColumn column, object value, object row)
         {
             RowHandle = rowHandle;
             Column = column;
             Value = value;
+            Row = row;
         }
 
         public int RowHandle { get; }
+        public object Row { get; }
         public GridColumn Column { get; }
         public object Value { get; }
         public bool Cancel { get; set; }
@@ -119,8 +170,9 @@ namespace DevExpress.Xpf.Grid
 
     public class EditorEventArgs : RoutedEventArgs
     {
-        public EditorEventArgs(int rowHandle, GridColumn column, DevExpress.Xpf.Editors.BaseEdit editor)
+        public EditorEventArgs(int rowHandle, GridColumn column, DevExpress.Xpf.Editors.BaseEdit editor, object row = null)
         {
+            Row = row;
             RowHandle = rowHandle;
             Column = column;
             Editor = editor;
@@ -129,12 +181,14 @@ namespace DevExpress.Xpf.Grid
         public int RowHandle { get; }
         public GridColumn Column { get; }
         public DevExpress.Xpf.Editors.BaseEdit Editor { get; }
+        public object Row { get; }
     }
 
     public class CustomColumnDisplayTextEventArgs : EventArgs
     {
-        public CustomColumnDisplayTextEventArgs(GridColumn column, int rowHandle, int listSourceIndex, object value, string displayText)
+        public CustomColumnDisplayTextEventArgs(GridColumn column, int rowHandle, int listSourceIndex, object value, string displayText, object row)
         {
+            Row = row;
             Column = column;
             RowHandle = rowHandle;
             ListSourceIndex = listSourceIndex;
@@ -142,6 +196,7 @@ namespace DevExpress.Xpf.Grid
             DisplayText = displayText;
         }
 
+        public object Row { get; }
         public GridColumn Column { get; }
         public int RowHandle { get; }
         public int ListSourceIndex { get; }
@@ -170,26 +225,6 @@ namespace DevExpress.Xpf.Grid
         public bool Handled { get; set; }
     }
 
-    public class CustomSummaryEventArgs : EventArgs
-    {
-        public CustomSummaryEventArgs(GridSummaryItem item, CustomSummaryProcess process, int rowHandle, object fieldValue, object totalValue)
-        {
-            Item = item;
-            SummaryProcess = process;
-            RowHandle = rowHandle;
-            FieldValue = fieldValue;
-            TotalValue = totalValue;
-        }
-
-        public GridSummaryItem Item { get; }
-        public CustomSummaryProcess SummaryProcess { get; }
-        public int RowHandle { get; }
-        public object FieldValue { get; }
-        public object TotalValue { get; set; }
-        public bool TotalValueReady { get; set; }
-        public bool IsTotalSummary => true;
-    }
-
     /// <summary>Base of the grid's columns: the field a column shows and how it is edited.</summary>
     public class ColumnBase : FrameworkContentElement
     {
@@ -199,17 +234,14 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty AllowEditingProperty = Dp.Reg<ColumnBase, DefaultBoolean>("AllowEditing", DefaultBoolean.Default);
         public static readonly DependencyProperty VisibleProperty = Dp.Reg<ColumnBase, bool>("Visible", true);
         public static readonly DependencyProperty ReadOnlyProperty = Dp.Reg<ColumnBase, bool>("ReadOnly");
-        public static readonly DependencyProperty WidthProperty = Dp.Reg<ColumnBase, double>("Width", double.NaN);
+        public static readonly DependencyProperty WidthProperty = Dp.Reg<ColumnBase, GridColumnWidth>("Width", new GridColumnWidth(double.NaN));
+        public static readonly DependencyProperty DisplayTemplateProperty = Dp.Reg<ColumnBase, ControlTemplate>("DisplayTemplate");
+        public static readonly DependencyProperty TabStopProperty = Dp.Reg<ColumnBase, bool>("TabStop", true);
+        public static readonly DependencyProperty ShowInColumnChooserProperty = Dp.Reg<ColumnBase, bool>("ShowInColumnChooser", true);
         public static readonly DependencyProperty VisibleIndexProperty = Dp.Reg<ColumnBase, int>("VisibleIndex", -1);
         public static readonly DependencyProperty EditSettingsProperty = Dp.Reg<ColumnBase, BaseEditSettings>("EditSettings");
         public static readonly DependencyProperty CellTemplateProperty = Dp.Reg<ColumnBase, DataTemplate>("CellTemplate");
-        public static readonly DependencyProperty FixedProperty = Dp.Reg<ColumnBase, FixedStyle>("Fixed");
         public static readonly DependencyProperty AllowSortingProperty = Dp.Reg<ColumnBase, DefaultBoolean>("AllowSorting", DefaultBoolean.Default);
-        public static readonly DependencyProperty SortOrderProperty = Dp.Reg<ColumnBase, ColumnSortOrder>("SortOrder");
-        public static readonly DependencyProperty SortIndexProperty = Dp.Reg<ColumnBase, int>("SortIndex", -1);
-        public static readonly DependencyProperty GroupIndexProperty = Dp.Reg<ColumnBase, int>("GroupIndex", -1);
-        public static readonly DependencyProperty SortModeProperty = Dp.Reg<ColumnBase, ColumnSortMode>("SortMode");
-        public static readonly DependencyProperty UnboundTypeProperty = Dp.Reg<ColumnBase, UnboundColumnType>("UnboundType");
 
         public string FieldName { get => (string)GetValue(FieldNameProperty); set => SetValue(FieldNameProperty, value); }
         public object Header { get => GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
@@ -217,17 +249,37 @@ namespace DevExpress.Xpf.Grid
         public DefaultBoolean AllowEditing { get => (DefaultBoolean)GetValue(AllowEditingProperty); set => SetValue(AllowEditingProperty, value); }
         public bool Visible { get => (bool)GetValue(VisibleProperty); set => SetValue(VisibleProperty, value); }
         public bool ReadOnly { get => (bool)GetValue(ReadOnlyProperty); set => SetValue(ReadOnlyProperty, value); }
-        public double Width { get => (double)GetValue(WidthProperty); set => SetValue(WidthProperty, value); }
+        public GridColumnWidth Width { get => (GridColumnWidth)GetValue(WidthProperty); set => SetValue(WidthProperty, value); }
+        public ControlTemplate DisplayTemplate { get => (ControlTemplate)GetValue(DisplayTemplateProperty); set => SetValue(DisplayTemplateProperty, value); }
+        public bool TabStop { get => (bool)GetValue(TabStopProperty); set => SetValue(TabStopProperty, value); }
+        public bool ShowInColumnChooser { get => (bool)GetValue(ShowInColumnChooserProperty); set => SetValue(ShowInColumnChooserProperty, value); }
+
+        /// <summary>The type of the column's field in the grid's rows (object when unknown).</summary>
+        public Type FieldType
+        {
+            get
+            {
+                var grid = OwnerControl;
+                var rows = grid?.Rows;
+                if (rows is ITypedList typed)
+                {
+                    var p = typed.GetItemProperties(null).Find(FieldName ?? string.Empty, true);
+                    if (p != null)
+                        return p.PropertyType;
+                }
+                if (rows != null && rows.Count > 0 && rows[0] != null)
+                {
+                    var p = TypeDescriptor.GetProperties(rows[0]).Find(FieldName ?? string.Empty, true);
+                    if (p != null)
+                        return p.PropertyType;
+                }
+                return typeof(object);
+            }
+        }
         public int VisibleIndex { get => (int)GetValue(VisibleIndexProperty); set => SetValue(VisibleIndexProperty, value); }
         public BaseEditSettings EditSettings { get => (BaseEditSettings)GetValue(EditSettingsProperty); set => SetValue(EditSettingsProperty, value); }
         public DataTemplate CellTemplate { get => (DataTemplate)GetValue(CellTemplateProperty); set => SetValue(CellTemplateProperty, value); }
-        public FixedStyle Fixed { get => (FixedStyle)GetValue(FixedProperty); set => SetValue(FixedProperty, value); }
         public DefaultBoolean AllowSorting { get => (DefaultBoolean)GetValue(AllowSortingProperty); set => SetValue(AllowSortingProperty, value); }
-        public ColumnSortOrder SortOrder { get => (ColumnSortOrder)GetValue(SortOrderProperty); set => SetValue(SortOrderProperty, value); }
-        public int SortIndex { get => (int)GetValue(SortIndexProperty); set => SetValue(SortIndexProperty, value); }
-        public int GroupIndex { get => (int)GetValue(GroupIndexProperty); set => SetValue(GroupIndexProperty, value); }
-        public ColumnSortMode SortMode { get => (ColumnSortMode)GetValue(SortModeProperty); set => SetValue(SortModeProperty, value); }
-        public UnboundColumnType UnboundType { get => (UnboundColumnType)GetValue(UnboundTypeProperty); set => SetValue(UnboundTypeProperty, value); }
 
         /// <summary>The grid that holds the column.</summary>
         public GridControl OwnerControl { get; internal set; }
@@ -236,7 +288,45 @@ namespace DevExpress.Xpf.Grid
         public string HeaderCaption => Header != null ? Convert.ToString(Header, CultureInfo.CurrentCulture) : FieldName;
     }
 
-    public enum FixedStyle { None, Left, Right }
+
+    /// <summary>A column width: a number of pixels, or "*" for a share of the free space.</summary>
+    [TypeConverter(typeof(GridColumnWidthConverter))]
+    public struct GridColumnWidth
+    {
+        public GridColumnWidth(double value, bool isStar = false)
+        {
+            Value = value;
+            IsStar = isStar;
+        }
+
+        public double Value { get; }
+        public bool IsStar { get; }
+
+        public static implicit operator GridColumnWidth(double value) => new GridColumnWidth(value);
+        public static implicit operator double(GridColumnWidth width) => width.Value;
+
+        public override string ToString() => IsStar ? (Value == 1 ? "*" : Value.ToString(CultureInfo.InvariantCulture) + "*") : Value.ToString(CultureInfo.InvariantCulture);
+    }
+
+    public class GridColumnWidthConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            if (value is string s)
+            {
+                s = s.Trim();
+                if (s.EndsWith("*"))
+                {
+                    var n = s.TrimEnd('*');
+                    return new GridColumnWidth(n.Length == 0 ? 1 : double.Parse(n, CultureInfo.InvariantCulture), true);
+                }
+                return new GridColumnWidth(s.Equals("Auto", StringComparison.OrdinalIgnoreCase) ? double.NaN : double.Parse(s, CultureInfo.InvariantCulture));
+            }
+            return base.ConvertFrom(context, culture, value);
+        }
+    }
 
     public class GridColumn : ColumnBase
     {
@@ -246,7 +336,6 @@ namespace DevExpress.Xpf.Grid
     {
         public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
 
-        public GridColumn GetColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
     }
 
     [ContentProperty("Columns")]
@@ -262,17 +351,21 @@ namespace DevExpress.Xpf.Grid
     }
 
     /// <summary>A summary over one field of every row (Sum, Count, Min, Max, Average), or Custom.</summary>
-    public class GridSummaryItem : FrameworkContentElement
+    public class SummaryItemBase : FrameworkContentElement
     {
-        public static readonly DependencyProperty FieldNameProperty = Dp.Reg<GridSummaryItem, string>("FieldName");
-        public static readonly DependencyProperty SummaryTypeProperty = Dp.Reg<GridSummaryItem, SummaryItemType>("SummaryType");
-        public static readonly DependencyProperty DisplayFormatProperty = Dp.Reg<GridSummaryItem, string>("DisplayFormat");
-        public static readonly DependencyProperty ShowInColumnProperty = Dp.Reg<GridSummaryItem, string>("ShowInColumn");
+        public static readonly DependencyProperty FieldNameProperty = Dp.Reg<SummaryItemBase, string>("FieldName");
+        public static readonly DependencyProperty SummaryTypeProperty = Dp.Reg<SummaryItemBase, SummaryItemType>("SummaryType");
+        public static readonly DependencyProperty DisplayFormatProperty = Dp.Reg<SummaryItemBase, string>("DisplayFormat");
+        public static readonly DependencyProperty ShowInColumnProperty = Dp.Reg<SummaryItemBase, string>("ShowInColumn");
 
         public string FieldName { get => (string)GetValue(FieldNameProperty); set => SetValue(FieldNameProperty, value); }
         public SummaryItemType SummaryType { get => (SummaryItemType)GetValue(SummaryTypeProperty); set => SetValue(SummaryTypeProperty, value); }
         public string DisplayFormat { get => (string)GetValue(DisplayFormatProperty); set => SetValue(DisplayFormatProperty, value); }
         public string ShowInColumn { get => (string)GetValue(ShowInColumnProperty); set => SetValue(ShowInColumnProperty, value); }
+    }
+
+    public class GridSummaryItem : SummaryItemBase
+    {
     }
 
     public class GridSummaryItemCollection : ObservableCollection<GridSummaryItem>
@@ -308,6 +401,9 @@ namespace DevExpress.Xpf.Grid
 
         public IList SelectedItems => selectedItems;
 
+        /// <summary>Lets a grid be measured with infinite size (all rows at once); the stand-in only keeps the value.</summary>
+        public static bool AllowInfiniteGridSize { get; set; }
+
         /// <summary>The rows, in the order of ItemsSource.</summary>
         protected internal IList Rows
         {
@@ -336,17 +432,9 @@ namespace DevExpress.Xpf.Grid
 
         public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? Rows[rowHandle] : null;
 
-        public int GetRowHandleByListIndex(int listIndex) => IsValidRowHandle(listIndex) ? listIndex : InvalidRowHandle;
 
-        public int GetListIndexByRowHandle(int rowHandle) => IsValidRowHandle(rowHandle) ? rowHandle : -1;
 
-        public int GetRowHandleByVisibleIndex(int visibleIndex) => GetRowHandleByListIndex(visibleIndex);
 
-        public int[] GetSelectedRowHandles()
-        {
-            var rows = Rows;
-            return selectedItems.Select(i => rows.IndexOf(i)).Where(i => i >= 0).ToArray();
-        }
 
         /// <summary>The value of fieldName (a property or DataRowView column) in row.</summary>
         public static object GetFieldValue(object row, string fieldName)
@@ -400,25 +488,18 @@ namespace DevExpress.Xpf.Grid
 
         public string GetCellDisplayText(int rowHandle, GridColumn column) => GetCellDisplayText(rowHandle, column?.FieldName);
 
-        public void SelectAll()
-        {
-            selectedItems.Clear();
-            foreach (var row in Rows)
-                selectedItems.Add(row);
-        }
 
-        public void UnselectAll() => selectedItems.Clear();
 
-        public void SelectItem(int rowHandle)
-        {
-            var row = GetRow(rowHandle);
-            if (row != null && !selectedItems.Contains(row))
-                selectedItems.Add(row);
-        }
 
-        public void UnselectItem(int rowHandle) => selectedItems.Remove(GetRow(rowHandle));
 
         public virtual void RefreshData() { }
+
+        /// <summary>Drops the filter when it concerns the column of fieldName.</summary>
+        public void ClearColumnFilter(string fieldName)
+        {
+            if (!string.IsNullOrEmpty(FilterString) && FilterString.Contains("[" + fieldName + "]"))
+                FilterString = null;
+        }
 
         protected virtual void OnItemsSourceChanged()
         {
@@ -453,6 +534,32 @@ namespace DevExpress.Xpf.Grid
         public GridSummaryItemCollection GroupSummary { get; } = new GridSummaryItemCollection();
 
         public event RoutedEventHandler ColumnsPopulated;
+        public event CurrentColumnChangedEventHandler CurrentColumnChanged;
+
+        static GridControl()
+        {
+            CurrentColumnProperty.OverrideMetadata(typeof(GridControl), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+                (d, e) => ((GridControl)d).CurrentColumnChanged?.Invoke(d, new CurrentColumnChangedEventArgs((GridColumn)e.OldValue, (GridColumn)e.NewValue))));
+        }
+
+        int FocusedRowHandle => View?.FocusedRowHandle ?? InvalidRowHandle;
+
+        /// <summary>The value of the focused cell.</summary>
+        public object CurrentCellValue
+        {
+            get => CurrentColumn == null ? null : GetCellValue(FocusedRowHandle, CurrentColumn);
+            set
+            {
+                if (CurrentColumn != null)
+                    SetCellValue(FocusedRowHandle, CurrentColumn, value);
+            }
+        }
+
+        public object GetFocusedRow() => GetRow(FocusedRowHandle);
+
+        public void SetFocusedRowCellValue(string fieldName, object value) => SetCellValue(FocusedRowHandle, fieldName, value);
+
+        public void SetFocusedRowCellValue(GridColumn column, object value) => SetCellValue(FocusedRowHandle, column, value);
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnSortEventHandler CustomColumnSort;
         public event CustomSummaryEventHandler CustomSummary;
@@ -500,7 +607,7 @@ namespace DevExpress.Xpf.Grid
         public string GetDisplayText(int rowHandle, GridColumn column)
         {
             var value = GetCellValue(rowHandle, column);
-            var args = new CustomColumnDisplayTextEventArgs(column, rowHandle, rowHandle, value, GetCellDisplayText(rowHandle, column));
+            var args = new CustomColumnDisplayTextEventArgs(column, rowHandle, rowHandle, value, GetCellDisplayText(rowHandle, column), GetRow(rowHandle));
             CustomColumnDisplayText?.Invoke(this, args);
             return args.DisplayText;
         }
@@ -515,6 +622,41 @@ namespace DevExpress.Xpf.Grid
             if (args.Handled && args.Result.HasValue)
                 return args.Result.Value;
             return Comparer.Default.Compare(v1 == DBNull.Value ? null : v1, v2 == DBNull.Value ? null : v2);
+        }
+
+        /// <summary>Writes the columns' layout (field, visibility, order, width) to stream as XML.</summary>
+        public void SaveLayoutToStream(System.IO.Stream stream)
+        {
+            var settings = new System.Xml.XmlWriterSettings { Indent = true, CloseOutput = false };
+            using (var writer = System.Xml.XmlWriter.Create(stream, settings))
+            {
+                writer.WriteStartElement("Layout");
+                foreach (var c in Columns)
+                {
+                    writer.WriteStartElement("Column");
+                    writer.WriteAttributeString("FieldName", c.FieldName ?? string.Empty);
+                    writer.WriteAttributeString("Visible", c.Visible ? "true" : "false");
+                    writer.WriteAttributeString("VisibleIndex", c.VisibleIndex.ToString(CultureInfo.InvariantCulture));
+                    writer.WriteAttributeString("Width", c.Width.Value.ToString(CultureInfo.InvariantCulture));
+                    writer.WriteEndElement();
+                }
+                writer.WriteEndElement();
+            }
+        }
+
+        /// <summary>Applies a layout written by SaveLayoutToStream to the columns of the same fields.</summary>
+        public void RestoreLayoutFromStream(System.IO.Stream stream)
+        {
+            var doc = System.Xml.Linq.XDocument.Load(stream);
+            foreach (var e in doc.Root.Elements("Column"))
+            {
+                var column = Columns[(string)e.Attribute("FieldName")];
+                if (column == null)
+                    continue;
+                column.Visible = (bool)e.Attribute("Visible");
+                column.VisibleIndex = (int)e.Attribute("VisibleIndex");
+                column.Width = double.Parse((string)e.Attribute("Width"), CultureInfo.InvariantCulture);
+            }
         }
 
         /// <summary>Works out a total summary over every row.</summary>
@@ -560,7 +702,6 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty NavigationStyleProperty = Dp.Reg<DataViewBase, GridViewNavigationStyle>("NavigationStyle", GridViewNavigationStyle.Cell);
         public static readonly DependencyProperty ShowTotalSummaryProperty = Dp.Reg<DataViewBase, bool>("ShowTotalSummary");
         public static readonly DependencyProperty SearchColumnsProperty = Dp.Reg<DataViewBase, string>("SearchColumns");
-        public static readonly DependencyProperty SearchStringProperty = Dp.Reg<DataViewBase, string>("SearchString");
         public static readonly DependencyProperty CellValueChangedCommitTriggerProperty = Dp.Reg<DataViewBase, EditValueChangedCommitTrigger>("CellValueChangedCommitTrigger");
         public static readonly DependencyProperty HorizontalScrollbarVisibilityProperty = Dp.Reg<DataViewBase, ScrollBarVisibility>("HorizontalScrollbarVisibility", ScrollBarVisibility.Auto);
         public static readonly DependencyProperty VerticalScrollbarVisibilityProperty = Dp.Reg<DataViewBase, ScrollBarVisibility>("VerticalScrollbarVisibility", ScrollBarVisibility.Auto);
@@ -572,7 +713,6 @@ namespace DevExpress.Xpf.Grid
         public GridViewNavigationStyle NavigationStyle { get => (GridViewNavigationStyle)GetValue(NavigationStyleProperty); set => SetValue(NavigationStyleProperty, value); }
         public bool ShowTotalSummary { get => (bool)GetValue(ShowTotalSummaryProperty); set => SetValue(ShowTotalSummaryProperty, value); }
         public string SearchColumns { get => (string)GetValue(SearchColumnsProperty); set => SetValue(SearchColumnsProperty, value); }
-        public string SearchString { get => (string)GetValue(SearchStringProperty); set => SetValue(SearchStringProperty, value); }
         public EditValueChangedCommitTrigger CellValueChangedCommitTrigger { get => (EditValueChangedCommitTrigger)GetValue(CellValueChangedCommitTriggerProperty); set => SetValue(CellValueChangedCommitTriggerProperty, value); }
         public ScrollBarVisibility HorizontalScrollbarVisibility { get => (ScrollBarVisibility)GetValue(HorizontalScrollbarVisibilityProperty); set => SetValue(HorizontalScrollbarVisibilityProperty, value); }
         public ScrollBarVisibility VerticalScrollbarVisibility { get => (ScrollBarVisibility)GetValue(VerticalScrollbarVisibilityProperty); set => SetValue(VerticalScrollbarVisibilityProperty, value); }
@@ -582,6 +722,17 @@ namespace DevExpress.Xpf.Grid
         public GridControl DataControl { get; internal set; }
 
         public GridControl Grid => DataControl;
+
+        public object ValidationError { get; protected set; }
+
+        public IColumnChooserState ColumnChooserState { get; set; }
+
+        public RowData FocusedRowData => new RowData(FocusedRowHandle, GetFocusedRow());
+
+        /// <summary>The visible columns in the order they are shown.</summary>
+        public IList<GridColumn> VisibleColumns =>
+            DataControl == null ? new List<GridColumn>() :
+            DataControl.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex).ToList();
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
 
@@ -615,7 +766,8 @@ namespace DevExpress.Xpf.Grid
                 FocusedRowHandle = rowHandle;
         }
 
-        public virtual void CommitEditing() { }
+        /// <summary>Ends the cell edit under way; false when the value was refused.</summary>
+        public virtual bool CommitEditing() => ValidationError == null;
 
         public virtual void ShowEditor() { }
     }
@@ -653,7 +805,7 @@ namespace DevExpress.Xpf.Grid
         {
             if (!AllowEditing || column == null || column.ReadOnly || column.AllowEditing == DefaultBoolean.False)
                 return false;
-            var args = new ShowingEditorEventArgs(rowHandle, column, DataControl?.GetCellValue(rowHandle, column));
+            var args = new ShowingEditorEventArgs(rowHandle, column, DataControl?.GetCellValue(rowHandle, column), DataControl?.GetRow(rowHandle));
             ShowingEditor?.Invoke(this, args);
             return !args.Cancel;
         }
@@ -662,7 +814,7 @@ namespace DevExpress.Xpf.Grid
         {
             var column = DataControl?.CurrentColumn;
             if (CanShowEditor(FocusedRowHandle, column))
-                ShownEditor?.Invoke(this, new EditorEventArgs(FocusedRowHandle, column, null));
+                ShownEditor?.Invoke(this, new EditorEventArgs(FocusedRowHandle, column, null, GetFocusedRow()));
         }
 
         /// <summary>Removes a row from a list or table source.</summary>
@@ -708,10 +860,18 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty AutoWidthProperty = Dp.Reg<TableView, bool>("AutoWidth");
         public static readonly DependencyProperty IndicatorWidthProperty = Dp.Reg<TableView, double>("IndicatorWidth", 17d);
         public static readonly DependencyProperty ShowFooterProperty = Dp.Reg<TableView, bool>("ShowFooter");
+        public static readonly DependencyProperty ShowAutoFilterRowProperty = Dp.Reg<TableView, bool>("ShowAutoFilterRow");
+        public static readonly DependencyProperty UseLightweightTemplatesProperty = Dp.Reg<TableView, UseLightweightTemplates>("UseLightweightTemplates", UseLightweightTemplates.All);
+        public static readonly DependencyProperty DataRowTemplateProperty = Dp.Reg<TableView, DataTemplate>("DataRowTemplate");
+        public static readonly DependencyProperty RowIndicatorContentTemplateProperty = Dp.Reg<TableView, DataTemplate>("RowIndicatorContentTemplate");
 
         public bool AutoWidth { get => (bool)GetValue(AutoWidthProperty); set => SetValue(AutoWidthProperty, value); }
         public double IndicatorWidth { get => (double)GetValue(IndicatorWidthProperty); set => SetValue(IndicatorWidthProperty, value); }
         public bool ShowFooter { get => (bool)GetValue(ShowFooterProperty); set => SetValue(ShowFooterProperty, value); }
+        public bool ShowAutoFilterRow { get => (bool)GetValue(ShowAutoFilterRowProperty); set => SetValue(ShowAutoFilterRowProperty, value); }
+        public UseLightweightTemplates UseLightweightTemplates { get => (UseLightweightTemplates)GetValue(UseLightweightTemplatesProperty); set => SetValue(UseLightweightTemplatesProperty, value); }
+        public DataTemplate DataRowTemplate { get => (DataTemplate)GetValue(DataRowTemplateProperty); set => SetValue(DataRowTemplateProperty, value); }
+        public DataTemplate RowIndicatorContentTemplate { get => (DataTemplate)GetValue(RowIndicatorContentTemplateProperty); set => SetValue(RowIndicatorContentTemplateProperty, value); }
 
         /// <summary>The items added to a cell's context menu.</summary>
         public ObservableCollection<object> RowCellMenuCustomizations { get; } = new ObservableCollection<object>();
@@ -721,7 +881,7 @@ namespace DevExpress.Xpf.Grid
         protected override void OnMouseDoubleClick(System.Windows.Input.MouseButtonEventArgs e)
         {
             base.OnMouseDoubleClick(e);
-            RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(FocusedRowHandle, this));
+            RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(FocusedRowHandle, DataControl?.CurrentColumn, this));
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WPF grid lookup editor (namespace DevExpress.Xpf.Grid.LookUp), which no
 // registry serves. Written from this project's callers only: a list editor whose drop-down is a grid.
 using System.Windows;
+using System.Windows.Controls;
 using DevExpress.Internal;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Settings;
@@ -16,6 +17,26 @@ namespace DevExpress.Xpf.Grid.LookUp
 
         public bool AutoPopulateColumns { get => (bool)GetValue(AutoPopulateColumnsProperty); set => SetValue(AutoPopulateColumnsProperty, value); }
         public LookUpColumnWidthMode ColumnWidthMode { get => (LookUpColumnWidthMode)GetValue(ColumnWidthModeProperty); set => SetValue(ColumnWidthModeProperty, value); }
+
+        public static readonly DependencyProperty PopupTopAreaTemplateProperty = Dp.Reg<LookUpEdit, ControlTemplate>("PopupTopAreaTemplate");
+        public static readonly DependencyProperty PopupTemplateProperty = Dp.Reg<LookUpEdit, ControlTemplate>("PopupTemplate");
+        public static readonly DependencyProperty ItemsPanelProperty = Dp.Reg<LookUpEdit, ItemsPanelTemplate>("ItemsPanel");
+
+        public ControlTemplate PopupTopAreaTemplate { get => (ControlTemplate)GetValue(PopupTopAreaTemplateProperty); set => SetValue(PopupTopAreaTemplateProperty, value); }
+        public ControlTemplate PopupTemplate { get => (ControlTemplate)GetValue(PopupTemplateProperty); set => SetValue(PopupTemplateProperty, value); }
+        public ItemsPanelTemplate ItemsPanel { get => (ItemsPanelTemplate)GetValue(ItemsPanelProperty); set => SetValue(ItemsPanelProperty, value); }
+
+        GridControl grid;
+
+        /// <summary>The grid of the drop-down, showing ItemsSource (columns made from the items when AutoPopulateColumns).</summary>
+        public GridControl GetGridControl()
+        {
+            if (grid == null)
+                grid = new GridControl { View = new TableView(), AutoGenerateColumns = AutoPopulateColumns ? AutoGenerateColumnsMode.AddNew : AutoGenerateColumnsMode.None };
+            if (grid.ItemsSource != ItemsSource)
+                grid.ItemsSource = ItemsSource;
+            return grid;
+        }
     }
 
     public class LookUpEditSettings : LookUpEditSettingsBase

@@ -24,6 +24,9 @@ namespace DevExpress.Xpf.LayoutControl
         public static readonly DependencyProperty ItemLabelsAlignmentProperty = Dp.Reg<LayoutGroup, LayoutItemLabelsAlignment>("ItemLabelsAlignment");
         public static readonly DependencyProperty GroupBoxStyleProperty = Dp.Reg<LayoutGroup, Style>("GroupBoxStyle");
         public static readonly DependencyProperty SelectedTabIndexProperty = Dp.Reg<LayoutGroup, int>("SelectedTabIndex");
+        public static readonly DependencyProperty PaddingProperty = Dp.Reg<LayoutGroup, Thickness>("Padding");
+
+        public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
 
         public object Header { get => GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
         public DataTemplate HeaderTemplate { get => (DataTemplate)GetValue(HeaderTemplateProperty); set => SetValue(HeaderTemplateProperty, value); }
@@ -56,15 +59,11 @@ namespace DevExpress.Xpf.LayoutControl
         public static readonly DependencyProperty LabelProperty = Dp.Reg<LayoutItem, object>("Label");
         public static readonly DependencyProperty LabelPositionProperty = Dp.Reg<LayoutItem, LayoutItemLabelPosition>("LabelPosition");
         public static readonly DependencyProperty LabelHorizontalAlignmentProperty = Dp.Reg<LayoutItem, HorizontalAlignment>("LabelHorizontalAlignment");
-        public static readonly DependencyProperty LabelTemplateProperty = Dp.Reg<LayoutItem, DataTemplate>("LabelTemplate");
-        public static readonly DependencyProperty LabelStyleProperty = Dp.Reg<LayoutItem, Style>("LabelStyle");
         public static readonly DependencyProperty IsRequiredProperty = Dp.Reg<LayoutItem, bool>("IsRequired");
 
         public object Label { get => GetValue(LabelProperty); set => SetValue(LabelProperty, value); }
         public LayoutItemLabelPosition LabelPosition { get => (LayoutItemLabelPosition)GetValue(LabelPositionProperty); set => SetValue(LabelPositionProperty, value); }
         public HorizontalAlignment LabelHorizontalAlignment { get => (HorizontalAlignment)GetValue(LabelHorizontalAlignmentProperty); set => SetValue(LabelHorizontalAlignmentProperty, value); }
-        public DataTemplate LabelTemplate { get => (DataTemplate)GetValue(LabelTemplateProperty); set => SetValue(LabelTemplateProperty, value); }
-        public Style LabelStyle { get => (Style)GetValue(LabelStyleProperty); set => SetValue(LabelStyleProperty, value); }
         public bool IsRequired { get => (bool)GetValue(IsRequiredProperty); set => SetValue(IsRequiredProperty, value); }
     }
 
@@ -73,11 +72,9 @@ namespace DevExpress.Xpf.LayoutControl
     {
         public static readonly DependencyProperty HeaderProperty = Dp.Reg<Tile, object>("Header");
         public static readonly DependencyProperty SizeProperty = Dp.Reg<Tile, TileSize>("Size", TileSize.Large);
-        public static readonly DependencyProperty CommandProperty = Dp.Reg<Tile, System.Windows.Input.ICommand>("Command");
 
         public object Header { get => GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
         public TileSize Size { get => (TileSize)GetValue(SizeProperty); set => SetValue(SizeProperty, value); }
-        public System.Windows.Input.ICommand Command { get => (System.Windows.Input.ICommand)GetValue(CommandProperty); set => SetValue(CommandProperty, value); }
 
         public event RoutedEventHandler Click;
 
@@ -85,8 +82,6 @@ namespace DevExpress.Xpf.LayoutControl
         {
             base.OnMouseLeftButtonUp(e);
             Click?.Invoke(this, new RoutedEventArgs());
-            if (Command != null && Command.CanExecute(null))
-                Command.Execute(null);
         }
     }
 

@@ -22,10 +22,10 @@ namespace DevExpress.Xpf.NavBar
 
         public bool IsExpanded { get => (bool)GetValue(IsExpandedProperty); set => SetValue(IsExpandedProperty, value); }
         public bool IsExpandButtonVisible { get => (bool)GetValue(IsExpandButtonVisibleProperty); set => SetValue(IsExpandButtonVisibleProperty, value); }
-    }
 
-    public class ExplorerBarView : NavBarViewBase
-    {
+        public static readonly DependencyProperty ContentProperty = Dp.Reg<NavigationPaneView, object>("Content");
+
+        public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
     }
 
     [ContentProperty("Content")]
@@ -36,6 +36,9 @@ namespace DevExpress.Xpf.NavBar
         public static readonly DependencyProperty DisplaySourceProperty = Dp.Reg<NavBarGroup, DisplaySource>("DisplaySource");
         public static readonly DependencyProperty IsExpandedProperty = Dp.TwoWay<NavBarGroup, bool>("IsExpanded", true);
         public static readonly DependencyProperty IsVisibleProperty = Dp.Reg<NavBarGroup, bool>("IsVisible", true);
+        public static readonly DependencyProperty ImageSourceProperty = Dp.Reg<NavBarGroup, System.Windows.Media.ImageSource>("ImageSource");
+
+        public System.Windows.Media.ImageSource ImageSource { get => (System.Windows.Media.ImageSource)GetValue(ImageSourceProperty); set => SetValue(ImageSourceProperty, value); }
 
         public object Header { get => GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
         public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
@@ -50,10 +53,8 @@ namespace DevExpress.Xpf.NavBar
     public class NavBarControl : Control
     {
         public static readonly DependencyProperty ViewProperty = Dp.Reg<NavBarControl, NavBarViewBase>("View");
-        public static readonly DependencyProperty ActiveGroupProperty = Dp.TwoWay<NavBarControl, NavBarGroup>("ActiveGroup");
 
         public NavBarViewBase View { get => (NavBarViewBase)GetValue(ViewProperty); set => SetValue(ViewProperty, value); }
-        public NavBarGroup ActiveGroup { get => (NavBarGroup)GetValue(ActiveGroupProperty); set => SetValue(ActiveGroupProperty, value); }
 
         public ObservableCollection<NavBarGroup> Groups { get; } = new ObservableCollection<NavBarGroup>();
     }

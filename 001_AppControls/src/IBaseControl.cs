@@ -1,0 +1,21 @@
+using System.Windows.Controls;
+
+namespace AppControls
+{
+    /// <summary>What the menu asks of an opened screen.</summary>
+    public interface IBaseControl
+    {
+        string GetTitle();
+
+        /// <summary>The control that gets the focus when the screen is shown.</summary>
+        Control DefaultFocusableControl { get; }
+
+        MyBackStage GetBackStageControl();
+
+        Operations GetCRUDControl();
+
+        void IntializeCRUD();
+
+        object GetExcelParameters();
+    }
+}
