@@ -86,10 +86,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             #region AgeingReport
             try
             {
-                if (CheckValidations(_LoginId, _Password, DataString, _LocalOutPutDirectory, CalledFrom, BranchCode,
+                if (LoginAndDataValidate(_LoginId, _Password, DataString, _LocalOutPutDirectory, CalledFrom, BranchCode,
                     ComputerName) == true)
                 {
-                    AgeingReportErrorMessage = CheckParameterLoginPassingCheck;
+                    AgeingReportErrorMessage = GetSpanErrorMessage;
                     return NullTables.DtNull;
                 }
 
@@ -309,7 +309,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             try
             {
                 _HoldingValuationString = AppendQuery("", 30044);
-                AcTable = GenerateAll(_HoldingValuationString, _LoginId, _Password, _DataString, ref ErrM);
+                AcTable = GetDataTable(_HoldingValuationString, _LoginId, _Password, _DataString, ref ErrM);
                 if (ErrM.Substring(BlobReader.ReadInt32(1052), BlobReader.ReadInt32(1056)) != ResourceStrings.GetString(1031))
                 {
                     _HoldingValErrorMessage = ErrM;
@@ -331,7 +331,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     _HoldingValuationString = AppendQuery(_HoldingValuationString, 31512, 31656);
                 _HoldingValuationString = AppendQuery(_HoldingValuationString, 31779, 31985, 32199);
 
-                _HoldingValTable = GenerateAll(_HoldingValuationString, _LoginId, _Password, _DataString, ref ErrM);
+                _HoldingValTable = GetDataTable(_HoldingValuationString, _LoginId, _Password, _DataString, ref ErrM);
                 if (ErrM.Substring(BlobReader.ReadInt32(1124), BlobReader.ReadInt32(1128)) != ResourceStrings.GetString(1031))
                 {
                     _HoldingValErrorMessage = ErrM;
@@ -370,7 +370,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             try
             {
                 DayBalInformation = AppendQuery("", 1052);
-                DtTable = GenerateAll(DayBalInformation, _LoginId, _Password, _DataString, ref ErrM);
+                DtTable = GetDataTable(DayBalInformation, _LoginId, _Password, _DataString, ref ErrM);
                 if (ErrM.Substring(BlobReader.ReadInt32(852), BlobReader.ReadInt32(856)) != ResourceStrings.GetString(1031))
                 {
                     _LdErrorMessage = ErrM;
@@ -476,7 +476,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 DayBalInformation = AppendQuery(DayBalInformation, 29566, 29806);
 
                 _AgeingReport = new DataTable();
-                _AgeingReport = GenerateAll(DayBalInformation, _LoginId, _Password, _DataString, ref ErrM);
+                _AgeingReport = GetDataTable(DayBalInformation, _LoginId, _Password, _DataString, ref ErrM);
                 if (ErrM.Substring(BlobReader.ReadInt32(1032), BlobReader.ReadInt32(1036)) != ResourceStrings.GetString(1031))
                 {
                     _LdErrorMessage = ErrM;

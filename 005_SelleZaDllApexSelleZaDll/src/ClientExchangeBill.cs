@@ -32,10 +32,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             mClientXml = Core.ByteEncoder.GetString(Core.Base64Codec.Decode(Core.StaticHolder30.Invoke(ClientListParam, ClientListSeparators), Core.BlobReader.ReadInt32(4736)));
             mTransactionDate = TransactionDate;
             mLocalOutPutDirectory = LocalOutPutDirectory;
-            var ret_status = (CheckCall(mLoginId, mPassword, DataString, mLocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) ? 1 : 0) == Core.BlobReader.ReadInt32(4740);
+            var ret_status = (!LoginAndDataValidate(mLoginId, mPassword, DataString, mLocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) ? 1 : 0) == Core.BlobReader.ReadInt32(4740);
             if (ret_status)
             {
-                ClientExchBillErrorMessage = Core.ErrorMessageBuilder.Build(this);
+                ClientExchBillErrorMessage = errorMessage;
                 return null;
             }
 

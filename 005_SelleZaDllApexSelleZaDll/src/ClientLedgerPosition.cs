@@ -45,12 +45,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				this.TransactionDate = TransactionDate;
 				DataTable dbt;
 				
-				// ValidateDataString returns true when the input fails validation, so true means
+				// LoginAndDataValidate returns true when the input fails validation, so true means
 				// abort.
-				if (this.ValidateDataString(this.LoginId, this.Password, DataString, this.LocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) == true)
+				if (this.LoginAndDataValidate(this.LoginId, this.Password, DataString, this.LocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) == true)
 				{
 					ClientLedgerPosiotion = null;
-					this.ClientLedgerPositionErrorMessage = StackTrace(this);
+					this.ClientLedgerPositionErrorMessage = this.errorMessage;
 					return default;
 				}
 
@@ -115,7 +115,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			{
 				ProjectData.SetProjectError(ex);
 				Exception ex0 = ex;
-				this.ClientLedgerPositionErrorMessage = ExceptionSummary(ex0);
+				this.ClientLedgerPositionErrorMessage = Core.ExceptionMessageFormatter.Format(ex0);
 				ClientLedgerPosiotion = null;
 				ProjectData.ClearProjectError();
 			}

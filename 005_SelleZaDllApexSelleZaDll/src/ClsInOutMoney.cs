@@ -44,10 +44,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             this.transactionDate = TransactionDate;
             this.entireExchange = EntireExchange;
             this.exchangeCode = ExchangeCode;
-            // A true result from ValidateRequest means the request was rejected.
-            if (this.ValidateRequest(this.loginId, this.password, DataString, this.localOutputDirectory, CalledFrom, BranchCode, ComputerName))
+            // A true result from LoginAndDataValidate means the request was rejected.
+            if (this.LoginAndDataValidate(this.loginId, this.password, DataString, this.localOutputDirectory, CalledFrom, BranchCode, ComputerName))
             {
-                this.InOutMoneyError = this.GetValidationError();
+                this.InOutMoneyError = this.errorMessage;
                 return null;
             }
             string scriptFile = string.Empty;
@@ -79,7 +79,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 script = script + " (Select Distinct Client_Code From Tran Where Trans = 3190 And Remarks = 'Opening' And " + openingFilter + ")";
                 this.resultTable = new DataTable();
                 string queryString = string.Empty;
-                this.resultTable = this.RunNDataTable(script, this.loginId, this.password, this.dataStringCode, ref queryString);
+                this.resultTable = this.GetDataTable(script, this.loginId, this.password, this.dataStringCode, ref queryString);
                 // Any status not starting with "Ok" is passed back to the caller as the error; a
                 // status shorter than two characters throws and is caught below.
                 if (Operators.CompareString(queryString.Substring(0, 2), "Ok", false) != 0)

@@ -10,7 +10,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
     /// Builds and runs one SQL batch that sums a branch's large cash transactions for one date.
     /// Results and errors are returned through StackReport.
     /// </summary>
-    public sealed class ClsStackReport : ApexClass
+    public sealed partial class ClsStackReport : ApexClass
     {
         #region Declarations
 
@@ -58,11 +58,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 dtTransactionDate = TransactionDate;
                 sLocalOutPutDirectory = LocalOutPutDirectory;
 
-                // Validate returning true means the input was rejected. The details are read back
+                // LoginAndDataValidate returning true means the input was rejected. The details are read back
                 // from the base class.
-                if (Validate(LoginId, Password, DataString, sLocalOutPutDirectory, CalledFrom, BranchCode, ComputerName))
+                if (LoginAndDataValidate(LoginId, Password, DataString, sLocalOutPutDirectory, CalledFrom, BranchCode, ComputerName))
                 {
-                    StackReportError = ApexUtilMethods.GetErrorDetails(this);
+                    StackReportError = errorMessage;
                     return null;
                 }
 

@@ -42,13 +42,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 m_Password = Password;
                 // Only the part before the first character 1 is Base64-decoded with the machine's
                 // default code page. The full DataString, including anything after that separator,
-                // still goes to Validate_User.
+                // still goes to the login and data check.
                 m_xmlinput = Encoding.Default.GetString(Convert.FromBase64String(DataString.Split(new char[] { (char)1 })[0]));
                 m_LocalOutPutDirectory = LocalOutPutDirectory;
                 m_TransactionDate = TransactionDate;
-                if (Validate_User(m_LoginId, m_Password, DataString, m_LocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) == false)
+                if (!LoginAndDataValidate(m_LoginId, m_Password, DataString, m_LocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) == false)
                 {
-                    MarketRateWatchErrorMessage = ErrorString();
+                    MarketRateWatchErrorMessage = errorMessage;
                     return null;
                 }
                 cmd = "";
@@ -89,7 +89,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
                 dtbl = new DataTable();
                 string er = string.Empty;
-                dtbl = Exec_Statement_XML_ForLargeQueryResult(cmd, m_LoginId, m_Password, m_xmlinput, ref er);
+                dtbl = ExecuteQuery(cmd, m_LoginId, m_Password, m_xmlinput, ref er);
                 if (!string.IsNullOrEmpty(er))
                 {
                     MarketRateWatchErrorMessage = er;
@@ -98,7 +98,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (Exception er)
             {
-                MarketRateWatchErrorMessage = Errors.FormatExceptionMessage(er);
+                MarketRateWatchErrorMessage = Core.ExceptionMessageFormatter.Format(er);
             }
             return dtbl;
         }

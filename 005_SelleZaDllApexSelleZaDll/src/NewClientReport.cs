@@ -40,9 +40,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 m_xmlinput = Encoding.Default.GetString(Convert.FromBase64String(DataString.Split(new char[] { (char)1 })[0]));
                 m_LocalOutPutDirectory = LocalOutPutDirectory;
                 m_TransactionDate = TransactionDate;
-                if (Validate_User(m_LoginId, m_Password, DataString, m_LocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) == false)
+                if (!LoginAndDataValidate(m_LoginId, m_Password, DataString, m_LocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) == false)
                 {
-                    NewClientReportErrorMessage = ErrorString();
+                    NewClientReportErrorMessage = errorMessage;
                     return null;
                 }
                 cmd = "";
@@ -60,7 +60,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 // becomes ('01','02').
                 cmd += "  AND BRANCH_CODE IN ('" + BranchCodeList.Replace(",", "','") + "')" + Environment.NewLine;
                 er = string.Empty;
-                dtbl = Exec_Statement_XML_ForLargeQueryResult(cmd, m_LoginId, m_Password, m_xmlinput, ref er);
+                dtbl = ExecuteQuery(cmd, m_LoginId, m_Password, m_xmlinput, ref er);
                 // Any error text from the helper means failure, and null is returned even if rows
                 // arrived.
                 if (!string.IsNullOrEmpty(er))
@@ -71,7 +71,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (Exception ex)
             {
-                NewClientReportErrorMessage = Errors.FormatExceptionMessage(ex);
+                NewClientReportErrorMessage = Core.ExceptionMessageFormatter.Format(ex);
             }
             return dtbl;
         }

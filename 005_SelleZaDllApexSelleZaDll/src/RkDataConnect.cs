@@ -4,6 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using SelleZaDll.Apex.SelleZa.Dll;
 using System.Xml.XPath;
+using Oracle.ManagedDataAccess.Client;
 
 namespace SelleZaDll.Apex.SelleZa.Dll
 {

@@ -6,8 +6,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
     /// <summary>
     /// The members of SpanCalculate that its other pieces and MarginCalculator use and no file
     /// held. The span workers themselves (ProcessSpanPrimary/Secondary/Tertiary, ProcessSpanValue)
-    /// and the login and data check are not in the source and cannot be worked out from their
-    /// callers: they throw NotSupportedException saying so.
+    /// are not in the source and cannot be worked out from their callers: they throw
+    /// NotSupportedException saying so. (The login and data check, LoginAndDataValidate, is in
+    /// ApexClass.Missing.cs, since the ApexClass reports call it too.)
     /// </summary>
     public abstract partial class SpanCalculate : ApexClass
     {
@@ -61,11 +62,6 @@ namespace SelleZaDll.Apex.SelleZa.Dll
         private void ReportStatus(string segment)
         {
             this.registeredSegments.Remove(segment);
-        }
-
-        internal bool LoginAndDataValidate(string LoginId, string Password, string DataString, string LocalOutPutDirectory, string CalledFrom, string BranchCode, string ComputerName)
-        {
-            throw new NotSupportedException(string.Format(NotInSource, "LoginAndDataValidate"));
         }
 
         private void ProcessSpanPrimary()

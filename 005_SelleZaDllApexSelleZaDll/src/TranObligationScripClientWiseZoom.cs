@@ -47,9 +47,9 @@ public sealed class TranObligationScripClientWiseZoom : ApexClass
 			this.ExchangeCode = ExchangeCode;
 						
 			//check all parameter validate or not
-			if ( IsParameterValidate( LoginId, PWD, DataString, ReportPath, CalledFrom, BranchCode, ComputerName ) == false )
+			if ( !LoginAndDataValidate( LoginId, PWD, DataString, ReportPath, CalledFrom, BranchCode, ComputerName ) == false )
 			{
-				TranObligationScripClientWiseZoomErrorMessage = ErrorMessage;
+				TranObligationScripClientWiseZoomErrorMessage = errorMessage;
 				return null;
 			}
 			SQL = "";
@@ -276,7 +276,7 @@ public sealed class TranObligationScripClientWiseZoom : ApexClass
 			SQL += ResourceStrings.Get( 1339551 );
 
 			string strErrMsg = string.Empty;
-			dtbl = ManageXML( SQL, this.LoginId, PWD, XMLstring, ref strErrMsg );
+			dtbl = GetDataTable( SQL, this.LoginId, PWD, XMLstring, ref strErrMsg );
 			if ( StringSlicer.Slice( strErrMsg, BlobReader.ReadInt32( 63208 ), BlobReader.ReadInt32( 63212 ) ) != ResourceStrings.Get( 1031 ) )
 			{
 				TranObligationScripClientWiseZoomErrorMessage = StaticHolder93.Slice( strErrMsg, BlobReader.ReadInt32( 63228 ) );

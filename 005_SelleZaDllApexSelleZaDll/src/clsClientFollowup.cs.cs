@@ -33,10 +33,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			this.outputDirectory = LocalOutPutDirectory;
 			this.convertTo = Convertto;
 			try {
-				// A true result here means there is no data to report, so the message is built
-				// from this instance's state and nothing is returned.
-				if (this.AnyDataForClientFollowup(this.loginId, this.password, DataString, this.outputDirectory, CalledFrom, BranchCode, ComputerName)) {
-					this.ClientFollowupErrorMessage = Core.ErrorMessageBuilder.Build(this);
+				// A true result here means the login and data check refused the call, so its
+				// message is returned and no table.
+				if (this.LoginAndDataValidate(this.loginId, this.password, DataString, this.outputDirectory, CalledFrom, BranchCode, ComputerName)) {
+					this.ClientFollowupErrorMessage = this.errorMessage;
 					return null;
 				}
 				string strRptName = Core.ResourceStrings.GetString(60786);

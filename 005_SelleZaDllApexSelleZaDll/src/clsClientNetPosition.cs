@@ -27,9 +27,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             this.iTransactionDate = TransactionDate;
             this.iLocalOutPutDirectory = LocalOutPutDirectory;
             this.iConvertTo = ConvertTo;
-            if (SelleZaValidations.Validate(this.iLoginId, this.iPassword, DataString, this.iLocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) == false)
+            if (!LoginAndDataValidate(this.iLoginId, this.iPassword, DataString, this.iLocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) == false)
             {
-                ClientNetPositionErrorMessage = SelleZaValidations.SelleZaValidationErrorMessage;
+                ClientNetPositionErrorMessage = errorMessage;
                 return this.dtNetPosition;
             }
             string strErrMessage = string.Empty;

@@ -31,9 +31,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					if (Matches(textFive, 462245, 10632, 10636))
 						textFive = Text(35992);
 				}
-				if ((CheckParameters(textOne, textTwo, DataString, textFour, textFive, BranchCode, ComputerName) ? 1 : 0) == Number(10640))
+				if ((!LoginAndDataValidate(textOne, textTwo, DataString, textFour, textFive, BranchCode, ComputerName) ? 1 : 0) == Number(10640))
 				{
-					ClientScripNetPositionErrorMessage = errorMessageVar;
+					ClientScripNetPositionErrorMessage = errorMessage;
 					return null;
 				}
 

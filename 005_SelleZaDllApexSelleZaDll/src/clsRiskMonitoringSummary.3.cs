@@ -13,7 +13,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
         {
             // The untyped value passes through the shared conversion before reaching the setter;
             // the other two handlers differ only in which setter receives the result.
-            c407e6cc03eb7f8686fd3efbe0e3c402b(Core.ByteEncoder.c0b0dcec2dffaf4ca19663fe17f4ff89c(value));
+            CalculateSpan(Core.ByteEncoder.c0b0dcec2dffaf4ca19663fe17f4ff89c(value));
         }
 
         [DebuggerStepThrough]

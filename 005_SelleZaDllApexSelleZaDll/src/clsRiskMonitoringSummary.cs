@@ -56,9 +56,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 clientCode = ClientCode;
                 localOutputDirectory = LocalOutPutDirectory;
                 // The full DataString is passed here, not just the extracted field.
-                if (!GetAllUserSettings(loginId, password, DataString, localOutputDirectory, CalledFrom, BranchCode, ComputerName))
+                if (LoginAndDataValidate(loginId, password, DataString, localOutputDirectory, CalledFrom, BranchCode, ComputerName))
                 {
-                    RiskMonitoringErrorMessage = clsLogger.GetErrorMessage(this);
+                    RiskMonitoringErrorMessage = GetSpanErrorMessage;
                     // On failure the method returns null and the reason is in
                     // RiskMonitoringErrorMessage.
                     return null;
