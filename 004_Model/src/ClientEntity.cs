@@ -16,6 +16,7 @@ namespace Model
         #region Properties
 
         public string OOWNCODE { get; set; }
+        public string OPMTICODE { get; set; }
         public string FIBSACCT { get; set; }
         public string BRCODE { get; set; }
         public string CTERMCODE { get; set; }

@@ -16,6 +16,7 @@ namespace Model
         public int RequestQty { get; set; }
         public double MarketRate { get; set; }
         public double NewMarketValue { get; set; }
+        public double MarketValue { get; set; }
         public string dpcode { get; set; }
         public string dpid { get; set; }
         public string CLDPCode { get; set; }
@@ -26,14 +27,14 @@ namespace Model
         public DateTime TransactionDate { get; set; }
         public string BranchCode { get; set; }
         public string BranchName { get; set; }
-        public string ClientDebitBalance { get; set; }
+        public double ClientDebitBalance { get; set; }
         public string ClientName { get; set; }
         public string InternalCode { get; set; }
         public DateTime MaxDate { get; set; }
         public DateTime MinDate { get; set; }
         public string PanNumber { get; set; }
-        public string TotalAvailableMargin { get; set; }
-        public string TotalReleaseStockAmount { get; set; }
-        public string TotalRequestAmount { get; set; }
+        public double TotalAvailableMargin { get; set; }
+        public double TotalReleaseStockAmount { get; set; }
+        public double TotalRequestAmount { get; set; }
     }
 }

@@ -80,6 +80,7 @@ namespace Model
         public double TotalOutward { get; set; }
         public int TradeablLot { get; set; }
         public DateTime? TransactionDate { get; set; }
+        public bool GridExpand { get; set; }
         public string UnitOfMeasurement { get; set; }
         public string UnitOfTrading { get; set; }
         public double Value { get; set; }

@@ -31,7 +31,7 @@ namespace Model
         public string ApprovedBy { get; set; }
         public string BranchCode { get; set; }
         public string Clear { get; set; }
-        public string LedgerBal { get; set; }
-        public string MaxPayout { get; set; }
+        public double LedgerBal { get; set; }
+        public double MaxPayout { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace Model
         public double LedgerBal { get; set; }
         public double ClearBalance { get; set; }
         public string PanNumber { get; set; }
-        public string ReceivedAmt { get; set; }
+        public double? ReceivedAmt { get; set; }
         public string BankAccountNumber { get; set; }
         public string PaymentMode { get; set; }
         public string IFSCCode { get; set; }

@@ -23,8 +23,8 @@ namespace Model
         public double nStockValue { get; set; }
         public double nStkavailable { get; set; }
         public string Exchange { get; set; }
-        public string RowId { get; set; }
+        public int RowId { get; set; }
         public bool IsDeletedRecord { get; set; }
-        public string nLedgerBalance { get; set; }
+        public double nLedgerBalance { get; set; }
     }
 }
