@@ -49,6 +49,12 @@ namespace AppControls
             BaseControl.SetFocus(control);
         }
 
+        /// <summary>The model a control shows (its DataContext).</summary>
+        public static object GetModelDataSource(FrameworkElement control)
+        {
+            return control?.DataContext;
+        }
+
         /// <summary>Sets the resource that the screen's controls bind IsEnabled to.</summary>
         public static void IsEnabled(FrameworkElement root, string resourceKey, bool value)
         {

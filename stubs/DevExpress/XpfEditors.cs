@@ -590,10 +590,26 @@ namespace DevExpress.Xpf.Editors
             Select(index, index < 0 ? null : item, index < 0 ? null : GetItemValue(item));
         }
 
+        /// <summary>Whether several items may be chosen (checked or multi-select style settings).</summary>
+        bool IsMultiSelect => StyleSettings is CheckedComboBoxStyleSettings || StyleSettings is DevExpress.Xpf.Grid.LookUp.MultiSelectLookUpEditStyleSettings;
+
         protected override void SyncFromEditValue(object newValue)
         {
             if (selecting)
                 return;
+            if (IsMultiSelect && newValue is IEnumerable values && !(newValue is string))
+            {
+                // Several values: the items holding them become SelectedItems.
+                var wanted = values.Cast<object>().ToList();
+                SelectedItems.Clear();
+                foreach (var item in ItemList)
+                    if (wanted.Contains(GetItemValue(item)))
+                        SelectedItems.Add(item);
+                Text = string.Join(SeparatorString ?? ", ", SelectedItems.Select(GetDisplayText));
+                return;
+            }
+            if (newValue == null)
+                SelectedItems.Clear();
             int index = newValue == null ? -1 : FindIndexByValue(newValue);
             selecting = true;
             try

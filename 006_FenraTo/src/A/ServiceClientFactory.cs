@@ -7,15 +7,15 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net;
 using BriroRex;
 using System.ServiceModel.Description;
-using FenraTo;
+using A;
 
-namespace A
+namespace FenraTo
 {
     /// <summary>
     /// Builds one WCF client per back-office service on the host held by App. Each call creates a
     /// fresh binding and proxy, and nothing is cached.
     /// </summary>
-    class ServiceClientFactory
+    class ServiceFactory
     {
         static BasicHttpBinding CreateBinding()
         {
@@ -71,7 +71,7 @@ namespace A
 
 
 
-        public static FenraTo.AuthenticationProxy.AuthenticationServiceClient GetAuthenticationClient()
+        public static FenraTo.AuthenticationProxy.AuthenticationServiceClient CreateAuthenticationClient()
         {
             BasicHttpBinding basicHttpBinding = CreateBinding();
             var endpointAddress = new EndpointAddress(BuildServiceUrl(CK.ZZ(254523)));
@@ -91,7 +91,7 @@ namespace A
             return proxy;
         }
 
-        public static FenraTo.QueryDataProxy.QueryDataServiceClient GetQueryDataClient()
+        public static FenraTo.QueryDataProxy.QueryDataServiceClient CreateQueryDataClient()
         {
             BasicHttpBinding basicHttpBinding = CreateBinding();
             var endpointAddress = new EndpointAddress(BuildServiceUrl(CK.ZZ(254598)));
@@ -106,7 +106,7 @@ namespace A
             return proxy;
         }
 
-        public static FenraTo.MasterProxy.MasterServiceClient GetMasterClient()
+        public static FenraTo.MasterProxy.MasterServiceClient CreateMasterClient()
         {
             BasicHttpBinding basicHttpBinding = CreateBinding();
             var endpointAddress = new EndpointAddress(BuildServiceUrl(CK.ZZ(254663)));
@@ -121,7 +121,7 @@ namespace A
             return proxy;
         }
 
-        public static FenraTo.DayToDayProxy.DayToDayServiceClient GetDayToDayClient()
+        public static FenraTo.DayToDayProxy.DayToDayServiceClient CreateDayToDayClient()
         {
             BasicHttpBinding basicHttpBinding = CreateBinding();
             var endpointAddress = new EndpointAddress(BuildServiceUrl(CK.ZZ(254722)));
@@ -136,7 +136,7 @@ namespace A
             return proxy;
         }
 
-        public static FenraTo.MainReportProxy.MainReportServiceClient GetMainReportClient()
+        public static FenraTo.MainReportProxy.MainReportServiceClient CreateMainReportClient()
         {
             BasicHttpBinding basicHttpBinding = CreateBinding();
             var endpointAddress = new EndpointAddress(BuildServiceUrl(CK.ZZ(254785)));
@@ -152,7 +152,7 @@ namespace A
         }
 
 
-        public static FenraTo.ReportDataProxy.ReportDataServiceClient GetReportDataClient()
+        public static FenraTo.ReportDataProxy.ReportDataServiceClient CreateReportDataClient()
         {
             BasicHttpBinding basicHttpBinding = CreateBinding();
 
@@ -182,7 +182,7 @@ namespace A
             return proxy;
         }
 
-        public static FenraTo.HelperProxy.HelperServiceClient GetHelperClient()
+        public static FenraTo.HelperProxy.HelperServiceClient CreateHelperClient()
         {
             BasicHttpBinding basicHttpBinding = CreateBinding();
             var endpointAddress = new EndpointAddress(BuildServiceUrl(CK.ZZ(254983)));
@@ -197,7 +197,7 @@ namespace A
             return proxy;
         }
 
-        public static FenraTo.MISReportProxy.MISReportServiceClient GetMISReportClient()
+        public static FenraTo.MISReportProxy.MISReportServiceClient CreateMISReportClient()
         {
             BasicHttpBinding basicHttpBinding = CreateBinding();
             var endpointAddress = new EndpointAddress(BuildServiceUrl(CK.ZZ(255042)));
@@ -212,7 +212,7 @@ namespace A
             return proxy;
         }
 
-        public static FenraTo.LiveMarginReportProxy.LiveMarginReportServiceClient GetLiveMarginReportClient()
+        public static FenraTo.LiveMarginReportProxy.LiveMarginReportServiceClient CreateLiveMarginReportClient()
         {
             BasicHttpBinding basicHttpBinding = CreateBinding();
             var endpointAddress = new EndpointAddress(BuildServiceUrl(CK.ZZ(255107)));

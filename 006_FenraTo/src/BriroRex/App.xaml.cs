@@ -9,7 +9,6 @@ using System.Windows.Media.Animation;
 using System.Web;
 using FenraTo;
 using AppControls;
-using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Editors;
 using FenraTo.AuthenticationProxy;
 using DevExpress.Xpf.Core.Native;
@@ -29,11 +28,6 @@ namespace BriroRex
         private string _SelectedCompanyName = string.Empty;
         private Container _Container = null;
 
-        /// <summary>
-        /// Built once when the App instance is created; if the DomainUrl key is missing the result
-        /// is just "//", which is what LoadMenuWithoutLogin then sends as the host.
-        /// </summary>
-        public string Host = ConfigurationManager.AppSettings["DomainUrl"] + "//";
         public string gcApplicationColor = "#FFA500";
         /// <summary>
         /// With no network the constructor returns before any handler is attached or resource

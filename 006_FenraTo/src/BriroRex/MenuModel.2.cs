@@ -4,7 +4,6 @@ using System.Linq;
 using Model;
 using System.Windows;
 using System.Threading.Tasks;
-using BriroRex.Helper;
 using Model.Authentication;
 
 namespace BriroRex

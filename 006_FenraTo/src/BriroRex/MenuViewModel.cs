@@ -271,12 +271,12 @@ namespace BriroRex
             IUltimateDeliveryS = _CommandGenerator.GetCommand<FenraTo.QweryData.ClientwiseDetails.GlobalReports.UltimateDeliveryStatus>("IUltimateDeliveryS", FormTypeName.ScripWise);
             // Dashboard commands choose their content by DashboardType. UnderlyingDashBoard and
             // BranchManagerDashBoard each serve more than one entry.
-            IlmrUnderlyingDashboard = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.UnderlyingDashBoard>("IlmrUnderlyingDashboard", DashboardType.DerUnderlyingCategoryWo);
-            IlmrCapitalMarket = _CommandGenerator.GetCommand<FenraTo.BranchManagerDashBoard>("IlmrCapitalMarket", DashboardType.CapitalMarket);
-            IlmrCapitalMarketMtmRisk = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.UnderlyingDashBoard>("IlmrCapitalMarketMtmRisk", DashboardType.CapitalMarketMtmRisk);
-            IlmrCommodityMarginRisk = _CommandGenerator.GetCommand<FenraTo.BranchManagerDashBoard>("IlmrCommodityMarginRisk", DashboardType.CommodityDashboard);
+            IlmrUnderlyingDashboard = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.UnderlyingDashBoard>("IlmrUnderlyingDashboard", DashboardType.NetPosition);
+            IlmrCapitalMarket = _CommandGenerator.GetCommand<FenraTo.BranchManagerDashBoard>("IlmrCapitalMarket", DashboardType.BranchManagerDashBoard);
+            IlmrCapitalMarketMtmRisk = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.UnderlyingDashBoard>("IlmrCapitalMarketMtmRisk", DashboardType.CashWod);
+            IlmrCommodityMarginRisk = _CommandGenerator.GetCommand<FenraTo.BranchManagerDashBoard>("IlmrCommodityMarginRisk", DashboardType.CommodityReports);
             IlmrMinimumSpanReport = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.MinimumSpanMargin>("IlmrMinimumSpanReport");
-            IlmrExchangeTurnover = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.UnderlyingDashBoard>("IlmrExchangeTurnover", DashboardType.ExchangeTurnover);
+            IlmrExchangeTurnover = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.UnderlyingDashBoard>("IlmrExchangeTurnover", DashboardType.Turnover);
             IlmrTurnoverDashboard = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.TurnoverDashboard>("IlmrTurnoverDashboard", DashboardType.DerUnderlyingCategoryWoccm);
             IlmrMarginCalculator = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.MarginCalculater>("IlmrMarginCalculator");
             IlmrClientSnapShot = _CommandGenerator.GetCommand<FenraTo.LiveMarginReport.ClientSnapShot>("IlmrClientSnapShot");

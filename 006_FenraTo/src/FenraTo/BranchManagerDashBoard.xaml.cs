@@ -168,7 +168,7 @@ namespace FenraTo
             }
             // Each request gets a fresh proxy. The completed handler unsubscribes itself, so each
             // proxy delivers one completion.
-            this.mProxy = ServiceProxyHelper.Get_ServiceProxyCalls();
+            this.mProxy = ServiceFactory.CreateLiveMarginReportClient();
             this.mProxy.getDashBoardRecordCompleted += new EventHandler<getDashBoardRecordCompletedEventArgs>(_Proxy_getDashBoardRecordCompleted);
             this.mProxy.getDashBoardRecordAsync(CurrentUser.RakshakUserid, CurrentUser.RakshakUserPassword, CurrentUser.RakshakDataString, Convert.ToBoolean(chkShowadditionalCommodityDetails.EditValue), this._dashboardType, temp, Convert.ToBoolean(chkUsers.EditValue));
         }
@@ -244,17 +244,17 @@ namespace FenraTo
                 if (_dashboardType == DashboardType.BranchManagerDashBoard)
                 {
                     // If decompression fails, the grid keeps its previous ItemsSource.
-                    if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.DecompressBytesToObject<List<BranchManagerDashBoardEntity>>(e.Result, out mListOdinEntity, true))
+                    if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute<List<BranchManagerDashBoardEntity>>(e.Result, out mListOdinEntity, true))
                         gridDashBoard.ItemsSource = this.mListOdinEntity;
                 }
                 else if (_dashboardType == DashboardType.CommodityReports)
                 {
-                    if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.DecompressBytesToObject<List<Model.CommodityDashboard>>(e.Result, out mListCommodityDashboard, true))
+                    if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute<List<Model.CommodityDashboard>>(e.Result, out mListCommodityDashboard, true))
                         gridDashBoard.ItemsSource = mListCommodityDashboard;
                 }
                 else if (_dashboardType == DashboardType.MarginFallReports)
                 {
-                    if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.DecompressBytesToObject<List<MarginFallDashboard>>(e.Result, out mListMarginFall, true))
+                    if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute<List<MarginFallDashboard>>(e.Result, out mListMarginFall, true))
                         gridDashBoardMarginFall.ItemsSource = this.mListMarginFall;
                     // Stamps the time in invariant HH:mm:ss, e.g. "LastUpdated at 14:05:09",
                     // whether or not decompression succeeded.
@@ -412,7 +412,7 @@ namespace FenraTo
                             item.EditSettings = new TextEditSettings()
                             {
                                 Mask = gridAttr.Mask,
-                                MaskType = gridAttr.MaskKind,
+                                MaskType = (DevExpress.Xpf.Editors.MaskType)gridAttr.MaskKind,
                                 MaskUseAsDisplayFormat = gridAttr.MaskUseAsDisplayFormat
                             };
                         }

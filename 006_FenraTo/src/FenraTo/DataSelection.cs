@@ -3,7 +3,6 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.LookUp;
 using Model;
-using Model.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -81,7 +81,7 @@ namespace FenraTo
                 MemoryStream memoryStream = new MemoryStream();
                 memoryStream.Write(mResult, 0, mResult.Length);
                 memoryStream.Seek(0, SeekOrigin.Begin);
-                vData = ClientSerialisation.DeSerialize<T>(memoryStream);
+                vData = ServerSerialisation.DeSerialize<T>(memoryStream);
                 
             }
 
@@ -201,7 +201,7 @@ namespace FenraTo
                 MemoryStream memoryStream = new MemoryStream();
                 memoryStream.Write(mResult, 0, mResult.Length);
                 memoryStream.Seek(0, SeekOrigin.Begin);
-                vData = ClientSerialisation.DeSerialize<T>(memoryStream);
+                vData = ServerSerialisation.DeSerialize<T>(memoryStream);
                 
                 return true;
             }
@@ -239,7 +239,7 @@ namespace FenraTo
                 MemoryStream memoryStream = new MemoryStream();
                 memoryStream.Write(mResult, 0, mResult.Length);
                 memoryStream.Seek(0, SeekOrigin.Begin);
-                return ClientSerialisation.DeSerialize<T>(memoryStream);
+                return ServerSerialisation.DeSerialize<T>(memoryStream);
             }
             catch(Exception ex)
             {

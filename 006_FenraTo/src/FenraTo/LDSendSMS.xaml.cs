@@ -12,7 +12,6 @@ using Serialization;
 using DevExpress.Xpf.Editors;
 using OfflineCRM;
 using System.Windows;
-using DevExpress.Xpf.Editors.Filtering;
 using DevExpress.Xpf.Controls;
 
 namespace FenraTo
@@ -184,7 +183,7 @@ namespace FenraTo
 
             if (e.ItemInfo.State.ToString() == W.E)
             {
-                _loWebServer = WebServer._Proxy;
+                _loWebServer = ServiceFactory.CreateHelperClient();
                 _loWebServer.SendSMSAsync(nReportCode, strUploadedFile.Replace(D.M, D.N));
                 _loWebServer.SendSMSCompleted += new EventHandler<SendSMSCompletedEventArgs>(_loWebServer_SendSMSCompleted);
             }
@@ -198,7 +197,7 @@ namespace FenraTo
             // Statuses are applied only if no service error was reported and the result could be
             // read as a list.
             if (DeCompressor.ErrorHandle(this, e.Error, "") &&
-                 DeCompressor.FZ<List<SMSSEND>>(e.Result, out loTempList, true))
+                 DeCompressor.Execute<List<SMSSEND>>(e.Result, out loTempList, true))
             {
                 _oSMSSEND.ForEach(x =>
                 {

@@ -9,9 +9,6 @@ using Model;
 using DevExpress.Xpf.Core;
 using Microsoft.Win32;
 using DevExpress.Xpf.Grid;
-using Xceed.Wpf.Toolkit.PropertyGrid;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
-using Xceed.Wpf.Toolkit.Core.Utilities;
 
 namespace FenraTo
 {

@@ -14,12 +14,9 @@ using DevExpress.Xpf.Controls;
 using DevExpress.Xpf.Core;
 using System.Windows.Documents;
 using System.ServiceModel;
-using DevExpress.XtraPrinting;
-using DevExpress.Export.Xl;
 using System.Diagnostics;
 using Model;
 using System.Reflection.Emit;
-using DevExpress.Xpf.PdfViewer;
 
 namespace FenraTo
 {

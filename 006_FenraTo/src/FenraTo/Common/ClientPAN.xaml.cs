@@ -27,7 +27,7 @@ namespace FenraTo.Common
             _OpenedWindow = Window;
             _OpenedWindow.Closing += new System.ComponentModel.CancelEventHandler(_OpenedWindow_Closing);
             _OpenedWindow.PreviewKeyDown += new KeyEventHandler(_OpenedWindow_PreviewKeyDown);
-            this.actionControl.OkFunc = () => { Ok(); return true; };
+            this.navCrud.OkFunc = () => { Ok(); return true; };
         }
 
         void _OpenedWindow_PreviewKeyDown(object sender, KeyEventArgs e)

@@ -1,3 +1,4 @@
+using A;
 using AppControls;
 using DevExpress.Xpf.LayoutControl;
 using FenraTo.QueryDataProxy;
@@ -210,7 +211,7 @@ namespace FenraTo.CustomControl
 		{
 			if (DeCompressor.ErrorHandle(e.Error, ""))
 			{
-				if (DeCompressor.FZ<List<NotionalProfitLossDerEntity>>(e.Result, out _objNotionalProfitLossDerEntityList, false))
+				if (DeCompressor.Execute<List<NotionalProfitLossDerEntity>>(e.Result, out _objNotionalProfitLossDerEntityList, false))
 				{
 					// ItemsSource gets a deferred OrderBy query over the stored list, sorted by
 					// client name.
@@ -236,7 +237,7 @@ namespace FenraTo.CustomControl
 		{
 			if (DeCompressor.ErrorHandle(e.Error, ""))
 			{
-				if (DeCompressor.FZ<List<TransactionEntity>>(e.Result, out _objTransactionList, false))
+				if (DeCompressor.Execute<List<TransactionEntity>>(e.Result, out _objTransactionList, false))
 				{
 					// The view only gets the client code and name when the source was a notional
 					// profit/loss row. A transaction source leaves them as they were.
@@ -254,7 +255,7 @@ namespace FenraTo.CustomControl
 		{
 			if (DeCompressor.ErrorHandle(e.Error, ""))
 			{
-				if (DeCompressor.FZ<List<UltimateStatusDeliveryEntity>>(e.Result, out _objUltimateStatusDeliveryEntityList, false))
+				if (DeCompressor.Execute<List<UltimateStatusDeliveryEntity>>(e.Result, out _objUltimateStatusDeliveryEntityList, false))
 				{
 					gridData.ItemsSource = _objUltimateStatusDeliveryEntityList.OrderBy(o => o.ClientName);
 				}
@@ -279,7 +280,7 @@ namespace FenraTo.CustomControl
 			bool isWebSearch = false;
 			// A new proxy is created on each call, including every refresh, and the completed
 			// handler is attached to that instance only.
-			QueryDataServiceClient objService = Proxy.DZ();
+			QueryDataServiceClient objService = ServiceFactory.CreateQueryDataClient();
 			// Only one of the three source entities is set, and they are tested in the order
 			// notional, transaction, delivery. A form type outside Cash, FO and SPOT leaves the
 			// request type at 0.

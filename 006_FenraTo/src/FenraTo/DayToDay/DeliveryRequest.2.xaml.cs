@@ -1,14 +1,10 @@
 using AppControls;
-using CommonSettings;
 using DevExpress.Utils;
 using DevExpress.Xpf.Grid;
-using LDEntities;
-using LDErrorWriter;
 using FenraTo.DayToDayProxy;
 using FenraTo.MainReport;
 using FenraTo.MasterProxy;
 using Model;
-using OperationNew;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -54,7 +50,7 @@ namespace FenraTo.DayToDay
         /// This captures the firm at the moment the screen is built. SaveCommand compares it with
         /// the live user's firm and refuses to save after a switch.
         /// </summary>
-        string FirmNumber = User._Current.FirmNumber;
+        string FirmNumber = BriroRex.User._Current.FirmNumber;
         bool Control = false;
         int tnEntirerefno = 1;
         string tcReferencenumber = string.Empty;

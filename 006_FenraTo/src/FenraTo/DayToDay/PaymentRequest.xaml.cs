@@ -13,8 +13,6 @@ using AppControls;
 using Model;
 using FenraTo.DayToDayProxy;
 using BriroRex;
-using Label = AppControls.Label;
-using TextBox = AppControls.TextBox;
 
 namespace FenraTo.DayToDay
 {
@@ -174,7 +172,7 @@ namespace FenraTo.DayToDay
         private void FetchGridData(string clientCode)
         {
             ShowTimer = true;
-            _Proxy = ServProxy.GetProxy();
+            _Proxy = ServiceFactory.CreateDayToDayClient();
             // Checked means all reference numbers (_IndNonInd 1, empty ref). Unchecked filters on
             // the typed bank reference (_IndNonInd 0).
             if (chkFilBnkRefNo.IsChecked == false)
@@ -208,7 +206,7 @@ namespace FenraTo.DayToDay
             ShowTimer = true;
             if (PaymentRequestEntity != null && !string.IsNullOrWhiteSpace(PaymentRequestEntity.Clientcode))
             {
-                _Proxy = ServProxy.GetProxy();
+                _Proxy = ServiceFactory.CreateDayToDayClient();
                 _Proxy.getPaymentRequestAsync(PaymentRequestEntity.Clientcode, PaymentRequestEntity.PanNumber, BriroRex.Extended.GetCurrentFormState(tlsOpr));
                 _Proxy.getPaymentRequestCompleted += new EventHandler<getPaymentRequestCompletedEventArgs>(_Proxy_getPaymentRequestCompleted);
             }
@@ -228,7 +226,7 @@ namespace FenraTo.DayToDay
             // Status is always sent as "Pending". UserAction carries the current form state, so
             // the same call serves add, edit and delete.
             ShowTimer = true;
-            _Proxy = ServProxy.GetProxy();
+            _Proxy = ServiceFactory.CreateDayToDayClient();
             PaymentRequestEntity.UserAction = BriroRex.Extended.GetCurrentFormState(tlsOpr);
             PaymentRequestEntity.Status = "Pending";
             _Proxy.SetPaymentRequestAsync(Serialization.Client.Serialize(PaymentRequestEntity));
@@ -380,7 +378,7 @@ namespace FenraTo.DayToDay
         private void CheckClientStatus(string clientCode)
         {
             ShowTimer = true;
-            _Proxy = ServProxy.GetProxy();
+            _Proxy = ServiceFactory.CreateDayToDayClient();
             _Proxy.LDClientDebarredAsync(clientCode);
             _Proxy.LDClientDebarredCompleted += new EventHandler<LDClientDebarredCompletedEventArgs>(_Proxy_LDClientDebarredCompleted);
         }
@@ -494,7 +492,7 @@ namespace FenraTo.DayToDay
                         else if (_debarredOnly.PayReqCSTATUS.Equals("Pending") && _debarredOnly.PayReqENTRYDONEAT.Equals("PR"))
                         {
                             ShowTimer = true;
-                            _Proxy = ServProxy.GetProxy();
+                            _Proxy = ServiceFactory.CreateDayToDayClient();
                             _Proxy.LDUpdateQueryCompleted += new EventHandler<LDUpdateQueryCompletedEventArgs>(_Proxy_LDUpdateQueryCompleted);
                             _Proxy.LDUpdateQueryAsync(_oldClient);
                         }
@@ -887,7 +885,7 @@ namespace FenraTo.DayToDay
                     option = "Active";
                 else
                     option += "%";
-                _proxy = ServProxy.GetMasterProxy();
+                _proxy = ServiceFactory.CreateMasterClient();
                 SearchClient.GridControl.ShowLoadingPanel = true;
                 _proxy.getClientViewUDSwiseAsync(option);
                 _proxy.getClientViewUDSwiseCompleted += new EventHandler<MasterProxy.getClientViewUDSwiseCompletedEventArgs>(proxy_getClientViewUDSwiseCompleted);
@@ -903,7 +901,7 @@ namespace FenraTo.DayToDay
             try
             {
                 SearchClient.GridControl.ShowLoadingPanel = false;
-                if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Decompress<List<ModClient>>(e.Result, e.Error, out _clientView))
+                if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out _clientView))
                 {
                     SearchClient.Columns.Clear();
                     GenerateSearchColumns();
@@ -959,7 +957,7 @@ namespace FenraTo.DayToDay
         private void LoadClientView()
         {
             ShowTimer = true;
-            _proxy = ServProxy.GetMasterProxy();
+            _proxy = ServiceFactory.CreateMasterClient();
             _proxy.getClientViewCompleted += new EventHandler<MasterProxy.getClientViewCompletedEventArgs>(Proxy_getClientViewCompleted);
             _proxy.getClientViewAsync();
         }
@@ -1028,14 +1026,14 @@ namespace FenraTo.DayToDay
             if (e.Error == null)
             {
                 List<ListContainer> result = new List<ListContainer>();
-                if (DeCompressor.Decompress<List<ListContainer>>(e.Result, out result, true))
+                if (DeCompressor.Execute<List<ListContainer>>(e.Result, out result, true))
                 {
                     // The four parts are read by position: general status, debarment, PAN, then
                     // request status. The order must match the service reply.
-                    _status = DeCompressor.Decompress<PayReqClientStatusCheck>(result[0].ListItem);
-                    _debarredstatus = DeCompressor.Decompress<PayReqClientStatusCheck>(result[1].ListItem);
-                    _checkpanOld = DeCompressor.Decompress<PayReqClientStatusCheck>(result[2].ListItem);
-                    _debarredOnly = DeCompressor.Decompress<PayReqClientStatusCheck>(result[3].ListItem);
+                    _status = DeCompressor.Execute<PayReqClientStatusCheck>(result[0].ListItem);
+                    _debarredstatus = DeCompressor.Execute<PayReqClientStatusCheck>(result[1].ListItem);
+                    _checkpanOld = DeCompressor.Execute<PayReqClientStatusCheck>(result[2].ListItem);
+                    _debarredOnly = DeCompressor.Execute<PayReqClientStatusCheck>(result[3].ListItem);
                     _replyMessage = e.ReplyMessage;
                     _clientInSameBranch = e.ClinetinSameBr;
 
@@ -1108,7 +1106,7 @@ namespace FenraTo.DayToDay
             {
                 MyMessageHelperEx.ShowServiceError(this, e.Error, null);
             }
-            else if (DeCompressor.Decompress<List<PayReqCliBank>>(e.Result, out requests, true))
+            else if (DeCompressor.Execute<List<PayReqCliBank>>(e.Result, out requests, true))
             {
                 dgvPaymentRequest.ItemsSource = requests;
                 // The first row is shown in the form after loading.
@@ -1122,7 +1120,7 @@ namespace FenraTo.DayToDay
             ShowTimer = false;
             if (e.Error == null)
             {
-                if (DeCompressor.Decompress<List<ModClient>>(e.Result, e.Error, out _clientView))
+                if (DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out _clientView))
                 {
                     if (_clientView != null && _clientView.Count != 0)
                     {
@@ -1162,17 +1160,17 @@ namespace FenraTo.DayToDay
             }
 
             List<ListContainer> result = new List<ListContainer>();
-            if (DeCompressor.Decompress<List<ListContainer>>(e.Result, out result, true))
+            if (DeCompressor.Execute<List<ListContainer>>(e.Result, out result, true))
             {
                 List<PayReqCliBank> pendingRequests = new List<PayReqCliBank>();
                 // The parts are read by position: request entity, bank accounts, pending requests.
                 // The pending list is read only outside Edit.
-                PaymentRequestEntity entity = DeCompressor.Decompress<PaymentRequestEntity>(result[0].ListItem);
-                SourceClientAccount = DeCompressor.Decompress<List<PayClientBank>>(result[1].ListItem);
+                PaymentRequestEntity entity = DeCompressor.Execute<PaymentRequestEntity>(result[0].ListItem);
+                SourceClientAccount = DeCompressor.Execute<List<PayClientBank>>(result[1].ListItem);
                 if (tlsOpr.CurrFormState != AppControls.FormStates.Edit)
                 {
                     PaymentRequestEntity = entity;
-                    pendingRequests = DeCompressor.Decompress<List<PayReqCliBank>>(result[2].ListItem);
+                    pendingRequests = DeCompressor.Execute<List<PayReqCliBank>>(result[2].ListItem);
                 }
                 else
                     FillEditRequest(entity);
@@ -1214,7 +1212,7 @@ namespace FenraTo.DayToDay
             ShowTimer = false;
             _Proxy.LDUpdateQueryCompleted -= new EventHandler<LDUpdateQueryCompletedEventArgs>(_Proxy_LDUpdateQueryCompleted);
             PayReqCliBank request = new PayReqCliBank();
-            if (!(DeCompressor.ErrorHandle(e.Error, "") && e.Result != null && DeCompressor.Decompress<PayReqCliBank>(e.Result, out request, true)))
+            if (!(DeCompressor.ErrorHandle(e.Error, "") && e.Result != null && DeCompressor.Execute<PayReqCliBank>(e.Result, out request, true)))
                 return;
 
             PaymentRequestEntity.Token = Convert.ToInt32(request.Token);

@@ -16,7 +16,6 @@ using FenraTo.LDErrorWriter;
 using FenraTo.MasterProxy;
 using BriroRex;
 using Model;
-using ServiceFactory = AppControls.ServiceFactory;
 
 namespace FenraTo.DayToDay
 {
@@ -326,7 +325,7 @@ namespace FenraTo.DayToDay
                 bool editOrNew = CRUD.CurrFormState != FormStates.None;
                 _Proxy = ServiceFactory.CreateDayToDayClient();
                 _Proxy.SetReceiptRequestCompleted += new EventHandler<SetReceiptRequestCompletedEventArgs>(_Proxy_SetReceiptRequestCompleted);
-                _Proxy.SetReceiptRequestAsync(e.ItemInfo.Name, editOrNew );
+                _Proxy.SetReceiptRequestAsync(DeCompressor.ExecuteCompressInByte<ReceiptRequestEntity>(this.ReceiptRequestEntity), editOrNew);
             }
             
         }
@@ -1245,9 +1244,9 @@ namespace FenraTo.DayToDay
 
             CRUD = null;
 
-            imagebox1.ExtendedImageChanged -= new MyExtendedImage.ImageChangedHandler(imagebox1_ExtendedImageChanged_1);
-            imagebox2.ExtendedImageChanged -= new MyExtendedImage.ImageChangedHandler(imagebox1_ExtendedImageChanged_1);
-            imagebox3.ExtendedImageChanged -= new MyExtendedImage.ImageChangedHandler(imagebox1_ExtendedImageChanged_1);
+            imagebox1.ExtendedImageChanged -= new EventHandler(imagebox1_ExtendedImageChanged_1);
+            imagebox2.ExtendedImageChanged -= new EventHandler(imagebox1_ExtendedImageChanged_1);
+            imagebox3.ExtendedImageChanged -= new EventHandler(imagebox1_ExtendedImageChanged_1);
             imagebox3 = imagebox2 = imagebox1 = null;
 
             LayoutRoot1.Children.Clear();

@@ -59,5 +59,9 @@ namespace FenraTo.DayToDayProxy {
         public event System.EventHandler<DPBenCheckCompletedEventArgs> DPBenCheckCompleted;
         
         public event System.EventHandler<GetBankDetailsCompletedEventArgs> GetBankDetailsCompleted;
+        
+        public event System.EventHandler<checkIncomedateCompletedEventArgs> checkIncomedateCompleted;
+        
+        public event System.EventHandler<GetBankcodeVerificationCompletedEventArgs> GetBankcodeVerificationCompleted;
     }
 }

@@ -2,102 +2,8 @@ namespace FenraTo.DayToDayProxy {
     using System.ServiceModel;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class DayToDayServiceClient : System.ServiceModel.ClientBase<DayToDayService>, DayToDayService {
-        #region getProfileAddSearchDetails
-        private void OngetProfileAddSearchDetailsCompleted(object state) {
-            if ((this.getProfileAddSearchDetailsCompleted != null)) {
-                InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.getProfileAddSearchDetailsCompleted(this, new getProfileAddSearchDetailsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
-            }
-        }
-        
-        public void getProfileAddSearchDetailsAsync(string tcClientCode, string tcOptionCalled) {
-            this.getProfileAddSearchDetailsAsync(tcClientCode, tcOptionCalled, null);
-        }
-        
-        public void getProfileAddSearchDetailsAsync(string tcClientCode, string tcOptionCalled, object userState) {
-            if ((this.onBegingetProfileAddSearchDetailsDelegate == null)) {
-                this.onBegingetProfileAddSearchDetailsDelegate = new BeginOperationDelegate(this.OnBegingetProfileAddSearchDetails);
-            }
-            if ((this.onEndgetProfileAddSearchDetailsDelegate == null)) {
-                this.onEndgetProfileAddSearchDetailsDelegate = new EndOperationDelegate(this.OnEndgetProfileAddSearchDetails);
-            }
-            if ((this.ongetProfileAddSearchDetailsCompletedDelegate == null)) {
-                this.ongetProfileAddSearchDetailsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetProfileAddSearchDetailsCompleted);
-            }
-            base.InvokeAsync(this.onBegingetProfileAddSearchDetailsDelegate, new object[] {
-                        tcClientCode,
-                        tcOptionCalled}, this.onEndgetProfileAddSearchDetailsDelegate, this.ongetProfileAddSearchDetailsCompletedDelegate, userState);
-        }
-        #endregion
-        #region getClientAddStatus
-        public Model.clsZipFile getClientAddStatus(int CommonNumber, string FirmNumber, string CurrCRUDState, string PanNumber) {
-            return base.Channel.getClientAddStatus(CommonNumber, FirmNumber, CurrCRUDState, PanNumber);
-        }
-        
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BegingetClientAddStatus(int CommonNumber, string FirmNumber, string CurrCRUDState, string PanNumber, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BegingetClientAddStatus(CommonNumber, FirmNumber, CurrCRUDState, PanNumber, callback, asyncState);
-        }
-        
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public Model.clsZipFile EndgetClientAddStatus(System.IAsyncResult result) {
-            return base.Channel.EndgetClientAddStatus(result);
-        }
-        
-        private System.IAsyncResult OnBegingetClientAddStatus(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            int CommonNumber = ((int)(inValues[0]));
-            string FirmNumber = ((string)(inValues[1]));
-            string CurrCRUDState = ((string)(inValues[2]));
-            string PanNumber = ((string)(inValues[3]));
-            return this.BegingetClientAddStatus(CommonNumber, FirmNumber, CurrCRUDState, PanNumber, callback, asyncState);
-        }
-        
-        private object[] OnEndgetClientAddStatus(System.IAsyncResult result) {
-            Model.clsZipFile retVal = this.EndgetClientAddStatus(result);
-            return new object[] {
-                    retVal};
-        }
-        
-        private void OngetClientAddStatusCompleted(object state) {
-            if ((this.getClientAddStatusCompleted != null)) {
-                InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.getClientAddStatusCompleted(this, new getClientAddStatusCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
-            }
-        }
-        
-        public void getClientAddStatusAsync(int CommonNumber, string FirmNumber, string CurrCRUDState, string PanNumber) {
-            this.getClientAddStatusAsync(CommonNumber, FirmNumber, CurrCRUDState, PanNumber, null);
-        }
-        
-        public void getClientAddStatusAsync(int CommonNumber, string FirmNumber, string CurrCRUDState, string PanNumber, object userState) {
-            if ((this.onBegingetClientAddStatusDelegate == null)) {
-                this.onBegingetClientAddStatusDelegate = new BeginOperationDelegate(this.OnBegingetClientAddStatus);
-            }
-            if ((this.onEndgetClientAddStatusDelegate == null)) {
-                this.onEndgetClientAddStatusDelegate = new EndOperationDelegate(this.OnEndgetClientAddStatus);
-            }
-            if ((this.ongetClientAddStatusCompletedDelegate == null)) {
-                this.ongetClientAddStatusCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetClientAddStatusCompleted);
-            }
-            base.InvokeAsync(this.onBegingetClientAddStatusDelegate, new object[] {
-                        CommonNumber,
-                        FirmNumber,
-                        CurrCRUDState,
-                        PanNumber}, this.onEndgetClientAddStatusDelegate, this.ongetClientAddStatusCompletedDelegate, userState);
-        }
-        #endregion
         #region getccmClientDetailView
-        public Model.clsZipFile getccmClientDetailView(Model.modCCMClientlist cmclietnlist, string View, string CrudState) {
-            return base.Channel.getccmClientDetailView(cmclietnlist, View, CrudState);
-        }
-        
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BegingetccmClientDetailView(Model.modCCMClientlist cmclietnlist, string View, string CrudState, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BegingetccmClientDetailView(cmclietnlist, View, CrudState, callback, asyncState);
-        }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         public Model.clsZipFile EndgetccmClientDetailView(System.IAsyncResult result) {
@@ -455,24 +361,10 @@ namespace FenraTo.DayToDayProxy {
         }
         #endregion
         #region SaveRecord
-        public string SaveRecord(string SaveFileName, string AddEditState) {
-            return base.Channel.SaveRecord(SaveFileName, AddEditState);
-        }
-        
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSaveRecord(string SaveFileName, string AddEditState, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginSaveRecord(SaveFileName, AddEditState, callback, asyncState);
-        }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         public string EndSaveRecord(System.IAsyncResult result) {
             return base.Channel.EndSaveRecord(result);
-        }
-        
-        private System.IAsyncResult OnBeginSaveRecord(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string SaveFileName = ((string)(inValues[0]));
-            string AddEditState = ((string)(inValues[1]));
-            return this.BeginSaveRecord(SaveFileName, AddEditState, callback, asyncState);
         }
         
         private object[] OnEndSaveRecord(System.IAsyncResult result) {
@@ -487,45 +379,12 @@ namespace FenraTo.DayToDayProxy {
                 this.SaveRecordCompleted(this, new SaveRecordCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
-        
-        public void SaveRecordAsync(string SaveFileName, string AddEditState) {
-            this.SaveRecordAsync(SaveFileName, AddEditState, null);
-        }
-        
-        public void SaveRecordAsync(string SaveFileName, string AddEditState, object userState) {
-            if ((this.onBeginSaveRecordDelegate == null)) {
-                this.onBeginSaveRecordDelegate = new BeginOperationDelegate(this.OnBeginSaveRecord);
-            }
-            if ((this.onEndSaveRecordDelegate == null)) {
-                this.onEndSaveRecordDelegate = new EndOperationDelegate(this.OnEndSaveRecord);
-            }
-            if ((this.onSaveRecordCompletedDelegate == null)) {
-                this.onSaveRecordCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnSaveRecordCompleted);
-            }
-            base.InvokeAsync(this.onBeginSaveRecordDelegate, new object[] {
-                        SaveFileName,
-                        AddEditState}, this.onEndSaveRecordDelegate, this.onSaveRecordCompletedDelegate, userState);
-        }
         #endregion
         #region SendEmail
-        public void SendEmail(Model.EmailParameter _EmailParam, System.Collections.Generic.List<string> PCRFormTypeUpload) {
-            base.Channel.SendEmail(_EmailParam, PCRFormTypeUpload);
-        }
-        
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSendEmail(Model.EmailParameter _EmailParam, System.Collections.Generic.List<string> PCRFormTypeUpload, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginSendEmail(_EmailParam, PCRFormTypeUpload, callback, asyncState);
-        }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         public void EndSendEmail(System.IAsyncResult result) {
             base.Channel.EndSendEmail(result);
-        }
-        
-        private System.IAsyncResult OnBeginSendEmail(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Model.EmailParameter _EmailParam = ((Model.EmailParameter)(inValues[0]));
-            System.Collections.Generic.List<string> PCRFormTypeUpload = ((System.Collections.Generic.List<string>)(inValues[1]));
-            return this.BeginSendEmail(_EmailParam, PCRFormTypeUpload, callback, asyncState);
         }
         
         private object[] OnEndSendEmail(System.IAsyncResult result) {
@@ -538,25 +397,6 @@ namespace FenraTo.DayToDayProxy {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
                 this.SendEmailCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
-        }
-        
-        public void SendEmailAsync(Model.EmailParameter _EmailParam, System.Collections.Generic.List<string> PCRFormTypeUpload) {
-            this.SendEmailAsync(_EmailParam, PCRFormTypeUpload, null);
-        }
-        
-        public void SendEmailAsync(Model.EmailParameter _EmailParam, System.Collections.Generic.List<string> PCRFormTypeUpload, object userState) {
-            if ((this.onBeginSendEmailDelegate == null)) {
-                this.onBeginSendEmailDelegate = new BeginOperationDelegate(this.OnBeginSendEmail);
-            }
-            if ((this.onEndSendEmailDelegate == null)) {
-                this.onEndSendEmailDelegate = new EndOperationDelegate(this.OnEndSendEmail);
-            }
-            if ((this.onSendEmailCompletedDelegate == null)) {
-                this.onSendEmailCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnSendEmailCompleted);
-            }
-            base.InvokeAsync(this.onBeginSendEmailDelegate, new object[] {
-                        _EmailParam,
-                        PCRFormTypeUpload}, this.onEndSendEmailDelegate, this.onSendEmailCompletedDelegate, userState);
         }
         #endregion
         #region ProfileMastDPID

@@ -521,13 +521,13 @@ namespace FenraTo.DayToDayProxy {
         /// Sends the POA XML as a string together with its date. The reply is a plain string, not a
         /// clsZipFile.
         /// </summary>
-        public string setCustodialTradesPOARequest(string tcPoaxmlfile, System.DateTime tdPoadate) {
-            return base.Channel.setCustodialTradesPOARequest(tcPoaxmlfile, tdPoadate);
+        public string setCustodialTradesPOARequest(string tcPoaxmlfile, System.DateTime tdPoadate, bool IsNonPOA) {
+            return base.Channel.setCustodialTradesPOARequest(tcPoaxmlfile, tdPoadate, IsNonPOA);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginsetCustodialTradesPOARequest(string tcPoaxmlfile, System.DateTime tdPoadate, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginsetCustodialTradesPOARequest(tcPoaxmlfile, tdPoadate, callback, asyncState);
+        public System.IAsyncResult BeginsetCustodialTradesPOARequest(string tcPoaxmlfile, System.DateTime tdPoadate, bool IsNonPOA, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginsetCustodialTradesPOARequest(tcPoaxmlfile, tdPoadate, IsNonPOA, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -542,7 +542,8 @@ namespace FenraTo.DayToDayProxy {
         private System.IAsyncResult OnBeginsetCustodialTradesPOARequest(object[] inValues, System.AsyncCallback callback, object asyncState) {
             string tcPoaxmlfile = ((string)(inValues[0]));
             System.DateTime tdPoadate = ((System.DateTime)(inValues[1]));
-            return this.BeginsetCustodialTradesPOARequest(tcPoaxmlfile, tdPoadate, callback, asyncState);
+            bool IsNonPOA = ((bool)(inValues[2]));
+            return this.BeginsetCustodialTradesPOARequest(tcPoaxmlfile, tdPoadate, IsNonPOA, callback, asyncState);
         }
         
         private object[] OnEndsetCustodialTradesPOARequest(System.IAsyncResult result) {
@@ -558,15 +559,15 @@ namespace FenraTo.DayToDayProxy {
             }
         }
         
-        public void setCustodialTradesPOARequestAsync(string tcPoaxmlfile, System.DateTime tdPoadate) {
-            this.setCustodialTradesPOARequestAsync(tcPoaxmlfile, tdPoadate, null);
+        public void setCustodialTradesPOARequestAsync(string tcPoaxmlfile, System.DateTime tdPoadate, bool IsNonPOA) {
+            this.setCustodialTradesPOARequestAsync(tcPoaxmlfile, tdPoadate, IsNonPOA, null);
         }
         
         /// <summary>
         /// The XML string and date are boxed into the argument array now, so later reassignment of
         /// the caller's variables does not affect the request.
         /// </summary>
-        public void setCustodialTradesPOARequestAsync(string tcPoaxmlfile, System.DateTime tdPoadate, object userState) {
+        public void setCustodialTradesPOARequestAsync(string tcPoaxmlfile, System.DateTime tdPoadate, bool IsNonPOA, object userState) {
             if ((this.onBeginsetCustodialTradesPOARequestDelegate == null)) {
                 this.onBeginsetCustodialTradesPOARequestDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginsetCustodialTradesPOARequest);
             }
@@ -578,7 +579,8 @@ namespace FenraTo.DayToDayProxy {
             }
             base.InvokeAsync(this.onBeginsetCustodialTradesPOARequestDelegate, new object[] {
                         tcPoaxmlfile,
-                        tdPoadate}, this.onEndsetCustodialTradesPOARequestDelegate, this.onsetCustodialTradesPOARequestCompletedDelegate, userState);
+                        tdPoadate,
+                        IsNonPOA}, this.onEndsetCustodialTradesPOARequestDelegate, this.onsetCustodialTradesPOARequestCompletedDelegate, userState);
         }
         
         /// <summary>

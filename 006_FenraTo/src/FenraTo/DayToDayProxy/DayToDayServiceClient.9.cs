@@ -65,9 +65,9 @@ namespace FenraTo.DayToDayProxy {
         private void OnGetExchangeListCompleted(object state) {
             // With no subscriber the result, including any error, is dropped silently rather than
             // thrown.
-            if ((this.aza != null)) {
+            if ((this.GetExchangeListCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.aza(this, new GetExchangeListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetExchangeListCompleted(this, new GetExchangeListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

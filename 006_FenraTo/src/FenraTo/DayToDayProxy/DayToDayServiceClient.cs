@@ -30,25 +30,25 @@ namespace FenraTo.DayToDayProxy {
         /// kept in fields, so later calls reuse them instead of allocating new ones.
         /// </summary>
         public void getDeliveryRequestAsync(string ClientCode, System.DateTime transactiondate, string PanNumber, int tnEntirerefno, string tcReferencenumber, object userState) {
-            if ((this.BeginOperationDelegate2 == null)) {
-                this.BeginOperationDelegate2 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBegingetDeliveryRequest);
+            if ((this.onBegingetDeliveryRequestDelegate == null)) {
+                this.onBegingetDeliveryRequestDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBegingetDeliveryRequest);
             }
-            if ((this.EndOperationDelegate2 == null)) {
-                this.EndOperationDelegate2 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndgetDeliveryRequest);
+            if ((this.onEndgetDeliveryRequestDelegate == null)) {
+                this.onEndgetDeliveryRequestDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndgetDeliveryRequest);
             }
             // Although it is named as a begin delegate, this field holds the completion callback
             // that raises the completed event.
-            if ((this.onBeginOperationDelegate2 == null)) {
-                this.onBeginOperationDelegate2 = new System.Threading.SendOrPostCallback(this.OngetDeliveryRequestCompleted);
+            if ((this.ongetDeliveryRequestCompletedDelegate == null)) {
+                this.ongetDeliveryRequestCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetDeliveryRequestCompleted);
             }
             // The begin delegate reads these values back from inValues by position. A parameter
             // added or moved here must move the same way where it is read.
-            this.InvokeAsync(this.BeginOperationDelegate2, new object[] {
+            this.InvokeAsync(this.onBegingetDeliveryRequestDelegate, new object[] {
                         ClientCode,
                         transactiondate,
                         PanNumber,
                         tnEntirerefno,
-                        tcReferencenumber}, this.EndOperationDelegate2, this.onBeginOperationDelegate2, userState);
+                        tcReferencenumber}, this.onEndgetDeliveryRequestDelegate, this.ongetDeliveryRequestCompletedDelegate, userState);
         }
         /// <summary>
         /// This synchronous call blocks the calling thread until the reply arrives. It returns the
@@ -110,18 +110,18 @@ namespace FenraTo.DayToDayProxy {
         /// arrive in the completed event's results rather than as out parameters.
         /// </summary>
         public void GetBankAccountAsync(string ClientCode, object userState) {
-            if ((this.BeginOperationDelegate3 == null)) {
-                this.BeginOperationDelegate3 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginGetBankAccount);
+            if ((this.onBeginGetBankAccountDelegate == null)) {
+                this.onBeginGetBankAccountDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginGetBankAccount);
             }
-            if ((this.EndOperationDelegate3 == null)) {
-                this.EndOperationDelegate3 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndGetBankAccount);
+            if ((this.onEndGetBankAccountDelegate == null)) {
+                this.onEndGetBankAccountDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndGetBankAccount);
             }
-            if ((this.onBeginOperationDelegate3 == null)) {
-                this.onBeginOperationDelegate3 = new System.Threading.SendOrPostCallback(this.OnGetBankAccountCompleted);
+            if ((this.onGetBankAccountCompletedDelegate == null)) {
+                this.onGetBankAccountCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetBankAccountCompleted);
             }
             // The single value here is read back at index 0 in OnBeginGetBankAccount.
-            this.InvokeAsync(this.BeginOperationDelegate3, new object[] {
-                        ClientCode}, this.EndOperationDelegate3, this.onBeginOperationDelegate3, userState);
+            this.InvokeAsync(this.onBeginGetBankAccountDelegate, new object[] {
+                        ClientCode}, this.onEndGetBankAccountDelegate, this.onGetBankAccountCompletedDelegate, userState);
         }
         /// <summary>
         /// This blocks until the service replies. Calling it on a UI thread freezes the UI for the
@@ -169,24 +169,24 @@ namespace FenraTo.DayToDayProxy {
             this.GetReceiptRequestAsync(fromdate, todate, tcReceiptstatus, tcMainString, tnEntirerefno, tcReferencenumber, null);
         }
         public void GetReceiptRequestAsync(System.DateTime fromdate, System.DateTime todate, string tcReceiptstatus, string tcMainString, int tnEntirerefno, string tcReferencenumber, object userState) {
-            if ((this.BeginOperationDelegate4 == null)) {
-                this.BeginOperationDelegate4 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginGetReceiptRequest);
+            if ((this.onBeginGetReceiptRequestDelegate == null)) {
+                this.onBeginGetReceiptRequestDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginGetReceiptRequest);
             }
-            if ((this.EndOperationDelegate4 == null)) {
-                this.EndOperationDelegate4 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndGetReceiptRequest);
+            if ((this.onEndGetReceiptRequestDelegate == null)) {
+                this.onEndGetReceiptRequestDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndGetReceiptRequest);
             }
-            if ((this.onBeginOperationDelegate4 == null)) {
-                this.onBeginOperationDelegate4 = new System.Threading.SendOrPostCallback(this.OnGetReceiptRequestCompleted);
+            if ((this.onGetReceiptRequestCompletedDelegate == null)) {
+                this.onGetReceiptRequestCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetReceiptRequestCompleted);
             }
             // The order of this array fixes the indexes read in OnBeginGetReceiptRequest. Keep the
             // two in step when a parameter changes.
-            this.InvokeAsync(this.BeginOperationDelegate4, new object[] {
+            this.InvokeAsync(this.onBeginGetReceiptRequestDelegate, new object[] {
                         fromdate,
                         todate,
                         tcReceiptstatus,
                         tcMainString,
                         tnEntirerefno,
-                        tcReferencenumber}, this.EndOperationDelegate4, this.onBeginOperationDelegate4, userState);
+                        tcReferencenumber}, this.onEndGetReceiptRequestDelegate, this.onGetReceiptRequestCompletedDelegate, userState);
         }
         public Model.clsZipFile GetClientReceiptRequestDetails(string ClientCode, int token) {
             return base.Channel.GetClientReceiptRequestDetails(ClientCode, token);
@@ -221,19 +221,19 @@ namespace FenraTo.DayToDayProxy {
             this.GetClientReceiptRequestDetailsAsync(ClientCode, token, null);
         }
         public void GetClientReceiptRequestDetailsAsync(string ClientCode, int token, object userState) {
-            if ((this.BeginOperationDelegate5 == null)) {
-                this.BeginOperationDelegate5 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginGetClientReceiptRequestDetails);
+            if ((this.onBeginGetClientReceiptRequestDetailsDelegate == null)) {
+                this.onBeginGetClientReceiptRequestDetailsDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginGetClientReceiptRequestDetails);
             }
-            if ((this.EndOperationDelegate5 == null)) {
-                this.EndOperationDelegate5 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndGetClientReceiptRequestDetails);
+            if ((this.onEndGetClientReceiptRequestDetailsDelegate == null)) {
+                this.onEndGetClientReceiptRequestDetailsDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndGetClientReceiptRequestDetails);
             }
-            if ((this.onBeginOperationDelegate5 == null)) {
-                this.onBeginOperationDelegate5 = new System.Threading.SendOrPostCallback(this.OnGetClientReceiptRequestDetailsCompleted);
+            if ((this.onGetClientReceiptRequestDetailsCompletedDelegate == null)) {
+                this.onGetClientReceiptRequestDetailsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetClientReceiptRequestDetailsCompleted);
             }
             // This order must match the two index reads in OnBeginGetClientReceiptRequestDetails.
-            this.InvokeAsync(this.BeginOperationDelegate5, new object[] {
+            this.InvokeAsync(this.onBeginGetClientReceiptRequestDetailsDelegate, new object[] {
                         ClientCode,
-                        token}, this.EndOperationDelegate5, this.onBeginOperationDelegate5, userState);
+                        token}, this.onEndGetClientReceiptRequestDetailsDelegate, this.onGetClientReceiptRequestDetailsCompletedDelegate, userState);
         }
         public Model.clsZipFile GetReceiptRequestInitialData(System.DateTime From, System.DateTime To, string tcReceiptstatus, string tcMainString) {
             return base.Channel.GetReceiptRequestInitialData(From, To, tcReceiptstatus, tcMainString);
@@ -271,21 +271,21 @@ namespace FenraTo.DayToDayProxy {
             this.GetReceiptRequestInitialDataAsync(From, To, tcReceiptstatus, tcMainString, null);
         }
         public void GetReceiptRequestInitialDataAsync(System.DateTime From, System.DateTime To, string tcReceiptstatus, string tcMainString, object userState) {
-            if ((this.BeginOperationDelegate7 == null)) {
-                this.BeginOperationDelegate7 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginGetReceiptRequestInitialData);
+            if ((this.onBeginGetReceiptRequestInitialDataDelegate == null)) {
+                this.onBeginGetReceiptRequestInitialDataDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginGetReceiptRequestInitialData);
             }
-            if ((this.EndOperationDelegate7 == null)) {
-                this.EndOperationDelegate7 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndGetReceiptRequestInitialData);
+            if ((this.onEndGetReceiptRequestInitialDataDelegate == null)) {
+                this.onEndGetReceiptRequestInitialDataDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndGetReceiptRequestInitialData);
             }
-            if ((this.onBeginOperationDelegate7 == null)) {
-                this.onBeginOperationDelegate7 = new System.Threading.SendOrPostCallback(this.OnGetReceiptRequestInitialDataCompleted);
+            if ((this.onGetReceiptRequestInitialDataCompletedDelegate == null)) {
+                this.onGetReceiptRequestInitialDataCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetReceiptRequestInitialDataCompleted);
             }
             // This order must match the four index reads in OnBeginGetReceiptRequestInitialData.
-            this.InvokeAsync(this.BeginOperationDelegate7, new object[] {
+            this.InvokeAsync(this.onBeginGetReceiptRequestInitialDataDelegate, new object[] {
                         From,
                         To,
                         tcReceiptstatus,
-                        tcMainString}, this.EndOperationDelegate7, this.onBeginOperationDelegate7, userState);
+                        tcMainString}, this.onEndGetReceiptRequestInitialDataDelegate, this.onGetReceiptRequestInitialDataCompletedDelegate, userState);
         }
         /// <summary>
         /// The byte array is the only input sent to the service. EntryDate comes back as an out
@@ -332,17 +332,17 @@ namespace FenraTo.DayToDayProxy {
         /// order packed by OnEndSetReceiptRequest.
         /// </summary>
         public void SetReceiptRequestAsync(byte[] FileName, object userState) {
-            if ((this.BeginOperationDelegate9 == null)) {
-                this.BeginOperationDelegate9 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginSetReceiptRequest);
+            if ((this.onBeginSetReceiptRequestDelegate == null)) {
+                this.onBeginSetReceiptRequestDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginSetReceiptRequest);
             }
-            if ((this.EndOperationDelegate9 == null)) {
-                this.EndOperationDelegate9 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndSetReceiptRequest);
+            if ((this.onEndSetReceiptRequestDelegate == null)) {
+                this.onEndSetReceiptRequestDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndSetReceiptRequest);
             }
-            if ((this.onBeginOperationDelegate9 == null)) {
-                this.onBeginOperationDelegate9 = new System.Threading.SendOrPostCallback(this.OnSetReceiptRequestCompleted);
+            if ((this.onSetReceiptRequestCompletedDelegate == null)) {
+                this.onSetReceiptRequestCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnSetReceiptRequestCompleted);
             }
-            this.InvokeAsync(this.BeginOperationDelegate9, new object[] {
-                        FileName}, this.EndOperationDelegate9, this.onBeginOperationDelegate9, userState);
+            this.InvokeAsync(this.onBeginSetReceiptRequestDelegate, new object[] {
+                        FileName}, this.onEndSetReceiptRequestDelegate, this.onSetReceiptRequestCompletedDelegate, userState);
         }
         /// <summary>
         /// This returns nothing, so success is signalled only by the call returning without an
@@ -391,20 +391,20 @@ namespace FenraTo.DayToDayProxy {
         /// flag and userState.
         /// </summary>
         public void UpdateStatusAsync(string StatusCond, string StatusUpdate, string Clientcode, int TokenNo, object userState) {
-            if ((this.BeginOperationDelegate10 == null)) {
-                this.BeginOperationDelegate10 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginUpdateStatus);
+            if ((this.onBeginUpdateStatusDelegate == null)) {
+                this.onBeginUpdateStatusDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginUpdateStatus);
             }
-            if ((this.EndOperationDelegate10 == null)) {
-                this.EndOperationDelegate10 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndUpdateStatus);
+            if ((this.onEndUpdateStatusDelegate == null)) {
+                this.onEndUpdateStatusDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndUpdateStatus);
             }
-            if ((this.onBeginOperationDelegate10 == null)) {
-                this.onBeginOperationDelegate10 = new System.Threading.SendOrPostCallback(this.OnUpdateStatusCompleted);
+            if ((this.onUpdateStatusCompletedDelegate == null)) {
+                this.onUpdateStatusCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnUpdateStatusCompleted);
             }
-            this.InvokeAsync(this.BeginOperationDelegate10, new object[] {
+            this.InvokeAsync(this.onBeginUpdateStatusDelegate, new object[] {
                         StatusCond,
                         StatusUpdate,
                         Clientcode,
-                        TokenNo}, this.EndOperationDelegate10, this.onBeginOperationDelegate10, userState);
+                        TokenNo}, this.onEndUpdateStatusDelegate, this.onUpdateStatusCompletedDelegate, userState);
         }
         /// <summary>
         /// This blocks until the clsZipFile arrives.
@@ -443,19 +443,19 @@ namespace FenraTo.DayToDayProxy {
             this.getImageAsync(ClientCode, Requestdate, token, null);
         }
         public void getImageAsync(string ClientCode, System.DateTime Requestdate, int token, object userState) {
-            if ((this.BeginOperationDelegate12 == null)) {
-                this.BeginOperationDelegate12 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBegingetImage);
+            if ((this.onBegingetImageDelegate == null)) {
+                this.onBegingetImageDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBegingetImage);
             }
-            if ((this.EndOperationDelegate12 == null)) {
-                this.EndOperationDelegate12 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndgetImage);
+            if ((this.onEndgetImageDelegate == null)) {
+                this.onEndgetImageDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndgetImage);
             }
-            if ((this.onBeginOperationDelegate12 == null)) {
-                this.onBeginOperationDelegate12 = new System.Threading.SendOrPostCallback(this.OngetImageCompleted);
+            if ((this.ongetImageCompletedDelegate == null)) {
+                this.ongetImageCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetImageCompleted);
             }
-            this.InvokeAsync(this.BeginOperationDelegate12, new object[] {
+            this.InvokeAsync(this.onBegingetImageDelegate, new object[] {
                         ClientCode,
                         Requestdate,
-                        token}, this.EndOperationDelegate12, this.onBeginOperationDelegate12, userState);
+                        token}, this.onEndgetImageDelegate, this.ongetImageCompletedDelegate, userState);
         }
         /// <summary>
         /// The byte array and the entity are sent together in one request, and the service's string
@@ -498,18 +498,18 @@ namespace FenraTo.DayToDayProxy {
         /// 0 of e.Results.
         /// </summary>
         public void InsertUpdateDeliveryRequestAsync(byte[] deliveryParameter, Model.DeliveryRequestEntity deliveryRequest, object userState) {
-            if ((this.BeginOperationDelegate13 == null)) {
-                this.BeginOperationDelegate13 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginInsertUpdateDeliveryRequest);
+            if ((this.onBeginInsertUpdateDeliveryRequestDelegate == null)) {
+                this.onBeginInsertUpdateDeliveryRequestDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBeginInsertUpdateDeliveryRequest);
             }
-            if ((this.EndOperationDelegate13 == null)) {
-                this.EndOperationDelegate13 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndInsertUpdateDeliveryRequest);
+            if ((this.onEndInsertUpdateDeliveryRequestDelegate == null)) {
+                this.onEndInsertUpdateDeliveryRequestDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndInsertUpdateDeliveryRequest);
             }
-            if ((this.onBeginOperationDelegate13 == null)) {
-                this.onBeginOperationDelegate13 = new System.Threading.SendOrPostCallback(this.OnInsertUpdateDeliveryRequestCompleted);
+            if ((this.onInsertUpdateDeliveryRequestCompletedDelegate == null)) {
+                this.onInsertUpdateDeliveryRequestCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnInsertUpdateDeliveryRequestCompleted);
             }
-            this.InvokeAsync(this.BeginOperationDelegate13, new object[] {
+            this.InvokeAsync(this.onBeginInsertUpdateDeliveryRequestDelegate, new object[] {
                         deliveryParameter,
-                        deliveryRequest}, this.EndOperationDelegate13, this.onBeginOperationDelegate13, userState);
+                        deliveryRequest}, this.onEndInsertUpdateDeliveryRequestDelegate, this.onInsertUpdateDeliveryRequestCompletedDelegate, userState);
         }
         /// <summary>
         /// PanCheckUrl is an out value of the reply, so the request carries only the four other
@@ -557,20 +557,20 @@ namespace FenraTo.DayToDayProxy {
         /// PanCheckUrl and the clsZipFile arrive together in the completed event's results.
         /// </summary>
         public void getCCMClientListAsync(string crudState, int tnCommonClientNum, string tcMainString, string tcOptionType, object userState) {
-            if ((this.BeginOperationDelegate20 == null)) {
-                this.BeginOperationDelegate20 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBegingetCCMClientList);
+            if ((this.onBegingetCCMClientListDelegate == null)) {
+                this.onBegingetCCMClientListDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBegingetCCMClientList);
             }
-            if ((this.EndOperationDelegate20 == null)) {
-                this.EndOperationDelegate20 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndgetCCMClientList);
+            if ((this.onEndgetCCMClientListDelegate == null)) {
+                this.onEndgetCCMClientListDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndgetCCMClientList);
             }
-            if ((this.onBeginOperationDelegate20 == null)) {
-                this.onBeginOperationDelegate20 = new System.Threading.SendOrPostCallback(this.OngetCCMClientListCompleted);
+            if ((this.ongetCCMClientListCompletedDelegate == null)) {
+                this.ongetCCMClientListCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetCCMClientListCompleted);
             }
-            this.InvokeAsync(this.BeginOperationDelegate20, new object[] {
+            this.InvokeAsync(this.onBegingetCCMClientListDelegate, new object[] {
                         crudState,
                         tnCommonClientNum,
                         tcMainString,
-                        tcOptionType}, this.EndOperationDelegate20, this.onBeginOperationDelegate20, userState);
+                        tcOptionType}, this.onEndgetCCMClientListDelegate, this.ongetCCMClientListCompletedDelegate, userState);
         }
         public Model.clsZipFile getProfileAddSearchDetails(string tcClientCode, string tcOptionCalled) {
             return base.Channel.getProfileAddSearchDetails(tcClientCode, tcOptionCalled);
@@ -605,18 +605,18 @@ namespace FenraTo.DayToDayProxy {
             this.getProfileAddSearchDetailsAsync(tcClientCode, tcOptionCalled, null);
         }
         public void getProfileAddSearchDetailsAsync(string tcClientCode, string tcOptionCalled, object userState) {
-            if ((this.BeginOperationDelegate22 == null)) {
-                this.BeginOperationDelegate22 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBegingetProfileAddSearchDetails);
+            if ((this.onBegingetProfileAddSearchDetailsDelegate == null)) {
+                this.onBegingetProfileAddSearchDetailsDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBegingetProfileAddSearchDetails);
             }
-            if ((this.EndOperationDelegate22 == null)) {
-                this.EndOperationDelegate22 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndgetProfileAddSearchDetails);
+            if ((this.onEndgetProfileAddSearchDetailsDelegate == null)) {
+                this.onEndgetProfileAddSearchDetailsDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndgetProfileAddSearchDetails);
             }
-            if ((this.onBeginOperationDelegate22 == null)) {
-                this.onBeginOperationDelegate22 = new System.Threading.SendOrPostCallback(this.OngetProfileAddSearchDetailsCompleted);
+            if ((this.ongetProfileAddSearchDetailsCompletedDelegate == null)) {
+                this.ongetProfileAddSearchDetailsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetProfileAddSearchDetailsCompleted);
             }
-            this.InvokeAsync(this.BeginOperationDelegate22, new object[] {
+            this.InvokeAsync(this.onBegingetProfileAddSearchDetailsDelegate, new object[] {
                         tcClientCode,
-                        tcOptionCalled}, this.EndOperationDelegate22, this.onBeginOperationDelegate22, userState);
+                        tcOptionCalled}, this.onEndgetProfileAddSearchDetailsDelegate, this.ongetProfileAddSearchDetailsCompletedDelegate, userState);
         }
         public Model.clsZipFile getClientAddStatus(int CommonNumber, string FirmNumber, string CurrCRUDState, string PanNumber, int AcctCode) {
             return base.Channel.getClientAddStatus(CommonNumber, FirmNumber, CurrCRUDState, PanNumber, AcctCode);
@@ -655,22 +655,22 @@ namespace FenraTo.DayToDayProxy {
             this.getClientAddStatusAsync(CommonNumber, FirmNumber, CurrCRUDState, PanNumber, AcctCode, null);
         }
         public void getClientAddStatusAsync(int CommonNumber, string FirmNumber, string CurrCRUDState, string PanNumber, int AcctCode, object userState) {
-            if ((this.BeginOperationDelegate24 == null)) {
-                this.BeginOperationDelegate24 = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBegingetClientAddStatus);
+            if ((this.onBegingetClientAddStatusDelegate == null)) {
+                this.onBegingetClientAddStatusDelegate = new System.ServiceModel.ClientBase<DayToDayService>.BeginOperationDelegate(this.OnBegingetClientAddStatus);
             }
-            if ((this.EndOperationDelegate24 == null)) {
-                this.EndOperationDelegate24 = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndgetClientAddStatus);
+            if ((this.onEndgetClientAddStatusDelegate == null)) {
+                this.onEndgetClientAddStatusDelegate = new System.ServiceModel.ClientBase<DayToDayService>.EndOperationDelegate(this.OnEndgetClientAddStatus);
             }
-            if ((this.onBeginOperationDelegate24 == null)) {
-                this.onBeginOperationDelegate24 = new System.Threading.SendOrPostCallback(this.OngetClientAddStatusCompleted);
+            if ((this.ongetClientAddStatusCompletedDelegate == null)) {
+                this.ongetClientAddStatusCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetClientAddStatusCompleted);
             }
             // This order must match the five index reads in OnBegingetClientAddStatus.
-            this.InvokeAsync(this.BeginOperationDelegate24, new object[] {
+            this.InvokeAsync(this.onBegingetClientAddStatusDelegate, new object[] {
                         CommonNumber,
                         FirmNumber,
                         CurrCRUDState,
                         PanNumber,
-                        AcctCode}, this.EndOperationDelegate24, this.onBeginOperationDelegate24, userState);
+                        AcctCode}, this.onEndgetClientAddStatusDelegate, this.ongetClientAddStatusCompletedDelegate, userState);
         }
         /// <summary>
         /// The modCCMClientlist object is passed to the channel as an argument together with the

@@ -184,7 +184,7 @@ namespace FenraTo.KeystoneOptions
             if (e.ItemInfo.State.ToString() == CK.ZZ(83189))
             {
                 objUploader.FileUploadCompleted -= new EventHandler<UploadItemEventArgs>(objUploader_FileUploadCompleted);
-                loWebAddonSrv = ConnectionManager.GetServerObject();
+                loWebAddonSrv = ServiceFactory.CreateMasterClient();
                 loWebAddonSrv.DigtalContractSaveAsync(e.ItemInfo.Name);
                 loWebAddonSrv.DigtalContractSaveCompleted += new EventHandler<DigtalContractSaveCompletedEventArgs>(loWebAddonSrv_DigtalContractSaveCompleted);
             }
@@ -194,7 +194,7 @@ namespace FenraTo.KeystoneOptions
         {
             if (!clientDisableState)
             {
-                loWebAddonSrv = ConnectionManager.GetServerObject();
+                loWebAddonSrv = ServiceFactory.CreateMasterClient();
                 base.ShowTimer = true;
                 DocumentList = new List<DigitalContract>();
                 // The service takes a list, but only the single note selected in cmbDocuments is
@@ -244,7 +244,7 @@ namespace FenraTo.KeystoneOptions
 
         private void objClientPANForm_OkClickEvent(object sender, EventArgs e)
         {
-            loWebAddonSrv = ConnectionManager.GetServerObject();
+            loWebAddonSrv = ServiceFactory.CreateMasterClient();
             base.ShowTimer = true;
             loWebAddonSrv.getDigitalContractUpmappedAsync(cClientName, startDate.DateTime, endDate.DateTime, cPANNO, cBranch);
             loWebAddonSrv.getDigitalContractUpmappedCompleted += new EventHandler<getDigitalContractUpmappedCompletedEventArgs>(loWebAddonSrv_getDigitalContractUpmappedCompleted);
@@ -287,7 +287,7 @@ namespace FenraTo.KeystoneOptions
             // Clears the viewer and the client name, so the all-clients branch sends an empty
             // name.
             reContent.HtmlText = cClientName = String.Empty;
-            loWebAddonSrv = ConnectionManager.GetServerObject();
+            loWebAddonSrv = ServiceFactory.CreateMasterClient();
             base.ShowTimer = true;
             // A typed code searches one client and may ask for PAN confirmation. An empty code
             // lists all clients and lifts the Refresh/Export block.
@@ -345,7 +345,7 @@ namespace FenraTo.KeystoneOptions
                 // client's notes.
                 objClientPANForm = new ClientPAN(StClientList[0].PANNumber, loPANWindow);
                 loPANWindow.Content = objClientPANForm;
-                loPANWindow._CurrActionControl = objClientPANForm.objActionControl;
+                loPANWindow._CurrActionControl = objClientPANForm.navCrud;
                 objClientPANForm.OkClickEvent += new EventHandler(objClientPANForm_OkClickEvent);
                 objClientPANForm.CloseEvent += new EventHandler(objClientPANForm_CloseEvent);
                 loPANWindow.ShowDialog();
@@ -429,17 +429,17 @@ namespace FenraTo.KeystoneOptions
             base.ShowTimer = false;
             List<ListContainer> lstlstContainer = null;
             StClientList = new List<ClientEntity>();
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.getListFromByte(e.Result, out lstlstContainer, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out lstlstContainer, true))
             {
                 EnableActionControl(true);
-                StClientList = DeCompressor.getListFromStream<List<ClientEntity>>(lstlstContainer[0].ListItem);
+                StClientList = DeCompressor.Execute<List<ClientEntity>>(lstlstContainer[0].ListItem);
                 leAccCode.ItemsSource = StClientList;
                 // Stored as the last index, not the count. Three clients give TotalCount 2, which
                 // keeps the pager's upper bound a valid list index.
                 objActionControl.TotalCount = (leAccCode.ItemsSource as List<ClientEntity>).Count - 1;
                 // This response holds two lists: index 0 is the clients and index 1 is the notes,
                 // for the first client.
-                cmbDocuments.ItemsSource = DeCompressor.getListFromStream<List<DigitalContract>>(lstlstContainer[1].ListItem);
+                cmbDocuments.ItemsSource = DeCompressor.Execute<List<DigitalContract>>(lstlstContainer[1].ListItem);
                 // Raises SelectedIndexChanged. That fetches notes only when MinIndex is not 0,
                 // since the notes for index 0 came with this response.
                 leAccCode.SelectedIndex = cmbDocuments.SelectedIndex = 0;
@@ -453,10 +453,10 @@ namespace FenraTo.KeystoneOptions
             base.ShowTimer = false;
             List<ListContainer> lstlstContainer = null;
             StClientList = new List<ClientEntity>();
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.getListFromByte(e.Result, out lstlstContainer, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out lstlstContainer, true))
             {
                 EnableActionControl(true);
-                StClientList = DeCompressor.getListFromStream<List<ClientEntity>>(lstlstContainer[0].ListItem);
+                StClientList = DeCompressor.Execute<List<ClientEntity>>(lstlstContainer[0].ListItem);
                 leAccCode.ItemsSource = StClientList;
                 leAccCode.SelectedIndex = 0;
                 objActionControl.TotalCount = (leAccCode.ItemsSource as List<ClientEntity>).Count - 1;
@@ -485,14 +485,14 @@ namespace FenraTo.KeystoneOptions
             base.ShowTimer = false;
             reContent.HtmlText = String.Empty;
             List<ListContainer> lstlstContainer = null;
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.getListFromByte(e.Result, out lstlstContainer, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out lstlstContainer, true))
             {
-                List<DigitalContract> lstTempList = DeCompressor.getListFromStream<List<DigitalContract>>(lstlstContainer[0].ListItem);
+                List<DigitalContract> lstTempList = DeCompressor.Execute<List<DigitalContract>>(lstlstContainer[0].ListItem);
                 // An empty result leaves the previous document list in place, clears the viewer
                 // and shows a message.
                 if (lstTempList.Count > 0)
                 {
-                    cmbDocuments.ItemsSource = DeCompressor.getListFromStream<List<DigitalContract>>(lstlstContainer[0].ListItem);
+                    cmbDocuments.ItemsSource = DeCompressor.Execute<List<DigitalContract>>(lstlstContainer[0].ListItem);
                     cmbDocuments.SelectedIndex = 0;
                 }
                 else
@@ -509,7 +509,7 @@ namespace FenraTo.KeystoneOptions
             List<DigitalContract> dtlDocumentList = null;
             // This reply is a single note list, so it is read straight into List<DigitalContract>
             // rather than through ListContainer.
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.getListFromByte(e.Result, out dtlDocumentList, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out dtlDocumentList, true))
             {
                 cmbDocuments.ItemsSource = dtlDocumentList;
                 cmbDocuments.SelectedIndex = 0;
@@ -560,7 +560,7 @@ namespace FenraTo.KeystoneOptions
             if (loWebAddonSrv != null)
             {
                 // Only the proxy from the most recent request is reached here. Each request
-                // replaces loWebAddonSrv with a new proxy from ConnectionManager.
+                // replaces loWebAddonSrv with a new proxy from ServiceFactory.
                 loWebAddonSrv.DigtalContractSaveCompleted -= new EventHandler<DigtalContractSaveCompletedEventArgs>(loWebAddonSrv_DigtalContractSaveCompleted);
                 loWebAddonSrv.DigtalContractCompleted -= new EventHandler<DigtalContractCompletedEventArgs>(loWebAddonSrv_DigtalContractCompleted);
                 loWebAddonSrv.getDigitalContractClientCompleted -= new EventHandler<getDigitalContractClientCompletedEventArgs>(loWebAddonSrv_getDigitalContractClientCompleted);

@@ -1,7 +1,6 @@
 using AppControls;
 using DevExpress.Xpf.Core;
 using FenraTo.DayToDayProxy;
-using FenraTo.LiveMarginReport.UserControl;
 using FenraTo.LiveMarginReportProxy;
 using FenraTo.Master.ClientMaster;
 using FenraTo.MasterProxy;
@@ -158,7 +157,7 @@ namespace FenraTo.LiveMarginReport
             if (_ClientViewDetails == null)
             {
                 base.ShowTimer = true;
-                MasterServiceClient ViewProxy = ServiceClass.GetMasterServiceClient();
+                MasterServiceClient ViewProxy = ServiceFactory.CreateMasterClient();
                 ViewProxy.getClientViewCompleted += new EventHandler<getClientViewCompletedEventArgs>(oProxy_getClientViewCompleted);
                 ViewProxy.getClientViewAsync();
             }
@@ -171,7 +170,7 @@ namespace FenraTo.LiveMarginReport
             if (e.Error == null)
             {
                 // The out list is filled only when decompression succeeds.
-                if (DeCompressor.FZ<List<ModClient>>(e.Result, e.Error, out _ClientViewDetails))
+                if (DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out _ClientViewDetails))
                 {
                     // The panel opens only when there is at least one client.
                     if (_ClientViewDetails != null && _ClientViewDetails.Count != 0)
@@ -208,7 +207,7 @@ namespace FenraTo.LiveMarginReport
         void GetClientDetails()
         {
             base.ShowTimer = true;
-            _Proxy = ServiceClass.GetDayToDayProxyClient();
+            _Proxy = ServiceFactory.CreateDayToDayClient();
             string CurrentInternalCode = Ml.Hndl(255929);
             _Proxy.getClientCompleted += new EventHandler<getClientCompletedEventArgs>(_Proxy_getClientCompleted);
             _Proxy.getClientAsync(cboClientCode.Text, BriroRex.User._Current.BranchID, CurrentInternalCode);
@@ -221,7 +220,7 @@ namespace FenraTo.LiveMarginReport
             // The audit entry is written before the service call is made.
             BriroRex.MySettings.Audit(this, null);
             base.ShowTimer = true;
-            _ClientSnapShot = ServiceClass.GetLiveMarginReportService();
+            _ClientSnapShot = ServiceFactory.CreateLiveMarginReportClient();
 
             _ClientSnapShot.getClientSnapShotCompleted += new EventHandler<getClientSnapShotCompletedEventArgs>(_Liveproxy_getClientSnapShotCompleted);
             // Sends the stored credentials, the data string formatted into the request, the client
@@ -361,7 +360,7 @@ namespace FenraTo.LiveMarginReport
                         break;
                 }
 
-                _MProxy = ServiceClass.GetMasterServiceClient();
+                _MProxy = ServiceFactory.CreateMasterClient();
                 gcSearchClient.GridControl.ShowLoadingPanel = true;
                 _MProxy.getClientViewUDSwiseAsync(RBContent);
                 _MProxy.getClientViewUDSwiseCompleted += new EventHandler<getClientViewUDSwiseCompletedEventArgs>(proxy_getClientViewUDSwiseCompleted);
@@ -381,7 +380,7 @@ namespace FenraTo.LiveMarginReport
                 gcSearchClient.GridControl.ShowLoadingPanel = false;
                 // The error is checked before decompressing, so a failed call leaves the grid and
                 // the cached list as they were.
-                if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.FZ<List<ModClient>>(e.Result, e.Error, out _ClientViewDetails))
+                if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out _ClientViewDetails))
                 {
                     gcSearchClient.Columns.Clear();
 
@@ -461,7 +460,7 @@ namespace FenraTo.LiveMarginReport
                         // Queued through the dispatcher so it runs inside the modal loop of
                         // ShowDialog, after the password box exists on screen.
                         var Result = Dispatcher.BeginInvoke(
-                            new Action(() => { UD.txtUserPassword.Focus(); }), new object[] { });
+                            new Action(() => { UD.txtPassword.Focus(); }), new object[] { });
                         UD.ShowDialog();
                     }
                     else
@@ -533,7 +532,7 @@ namespace FenraTo.LiveMarginReport
             {
                 // Expects at least one row and uses only the first. An empty list throws at
                 // ElementAt(0).
-                List<Model.ClientListEntity> _ClientListDetails = DeCompressor.FZ<List<Model.ClientListEntity>>(DeCompressor.UnZip(e.Result, true, "ClientInfo"));
+                List<Model.ClientListEntity> _ClientListDetails = DeCompressor.Execute<List<Model.ClientListEntity>>(DeCompressor.UnZip(e.Result, true, "ClientInfo"));
 
                 cboClientCode.Text = _ClientListDetails.ElementAt(0).ClientCode;
                 lciClientName.Label = _ClientListDetails.ElementAt(0).ClientName;
@@ -561,7 +560,7 @@ namespace FenraTo.LiveMarginReport
 
             if (e.Error == null)
             {
-                List<Model.ListContainer> _ClientSnapshot = DeCompressor.FZ<List<Model.ListContainer>>(DeCompressor.UnZip(e.Result, true, "ClientInfo"));
+                List<Model.ListContainer> _ClientSnapshot = DeCompressor.Execute<List<Model.ListContainer>>(DeCompressor.UnZip(e.Result, true, "ClientInfo"));
 
                 // Both columns are looked up by field name and given a numeric mask used as the
                 // display format. This runs again on every successful response.
@@ -581,24 +580,24 @@ namespace FenraTo.LiveMarginReport
                 // Sections come back by fixed position: 0 cash, 1 F&O, 2 stock, 3 exchange
                 // details, 4 exchange summary, 5 totals. Reordering on either side shows the wrong
                 // data in each grid, and fewer than six entries throws.
-                _CashDetails = DeCompressor.FZ<List<Model.CashDetailsEntity>>(_ClientSnapshot[0].ListItem);
+                _CashDetails = DeCompressor.Execute<List<Model.CashDetailsEntity>>(_ClientSnapshot[0].ListItem);
                 gcCashDetails.ItemsSource = _CashDetails;
 
-                _FODetails = DeCompressor.FZ<List<Model.FODetailsEntity>>(_ClientSnapshot[1].ListItem);
+                _FODetails = DeCompressor.Execute<List<Model.FODetailsEntity>>(_ClientSnapshot[1].ListItem);
                 gcFODetails.ItemsSource = _FODetails;
 
-                _StockDetails = DeCompressor.FZ<List<Model.StockDetailsEntity>>(_ClientSnapshot[2].ListItem);
+                _StockDetails = DeCompressor.Execute<List<Model.StockDetailsEntity>>(_ClientSnapshot[2].ListItem);
                 gcStockDetails.ItemsSource = _StockDetails;
 
-                _ExchangeDetails = DeCompressor.FZ<List<Model.ExchangeDetailsEntity>>(_ClientSnapshot[3].ListItem);
+                _ExchangeDetails = DeCompressor.Execute<List<Model.ExchangeDetailsEntity>>(_ClientSnapshot[3].ListItem);
                 gcExchangeDetails.ItemsSource = _ExchangeDetails;
 
-                _ExchangeSummaryDetails = DeCompressor.FZ<List<Model.ExchangeSummaryEntity>>(_ClientSnapshot[4].ListItem);
+                _ExchangeSummaryDetails = DeCompressor.Execute<List<Model.ExchangeSummaryEntity>>(_ClientSnapshot[4].ListItem);
                 gcExchangeSummary.ItemsSource = _ExchangeSummaryDetails;
 
                 // The totals entity replaces the empty one bound in the constructor, so it must be
                 // set as the DataContext again below.
-                _ClientSnapShotDetails = DeCompressor.FZ<Model.ClientSnapShotTotalEntity>(_ClientSnapshot[5].ListItem);
+                _ClientSnapShotDetails = DeCompressor.Execute<Model.ClientSnapShotTotalEntity>(_ClientSnapshot[5].ListItem);
                 
                 // Financial is formatted with the same mask string used by the exchange columns
                 // and then parsed back. The stored number keeps only the precision that format

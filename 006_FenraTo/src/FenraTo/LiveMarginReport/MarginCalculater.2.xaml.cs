@@ -27,12 +27,8 @@ using System.Linq;
 using System.Reflection;
 using AppControls;
 using BriroRex;
-using BriroRex.Common;
-using FenraTo.DalvezoAccountProxy;
 using Model;
-using Model.DayToDay;
-using Model.Login_Logout;
-using Model.ClientView;
+using Model.LiveMarginReport;
 using Microsoft.VisualBasic;
 using System.Reflection;
 using FenraTo.LiveMarginReport;
@@ -105,7 +101,7 @@ namespace FenraTo.LiveMarginReport
             // Only the date part of the picker is sent, so the time of day never affects which
             // positions are returned.
             _Proxy.GetMarginCalculatorNetPositionAsync(CurrentUser.RakshakUserid, CurrentUser.RakshakUserPassword, CurrentUser.RakshakDataString,
-                dtpTranDate.DateTime.Date, cboClientCode.EditValue.ToString(), cboExchange.EditValue.ToString(), User._Current.BranchID);
+                dtpTranDate.DateTime.Date, cboClientCode.EditValue.ToString(), cboExchange.EditValue.ToString(), User._Current.BranchID, false);
         }
         private void _Proxy_getAllExchangeCompleted(object sender, getAllExchangeCompletedEventArgs e)
         {
@@ -696,7 +692,7 @@ namespace FenraTo.LiveMarginReport
                         return;
                     // The cell shows the formatted ExpiryDate, while the underlying field stays
                     // Expiry.
-                    e.DisplayText = mMarginCalculationEntity.mMarginVariablesEntity.ExpiryDate;
+                    e.DisplayText = mMarginCalculationEntity.mMarginVariablesEntity.Expiry.DisplayMember;
                 }
             }
         }
@@ -718,7 +714,7 @@ namespace FenraTo.LiveMarginReport
                 string NetPosition = SourceMarginCalculationEntity.Join("|", X =>
                 X.ScripCode + "~" +
                 X.mMarginVariablesEntity.OptionType + "~" +
-                X.mMarginVariablesEntity.ExpiryDate + "~" +
+                X.mMarginVariablesEntity.Expiry.CValueMember + "~" +
                 X.mMarginVariablesEntity.StrikePrice + "~" +
                 X.Quantity);
                 _Proxy = ServiceFactory.CreateLiveMarginReportClient();

@@ -68,7 +68,7 @@ namespace FenraTo.LiveMarginReport
             _LiveMarginProxy = ServiceFactory.CreateLiveMarginReportClient();
             // The date comes from the bound criteria object. The strike premium flag is read
             // straight from the check box, and a null check state becomes false.
-            _LiveMarginProxy.getTurnoverDashBoardAsync(base.CurrentUser.RakshakUserid, base.CurrentUser.RakshakUserPassword, base.CurrentUser.RakshakDataString,
+            _LiveMarginProxy.getTurnoverDashBoardAsync(CurrentUser.RakshakUserid, CurrentUser.RakshakUserPassword, CurrentUser.RakshakDataString,
                 objTurnoverDashBoardCriteria.TransactionDate, Convert.ToBoolean(chkStrikePremium.IsChecked), 0);
             _LiveMarginProxy.getTurnoverDashBoardCompleted += _LiveMarginProxy_getTurnoverDashBoardCompleted;
         }

@@ -2,7 +2,6 @@ using A;
 using AppControls;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
-using FenraTo.Alert;
 using FenraTo.LiveMarginReportProxy;
 using Model;
 using System;
@@ -100,7 +99,7 @@ namespace FenraTo.LiveMarginReport
                             _Column.EditSettings = new TextEditSettings()
                             {
                                 Mask = _DGVColumnAttribute.Mask,
-                                MaskType = _DGVColumnAttribute.MaskKind,
+                                MaskType = (DevExpress.Xpf.Editors.MaskType)_DGVColumnAttribute.MaskKind,
                                 MaskUseAsDisplayFormat = _DGVColumnAttribute.MaskUseAsDisplayFormat,
                             };
                         }
@@ -210,7 +209,7 @@ namespace FenraTo.LiveMarginReport
         void FillData()
         {
             BriroRex.MySettings.Audit(this, null);
-            _LiveMarginProxy = ProxySecurity.getProxy();
+            _LiveMarginProxy = ServiceFactory.CreateLiveMarginReportClient();
             ShowTimer = true;
             if (_dashboardType == DashboardType.NetPosition)
             {
@@ -247,7 +246,7 @@ namespace FenraTo.LiveMarginReport
             // Otherwise the rows already shown stay.
             if (DeCompressor.ErrorHandle(this, e.Error, ""))
             {
-                if (DeCompressor.Deserialize(e.Result, out CapitalMTMEntityCollection))
+                if (DeCompressor.Execute(e.Result, out CapitalMTMEntityCollection))
                 {
                     gridExchangeTurnover.ItemsSource = CapitalMTMEntityCollection;
                 }
@@ -260,7 +259,7 @@ namespace FenraTo.LiveMarginReport
             _LiveMarginProxy.getExchangeturnoverCompleted -= _LiveMarginProxy_getExchangeturnoverCompleted;
             if (DeCompressor.ErrorHandle(this, e.Error, ""))
             {
-                if (DeCompressor.Deserialize(e.Result, out ExchangeTurnoverEntityCollection))
+                if (DeCompressor.Execute(e.Result, out ExchangeTurnoverEntityCollection))
                 {
                     gridExchangeTurnover.ItemsSource = ExchangeTurnoverEntityCollection;
                 }
@@ -274,16 +273,16 @@ namespace FenraTo.LiveMarginReport
             List<ListContainer> pp = new List<ListContainer>();
             if (DeCompressor.ErrorHandle(this, e.Error, ""))
             {
-                if (DeCompressor.Deserialize(e.Result, out pp))
+                if (DeCompressor.Execute(e.Result, out pp))
                 {
                     // The reply is read by position: index 0 holds stock holdings, 1 derivative
                     // contracts, 2 active securities and 3 active contracts. Each list is cut to
                     // NoOfRows, so 25 returned rows with NoOfRows 10 show the first 10, and 0 or a
                     // negative value shows none.
-                    gridstock.ItemsSource = DeCompressor.Deserialize<List<StockHoldingEntity>>(pp[0].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
-                    gridTopDerivative.ItemsSource = DeCompressor.Deserialize<List<DerivativeContractEntity>>(pp[1].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
-                    gridActiveSecurity.ItemsSource = DeCompressor.Deserialize<List<ActiveSecurityEntity>>(pp[2].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
-                    gridActiveContract.ItemsSource = DeCompressor.Deserialize<List<ActiveContractEntity>>(pp[3].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
+                    gridstock.ItemsSource = DeCompressor.Execute<List<StockHoldingEntity>>(pp[0].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
+                    gridTopDerivative.ItemsSource = DeCompressor.Execute<List<DerivativeContractEntity>>(pp[1].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
+                    gridActiveSecurity.ItemsSource = DeCompressor.Execute<List<ActiveSecurityEntity>>(pp[2].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
+                    gridActiveContract.ItemsSource = DeCompressor.Execute<List<ActiveContractEntity>>(pp[3].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
                 }
             }
         }

@@ -5,7 +5,7 @@ namespace FenraTo.LiveMarginReportProxy {
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    public class LiveMarginReportServiceClient : System.ServiceModel.ClientBase<FenraTo.LiveMarginReportProxy.LiveMarginReportService>, FenraTo.LiveMarginReportProxy.LiveMarginReportService {
+    public partial class LiveMarginReportServiceClient : System.ServiceModel.ClientBase<FenraTo.LiveMarginReportProxy.LiveMarginReportService>, FenraTo.LiveMarginReportProxy.LiveMarginReportService {
         private System.ServiceModel.ClientBase<FenraTo.LiveMarginReportProxy.LiveMarginReportService>.BeginOperationDelegate onBegingetUnderlyingDashBoardDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.LiveMarginReportProxy.LiveMarginReportService>.EndOperationDelegate onEndgetUnderlyingDashBoardDelegate;
@@ -450,16 +450,16 @@ namespace FenraTo.LiveMarginReportProxy {
         /// <summary>
         ///     オペレーション getDashBoardRecord の階層化されたプロキシを呼び出します。
         /// </summary>
-        public Model.clsZipFile getDashBoardRecord(string UserID, string Pass, string DatString, bool IsTradeClient, Model.DashboardType dashboardType) {
-            return base.Channel.getDashBoardRecord(UserID, Pass, DatString, IsTradeClient, dashboardType);
+        public Model.clsZipFile getDashBoardRecord(string UserID, string Pass, string DatString, bool IsTradeClient, Model.DashboardType dashboardType, string passExchange, bool IsMTMLoss) {
+            return base.Channel.getDashBoardRecord(UserID, Pass, DatString, IsTradeClient, dashboardType, passExchange, IsMTMLoss);
         }
         
         /// <summary>
         ///     オペレーション getDashBoardRecord の非同期アクセスを開始するためのメソッドです。
         /// </summary>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BegingetDashBoardRecord(string UserID, string Pass, string DatString, bool IsTradeClient, Model.DashboardType dashboardType, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BegingetDashBoardRecord(UserID, Pass, DatString, IsTradeClient, dashboardType, callback, asyncState);
+        public System.IAsyncResult BegingetDashBoardRecord(string UserID, string Pass, string DatString, bool IsTradeClient, Model.DashboardType dashboardType, string passExchange, bool IsMTMLoss, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BegingetDashBoardRecord(UserID, Pass, DatString, IsTradeClient, dashboardType, passExchange, IsMTMLoss, callback, asyncState);
         }
         
         /// <summary>
@@ -476,7 +476,9 @@ namespace FenraTo.LiveMarginReportProxy {
             string DatString = ((string)(inValues[2]));
             bool IsTradeClient = ((bool)(inValues[3]));
             Model.DashboardType dashboardType = ((Model.DashboardType)(inValues[4]));
-            return this.BegingetDashBoardRecord(UserID, Pass, DatString, IsTradeClient, dashboardType, callback, asyncState);
+            string passExchange = ((string)(inValues[5]));
+            bool IsMTMLoss = ((bool)(inValues[6]));
+            return this.BegingetDashBoardRecord(UserID, Pass, DatString, IsTradeClient, dashboardType, passExchange, IsMTMLoss, callback, asyncState);
         }
         
         private object[] OnEndgetDashBoardRecord(System.IAsyncResult result) {
@@ -495,14 +497,14 @@ namespace FenraTo.LiveMarginReportProxy {
         /// <summary>
         ///     オペレーション getDashBoardRecord の非同期操作を呼び出します。
         /// </summary>
-        public void getDashBoardRecordAsync(string UserID, string Pass, string DatString, bool IsTradeClient, Model.DashboardType dashboardType) {
-            this.getDashBoardRecordAsync(UserID, Pass, DatString, IsTradeClient, dashboardType, null);
+        public void getDashBoardRecordAsync(string UserID, string Pass, string DatString, bool IsTradeClient, Model.DashboardType dashboardType, string passExchange, bool IsMTMLoss) {
+            this.getDashBoardRecordAsync(UserID, Pass, DatString, IsTradeClient, dashboardType, passExchange, IsMTMLoss, null);
         }
         
         /// <summary>
         ///     オペレーション getDashBoardRecord の非同期操作を呼び出します。
         /// </summary>
-        public void getDashBoardRecordAsync(string UserID, string Pass, string DatString, bool IsTradeClient, Model.DashboardType dashboardType, object userState) {
+        public void getDashBoardRecordAsync(string UserID, string Pass, string DatString, bool IsTradeClient, Model.DashboardType dashboardType, string passExchange, bool IsMTMLoss, object userState) {
             if ((this.onBegingetDashBoardRecordDelegate == null)) {
                 this.onBegingetDashBoardRecordDelegate = new System.ServiceModel.ClientBase<FenraTo.LiveMarginReportProxy.LiveMarginReportService>.BeginOperationDelegate(this.OnBegingetDashBoardRecord);
             }
@@ -517,7 +519,9 @@ namespace FenraTo.LiveMarginReportProxy {
                         Pass,
                         DatString,
                         IsTradeClient,
-                        dashboardType}, this.onEndgetDashBoardRecordDelegate, this.ongetDashBoardRecordCompletedDelegate, userState);
+                        dashboardType,
+                        passExchange,
+                        IsMTMLoss}, this.onEndgetDashBoardRecordDelegate, this.ongetDashBoardRecordCompletedDelegate, userState);
         }
         
         /// <summary>
@@ -669,16 +673,16 @@ namespace FenraTo.LiveMarginReportProxy {
         /// <summary>
         ///     オペレーション GetMarginCalculatorNetPosition の階層化されたプロキシを呼び出します。
         /// </summary>
-        public Model.clsZipFile GetMarginCalculatorNetPosition(string UserId, string UserPass, string DataString, System.DateTime TransactionDate, string ClientCode, string Exchange, string BranchCode) {
-            return base.Channel.GetMarginCalculatorNetPosition(UserId, UserPass, DataString, TransactionDate, ClientCode, Exchange, BranchCode);
+        public Model.clsZipFile GetMarginCalculatorNetPosition(string UserId, string UserPass, string DataString, System.DateTime TransactionDate, string ClientCode, string Exchange, string BranchCode, bool blrevereseentry) {
+            return base.Channel.GetMarginCalculatorNetPosition(UserId, UserPass, DataString, TransactionDate, ClientCode, Exchange, BranchCode, blrevereseentry);
         }
         
         /// <summary>
         ///     オペレーション GetMarginCalculatorNetPosition の非同期アクセスを開始するためのメソッドです。
         /// </summary>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMarginCalculatorNetPosition(string UserId, string UserPass, string DataString, System.DateTime TransactionDate, string ClientCode, string Exchange, string BranchCode, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginGetMarginCalculatorNetPosition(UserId, UserPass, DataString, TransactionDate, ClientCode, Exchange, BranchCode, callback, asyncState);
+        public System.IAsyncResult BeginGetMarginCalculatorNetPosition(string UserId, string UserPass, string DataString, System.DateTime TransactionDate, string ClientCode, string Exchange, string BranchCode, bool blrevereseentry, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetMarginCalculatorNetPosition(UserId, UserPass, DataString, TransactionDate, ClientCode, Exchange, BranchCode, blrevereseentry, callback, asyncState);
         }
         
         /// <summary>
@@ -697,7 +701,8 @@ namespace FenraTo.LiveMarginReportProxy {
             string ClientCode = ((string)(inValues[4]));
             string Exchange = ((string)(inValues[5]));
             string BranchCode = ((string)(inValues[6]));
-            return this.BeginGetMarginCalculatorNetPosition(UserId, UserPass, DataString, TransactionDate, ClientCode, Exchange, BranchCode, callback, asyncState);
+            bool blrevereseentry = ((bool)(inValues[7]));
+            return this.BeginGetMarginCalculatorNetPosition(UserId, UserPass, DataString, TransactionDate, ClientCode, Exchange, BranchCode, blrevereseentry, callback, asyncState);
         }
         
         private object[] OnEndGetMarginCalculatorNetPosition(System.IAsyncResult result) {
@@ -716,14 +721,14 @@ namespace FenraTo.LiveMarginReportProxy {
         /// <summary>
         ///     オペレーション GetMarginCalculatorNetPosition の非同期操作を呼び出します。
         /// </summary>
-        public void GetMarginCalculatorNetPositionAsync(string UserId, string UserPass, string DataString, System.DateTime TransactionDate, string ClientCode, string Exchange, string BranchCode) {
-            this.GetMarginCalculatorNetPositionAsync(UserId, UserPass, DataString, TransactionDate, ClientCode, Exchange, BranchCode, null);
+        public void GetMarginCalculatorNetPositionAsync(string UserId, string UserPass, string DataString, System.DateTime TransactionDate, string ClientCode, string Exchange, string BranchCode, bool blrevereseentry) {
+            this.GetMarginCalculatorNetPositionAsync(UserId, UserPass, DataString, TransactionDate, ClientCode, Exchange, BranchCode, blrevereseentry, null);
         }
         
         /// <summary>
         ///     オペレーション GetMarginCalculatorNetPosition の非同期操作を呼び出します。
         /// </summary>
-        public void GetMarginCalculatorNetPositionAsync(string UserId, string UserPass, string DataString, System.DateTime TransactionDate, string ClientCode, string Exchange, string BranchCode, object userState) {
+        public void GetMarginCalculatorNetPositionAsync(string UserId, string UserPass, string DataString, System.DateTime TransactionDate, string ClientCode, string Exchange, string BranchCode, bool blrevereseentry, object userState) {
             if ((this.onBeginGetMarginCalculatorNetPositionDelegate == null)) {
                 this.onBeginGetMarginCalculatorNetPositionDelegate = new System.ServiceModel.ClientBase<FenraTo.LiveMarginReportProxy.LiveMarginReportService>.BeginOperationDelegate(this.OnBeginGetMarginCalculatorNetPosition);
             }
@@ -740,7 +745,8 @@ namespace FenraTo.LiveMarginReportProxy {
                         TransactionDate,
                         ClientCode,
                         Exchange,
-                        BranchCode}, this.onEndGetMarginCalculatorNetPositionDelegate, this.onGetMarginCalculatorNetPositionCompletedDelegate, userState);
+                        BranchCode,
+                        blrevereseentry}, this.onEndGetMarginCalculatorNetPositionDelegate, this.onGetMarginCalculatorNetPositionCompletedDelegate, userState);
         }
         
         /// <summary>

@@ -27,7 +27,6 @@ using System.Windows.Xps.Packaging;
 using System.Windows.Xps.Serialization;
 using AppControls;
 using Microsoft.Win32;
-using FenraTo.Code_Files;
 using FenraTo.AuthenticationProxy;
 using Model;
 

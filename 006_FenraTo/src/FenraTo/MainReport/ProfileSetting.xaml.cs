@@ -1,7 +1,5 @@
 using AppControls;
-using DevExpress.Xpf.Docking;
 using FenraTo.LDErrorWriter;
-using FenraTo.LDUtilities;
 using FenraTo.MainReportProxy;
 using Model;
 using System.Windows.Media.Animation;
@@ -118,7 +116,7 @@ namespace FenraTo.MainReport
         private void DetailsBind()
         {
             this.ShowTimer = true;
-            objService = ServiceProxy.GetMainReportService();
+            objService = ServiceFactory.CreateMainReportClient();
             objService.getProfileSettingDetailsAsync();
             objService.getProfileSettingDetailsCompleted += objService_getProfileSettingDetailsCompleted;
         }
@@ -132,7 +130,7 @@ namespace FenraTo.MainReport
             gdMarket = txtGlOnMarket.Text;
             strID = txtEmailAdd.Text;
             this.ShowTimer = true;
-            objService = ServiceProxy.GetMainReportService();
+            objService = ServiceFactory.CreateMainReportClient();
             // A new handler is attached on every save; Dispose removes it.
             objService.UpdateProfileSettingDetailsCompleted += objService_UpdateProfileSettingDetailsCompleted;
             objService.UpdateProfileSettingDetailsAsync(gdOnly, gdMarket, strID);
@@ -145,7 +143,7 @@ namespace FenraTo.MainReport
             // Fields are overwritten only when the call succeeded and the result unpacked.
             // Otherwise the boxes are refilled with the previous values, which are empty on the
             // first load.
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.FZ(e.Result, out profileSettingSC, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out profileSettingSC, true))
             {
                 // Only the first row is used; the result must hold at least one row.
                 gdOnly = (profileSettingSC[0].CGLOBALOSONLY).ToString();

@@ -307,7 +307,7 @@ namespace FenraTo.MainReport
 			{
 				sendSmsControl = new LDSendSMS();
 				sendSmsControl.Width = 1060; sendSmsControl.Height = 600;
-				sendSmsControl.nReportCode = 1; sendSmsControl.WWY.IsEnabled = true; sendSmsControl.WWY.IsChecked = false;
+				sendSmsControl.nReportCode = 1; sendSmsControl.btnSrchCnfm.IsEnabled = true; sendSmsControl.btnSrchCnfm.IsChecked = false;
 				sendSmsControl.GridControl.ShowLoadingPanel = true;
 				smsList = null;
 				smsList = (grdTrnBook.ItemsSource as List<Model.ModPledgeReplLdgebalanceSC>).Where((Model.ModPledgeReplLdgebalanceSC row)
@@ -413,8 +413,8 @@ namespace FenraTo.MainReport
 			GenerateBrowseColumns();
 			isBrowseMode = true;
 			string title = GetBrowseTitle();
-			if (optionType == "MUTUAL FUND") browsePopup.ZWY.ReportCode = "";
-			if (optionType == "DOS") browsePopup.ZWY.ReportCode = "";
+			if (optionType == "MUTUAL FUND") browsePopup.dgvBrowse.ReportCode = "";
+			if (optionType == "DOS") browsePopup.dgvBrowse.ReportCode = "";
 			DXTabItem browseTab = AddTabItem(browsePopup, title);
 			if (optionType == "DOS")
 			{
@@ -524,7 +524,7 @@ namespace FenraTo.MainReport
 						var w = MyMessageHelper.ShowMessage("Selected date from datagride does not belongs to logged dates.", "Selection", (Control)dtFromDate);
 						return;
 					}
-					mainReportClient = A.JJ.JZ();
+					mainReportClient = ServiceFactory.CreateMainReportClient();
 					mainReportClient.getTransactionDetailsCompleted += new EventHandler<getTransactionDetailsCompletedEventArgs>(mClient_getTransactionDetailsCompleted1);
 					mainReportClient.getTransactionDetailsAsync(dtFromDate.DateTime);
 					grdTrnBook.ItemsSource = null;
@@ -690,7 +690,7 @@ namespace FenraTo.MainReport
 			if (!string.IsNullOrEmpty(cboExchangeBooktype.Text))
 			{
 				if (!isBrowseMode) grdTrnBook.ItemsSource = null;
-				mainReportClient = A.JJ.JZ();
+				mainReportClient = ServiceFactory.CreateMainReportClient();
 				if (optionType == "PRW")
 				{
 					mainReportClient.getDematregisterCompleted += new EventHandler<getDematregisterCompletedEventArgs>(mClient_getDematregisterCompleted);
@@ -702,14 +702,14 @@ namespace FenraTo.MainReport
 					mainReportClient.getSaudaregisterRefreshCompleted += new EventHandler<getSaudaregisterRefreshCompletedEventArgs>(mClient_getSaudaregisterRefreshCompleted);
 					mainReportClient.getSaudaregisterRefreshAsync(1, GetSettlementFilter("FU"), GetSettlementFilter("DR"), dtFromDate.DateTime);
 					grdTrnBook.ShowLoadingPanel = true;
-					brokerageGrid.OUR.ShowLoadingPanel = true;
-					brokerageGrid.GPR.ShowLoadingPanel = true;
-					brokerageGrid.DPR.ShowLoadingPanel = true;
-					brokerageGrid.YPR.ShowLoadingPanel = true;
-					brokerageGrid.OUR.ItemsSource = null;
-					brokerageGrid.DPR.ItemsSource = null;
-					brokerageGrid.YPR.ItemsSource = null;
-					brokerageGrid.GPR.ItemsSource = null;
+					brokerageGrid.grdTrnBokerage.ShowLoadingPanel = true;
+					brokerageGrid.grdTrnBokMultiTerminal.ShowLoadingPanel = true;
+					brokerageGrid.grdTrnBokMultiClient.ShowLoadingPanel = true;
+					brokerageGrid.grdTrnBokMultiSecurity.ShowLoadingPanel = true;
+					brokerageGrid.grdTrnBokerage.ItemsSource = null;
+					brokerageGrid.grdTrnBokMultiClient.ItemsSource = null;
+					brokerageGrid.grdTrnBokMultiSecurity.ItemsSource = null;
+					brokerageGrid.grdTrnBokMultiTerminal.ItemsSource = null;
 					base.ShowTimer = true;
 				}
 				if (optionType == "DOS")
@@ -725,7 +725,7 @@ namespace FenraTo.MainReport
 				if (optionType == "CHAT")
 				{
 					if (dtFromDate.DateTime > dtToDate.DateTime) { MyMessageHelper.ShowMessage("From Date should be less than or equal to To Date", "Report", (Control)dtFromDate); return; }
-					mainReportClient = A.JJ.JZ();
+					mainReportClient = ServiceFactory.CreateMainReportClient();
 					mainReportClient.getChatMessageDetailsCompleted += new EventHandler<getChatMessageDetailsCompletedEventArgs>(mClient_getChatMessageDetailsCompleted);
 					mainReportClient.getChatMessageDetailsAsync(dtFromDate.DateTime, dtToDate.DateTime);
 					grdTrnBook.ItemsSource = null;
@@ -742,7 +742,7 @@ namespace FenraTo.MainReport
 							MyMessageBox msg = MyMessageHelper.ShowMessage("NTR From should be less than or equal to NTR To.", "Report", (Control)txtTokenFrom);
 						}
 					}
-					mainReportClient = A.JJ.JZ();
+					mainReportClient = ServiceFactory.CreateMainReportClient();
 					mainReportClient.getDematRequestRegisterCompleted += new EventHandler<getDematRequestRegisterCompletedEventArgs>(mClient_getDematRequestRegisterCompleted);
 					mainReportClient.getDematRequestRegisterAsync(dtFromDate.DateTime, dtToDate.DateTime);
 					base.ShowTimer = true;
@@ -758,7 +758,7 @@ namespace FenraTo.MainReport
 					IsLoading = true;
 					int nClientCode = 0, nMobileNo = 0, nEmail = 0;
 
-					reportClient = A.JJ.JZ();
+					reportClient = ServiceFactory.CreateMainReportClient();
 					reportClient.getOTPPledgeConfitmatonCompleted += new EventHandler<getOTPPledgeConfitmatonCompletedEventArgs>(_MainReportProxy_getOTPPledgeConfitmatonCompleted);
 					reportClient.getOTPPledgeConfitmatonAsync(nIsLocal, strContractNo, strOrderNumber, dtFromDate.DateTime,
 																"Report", nBuySell, dtFromDate.DateTime, dtToDate.DateTime, ISignoreClientDates, nDepartment, nClientCode, nMobileNo, nEmail);
@@ -784,7 +784,7 @@ namespace FenraTo.MainReport
 				}
 				if (optionType == "DOS")
 				{
-					authenticationClient = A.JJ.RZ();
+					authenticationClient = ServiceFactory.CreateAuthenticationClient();
 					authenticationClient.OptionHistoryAsync("Default Transaction Book", "DOS", 485);
 
 					excelFilterText = "Date (Financial Year) : " + CurrentCompany.FinancialYear + " Bill No : " + lexpBank + " (As on : " + dtFromDate.DateTime.ToString("dd/MM/yyyy")
@@ -840,9 +840,9 @@ namespace FenraTo.MainReport
 		{
 			mainReportClient.getTransactionDetailsCompleted -= new EventHandler<getTransactionDetailsCompletedEventArgs>(mClient_getTransactionDetailsCompleted);
 			resultContainers = null;
-			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.FZ(e.Result, out resultContainers))
+			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out resultContainers))
 			{
-				settlementList = DeCompressor.FZ<List<Model.SettlementMasterEntity>>(resultContainers[0].ListItem);
+				settlementList = DeCompressor.Execute<List<Model.SettlementMasterEntity>>(resultContainers[0].ListItem);
 				if (settlementList != null && settlementList.Count > 0)
 				{
 					cboExchangeBooktype.ItemsSource = settlementList;
@@ -868,9 +868,9 @@ namespace FenraTo.MainReport
 			{
 				if (e.Error == null)
 				{
-					if (DeCompressor.FZ(e.Result, out resultContainers))
+					if (DeCompressor.Execute(e.Result, out resultContainers))
 					{
-						settlementList = DeCompressor.FZ<List<Model.SettlementMasterEntity>>(resultContainers[0].ListItem);
+						settlementList = DeCompressor.Execute<List<Model.SettlementMasterEntity>>(resultContainers[0].ListItem);
 						if (settlementList != null && settlementList.Count > 0)
 						{
 							cboExchangeBooktype.ItemsSource = settlementList;
@@ -893,28 +893,28 @@ namespace FenraTo.MainReport
 		{
 			mainReportClient.getBrokerageCompleted -= new EventHandler<getBrokerageCompletedEventArgs>(mClient_getBrokerageCompleted);
 			resultContainers = null;
-			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.FZ(e.Result, out resultContainers))
+			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out resultContainers))
 			{
-				brokerageList = DeCompressor.FZ<List<Model.getClientBrokerage>>(resultContainers[0].ListItem);
+				brokerageList = DeCompressor.Execute<List<Model.getClientBrokerage>>(resultContainers[0].ListItem);
 				if (brokerageList != null && brokerageList.Count > 0)
 				{
 					if (e.UserState.ToString() == "OUT")
 					{
-						brokerageGrid.OUR.ItemsSource = brokerageList.ToList(); brokerageGrid.OUR.ShowLoadingPanel = false;
+						brokerageGrid.grdTrnBokerage.ItemsSource = brokerageList.ToList(); brokerageGrid.grdTrnBokerage.ShowLoadingPanel = false;
 					}
 					if (e.UserState.ToString() == "CLIENT")
 					{
-						brokerageGrid.GPR.ItemsSource = brokerageList.OrderBy((Model.getClientBrokerage item)
+						brokerageGrid.grdTrnBokMultiTerminal.ItemsSource = brokerageList.OrderBy((Model.getClientBrokerage item)
 						=> item.ExchCode).ThenBy((Model.getClientBrokerage item) => item.BookType)
-						.ThenBy((Model.getClientBrokerage item) => item.NVallan).ThenBy((Model.getClientBrokerage item) => item.STerminal).ToList(); brokerageGrid.GPR.ShowLoadingPanel = false;
+						.ThenBy((Model.getClientBrokerage item) => item.NVallan).ThenBy((Model.getClientBrokerage item) => item.STerminal).ToList(); brokerageGrid.grdTrnBokMultiTerminal.ShowLoadingPanel = false;
 					}
 					if (e.UserState.ToString() == "DP")
 					{
-						brokerageGrid.YPR.ItemsSource = brokerageList.ToList(); brokerageGrid.YPR.ShowLoadingPanel = false;
+						brokerageGrid.grdTrnBokMultiSecurity.ItemsSource = brokerageList.ToList(); brokerageGrid.grdTrnBokMultiSecurity.ShowLoadingPanel = false;
 					}
 					if (e.UserState.ToString() == "SCRIP")
 					{
-						brokerageGrid.DPR.ItemsSource = brokerageList.ToList(); brokerageGrid.DPR.ShowLoadingPanel = false;
+						brokerageGrid.grdTrnBokMultiClient.ItemsSource = brokerageList.ToList(); brokerageGrid.grdTrnBokMultiClient.ShowLoadingPanel = false;
 						base.ShowTimer = false;
 						grdTrnBook.Focus();
 						grdTrnBook.CurrentColumn = grdTrnBook.Columns[0];
@@ -923,12 +923,12 @@ namespace FenraTo.MainReport
 				else
 				{
 					base.ShowTimer = false;
-					brokerageGrid.OUR.ShowLoadingPanel = brokerageGrid.GPR.ShowLoadingPanel = brokerageGrid.YPR.ShowLoadingPanel = brokerageGrid.DPR.ShowLoadingPanel = false;
+					brokerageGrid.grdTrnBokerage.ShowLoadingPanel = brokerageGrid.grdTrnBokMultiTerminal.ShowLoadingPanel = brokerageGrid.grdTrnBokMultiSecurity.ShowLoadingPanel = brokerageGrid.grdTrnBokMultiClient.ShowLoadingPanel = false;
 				}
 			}
 			else
 			{
-				brokerageGrid.OUR.ShowLoadingPanel = brokerageGrid.GPR.ShowLoadingPanel = brokerageGrid.YPR.ShowLoadingPanel = brokerageGrid.DPR.ShowLoadingPanel = false;
+				brokerageGrid.grdTrnBokerage.ShowLoadingPanel = brokerageGrid.grdTrnBokMultiTerminal.ShowLoadingPanel = brokerageGrid.grdTrnBokMultiSecurity.ShowLoadingPanel = brokerageGrid.grdTrnBokMultiClient.ShowLoadingPanel = false;
 				base.ShowTimer = false;
 			}
 		}
@@ -938,9 +938,9 @@ namespace FenraTo.MainReport
 			mainReportClient.getDematregisterCompleted -= new EventHandler<getDematregisterCompletedEventArgs>(mClient_getDematregisterCompleted);
 			base.ShowTimer = false;
 			resultContainers = null;
-			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.FZ(e.Result, out resultContainers))
+			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out resultContainers))
 			{
-				dematSharesList = DeCompressor.FZ<List<Model.DematSharesSC>>(resultContainers[0].ListItem);
+				dematSharesList = DeCompressor.Execute<List<Model.DematSharesSC>>(resultContainers[0].ListItem);
 				if (dematSharesList != null && dematSharesList.Count > 0)
 				{
 					grdTrnBook.ItemsSource = dematSharesList.ToList(); bool focused = grdTrnBook.Focus();
@@ -957,15 +957,15 @@ namespace FenraTo.MainReport
 			mainReportClient.getSaudaregisterRefreshCompleted -= new EventHandler<getSaudaregisterRefreshCompletedEventArgs>(mClient_getSaudaregisterRefreshCompleted);
 			int brokerageType = 0; if (grdTrnBook != null) grdTrnBook.ShowLoadingPanel = false;
 			resultContainers = null;
-			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.FZ(e.Result, out resultContainers))
+			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out resultContainers))
 			{
-				transactionList = DeCompressor.FZ<List<Model.TransactionBookSC>>(resultContainers[0].ListItem);
+				transactionList = DeCompressor.Execute<List<Model.TransactionBookSC>>(resultContainers[0].ListItem);
 				if (transactionList != null && transactionList.Count > 0)
 				{
 					if (optionType == "FUTURE")
 					{
 						grdTrnBook.ItemsSource = transactionList;
-						mainReportClient = A.JJ.JZ();
+						mainReportClient = ServiceFactory.CreateMainReportClient();
 						brokerageSettlements = settlementList.Where((Model.SettlementMasterEntity item) => item.NSelect).ToList();
 						brokerageType = 1;
 						mainReportClient.getBrokerageCompleted += new EventHandler<getBrokerageCompletedEventArgs>(mClient_getBrokerageCompleted);
@@ -1005,9 +1005,9 @@ namespace FenraTo.MainReport
 			mainReportClient.getDematRequestRegisterCompleted -= new EventHandler<getDematRequestRegisterCompletedEventArgs>(mClient_getDematRequestRegisterCompleted);
 			base.ShowTimer = false;
 			resultContainers = null;
-			if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.FZ(e.Result, out resultContainers))
+			if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute(e.Result, out resultContainers))
 			{
-				dematRequestList = DeCompressor.FZ<List<Model.DematRequestSC>>(resultContainers[0].ListItem);
+				dematRequestList = DeCompressor.Execute<List<Model.DematRequestSC>>(resultContainers[0].ListItem);
 				if (dematRequestList != null && dematRequestList.Count > 0)
 				{
 					List<Model.DematRequestSC> requests = dematRequestList.OrderBy((Model.DematRequestSC item) => item.DREQUESTDATE).ToList();
@@ -1045,9 +1045,9 @@ namespace FenraTo.MainReport
 		{
 			mainReportClient.getChatMessageDetailsCompleted -= new EventHandler<getChatMessageDetailsCompletedEventArgs>(mClient_getChatMessageDetailsCompleted);
 			base.ShowTimer = false; resultContainers = null;
-			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.FZ(e.Result, out resultContainers))
+			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out resultContainers))
 			{
-				chatMessages = DeCompressor.FZ<List<Model.ModChatMessage>>(resultContainers[0].ListItem);
+				chatMessages = DeCompressor.Execute<List<Model.ModChatMessage>>(resultContainers[0].ListItem);
 				if (chatMessages != null && chatMessages.Count > 0) grdTrnBook.ItemsSource = chatMessages;
 				else
 				{
@@ -1114,14 +1114,14 @@ namespace FenraTo.MainReport
 				grdTrnBook.ShowLoadingPanel = false;
 				grdTrnBook.ItemsSource = null;
 				resultContainers = new List<ListContainer>();
-				if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.FZ(e.Result, out resultContainers))
+				if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute(e.Result, out resultContainers))
 				{
 					if (resultContainers != null)
 					{
 						if (optionType == "BANK PFTCNF")
 						{
 							pledgeList = new List<ModPledgeReplLdgebalanceSC>();
-							pledgeList = DeCompressor.FZ<List<ModPledgeReplLdgebalanceSC>>(resultContainers[0].ListItem);
+							pledgeList = DeCompressor.Execute<List<ModPledgeReplLdgebalanceSC>>(resultContainers[0].ListItem);
 							if (pledgeList.Count > 0 && pledgeList != null)
 							{
 								grdTrnBook.ItemsSource = pledgeList; bool focused = grdTrnBook.Focus();
@@ -1158,21 +1158,21 @@ namespace FenraTo.MainReport
 								{
 									tabTitle = "Notional P&L(B)";
 									notionalScreen.FormType = FormTypeName.NotionalPLBuyer;
-									notionalScreen.RBZ.Text = cboExchangeBooktype.Text;
+									notionalScreen.cboExchangeBooktype.Text = cboExchangeBooktype.Text;
 								}
 								else tabTitle = "Notional P&L(S)";
-								notionalScreen.MBZ.ItemsSource = null;
-								notionalScreen.MBZ.DisplayMember = null;
+								notionalScreen.txtAccCode.ItemsSource = null;
+								notionalScreen.txtAccCode.DisplayMember = null;
 								notionalScreen.objNotPrfLossFilterCriteria.OOWNCODE = selectedRow.CSELLERCODE;
 								notionalScreen.objNotPrfLossFilterCriteria.FIBSACCT = selectedRow.CSELLERCLIENTNAME;
 								notionalScreen.objNotPrfLossFilterCriteria.TransactionDate = dtFromDate.DateTime;
 								notionalScreen.objNotPrfLossFilterCriteria.ExchangeBookType = cboExchangeBooktype.Text;
-								notionalScreen.MBZ.Text = selectedRow.CSELLERCODE;
+								notionalScreen.txtAccCode.Text = selectedRow.CSELLERCODE;
 								notionalScreen.lcClientCode = selectedRow.CSELLERCODE;
 								notionalScreen.lcClientName = selectedRow.CSELLERCLIENTNAME;
-								notionalScreen.FLZ.IsEnabled = notionalScreen.RBZ.IsEnabled = false;
-								notionalScreen.MBZ.IsReadOnly = true;
-								notionalScreen.DLZ.Visibility = notionalScreen.EBZ.Visibility = Visibility.Collapsed;
+								notionalScreen.dtTransaction.IsEnabled = notionalScreen.cboExchangeBooktype.IsEnabled = false;
+								notionalScreen.txtAccCode.IsReadOnly = true;
+								notionalScreen.layoutGroup2.Visibility = notionalScreen.layoutGroup22.Visibility = Visibility.Collapsed;
 								notionalScreen.objNotPrfLossFilterCriteria.CashString = cashFilter;
 								notionalScreen.objNotPrfLossFilterCriteria.FoString = foFilter;
 								notionalScreen.RefreshClick();
@@ -1191,16 +1191,16 @@ namespace FenraTo.MainReport
 							if (!selectedRow.CSCRIPCODE.Equals(""))
 							{
 								NotionalProfitLossDerScreen notionalScreen = new NotionalProfitLossDerScreen("Notional P&L(SL)", true);
-								notionalScreen.MBZ.ItemsSource = null;
-								notionalScreen.MBZ.DisplayMember = null;
+								notionalScreen.txtAccCode.ItemsSource = null;
+								notionalScreen.txtAccCode.DisplayMember = null;
 								notionalScreen.objNotPrfLossFilterCriteria.OOWNCODE = selectedRow.CSCRIPCODE;
 								notionalScreen.objNotPrfLossFilterCriteria.FIBSACCT = selectedRow.CSCRIPNAME;
 								notionalScreen.objNotPrfLossFilterCriteria.TransactionDate = dtFromDate.DateTime;
 								notionalScreen.objNotPrfLossFilterCriteria.ExchangeBookType = cboExchangeBooktype.Text;
-								notionalScreen.MBZ.Text = selectedRow.CSCRIPCODE;
-								notionalScreen.FLZ.IsEnabled = notionalScreen.RBZ.IsEnabled = false;
-								notionalScreen.MBZ.IsReadOnly = true;
-								notionalScreen.DLZ.Visibility = notionalScreen.EBZ.Visibility = Visibility.Collapsed;
+								notionalScreen.txtAccCode.Text = selectedRow.CSCRIPCODE;
+								notionalScreen.dtTransaction.IsEnabled = notionalScreen.cboExchangeBooktype.IsEnabled = false;
+								notionalScreen.txtAccCode.IsReadOnly = true;
+								notionalScreen.layoutGroup2.Visibility = notionalScreen.layoutGroup22.Visibility = Visibility.Collapsed;
 								notionalScreen.objNotPrfLossFilterCriteria.CashString = cashFilter;
 								notionalScreen.objNotPrfLossFilterCriteria.FoString = foFilter;
 								notionalScreen.RefreshClick();
@@ -1224,21 +1224,21 @@ namespace FenraTo.MainReport
 								{
 									tabTitle = "Notional P&L(B)";
 									notionalScreen.FormType = FormTypeName.NotionalPLBuyer;
-									notionalScreen.RBZ.Text = cboExchangeBooktype.Text;
+									notionalScreen.cboExchangeBooktype.Text = cboExchangeBooktype.Text;
 								}
 								else tabTitle = "Notional P&L(S)";
-								notionalScreen.MBZ.ItemsSource = null;
-								notionalScreen.MBZ.DisplayMember = null;
+								notionalScreen.txtAccCode.ItemsSource = null;
+								notionalScreen.txtAccCode.DisplayMember = null;
 								notionalScreen.objNotPrfLossFilterCriteria.OOWNCODE = selectedRow.CBUYERCODE;
 								notionalScreen.objNotPrfLossFilterCriteria.FIBSACCT = selectedRow.CBUYERCLIENTNAME;
 								notionalScreen.objNotPrfLossFilterCriteria.TransactionDate = dtFromDate.DateTime;
 								notionalScreen.objNotPrfLossFilterCriteria.ExchangeBookType = cboExchangeBooktype.Text;
-								notionalScreen.MBZ.Text = selectedRow.CBUYERCODE;
+								notionalScreen.txtAccCode.Text = selectedRow.CBUYERCODE;
 								notionalScreen.lcClientCode = selectedRow.CBUYERCODE;
 								notionalScreen.lcClientName = selectedRow.CBUYERCLIENTNAME;
-								notionalScreen.FLZ.IsEnabled = notionalScreen.RBZ.IsEnabled = false;
-								notionalScreen.MBZ.IsReadOnly = true;
-								notionalScreen.DLZ.Visibility = notionalScreen.EBZ.Visibility = Visibility.Collapsed;
+								notionalScreen.dtTransaction.IsEnabled = notionalScreen.cboExchangeBooktype.IsEnabled = false;
+								notionalScreen.txtAccCode.IsReadOnly = true;
+								notionalScreen.layoutGroup2.Visibility = notionalScreen.layoutGroup22.Visibility = Visibility.Collapsed;
 								notionalScreen.objNotPrfLossFilterCriteria.CashString = cashFilter;
 								notionalScreen.objNotPrfLossFilterCriteria.FoString = foFilter;
 								notionalScreen.RefreshClick();
@@ -1294,7 +1294,7 @@ namespace FenraTo.MainReport
 						var w = MyMessageHelper.ShowMessage("Selected date from datagride does not belongs to logged dates.", "Selection", (Control)dtFromDate);
 						return;
 					}
-					mainReportClient = A.JJ.JZ();
+					mainReportClient = ServiceFactory.CreateMainReportClient();
 					mainReportClient.getTransactionDetailsCompleted += new EventHandler<getTransactionDetailsCompletedEventArgs>(mClient_getTransactionDetailsCompleted);
 					mainReportClient.getTransactionDetailsAsync(dtFromDate.DateTime);
 					grdTrnBook.ItemsSource = null;
@@ -1348,21 +1348,21 @@ namespace FenraTo.MainReport
 						{
 							tabTitle = "Notional P&L(B)";
 							notionalScreen.FormType = FormTypeName.NotionalPLBuyer;
-							notionalScreen.RBZ.Text = cboExchangeBooktype.Text;
+							notionalScreen.cboExchangeBooktype.Text = cboExchangeBooktype.Text;
 						}
 						else tabTitle = "Notional P&L(S)";
-						notionalScreen.MBZ.ItemsSource = null;
-						notionalScreen.MBZ.DisplayMember = null;
+						notionalScreen.txtAccCode.ItemsSource = null;
+						notionalScreen.txtAccCode.DisplayMember = null;
 						notionalScreen.objNotPrfLossFilterCriteria.OOWNCODE = selectedRow.CSELLERCODE;
 						notionalScreen.objNotPrfLossFilterCriteria.FIBSACCT = selectedRow.CSELLERCLIENTNAME;
-						notionalScreen.MBZ.Text = selectedRow.CSELLERCODE;
+						notionalScreen.txtAccCode.Text = selectedRow.CSELLERCODE;
 						notionalScreen.lcClientCode = selectedRow.CSELLERCODE;
 						notionalScreen.lcClientName = selectedRow.CSELLERCLIENTNAME;
 						notionalScreen.objNotPrfLossFilterCriteria.TransactionDate = dtFromDate.DateTime;
 						notionalScreen.objNotPrfLossFilterCriteria.ExchangeBookType = cboExchangeBooktype.Text;
-						notionalScreen.FLZ.IsEnabled = notionalScreen.RBZ.IsEnabled = false;
-						notionalScreen.MBZ.IsReadOnly = true;
-						notionalScreen.DLZ.Visibility = notionalScreen.EBZ.Visibility = Visibility.Collapsed;
+						notionalScreen.dtTransaction.IsEnabled = notionalScreen.cboExchangeBooktype.IsEnabled = false;
+						notionalScreen.txtAccCode.IsReadOnly = true;
+						notionalScreen.layoutGroup2.Visibility = notionalScreen.layoutGroup22.Visibility = Visibility.Collapsed;
 						notionalScreen.objNotPrfLossFilterCriteria.CashString = cashFilter;
 						notionalScreen.objNotPrfLossFilterCriteria.FoString = foFilter;
 						notionalScreen.RefreshClick();
@@ -1373,16 +1373,16 @@ namespace FenraTo.MainReport
 						NotionalProfitLossDerScreen notionalScreen = new NotionalProfitLossDerScreen("Notional P&L(SL)", true);
 						if (string.IsNullOrEmpty(selectedRow.CSCRIPCODE)) return;
 						tabTitle = "Notional P&L(Sc)";
-						notionalScreen.MBZ.ItemsSource = null;
-						notionalScreen.MBZ.DisplayMember = null;
+						notionalScreen.txtAccCode.ItemsSource = null;
+						notionalScreen.txtAccCode.DisplayMember = null;
 						notionalScreen.objNotPrfLossFilterCriteria.OOWNCODE = selectedRow.CSCRIPCODE;
 						notionalScreen.objNotPrfLossFilterCriteria.FIBSACCT = selectedRow.CSCRIPNAME;
 						notionalScreen.objNotPrfLossFilterCriteria.TransactionDate = dtFromDate.DateTime;
 						notionalScreen.objNotPrfLossFilterCriteria.ExchangeBookType = cboExchangeBooktype.Text;
-						notionalScreen.MBZ.Text = selectedRow.CSCRIPCODE;
-						notionalScreen.FLZ.IsEnabled = notionalScreen.RBZ.IsEnabled = false;
-						notionalScreen.MBZ.IsReadOnly = true;
-						notionalScreen.DLZ.Visibility = notionalScreen.EBZ.Visibility = Visibility.Collapsed;
+						notionalScreen.txtAccCode.Text = selectedRow.CSCRIPCODE;
+						notionalScreen.dtTransaction.IsEnabled = notionalScreen.cboExchangeBooktype.IsEnabled = false;
+						notionalScreen.txtAccCode.IsReadOnly = true;
+						notionalScreen.layoutGroup2.Visibility = notionalScreen.layoutGroup22.Visibility = Visibility.Collapsed;
 						notionalScreen.objNotPrfLossFilterCriteria.CashString = cashFilter;
 						notionalScreen.objNotPrfLossFilterCriteria.FoString = foFilter;
 						notionalScreen.RefreshClick();
@@ -1396,21 +1396,21 @@ namespace FenraTo.MainReport
 						{
 							tabTitle = "Notional P&L(B)";
 							notionalScreen.FormType = FormTypeName.NotionalPLBuyer;
-							notionalScreen.RBZ.Text = cboExchangeBooktype.Text;
+							notionalScreen.cboExchangeBooktype.Text = cboExchangeBooktype.Text;
 						}
 						else tabTitle = "Notional P&L(S)";
-						notionalScreen.MBZ.ItemsSource = null;
-						notionalScreen.MBZ.DisplayMember = null;
+						notionalScreen.txtAccCode.ItemsSource = null;
+						notionalScreen.txtAccCode.DisplayMember = null;
 						notionalScreen.objNotPrfLossFilterCriteria.OOWNCODE = selectedRow.CBUYERCODE;
 						notionalScreen.objNotPrfLossFilterCriteria.FIBSACCT = selectedRow.CBUYERCLIENTNAME;
 						notionalScreen.objNotPrfLossFilterCriteria.TransactionDate = dtFromDate.DateTime;
 						notionalScreen.objNotPrfLossFilterCriteria.ExchangeBookType = cboExchangeBooktype.Text;
-						notionalScreen.MBZ.Text = selectedRow.CBUYERCODE;
+						notionalScreen.txtAccCode.Text = selectedRow.CBUYERCODE;
 						notionalScreen.lcClientCode = selectedRow.CBUYERCODE;
 						notionalScreen.lcClientName = selectedRow.CBUYERCLIENTNAME;
-						notionalScreen.FLZ.IsEnabled = notionalScreen.RBZ.IsEnabled = false;
-						notionalScreen.MBZ.IsReadOnly = true;
-						notionalScreen.DLZ.Visibility = notionalScreen.EBZ.Visibility = Visibility.Collapsed;
+						notionalScreen.dtTransaction.IsEnabled = notionalScreen.cboExchangeBooktype.IsEnabled = false;
+						notionalScreen.txtAccCode.IsReadOnly = true;
+						notionalScreen.layoutGroup2.Visibility = notionalScreen.layoutGroup22.Visibility = Visibility.Collapsed;
 						notionalScreen.objNotPrfLossFilterCriteria.CashString = cashFilter;
 						notionalScreen.objNotPrfLossFilterCriteria.FoString = foFilter;
 						notionalScreen.RefreshClick();
@@ -1490,14 +1490,14 @@ namespace FenraTo.MainReport
 		{
 			if (!string.IsNullOrWhiteSpace(ctxtClientCode.Text))
 			{
-				reportClient = A.JJ.JZ();
+				reportClient = ServiceFactory.CreateMainReportClient();
 				reportClient.GetClientScripnNameCompleted += delegate (object src, GetClientScripnNameCompletedEventArgs ex)
 				{
 					clientNameContainers = null;
 					columnGenerator.GridControl.ShowLoadingPanel = false;
-					if (DeCompressor.ErrorHandle(ex.Error, "") && DeCompressor.FZ(ex.Result, out clientNameContainers))
+					if (DeCompressor.ErrorHandle(ex.Error, "") && DeCompressor.Execute(ex.Result, out clientNameContainers))
 					{
-						clientScripNames = DeCompressor.FZ<List<GetClientScripName>>(clientNameContainers[0].ListItem);
+						clientScripNames = DeCompressor.Execute<List<GetClientScripName>>(clientNameContainers[0].ListItem);
 						if (clientScripNames.Count() > 0)
 						{
 							txtClientName.Text = clientScripNames[0].SEARCHNAME;
@@ -1559,14 +1559,14 @@ namespace FenraTo.MainReport
 		{
 			if (!string.IsNullOrWhiteSpace(ctxtScripCode.Text))
 			{
-				reportClient = A.JJ.JZ();
+				reportClient = ServiceFactory.CreateMainReportClient();
 				reportClient.GetClientScripnNameCompleted += delegate (object src, GetClientScripnNameCompletedEventArgs ex)
 				{
 					clientNameContainers = null;
 					columnGenerator.GridControl.ShowLoadingPanel = false;
-					if (DeCompressor.ErrorHandle(ex.Error, "") && DeCompressor.FZ(ex.Result, out clientNameContainers))
+					if (DeCompressor.ErrorHandle(ex.Error, "") && DeCompressor.Execute(ex.Result, out clientNameContainers))
 					{
-						clientScripNames = DeCompressor.FZ<List<GetClientScripName>>(clientNameContainers[0].ListItem);
+						clientScripNames = DeCompressor.Execute<List<GetClientScripName>>(clientNameContainers[0].ListItem);
 						if (clientScripNames.Count() > 0)
 						{
 							txtScripName.Text = clientScripNames[0].SEARCHNAME;
@@ -1595,7 +1595,7 @@ namespace FenraTo.MainReport
 
 		void mClientSearch_RadioButtonChecked(object sender, EventArgs e)
 		{
-			reportClient = A.JJ.JZ();
+			reportClient = ServiceFactory.CreateMainReportClient();
 			int nMode = 58;
 			int nIsLocal = 0;
 			if (searchMode == 1)
@@ -1649,7 +1649,7 @@ namespace FenraTo.MainReport
 					else
 						lfiltrCondn = "AND CBOOKTYPE = '" + lClicked + "'  ";
 
-					reportClient = A.JJ.JZ();
+					reportClient = ServiceFactory.CreateMainReportClient();
 					reportClient.getClientScripCompanyCompleted += new EventHandler<getClientScripCompanyCompletedEventArgs>(_MainReportProxy_getClientScripCompanyCompleted);
 					reportClient.getClientScripCompanyAsync(lfiltrCondn, "", "EXCEPTE_MOBILE");
 					searchWindow.GridControl.ShowLoadingPanel = true;
@@ -1670,9 +1670,9 @@ namespace FenraTo.MainReport
 			{
 				IsLoading = false;
 				List<ListContainer> containers = null;
-				if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.FZ(e.Result, out containers))
+				if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute(e.Result, out containers))
 				{
-					List<GetClientScripCompany> scrips = DeCompressor.FZ<List<GetClientScripCompany>>(containers[0].ListItem);
+					List<GetClientScripCompany> scrips = DeCompressor.Execute<List<GetClientScripCompany>>(containers[0].ListItem);
 					if (Convert.ToString(e.UserState) == "EXCEPTE_MOBILE")
 					{
 						searchWindow.Columns.Clear();
@@ -1705,9 +1705,9 @@ namespace FenraTo.MainReport
 				List<ListContainer> containers = null;
 				if (searchMode == 1)
 				{
-					if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.FZ(e.Result, out containers))
+					if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute(e.Result, out containers))
 					{
-						List<Model.getClientlisttable> clients = DeCompressor.FZ<List<Model.getClientlisttable>>(containers[0].ListItem);
+						List<Model.getClientlisttable> clients = DeCompressor.Execute<List<Model.getClientlisttable>>(containers[0].ListItem);
 						if (Convert.ToString(e.UserState) == "EXCEPTE_MOBILE")
 						{
 							if (clients.Count > 0)
@@ -1731,9 +1731,9 @@ namespace FenraTo.MainReport
 				}
 				else
 				{
-					if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.FZ(e.Result, out containers))
+					if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute(e.Result, out containers))
 					{
-						List<GetClientScripCompany> scrips = DeCompressor.FZ<List<GetClientScripCompany>>(containers[0].ListItem);
+						List<GetClientScripCompany> scrips = DeCompressor.Execute<List<GetClientScripCompany>>(containers[0].ListItem);
 						if (Convert.ToString(e.UserState) == "EXCEPTE_MOBILE")
 						{
 							searchWindow.Columns.Clear();
@@ -1771,7 +1771,7 @@ namespace FenraTo.MainReport
 					MyMessageBox msg = MyMessageHelper.ShowMessage("From Date should be less than or equal to To Date", "Report", (Control)dtFromDate);
 					return;
 				}
-				reportDataClient = A.JJ.KZ();
+				reportDataClient = ServiceFactory.CreateReportDataClient();
 				reportDataClient.MessageBoardReportCompleted += new EventHandler<ReportDataProxy.MessageBoardReportCompletedEventArgs>(mWindowRep_MessageBoardReportCompleted);
 				reportDataClient.MessageBoardReportAsync(dtFromDate.DateTime, dtToDate.DateTime);
 				base.ShowTimer = true;
@@ -1808,23 +1808,23 @@ namespace FenraTo.MainReport
 
 				usrPrintOption = new BillPrintOption();
 				usrPrintOption.Loaded += new RoutedEventHandler(usrPrintOption_Loaded);
-				usrPrintOption.FQZ.Text = lfilterHeaderText;
+				usrPrintOption.CaptionTxt.Text = lfilterHeaderText;
 				if (optionType == "DOS" || optionType == "BANK PFTCNF")
 				{
-					usrPrintOption.FFY.Visibility = Visibility.Collapsed;
-					usrPrintOption.RDY.Visibility = Visibility.Collapsed;
-					usrPrintOption.GDY.Visibility = Visibility.Collapsed;
+					usrPrintOption.lgCompany.Visibility = Visibility.Collapsed;
+					usrPrintOption.lgClient.Visibility = Visibility.Collapsed;
+					usrPrintOption.lgSorting.Visibility = Visibility.Collapsed;
 					usrPrintOption.Height = 130;
 					usrPrintOption.Width = 630;
 					usrPrintOption.OkClickEvent += new EventHandler(usrPrintOption_OkClickEvent);
 					printWindow.Closed += new EventHandler(dxBillPrint_Closed);
 					printWindow.Content = usrPrintOption;
-					printWindow._CurrActionControl = usrPrintOption.TFY;
+					printWindow._CurrActionControl = usrPrintOption.ctrlAction;
 					printWindow.Width = 630;
 
 					Dispatcher.BeginInvoke(new Action(() =>
 					{
-						this.usrPrintOption.ORY.Focus();
+						this.usrPrintOption.ccboOutput.Focus();
 					}));
 
 					Nullable<bool> dialogResult = printWindow.ShowDialog();
@@ -1837,11 +1837,11 @@ namespace FenraTo.MainReport
 		}
 		private void usrPrintOption_Loaded(object sender, RoutedEventArgs e)
 		{
-			usrPrintOption.ORY.ItemsSource = (from item in (usrPrintOption.Resources["PrintComboList"] as PrintComboSC).PrintOutputSC
+			usrPrintOption.ccboOutput.ItemsSource = (from item in (usrPrintOption.Resources["ComboFill"] as PrintComboSC).PrintOutputSC
 								   select item).Where((Model.ComboBoxData item) => item.CValueMember != PrintOutputSC.ExportToPDF.ToString()).ToList();
 			var operation = this.Dispatcher.BeginInvoke(new Action(() =>
 			{
-				this.usrPrintOption.ORY.Focus();
+				this.usrPrintOption.ccboOutput.Focus();
 			}));
 		}
 
@@ -1902,7 +1902,7 @@ namespace FenraTo.MainReport
 				isIgnoreDates = chkIgnoreDt.IsChecked.GetValueOrDefault() ? 1 : 0;
 				base.IsLoading = true;
 
-				mainReportClient = A.JJ.JZ();
+				mainReportClient = ServiceFactory.CreateMainReportClient();
 				mainReportClient.getDosSaudaregisterCompleted += new EventHandler<getDosSaudaregisterCompletedEventArgs>(mClient_getDosSaudaregisterCompleted);
 				mainReportClient.getDosSaudaregisterAsync(nIsLocal, strContractNo, strOrderNumber, dtFromDate.DateTime, asOnDate,
 												nPurpose, printOptions.OutputIndex, _ExchangeBookType, printOptions.cFileName, optionType, isIgnoreDates);
@@ -1913,13 +1913,13 @@ namespace FenraTo.MainReport
 				{
 					if (printOptions.OutputIndex != 2)
 					{
-						mainReportClient = A.JJ.JZ();
+						mainReportClient = ServiceFactory.CreateMainReportClient();
 						mainReportClient.getDosSaudaregisterCompleted += new EventHandler<getDosSaudaregisterCompletedEventArgs>(mClient_getDosSaudaregisterCompleted);
 						mainReportClient.getDosSaudaregisterAsync(1, GetSettlementFilter("FU"), GetSettlementFilter("DR"), dtFromDate.DateTime, cboExchangeBooktype.Text, cboTransactionType.Text, printOptions.OutputIndex, _ExchangeBookType, printOptions.cFileName, optionType, isIgnoreDates);
 					}
 					else
 					{
-						reportDataClient = A.JJ.KZ();
+						reportDataClient = ServiceFactory.CreateReportDataClient();
 						reportDataClient.getDosSaudaregisterCompleted += new EventHandler<ReportDataProxy.getDosSaudaregisterCompletedEventArgs>(mWindowRep_getDosSaudaregisterCompleted);
 						reportDataClient.getDosSaudaregisterAsync(1, GetSettlementFilter("FU"), GetSettlementFilter("DR"), dtFromDate.DateTime, cboExchangeBooktype.Text, cboTransactionType.Text, printOptions.OutputIndex, _ExchangeBookType, printOptions.cFileName, optionType, isIgnoreDates);
 					}

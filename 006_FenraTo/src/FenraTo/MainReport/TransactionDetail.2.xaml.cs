@@ -14,7 +14,6 @@ using AppControls;
 using FenraTo.QueryDataProxy;
 
 using DevExpress.Xpf.Grid;
-using DevExpress.Data.Filtering;
 using System.Globalization;
 using Model;
 using FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss;

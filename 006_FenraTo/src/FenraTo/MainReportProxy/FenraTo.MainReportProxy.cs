@@ -3,6 +3,53 @@ namespace FenraTo.MainReportProxy {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class MainReportServiceClient : System.ServiceModel.ClientBase<MainReportService>, MainReportService {
         
+        public event System.EventHandler<getAccountsCompletedEventArgs> getAccountsCompleted;
+        
+        public event System.EventHandler<getAccountsAccCriteriaCompletedEventArgs> getAccountsAccCriteriaCompleted;
+        
+        public event System.EventHandler<getFinanceGridCompletedEventArgs> getFinanceGridCompleted;
+        
+        public event System.EventHandler<getFinancialStatementGridCompletedEventArgs> getFinancialStatementGridCompleted;
+        
+        public event System.EventHandler<getClientSubInfoCompletedEventArgs> getClientSubInfoCompleted;
+        
+        public event System.EventHandler<getFirmNumbersAccCodeCompletedEventArgs> getFirmNumbersAccCodeCompleted;
+        
+        public event System.EventHandler<getFinalSumAccCriteriaCompletedEventArgs> getFinalSumAccCriteriaCompleted;
+        
+        public event System.EventHandler<getFirmWithoutCurrentCompletedEventArgs> getFirmWithoutCurrentCompleted;
+        
+        public event System.EventHandler<getClientlisttableCompletedEventArgs> getClientlisttableCompleted;
+        
+        public event System.EventHandler<getClientListDOSCompletedEventArgs> getClientListDOSCompleted;
+        
+        public event System.EventHandler<getDOSFinConfirmCompletedEventArgs> getDOSFinConfirmCompleted;
+        
+        public event System.EventHandler<getOpeningBalanceCompletedEventArgs> getOpeningBalanceCompleted;
+        
+        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> SendEmailCompleted;
+        
+        public event System.EventHandler<GetFinancialReportNameCompletedEventArgs> GetFinancialReportNameCompleted;
+        
+        public event System.EventHandler<getTransactionDetailsCompletedEventArgs> getTransactionDetailsCompleted;
+        
+        public event System.EventHandler<getSaudaregisterRefreshCompletedEventArgs> getSaudaregisterRefreshCompleted;
+        
+        public event System.EventHandler<getDematregisterCompletedEventArgs> getDematregisterCompleted;
+        
+        public event System.EventHandler<getBrokerageCompletedEventArgs> getBrokerageCompleted;
+        
+        public event System.EventHandler<getDosSaudaregisterCompletedEventArgs> getDosSaudaregisterCompleted;
+        
+        public event System.EventHandler<getProfileSettingDetailsCompletedEventArgs> getProfileSettingDetailsCompleted;
+        
+        public event System.EventHandler<UpdateProfileSettingDetailsCompletedEventArgs> UpdateProfileSettingDetailsCompleted;
+        
+        public event System.EventHandler<getDematRequestRegisterCompletedEventArgs> getDematRequestRegisterCompleted;
+        
+        public event System.EventHandler<getChatMessageDetailsCompletedEventArgs> getChatMessageDetailsCompleted;
+        
+        
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         public System.IAsyncResult BegingetSelectionDetailsForPrint(System.AsyncCallback callback, object asyncState) {
             return base.Channel.BegingetSelectionDetailsForPrint(callback, asyncState);
@@ -199,13 +246,13 @@ namespace FenraTo.MainReportProxy {
                         IsLedgerTableUsed}, this.onEndgetFinanceGridDelegate, this.ongetFinanceGridCompletedDelegate, userState);
         }
         
-        public Model.clsZipFile getFinancialStatementGrid(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, string tcFirmFilter, int tnEconfirmFlag, int tnPrintacctwithouttran) {
-            return base.Channel.getFinancialStatementGrid(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, tcFirmFilter, tnEconfirmFlag, tnPrintacctwithouttran);
+        public Model.clsZipFile getFinancialStatementGrid(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, string tcFirmFilter, int tnEconfirmFlag, int tnPrintacctwithouttran, string tcPreFinYear) {
+            return base.Channel.getFinancialStatementGrid(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, tcFirmFilter, tnEconfirmFlag, tnPrintacctwithouttran, tcPreFinYear);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BegingetFinancialStatementGrid(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, string tcFirmFilter, int tnEconfirmFlag, int tnPrintacctwithouttran, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BegingetFinancialStatementGrid(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, tcFirmFilter, tnEconfirmFlag, tnPrintacctwithouttran, callback, asyncState);
+        public System.IAsyncResult BegingetFinancialStatementGrid(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, string tcFirmFilter, int tnEconfirmFlag, int tnPrintacctwithouttran, string tcPreFinYear, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BegingetFinancialStatementGrid(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, tcFirmFilter, tnEconfirmFlag, tnPrintacctwithouttran, tcPreFinYear, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -232,7 +279,8 @@ namespace FenraTo.MainReportProxy {
             string tcFirmFilter = ((string)(inValues[15]));
             int tnEconfirmFlag = ((int)(inValues[16]));
             int tnPrintacctwithouttran = ((int)(inValues[17]));
-            return this.BegingetFinancialStatementGrid(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, tcFirmFilter, tnEconfirmFlag, tnPrintacctwithouttran, callback, asyncState);
+            string tcPreFinYear = ((string)(inValues[18]));
+            return this.BegingetFinancialStatementGrid(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, tcFirmFilter, tnEconfirmFlag, tnPrintacctwithouttran, tcPreFinYear, callback, asyncState);
         }
         
         private object[] OnEndgetFinancialStatementGrid(System.IAsyncResult result) {
@@ -248,11 +296,11 @@ namespace FenraTo.MainReportProxy {
             }
         }
         
-        public void getFinancialStatementGridAsync(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, string tcFirmFilter, int tnEconfirmFlag, int tnPrintacctwithouttran) {
-            this.getFinancialStatementGridAsync(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, tcFirmFilter, tnEconfirmFlag, tnPrintacctwithouttran, null);
+        public void getFinancialStatementGridAsync(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, string tcFirmFilter, int tnEconfirmFlag, int tnPrintacctwithouttran, string tcPreFinYear) {
+            this.getFinancialStatementGridAsync(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, tcFirmFilter, tnEconfirmFlag, tnPrintacctwithouttran, tcPreFinYear, null);
         }
         
-        public void getFinancialStatementGridAsync(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, string tcFirmFilter, int tnEconfirmFlag, int tnPrintacctwithouttran, object userState) {
+        public void getFinancialStatementGridAsync(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, string tcFirmFilter, int tnEconfirmFlag, int tnPrintacctwithouttran, string tcPreFinYear, object userState) {
             if ((this.onBegingetFinancialStatementGridDelegate == null)) {
                 this.onBegingetFinancialStatementGridDelegate = new System.ServiceModel.ClientBase<FenraTo.MainReportProxy.MainReportService>.BeginOperationDelegate(this.OnBegingetFinancialStatementGrid);
             }
@@ -280,7 +328,8 @@ namespace FenraTo.MainReportProxy {
                         tcBranchcode,
                         tcFirmFilter,
                         tnEconfirmFlag,
-                        tnPrintacctwithouttran}, this.onEndgetFinancialStatementGridDelegate, this.ongetFinancialStatementGridCompletedDelegate, userState);
+                        tnPrintacctwithouttran,
+                        tcPreFinYear}, this.onEndgetFinancialStatementGridDelegate, this.ongetFinancialStatementGridCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getClientSubInfo(int tnAngleselection, int tnDatasessionid, string tcDbfalias, string tcMainstring, string tcSubstring, string tcBackend) {

@@ -207,13 +207,13 @@ namespace FenraTo.MainReportProxy {
         /// given, so any rounding applied by the caller before this point is what the service
         /// receives.
         /// </summary>
-        public Model.clsZipFile getFinancialstatementZoom(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, double netdebitTotal, double netCreditTotal, string AccountCode, string AccountName, string ProductValue, string FirmNumber, int tnEconfirmFlag, int tnPrintacctwithouttran) {
-            return base.Channel.getFinancialstatementZoom(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, netdebitTotal, netCreditTotal, AccountCode, AccountName, ProductValue, FirmNumber, tnEconfirmFlag, tnPrintacctwithouttran);
+        public Model.clsZipFile getFinancialstatementZoom(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, double netdebitTotal, double netCreditTotal, string AccountCode, string AccountName, string ProductValue, string FirmNumber, int tnEconfirmFlag, int tnPrintacctwithouttran, string tcPreFinYear) {
+            return base.Channel.getFinancialstatementZoom(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, netdebitTotal, netCreditTotal, AccountCode, AccountName, ProductValue, FirmNumber, tnEconfirmFlag, tnPrintacctwithouttran, tcPreFinYear);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BegingetFinancialstatementZoom(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, double netdebitTotal, double netCreditTotal, string AccountCode, string AccountName, string ProductValue, string FirmNumber, int tnEconfirmFlag, int tnPrintacctwithouttran, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BegingetFinancialstatementZoom(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, netdebitTotal, netCreditTotal, AccountCode, AccountName, ProductValue, FirmNumber, tnEconfirmFlag, tnPrintacctwithouttran, callback, asyncState);
+        public System.IAsyncResult BegingetFinancialstatementZoom(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, double netdebitTotal, double netCreditTotal, string AccountCode, string AccountName, string ProductValue, string FirmNumber, int tnEconfirmFlag, int tnPrintacctwithouttran, string tcPreFinYear, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BegingetFinancialstatementZoom(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, netdebitTotal, netCreditTotal, AccountCode, AccountName, ProductValue, FirmNumber, tnEconfirmFlag, tnPrintacctwithouttran, tcPreFinYear, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -250,7 +250,8 @@ namespace FenraTo.MainReportProxy {
             string FirmNumber = ((string)(inValues[20]));
             int tnEconfirmFlag = ((int)(inValues[21]));
             int tnPrintacctwithouttran = ((int)(inValues[22]));
-            return this.BegingetFinancialstatementZoom(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, netdebitTotal, netCreditTotal, AccountCode, AccountName, ProductValue, FirmNumber, tnEconfirmFlag, tnPrintacctwithouttran, callback, asyncState);
+            string tcPreFinYear = ((string)(inValues[23]));
+            return this.BegingetFinancialstatementZoom(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, netdebitTotal, netCreditTotal, AccountCode, AccountName, ProductValue, FirmNumber, tnEconfirmFlag, tnPrintacctwithouttran, tcPreFinYear, callback, asyncState);
         }
         
         /// <summary>
@@ -274,15 +275,15 @@ namespace FenraTo.MainReportProxy {
             }
         }
         
-        public void getFinancialstatementZoomAsync(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, double netdebitTotal, double netCreditTotal, string AccountCode, string AccountName, string ProductValue, string FirmNumber, int tnEconfirmFlag, int tnPrintacctwithouttran) {
-            this.getFinancialstatementZoomAsync(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, netdebitTotal, netCreditTotal, AccountCode, AccountName, ProductValue, FirmNumber, tnEconfirmFlag, tnPrintacctwithouttran, null);
+        public void getFinancialstatementZoomAsync(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, double netdebitTotal, double netCreditTotal, string AccountCode, string AccountName, string ProductValue, string FirmNumber, int tnEconfirmFlag, int tnPrintacctwithouttran, string tcPreFinYear) {
+            this.getFinancialstatementZoomAsync(tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcDbfalias, tcMainstring, tcSubstring, tnIgnorestartdate, tnIgnoreExchange, tnParticularexchange, tcExchangecode, tnParticularbranch, tcBranchcode, netdebitTotal, netCreditTotal, AccountCode, AccountName, ProductValue, FirmNumber, tnEconfirmFlag, tnPrintacctwithouttran, tcPreFinYear, null);
         }
         
         /// <summary>
         /// The three callback delegates are cached per client instance. The outcome comes only
         /// through getFinancialstatementZoomCompleted.
         /// </summary>
-        public void getFinancialstatementZoomAsync(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, double netdebitTotal, double netCreditTotal, string AccountCode, string AccountName, string ProductValue, string FirmNumber, int tnEconfirmFlag, int tnPrintacctwithouttran, object userState) {
+        public void getFinancialstatementZoomAsync(System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, int tnIgnorestartdate, int tnIgnoreExchange, int tnParticularexchange, string tcExchangecode, int tnParticularbranch, string tcBranchcode, double netdebitTotal, double netCreditTotal, string AccountCode, string AccountName, string ProductValue, string FirmNumber, int tnEconfirmFlag, int tnPrintacctwithouttran, string tcPreFinYear, object userState) {
             if ((this.onBegingetFinancialstatementZoomDelegate == null)) {
                 this.onBegingetFinancialstatementZoomDelegate = new System.ServiceModel.ClientBase<FenraTo.MainReportProxy.MainReportService>.BeginOperationDelegate(this.OnBegingetFinancialstatementZoom);
             }
@@ -317,7 +318,8 @@ namespace FenraTo.MainReportProxy {
                         ProductValue,
                         FirmNumber,
                         tnEconfirmFlag,
-                        tnPrintacctwithouttran}, this.onEndgetFinancialstatementZoomDelegate, this.ongetFinancialstatementZoomCompletedDelegate, userState);
+                        tnPrintacctwithouttran,
+                        tcPreFinYear}, this.onEndgetFinancialstatementZoomDelegate, this.ongetFinancialstatementZoomCompletedDelegate, userState);
         }
         
         /// <summary>

@@ -1,8 +1,6 @@
 namespace FenraTo.MainReportProxy {
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class MainReportServiceClient : System.ServiceModel.ClientBase<MainReportService>, MainReportService {
         
         private System.IAsyncResult OnBegingetClientlisttable(object[] inValues, System.AsyncCallback callback, object asyncState) {

@@ -51,12 +51,12 @@ namespace FenraTo.MainReportProxy {
         /// </summary>
         private void OngetBrokerageCompleted(object state) {
             // If no handler is attached the result and any error are dropped without notice.
-            if ((this.bap != null)) {
+            if ((this.getBrokerageCompleted != null)) {
                 // The state is always the InvokeAsyncCompletedEventArgs built by ClientBase, which
                 // carries the packed results, the error, the cancel flag and the caller's user
                 // state.
                 System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bap(this, new getBrokerageCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getBrokerageCompleted(this, new getBrokerageCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -89,13 +89,13 @@ namespace FenraTo.MainReportProxy {
         /// The out parameter p_OutputType is filled from the service reply together with the zip
         /// file, so callers must read both after the call returns.
         /// </summary>
-        public Model.clsZipFile getDosSaudaregister(out string p_OutputType, int tnAngleselection, string tcCashsettlementfilter, string tcFosettlementfilter, System.DateTime tdTransactiondate, string tcExchBooktyp, string tcTrnsactionType, int tnFileType, int tncopies, string tcfilename) {
-            return base.Channel.getDosSaudaregister(out p_OutputType, tnAngleselection, tcCashsettlementfilter, tcFosettlementfilter, tdTransactiondate, tcExchBooktyp, tcTrnsactionType, tnFileType, tncopies, tcfilename);
+        public Model.clsZipFile getDosSaudaregister(out string p_OutputType, int tnAngleselection, string tcCashsettlementfilter, string tcFosettlementfilter, System.DateTime tdTransactiondate, string tcExchBooktyp, string tcTrnsactionType, int tnFileType, int tncopies, string tcfilename, string OptionType, int tnZeroBrokerage) {
+            return base.Channel.getDosSaudaregister(out p_OutputType, tnAngleselection, tcCashsettlementfilter, tcFosettlementfilter, tdTransactiondate, tcExchBooktyp, tcTrnsactionType, tnFileType, tncopies, tcfilename, OptionType, tnZeroBrokerage);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BegingetDosSaudaregister(int tnAngleselection, string tcCashsettlementfilter, string tcFosettlementfilter, System.DateTime tdTransactiondate, string tcExchBooktyp, string tcTrnsactionType, int tnFileType, int tncopies, string tcfilename, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BegingetDosSaudaregister(tnAngleselection, tcCashsettlementfilter, tcFosettlementfilter, tdTransactiondate, tcExchBooktyp, tcTrnsactionType, tnFileType, tncopies, tcfilename, callback, asyncState);
+        public System.IAsyncResult BegingetDosSaudaregister(int tnAngleselection, string tcCashsettlementfilter, string tcFosettlementfilter, System.DateTime tdTransactiondate, string tcExchBooktyp, string tcTrnsactionType, int tnFileType, int tncopies, string tcfilename, string OptionType, int tnZeroBrokerage, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BegingetDosSaudaregister(tnAngleselection, tcCashsettlementfilter, tcFosettlementfilter, tdTransactiondate, tcExchBooktyp, tcTrnsactionType, tnFileType, tncopies, tcfilename, OptionType, tnZeroBrokerage, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -118,7 +118,9 @@ namespace FenraTo.MainReportProxy {
             int tnFileType = ((int)(inValues[6]));
             int tncopies = ((int)(inValues[7]));
             string tcfilename = ((string)(inValues[8]));
-            return this.BegingetDosSaudaregister(tnAngleselection, tcCashsettlementfilter, tcFosettlementfilter, tdTransactiondate, tcExchBooktyp, tcTrnsactionType, tnFileType, tncopies, tcfilename, callback, asyncState);
+            string OptionType = ((string)(inValues[9]));
+            int tnZeroBrokerage = ((int)(inValues[10]));
+            return this.BegingetDosSaudaregister(tnAngleselection, tcCashsettlementfilter, tcFosettlementfilter, tdTransactiondate, tcExchBooktyp, tcTrnsactionType, tnFileType, tncopies, tcfilename, OptionType, tnZeroBrokerage, callback, asyncState);
         }
         
         /// <summary>
@@ -141,21 +143,21 @@ namespace FenraTo.MainReportProxy {
         /// file are discarded.
         /// </summary>
         private void OngetDosSaudaregisterCompleted(object state) {
-            if ((this.baq != null)) {
+            if ((this.getDosSaudaregisterCompleted != null)) {
                 System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs)(state));
-                this.baq(this, new getDosSaudaregisterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getDosSaudaregisterCompleted(this, new getDosSaudaregisterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void getDosSaudaregisterAsync(int tnAngleselection, string tcCashsettlementfilter, string tcFosettlementfilter, System.DateTime tdTransactiondate, string tcExchBooktyp, string tcTrnsactionType, int tnFileType, int tncopies, string tcfilename) {
-            this.getDosSaudaregisterAsync(tnAngleselection, tcCashsettlementfilter, tcFosettlementfilter, tdTransactiondate, tcExchBooktyp, tcTrnsactionType, tnFileType, tncopies, tcfilename, null);
+        public void getDosSaudaregisterAsync(int tnAngleselection, string tcCashsettlementfilter, string tcFosettlementfilter, System.DateTime tdTransactiondate, string tcExchBooktyp, string tcTrnsactionType, int tnFileType, int tncopies, string tcfilename, string OptionType, int tnZeroBrokerage) {
+            this.getDosSaudaregisterAsync(tnAngleselection, tcCashsettlementfilter, tcFosettlementfilter, tdTransactiondate, tcExchBooktyp, tcTrnsactionType, tnFileType, tncopies, tcfilename, OptionType, tnZeroBrokerage, null);
         }
         
         /// <summary>
         /// Overlapping calls are told apart only by userState, because all of them raise the same
         /// completion path.
         /// </summary>
-        public void getDosSaudaregisterAsync(int tnAngleselection, string tcCashsettlementfilter, string tcFosettlementfilter, System.DateTime tdTransactiondate, string tcExchBooktyp, string tcTrnsactionType, int tnFileType, int tncopies, string tcfilename, object userState) {
+        public void getDosSaudaregisterAsync(int tnAngleselection, string tcCashsettlementfilter, string tcFosettlementfilter, System.DateTime tdTransactiondate, string tcExchBooktyp, string tcTrnsactionType, int tnFileType, int tncopies, string tcfilename, string OptionType, int tnZeroBrokerage, object userState) {
             if ((this.onBegingetDosSaudaregisterDelegate == null)) {
                 this.onBegingetDosSaudaregisterDelegate = new System.ServiceModel.ClientBase<MainReportService>.BeginOperationDelegate(this.OnBegingetDosSaudaregister);
             }
@@ -177,7 +179,9 @@ namespace FenraTo.MainReportProxy {
                         tcTrnsactionType,
                         tnFileType,
                         tncopies,
-                        tcfilename}, this.onEndgetDosSaudaregisterDelegate, this.ongetDosSaudaregisterCompletedDelegate, userState);
+                        tcfilename,
+                        OptionType,
+                        tnZeroBrokerage}, this.onEndgetDosSaudaregisterDelegate, this.ongetDosSaudaregisterCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getProfileSettingDetails() {
@@ -209,9 +213,9 @@ namespace FenraTo.MainReportProxy {
         }
         
         private void OngetProfileSettingDetailsCompleted(object state) {
-            if ((this.bar != null)) {
+            if ((this.getProfileSettingDetailsCompleted != null)) {
                 System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bar(this, new getProfileSettingDetailsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getProfileSettingDetailsCompleted(this, new getProfileSettingDetailsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -276,9 +280,9 @@ namespace FenraTo.MainReportProxy {
         }
         
         private void OnUpdateProfileSettingDetailsCompleted(object state) {
-            if ((this.bas != null)) {
+            if ((this.UpdateProfileSettingDetailsCompleted != null)) {
                 System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bas(this, new UpdateProfileSettingDetailsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.UpdateProfileSettingDetailsCompleted(this, new UpdateProfileSettingDetailsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -335,9 +339,9 @@ namespace FenraTo.MainReportProxy {
         }
         
         private void OngetDematRequestRegisterCompleted(object state) {
-            if ((this.bat != null)) {
+            if ((this.getDematRequestRegisterCompleted != null)) {
                 System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bat(this, new getDematRequestRegisterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getDematRequestRegisterCompleted(this, new getDematRequestRegisterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -392,9 +396,9 @@ namespace FenraTo.MainReportProxy {
         }
         
         private void OngetChatMessageDetailsCompleted(object state) {
-            if ((this.bau != null)) {
+            if ((this.getChatMessageDetailsCompleted != null)) {
                 System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bau(this, new getChatMessageDetailsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getChatMessageDetailsCompleted(this, new getChatMessageDetailsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -457,9 +461,9 @@ namespace FenraTo.MainReportProxy {
         }
         
         private void OngetClientBillListCompleted(object state) {
-            if ((this.bav != null)) {
+            if ((this.getClientBillListCompleted != null)) {
                 System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bav(this, new getClientBillListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getClientBillListCompleted(this, new getClientBillListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -565,9 +569,9 @@ namespace FenraTo.MainReportProxy {
         /// the list-then-zip order set in OnEndGetClientBill.
         /// </summary>
         private void OnGetClientBillCompleted(object state) {
-            if ((this.baw != null)) {
+            if ((this.GetClientBillCompleted != null)) {
                 System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs)(state));
-                this.baw(this, new FenraTo.MainReportProxy.GetClientBillCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetClientBillCompleted(this, new FenraTo.MainReportProxy.GetClientBillCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

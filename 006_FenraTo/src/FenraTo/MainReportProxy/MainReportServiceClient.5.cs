@@ -52,11 +52,11 @@ namespace FenraTo.MainReportProxy {
         /// All 33 arguments are sent as given. The list and criteria objects are serialized whole,
         /// so a large list increases the request size.
         /// </summary>
-        public Model.clsZipFile getClientBillDosPrint(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcBillFilter, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string ctxtFilename, int tnCopies, string gcCompanyName, string lcReportSelect, bool gcSetupDate, bool gcSetupTime, string lcReportNo, string lcReportType, System.Collections.Generic.List<Model.NotionalProfitLossDerEntity> _listGetClientBillDerEntity, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnEntireAccounts) {
+        public Model.clsZipFile getClientBillDosPrint(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcBillFilter, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string ctxtFilename, int tnCopies, string gcCompanyName, string lcReportSelect, bool gcSetupDate, bool gcSetupTime, string lcReportNo, string lcReportType, System.Collections.Generic.List<Model.NotionalProfitLossDerEntity> _listGetClientBillDerEntity, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnEntireAccounts, int tnClearbalance, System.DateTime tdTransactiondate) {
             // Synchronous call. It blocks the calling thread until the service replies, so calling
             // it on the UI thread freezes the window for the whole report build. Service faults
             // and channel errors are thrown to the caller.
-            return base.Channel.getClientBillDosPrint(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcBillFilter, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, ctxtFilename, tnCopies, gcCompanyName, lcReportSelect, gcSetupDate, gcSetupTime, lcReportNo, lcReportType, _listGetClientBillDerEntity, objClientBillFilterCriteria, tnEntireDates, tdStartDate, tdEndDate, tnEntireAccounts);
+            return base.Channel.getClientBillDosPrint(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcBillFilter, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, ctxtFilename, tnCopies, gcCompanyName, lcReportSelect, gcSetupDate, gcSetupTime, lcReportNo, lcReportType, _listGetClientBillDerEntity, objClientBillFilterCriteria, tnEntireDates, tdStartDate, tdEndDate, tnEntireAccounts, tnClearbalance, tdTransactiondate);
         }
         
         /// <summary>
@@ -64,8 +64,8 @@ namespace FenraTo.MainReportProxy {
         /// the caller must later pass the returned IAsyncResult to EndgetClientBillDosPrint.
         /// </summary>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BegingetClientBillDosPrint(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcBillFilter, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string ctxtFilename, int tnCopies, string gcCompanyName, string lcReportSelect, bool gcSetupDate, bool gcSetupTime, string lcReportNo, string lcReportType, System.Collections.Generic.List<Model.NotionalProfitLossDerEntity> _listGetClientBillDerEntity, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnEntireAccounts, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BegingetClientBillDosPrint(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcBillFilter, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, ctxtFilename, tnCopies, gcCompanyName, lcReportSelect, gcSetupDate, gcSetupTime, lcReportNo, lcReportType, _listGetClientBillDerEntity, objClientBillFilterCriteria, tnEntireDates, tdStartDate, tdEndDate, tnEntireAccounts, callback, asyncState);
+        public System.IAsyncResult BegingetClientBillDosPrint(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcBillFilter, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string ctxtFilename, int tnCopies, string gcCompanyName, string lcReportSelect, bool gcSetupDate, bool gcSetupTime, string lcReportNo, string lcReportType, System.Collections.Generic.List<Model.NotionalProfitLossDerEntity> _listGetClientBillDerEntity, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnEntireAccounts, int tnClearbalance, System.DateTime tdTransactiondate, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BegingetClientBillDosPrint(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcBillFilter, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, ctxtFilename, tnCopies, gcCompanyName, lcReportSelect, gcSetupDate, gcSetupTime, lcReportNo, lcReportType, _listGetClientBillDerEntity, objClientBillFilterCriteria, tnEntireDates, tdStartDate, tdEndDate, tnEntireAccounts, tnClearbalance, tdTransactiondate, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -82,6 +82,11 @@ namespace FenraTo.MainReportProxy {
         /// silently with the wrong values.
         /// </summary>
         private System.IAsyncResult OnBegingetClientBillDosPrint(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            // The list and the filter criteria are reference values taken straight from the
+            // caller's array. Changing them after the async call starts may affect what gets
+            // serialized.
+            // The callback and asyncState come from InvokeAsync, not from the user, and must be
+            // passed through so ClientBase can route the End call.
             int tnEntireexchange = ((int)(inValues[0]));
             string tcExchangecode = ((string)(inValues[1]));
             int tnEntirebooktype = ((int)(inValues[2]));
@@ -109,18 +114,15 @@ namespace FenraTo.MainReportProxy {
             bool gcSetupTime = ((bool)(inValues[24]));
             string lcReportNo = ((string)(inValues[25]));
             string lcReportType = ((string)(inValues[26]));
-            // The list and the filter criteria are reference values taken straight from the
-            // caller's array. Changing them after the async call starts may affect what gets
-            // serialized.
             System.Collections.Generic.List<Model.NotionalProfitLossDerEntity> _listGetClientBillDerEntity = ((System.Collections.Generic.List<Model.NotionalProfitLossDerEntity>)(inValues[27]));
             Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria = ((Model.NotionalPrfLossFilterCriteria)(inValues[28]));
             int tnEntireDates = ((int)(inValues[29]));
             System.DateTime tdStartDate = ((System.DateTime)(inValues[30]));
             System.DateTime tdEndDate = ((System.DateTime)(inValues[31]));
             int tnEntireAccounts = ((int)(inValues[32]));
-            // The callback and asyncState come from InvokeAsync, not from the user, and must be
-            // passed through so ClientBase can route the End call.
-            return this.BegingetClientBillDosPrint(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcBillFilter, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, ctxtFilename, tnCopies, gcCompanyName, lcReportSelect, gcSetupDate, gcSetupTime, lcReportNo, lcReportType, _listGetClientBillDerEntity, objClientBillFilterCriteria, tnEntireDates, tdStartDate, tdEndDate, tnEntireAccounts, callback, asyncState);
+            int tnClearbalance = ((int)(inValues[33]));
+            System.DateTime tdTransactiondate = ((System.DateTime)(inValues[34]));
+            return this.BegingetClientBillDosPrint(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcBillFilter, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, ctxtFilename, tnCopies, gcCompanyName, lcReportSelect, gcSetupDate, gcSetupTime, lcReportNo, lcReportType, _listGetClientBillDerEntity, objClientBillFilterCriteria, tnEntireDates, tdStartDate, tdEndDate, tnEntireAccounts, tnClearbalance, tdTransactiondate, callback, asyncState);
         }
         
         /// <summary>
@@ -137,28 +139,28 @@ namespace FenraTo.MainReportProxy {
         private void OngetClientBillDosPrintCompleted(object state) {
             // Completion is raised only when a handler is attached. With none, the result and any
             // error are dropped, though the call still ran on the service.
-            if ((this.bax != null)) {
+            if ((this.getClientBillDosPrintCompleted != null)) {
                 // ClientBase hands back its own completed-args object. Its Results array is the
                 // one built in OnEndgetClientBillDosPrint, and its Error holds any exception
                 // thrown by the End call.
                 System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<MainReportService>.InvokeAsyncCompletedEventArgs)(state));
                 // Error, Cancelled and UserState are forwarded unchanged, so a handler must check
                 // Error before reading the result.
-                this.bax(this, new getClientBillDosPrintCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getClientBillDosPrintCompleted(this, new getClientBillDosPrintCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void getClientBillDosPrintAsync(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcBillFilter, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string ctxtFilename, int tnCopies, string gcCompanyName, string lcReportSelect, bool gcSetupDate, bool gcSetupTime, string lcReportNo, string lcReportType, System.Collections.Generic.List<Model.NotionalProfitLossDerEntity> _listGetClientBillDerEntity, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnEntireAccounts) {
+        public void getClientBillDosPrintAsync(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcBillFilter, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string ctxtFilename, int tnCopies, string gcCompanyName, string lcReportSelect, bool gcSetupDate, bool gcSetupTime, string lcReportNo, string lcReportType, System.Collections.Generic.List<Model.NotionalProfitLossDerEntity> _listGetClientBillDerEntity, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnEntireAccounts, int tnClearbalance, System.DateTime tdTransactiondate) {
             // With this overload userState is null. Calls made this way cannot be told apart in
             // the completion handler, so use the userState overload when several may run at once.
-            this.getClientBillDosPrintAsync(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcBillFilter, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, ctxtFilename, tnCopies, gcCompanyName, lcReportSelect, gcSetupDate, gcSetupTime, lcReportNo, lcReportType, _listGetClientBillDerEntity, objClientBillFilterCriteria, tnEntireDates, tdStartDate, tdEndDate, tnEntireAccounts, null);
+            this.getClientBillDosPrintAsync(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcBillFilter, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, ctxtFilename, tnCopies, gcCompanyName, lcReportSelect, gcSetupDate, gcSetupTime, lcReportNo, lcReportType, _listGetClientBillDerEntity, objClientBillFilterCriteria, tnEntireDates, tdStartDate, tdEndDate, tnEntireAccounts, tnClearbalance, tdTransactiondate, null);
         }
         
         /// <summary>
         /// Event-based form. It returns at once, and the result arrives through the completion path
         /// with the userState given here.
         /// </summary>
-        public void getClientBillDosPrintAsync(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcBillFilter, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string ctxtFilename, int tnCopies, string gcCompanyName, string lcReportSelect, bool gcSetupDate, bool gcSetupTime, string lcReportNo, string lcReportType, System.Collections.Generic.List<Model.NotionalProfitLossDerEntity> _listGetClientBillDerEntity, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnEntireAccounts, object userState) {
+        public void getClientBillDosPrintAsync(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcBillFilter, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string ctxtFilename, int tnCopies, string gcCompanyName, string lcReportSelect, bool gcSetupDate, bool gcSetupTime, string lcReportNo, string lcReportType, System.Collections.Generic.List<Model.NotionalProfitLossDerEntity> _listGetClientBillDerEntity, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnEntireAccounts, int tnClearbalance, System.DateTime tdTransactiondate, object userState) {
             // The three delegates are created on first use and then reused for every later call,
             // so repeated calls do not allocate new delegates.
             if ((this.onBegingetClientBillDosPrintDelegate == null)) {
@@ -206,7 +208,9 @@ namespace FenraTo.MainReportProxy {
                         tnEntireDates,
                         tdStartDate,
                         tdEndDate,
-                        tnEntireAccounts}, this.onEndgetClientBillDosPrintDelegate, this.ongetClientBillDosPrintCompletedDelegate, userState);
+                        tnEntireAccounts,
+                        tnClearbalance,
+                        tdTransactiondate}, this.onEndgetClientBillDosPrintDelegate, this.ongetClientBillDosPrintCompletedDelegate, userState);
         }
     }
 }

@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using Model;
 using AppControls;
 using FenraTo.MainReportProxy;
-using DevExpress.Data.Utils.ServiceModel;
 using BriroRex;
 
 

@@ -199,7 +199,7 @@ namespace FenraTo.MainReports
             {
                 var cClientBillZoomValues = cClientBillZoom.Split('|');
                 int cBlankString = 0, cFundsPayin = 0, nAmount = Convert.ToInt32(cClientBillZoomValues[2]), nSelectedClientType = Convert.ToInt32(cClientBillZoomValues[2]), nSubBrokerNormal = 0, nSubBrokerSummary = Convert.ToInt32(cClientBillZoomValues[7]), nSubBrokerType = 0;
-                string cExchange = cClientBillZoomValues[0], cSegment = cClientBillZoomValues[9], cACode = cClientBillZoomValues[4];
+                string cExchange = cClientBillZoomValues[0], cSegment = cClientBillZoomValues[1], cACode = cClientBillZoomValues[4];
                 ShowTimer = true;
                 string cCRAcctCondition = "", cDRAcctCondition = "", cCRAcctSubCondition = "";
                 bool cSettledclients = false;

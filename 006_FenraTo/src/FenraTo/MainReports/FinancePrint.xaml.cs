@@ -1,8 +1,8 @@
 namespace FenraTo.MainReports
 {
+  using A;
   using AppControls;
   using DevExpress.Xpf.Editors;
-  using ExportData;
   using MainReportProxy;
   using Microsoft.Win32;
   using Model;
@@ -18,7 +18,6 @@ namespace FenraTo.MainReports
   using System.Windows;
   using System.Windows.Controls;
   using System.Windows.Input;
-  using BriroRex.Workspaces;
 
   /// <summary>
   /// To print financial statements of the selected accounts
@@ -322,7 +321,7 @@ namespace FenraTo.MainReports
         this.ShowTimer = true;
         // The completion handler removes itself when it runs, so it is attached again on every
         // search-type change.
-        this.mainReportProxy = JProxyD.getMainReportServiceClient();
+        this.mainReportProxy = ServiceFactory.CreateMainReportClient();
         this.mainReportProxy.getClientlisttableAsync(18, 0, string.Empty, CK.ZZ(19813), _sTransactions, string.Empty, CK.ZZ(29701));
         this.mainReportProxy.getClientlisttableCompleted += this._MainReportProxy_getClientlisttableCompleted;
       }
@@ -867,7 +866,7 @@ namespace FenraTo.MainReports
         this.ShowTimer = true;
         //To bind exchange details
         this.exchangeList = ListHelperS.copy<ExchangeMaster>(this.financeScreen.listExchange);
-        this.mainReportProxy = JProxyD.getMainReportServiceClient();
+        this.mainReportProxy = ServiceFactory.CreateMainReportClient();
         this.mainReportProxy.getSelectionDetailsForPrintAsync();
         this.mainReportProxy.getSelectionDetailsForPrintCompleted += this._MainReportProxy_getSelectionDetailsForPrintCompleted;
       }
@@ -1411,7 +1410,7 @@ namespace FenraTo.MainReports
         this.filterCriteria.ProductName = this.ProductCodeComboBoxEdit.Text;
       }
       //12.Call server function
-      this.mainReportProxy = JProxyD.getMainReportServiceClient();
+      this.mainReportProxy = ServiceFactory.CreateMainReportClient();
       // One output type goes to the report preview. All others go to the service that returns a
       // zipped file for SaveOutput.
       if (this.cboSendOutputTo.Text.ToUpperInvariant() != (CK.ZZ(66702)))
@@ -1514,7 +1513,7 @@ namespace FenraTo.MainReports
         this.financeScreen._objWindow.Hide();
         this.ShowTimer = true;
         this.financeScreen.ShowTimer = true;
-        this.reportDataProxy = JDataD.GetReportServiceClient();
+        this.reportDataProxy = ServiceFactory.CreateReportDataClient();
         this.reportDataProxy.GetFinancialReportNameAsync(this.filterCriteria, this.gridFilter);
         this.reportDataProxy.GetFinancialReportNameCompleted += this._ReportProxy_GetFinancialReportNameCompleted;
         this.ZoomScreenActions.EnableButton(ActionButtonType.Help, true);
@@ -1622,7 +1621,7 @@ namespace FenraTo.MainReports
       this.ShowTimer = false;
       List<ClientEntity> _CLIST = new List<ClientEntity>();
       if (DeCompressor.ErrorHandle(this, e.Error, "")
-          && DeCompressor.FZ<List<ClientEntity>>(e.Result, e.Error, out _CLIST))
+          && DeCompressor.Execute<List<ClientEntity>>(e.Result, e.Error, out _CLIST))
       {
         if (_CLIST.Count > 0)
         {
@@ -1657,10 +1656,10 @@ namespace FenraTo.MainReports
       this.productList = new List<ProductMaster>();
       this.companyList = new List<AllCompanies>();
       this.operationList = new List<ExchangeMaster>();
-      if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.FZ<List<ListContainer>>(e.Result, out containers, false))
+      if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute<List<ListContainer>>(e.Result, out containers, false))
       {
         // Product List
-        this.ProductCodeComboBoxEdit.ItemsSource = this.productList = DeCompressor.FZ<List<ProductMaster>>(containers[0].ListItem);
+        this.ProductCodeComboBoxEdit.ItemsSource = this.productList = DeCompressor.Execute<List<ProductMaster>>(containers[0].ListItem);
         if (this.productList.Count > 0)
         {
           this.filterCriteria.ProductCode = this.productList[0].NPRODUCTCODE;
@@ -1668,11 +1667,11 @@ namespace FenraTo.MainReports
         //2.Exchange List
         this.ExchangeComboBoxEdit.ItemsSource = this.exchangeList;
 
-        // The IKR text holds the finance screen's exchange codes joined by the separator, and
+        // The exchange combo's text holds the finance screen's exchange codes joined by the separator, and
         // empty text still yields one empty entry. When the count equals the exchange list size,
         // for example 4 codes and 4 exchanges, every item is selected. Only the counts are
         // compared.
-        string[] orderStatus = ((TextEdit)this.financeScreen.IKR).Text.Split(new string[] { CK.ZZ(3337) }, StringSplitOptions.None);
+        string[] orderStatus = ((TextEdit)this.financeScreen.cboExchange).Text.Split(new string[] { CK.ZZ(3337) }, StringSplitOptions.None);
         int selectedCount = orderStatus.Count();
         for (int i = 0; i <= orderStatus.Count() - 1; i++)
         {
@@ -1684,11 +1683,11 @@ namespace FenraTo.MainReports
         }
         else
         {
-          this.ExchangeComboBoxEdit.Text = ((TextEdit)this.financeScreen.IKR).Text;
+          this.ExchangeComboBoxEdit.Text = ((TextEdit)this.financeScreen.cboExchange).Text;
         }
 
         //3.Firm list
-        this.FirmNumberList.ItemsSource = this.companyList = DeCompressor.FZ<List<AllCompanies>>(containers[2].ListItem);
+        this.FirmNumberList.ItemsSource = this.companyList = DeCompressor.Execute<List<AllCompanies>>(containers[2].ListItem);
         if (this.companyList.Count > 0)
         {
           List<AllCompanies> _objCompanyList = (List<AllCompanies>)this.FirmNumberList.ItemsSource;
@@ -1746,7 +1745,7 @@ namespace FenraTo.MainReports
     /// </summary>
     /// <param name="sender">The source of the event.</param>
     /// <param name="e">The <see cref="GetFinancialReportNameCompletedEventArgs"/> instance containing the event data.</param>
-    private void _ReportProxy_GetFinancialReportNameCompleted(object sender, GetFinancialReportNameCompletedEventArgs e)
+    private void _ReportProxy_GetFinancialReportNameCompleted(object sender, ReportDataProxy.GetFinancialReportNameCompletedEventArgs e)
     {
       this.Close();
       this.financeScreen._objWindow.Hide();

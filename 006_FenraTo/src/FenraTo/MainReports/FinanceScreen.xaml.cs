@@ -8,7 +8,6 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.LookUp;
 using FenraTo.MainReportProxy;
 using FenraTo.ReportDataProxy;
-using LD.DataCompressor;
 using DevExpress.Xpf.Editors;
 
 namespace FenraTo.MainReports
@@ -747,7 +746,7 @@ namespace FenraTo.MainReports
                         strMsg = "Either Select Entire Branch or Select at Least 1 Branch.";
 
                 // Code for validate string.
-                if (this.objFilterCriteria.CriteriaEnum != Model.ClientCriteria.All)
+                if (this.objFilterCriteria.CriteriaEnum != Model.ClientCriteria.Empty)
                 {
                     if (string.IsNullOrEmpty(this.objFilterCriteria.StartCode) && string.IsNullOrEmpty(this.objFilterCriteria.EndCode))
                         strMsg += string.Format("{0}Select Start {1} Code & End {1} Code.", Environment.NewLine, this.objFilterCriteria.Criteria);
@@ -839,7 +838,7 @@ namespace FenraTo.MainReports
             string strCtrlName = string.Empty;
 
             // Prepare filter on angle criteria if angle selection other than "ALL".
-            if (this.objFilterCriteria.CriteriaEnum != Model.ClientCriteria.All)
+            if (this.objFilterCriteria.CriteriaEnum != Model.ClientCriteria.Empty)
             {
                 if (this.objFilterCriteria.CriteriaEnum == Model.ClientCriteria.Family)
                     strCtrlName = " and Ldfibs.Family ";
@@ -847,7 +846,7 @@ namespace FenraTo.MainReports
                     strCtrlName = " and Ldfibs.DEALERCODE ";
                 else if (this.objFilterCriteria.CriteriaEnum == Model.ClientCriteria.Introducer)
                     strCtrlName = " and Ldfibs.CINTRODUCERCODE ";
-                else if (this.objFilterCriteria.CriteriaEnum == Model.ClientCriteria.SubFamily)
+                else if (this.objFilterCriteria.CriteriaEnum == Model.ClientCriteria.SubGroup)
                     strCtrlName = " and Ldfibs.subfamily ";
 
                 if (!string.IsNullOrEmpty(this.objFilterCriteria.StartCode) && !string.IsNullOrEmpty(this.objFilterCriteria.EndCode))
@@ -1809,7 +1808,7 @@ namespace FenraTo.MainReports
             {
                 this.cboStartCode.ItemsSource = this.cboEndCode.ItemsSource = from p in this.listFamily orderby p.FIBSACCT select p;
             }
-            else if (this.objFilterCriteria.CriteriaEnum == Model.ClientCriteria.SubFamily)
+            else if (this.objFilterCriteria.CriteriaEnum == Model.ClientCriteria.SubGroup)
             {
                 this.cboStartCode.ItemsSource = this.cboEndCode.ItemsSource = from p in this.listSubFamily orderby p.FIBSACCT select p;
             }
@@ -2043,7 +2042,7 @@ namespace FenraTo.MainReports
             this._objWindow.ResizeMode = System.Windows.ResizeMode.NoResize;
             this._objWindow.SizeToContent = SizeToContent.WidthAndHeight;
             this._objWindow.Content = this.objFinPrint;
-            this._objWindow._CurrActionControl = this.objFinPrint.navCrud;
+            this._objWindow._CurrActionControl = this.objFinPrint.ZoomScreenActions;
             this._objWindow.Closed += new EventHandler(_objWindow_Closed);
             this._objWindow.ShowDialog();
         }

@@ -93,7 +93,7 @@ namespace FenraTo.MainReports
             }
             catch (Exception ex)
             {
-                FenraTo.EvnoNia.EvnoNia.WriteToErrorLog(ex.Message, ex.StackTrace, System.Reflection.MethodBase.GetCurrentMethod().Name);
+                FenraTo.LDErrorWriter.LDErrorWriter.WriteToErrorLog(ex.Message, ex.StackTrace, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 return;
             }
         }
@@ -179,21 +179,21 @@ namespace FenraTo.MainReports
             BillPrintOption usrPrint = new BillPrintOption();
             usrPrint.Loaded += (s, e) =>
             {
-                PrintComboSC printComboSC = usrPrint.Resources["PrintComboSC"] as PrintComboSC;
+                PrintComboSC printComboSC = usrPrint.Resources["ComboFill"] as PrintComboSC;
 
-                ComboBoxEdit combo = usrPrint.cmbOutput;
+                ComboBoxEdit combo = usrPrint.ccboOutput;
 
                 combo.ItemsSource = (from x in printComboSC.PrintOutputSC
                                      select x)
                                      .Where(x => x.CValueMember != PrintOutputSC.ExportToPDF.ToString()).ToList();
             };
 
-            (usrPrint.edtpartya as TextEdit).Text = "Financial Zoom";
-            (usrPrint.cmbOutput as ComboBoxEdit).SelectedIndex = 2;
-            (usrPrint.cmbOutput as ComboBoxEdit).IsReadOnly = true;
-            usrPrint.tblDesign.Visibility = Visibility.Collapsed;
-            usrPrint.tblSendMail.Visibility = Visibility.Collapsed;
-            usrPrint.tblExportPath.Visibility = Visibility.Collapsed;
+            (usrPrint.CaptionTxt as TextEdit).Text = "Financial Zoom";
+            (usrPrint.ccboOutput as ComboBoxEdit).SelectedIndex = 2;
+            (usrPrint.ccboOutput as ComboBoxEdit).IsReadOnly = true;
+            usrPrint.lgCompany.Visibility = Visibility.Collapsed;
+            usrPrint.lgClient.Visibility = Visibility.Collapsed;
+            usrPrint.lgSorting.Visibility = Visibility.Collapsed;
 
             usrPrint.OkClickEvent += usrBillPrintOption_OkClickEvent;
 
@@ -204,10 +204,10 @@ namespace FenraTo.MainReports
                 Title = "Print Options",
                 Content = usrPrint
             };
-            dxBillPrintWindow._CurrActionControl = usrPrint.cboStartDate;
+            dxBillPrintWindow._CurrActionControl = usrPrint.ctrlAction;
             Dispatcher.BeginInvoke(new Action(() =>
             {
-                bool blnFocus = usrPrint.cmbOutput.Focus();
+                bool blnFocus = usrPrint.ccboOutput.Focus();
             }));
 
             dxBillPrintWindow.Closed += new EventHandler(dxBillPrint_Closed);
@@ -402,7 +402,7 @@ namespace FenraTo.MainReports
                         StartDate = DateTime.Parse(CurrentCompany.FinStartdate),
                         EndDate = DateTime.Parse(CurrentCompany.FinEnddate)
                     };
-                    reportDataServiceClient = ProxyProvider.GetReportDataProxy();
+                    reportDataServiceClient = ServiceFactory.CreateReportDataClient();
                     reportDataServiceClient.ExportFinancialReportAsync(financeFilterCriteria, financialGridFilter);
                     reportDataServiceClient.ExportFinancialReportCompleted += new EventHandler<ExportFinancialReportCompletedEventArgs>(_ReportDataProxy_ExportFinancialReportCompleted);
                 }
@@ -421,7 +421,7 @@ namespace FenraTo.MainReports
             if (DeCompressor.ErrorHandle(e.Error, ""))
             {
                 string clientCode = edtpartycd.Text;
-                mainReportServiceClient = ProxyProvider.GetMainReportProxy();
+                mainReportServiceClient = ServiceFactory.CreateMainReportClient();
 
                 string strFieldToSort = string.Empty;
                 ShowTimer = true;
@@ -431,7 +431,7 @@ namespace FenraTo.MainReports
                 mainReportServiceClient.getClientlisttableCompleted += (_, _e) =>
                 {
                     ShowTimer = false;
-                    if (DeCompressor.ErrorHandle(_e.Error, "") && DeCompressor.Deserializer<List<Model.ClientEntity>>(_e.Result, out ClientCollection, false))
+                    if (DeCompressor.ErrorHandle(_e.Error, "") && DeCompressor.Execute<List<Model.ClientEntity>>(_e.Result, out ClientCollection, false))
                     {
                         var ClientResult = ClientCollection.Where(x => x.OOWNCODE.Equals(clientCode.Trim())).ToList();
                         Model.EmailParameter emailParameter = new EmailParameter();
@@ -452,7 +452,7 @@ namespace FenraTo.MainReports
                         MyDxWindow Window = dxEmailWindow;
                         SendEmailOptions usrEMailOptions = new SendEmailOptions(emailParameter, Window);
                         Window.Content = usrEMailOptions;
-                        Window._CurrActionControl = usrEMailOptions.txtToAddress;
+                        Window._CurrActionControl = usrEMailOptions.navCrud;
                         bool? blnCheck = Window.ShowDialog();
                     }
                     ClientCollection = null;
@@ -465,7 +465,7 @@ namespace FenraTo.MainReports
         #region method to call Finanacial zoom data
         public void FillGridDetails()
         {
-            mainReportServiceClient = ProxyProvider.GetMainReportProxy();
+            mainReportServiceClient = ServiceFactory.CreateMainReportClient();
 
             ShowTimer = true;
             
@@ -518,7 +518,7 @@ namespace FenraTo.MainReports
             string strDRCRSum = string.Empty;
 
             ShowTimer = false;
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Deserializer<List<modFinancialstatementzoom>>(e.Result, out FinancialOverAll,true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute<List<modFinancialstatementzoom>>(e.Result, out FinancialOverAll,true))
             {
                 if (FinancialOverAll != null)
                 {
@@ -678,7 +678,7 @@ namespace FenraTo.MainReports
                         strOptionName = "NBCODE";
                     }
                     clientBillZoom.ClientBillZoomDisplayParam = clientBillZoomDisplayParam;
-                    clientBillZoom.cClientBillZoom = strExchange +"!@!"+ strSegment+"!@!" + dblSettlment +"!@!"+ dtDate +"!@!"+ strClientCode+"!@!"+ strClientName+"!@!"+ cVoucher+ "!@!"+ nVoucherType +"!@!"+ _SegmentName;
+                    clientBillZoom.cClientBillZoom = strExchange +"|"+ strSegment+"|" + dblSettlment +"|"+ dtDate +"|"+ strClientCode+"|"+ strClientName+"|"+ cVoucher+ "|"+ nVoucherType +"|"+ _SegmentName;
                     clientBillZoom.GridColumnGenerator(strOptionName);
 
                     DevExpress.Xpf.Core.DXTabItem BillTab = AddTabItem(clientBillZoom,"Bill Zoom");

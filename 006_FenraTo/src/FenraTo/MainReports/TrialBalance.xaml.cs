@@ -434,16 +434,7 @@ namespace FenraTo.MainReports
                 // the column holding focus.
                 string lnColu = grConTrialBalance.CurrentColumn.FieldName;
 
-                // The ledger screen gets the current financial year and its start and end dates as
-                // its setup.
-                List<GetSetupParameters> objSetUp = new List<GetSetupParameters>();
-                objSetUp.Add(new GetSetupParameters()
-                {
-                    CFaYear = CurrentCompany.FinancialYear,
-                    DFinancialStartDate = Convert.ToDateTime(CurrentCompany.FinStartdate),
-                    DFinancialEndDate = Convert.ToDateTime(CurrentCompany.FinEnddate)
-                });
-                FinanceScreen finall = new FinanceScreen(true, objSetUp);
+                FinanceScreen finall = new FinanceScreen(true);
 
                 // For this report type the clicked column picks the ledger window. Each pair of
                 // columns maps to a one-day window on lcTodt, lcLastweek or lcYestdy from
@@ -507,19 +498,18 @@ namespace FenraTo.MainReports
                     SortingBy = A.CK.ZZ(19813)
                 };
 
-                finall.txtYear.Text = CurrentCompany.FinancialYear;
                 finall.objFilterOfGrid = objFilterOfGrid;
-                finall.txtFirmCode.Text = lcFirmCode;
-                finall.txtFromDate.Text = lnFrmDt.ToString(A.CK.ZZ(11361));
-                finall.dtFrmDateNNS.Visibility = System.Windows.Visibility.Collapsed;
-                finall.txtSegment.IsReadOnly = true;
-                finall.btnExchBSEGME.Visibility = System.Windows.Visibility.Collapsed;
-                finall.txtToDate.Text = lnToDt.ToString(A.CK.ZZ(11361));
-                finall.grdFilter.DataContext = objFilterOfGrid;
-                finall.txtSegment.Visibility = System.Windows.Visibility.Collapsed;
-                finall.txtAccTCode.Visibility = System.Windows.Visibility.Visible;
-                finall.txtAccTCode.Text = lcAcctCode;
-                finall.txtAccTCode.IsReadOnly = true;
+                finall.cboCompanies.Text = lcFirmCode;
+                finall.dtFrom.Text = lnFrmDt.ToString(A.CK.ZZ(11361));
+                finall.laySelectCri.Visibility = System.Windows.Visibility.Collapsed;
+                finall.txtAccCode.IsReadOnly = true;
+                finall.layoutItem10.Visibility = System.Windows.Visibility.Collapsed;
+                finall.dtTo.Text = lnToDt.ToString(A.CK.ZZ(11361));
+                finall.layAccDetails.DataContext = objFilterOfGrid;
+                finall.txtAccCode.Visibility = System.Windows.Visibility.Collapsed;
+                finall.ctxtAccCode.Visibility = System.Windows.Visibility.Visible;
+                finall.ctxtAccCode.Text = lcAcctCode;
+                finall.ctxtAccCode.IsReadOnly = true;
 
                 FinanceFilterCriteria Obj = finall.objFilterCriteria;
                 // EntireExchange follows the all-exchanges check box directly, not lblAllExch.
@@ -529,7 +519,7 @@ namespace FenraTo.MainReports
                 // FillGridData is called only after objFilterOfGrid and the text boxes hold this
                 // row's account, dates and firm.
                 finall.FillGridData();
-                finall._CurrActionControl = finall.acFinanceScreen;
+                finall._CurrActionControl = finall.navCrud;
                 DXTabItem item = AddTabItem(finall, A.CK.ZZ(19830));
             }
         }
@@ -729,7 +719,7 @@ namespace FenraTo.MainReports
             {
                 // Records an option-history entry without waiting for it; no completion handler is
                 // attached here.
-                FenraTo.AuthenticationProxy.AuthenticationServiceClient loclient = AuthenticationProxyClient.client_AppSrv();
+                FenraTo.AuthenticationProxy.AuthenticationServiceClient loclient = ServiceFactory.CreateAuthenticationClient();
                 loWebSer = loclient;
                 loWebSer.OptionHistoryAsync(A.CK.ZZ(11663), A.CK.ZZ(166237), 200);
                 lnFrmDt = A.CK.ZZ(166292) + CurrentCompany.FinancialYear + A.CK.ZZ(11398);
@@ -931,7 +921,7 @@ namespace FenraTo.MainReports
             // whatever the server returns.
             ChangeOption(lcReportType);
 
-            loWebSrv = MainReportServiceProxyClient.client_MRptForRptSrv();
+            loWebSrv = ServiceFactory.CreateMainReportClient();
             // The call is made before the handler is attached. The event-based proxy posts
             // completion to the UI thread, which stays busy here until this method returns, so the
             // handler is in place when the completion runs. The same holds for every request in
@@ -944,7 +934,7 @@ namespace FenraTo.MainReports
             {
                 List<ListContainer> consolidatedDataContainer = null;
 
-                if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Decompress<List<ListContainer>>(e.Result, e.Error, out consolidatedDataContainer))
+                if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute<List<ListContainer>>(e.Result, e.Error, out consolidatedDataContainer))
                 {
 
                     //for exchange refference
@@ -952,27 +942,27 @@ namespace FenraTo.MainReports
                     {
                         // The exchange reference type fills lcboExchange and lstExchange instead
                         // of cbcFExch. lstExchange is later handed to the ledger screen.
-                        lcboExchange.ItemsSource = DeCompressor.Decompress<List<ExchangeMaster>>(consolidatedDataContainer[0].ListItem);
-                        lstExchange = DeCompressor.Decompress<List<ExchangeMaster>>(consolidatedDataContainer[0].ListItem);
+                        lcboExchange.ItemsSource = DeCompressor.Execute<List<ExchangeMaster>>(consolidatedDataContainer[0].ListItem);
+                        lstExchange = DeCompressor.Execute<List<ExchangeMaster>>(consolidatedDataContainer[0].ListItem);
                         lcboExchange.Text = lstExchange.FirstOrDefault().CODE;
                     }
                     else
                     {
                         //Exchange
-                        cbcFExch.ItemsSource = DeCompressor.Decompress<List<ExchangeMaster>>(consolidatedDataContainer[0].ListItem);
+                        cbcFExch.ItemsSource = DeCompressor.Execute<List<ExchangeMaster>>(consolidatedDataContainer[0].ListItem);
                         cbcFExch.DisplayMember = A.CK.ZZ(12577);
                         cbcFExch.ValueMember = A.CK.ZZ(12577);
                         cbcFExch.SelectedIndex = 0;
                         cbcFExch.SelectAllItems();
                     }
                     //Branch
-                    leBranch.ItemsSource = DeCompressor.Decompress<List<GetBranchMaster>>(consolidatedDataContainer[1].ListItem);
-                    LstBranch = DeCompressor.Decompress<List<GetBranchMaster>>(consolidatedDataContainer[1].ListItem);
+                    leBranch.ItemsSource = DeCompressor.Execute<List<GetBranchMaster>>(consolidatedDataContainer[1].ListItem);
+                    LstBranch = DeCompressor.Execute<List<GetBranchMaster>>(consolidatedDataContainer[1].ListItem);
                     leBranch.Text = LstBranch.FirstOrDefault().BRANCHCODE;
                     leBranch.SelectAllItems();
 
                     //Product
-                    cbcLegPop.ItemsSource = DeCompressor.Decompress<List<ProductMaster>>(consolidatedDataContainer[2].ListItem);
+                    cbcLegPop.ItemsSource = DeCompressor.Execute<List<ProductMaster>>(consolidatedDataContainer[2].ListItem);
                     cbcLegPop.DisplayMember = A.CK.ZZ(66215);
                     cbcLegPop.ValueMember = A.CK.ZZ(66254);
 
@@ -980,13 +970,13 @@ namespace FenraTo.MainReports
                     cbcLegPop.SelectAllItems();
 
                     //Region
-                    leRegion.ItemsSource = DeCompressor.Decompress<List<GetRegionMaster>>(consolidatedDataContainer[3].ListItem);
-                    lstRegion = DeCompressor.Decompress<List<GetRegionMaster>>(consolidatedDataContainer[3].ListItem);
+                    leRegion.ItemsSource = DeCompressor.Execute<List<GetRegionMaster>>(consolidatedDataContainer[3].ListItem);
+                    lstRegion = DeCompressor.Execute<List<GetRegionMaster>>(consolidatedDataContainer[3].ListItem);
                     leRegion.Text = lstRegion.FirstOrDefault().CROCODE;
                     leRegion.SelectAllItems();
                     //Zone
-                    cbcZone.ItemsSource = DeCompressor.Decompress<List<GetZonalMaster>>(consolidatedDataContainer[4].ListItem);
-                    lstZone = DeCompressor.Decompress<List<GetZonalMaster>>(consolidatedDataContainer[4].ListItem);
+                    cbcZone.ItemsSource = DeCompressor.Execute<List<GetZonalMaster>>(consolidatedDataContainer[4].ListItem);
+                    lstZone = DeCompressor.Execute<List<GetZonalMaster>>(consolidatedDataContainer[4].ListItem);
                     // Attached only after lstRegion and LstBranch are filled above, so the zone
                     // cascade always has both lists.
                     cbcZone.SelectedIndexChanged += cbcZone_SelectedIndexChanged;
@@ -997,7 +987,7 @@ namespace FenraTo.MainReports
                     cbcZone.SelectAllItems();
 
                     //Firm type
-                    cbcFirmName.ItemsSource = DeCompressor.Decompress<List<FirmMasterEntity>>(consolidatedDataContainer[5].ListItem);
+                    cbcFirmName.ItemsSource = DeCompressor.Execute<List<FirmMasterEntity>>(consolidatedDataContainer[5].ListItem);
 
                     //set login user value
                     List<FirmMasterEntity> frmmmasers = (List<FirmMasterEntity>)cbcFirmName.ItemsSource;
@@ -1605,7 +1595,7 @@ namespace FenraTo.MainReports
             DosOptionEnable(true);
             base.ShowTimer = false;
             List<ListContainer> consolidatedDataContainer = null;
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Decompress<List<ListContainer>>(e.Result, e.Error, out consolidatedDataContainer))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute<List<ListContainer>>(e.Result, e.Error, out consolidatedDataContainer))
             {
                 grVwTrialBalanceView.RptStartDate = dtFrom.DateTime.ToString(A.CK.ZZ(11361));
                 grVwTrialBalanceView.RptEndDate = dtTo.DateTime.ToString(A.CK.ZZ(11361));
@@ -1626,8 +1616,8 @@ namespace FenraTo.MainReports
                             grConTrialBalance.Columns[lnCol].DisplayTemplate = (ControlTemplate)Resources[A.CK.ZZ(111742)];
                         }
                     }
-                    grConTrialBalance.ItemsSource = DeCompressor.Decompress<List<FinancialSummarySC>>(consolidatedDataContainer[0].ListItem);
-                    List<FinancialSummarySC> lstSummary = DeCompressor.Decompress<List<FinancialSummarySC>>(consolidatedDataContainer[0].ListItem);
+                    grConTrialBalance.ItemsSource = DeCompressor.Execute<List<FinancialSummarySC>>(consolidatedDataContainer[0].ListItem);
+                    List<FinancialSummarySC> lstSummary = DeCompressor.Execute<List<FinancialSummarySC>>(consolidatedDataContainer[0].ListItem);
                     // Show non-zero keeps rows with a positive credit or debit figure, so a row
                     // where both are zero or negative is dropped. CR 0 with DR -5 is dropped; CR 0
                     // with DR 5 stays.
@@ -1640,7 +1630,7 @@ namespace FenraTo.MainReports
                     }
                     else if (cbcAll.IsChecked == false)
                     {
-                        grConTrialBalance.ItemsSource = DeCompressor.Decompress<List<FinancialSummarySC>>(consolidatedDataContainer[0].ListItem);
+                        grConTrialBalance.ItemsSource = DeCompressor.Execute<List<FinancialSummarySC>>(consolidatedDataContainer[0].ListItem);
                     }
                     DevExpress.Xpf.Core.FrameworkElementExtensions.SetToolTip(grConTrialBalance, A.CK.ZZ(177863));
                     lgFilter.IsCollapsed = true;
@@ -1893,11 +1883,11 @@ namespace FenraTo.MainReports
             DosOptionEnable(true);
             base.ShowTimer = false;
             List<ListContainer> consolidatedDataContainer = null;
-            if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Decompress<List<ListContainer>>(e.Result, e.Error, out consolidatedDataContainer))
+            if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute<List<ListContainer>>(e.Result, e.Error, out consolidatedDataContainer))
             {
                 if (e.UserState.ToString() == A.CK.ZZ(20879))
                 {
-                    grConTrialBalance.ItemsSource = DeCompressor.Decompress<List<getMultiFirmTrialBalance>>(consolidatedDataContainer[0].ListItem);
+                    grConTrialBalance.ItemsSource = DeCompressor.Execute<List<getMultiFirmTrialBalance>>(consolidatedDataContainer[0].ListItem);
 
                 }
                 TextEnable();
@@ -2447,7 +2437,7 @@ namespace FenraTo.MainReports
                 DateTime lnToDt = DateTime.Parse(dtTo.DisplayText);
                 // A new client is made for each request, so each Completed handler below is
                 // attached once to a fresh client and handlers do not pile up across runs.
-                loWebSrv = MainReportServiceProxyClient.client_MRptForRptSrv();
+                loWebSrv = ServiceFactory.CreateMainReportClient();
 
                 if (this.lcReportType == A.CK.ZZ(165836))// for multi firm trial balance report
                 {
@@ -2470,7 +2460,7 @@ namespace FenraTo.MainReports
                     {
                         base.ShowTimer = true;
                         dxNetPrint.Hide();
-                        loRptSrv = ReportDataProxyClient.client_RptDataForRptSrv();
+                        loRptSrv = ServiceFactory.CreateReportDataClient();
                         loRptSrv.getMultiFirmTrialAsync(lnSessionId, lnFrmDt, lnToDt, lnAngle, lcDbfAlias, CurrentCompany.BackEnd, "", 0, lcMainDbf, lcSubDbf, lcProductFilter, lcFirmFilter, lnZone, lcZoneFilter, lnRegion, lcRegionFilter, lnBranch, lcBranchFilter, lcIndiHedng, cb_Y, UserState);
                         loRptSrv.getMultiFirmTrialCompleted += new System.EventHandler<FenraTo.ReportDataProxy.getMultiFirmTrialCompletedEventArgs>(loRptSrv_getMultiFirmTrialCompleted);
                     }
@@ -2494,7 +2484,7 @@ namespace FenraTo.MainReports
                     {
                         base.ShowTimer = true;
                         dxNetPrint.Hide();
-                        loRptSrv = ReportDataProxyClient.client_RptDataForRptSrv();
+                        loRptSrv = ServiceFactory.CreateReportDataClient();
                         loRptSrv.getFinancialsummaryAsync(lnFrmDt, lnToDt, lnIgnoreFirm, lnAngle, lnSessionId, CurrentCompany.BackEnd, lcDbfAlias, lcIudsstring, lcSubDbf, lnIncludeSubProtf, lnBSELIve, lcExchangeFilter, lnBranch, lcBranchFilter, lcFirmFilter, lnZone, lcZoneFilter, lnRegion, lcRegionFilter, string.Empty, lcIndiHedng, string.Empty, this.lcReportType, UserState);//getting summary
                         loRptSrv.getFinancialsummaryCompleted += new System.EventHandler<FenraTo.ReportDataProxy.getFinancialsummaryCompletedEventArgs>(loRptSrv_getFinancialsummaryCompleted);
                     }

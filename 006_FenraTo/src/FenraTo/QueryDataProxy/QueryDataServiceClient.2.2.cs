@@ -298,13 +298,13 @@ namespace FenraTo.QueryDataProxy {
         /// tnDatasessionid here, the reverse of getSettlementDetails, so callers must not copy
         /// argument lists between the two.
         /// </summary>
-        public Model.clsZipFile getShortageDelivery(int tnAngleselection, int tnDatasessionid, string tcBackEnd, string tcMainstring, string tcSubstring, int tnOnlymismatch, string tcShortagecriteria, string tcExchangecode, string tcBooktypecode, int tnStartsettlement, string tcNodelfilter, string tcPhysicalfilter, string tcDematfilter, string tcSettlementfilter, string tcProductfilter, System.DateTime tdMarketdate) {
-            return base.Channel.getShortageDelivery(tnAngleselection, tnDatasessionid, tcBackEnd, tcMainstring, tcSubstring, tnOnlymismatch, tcShortagecriteria, tcExchangecode, tcBooktypecode, tnStartsettlement, tcNodelfilter, tcPhysicalfilter, tcDematfilter, tcSettlementfilter, tcProductfilter, tdMarketdate);
+        public Model.clsZipFile getShortageDelivery(int tnAngleselection, int tnDatasessionid, string tcBackEnd, string tcMainstring, string tcSubstring, string tcExchangecode, string tcBooktypecode, int tnStartsettlement, string tcNodelfilter, string tcPhysicalfilter, string tcDematfilter, string tcSettlementfilter, string tcProductfilter, System.DateTime tdTransferdate, System.DateTime tdPayoutdate, int tnIncludemarginqty) {
+            return base.Channel.getShortageDelivery(tnAngleselection, tnDatasessionid, tcBackEnd, tcMainstring, tcSubstring, tcExchangecode, tcBooktypecode, tnStartsettlement, tcNodelfilter, tcPhysicalfilter, tcDematfilter, tcSettlementfilter, tcProductfilter, tdTransferdate, tdPayoutdate, tnIncludemarginqty);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BegingetShortageDelivery(int tnAngleselection, int tnDatasessionid, string tcBackEnd, string tcMainstring, string tcSubstring, int tnOnlymismatch, string tcShortagecriteria, string tcExchangecode, string tcBooktypecode, int tnStartsettlement, string tcNodelfilter, string tcPhysicalfilter, string tcDematfilter, string tcSettlementfilter, string tcProductfilter, System.DateTime tdMarketdate, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BegingetShortageDelivery(tnAngleselection, tnDatasessionid, tcBackEnd, tcMainstring, tcSubstring, tnOnlymismatch, tcShortagecriteria, tcExchangecode, tcBooktypecode, tnStartsettlement, tcNodelfilter, tcPhysicalfilter, tcDematfilter, tcSettlementfilter, tcProductfilter, tdMarketdate, callback, asyncState);
+        public System.IAsyncResult BegingetShortageDelivery(int tnAngleselection, int tnDatasessionid, string tcBackEnd, string tcMainstring, string tcSubstring, string tcExchangecode, string tcBooktypecode, int tnStartsettlement, string tcNodelfilter, string tcPhysicalfilter, string tcDematfilter, string tcSettlementfilter, string tcProductfilter, System.DateTime tdTransferdate, System.DateTime tdPayoutdate, int tnIncludemarginqty, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BegingetShortageDelivery(tnAngleselection, tnDatasessionid, tcBackEnd, tcMainstring, tcSubstring, tcExchangecode, tcBooktypecode, tnStartsettlement, tcNodelfilter, tcPhysicalfilter, tcDematfilter, tcSettlementfilter, tcProductfilter, tdTransferdate, tdPayoutdate, tnIncludemarginqty, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -324,18 +324,18 @@ namespace FenraTo.QueryDataProxy {
             string tcBackEnd = ((string)(inValues[2]));
             string tcMainstring = ((string)(inValues[3]));
             string tcSubstring = ((string)(inValues[4]));
-            int tnOnlymismatch = ((int)(inValues[5]));
-            string tcShortagecriteria = ((string)(inValues[6]));
-            string tcExchangecode = ((string)(inValues[7]));
-            string tcBooktypecode = ((string)(inValues[8]));
-            int tnStartsettlement = ((int)(inValues[9]));
-            string tcNodelfilter = ((string)(inValues[10]));
-            string tcPhysicalfilter = ((string)(inValues[11]));
-            string tcDematfilter = ((string)(inValues[12]));
-            string tcSettlementfilter = ((string)(inValues[13]));
-            string tcProductfilter = ((string)(inValues[14]));
-            System.DateTime tdMarketdate = ((System.DateTime)(inValues[15]));
-            return this.BegingetShortageDelivery(tnAngleselection, tnDatasessionid, tcBackEnd, tcMainstring, tcSubstring, tnOnlymismatch, tcShortagecriteria, tcExchangecode, tcBooktypecode, tnStartsettlement, tcNodelfilter, tcPhysicalfilter, tcDematfilter, tcSettlementfilter, tcProductfilter, tdMarketdate, callback, asyncState);
+            string tcExchangecode = ((string)(inValues[5]));
+            string tcBooktypecode = ((string)(inValues[6]));
+            int tnStartsettlement = ((int)(inValues[7]));
+            string tcNodelfilter = ((string)(inValues[8]));
+            string tcPhysicalfilter = ((string)(inValues[9]));
+            string tcDematfilter = ((string)(inValues[10]));
+            string tcSettlementfilter = ((string)(inValues[11]));
+            string tcProductfilter = ((string)(inValues[12]));
+            System.DateTime tdTransferdate = ((System.DateTime)(inValues[13]));
+            System.DateTime tdPayoutdate = ((System.DateTime)(inValues[14]));
+            int tnIncludemarginqty = ((int)(inValues[15]));
+            return this.BegingetShortageDelivery(tnAngleselection, tnDatasessionid, tcBackEnd, tcMainstring, tcSubstring, tcExchangecode, tcBooktypecode, tnStartsettlement, tcNodelfilter, tcPhysicalfilter, tcDematfilter, tcSettlementfilter, tcProductfilter, tdTransferdate, tdPayoutdate, tnIncludemarginqty, callback, asyncState);
         }
         
         private object[] OnEndgetShortageDelivery(System.IAsyncResult result) {
@@ -358,11 +358,11 @@ namespace FenraTo.QueryDataProxy {
         /// This convenience overload passes a null userState. Completed handlers then cannot tell
         /// overlapping shortage requests apart.
         /// </summary>
-        public void getShortageDeliveryAsync(int tnAngleselection, int tnDatasessionid, string tcBackEnd, string tcMainstring, string tcSubstring, int tnOnlymismatch, string tcShortagecriteria, string tcExchangecode, string tcBooktypecode, int tnStartsettlement, string tcNodelfilter, string tcPhysicalfilter, string tcDematfilter, string tcSettlementfilter, string tcProductfilter, System.DateTime tdMarketdate) {
-            this.getShortageDeliveryAsync(tnAngleselection, tnDatasessionid, tcBackEnd, tcMainstring, tcSubstring, tnOnlymismatch, tcShortagecriteria, tcExchangecode, tcBooktypecode, tnStartsettlement, tcNodelfilter, tcPhysicalfilter, tcDematfilter, tcSettlementfilter, tcProductfilter, tdMarketdate, null);
+        public void getShortageDeliveryAsync(int tnAngleselection, int tnDatasessionid, string tcBackEnd, string tcMainstring, string tcSubstring, string tcExchangecode, string tcBooktypecode, int tnStartsettlement, string tcNodelfilter, string tcPhysicalfilter, string tcDematfilter, string tcSettlementfilter, string tcProductfilter, System.DateTime tdTransferdate, System.DateTime tdPayoutdate, int tnIncludemarginqty) {
+            this.getShortageDeliveryAsync(tnAngleselection, tnDatasessionid, tcBackEnd, tcMainstring, tcSubstring, tcExchangecode, tcBooktypecode, tnStartsettlement, tcNodelfilter, tcPhysicalfilter, tcDematfilter, tcSettlementfilter, tcProductfilter, tdTransferdate, tdPayoutdate, tnIncludemarginqty, null);
         }
         
-        public void getShortageDeliveryAsync(int tnAngleselection, int tnDatasessionid, string tcBackEnd, string tcMainstring, string tcSubstring, int tnOnlymismatch, string tcShortagecriteria, string tcExchangecode, string tcBooktypecode, int tnStartsettlement, string tcNodelfilter, string tcPhysicalfilter, string tcDematfilter, string tcSettlementfilter, string tcProductfilter, System.DateTime tdMarketdate, object userState) {
+        public void getShortageDeliveryAsync(int tnAngleselection, int tnDatasessionid, string tcBackEnd, string tcMainstring, string tcSubstring, string tcExchangecode, string tcBooktypecode, int tnStartsettlement, string tcNodelfilter, string tcPhysicalfilter, string tcDematfilter, string tcSettlementfilter, string tcProductfilter, System.DateTime tdTransferdate, System.DateTime tdPayoutdate, int tnIncludemarginqty, object userState) {
             if ((this.onBegingetShortageDeliveryDelegate == null)) {
                 this.onBegingetShortageDeliveryDelegate = new System.ServiceModel.ClientBase<QueryDataService>.BeginOperationDelegate(this.OnBegingetShortageDelivery);
             }
@@ -380,8 +380,6 @@ namespace FenraTo.QueryDataProxy {
                         tcBackEnd,
                         tcMainstring,
                         tcSubstring,
-                        tnOnlymismatch,
-                        tcShortagecriteria,
                         tcExchangecode,
                         tcBooktypecode,
                         tnStartsettlement,
@@ -390,7 +388,9 @@ namespace FenraTo.QueryDataProxy {
                         tcDematfilter,
                         tcSettlementfilter,
                         tcProductfilter,
-                        tdMarketdate}, this.onEndgetShortageDeliveryDelegate, this.ongetShortageDeliveryCompletedDelegate, userState);
+                        tdTransferdate,
+                        tdPayoutdate,
+                        tnIncludemarginqty}, this.onEndgetShortageDeliveryDelegate, this.ongetShortageDeliveryCompletedDelegate, userState);
         }
         
         /// <summary>

@@ -113,13 +113,13 @@ namespace FenraTo.QueryDataProxy
         /// The result arrives as a clsZipFile from the service. Every argument is forwarded
         /// unchanged, with no client-side checks on the filters, the ids or the date.
         /// </summary>
-        public Model.clsZipFile BillSummary(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate) {
-            return base.Channel.BillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate);
+        public Model.clsZipFile BillSummary(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, int tnClearbalance, System.DateTime tdTransactiondate) {
+            return base.Channel.BillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, tnClearbalance, tdTransactiondate);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginBillSummary(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginBillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, callback, asyncState);
+        public System.IAsyncResult BeginBillSummary(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, int tnClearbalance, System.DateTime tdTransactiondate, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginBillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, tnClearbalance, tdTransactiondate, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -128,6 +128,10 @@ namespace FenraTo.QueryDataProxy
         }
         
         private System.IAsyncResult OnBeginBillSummary(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            // The order must match the array in BillSummaryAsync: tcBackend, tnDatasessionid,
+            // tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter,
+            // tdLedgerdate. The two int slots (1 and 3) and the filter strings (5 and 6) can be
+            // swapped without any cast failing.
             string tcBackend = ((string)(inValues[0]));
             int tnDatasessionid = ((int)(inValues[1]));
             string tcDbfalias = ((string)(inValues[2]));
@@ -136,11 +140,9 @@ namespace FenraTo.QueryDataProxy
             string tcBillsumfilter = ((string)(inValues[5]));
             string tcLedgersumfilter = ((string)(inValues[6]));
             System.DateTime tdLedgerdate = ((System.DateTime)(inValues[7]));
-            // The order must match the array in BillSummaryAsync: tcBackend, tnDatasessionid,
-            // tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter,
-            // tdLedgerdate. The two int slots (1 and 3) and the filter strings (5 and 6) can be
-            // swapped without any cast failing.
-            return this.BeginBillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, callback, asyncState);
+            int tnClearbalance = ((int)(inValues[8]));
+            System.DateTime tdTransactiondate = ((System.DateTime)(inValues[9]));
+            return this.BeginBillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, tnClearbalance, tdTransactiondate, callback, asyncState);
         }
         
         private object[] OnEndBillSummary(System.IAsyncResult result) {
@@ -162,11 +164,11 @@ namespace FenraTo.QueryDataProxy
             }
         }
         
-        public void BillSummaryAsync(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate) {
-            this.BillSummaryAsync(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, null);
+        public void BillSummaryAsync(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, int tnClearbalance, System.DateTime tdTransactiondate) {
+            this.BillSummaryAsync(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, tnClearbalance, tdTransactiondate, null);
         }
         
-        public void BillSummaryAsync(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, object userState) {
+        public void BillSummaryAsync(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, int tnClearbalance, System.DateTime tdTransactiondate, object userState) {
             if ((this.onBeginBillSummaryDelegate == null)) {
                 this.onBeginBillSummaryDelegate = new BeginOperationDelegate(this.OnBeginBillSummary);
             }
@@ -186,7 +188,9 @@ namespace FenraTo.QueryDataProxy
                         tnAngleselection,
                         tcBillsumfilter,
                         tcLedgersumfilter,
-                        tdLedgerdate}, this.onEndBillSummaryDelegate, this.onBillSummaryCompletedDelegate, userState);
+                        tdLedgerdate,
+                        tnClearbalance,
+                        tdTransactiondate}, this.onEndBillSummaryDelegate, this.onBillSummaryCompletedDelegate, userState);
         }
         
         /// <summary>

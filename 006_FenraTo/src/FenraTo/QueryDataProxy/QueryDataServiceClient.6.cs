@@ -1,6 +1,4 @@
 namespace FenraTo.QueryDataProxy {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class QueryDataServiceClient : System.ServiceModel.ClientBase<QueryDataService>, QueryDataService {
         
         private void OngetCashSegClientListCompleted(object state) {

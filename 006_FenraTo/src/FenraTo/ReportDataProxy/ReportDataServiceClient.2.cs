@@ -78,14 +78,14 @@ namespace FenraTo.ReportDataProxy {
         /// </summary>
         private void OnExportSpanMarginRptCompleted(object state)
         {
-            if ((this.bei != null))
+            if ((this.ExportSpanMarginRptCompleted != null))
             {
                 // The posted state is always the InvokeAsyncCompletedEventArgs built by ClientBase
                 // for this operation, so the direct cast holds.
                 System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
                 // Error and Cancelled are passed through as they are. A handler must check Error
                 // before reading the result, because the result accessor fails when Error is set.
-                this.bei(this, new ExportSpanMarginRptCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ExportSpanMarginRptCompleted(this, new ExportSpanMarginRptCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -183,12 +183,12 @@ namespace FenraTo.ReportDataProxy {
         /// </summary>
         private void OnRefreshBenChgParamCompleted(object state)
         {
-            if ((this.bej != null))
+            if ((this.RefreshBenChgParamCompleted != null))
             {
                 System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
                 // The event args receive the six-element Results array in the order set by
                 // OnEndRefreshBenChgParam.
-                this.bej(this, new RefreshBenChgParamCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.RefreshBenChgParamCompleted(this, new RefreshBenChgParamCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -267,10 +267,10 @@ namespace FenraTo.ReportDataProxy {
         /// </summary>
         private void OnBenChgCSVCompleted(object state)
         {
-            if ((this.bek != null))
+            if ((this.BenChgCSVCompleted != null))
             {
                 System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bek(this, new BenChgCSVCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.BenChgCSVCompleted(this, new BenChgCSVCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -360,10 +360,10 @@ namespace FenraTo.ReportDataProxy {
         /// </summary>
         private void OnGetBenificiaryClientPDFCompleted(object state)
         {
-            if ((this.bel != null))
+            if ((this.GetBenificiaryClientPDFCompleted != null))
             {
                 System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bel(this, new GetBenificiaryClientPDFCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetBenificiaryClientPDFCompleted(this, new GetBenificiaryClientPDFCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -474,10 +474,10 @@ namespace FenraTo.ReportDataProxy {
         /// </summary>
         private void OngetBrokerageCompleted(object state)
         {
-            if ((this.bem != null))
+            if ((this.getBrokerageCompleted != null))
             {
                 System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bem(this, new getBrokerageCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getBrokerageCompleted(this, new getBrokerageCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -597,10 +597,10 @@ namespace FenraTo.ReportDataProxy {
         /// </summary>
         private void OngetFinancialsummaryCompleted(object state)
         {
-            if ((this.ben != null))
+            if ((this.getFinancialsummaryCompleted != null))
             {
                 System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<FenraTo.ReportDataProxy.ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ben(this, new getFinancialsummaryCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getFinancialsummaryCompleted(this, new getFinancialsummaryCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -109,11 +109,11 @@ namespace FenraTo.ReportDataProxy {
         private void OngetMultiFirmTrialCompleted(object state) {
             // If no handler is attached to beo, the result and any error of the call are
             // discarded.
-            if ((this.beo != null)) {
+            if ((this.getMultiFirmTrialCompleted != null)) {
                 // The state is the args object built by ClientBase. It carries the object array
                 // from OnEndgetMultiFirmTrial as Results, plus the error and cancellation status.
                 System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.beo(this, new getMultiFirmTrialCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getMultiFirmTrialCompleted(this, new getMultiFirmTrialCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -237,9 +237,9 @@ namespace FenraTo.ReportDataProxy {
         private void OnGetTurnoverCompleted(object state) {
             // If no handler is attached to bep, the result and any error of the call are
             // discarded.
-            if ((this.bep != null)) {
+            if ((this.GetTurnoverCompleted != null)) {
                 System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bep(this, new GetTurnoverCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetTurnoverCompleted(this, new GetTurnoverCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -363,9 +363,9 @@ namespace FenraTo.ReportDataProxy {
         private void OnSpaninterestcalculationCompleted(object state) {
             // If no handler is attached to beq, the completion, including any error, is dropped
             // without notice.
-            if ((this.beq != null)) {
+            if ((this.SpaninterestcalculationCompleted != null)) {
                 System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.beq(this, new SpaninterestcalculationCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.SpaninterestcalculationCompleted(this, new SpaninterestcalculationCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -443,9 +443,9 @@ namespace FenraTo.ReportDataProxy {
         private void OnSpaninterestcalculationCSVCompleted(object state) {
             // If no handler is attached to ber, the result and any error of the call are
             // discarded.
-            if ((this.ber != null)) {
+            if ((this.SpaninterestcalculationCSVCompleted != null)) {
                 System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ber(this, new SpaninterestcalculationCSVCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.SpaninterestcalculationCSVCompleted(this, new SpaninterestcalculationCSVCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -532,9 +532,9 @@ namespace FenraTo.ReportDataProxy {
         private void OnGetSpaninterestcalculationPDFCompleted(object state) {
             // If no handler is attached to bes, the result and any error of the call are
             // discarded.
-            if ((this.bes != null)) {
+            if ((this.GetSpaninterestcalculationPDFCompleted != null)) {
                 System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bes(this, new GetSpaninterestcalculationPDFCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetSpaninterestcalculationPDFCompleted(this, new GetSpaninterestcalculationPDFCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

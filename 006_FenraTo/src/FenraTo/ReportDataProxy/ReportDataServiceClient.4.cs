@@ -95,12 +95,12 @@ namespace FenraTo.ReportDataProxy {
         private void OnMessageBoardReportCompleted(object state) {
             // If no handler is attached when the call finishes, the result and any error are
             // discarded without notice. Attach the handler before calling MessageBoardReportAsync.
-            if ((this.bet != null)) {
+            if ((this.MessageBoardReportCompleted != null)) {
                 // The state is always the InvokeAsyncCompletedEventArgs built by ClientBase for
                 // this operation. Results is null when Error is set or the call was cancelled, so
                 // handlers should check Error before reading the result.
                 System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bet(this, new MessageBoardReportCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.MessageBoardReportCompleted(this, new MessageBoardReportCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -132,17 +132,17 @@ namespace FenraTo.ReportDataProxy {
         }
 
         /// <remarks/>
-        public string getClientBillRpt(out string tcRecordCount, out System.Collections.Generic.List<Model.GetSebiRegJurisdiction> lstSebiRegNo, int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string BillFilterString, string SortingBy, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria) {
+        public string getClientBillRpt(out string tcRecordCount, out System.Collections.Generic.List<Model.GetSebiRegJurisdiction> lstSebiRegNo, int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string BillFilterString, string SortingBy, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnClearbalance, System.DateTime tdTransactiondate, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria) {
             // This blocks until the server returns. A fault or timeout surfaces here as an
             // exception, and the out values are then not usable.
-            return base.Channel.getClientBillRpt(out tcRecordCount, out lstSebiRegNo, tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, BillFilterString, SortingBy, tnEntireDates, tdStartDate, tdEndDate, objClientBillFilterCriteria);
+            return base.Channel.getClientBillRpt(out tcRecordCount, out lstSebiRegNo, tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, BillFilterString, SortingBy, tnEntireDates, tdStartDate, tdEndDate, tnClearbalance, tdTransactiondate, objClientBillFilterCriteria);
         }
         
         /// <remarks/>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BegingetClientBillRpt(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string BillFilterString, string SortingBy, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BegingetClientBillRpt(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string BillFilterString, string SortingBy, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnClearbalance, System.DateTime tdTransactiondate, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, System.AsyncCallback callback, object asyncState) {
             // Pair this with exactly one EndgetClientBillRpt call using the returned IAsyncResult.
-            return base.Channel.BegingetClientBillRpt(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, BillFilterString, SortingBy, tnEntireDates, tdStartDate, tdEndDate, objClientBillFilterCriteria, callback, asyncState);
+            return base.Channel.BegingetClientBillRpt(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, BillFilterString, SortingBy, tnEntireDates, tdStartDate, tdEndDate, tnClearbalance, tdTransactiondate, objClientBillFilterCriteria, callback, asyncState);
         }
         
         /// <remarks/>
@@ -159,6 +159,10 @@ namespace FenraTo.ReportDataProxy {
         /// would trade places with no error.
         /// </summary>
         private System.IAsyncResult OnBegingetClientBillRpt(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            // Unboxing needs the exact boxed type. If a non-bool value is put at index 13, this
+            // cast fails at call time rather than at compile time.
+            // The filter criteria object can be null here. It is passed through unchanged, and any
+            // null handling happens on the server.
             int tnEntireexchange = ((int)(inValues[0]));
             string tcExchangecode = ((string)(inValues[1]));
             int tnEntirebooktype = ((int)(inValues[2]));
@@ -172,8 +176,6 @@ namespace FenraTo.ReportDataProxy {
             string tcClientFilter = ((string)(inValues[10]));
             string tcStartclientname = ((string)(inValues[11]));
             string tcEndclientname = ((string)(inValues[12]));
-            // Unboxing needs the exact boxed type. If a non-bool value is put at index 13, this
-            // cast fails at call time rather than at compile time.
             bool tlStockexchange = ((bool)(inValues[13]));
             string tcDbillCashsettlementfilter = ((string)(inValues[14]));
             string tcDbillFosettlementfilter = ((string)(inValues[15]));
@@ -184,10 +186,10 @@ namespace FenraTo.ReportDataProxy {
             int tnEntireDates = ((int)(inValues[20]));
             System.DateTime tdStartDate = ((System.DateTime)(inValues[21]));
             System.DateTime tdEndDate = ((System.DateTime)(inValues[22]));
-            // The filter criteria object can be null here. It is passed through unchanged, and any
-            // null handling happens on the server.
-            Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria = ((Model.NotionalPrfLossFilterCriteria)(inValues[23]));
-            return this.BegingetClientBillRpt(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, BillFilterString, SortingBy, tnEntireDates, tdStartDate, tdEndDate, objClientBillFilterCriteria, callback, asyncState);
+            int tnClearbalance = ((int)(inValues[23]));
+            System.DateTime tdTransactiondate = ((System.DateTime)(inValues[24]));
+            Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria = ((Model.NotionalPrfLossFilterCriteria)(inValues[25]));
+            return this.BegingetClientBillRpt(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, BillFilterString, SortingBy, tnEntireDates, tdStartDate, tdEndDate, tnClearbalance, tdTransactiondate, objClientBillFilterCriteria, callback, asyncState);
         }
         
         /// <summary>
@@ -213,23 +215,23 @@ namespace FenraTo.ReportDataProxy {
         /// failed one, produces no visible effect.
         /// </summary>
         private void OngetClientBillRptCompleted(object state) {
-            if ((this.beu != null)) {
+            if ((this.getClientBillRptCompleted != null)) {
                 // e.Results is the array from OnEndgetClientBillRpt. If the call faulted, Error is
                 // set and the result properties of the args throw when read.
                 System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.beu(this, new getClientBillRptCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getClientBillRptCompleted(this, new getClientBillRptCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
         /// <remarks/>
-        public void getClientBillRptAsync(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string BillFilterString, string SortingBy, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria) {
+        public void getClientBillRptAsync(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string BillFilterString, string SortingBy, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnClearbalance, System.DateTime tdTransactiondate, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria) {
             // This overload passes a null userState, which is fine for a single outstanding
             // request but ambiguous when several overlap.
-            this.getClientBillRptAsync(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, BillFilterString, SortingBy, tnEntireDates, tdStartDate, tdEndDate, objClientBillFilterCriteria, null);
+            this.getClientBillRptAsync(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter, BillFilterString, SortingBy, tnEntireDates, tdStartDate, tdEndDate, tnClearbalance, tdTransactiondate, objClientBillFilterCriteria, null);
         }
         
         /// <remarks/>
-        public void getClientBillRptAsync(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string BillFilterString, string SortingBy, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, object userState) {
+        public void getClientBillRptAsync(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcClientcode, string tcClientFilter, string tcStartclientname, string tcEndclientname, bool tlStockexchange, string tcDbillCashsettlementfilter, string tcDbillFosettlementfilter, string tcCbillCashsettlementfilter, string tcCbillFosettlementfilter, string BillFilterString, string SortingBy, int tnEntireDates, System.DateTime tdStartDate, System.DateTime tdEndDate, int tnClearbalance, System.DateTime tdTransactiondate, Model.NotionalPrfLossFilterCriteria objClientBillFilterCriteria, object userState) {
             // The delegates are cached after the first call. All calls of this operation on one
             // client instance share them, and userState is what tells concurrent calls apart in
             // the completed handler.
@@ -268,6 +270,8 @@ namespace FenraTo.ReportDataProxy {
                         tnEntireDates,
                         tdStartDate,
                         tdEndDate,
+                        tnClearbalance,
+                        tdTransactiondate,
                         objClientBillFilterCriteria}, this.onEndgetClientBillRptDelegate, this.ongetClientBillRptCompletedDelegate, userState);
         }
 
@@ -318,9 +322,9 @@ namespace FenraTo.ReportDataProxy {
         /// outcome is dropped.
         /// </summary>
         private void OnExportClientBillRptCompleted(object state) {
-            if ((this.bev != null)) {
+            if ((this.ExportClientBillRptCompleted != null)) {
                 System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bev(this, new ExportClientBillRptCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ExportClientBillRptCompleted(this, new ExportClientBillRptCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -390,9 +394,9 @@ namespace FenraTo.ReportDataProxy {
         /// name is lost.
         /// </summary>
         private void OnGetShareIOReportNameCompleted(object state) {
-            if ((this.bew != null)) {
+            if ((this.GetShareIOReportNameCompleted != null)) {
                 System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bew(this, new GetShareIOReportNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetShareIOReportNameCompleted(this, new GetShareIOReportNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -460,9 +464,9 @@ namespace FenraTo.ReportDataProxy {
         /// name is lost.
         /// </summary>
         private void OnExportShareIOReportNameCompleted(object state) {
-            if ((this.bex != null)) {
+            if ((this.ExportShareIOReportNameCompleted != null)) {
                 System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ReportDataService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bex(this, new ExportShareIOReportNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ExportShareIOReportNameCompleted(this, new ExportShareIOReportNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 

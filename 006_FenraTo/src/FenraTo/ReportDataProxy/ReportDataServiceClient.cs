@@ -447,13 +447,13 @@ namespace FenraTo.ReportDataProxy {
         /// A blocking call. tnDatasessionid and tnIncludejv are both ints next to other ints, so a
         /// swap compiles unnoticed.
         /// </summary>
-        public Model.clsZipFile BillSummary(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate) {
-            return base.Channel.BillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate);
+        public Model.clsZipFile BillSummary(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, int tnClearbalance, System.DateTime tdTransactiondate) {
+            return base.Channel.BillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, tnClearbalance, tdTransactiondate);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginBillSummary(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginBillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, callback, asyncState);
+        public System.IAsyncResult BeginBillSummary(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, int tnClearbalance, System.DateTime tdTransactiondate, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginBillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, tnClearbalance, tdTransactiondate, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -474,7 +474,9 @@ namespace FenraTo.ReportDataProxy {
             string tcBillsumfilter = ((string)(inValues[5]));
             string tcLedgersumfilter = ((string)(inValues[6]));
             System.DateTime tdLedgerdate = ((System.DateTime)(inValues[7]));
-            return this.BeginBillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, callback, asyncState);
+            int tnClearbalance = ((int)(inValues[8]));
+            System.DateTime tdTransactiondate = ((System.DateTime)(inValues[9]));
+            return this.BeginBillSummary(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, tnClearbalance, tdTransactiondate, callback, asyncState);
         }
         
         /// <summary>
@@ -499,14 +501,14 @@ namespace FenraTo.ReportDataProxy {
         /// <summary>
         /// Null userState overload.
         /// </summary>
-        public void BillSummaryAsync(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate) {
-            this.BillSummaryAsync(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, null);
+        public void BillSummaryAsync(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, int tnClearbalance, System.DateTime tdTransactiondate) {
+            this.BillSummaryAsync(tcBackend, tnDatasessionid, tcDbfalias, tnIncludejv, tnAngleselection, tcBillsumfilter, tcLedgersumfilter, tdLedgerdate, tnClearbalance, tdTransactiondate, null);
         }
         
         /// <summary>
         /// Delegates are cached after the first call.
         /// </summary>
-        public void BillSummaryAsync(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, object userState) {
+        public void BillSummaryAsync(string tcBackend, int tnDatasessionid, string tcDbfalias, int tnIncludejv, int tnAngleselection, string tcBillsumfilter, string tcLedgersumfilter, System.DateTime tdLedgerdate, int tnClearbalance, System.DateTime tdTransactiondate, object userState) {
             if ((this.onBeginBillSummaryDelegate == null)) {
                 this.onBeginBillSummaryDelegate = new System.ServiceModel.ClientBase<ReportDataService>.BeginOperationDelegate(this.OnBeginBillSummary);
             }
@@ -525,7 +527,9 @@ namespace FenraTo.ReportDataProxy {
                         tnAngleselection,
                         tcBillsumfilter,
                         tcLedgersumfilter,
-                        tdLedgerdate}, this.onEndBillSummaryDelegate, this.onBillSummaryCompletedDelegate, userState);
+                        tdLedgerdate,
+                        tnClearbalance,
+                        tdTransactiondate}, this.onEndBillSummaryDelegate, this.onBillSummaryCompletedDelegate, userState);
         }
         
         /// <summary>

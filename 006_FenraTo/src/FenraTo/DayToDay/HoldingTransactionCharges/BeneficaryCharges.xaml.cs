@@ -134,13 +134,13 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                             }
                         }
                         cFileDir = string.Empty;
-                        if (ctrlBillPrint.txtClientCodes.Text != null && ctrlBillPrint.txtClientCodes.Text != string.Empty)
-                            cFileDir = ctrlBillPrint.txtClientCodes.Text + ",";
+                        if (ctrlBillPrint.cUdsSearchTxt.Text != null && ctrlBillPrint.cUdsSearchTxt.Text != string.Empty)
+                            cFileDir = ctrlBillPrint.cUdsSearchTxt.Text + ",";
                         // colValue was cleared at the top of this call, so only the codes ticked
                         // in this search are quoted and filtered. Codes chosen earlier come
                         // through the text-box prefix unchanged. Example: box "'A01'" plus a tick
                         // on B02 gives "'A01','B02'".
-                        ctrlBillPrint.txtClientCodes.Text = cFileDir + cRemovingDuplicate(colValue, cClientCodes);
+                        ctrlBillPrint.cUdsSearchTxt.Text = cFileDir + cRemovingDuplicate(colValue, cClientCodes);
                     }
                     else
                     {
@@ -152,46 +152,46 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                                 if (string.Compare(colFromCompare, cSelected.CCLIENTNAME) < 0)
                                 {
                                     MyMessageHelper.ShowMessage("Client selecetd is beyond the 'Alphabet From' selected", null);
-                                    ctrlBillPrint.txtAlphaAt.Text = string.Empty;
+                                    ctrlBillPrint.cctxtClientClFr.Text = string.Empty;
                                     colDisplayTxt = string.Empty;
                                 }
                                 else
                                 {
                                     cFileDir = string.Empty;
-                                    if (ctrlBillPrint.txtAlphaAt.Text != null && ctrlBillPrint.txtAlphaAt.Text != string.Empty)
-                                        cFileDir = ctrlBillPrint.txtAlphaAt.Text + ",";
-                                    ctrlBillPrint.txtAlphaAt.Text = cFileDir + cSelected.CCLIENTNAME;
+                                    if (ctrlBillPrint.cctxtClientClFr.Text != null && ctrlBillPrint.cctxtClientClFr.Text != string.Empty)
+                                        cFileDir = ctrlBillPrint.cctxtClientClFr.Text + ",";
+                                    ctrlBillPrint.cctxtClientClFr.Text = cFileDir + cSelected.CCLIENTNAME;
                                     colDisplayTxt = cSelected.CCLIENTNAME;
                                 }
                             }
                             else
                             {
                                 cFileDir = string.Empty;
-                                if (ctrlBillPrint.txtAlphaAt.Text != null && ctrlBillPrint.txtAlphaAt.Text != string.Empty)
-                                    cFileDir = ctrlBillPrint.txtAlphaAt.Text + ",";
-                                ctrlBillPrint.txtAlphaAt.Text = cFileDir + cSelected.CCLIENTNAME;
+                                if (ctrlBillPrint.cctxtClientClFr.Text != null && ctrlBillPrint.cctxtClientClFr.Text != string.Empty)
+                                    cFileDir = ctrlBillPrint.cctxtClientClFr.Text + ",";
+                                ctrlBillPrint.cctxtClientClFr.Text = cFileDir + cSelected.CCLIENTNAME;
                                 colDisplayTxt = cSelected.CCLIENTNAME;
                                 colValue = cSelected.CCLIENTCODE;
                             }
                         }
                         else if (whichGrid.Equals("entireclients2"))
                         {
-                            if (ctrlBillPrint.txtAlphaAt.Text.Trim() != string.Empty)
+                            if (ctrlBillPrint.cctxtClientClFr.Text.Trim() != string.Empty)
                             {
                                 // A name that sorts before the text in Alphabet From is rejected
                                 // and the To box is cleared. string.Compare here is
                                 // culture-sensitive.
-                                if (string.Compare(ctrlBillPrint.txtAlphaAt.Text, cSelected.CCLIENTNAME) > 0)
+                                if (string.Compare(ctrlBillPrint.cctxtClientClFr.Text, cSelected.CCLIENTNAME) > 0)
                                 {
                                     MyMessageHelper.ShowMessage("Client selecetd is beyond the 'Alphabet To' selected", null);
-                                    ctrlBillPrint.txtAlphaTo.Text = string.Empty;
+                                    ctrlBillPrint.cctxtClientClTo.Text = string.Empty;
                                 }
                                 else
                                 {
                                     cFileDir = string.Empty;
-                                    if (ctrlBillPrint.txtAlphaTo.Text != null && ctrlBillPrint.txtAlphaTo.Text != string.Empty)
-                                        cFileDir = ctrlBillPrint.txtAlphaTo.Text + ",";
-                                    ctrlBillPrint.txtAlphaTo.Text = cFileDir + cSelected.CCLIENTNAME;
+                                    if (ctrlBillPrint.cctxtClientClTo.Text != null && ctrlBillPrint.cctxtClientClTo.Text != string.Empty)
+                                        cFileDir = ctrlBillPrint.cctxtClientClTo.Text + ",";
+                                    ctrlBillPrint.cctxtClientClTo.Text = cFileDir + cSelected.CCLIENTNAME;
                                     colToCompare = cSelected.CCLIENTCODE;
                                 }
                             }
@@ -264,7 +264,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             string strExch = ((ExchangeMaster)(cboExch.SelectedItem)).CODE;
             if (cboSpecialJV.SelectedIndex == 0 & cboBkpType.IsEnabled)
             {
-                _DayToDayProxy = OpenProxyService.DayToDayServiceClient();
+                _DayToDayProxy = ServiceFactory.CreateDayToDayClient();
                 _DayToDayProxy.BookTypeCodeAsync(strExch, CurrentCompany.Firmnumber);
                 _DayToDayProxy.BookTypeCodeCompleted += new EventHandler<BookTypeCodeCompletedEventArgs>(_DayToDayProxy_BookTypeCodeCompleted);
             }
@@ -423,7 +423,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
 
         private void usrBillPrintOption_Loaded(object sender, RoutedEventArgs e)
         {
-            Dispatcher.BeginInvoke(new Action(() => ctrlBillPrint.cboOutput.Focus()));
+            Dispatcher.BeginInvoke(new Action(() => ctrlBillPrint.ccboOutput.Focus()));
         }
 
         private void dxBillPrint_Closed(object sender, EventArgs e)
@@ -465,16 +465,16 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             _DayToDayProxy.FillBeneficaryChargesCompleted -= new EventHandler<FillBeneficaryChargesCompletedEventArgs>(_DayToDayProxy_FillBeneficaryChargesCompleted);
             ShowTimer = false;
             List<ListContainer> lstContainer = new List<ListContainer>();
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Decompress<List<ListContainer>>(e.Result, out lstContainer, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute<List<ListContainer>>(e.Result, out lstContainer, true))
             {
                 if (lstContainer != null)
                 {
-                    leExchBookType.ItemsSource = DeCompressor.Decompress<List<ExchBookTypeEntity>>(lstContainer[0].ListItem);
+                    leExchBookType.ItemsSource = DeCompressor.Execute<List<ExchBookTypeEntity>>(lstContainer[0].ListItem);
                     // Index -1 leaves no narration selected, so the four narration lines stay
                     // empty until the user picks one.
-                    BindLookUp(cboNarration, DeCompressor.Decompress<List<modNarrationmaster>>(lstContainer[1].ListItem), "CODE", "CODE", -1);
-                    BindLookUp(cboSeries, DeCompressor.Decompress<List<modSeriesmaster>>(lstContainer[2].ListItem), "SERIESCODE", "SERIESCODE", 0);
-                    List<tblld> lstYesNo = DeCompressor.Decompress<List<tblld>>(lstContainer[3].ListItem);
+                    BindLookUp(cboNarration, DeCompressor.Execute<List<modNarrationmaster>>(lstContainer[1].ListItem), "CODE", "CODE", -1);
+                    BindLookUp(cboSeries, DeCompressor.Execute<List<modSeriesmaster>>(lstContainer[2].ListItem), "SERIESCODE", "SERIESCODE", 0);
+                    List<tblld> lstYesNo = DeCompressor.Execute<List<tblld>>(lstContainer[3].ListItem);
                     BindLookUp(cboFileGen, lstYesNo, "Str2", "Str1", 0);
                     BindLookUp(cboSpecialJV, lstYesNo, "Str2", "Str1", 1);
                     BindLookUp(cboExcludePOA, lstYesNo, "Str2", "Str1", 0);
@@ -486,16 +486,16 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                     {
                         BindLookUp(cbopScripOnce, lstYesNo, "Str2", "Str1", 0);
                         BindLookUp(cboBothSide, lstYesNo, "Str2", "Str1", 1);
-                        BindLookUp(leOffsetAccount, DeCompressor.Decompress<List<modClientlisttable>>(lstContainer[4].ListItem), "CCLIENTCODE", "CCLIENTCODE", 0);
-                        BindLookUp(cboValutaion, DeCompressor.Decompress<List<tblld>>(lstContainer[5].ListItem), "Str2", "Str1", 1);
+                        BindLookUp(leOffsetAccount, DeCompressor.Execute<List<modClientlisttable>>(lstContainer[4].ListItem), "CCLIENTCODE", "CCLIENTCODE", 0);
+                        BindLookUp(cboValutaion, DeCompressor.Execute<List<tblld>>(lstContainer[5].ListItem), "Str2", "Str1", 1);
                     }
                     else if (stsFormType == "settlementcharges")
                     {
-                        BindLookUp(leBrokSetoffAcc, DeCompressor.Decompress<List<modClientlisttable>>(lstContainer[4].ListItem), "CCLIENTCODE", "CCLIENTCODE", 0);
-                        BindLookUp(leOffsetAccount, DeCompressor.Decompress<List<modClientlisttable>>(lstContainer[5].ListItem), "CCLIENTCODE", "CCLIENTCODE", 0);
+                        BindLookUp(leBrokSetoffAcc, DeCompressor.Execute<List<modClientlisttable>>(lstContainer[4].ListItem), "CCLIENTCODE", "CCLIENTCODE", 0);
+                        BindLookUp(leOffsetAccount, DeCompressor.Execute<List<modClientlisttable>>(lstContainer[5].ListItem), "CCLIENTCODE", "CCLIENTCODE", 0);
                     }
-                    BindLookUp(cboExch, DeCompressor.Decompress<List<ExchangeMaster>>(lstContainer[6].ListItem), "CODE", "CODE", 0);
-                    SetDefaultCharges(DeCompressor.Decompress<List<BeneficarySettlementCharges>>(lstContainer[7].ListItem));
+                    BindLookUp(cboExch, DeCompressor.Execute<List<ExchangeMaster>>(lstContainer[6].ListItem), "CODE", "CODE", 0);
+                    SetDefaultCharges(DeCompressor.Execute<List<BeneficarySettlementCharges>>(lstContainer[7].ListItem));
                     if (stsFormType == "CORPORATEACT" || stsFormType == "DP_MIS")
                     {
                         preRequisite();
@@ -513,20 +513,20 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             ShowTimer = false;
             _DayToDayProxy.FillBranchBeneficaryChargesCompleted -= new EventHandler<FillBranchBeneficaryChargesCompletedEventArgs>(_DayToDayProxy_FillBranchBeneficaryChargesCompleted);
             List<ListContainer> lstContainer = new List<ListContainer>();
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Decompress<List<ListContainer>>(e.Result, out lstContainer, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute<List<ListContainer>>(e.Result, out lstContainer, true))
             {
                 if (lstContainer != null)
                 {
-                    leExchBookType.ItemsSource = DeCompressor.Decompress<List<ExchBookTypeEntity>>(lstContainer[0].ListItem);
-                    List<tblld> lstYesNo = DeCompressor.Decompress<List<tblld>>(lstContainer[1].ListItem);
+                    leExchBookType.ItemsSource = DeCompressor.Execute<List<ExchBookTypeEntity>>(lstContainer[0].ListItem);
+                    List<tblld> lstYesNo = DeCompressor.Execute<List<tblld>>(lstContainer[1].ListItem);
                     BindLookUp(cboFileGen, lstYesNo, "Str2", "Str1", 1);
                     BindLookUp(cbopScripOnce, lstYesNo, "Str2", "Str1", 0);
                     BindLookUp(cboBothSide, lstYesNo, "Str2", "Str1", 1);
                     BindLookUp(cboSpecialJV, lstYesNo, "Str2", "Str1", 1);
                     BindLookUp(cboExcludePOA, lstYesNo, "Str2", "Str1", 0);
                     BindLookUp(cboExcludeInActive, lstYesNo, "Str2", "Str1", 1);
-                    BindLookUp(cboValutaion, DeCompressor.Decompress<List<tblld>>(lstContainer[2].ListItem), "Str2", "Str1", 1);
-                    SetDefaultCharges(DeCompressor.Decompress<List<BeneficarySettlementCharges>>(lstContainer[3].ListItem));
+                    BindLookUp(cboValutaion, DeCompressor.Execute<List<tblld>>(lstContainer[2].ListItem), "Str2", "Str1", 1);
+                    SetDefaultCharges(DeCompressor.Execute<List<BeneficarySettlementCharges>>(lstContainer[3].ListItem));
                     preRequisite();
                 }
             }
@@ -537,7 +537,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             _DayToDayProxy.BookTypeCodeCompleted -= new EventHandler<BookTypeCodeCompletedEventArgs>(_DayToDayProxy_BookTypeCodeCompleted);
             ShowTimer = false;
             List<BookTypeDet> lstBookType = null;
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Decompress<List<BookTypeDet>>(e.Result, out lstBookType, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute<List<BookTypeDet>>(e.Result, out lstBookType, true))
             {
                 if (lstBookType != null)
                 {
@@ -554,7 +554,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             // Save and Delete are disabled first and re-enabled only when the result decodes into
             // a container. A failed refresh leaves only Refresh usable.
             EnableButtons(true, false, false);
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Decompress<List<ListContainer>>(e.Result, out lstContainer, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute<List<ListContainer>>(e.Result, out lstContainer, true))
             {
                 string strFileGen = ((tblld)cboFileGen.SelectedItem).Str1;
                 if (lstContainer != null)
@@ -650,7 +650,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                 // no records.
                 if (strOutcsvFileName != string.Empty)
                 {
-                    _ReportDataProxy = OpenProxyService.ReportDataServiceClient();
+                    _ReportDataProxy = ServiceFactory.CreateReportDataClient();
                     _ReportDataProxy.BenChgCSVAsync(strOutcsvFileName, stsFormType);
                     _ReportDataProxy.BenChgCSVCompleted += new EventHandler<BenChgCSVCompletedEventArgs>(_ReportDataProxy_BenChgCSVCompleted);
                 }
@@ -794,7 +794,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
         private void LoadDocumentViewer()
         {
             ShowTimer = true;
-            _DayToDayProxy = OpenProxyService.DayToDayServiceClient();
+            _DayToDayProxy = ServiceFactory.CreateDayToDayClient();
             if (AppResources.BriroRex)
             {
                 _DayToDayProxy.FillBranchBeneficaryChargesAsync();
@@ -1188,7 +1188,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                     // True False False Y". In settlement mode the last value is empty, so the
                     // string ends with a space.
                     string strFlags = Convert.ToString(AppResources.BriroRex) + " " + Convert.ToString(blnExcludePOA) + " " + Convert.ToString(blnAutoexecute) + " " + Convert.ToString(blnOnlyWithIntSet) + " " + strBothSideFlag;
-                    _ReportDataProxy = OpenProxyService.ReportDataServiceClient();
+                    _ReportDataProxy = ServiceFactory.CreateReportDataClient();
                     _ReportDataProxy.RefreshBenChgParamAsync(benParam, stsFormType, strFlags);
                     _ReportDataProxy.RefreshBenChgParamCompleted += new EventHandler<RefreshBenChgParamCompletedEventArgs>(_ReportDataProxy_RefreshBenChgParamCompleted);
                 }
@@ -1238,7 +1238,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             // choice is made.
             if (stsFormType == "CORPORATEACT")
             {
-                _AuthenticationProxy = OpenProxyService.AuthenticationServiceClient();
+                _AuthenticationProxy = ServiceFactory.CreateAuthenticationClient();
                 _AuthenticationProxy.OptionHistoryAsync("BENEFICIARY CHARGES", "EXPORT TO EXCEL", 1629);
             }
             // Branch mode exports the main grid directly without asking. With no data nothing
@@ -1292,13 +1292,12 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             {
                 ctrlBillPrint = new BillPrintOption();
                 ctrlBillPrint.Loaded += new RoutedEventHandler(usrBillPrintOption_Loaded);
-                ctrlBillPrint.txtcFileName.Text = "BeneficiaryCharges";
+                ctrlBillPrint.CaptionTxt.Text = "BeneficiaryCharges";
                 // The output is fixed to index 4 and made read-only, so OK always goes to the PDF
                 // path.
-                ctrlBillPrint.cboOutput.SelectedIndex = 4;
-                ctrlBillPrint.cboOutput.IsReadOnly = true;
-                ctrlBillPrint.lcPrinterOptions.Visibility = Visibility.Collapsed;
-                ctrlBillPrint.lcMailOptions.Visibility = Visibility.Collapsed;
+                ctrlBillPrint.ccboOutput.SelectedIndex = 4;
+                ctrlBillPrint.ccboOutput.IsReadOnly = true;
+                // BillPrintOption has no printer or mail option groups to hide.
                 ctrlBillPrint.OkClickEvent += new EventHandler(usrBillPrintOption_OkClickEvent);
                 ctrlBillPrint.UDSClickEvent += new EventHandler(usrBillPrintOption_UDSClickEvent);
                 dxBillPrint = new MyDxWindow
@@ -1314,7 +1313,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                 dxBillPrint._CurrActionControl = ctrlBillPrint.ctrlAction;
                 // Focus is deferred through the dispatcher because the control is not yet in a
                 // window. The Loaded handler repeats the same call once it is.
-                Dispatcher.BeginInvoke(new Action(() => ctrlBillPrint.cboOutput.Focus()));
+                Dispatcher.BeginInvoke(new Action(() => ctrlBillPrint.ccboOutput.Focus()));
                 dxBillPrint.Closed += new EventHandler(dxBillPrint_Closed);
                 // ShowDialog blocks until the window closes. dxBillPrint_Closed then clears the
                 // field.
@@ -1328,7 +1327,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             {
                 ShowTimer = true;
                 ClientCodes = new List<dpChargesOffSet>();
-                _ReportDataProxy = OpenProxyService.ReportDataServiceClient();
+                _ReportDataProxy = ServiceFactory.CreateReportDataClient();
                 _ReportDataProxy.GetBenificiaryClientPDFCompleted += new EventHandler<GetBenificiaryClientPDFCompletedEventArgs>(_ReportDataProxy_GetBenificiaryClientPDFCompleted);
                 // IsChecked of null or false gives 0, and true gives 1.
                 int nDemat = Convert.ToInt32(chkdemat.IsChecked);
@@ -1420,7 +1419,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
         /// </summary>
         private List<T> ReadLargeList<T>(ListContainer container)
         {
-            List<clsZipFile> lstZip = DeCompressor.Decompress<List<clsZipFile>>(container.ListItem);
+            List<clsZipFile> lstZip = DeCompressor.Execute<List<clsZipFile>>(container.ListItem);
             return DeCompressor.DeSerializeLarge<T>(lstZip, true);
         }
 

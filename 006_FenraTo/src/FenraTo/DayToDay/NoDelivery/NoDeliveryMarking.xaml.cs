@@ -10,13 +10,14 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using AppControls;
 using Model;
+using MaskType = DevExpress.Xpf.Editors.MaskType;
 
 namespace FenraTo.DayToDay.NoDelivery
 {
     /// <summary>
     /// NoDelivery Marking
     /// </summary>
-    public partial class NoDeliveryMarking : BaseControl
+    public partial class NoDeliveryMarking : BaseControl, IBaseControl
     {
 
         #region General Variable Declaration
@@ -536,7 +537,7 @@ namespace FenraTo.DayToDay.NoDelivery
 
         #region ***BaseControl Abstract Methods***
         //GetTitle
-        public override string GetTitle()
+        public string GetTitle()
         {
             string title = string.Empty;
 
@@ -554,13 +555,13 @@ namespace FenraTo.DayToDay.NoDelivery
         }
 
         //DefaultFocusableControl
-        public override Control DefaultFocusableControl
+        public Control DefaultFocusableControl
         {
             get { return dtTransDt; }
         }
 
         //Dispose
-        public override void Dispose()
+        public void Dispose()
         {
 
             // Fields are nulled in Dispose so that the control releases its strings, proxies and
@@ -622,24 +623,24 @@ namespace FenraTo.DayToDay.NoDelivery
 
         }
 
-        public override AppControls.MyBackStage GetBackStageControl()
+        public AppControls.MyBackStage GetBackStageControl()
         {
             return null;
         }
 
         //GetCRUDControl
-        public override Operations GetCRUDControl()
+        public Operations GetCRUDControl()
         {
             return null;
         }
 
         //IntializeCRUD
-        public override void IntializeCRUD()
+        public void IntializeCRUD()
         {
 
         }
 
-        public override object GetExcelParameters()
+        public object GetExcelParameters()
         {
             return null;
         }

@@ -14,8 +14,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using BriroRex.Helper;
-using FenraTo.DayToDay.UserManagement;
 using DevExpress.Xpf.Printing;
 using System.Windows.Controls.Primitives;
 using System.ServiceModel;
@@ -354,7 +352,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 }
             }
             gridPSearch.GridControl.ShowLoadingPanel = true;
-            _Proxy = A.JJ.WZ();
+            _Proxy = ServiceFactory.CreateDayToDayClient();
             _Proxy.GetBankDetailsAsync(cSearchString);
 
             // The handler is attached after the call starts. This works because the event-based
@@ -374,11 +372,11 @@ namespace FenraTo.DayToDay.ProfileChange
             gridPSearch.Columns.Clear();
             IntializeSearchBoxes();
             List<ListContainer> lcContainer = new List<ListContainer>();
-            if (DeCompressor.ErrorHandle(this, e.Error) && DeCompressor.Deserialize(e.Result, e.Error, out lcContainer))
+            if (DeCompressor.ErrorHandle(this, e.Error) && DeCompressor.Execute(e.Result, e.Error, out lcContainer))
             {
                 if (lcContainer != null && lcContainer.Count > 0)
                 {
-                    lcBankDetails = DeCompressor.Deserialize<List<Model.BankDetails>>(lcContainer[0].ListItem);
+                    lcBankDetails = DeCompressor.Execute<List<Model.BankDetails>>(lcContainer[0].ListItem);
                     // An empty result clears the pop-up grid and asks the user to confirm.
                     if (lcBankDetails == null ||lcBankDetails.Count == 0)
                     {
@@ -513,7 +511,7 @@ namespace FenraTo.DayToDay.ProfileChange
 
         public void getBankVerification(string cBankcode, string cAccountnumber)
         {
-            _Proxy = A.JJ.WZ();
+            _Proxy = ServiceFactory.CreateDayToDayClient();
             _Proxy.GetBankcodeVerificationAsync(cBankcode, cAccountnumber);
 
             // The handler is attached after the call starts. The completion is posted to the UI
@@ -532,9 +530,9 @@ namespace FenraTo.DayToDay.ProfileChange
             }
 
 
-            if (DeCompressor.Deserialize(e.Result, e.Error, out lcContainer))
+            if (DeCompressor.Execute(e.Result, e.Error, out lcContainer))
             {
-                string BankVerification = DeCompressor.Deserialize<string>(lcContainer[0].ListItem);
+                string BankVerification = DeCompressor.Execute<string>(lcContainer[0].ListItem);
                 // A non-empty reply is the failure text. An empty or whitespace reply means the
                 // bank code and account number were accepted.
                 if (!string.IsNullOrWhiteSpace(BankVerification))
@@ -721,7 +719,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 {
                     if (!ShowTimer)
                         ShowTimer = true;
-                    _Proxy = A.JJ.WZ();
+                    _Proxy = ServiceFactory.CreateDayToDayClient();
                     // The beneficiary check runs once per non-empty DP ID change. ShowTimer stays
                     // on until the reply arrives.
                     _Proxy.DPBenCheckAsync(rowModel.DPCode, editValue, cCRUDStatus, mProfileSlno);
@@ -876,7 +874,7 @@ namespace FenraTo.DayToDay.ProfileChange
 
         private void SetBankDPProxy()
         {
-            _Proxy = A.JJ.WZ();
+            _Proxy = ServiceFactory.CreateDayToDayClient();
             _Proxy.BankMastAsync();
             _Proxy.BankMastCompleted += new EventHandler<BankMastCompletedEventArgs>(_Proxy_BankMastCompleted);
         }
@@ -1188,7 +1186,7 @@ namespace FenraTo.DayToDay.ProfileChange
             _Proxy.BankMastCompleted -= new EventHandler<BankMastCompletedEventArgs>(_Proxy_BankMastCompleted);
             ShowTimer = false;
             List<ListContainer> lcContainer = new List<ListContainer>();
-            if (DeCompressor.Deserialize(e.Result, e.Error, out lcContainer))
+            if (DeCompressor.Execute(e.Result, e.Error, out lcContainer))
             {
                 if (lcContainer != null && lcContainer.Count > 0)
                 {
@@ -1196,13 +1194,13 @@ namespace FenraTo.DayToDay.ProfileChange
                     // combo source, equity products, currency products, then DP account types. The
                     // service must keep this order. Reordering or dropping an entry shifts every
                     // list after it.
-                    _lcmodBankMast = DeCompressor.Deserialize<List<modBankMast>>(lcContainer[0].ListItem);
-                    _lcmodAccType = DeCompressor.Deserialize<List<modAcctType>>(lcContainer[1].ListItem);
-                    _lcmodDpDetails = DeCompressor.Deserialize<List<modDpDetails>>(lcContainer[2].ListItem);
-                    ComboBoxDataSource = DeCompressor.Deserialize<Model.ComboBoxSource>(lcContainer[3].ListItem);
-                    _lcmodEquCommProdMast = DeCompressor.Deserialize<List<modProdMast>>(lcContainer[4].ListItem);
-                    _lcmodCurrProdMast = DeCompressor.Deserialize<List<modProdMast>>(lcContainer[5].ListItem);
-                    _lcmodDpAccType = DeCompressor.Deserialize<List<modAcctType>>(lcContainer[6].ListItem);
+                    _lcmodBankMast = DeCompressor.Execute<List<modBankMast>>(lcContainer[0].ListItem);
+                    _lcmodAccType = DeCompressor.Execute<List<modAcctType>>(lcContainer[1].ListItem);
+                    _lcmodDpDetails = DeCompressor.Execute<List<modDpDetails>>(lcContainer[2].ListItem);
+                    ComboBoxDataSource = DeCompressor.Execute<Model.ComboBoxSource>(lcContainer[3].ListItem);
+                    _lcmodEquCommProdMast = DeCompressor.Execute<List<modProdMast>>(lcContainer[4].ListItem);
+                    _lcmodCurrProdMast = DeCompressor.Execute<List<modProdMast>>(lcContainer[5].ListItem);
+                    _lcmodDpAccType = DeCompressor.Execute<List<modAcctType>>(lcContainer[6].ListItem);
                 }
 
                 if (_lcmodDpDetails != null && _lcmodDpDetails.Count > 0)

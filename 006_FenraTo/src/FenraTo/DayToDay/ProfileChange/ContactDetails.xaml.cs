@@ -1154,7 +1154,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     {
                         ShowTimer = true;
                         _Proxy = ServiceFactory.CreateDayToDayClient();
-                        _Proxy.RelationSelfActiveCheckAsync(DataContextSource.MobileNumber, Convert.ToInt32(tcCommonclientNumber), "Mobile", "Mobile");
+                        _Proxy.RelationSelfActiveCheckAsync(DataContextSource.MobileNumber, Convert.ToInt32(tcCommonclientNumber), "Mobile", DataContextSource.MobileRelation);
                         _Proxy.RelationSelfActiveCheckCompleted += new EventHandler<RelationSelfActiveCheckCompletedEventArgs>(_Proxy_RelationSelfActiveCheckCompleted);
                     }
                 }
@@ -1178,7 +1178,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 {
                     ShowTimer = true;
                     _Proxy = ServiceFactory.CreateDayToDayClient();
-                    _Proxy.RelationSelfActiveCheckAsync(DataContextSource.Email, Convert.ToInt32(tcCommonclientNumber), "Email", "Email");
+                    _Proxy.RelationSelfActiveCheckAsync(DataContextSource.Email, Convert.ToInt32(tcCommonclientNumber), "Email", DataContextSource.EmailRelation);
                     _Proxy.RelationSelfActiveCheckCompleted += new EventHandler<RelationSelfActiveCheckCompletedEventArgs>(_Proxy_RelationSelfActiveCheckCompleted);
                 }
             }

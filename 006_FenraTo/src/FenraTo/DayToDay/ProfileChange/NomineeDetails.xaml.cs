@@ -2,7 +2,6 @@ using AppControls;
 using DevExpress.Xpf.Editors;
 using FenraTo.AuthenticationProxy;
 using FenraTo.DayToDayProxy;
-using BriroRex.Helper;
 using Microsoft.VisualBasic;
 using Model;
 using System;
@@ -1394,13 +1393,13 @@ namespace FenraTo.DayToDay.ProfileChange
             // The lists are replaced only when Decompress succeeds and returns entries. Countries
             // are read from entry 0 and states from entry 1, so the reply needs at least two
             // entries. Otherwise both lists stay empty.
-            if (DeCompressor.Decompress(e.Result, e.Error, out listStyle))
+            if (DeCompressor.Execute(e.Result, e.Error, out listStyle))
             {
 
                 if (listStyle != null && listStyle.Count > 0)
                 {
-                    NomineeCountry = DeCompressor.Decompress<List<modCountry>>(listStyle[0].ListItem);
-                    NomineeState = DeCompressor.Decompress<List<modState>>(listStyle[1].ListItem);
+                    NomineeCountry = DeCompressor.Execute<List<modCountry>>(listStyle[0].ListItem);
+                    NomineeState = DeCompressor.Execute<List<modState>>(listStyle[1].ListItem);
                 }
             }
         }

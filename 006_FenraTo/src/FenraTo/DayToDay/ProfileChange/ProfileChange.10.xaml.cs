@@ -29,7 +29,10 @@ namespace FenraTo.DayToDay.ProfileChange
         string CurrCRUDState = "View";
         private Uploader objUploader = null;
         private int AcctCode = 0;
+        // Repeats lcCommonclientNumber of ProfileChange.5.2.xaml.cs, which is built (PIECES.md).
+#if PROFILECHANGE_REPEATS
         int lcCommonclientNumber;
+#endif
         string lcClientCode = String.Empty;
         string LostFocClient = String.Empty;
         string AccountName = string.Empty;
@@ -399,11 +402,11 @@ namespace FenraTo.DayToDay.ProfileChange
                 {
                     List<ComboFormNoDlts> result = new List<ComboFormNoDlts>();
                     // The typed number is upper-cased but not trimmed before the exact match.
-                    // CFORMNO values in lstFormNoDtls therefore only match if they are stored in
+                    // cFormnumber values in lstFormNoDtls therefore only match if they are stored in
                     // upper case. "ab12" matches "AB12", but " AB12" matches nothing.
                     var lcFormNo = txtFormNo.Text.ToString().ToUpper();
                     result = lstFormNoDtls.Where
-                          (bnk => bnk.CFORMNO == lcFormNo).ToList();
+                          (bnk => bnk.cFormnumber == lcFormNo).ToList();
 
                     if (result.Count > 0)
                     {

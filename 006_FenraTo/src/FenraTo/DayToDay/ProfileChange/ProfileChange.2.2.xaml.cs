@@ -270,7 +270,7 @@ namespace FenraTo.DayToDay.ProfileChange
             _Proxy = ServiceFactory.CreateDayToDayClient();
             // In Add mode, the status lookup is keyed by CommonClientNo. In View mode (see the
             // pager handler), the TransNumber is passed in this position instead.
-            _Proxy.getClientAddStatusAsync(_modCCMClientlist.CommonClientNo, _modCCMClientlist.FirmNumber, this.CurrCRUDState, _modCCMClientlist.CPANNUMBER);
+            _Proxy.getClientAddStatusAsync(_modCCMClientlist.CommonClientNo, _modCCMClientlist.FirmNumber, this.CurrCRUDState, _modCCMClientlist.CPANNUMBER, AcctCode);
             _Proxy.getClientAddStatusCompleted += (_Proxy_getClientAddStatusCompleted);
         }
 
@@ -306,7 +306,7 @@ namespace FenraTo.DayToDay.ProfileChange
                         _Proxy = ServiceFactory.CreateDayToDayClient();
                         // View mode passes the TransNumber here, whereas Add mode passes the
                         // common client number.
-                        _Proxy.getClientAddStatusAsync(_modCCMClientlist.TransNumber, _modCCMClientlist.FirmNumber, this.CurrCRUDState, _modCCMClientlist.CPANNUMBER);
+                        _Proxy.getClientAddStatusAsync(_modCCMClientlist.TransNumber, _modCCMClientlist.FirmNumber, this.CurrCRUDState, _modCCMClientlist.CPANNUMBER, AcctCode);
                         _Proxy.getClientAddStatusCompleted += (_Proxy_getClientAddStatusCompleted);
 
                         if ((_modCCMClientlist.StatusFlag.Equals("S") || _modCCMClientlist.StatusFlag.Equals("E")) && _modCCMClientlist.TransNumber != 0)

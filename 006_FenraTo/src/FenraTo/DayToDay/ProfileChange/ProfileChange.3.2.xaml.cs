@@ -15,11 +15,7 @@ using AppControls;
 using BriroRex;
 using DevExpress.Xpf.Grid;
 using System.Data.SqlClient;
-using FenraTo.DayToDay.ISIN_Master;
-using FenraTo.MastersDownload.Settlements;
-using FenraTo.DayToDay.PriceDiscovery;
 using System.Linq.Expressions;
-using FenraTo.MastersDownload.BseSchemes;
 
 #endregion
 

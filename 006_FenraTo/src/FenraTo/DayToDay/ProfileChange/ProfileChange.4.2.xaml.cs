@@ -7,11 +7,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using DevExpress.Xpf.Grid;
 using Model;
-using View_Model;
 using AppControls;
-using FenraTo.Modules.Utility;
 using System.Windows.Media;
-using AppControls.Properties;
 using ChatModel;
 
 namespace FenraTo.DayToDay.ProfileChange

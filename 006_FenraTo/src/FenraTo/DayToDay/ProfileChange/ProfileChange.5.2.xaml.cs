@@ -9,7 +9,6 @@ using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.LayoutControl;
 using FenraTo.DayToDayProxy;
 using System.Windows.Threading;
-using DevExpress.Xpf.DocumentViewer;
 using Model;
 
 namespace FenraTo.DayToDay.ProfileChange

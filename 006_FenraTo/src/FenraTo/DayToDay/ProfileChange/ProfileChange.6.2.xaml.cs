@@ -4,7 +4,6 @@ using System.Windows;
 using Model;
 using AppControls;
 using DevExpress.Xpf.Editors;
-using FenraTo.DayToDay.ClientMaster;
 
 namespace FenraTo.DayToDay.ProfileChange
 {
@@ -204,7 +203,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     _modUploadoption.ForEach(llUploadedOptions =>
                         {
                             #region POA Values
-                            if (llUploadedOptions.LA_DOCUMENT_NAME.Equals("POA"))
+                            if (llUploadedOptions.OptionCode.Equals(5)) // 5: "POA" in GenerateComboboxValue
                             {
                                 if (((ThirdPartyAuth)thirdPartyAuth).optPOAAccount.Text.Equals(""))
                                 {
@@ -248,11 +247,11 @@ namespace FenraTo.DayToDay.ProfileChange
                         llSelecteOption.ForEach(llGenratedOptions =>
                         {
                             #region CES_ACTIVATION_POP
-                            if (llGenratedOptions.AccOption.Equals("CES_ACTIVATION_POP"))
+                            if (llGenratedOptions.OptionCode.Equals(8)) // 8: "Segment Activation"
                             {
                                 int count = ((eContractDietAct)((ProfileChange)this).eContractDiet).mSegCheckedList.Count;
                                 // The CES activation popup opens only when no segment is checked
-                                // in the eContract section; afterwards the main container's
+                                // in the eContract section; afterwards this screen's
                                 // _isChecked flag is reset.
                                 if (count <= 0)
                                 {
@@ -264,28 +263,28 @@ namespace FenraTo.DayToDay.ProfileChange
                                     _CBOSelectionPOP.WindowStyle = ((ProfileChange)this).WindowStyle;
                                     MyControlManager.GetModelDataSource(_objContractNoteSegmentActivation);
                                     MyWindowManager.ShowDialog(_CBOSelectionPOP, this);
-                                    ((ProfileChange)_mainWindow.container)._isChecked = false;
+                                    ((ProfileChange)this)._isChecked = false;
                                 }
                             }
                             #endregion CES_ACTIVATION_POP
                             #region eCONTRACT_POP
-                            if (llGenratedOptions.AccOption.Equals("eCONTRACT_POP"))
+                            if (llGenratedOptions.OptionCode.Equals(14)) // 14: "E-Contract"
                             {
                                 // The eContract popup opens only while the back-office box is
                                 // unchecked, and it records the current employee as _Checkedby
                                 // before it is shown.
-                                if (!((eContractDietAct)((ProfileChange)this).eContractDiet).chkBackOffice._isChecked)
+                                if (((eContractDietAct)((ProfileChange)this).eContractDiet).chkBackOffice.IsChecked != true)
                                 {
                                     DevExpress.Xpf.Core.DXWindow _CBOSelectionPOP = new DevExpress.Xpf.Core.DXWindow();
                                     eContractNote _objeContractNote = new eContractNote();
                                     _objeContractNote.GetEntityMap();
-                                    ProfileChange._Checkedby = ClientUtilityManager.GetUserProfile().EmployeeName;
+                                    ProfileChange._Checkedby = BriroRex.User._Current.UserName;
                                     _CBOSelectionPOP.Title = "eContract";
                                     _CBOSelectionPOP.Content = _objeContractNote;
                                     _CBOSelectionPOP.WindowStyle = ((ProfileChange)this).WindowStyle;
                                     MyControlManager.GetModelDataSource(_objeContractNote);
                                     MyWindowManager.ShowDialog(_CBOSelectionPOP, this);
-                                    ((ProfileChange)_mainWindow.container)._isChecked = false;
+                                    ((ProfileChange)this)._isChecked = false;
                                 }
                             }
                             #endregion eCONTRACT_POP
@@ -467,7 +466,7 @@ namespace FenraTo.DayToDay.ProfileChange
             #region New Addition for Validation
             // A failed bank grid validation returns at once, before the collected SavingMessage is
             // shown, so those messages are not displayed in that case.
-            if (!MyValidationHelper.IsValid(((BankDPDetails)(bankDetails)).grdvwBank, this))
+            if (!MyValidationHelper.IsValid(((BankDPDetails)(bankDetails)).grdBankAccDetailsView, this))
             {
                 ((BankDPDetails)(bankDetails)).ShowValidationError();
                 llValidateValue = false;

@@ -5,16 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using Model;
-using Model.ViewModel;
 using FenraTo.DayToDayProxy;
 using AppControls;
-using DevExpress.XtraRichEdit.API.Native;
-using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.NavBar;
 using BriroRex;
-using Model.Others;
 
 namespace FenraTo.DayToDay.ProfileChange
 {

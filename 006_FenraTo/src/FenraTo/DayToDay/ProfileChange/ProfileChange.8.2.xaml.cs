@@ -8,25 +8,16 @@ using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using AppControls;
 using FenraTo.DayToDayProxy;
-using FenraTo.Filters;
 using Model;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Settings;
-using LD_ReportService_Factory;
-using ReportClient;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.PdfViewer;
 using System.IO;
-using DevExpress.Pdf;
-using FenraTo.LiBscontrollerServiceRef;
 using DevExpress.Xpf.LayoutControl;
 using System.Windows.Controls.Primitives;
-using DevExpress.Xpf.Docking;
-using FenraTo.LDBSService;
-using AppServiceFactory;
 using DevExpress.Xpf.Controls;
 using System.Data;
-using FenraTo.ImportData;
 using System.Diagnostics;
 using DevExpress.Xpf.Printing;
 
@@ -264,7 +255,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 // state saves it, passing the state along.
                 if (!userStates.Equals("Dispatcher"))
                 {
-                    _Proxy.SaveRecordAsync(e.ItemInfo.Name, userStates);
+                    _Proxy.SaveRecordAsync(e.ItemInfo.Name, lcCommonclientNumber, userStates);
                     _Proxy.SaveRecordCompleted += new EventHandler<SaveRecordCompletedEventArgs>(_Proxy_SaveRecordCompleted);
                 }
                 else

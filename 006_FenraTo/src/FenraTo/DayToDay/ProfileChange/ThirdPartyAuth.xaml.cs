@@ -7,7 +7,6 @@ using DevExpress.Xpf.Editors;
 using AppControls;
 using Model;
 using CK = A.CK;
-using JJ = A.JJ;
 
 namespace FenraTo.DayToDay.ProfileChange
 {
@@ -1010,7 +1009,7 @@ namespace FenraTo.DayToDay.ProfileChange
             if ((state.Equals(CK.ZZ(206009)) || state.Equals(CK.ZZ(204217))) && key != string.Empty)
             {
                 if (ShowTimer == false) ShowTimer = true;
-                this.dayToDayClient = JJ.WZ();
+                this.dayToDayClient = ServiceFactory.CreateDayToDayClient();
                 dayToDayClient.ProfileMastDPIDAsync(option, key);
                 dayToDayClient.ProfileMastDPIDCompleted += new EventHandler<DayToDayProxy.ProfileMastDPIDCompletedEventArgs>(_Proxy_ProfileMastDPIDCompleted);
             }
@@ -1068,17 +1067,17 @@ namespace FenraTo.DayToDay.ProfileChange
             this.dayToDayClient.ProfileMastDPIDCompleted -= new EventHandler<DayToDayProxy.ProfileMastDPIDCompletedEventArgs>(_Proxy_ProfileMastDPIDCompleted);
             List<Model.ListContainer> pLcListContainers = new System.Collections.Generic.List<Model.ListContainer>();
             // When decoding fails, the four master lists keep their earlier values.
-            bool lcflag = DeCompressor.FZ<List<Model.ListContainer>>(e.Result, e.Error, out pLcListContainers);
+            bool lcflag = DeCompressor.Execute<List<Model.ListContainer>>(e.Result, e.Error, out pLcListContainers);
 
             if (lcflag)
             {
                 // Containers are read by position: 0 POA IDs, 1 holder numbers, 2 holder types, 3
                 // option types. Fewer than four containers throws. The new lists reach the column
                 // editors only on the next AddPOARow.
-                poaIdList = DeCompressor.FZ<List<Model.modPOAIDMast>>(pLcListContainers[0].ListItem);
-                holderNoList = DeCompressor.FZ<List<Model.modPOAHolderNo>>(pLcListContainers[1].ListItem);
-                holderTypeList = DeCompressor.FZ<List<Model.modPOAHolderType>>(pLcListContainers[2].ListItem);
-                optionTypeList = DeCompressor.FZ<List<Model.modPOAOptionTypeMast>>(pLcListContainers[3].ListItem);
+                poaIdList = DeCompressor.Execute<List<Model.modPOAIDMast>>(pLcListContainers[0].ListItem);
+                holderNoList = DeCompressor.Execute<List<Model.modPOAHolderNo>>(pLcListContainers[1].ListItem);
+                holderTypeList = DeCompressor.Execute<List<Model.modPOAHolderType>>(pLcListContainers[2].ListItem);
+                optionTypeList = DeCompressor.Execute<List<Model.modPOAOptionTypeMast>>(pLcListContainers[3].ListItem);
 
                 if (this.grdPOADetail.ItemsSource != null)
                 {

@@ -1,6 +1,5 @@
 using AppControls;
 using DevExpress.Xpf.Printing;
-using FenraTo.Modules.Common;
 using FenraTo.ReportDataProxy;
 using BriroRex.Reports;
 using Model;
@@ -169,7 +168,7 @@ namespace FenraTo.MainReport.CollateralRegister
             // Each request gets a new client and its own subscription. The completion handler
             // removes that subscription, so repeated refreshes do not stack handlers. Only the
             // latest client is kept for Dispose.
-            _ReportDataProxy = ReportServiceHandler.ReportDataService1Client();
+            _ReportDataProxy = ServiceFactory.CreateReportDataClient();
             _ReportDataProxy.GetCashEquivalentsCompleted += new EventHandler<GetCashEquivalentsCompletedEventArgs>(_ReportDataProxy_GetCashEquivalentsCompleted);
             _ReportDataProxy.GetCashEquivalentsAsync(iSegment, cboStatusSelection.Text.Trim(), iType,
                                                      HDateEdit.DateTime, EDateEdit.DateTime, tcAction);
@@ -202,7 +201,7 @@ namespace FenraTo.MainReport.CollateralRegister
                     return;
                 }
                 int iType = (cboStatusSelection.SelectedIndex != 0) ? 0 : 1;
-                _ReportDataProxy = ReportServiceHandler.ReportDataService1Client();
+                _ReportDataProxy = ServiceFactory.CreateReportDataClient();
                 _ReportDataProxy.getCollateralRegisterPrintCompleted += new EventHandler<getCollateralRegisterPrintCompletedEventArgs>(_ReportDataProxy_getCollateralRegisterPrintCompleted);
                 // The last argument packs the filter into one tilde-separated string: type text,
                 // start date, end date (both dd/MM/yyyy), then the type flag. For example
@@ -266,7 +265,7 @@ namespace FenraTo.MainReport.CollateralRegister
             // Exports are recorded through the authentication service only for option type "R".
             if (cOptionType == "R")
             {
-                _Authenticationwebservice = ReportServiceHandler.AuthenticationServiceClient();
+                _Authenticationwebservice = ServiceFactory.CreateAuthenticationClient();
                 _Authenticationwebservice.OptionHistoryAsync("EXPORT", "Cash Equivalents", 526);
             }
             string sName = string.Empty;
@@ -278,12 +277,12 @@ namespace FenraTo.MainReport.CollateralRegister
                 // cInfo is appended directly after the type text with no separator, giving "Cash
                 // Equivalents-<year>-<type>Date:<from> To <to>".
                 sName = "Cash Equivalents-" + CurrentCompany.FinancialYear + "-" + cboStatusSelection.Text + cInfo;
-                rName = Enum.GetName(typeof(CashDematCollateral), CashDematCollateral.CashCollateral);
+                rName = Enum.GetName(typeof(CashDematCollateral), CashDematCollateral.CASHEQUIVALENTS);
             }
             else
             {
                 sName = "Cash Equivalents-" + CurrentCompany.FinancialYear + "-" + cboStatusSelection.Text + cInfo;
-                rName = Enum.GetName(typeof(CashDematCollateral), CashDematCollateral.DematCollateral);
+                rName = Enum.GetName(typeof(CashDematCollateral), CashDematCollateral.DEMATSHARES);
             }
             // Nothing is exported until a load has filled the grid.
             if (gridShowDetails.ItemsSource != null)
@@ -313,8 +312,8 @@ namespace FenraTo.MainReport.CollateralRegister
             billPrintOption1.Height = 130;
             billPrintOption1.Loaded += (s, e1) =>
             {
-                var PrintOptions = billPrintOption1.cboPrintOption;
-                var Resource = (billPrintOption1.Resources["TypeRangeURC"] as PrintComboSC).PrintOutputSC;
+                var PrintOptions = billPrintOption1.ccboOutput;
+                var Resource = (billPrintOption1.Resources["ComboFill"] as PrintComboSC).PrintOutputSC;
 
                 // ExportToPDF is removed from the choices, so that output is never offered in this
                 // dialog.
@@ -323,13 +322,13 @@ namespace FenraTo.MainReport.CollateralRegister
             };
             // Only the output options are shown; the three filter groups are hidden and the layout
             // is given a fixed height.
-            billPrintOption1.ALayoutGroup.Visibility = billPrintOption1.BLayoutGroup.Visibility = billPrintOption1.CLayoutGroup.Visibility = Visibility.Collapsed;
-            billPrintOption1.LayoutControl1.Height = 150;
+            billPrintOption1.lgCompany.Visibility = billPrintOption1.lgClient.Visibility = billPrintOption1.lgSorting.Visibility = Visibility.Collapsed;
+            billPrintOption1.layoutControl.Height = 150;
             billPrintOption1.OkClickEvent += new EventHandler(billPrintOption_OkClickEvent);
             if (Enum.IsDefined(typeof(CashDematCollateral), cOptionType))
-                billPrintOption1.txtReportName.Text = Enum.GetName(typeof(CashDematCollateral), CashDematCollateral.CashCollateral);
+                billPrintOption1.CaptionTxt.Text = Enum.GetName(typeof(CashDematCollateral), CashDematCollateral.CASHEQUIVALENTS);
             else
-                billPrintOption1.txtReportName.Text = Enum.GetName(typeof(CashDematCollateral), CashDematCollateral.DematCollateral);
+                billPrintOption1.CaptionTxt.Text = Enum.GetName(typeof(CashDematCollateral), CashDematCollateral.DEMATSHARES);
 
             winPrintBarCode.Top = 0;
             winPrintBarCode.Left = 0;
@@ -342,7 +341,7 @@ namespace FenraTo.MainReport.CollateralRegister
             // The dialog is kept so the print-completion handler can close it once the report
             // request returns.
             winPrintView = winPrintBarCode;
-            winPrintView._CurrActionControl = billPrintOption1.ActionControl1;
+            winPrintView._CurrActionControl = billPrintOption1.ctrlAction;
             // This blocks until the dialog closes. OK does not close it itself; the print
             // completion does.
             winPrintBarCode.ShowDialog();
@@ -352,9 +351,9 @@ namespace FenraTo.MainReport.CollateralRegister
             // Removing through a new delegate instance works because delegates compare equal by
             // target and method.
             _ReportDataProxy.GetCashEquivalentsCompleted -= new EventHandler<GetCashEquivalentsCompletedEventArgs>(_ReportDataProxy_GetCashEquivalentsCompleted);
-            // On success, ExtractResultObj overwrites lstStockCollateral through its out
+            // On success, Execute overwrites lstStockCollateral through its out
             // parameter. On any error the grid is emptied.
-            if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.ExtractResultObj(e.Result, out lstStockCollateral, true))
+            if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute(e.Result, out lstStockCollateral, true))
             {
                 tableview3.RptStartDate = HDateEdit.DateTime.ToString("dd/MM/yyyy");
                 tableview3.RptEndDate = EDateEdit.DateTime.ToString("dd/MM/yyyy");

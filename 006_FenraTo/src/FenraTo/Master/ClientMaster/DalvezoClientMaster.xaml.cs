@@ -56,7 +56,7 @@ namespace FenraTo.Master.ClientMaster
             // The pager stays disabled until the client count arrives and sets its item count.
             this.myPagerCtrl.IsEnabled = false;
             myPagerCtrl.PagerIndexChanged += new MyPager.PageIndexhandler(myPagerCtrl_PagerIndexChanged);
-            proxy = A.GetClient();
+            proxy = ServiceFactory.CreateMasterClient();
             proxy.getClientsCountAsync();
             // Attaching after starting the call still catches the result. The completion is posted
             // back to the UI thread, which is busy running this constructor until it finishes.
@@ -110,7 +110,7 @@ namespace FenraTo.Master.ClientMaster
                 else
                     toUpper = toUpper + "Code";
 
-                proxy = A.GetClient();
+                proxy = ServiceFactory.CreateMasterClient();
                 searchWindow.GridControl.ShowLoadingPanel = true;
                 proxy.getClientViewUDSwiseAsync(toUpper);
                 proxy.getClientViewUDSwiseCompleted += new EventHandler<MasterProxy.getClientViewUDSwiseCompletedEventArgs>(proxy_getClientViewUDSwiseCompleted);
@@ -218,7 +218,7 @@ namespace FenraTo.Master.ClientMaster
                 {
                     // flag is true on failure. The block below runs only when the reply
                     // deserialised without error.
-                    flag = !DeCompressor.UDSdeCompressor<List<ModClient>>(e.Result, e.Error, out clients);
+                    flag = !DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out clients);
                 }
                 else
                     flag = true;
@@ -284,7 +284,7 @@ namespace FenraTo.Master.ClientMaster
             {
                 // clients is replaced by the requested page. Only its first entry is shown in the
                 // header.
-                if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.UDSdeCompressor<List<ModClient>>(e.Result, e.Error, out this.clients))
+                if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out this.clients))
                 {
                     if (this.clients.Count == 0)
                     {
@@ -328,7 +328,7 @@ namespace FenraTo.Master.ClientMaster
                 {
                     base.ShowTimer = false;
                     List<ModClient> modClient = new List<ModClient>();
-                    if (DeCompressor.UDSdeCompressor<List<ModClient>>(e.Result, e.Error, out modClient))
+                    if (DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out modClient))
                     {
                         try
                         {
@@ -377,11 +377,11 @@ namespace FenraTo.Master.ClientMaster
                     // segments, 7 sub-brokerage, 8 product activation. Each slot is bound only
                     // when the list is long enough. A shorter reply leaves the later tabs showing
                     // whatever they were last bound to.
-                    if (DeCompressor.UDSdeCompressor<List<ListContainer>>(e.Result, e.Error, out listContainer))
+                    if (DeCompressor.Execute<List<ListContainer>>(e.Result, e.Error, out listContainer))
                     {
                         if (listContainer.Count > 0)
                         {
-                            modClient = DeCompressor.UDSdeCompressor<ModDalvezoCMView>(listContainer[0].ListItem);
+                            modClient = DeCompressor.Execute<ModDalvezoCMView>(listContainer[0].ListItem);
                             if (!string.IsNullOrWhiteSpace(modClient.AadhaarNo) && modClient.AadhaarNo.Length > 5)
                                 modClient.AadhaarNo = modClient.AadhaarNo.Substring(0, 2) + "********"+ modClient.AadhaarNo.Substring(modClient.AadhaarNo.Length-4);
 
@@ -398,8 +398,8 @@ namespace FenraTo.Master.ClientMaster
                             // This deserialises the same item a second time, so GroupingDetailsTX
                             // holds its own instance rather than sharing the one bound to
                             // ClientDetailsTX.
-                            this.GroupingDetailsTX.DataContextSource = DeCompressor.UDSdeCompressor<ModDalvezoCMView>(listContainer[0].ListItem);
-                            this.GroupingDetailsTX.ClientNotesTB.Text = this.GroupingDetailsTX.DataContextSource.cClientnotes;
+                            this.GroupingDetailsTX.DataContextSource = DeCompressor.Execute<ModDalvezoCMView>(listContainer[0].ListItem);
+                            this.GroupingDetailsTX.CtxtClientnotes.Text = this.GroupingDetailsTX.DataContextSource.cClientnotes;
                             string prefix3 = "UI Call Ends: LDForOthers - ";
                             now = DateTime.Now;
                             bool temp6 = AppErrorWriter.WriteContent(prefix3 + now.ToString(formatString), "", false);
@@ -431,12 +431,12 @@ namespace FenraTo.Master.ClientMaster
                         now = DateTime.Now;
                         bool tmp = AppErrorWriter.WriteContent(prefix9 + now.ToString(formatString), "", false);
                         if (listContainer.Count > 1)
-                            this.AccountDetailsTX.bankAccountSource = DeCompressor.UDSdeCompressor<List<ModBankAccDetails>>(listContainer[1].ListItem);
+                            this.AccountDetailsTX.bankAccountSource = DeCompressor.Execute<List<ModBankAccDetails>>(listContainer[1].ListItem);
                         string prefix10 = "Account Details Ends: Bank -  ";
                         now = DateTime.Now;
                         bool tm1p = AppErrorWriter.WriteContent(prefix10 + now.ToString(formatString), "", false);
                         if (listContainer.Count > 2)
-                            this.AccountDetailsTX.dematAccountSource = DeCompressor.UDSdeCompressor<List<ModDematAccDetails>>(listContainer[2].ListItem);
+                            this.AccountDetailsTX.dematAccountSource = DeCompressor.Execute<List<ModDematAccDetails>>(listContainer[2].ListItem);
                         string prefix12 = "Account Details Ends: - Demat";
                         now = DateTime.Now;
                         bool tm1hp = AppErrorWriter.WriteContent(prefix12 + now.ToString(formatString), "", false);
@@ -445,37 +445,37 @@ namespace FenraTo.Master.ClientMaster
                         now = DateTime.Now;
                         bool tm1p1p = AppErrorWriter.WriteContent(prefix7 + now.ToString(formatString), "", false);
                         if (listContainer.Count > 3)
-                            this.MinorDetailsTX.NomineeDataContextSource = DeCompressor.UDSdeCompressor<ModNomineeDetails>(listContainer[3].ListItem);
+                            this.MinorDetailsTX.NomineeDataContextSource = DeCompressor.Execute<ModNomineeDetails>(listContainer[3].ListItem);
                         string prefix8 = "Deserialise Ends: Nominee - ";
                         now = DateTime.Now;
                         bool tm1m = AppErrorWriter.WriteContent(prefix8 + now.ToString(formatString), "", false);
                         if (listContainer.Count > 4)
-                            this.MinorDetailsTX.GuardianDataContextSource = DeCompressor.UDSdeCompressor<ModGuardianDetails>(listContainer[4].ListItem);
+                            this.MinorDetailsTX.GuardianDataContextSource = DeCompressor.Execute<ModGuardianDetails>(listContainer[4].ListItem);
                         string prefix5 = "Deserialise Starts: Guadian - ";
                         now = DateTime.Now;
                         bool tm1n = AppErrorWriter.WriteContent(prefix5 + now.ToString(formatString), "", false);
                         if (listContainer.Count > 5)
-                            this.BrokerageDetailsTX.brokerageDetailSource = DeCompressor.UDSdeCompressor<List<ModBrokerageView>>(listContainer[5].ListItem);
+                            this.BrokerageDetailsTX.brokerageDetailSource = DeCompressor.Execute<List<ModBrokerageView>>(listContainer[5].ListItem);
                         string prefix6 = "ExchSeg deseriaisation Starts: Broker Personal - ";
                         now = DateTime.Now;
                         bool tm1z = AppErrorWriter.WriteContent(prefix6 + now.ToString(formatString), "", false);
                         if (listContainer.Count > 6)
                         {
                             this.ExchSegViewmodel = new List<ModExchangSegmentView>();
-                            this.ExchSegViewmodel = DeCompressor.UDSdeCompressor<List<ModExchangSegmentView>>(listContainer[6].ListItem);
+                            this.ExchSegViewmodel = DeCompressor.Execute<List<ModExchangSegmentView>>(listContainer[6].ListItem);
 
-                            this.ExchangeSegmentTX.ExchSegView.ItemsSource = ExchSegViewmodel;
+                            this.ExchangeSegmentTX.grExchangeSegment.ItemsSource = ExchSegViewmodel;
                         }
                         string prefix11 = "BrokerageDetails loading time Starts: Broker Sub - ";
                         now = DateTime.Now;
                         bool tm1x = AppErrorWriter.WriteContent(prefix11 + now.ToString(formatString), "", false);
                         if (listContainer.Count > 7)
-                            this.SubBrokerageDetailsTX.subBrokerageDetailSource = DeCompressor.UDSdeCompressor<List<ModSubBrokerageDetails>>(listContainer[7].ListItem);
+                            this.SubBrokerageDetailsTX.subBrokerageDetailSource = DeCompressor.Execute<List<ModSubBrokerageDetails>>(listContainer[7].ListItem);
 
                         if (listContainer.Count > 8)
                         {
                             this.SCCmodel = new List<ProductActivationDetailsSC>();
-                            this.SCCmodel = DeCompressor.UDSdeCompressor<List<ProductActivationDetailsSC>>(listContainer[8].ListItem);
+                            this.SCCmodel = DeCompressor.Execute<List<ProductActivationDetailsSC>>(listContainer[8].ListItem);
 
                             this.ExchangeSegmentTX.SCCView.ItemsSource = SCCmodel;
                         }
@@ -505,7 +505,7 @@ namespace FenraTo.Master.ClientMaster
             {
                 base.ShowTimer = false;
                 List<ModClient> modClient = new List<ModClient>();
-                if (DeCompressor.UDSdeCompressor<List<ModClient>>(e.Result, e.Error, out modClient))
+                if (DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out modClient))
                 {
                     clients = modClient;
                     string startEntry1 = "Deserialization ends for clientCode: " + clients[0].clientCode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
@@ -591,7 +591,7 @@ namespace FenraTo.Master.ClientMaster
         {
             string startEntry = "Proxy Call Starts: getClientDetailView - " + GZ.clientCode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
             bool startEntryTemp = AppErrorWriter.WriteContent(startEntry, "", false);
-            proxy = A.GetClient();
+            proxy = ServiceFactory.CreateMasterClient();
             proxy.getClientDetailViewCompleted += new EventHandler<MasterProxy.getClientDetailViewCompletedEventArgs>(proxy_getClientDetailViewCompleted);
             LayOutGRouPanad.DataContext = GZ;
             if (this.tabClientMaster.SelectedTab != null)
@@ -649,7 +649,7 @@ namespace FenraTo.Master.ClientMaster
                 // clients.
                 objClientPANForm = new Common.ClientPAN(clients[0].PANNumber, window);
                 window.Content = (object)objClientPANForm;
-                window._CurrActionControl = objClientPANForm.KZ;
+                window._CurrActionControl = objClientPANForm.navCrud;
                 objClientPANForm.OkClickEvent += objClientPANForm_OkClickEvent;
                 objClientPANForm.CloseEvent += objClientPANForm_CloseEvent;
                 // Blocks until the PAN order window closes. OK and close are reported through the
@@ -710,7 +710,7 @@ namespace FenraTo.Master.ClientMaster
             string startEntry = string.Concat("Proxy Call Starts: getClientCode - ", pageIndex, " -  ", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff"));
             bool startEntryTemp = AppErrorWriter.WriteContent(startEntry, "", false);
             base.ShowTimer = true;
-            proxy = A.GetClient();
+            proxy = ServiceFactory.CreateMasterClient();
             proxy.getClientCodeAsync(pageIndex);
             proxy.getClientCodeCompleted += new EventHandler<MasterProxy.getClientCodeCompletedEventArgs>(proxy_getClientCodeCompleted);
         }
@@ -724,7 +724,7 @@ namespace FenraTo.Master.ClientMaster
             // Clears the header before the request so the previous client is not shown while the
             // new one loads.
             this.LayOutGRouPanad.DataContext = (object)new ModClient();
-            proxy = A.GetClient();
+            proxy = ServiceFactory.CreateMasterClient();
             proxy.getIndiClientViewAsync(user_ccode);
             proxy.getIndiClientViewCompleted += new EventHandler<MasterProxy.getIndiClientViewCompletedEventArgs>(proxy_getIndiClientViewCompleted);
         }
@@ -805,8 +805,8 @@ namespace FenraTo.Master.ClientMaster
             SearchClient = null;
 
             ExchangeSegmentTX.exchangeSegmentSource = null;
-            ExchangeSegmentTX.ExchSegView.Columns.Clear();
-            ExchangeSegmentTX.ExchSegView.ItemsSource = null;
+            ExchangeSegmentTX.grExchangeSegment.Columns.Clear();
+            ExchangeSegmentTX.grExchangeSegment.ItemsSource = null;
             GroupingDetailsTX.DataContextSource = null;
             ClientDetailsTX.DataContextSource = null;
             AccountDetailsTX.bankAccountSource = null;

@@ -1,6 +1,4 @@
 using AppControls;
-using FenraTo.Accounts;
-using BriroRex.Accounts;
 using Model;
 using System.Collections.Generic;
 using System.Windows;

@@ -21,11 +21,9 @@ namespace FenraTo.QueryData.SettlementwiseDetails
     using AppControls;
     using Model;
 
-    using FenraTo.Reporting;
     using FenraTo.QueryDataProxy;
     using BriroRex.Reports;
     using FenraTo.ReportDataProxy;
-    using FenraTo.Web;
 
     /// <summary>
     /// Interaction logic for ShortageDeliveryFile.xaml
@@ -217,7 +215,7 @@ namespace FenraTo.QueryData.SettlementwiseDetails
             }
         }
 
-        private void _ReportProxy_GetShortageReportNameCompleted(object sender, GetShortageReportNameCompletedEventArgs rs)
+        private void _ReportProxy_GetShortageReportNameCompleted(object sender, ReportDataProxy.GetShortageReportNameCompletedEventArgs rs)
         {
             // The handler is detached first so that a reused proxy cannot fire it twice.
             _ReportProxy.GetShortageReportNameCompleted -= _ReportProxy_GetShortageReportNameCompleted;
@@ -233,11 +231,11 @@ namespace FenraTo.QueryData.SettlementwiseDetails
                 reportModelObj.ServiceClientFactory = ReportServiceFactory.Instance;
                 // These parameter names must match the parameters defined in the server report. An
                 // unknown name fails at lookup.
-                reportModelObj.Parameters["txtCompanyname"].Value = FenraTo.Web.CurrentCompany.Companyname;
-                reportModelObj.Parameters["txtFinYear"].Value = FenraTo.Web.CurrentCompany.FinancialYear;
+                reportModelObj.Parameters["txtCompanyname"].Value = CurrentCompany.Companyname;
+                reportModelObj.Parameters["txtFinYear"].Value = CurrentCompany.FinancialYear;
                 // address1 and address2 must be non-null, because Trim throws on null.
-                reportModelObj.Parameters["Address1"].Value = FenraTo.Web.CurrentCompany.address1.Trim();
-                reportModelObj.Parameters["Address2"].Value = FenraTo.Web.CurrentCompany.address2.Trim();
+                reportModelObj.Parameters["Address1"].Value = CurrentCompany.address1.Trim();
+                reportModelObj.Parameters["Address2"].Value = CurrentCompany.address2.Trim();
                 reportModelObj.Parameters["FileName"].Value = rs.Result;
                 // The filters are cleared on a copy, so the entity the parent screen holds keeps
                 // its filters. The copy is serialized and then Base64-encoded because report

@@ -12,7 +12,6 @@ using Model;
 using FenraTo.QueryDataProxy;
 using AppControls;
 using FenraTo.LDErrorWriter;
-using DevExpress.Xpf.Core.DataSources;
 using DevExpress.Xpf.Ribbon;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.LayoutControl;
@@ -132,7 +131,7 @@ namespace FenraTo.QueryData.SettlementwiseDetails
                 ShowTimer = true;
                 CreateFilter(_objShortageDeliveryEntity);
                 objQwery = ServiceFactory.CreateQueryDataClient();
-                objQwery.getShortageDeliveryAsync(_objShortageDeliveryEntity.AngleSelection, 1, "Oracle", string.Empty, string.Empty, 1, _objShortageDeliveryEntity.TransactionType, _objShortageDeliveryEntity.ExchangeCode, _objShortageDeliveryEntity.BookType, _objShortageDeliveryEntity.Settlement, _objShortageDeliveryEntity.NodelFilter, _objShortageDeliveryEntity.PhysicalFilter, _objShortageDeliveryEntity.DematFilter, _objShortageDeliveryEntity.SettlementFilter, _objShortageDeliveryEntity.ProductFilter, _objShortageDeliveryEntity.MarketDate);
+                objQwery.getShortageDeliveryAsync(_objShortageDeliveryEntity.AngleSelection, 1, "Oracle", string.Empty, string.Empty, _objShortageDeliveryEntity.ExchangeCode, _objShortageDeliveryEntity.BookType, _objShortageDeliveryEntity.Settlement, _objShortageDeliveryEntity.NodelFilter, _objShortageDeliveryEntity.PhysicalFilter, _objShortageDeliveryEntity.DematFilter, _objShortageDeliveryEntity.SettlementFilter, _objShortageDeliveryEntity.ProductFilter, _objShortageDeliveryEntity.tdTransferdate, _objShortageDeliveryEntity.tdPayoutdate, _objShortageDeliveryEntity.tnIncludemarginqty);
                 objQwery.getShortageDeliveryCompleted += new EventHandler<FenraTo.QueryDataProxy.getShortageDeliveryCompletedEventArgs>(objQwery_getShortageDeliveryCompleted);
                 gridShortageDelivery.ItemsSource = null;
             }

@@ -3,7 +3,6 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using DevExpress.Data.Filtering;
 using DevExpress.Xpf.Core;
 using System.Collections.Generic;
 using System.Linq;
@@ -689,7 +688,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
                 if (OptionTyp == "brDematStock2710")
                 {
                     _DayToDayProxy.setCustodialTradesPOARequestCompleted += new EventHandler<FenraTo.DayToDayProxy.setCustodialTradesPOARequestCompletedEventArgs>(_DayToDayProxy_setCustodialTradesPOARequestCompleted);
-                    _DayToDayProxy.setCustodialTradesPOARequestAsync(vFileName, objClientSpanMarginCriteria.TransactionDate);
+                    _DayToDayProxy.setCustodialTradesPOARequestAsync(vFileName, objClientSpanMarginCriteria.TransactionDate, false);
                 }
                 else if (OptionTyp == "brDematStock2726")
                 {
@@ -755,7 +754,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
                 base.ShowTimer = true;
                 if (_DayToDayProxy == null) _DayToDayProxy = ServiceFactory.CreateDayToDayClient();
                 _DayToDayProxy.setCustodialTradesPOARequestCompleted += new EventHandler<FenraTo.DayToDayProxy.setCustodialTradesPOARequestCompletedEventArgs>(_DayToDayProxy_setCustodialTradesPOARequestCompleted);
-                _DayToDayProxy.setCustodialTradesPOARequestAsync(vFileName, objClientSpanMarginCriteria.TransactionDate);
+                _DayToDayProxy.setCustodialTradesPOARequestAsync(vFileName, objClientSpanMarginCriteria.TransactionDate, false);
             }
         }
 

@@ -13,11 +13,9 @@ using FenraTo.LDErrorWriter;
 using System.ServiceModel;
 using FenraTo.QueryDataProxy;
 using Model;
-using LDReroute.ServiceReference;
 using FenraTo.AuthenticationProxy;
 using DevExpress.Xpf.Core;
 using FenraTo.QweryData.ClientwiseDetails.GlobalReports;
-using LDReroute.QweryData.ClientwiseDetails.GlobalReports;
 using FenraTo.MainReports;
 
 

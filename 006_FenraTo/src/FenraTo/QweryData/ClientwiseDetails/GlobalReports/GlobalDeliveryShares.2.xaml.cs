@@ -838,21 +838,21 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
                     tdEndDate = _listSettleDate[0].DENDDATE;
 
                     _objNormalRegister = new FenraTo.MainReport.TransactionBook("brShareRegis1441", false);
-                    _objNormalRegister.dtStart.DateTime = tdStartDate;
-                    _objNormalRegister.dtEnd.DateTime = tdEndDate;
+                    _objNormalRegister.dtStartDate.DateTime = tdStartDate;
+                    _objNormalRegister.dtEndDate.DateTime = tdEndDate;
                     _objNormalRegister.tcClientFilter = tcClientFilter;
                     _objNormalRegister.tcScripFilter = tcScripFilter;
                     // The text has the form "Exchange-BookType-Settlement;". The book type code
                     // comes from the settlement reply, not from the grid row.
                     _objNormalRegister.cboExchangeBooktype.Text = tcExchange + "-" + _listSettleDate[0].CBOOKTYPECODE + "-" + tnSettlement + ";";
-                    _objNormalRegister.cboTransType.Text = "All";
+                    _objNormalRegister.cboTransactionType.Text = "All";
 
                     // Refresh runs after every filter is set. Refresh and export are then disabled
                     // so the tab stays fixed on this settlement.
                     _objNormalRegister.BtnBasic_RefreshClick();
-                    _objNormalRegister.BtnBasic.EnableButton(ActionButtonType.Refresh, false);
-                    _objNormalRegister.BtnBasic.EnableButton(ActionButtonType.ExportToExcel, false);
-                    _objNormalRegister.BtnBasic.ShowPrint = false;
+                    _objNormalRegister.actionControl.EnableButton(ActionButtonType.Refresh, false);
+                    _objNormalRegister.actionControl.EnableButton(ActionButtonType.ExportToExcel, false);
+                    _objNormalRegister.actionControl.ShowPrint = false;
                     AddTabItem(_objNormalRegister, string.Format("{0} - Normal Register", TitleHint));
                 }
             }

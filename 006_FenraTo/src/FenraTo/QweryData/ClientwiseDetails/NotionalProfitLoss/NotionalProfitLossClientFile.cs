@@ -6,12 +6,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using AppControls;
-using DevExpress.Printing;
 using DevExpress.Xpf.Editors;
 using FenraTo;
 using FenraTo.MainReportProxy;
 using FenraTo.ReportDataProxy;
-using FenraTo.Serialization;
 using Model;
 using FenraTo.QueryDataProxy;
 using Microsoft.Win32;
@@ -526,7 +524,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                     DateTime lcEndDate = DateTime.ParseExact(CurrentCompany.Enddate, "dd/MM/yyyy", new CultureInfo("en-GB"));
 
                 objMain = ServiceFactory.CreateMainReportClient();
-                objMain.getClientBillDosPrintAsync(tnDateWise, tcBetween, tnFromList, tcExclude, tntopbottom, tntop, tnSrceen, tnAscOrder, tnPrintType, _objNotionalPrfLossFilterCriteria.tcClientfilter, tcFilter, tclinkstring, lc_mainstring, tlSummaryOnly, _objNotionalPrfLossFilterCriteria.BillFilterString, _objNotionalPrfLossFilterCriteria.DrCashString, _objNotionalPrfLossFilterCriteria.FoDString, _objNotionalPrfLossFilterCriteria.CrCashString, _objNotionalPrfLossFilterCriteria.FoCString, txtFileName.Text, tnCopies, CurrentCompany.Companyname, cboSendOutputto.Text, CurrentCompany.CRUNDATE, CurrentCompany.CRUNTIME, tcOOWNLevel, _objNotionalPrfLossFilterCriteria.ReportType, _TransactionsScreen._listGetClientBillDerEntity, _objNotionalPrfLossFilterCriteria,tnAllContractScreen,lcStartDate,lcEndDate,_objNotionalPrfLossFilterCriteria.EntireAccounts);
+                objMain.getClientBillDosPrintAsync(tnDateWise, tcBetween, tnFromList, tcExclude, tntopbottom, tntop, tnSrceen, tnAscOrder, tnPrintType, _objNotionalPrfLossFilterCriteria.tcClientfilter, tcFilter, tclinkstring, lc_mainstring, tlSummaryOnly, _objNotionalPrfLossFilterCriteria.BillFilterString, _objNotionalPrfLossFilterCriteria.DrCashString, _objNotionalPrfLossFilterCriteria.FoDString, _objNotionalPrfLossFilterCriteria.CrCashString, _objNotionalPrfLossFilterCriteria.FoCString, txtFileName.Text, tnCopies, CurrentCompany.Companyname, cboSendOutputto.Text, CurrentCompany.CRUNDATE, CurrentCompany.CRUNTIME, tcOOWNLevel, _objNotionalPrfLossFilterCriteria.ReportType, _TransactionsScreen._listGetClientBillDerEntity, _objNotionalPrfLossFilterCriteria,tnAllContractScreen,lcStartDate,lcEndDate,_objNotionalPrfLossFilterCriteria.EntireAccounts, 0, lcEndDate);
                 objMain.getClientBillDosPrintCompleted += new EventHandler<getClientBillDosPrintCompletedEventArgs>(objMain_getClientBillDosPrintCompleted);
             }
 
@@ -868,13 +866,13 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                         }
                     }
                     objReport.GetNotionalReportNameAsync(_objNotionalPrfLossFilterCriteria);
-                    objReport.GetNotionalReportNameCompleted += new EventHandler<GetNotionalReportNameCompletedEventArgs>(objReport_GetNotionalReportNameCompleted);
+                    objReport.GetNotionalReportNameCompleted += new EventHandler<ReportDataProxy.GetNotionalReportNameCompletedEventArgs>(objReport_GetNotionalReportNameCompleted);
                 }
             }
             else if (FormName == FormNameDefined.Transaction)
             {
                 objReport.GetTxnReportNameAsync(_Filter, _objNotionalPrfLossFilterCriteria);
-                objReport.GetTxnReportNameCompleted += new EventHandler<GetTxnReportNameCompletedEventArgs>(objReport_GetTxnReportNameCompleted);
+                objReport.GetTxnReportNameCompleted += new EventHandler<ReportDataProxy.GetTxnReportNameCompletedEventArgs>(objReport_GetTxnReportNameCompleted);
             }
             else if (FormName == FormNameDefined.UltimateStatus)
             {
@@ -931,7 +929,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
 
 
                 objReport = ServiceFactory.CreateReportDataClient();
-                objReport.getClientBillRptAsync(tnDateWise, tcBetween, tnFromList, tcExclude, tntopbottom, tntop, tnSrceen, tnAscOrder, tnPrintType, _objNotionalPrfLossFilterCriteria.tcClientfilter, tcFilter, tclinkstring, lc_mainstring, tlSummaryOnly, _objNotionalPrfLossFilterCriteria.DrCashString, _objNotionalPrfLossFilterCriteria.FoDString, _objNotionalPrfLossFilterCriteria.CrCashString, _objNotionalPrfLossFilterCriteria.FoCString, _objNotionalPrfLossFilterCriteria.BillFilterString, _objNotionalPrfLossFilterCriteria.SortingBy, IsCopy, lcStartDate, lcEndDate, _objNotionalPrfLossFilterCriteria);
+                objReport.getClientBillRptAsync(tnDateWise, tcBetween, tnFromList, tcExclude, tntopbottom, tntop, tnSrceen, tnAscOrder, tnPrintType, _objNotionalPrfLossFilterCriteria.tcClientfilter, tcFilter, tclinkstring, lc_mainstring, tlSummaryOnly, _objNotionalPrfLossFilterCriteria.DrCashString, _objNotionalPrfLossFilterCriteria.FoDString, _objNotionalPrfLossFilterCriteria.CrCashString, _objNotionalPrfLossFilterCriteria.FoCString, _objNotionalPrfLossFilterCriteria.BillFilterString, _objNotionalPrfLossFilterCriteria.SortingBy, IsCopy, lcStartDate, lcEndDate, 0, lcEndDate, _objNotionalPrfLossFilterCriteria);
                 objReport.getClientBillRptCompleted += new EventHandler<getClientBillRptCompletedEventArgs>(objReport_getClientBillRptCompleted);
             }
         }
@@ -1722,15 +1720,15 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                 }
                 reportPreviewModel.Parameters["OutputCriteria"].Value = lcOutCriteria;
                 reportPreviewModel.AutoShowParametersPanel = false;
-                Reports.ReportProgressBar.ShowReport(reportPreviewModel, _UltimateDeliveryStatus, "");
+                ReportProgressBar.ShowReport(reportPreviewModel, _UltimateDeliveryStatus, "");
             }
             Close();
         }
 
-        private void objReport_GetTxnReportNameCompleted(object sender, GetTxnReportNameCompletedEventArgs e)
+        private void objReport_GetTxnReportNameCompleted(object sender, ReportDataProxy.GetTxnReportNameCompletedEventArgs e)
         {
             Close();
-            objReport.GetTxnReportNameCompleted -= new EventHandler<GetTxnReportNameCompletedEventArgs>(objReport_GetTxnReportNameCompleted);
+            objReport.GetTxnReportNameCompleted -= new EventHandler<ReportDataProxy.GetTxnReportNameCompletedEventArgs>(objReport_GetTxnReportNameCompleted);
             ShowLoading(false);
             this.ButtonInfOk.IsEnabled = true;
             if (DeCompressor.ErrorHandle(e.Error, ""))
@@ -1751,7 +1749,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                 reportPreviewModel.Parameters["FileName"].Value = e.Result;
                 reportPreviewModel.Parameters["tnPageSkip"].Value = _objNotionalPrfLossFilterCriteria.PageSkipPerClient;
                 reportPreviewModel.AutoShowParametersPanel = false;
-                Reports.ReportProgressBar.ShowReport(reportPreviewModel, _TransactionsScreen, "");
+                ReportProgressBar.ShowReport(reportPreviewModel, _TransactionsScreen, "");
             }
             // Transaction previews put the parent's filter back only when OOWNCODE is empty. The
             // notional handler puts it back whenever a filter exists.
@@ -1763,9 +1761,9 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
             Close();
 
         }
-        private void objReport_GetNotionalReportNameCompleted(object sender, GetNotionalReportNameCompletedEventArgs e)
+        private void objReport_GetNotionalReportNameCompleted(object sender, ReportDataProxy.GetNotionalReportNameCompletedEventArgs e)
         {
-            objReport.GetNotionalReportNameCompleted -= new EventHandler<GetNotionalReportNameCompletedEventArgs>(objReport_GetNotionalReportNameCompleted);
+            objReport.GetNotionalReportNameCompleted -= new EventHandler<ReportDataProxy.GetNotionalReportNameCompletedEventArgs>(objReport_GetNotionalReportNameCompleted);
             ShowLoading(false);
             this.ButtonInfOk.IsEnabled = true;
             if (DeCompressor.ErrorHandle(e.Error, ""))
@@ -1786,7 +1784,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                 reportPreviewModel.Parameters["FileName"].Value = e.Result;
                 reportPreviewModel.Parameters["ReportNumber"].Value = "158";
                 reportPreviewModel.AutoShowParametersPanel = false;
-                Reports.ReportProgressBar.ShowReport(reportPreviewModel, _NotionalProfitLossDerScreen, "");
+                ReportProgressBar.ShowReport(reportPreviewModel, _NotionalProfitLossDerScreen, "");
             }
             if (!string.IsNullOrWhiteSpace(lcClientFilter))
             {
@@ -1817,7 +1815,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                 reportPreviewModel.Parameters["CustomeParameter"].Value = Convert.ToBase64String(serializeCriteria);
                 reportPreviewModel.Parameters["FileName"].Value = e.Result;
                 reportPreviewModel.AutoShowParametersPanel = false;
-                Reports.ReportProgressBar.ShowReport(reportPreviewModel, _SpanMargin, "");
+                ReportProgressBar.ShowReport(reportPreviewModel, _SpanMargin, "");
             }
             
             Close();
@@ -1946,7 +1944,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                     reportPreviewModel_D.Parameters["lcFileName"].Value = e.Result;
                     reportPreviewModel_D.Parameters["tnPageSkip"].Value = _objNotionalPrfLossFilterCriteria.PageSkipPerClient;
                     reportPreviewModel_D.Parameters["DerSettlementDate"].Value = _objNotionalPrfLossFilterCriteria.TransactionDate.ToString("dd/MM/yyyy");
-                    FenraTo.Reports.ReportProgressBar.ShowReport(reportPreviewModel_D, _TransactionsScreen, "Client Bill Derivatives Report");
+                    ReportProgressBar.ShowReport(reportPreviewModel_D, _TransactionsScreen, "Client Bill Derivatives Report");
 
                 }
                 if (rcCount_C > 0)
@@ -1964,7 +1962,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                     reportPreviewModel_C.Parameters["lcFileName"].Value = e.Result;
                     reportPreviewModel_C.Parameters["tnPageSkip"].Value = _objNotionalPrfLossFilterCriteria.PageSkipPerClient;
                     reportPreviewModel_C.Parameters["DSettlementDate"].Value = _objNotionalPrfLossFilterCriteria.TransactionDate.ToString("dd/MM/yyyy");
-                    FenraTo.Reports.ReportProgressBar.ShowReport(reportPreviewModel_C, _TransactionsScreen, "Client Bill Cash Report");
+                    ReportProgressBar.ShowReport(reportPreviewModel_C, _TransactionsScreen, "Client Bill Cash Report");
                 }
             }
             // A code longer than 10 characters is taken to be a code list from a multi-client run,
@@ -2010,7 +2008,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                 reportPreviewModel.Parameters["FileName"].Value = e.Result;
                 reportPreviewModel.Parameters["PickupLtp"].Value = _objNotionalPrfLossFilterCriteria.Pickltp?"Yes":"No";
                 reportPreviewModel.AutoShowParametersPanel = false;
-                Reports.ReportProgressBar.ShowReport(reportPreviewModel, _NotionalProfitLossDerScreen, "");
+                ReportProgressBar.ShowReport(reportPreviewModel, _NotionalProfitLossDerScreen, "");
             }
         }
 
@@ -2281,7 +2279,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
             this.butNameFrom.Text = this.butNameTo.Text = string.Empty;
             butNameFrom.IsTextEditable = false;
             butNameFrom.IsReadOnly = true;
-            butNameFrom.MaskType = MaskType.None;
+            butNameFrom.MaskType = DevExpress.Xpf.Editors.MaskType.None;
         }
         private void chkRange_Loaded(object sender, RoutedEventArgs e)
         {
@@ -2300,7 +2298,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
             this.butNameFrom.Text = this.butNameTo.Text = string.Empty;
             butNameFrom.IsTextEditable = true;
             butNameFrom.IsReadOnly = false;
-            butNameFrom.MaskType = MaskType.RegEx;
+            butNameFrom.MaskType = DevExpress.Xpf.Editors.MaskType.RegEx;
             // UDS text accepts upper-case letters, digits, spaces and commas, up to 300
             // characters.
             butNameFrom.Mask = "[A-Z 0-9,]{0,300}";
@@ -2446,10 +2444,10 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
             if (objReport != null)
             {
                 objReport.Abort();
-                objReport.GetTxnReportNameCompleted -= new EventHandler<GetTxnReportNameCompletedEventArgs>(objReport_GetTxnReportNameCompleted);
+                objReport.GetTxnReportNameCompleted -= new EventHandler<ReportDataProxy.GetTxnReportNameCompletedEventArgs>(objReport_GetTxnReportNameCompleted);
                 objReport.GetUltimateReportNameCompleted -= new EventHandler<GetUltimateReportNameCompletedEventArgs>(objReport_GetUltimateReportNameCompleted);
                 objReport.GetSpanMarginReportNameCompleted -= new EventHandler<GetSpanMarginReportNameCompletedEventArgs>(objReport_GetSpanMarginReportNameCompleted);
-                objReport.GetNotionalReportNameCompleted -= new EventHandler<GetNotionalReportNameCompletedEventArgs>(objReport_GetNotionalReportNameCompleted);
+                objReport.GetNotionalReportNameCompleted -= new EventHandler<ReportDataProxy.GetNotionalReportNameCompletedEventArgs>(objReport_GetNotionalReportNameCompleted);
                 objReport.getClientBillRptCompleted -= new EventHandler<getClientBillRptCompletedEventArgs>(objReport_getClientBillRptCompleted);
                 objReport.GetShareIOReportNameCompleted -= new EventHandler<GetShareIOReportNameCompletedEventArgs>(objReport_GetShareIOReportNameCompleted);
                 objReport = null;

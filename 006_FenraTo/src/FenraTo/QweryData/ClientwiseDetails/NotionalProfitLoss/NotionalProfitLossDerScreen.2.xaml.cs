@@ -10,8 +10,6 @@ using AppControls;
 using Model;
 using FenraTo.Common;
 using FenraTo.QueryDataProxy;
-using FenraTo.IdentityInformation;
-using FenraTo.GeneralParamProxy;
 using DevExpress.Xpf.Grid;
 using FenraTo.ReportDataProxy;
 using FenraTo.CustomControl;
@@ -25,7 +23,6 @@ using System.IO;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.LayoutControl;
 
-using FenraTo.LoginUIProxy;
 using FenraTo.AuthenticationProxy;
 using FenraTo.MainReportProxy;
 
@@ -431,7 +428,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                             // doubled.
                             condition = " and Ldfibs.oowncode = '" + (tcOoWnCode ?? string.Empty).Replace("'", "''") + "'";
                             _MainReportProxy.getClientlisttableAsync(50, 0, string.Empty, strWhere, condition, string.Empty, "Oracle");
-                            _MainReportProxy.getClientlisttableCompleted += delegate (object src, getClientlisttableCompletedEventArgs e1)
+                            _MainReportProxy.getClientlisttableCompleted += delegate (object src, MainReportProxy.getClientlisttableCompletedEventArgs e1)
                             {
                                 ShowTimer = false;
                                 if (DeCompressor.ErrorHandle(e1.Error, "") && DeCompressor.Execute(e1.Result, out listClients, false))
@@ -983,7 +980,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                         _MainReportProxy = ServiceFactory.CreateMainReportClient();
                         string condition = string.Format(" and Ldfibs.OOWNCODE ='{0}' ", ctxtAccCode.Text.Replace("'", "''"));
                         _MainReportProxy.getClientlisttableAsync(50, 0, string.Empty, "FIBSACCT", condition, string.Empty, "Oracle");
-                        _MainReportProxy.getClientlisttableCompleted += delegate (object src, getClientlisttableCompletedEventArgs e1)
+                        _MainReportProxy.getClientlisttableCompleted += delegate (object src, MainReportProxy.getClientlisttableCompletedEventArgs e1)
                         {
                             string UserCondition;
                             ShowTimer = false;

@@ -117,6 +117,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.Transactions
             AddDefaultValues();
 
             cntrlSettlementWiseCodes.ButtonOkClick += new SettlementWiseCodes.OkClick(cntrlSettlementWiseCodes_ButtonOkClick);
+            cntrlSettlementWiseCodes.AccChangedEvent += new SettlementWiseCodes.LookUpEditHandler(cntrlSettlementWiseCodes_AccChangedEvent);
             this.Dispatcher.BeginInvoke(new Action(() => { cntrlSettlementWiseCodes.dtTransaction.Focus(); }));
             EnableButtons(false);
         }
@@ -163,6 +164,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.Transactions
             }
 
             cntrlSettlementWiseCodes.ButtonOkClick += new SettlementWiseCodes.OkClick(cntrlSettlementWiseCodes_ButtonOkClick);
+            cntrlSettlementWiseCodes.AccChangedEvent += new SettlementWiseCodes.LookUpEditHandler(cntrlSettlementWiseCodes_AccChangedEvent);
             this.Dispatcher.BeginInvoke(new Action(() => { cntrlSettlementWiseCodes.dtTransaction.Focus(); }));
 
         }

@@ -8,7 +8,6 @@ using AppControls;
 using DevExpress.Data;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Grid;
-using FenraTo.QweryData.QueryTools;
 using Model;
 
 namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition

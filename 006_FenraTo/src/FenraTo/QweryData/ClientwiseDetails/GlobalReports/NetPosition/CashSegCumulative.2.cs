@@ -11,7 +11,6 @@ using Model;
 using AppControls;
 using FenraTo.ReportDataProxy;
 using System.ServiceModel;
-using FenraTo.FileCreationProxy;
 using FenraTo.AuthenticationProxy;
 namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
 {

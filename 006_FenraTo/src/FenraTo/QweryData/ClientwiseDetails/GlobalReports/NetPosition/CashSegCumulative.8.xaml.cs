@@ -7,14 +7,10 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using FenraTo.QueryDataProxy;
 using FenraTo.ReportDataProxy;
-using FenraTo.Reports;
 using System.Xml.Linq;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.PdfViewer;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Export.Pdf;
-using DevExpress.Xpf.Docking;
 using System.Windows.Markup;
 
 #endregion

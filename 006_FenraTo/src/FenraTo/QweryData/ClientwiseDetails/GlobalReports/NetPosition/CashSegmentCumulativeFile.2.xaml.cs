@@ -1155,7 +1155,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 model.Parameters["Address1"].Value = CurrentCompany.address1.Trim()+" "+ CurrentCompany.address2.Trim();
                 // The whole criteria object is serialized and sent as Base64 so the report can
                 // rebuild it on the server.
-                byte[] _TempCustomParameter = Client.Serialize(_objCashSegmentFilterCriteria);
+                byte[] _TempCustomParameter = Serialization.Client.Serialize(_objCashSegmentFilterCriteria);
                 model.Parameters["CustomeParameter"].Value = Convert.ToBase64String(_TempCustomParameter);
                 model.Parameters["FileName"].Value = e.Result;
                 model.Parameters["tnPageSkip"].Value = _objCashSegmentFilterCriteria.PageSkipPerClient;

@@ -13,7 +13,6 @@ using Model;
 using DevExpress.Xpf.Ribbon;
 using System.Linq;
 using DevExpress.Xpf.Bars;
-using DevExpress.Export;
 using DevExpress.Utils;
 
 namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
@@ -199,9 +198,9 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                                                                   tcBranchCode,
                                                                   OptionType,
                                                                   (chkinclude.IsChecked.GetValueOrDefault() && chkinclude.IsChecked.HasValue),
-                                                                  (chkpickup.IsChecked.GetValueOrDefault() && chkpickup.IsChecked.HasValue),
+                                                                  ((chkpickup.IsChecked.GetValueOrDefault() && chkpickup.IsChecked.HasValue) ? 1 : 0),
                                                                   lnignorebrought,"Refresh");
-                        _QueryDataProxy.getCashSegmentDetailsCompleted += new EventHandler<getCashSegmentDetailsCompletedEventArgs>(_QueryDataProxy_getCashSegmentDetailsCompleted);
+                        _QueryDataProxy.getCashSegmentDetailsCompleted += new EventHandler<FenraTo.QueryDataProxy.getCashSegmentDetailsCompletedEventArgs>(_QueryDataProxy_getCashSegmentDetailsCompleted);
                     }
                     else
                     {
@@ -239,9 +238,9 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                                                                     tcBranchCode,
                                                                     OptionType,
                                                                     (chkinclude.IsChecked.GetValueOrDefault() && chkinclude.IsChecked.HasValue),
-                                                                    (chkpickup.IsChecked.GetValueOrDefault() && chkpickup.IsChecked.HasValue),
+                                                                    ((chkpickup.IsChecked.GetValueOrDefault() && chkpickup.IsChecked.HasValue) ? 1 : 0),
                                                                     lnignorebrought,"Brow");
-                        _QueryDataProxy.getCashSegmentDetailsCompleted += new EventHandler<getCashSegmentDetailsCompletedEventArgs>(_QueryDataProxy_getCashSegmentDetailsCompleted);
+                        _QueryDataProxy.getCashSegmentDetailsCompleted += new EventHandler<FenraTo.QueryDataProxy.getCashSegmentDetailsCompletedEventArgs>(_QueryDataProxy_getCashSegmentDetailsCompleted);
                     }
                 }
             }
@@ -422,7 +421,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
 
             ShowTimer = true;
             _ReportDataProxy = ServiceFactory.CreateReportDataClient();
-            _ReportDataProxy.ExportNetPositionRptAsync(objClientListCriteria, listParam, string.Empty, (chkinclude.IsChecked.GetValueOrDefault() && chkinclude.IsChecked.HasValue), (chkpickup.IsChecked.GetValueOrDefault() && chkpickup.IsChecked.HasValue));
+            _ReportDataProxy.ExportNetPositionRptAsync(objClientListCriteria, listParam, string.Empty, (chkinclude.IsChecked.GetValueOrDefault() && chkinclude.IsChecked.HasValue), ((chkpickup.IsChecked.GetValueOrDefault() && chkpickup.IsChecked.HasValue) ? 1 : 0));
             // Attached once per export and removed in the completion handler.
             _ReportDataProxy.ExportNetPositionRptCompleted += new EventHandler<ExportNetPositionRptCompletedEventArgs>(_ReportDataProxy_ExportNetPositionRptCompleted);
         }
@@ -539,10 +538,10 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
 
         }
 
-        private void _QueryDataProxy_getCashSegmentDetailsCompleted(object sender, getCashSegmentDetailsCompletedEventArgs e)
+        private void _QueryDataProxy_getCashSegmentDetailsCompleted(object sender, FenraTo.QueryDataProxy.getCashSegmentDetailsCompletedEventArgs e)
         {
             // Detached first so only this request's completion is handled.
-            _QueryDataProxy.getCashSegmentDetailsCompleted -= new EventHandler<getCashSegmentDetailsCompletedEventArgs>(_QueryDataProxy_getCashSegmentDetailsCompleted);
+            _QueryDataProxy.getCashSegmentDetailsCompleted -= new EventHandler<FenraTo.QueryDataProxy.getCashSegmentDetailsCompletedEventArgs>(_QueryDataProxy_getCashSegmentDetailsCompleted);
             // Starts as an empty list, so a failed call still binds an empty list rather than
             // null.
             listNetFinalDel = new List<CashSegmentCumulativeSC>();
@@ -606,7 +605,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             {
                 // The data is unpacked in two stages: the first container's ListItem holds zip
                 // entries, and these are deserialized in bulk.
-                compFilesActual = DeCompressor.Execute(compFiles[0].ListItem);
+                compFilesActual = DeCompressor.Execute<List<clsZipFile>>(compFiles[0].ListItem);
                 listTransFinalDel = DeCompressor.DeSerializeLarge<CashTransactionSegSC>(compFilesActual, true);
                 grVwCashSegment.ClientCode = objClientListCriteria.OOWNCODE;
                 grVwCashSegment.ClientName = objClientListCriteria.FIBSACCT;
