@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Collections.Generic;
 using Model;
+using ExcelFiles;
   
 namespace BLL
 {

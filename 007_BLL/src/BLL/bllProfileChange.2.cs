@@ -22,7 +22,7 @@ namespace BLL
             // The procedure must return at least three tables: closed in table 0, active in table
             // 1, dormant in table 2. Indexing a missing table throws, and a null DataSet is
             // handled separately below.
-            DataSet objProfileActiveCount = new DAL.dalProfileChange(CurrentUser).ProfileClosedActive(CommonNumber);
+            DataSet objProfileActiveCount = new DAL.dalProfileChange(DN).ProfileClosedActive(CommonNumber);
 
             string vProflieClosed = string.Empty;
             string vProflieActive = string.Empty;
@@ -57,13 +57,13 @@ namespace BLL
 
             // The ModeType of the first row is the status; with no row the status is "NEWLY", a
             // value callers can test for.
-            DataTable   dtProfileSTatus = new DAL.dalProfileChange(CurrentUser).Profilestatus(CommonNumber, FirmNumber, CurrCRUDState);
+            DataTable   dtProfileSTatus = new DAL.dalProfileChange(DN).Profilestatus(CommonNumber, FirmNumber, CurrCRUDState);
             if (dtProfileSTatus.Rows.Count > 0)
                 vProfileStatus = dtProfileSTatus.Rows[0]["ModeType"].ToString();
             else
                 vProfileStatus = "NEWLY";
 
-            DataTable dtProfileRequestCheck = new DAL.dalProfileChange(CurrentUser).ProfileRequestCheck(CommonNumber, FirmNumber, CurrCRUDState);
+            DataTable dtProfileRequestCheck = new DAL.dalProfileChange(DN).ProfileRequestCheck(CommonNumber, FirmNumber, CurrCRUDState);
             // The flag only reflects whether rows came back. It is passed on so the mapper returns
             // an empty list instead of projecting nothing.
             bool IsAvailable = dtProfileRequestCheck.Rows.Count > 0 ? true : false;
@@ -74,7 +74,7 @@ namespace BLL
                 vProfileReqCheckList = GetProfileReqCheck(dtProfileRequestCheck, IsAvailable);
 
             // GetClientBOIDList returns null for zero rows, so the list may be null here.
-            objClientBOIDList = GetClientBOIDList(new DAL.dalProfileChange(CurrentUser).GetBoID(vPanNumber,AcctCode));
+            objClientBOIDList = GetClientBOIDList(new DAL.dalProfileChange(DN).GetBoID(vPanNumber,AcctCode));
 
             // The "--Select--" placeholder is inserted at index 0 only when real BO IDs exist. An
             // empty or null result is sent without it, and consumers must skip index 0 when a real
@@ -85,7 +85,7 @@ namespace BLL
             string vEntityDpCode = string.Empty;
             string vGstCode = string.Empty;
 
-            DataTable dtEntityCode = new DAL.dalProfileChange(CurrentUser).ProfileEntityCodeCheck(CommonNumber, FirmNumber);
+            DataTable dtEntityCode = new DAL.dalProfileChange(DN).ProfileEntityCodeCheck(CommonNumber, FirmNumber);
 
             // Only the first row is read. When there is no row, the entity code becomes "NEWLY"
             // while the DP and GST codes stay empty.
@@ -125,7 +125,7 @@ namespace BLL
 
             List<BankDetails> objBankDetails =null;
 
-            DataTable objBankDetailsData = new DAL.dalProfileChange(CurrentUser).GetBankDetails(OptionType);
+            DataTable objBankDetailsData = new DAL.dalProfileChange(DN).GetBankDetails(OptionType);
 
             // The null list passed in is ignored, because the mapper always builds a new one.
             objBankDetails = GetBankDetailsList(objBankDetailsData, objBankDetails);
@@ -322,7 +322,7 @@ namespace BLL
         {
             string lstrquery = string.Format(@"select * from mstrole where crolecode in ('D015','D016','D017','D018')");
 
-            DataTable dt = new DAL.dalLDClassLibrary(CurrentUser).LD_DataTable(lstrquery);
+            DataTable dt = new DAL.dalLDClassLibrary(DN).LD_DataTable(lstrquery);
 
             if (dt.Rows.Count > 0)
                 return true;
@@ -344,7 +344,7 @@ namespace BLL
                 objStatus = p.Rows.Cast<DataRow>().Select(r => new modProfileContactChange
                 {
 
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                     Address1 = r.Field<string>("CCADDR1"),
                     Address2 = r.Field<string>("CCADDR2"),
                     Address3 = r.Field<string>("CCADDR3"),
@@ -372,7 +372,7 @@ namespace BLL
             else
             {
                 objStatus = new modProfileContactChange();
-                objStatus.IsReadOnly = this.isReadOnly;
+                objStatus.IsReadOnly = this.NN;
             }
 
             // For this firm, without one of the listed roles, the phone and e-mail fields are
@@ -413,7 +413,7 @@ namespace BLL
                     PerProofDesc = r.Field<string>("PROOFDESC"),
                     PerProofDtlsId = r.Field<int?>("CPROOFDTLSID"),
                     PerIssueDate=r.Field<DateTime?>("dissuingdt"),
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                 }
                 ).FirstOrDefault();
 
@@ -421,7 +421,7 @@ namespace BLL
             else
             {
                 objStatus = new modProfileContactChangePer();
-                objStatus.IsReadOnly = this.isReadOnly;
+                objStatus.IsReadOnly = this.NN;
 
             }
             // An Aadhaar value is masked only for the two listed firms, and only when the
@@ -462,7 +462,7 @@ namespace BLL
                     CorrProofDesc = r.Field<string>("PROOFDESC"),
                     CorrProofDtlsId = r.Field<int?>("CPROOFDTLSID"),
                     CorrIssueDate=r.Field<DateTime?>("dCorrIssuingdt"),
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
 
                 }
                 ).FirstOrDefault();
@@ -471,7 +471,7 @@ namespace BLL
             else
             {
                 objStatus = new modProfileContactChangeCorr();
-                objStatus.IsReadOnly = this.isReadOnly;
+                objStatus.IsReadOnly = this.NN;
             }
 
             // The Aadhaar masking rule is the same as for the permanent proof: two firms, an exact
@@ -519,7 +519,7 @@ namespace BLL
                     SBCityCode = r.Field<string>("CCITYCODE"),
                     SBPincode = r.Field<string>("CCPINCODE"),
 
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
 
                     IDUpdDate = r.Field<DateTime?>("dupddt"),
                     IDUpdUser = r.Field<string>("cupduser"),
@@ -531,7 +531,7 @@ namespace BLL
             else
             {
                 objModel = new modProfileIDProof();
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
 
             }
             return objModel;
@@ -566,7 +566,7 @@ namespace BLL
                     KRAAddStatus = r.Field<string>("cKRARESSTATUS"),
                     KRAAddl5 = r.Field<DateTime?>("dkraupdt"),
                     KRASchemeCode = r.Field<string>("cSCHEMECODE"),
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                     KRAUpdDate = r.Field<DateTime?>("upddt"),
                     KRAUpdUser = r.Field<string>("updusr"),
 
@@ -577,7 +577,7 @@ namespace BLL
             else
             {
                 objModel = new modProfileKRADetails();
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
             }
             return objModel;
         }
@@ -594,7 +594,7 @@ namespace BLL
             {
                 objModel = dt.Rows.Cast<DataRow>().Select(r => new modProfileNominationChange
                 {
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
 
                     NomineeRegDate = r.Field<DateTime?>("dregdt"),
                     NomineeName = r.Field<string>("CNOMINEE"),
@@ -647,7 +647,7 @@ namespace BLL
             else
             {
                 objModel = new modProfileNominationChange();
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
             }
 
 
@@ -664,13 +664,13 @@ namespace BLL
             {
                 objModel = dt.Rows.Cast<DataRow>().Select(r => new modProfileNominationGuardian
                 {
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                 }).FirstOrDefault();
             }
             else
             {
                 objModel = new modProfileNominationGuardian();
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
             }
 
             return objModel;
@@ -689,7 +689,7 @@ namespace BLL
             {
                 objModel = dt.Rows.Cast<DataRow>().Select(r => new modProfileNominationDpChange
                 {
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                     NomineeRegDate = r.Field<DateTime?>("dregdt"),
                     NomineeName = r.Field<string>("CNOMINEE"),
                     NomineePerAddress = r.Field<string>("CPERMADDR"),
@@ -742,7 +742,7 @@ namespace BLL
             else
             {
                 objModel = new modProfileNominationDpChange();
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
             }
 
 
@@ -762,7 +762,7 @@ namespace BLL
 
                 objModel = dt.Rows.Cast<DataRow>().Select(r => new modProfileNominationDpGuardian
                 {
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                     NomineeRegDate = r.Field<DateTime?>("dregdt"),
                     NomineeName = r.Field<string>("CNOMINEE"),
                     NomineePerAddress = r.Field<string>("CPERMADDR"),
@@ -816,7 +816,7 @@ namespace BLL
             else
             {
                 objModel = new modProfileNominationDpGuardian();
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
             }
 
             return objModel;
@@ -835,13 +835,13 @@ namespace BLL
             {
                 objModel = dt.Rows.Cast<DataRow>().Select(r => new modProfileThirdpartyAuth
                 {
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                 }).FirstOrDefault();
             }
             else
             {
                 objModel = new modProfileThirdpartyAuth();
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
             }
 
             return objModel;
@@ -868,7 +868,7 @@ namespace BLL
                         SBStateCode = r.Field<string>("CCSTATECODE"),
                         SBCityCode = r.Field<string>("CCITYCODE"),
                         SBPincode = r.Field<string>("CCPINCODE"),     
-                        IsReadOnly=this.isReadOnly,
+                        IsReadOnly=this.NN,
                         TrdDPUpdDate = r.Field<DateTime?>("upddt"),
                         TrdDPUpdUser = r.Field<string>("updusr"),
                         TrdDpSBAddress = r.Field<string>("CSBADDR")
@@ -877,7 +877,7 @@ namespace BLL
             else
             {
                 objModel = new modProfileTradingDPActivation();
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
             }
 
 
@@ -898,7 +898,7 @@ namespace BLL
             {
                 objModel = dt.Rows.Cast<DataRow>().Select(r => new modProfileDormantActivation
                 {
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                 }).FirstOrDefault();
 
 
@@ -907,7 +907,7 @@ namespace BLL
             {
                 objModel = new modProfileDormantActivation();
 
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
             }
             return objModel;
         }
@@ -927,7 +927,7 @@ namespace BLL
             {
                 objModel = dt.Rows.Cast<DataRow>().Select(r => new modProfilepanupdate
                 {
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                     PanUpdation = r.Field<string>("Panupdation"),
                 }).FirstOrDefault();
 
@@ -937,7 +937,7 @@ namespace BLL
             {
                 objModel = new modProfilepanupdate();
 
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
             }
 
             // The masking condition matches the contact-detail rule: this firm and none of the
@@ -1072,7 +1072,7 @@ namespace BLL
             {
                 objModel = dt.Rows.Cast<DataRow>().Select(r => new modAuthorisedType
                 {
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                 }).FirstOrDefault();
 
 
@@ -1080,7 +1080,7 @@ namespace BLL
             else
             {
                 objModel = new modAuthorisedType();
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
 
             }
             return objModel;
@@ -1097,13 +1097,13 @@ namespace BLL
 
                 objModel = dt.Rows.Cast<DataRow>().Select(r => new modProfileExposureScheme
                 {
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                 }).FirstOrDefault();
             }
             else
             {
                 objModel = new modProfileExposureScheme();
-                objModel.IsReadOnly = this.isReadOnly;
+                objModel.IsReadOnly = this.NN;
             }
 
             return objModel;
@@ -1141,7 +1141,7 @@ namespace BLL
                     BRSTATE = r.Field<string>("brstate"),
                     BRCOUNTRY = r.Field<string>("brcountry"),
                     BRPINCODE = r.Field<string>("brpincode"),
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                 }).ToList();
             }
             else
@@ -1158,7 +1158,7 @@ namespace BLL
                     RtgsName = "",
                     IfscName = "",
                     DefaultBank = 0,
-                    IsReadOnly = this.isReadOnly,
+                    IsReadOnly = this.NN,
                 });
 
             }

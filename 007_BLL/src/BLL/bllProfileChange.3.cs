@@ -44,7 +44,7 @@ namespace BLL
                                                 BankStatement=a.Field<int?>(A.QW.NN(52547)),
                                                 PassBook=a.Field<int?>(A.QW.NN(52558)),
                                                 CancelledLeafChq=a.Field<int?>(A.QW.NN(52573)),
-                                                IsBankReadOnly = isReadOnly,
+                                                IsBankReadOnly = NN,
                                                 BankTradingUpdateMode = A.QW.NN(20883)
                                             }).FirstOrDefault();
             }
@@ -57,7 +57,7 @@ namespace BLL
                     BankStatement=0,
                     CancelledLeafChq=0,
                     PassBook=0,
-                    IsBankReadOnly=isReadOnly,
+                    IsBankReadOnly=NN,
                     BankTradingUpdateMode = A.QW.NN(20883)
                 };
             }
@@ -90,7 +90,7 @@ namespace BLL
                                             cddpiflag= a.Field<byte?>(A.QW.NN(3674)),
                                             HoldStatement=a.Field<int?>(A.QW.NN(52597)),
                                             TranStatement=a.Field<int?>(A.QW.NN(52613)),
-                                            IsReadOnly=isReadOnly,
+                                            IsReadOnly=NN,
                                         }).FirstOrDefault();
             }
             else
@@ -102,7 +102,7 @@ namespace BLL
                     DPClMast=0,
                     HoldStatement=0,
                     TranStatement=0,
-                    IsReadOnly=isReadOnly,
+                    IsReadOnly=NN,
                 };
             }
             return modDPdetmodel;
@@ -126,7 +126,7 @@ namespace BLL
                                                 DPName = a.Field<string>(A.QW.NN(15853)),
                                                 DefaultDP = a.Field<int?>(A.QW.NN(31064)),
                                                 cddpiflag = a.Field<byte>(A.QW.NN(3674)).ToString(),
-                                                IsReadOnly = isReadOnly,
+                                                IsReadOnly = NN,
                                             }).ToList();
             } 
             else
@@ -139,7 +139,7 @@ namespace BLL
                     DPName = "",
                     DefaultDP = 0,
                     cddpiflag = A.QW.NN(3674),
-                    IsReadOnly = isReadOnly,
+                    IsReadOnly = NN,
                 });
             }
             return modDPdetmodel;
@@ -161,13 +161,13 @@ namespace BLL
                 modpecmdl = tblEcontract.Rows.Cast<System.Data.DataRow>()
                                          .Select(a => new Model.modProfileEcontractDiet()
                                          {
-                                             IsReadOnly = isReadOnly,
+                                             IsReadOnly = NN,
                                          }).FirstOrDefault();
             }
             else
             {
                 modpecmdl = new Model.modProfileEcontractDiet();
-                modpecmdl.IsReadOnly = isReadOnly;
+                modpecmdl.IsReadOnly = NN;
             }
             return modpecmdl;
         }
@@ -184,13 +184,13 @@ namespace BLL
                 modpdietmdl = tblDiet.Rows.Cast<System.Data.DataRow>()
                                         .Select(a => new Model.modProfileDietActivation()
                                         {
-                                            IsReadOnly = isReadOnly,
+                                            IsReadOnly = NN,
                                         }).FirstOrDefault();
             }
             else
             {
                 modpdietmdl = new Model.modProfileDietActivation();
-                modpdietmdl.IsReadOnly = isReadOnly;
+                modpdietmdl.IsReadOnly = NN;
             }
             return modpdietmdl;
         }
@@ -210,14 +210,14 @@ namespace BLL
                 modpsmscmd = tblSms.Rows.Cast<System.Data.DataRow>()
                                         .Select(a => new Model.modProfileSmsType()
                                         {
-                                            IsReadOnly=isReadOnly,
+                                            IsReadOnly=NN,
                                         }).FirstOrDefault();
             }
             else
             {
 
                 modpsmscmd = new Model.modProfileSmsType();
-                modpsmscmd.IsReadOnly=isReadOnly;
+                modpsmscmd.IsReadOnly=NN;
             }
             return modpsmscmd;
         }
@@ -312,7 +312,7 @@ namespace BLL
                                             Exch=""+a.Field<string>("Exch"),
                                             SegmentDet=""+a.Field<string>("SegmentDet"),
                                             Flag=a.Field<byte>("Flag"),
-                                            IsReadOnly = isReadOnly,
+                                            IsReadOnly = NN,
                                         }).ToList();
             }
             else
@@ -324,7 +324,7 @@ namespace BLL
                     Exch = "",
                     SegmentDet = "",
                     Flag = 0,
-                    IsReadOnly = isReadOnly,
+                    IsReadOnly = NN,
                 });
             }
             return SegmentList;
@@ -372,7 +372,7 @@ namespace BLL
             // least ten tables in this order: countries, states, address proofs, ID proofs,
             // nationality codes, occupations, marital statuses, document submission, genders,
             // mobile/email. Fewer tables makes the indexer throw.
-            dsResult = new DAL.dalProfileChange(CurrentUser).ContactCountryStateProof(tnCommonclientNumber);
+            dsResult = new DAL.dalProfileChange(DN).ContactCountryStateProof(tnCommonclientNumber);
 
             // A table with no rows leaves its list empty rather than null, so every slot in the
             // payload always holds a serialized list, even when it has no entries.
@@ -673,7 +673,7 @@ namespace BLL
                     CValueMember = A.QW.NN(52318),
                 });
                 DataSet dsResult;
-                dsResult = new DAL.dalProfileChange(CurrentUser).ProfileBankMaster();
+                dsResult = new DAL.dalProfileChange(DN).ProfileBankMaster();
 
                 // The bank and depository lists are filled only when the dataset exists and has
                 // tables; otherwise they stay as the empty lists created above.
@@ -687,7 +687,7 @@ namespace BLL
                 lstTradAccType = FilltblTradAccType();
                 lstProdAccType = filltblProdAccType();
 
-                dsResult = new DAL.dalProfileChange(CurrentUser).ProfileProductScheme();
+                dsResult = new DAL.dalProfileChange(DN).ProfileProductScheme();
                 // The second table's rows are mapped with the same shape as the first, so both
                 // tables must carry every product column read in filltblPprodmast.
                 if (dsResult != null && dsResult.Tables.Count > 0)

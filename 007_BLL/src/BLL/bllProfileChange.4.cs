@@ -31,7 +31,7 @@ namespace BLL
             List<modPOAHolderType> lstmodHolderType = new List<modPOAHolderType>();
             List<modPOAOptionTypeMast> lstModModPOAOptionTypeMast = new List<modPOAOptionTypeMast>();
 
-            DataTable dtPOAIDMast = new dalProfileChange(CurrentUser).ProfileMastID(acctTpye, gNdpid);
+            DataTable dtPOAIDMast = new dalProfileChange(DN).ProfileMastID(acctTpye, gNdpid);
             lstPOAIDMast = getModCommon(dtPOAIDMast);
             lstmodAccHolderNo = GetmodAccHolderNo();
             lstmodHolderType = GetmodmodPOAHolderType();
@@ -136,7 +136,7 @@ namespace BLL
 
         public string LedgBalCheck(string cClientCode)
         {
-            string sMsg = new dalProfileChange(CurrentUser).LedgerBalanceCheck(cClientCode);
+            string sMsg = new dalProfileChange(DN).LedgerBalanceCheck(cClientCode);
             return sMsg;
         }
 
@@ -146,7 +146,7 @@ namespace BLL
 
         public bool DPProfileDpBenCheck(string DPcode, string DpId, string ClientCode, int CommonNo, out string ErrorMessage)
         {
-            bool bresult = new dalProfileChange(CurrentUser).ProfileDpBenCheck(DPcode, DpId, ClientCode, CommonNo, out ErrorMessage);
+            bool bresult = new dalProfileChange(DN).ProfileDpBenCheck(DPcode, DpId, ClientCode, CommonNo, out ErrorMessage);
             return bresult;
         }
 
@@ -175,7 +175,7 @@ namespace BLL
             List<ListContainer> lstCCMDatas = Serialization.Server.Deserialize(bytearry) as List<ListContainer>;
             modCCMClientlist ModHeader = Serialization.Server.Deserialize((lstCCMDatas[0]).ListItem) as modCCMClientlist;
 
-            string data = new dalProfileChange(CurrentUser).DispatchUpdate(ModHeader);
+            string data = new dalProfileChange(DN).DispatchUpdate(ModHeader);
 
 
             return data;
@@ -198,7 +198,7 @@ namespace BLL
 
         public bool RelationSelfActiveCheck(string tcEmailMobilValue, int tnCommonclientNumber, string tcOption,int MobileEmailRelation, out string selfORspounse, out string ClientCode)
         {
-            return new dalProfileChange(CurrentUser).RelationSelfActiveCheck(tcEmailMobilValue, tnCommonclientNumber, tcOption,MobileEmailRelation, out selfORspounse,out  ClientCode);
+            return new dalProfileChange(DN).RelationSelfActiveCheck(tcEmailMobilValue, tnCommonclientNumber, tcOption,MobileEmailRelation, out selfORspounse,out  ClientCode);
            
           
         }
@@ -207,9 +207,9 @@ namespace BLL
         {
             bool result = false;
             if (tcOption == "E")
-                result = new dalProfileChange(CurrentUser).EmailCheck(tcEmailMobilValue, tnCommonclientNumber, tcOwnCode,out ErrorMessage,RelationCode);
+                result = new dalProfileChange(DN).EmailCheck(tcEmailMobilValue, tnCommonclientNumber, tcOwnCode,out ErrorMessage,RelationCode);
             else
-                result = new dalProfileChange(CurrentUser).MobileCheck(tcEmailMobilValue, tnCommonclientNumber, tcOwnCode,out ErrorMessage,RelationCode);
+                result = new dalProfileChange(DN).MobileCheck(tcEmailMobilValue, tnCommonclientNumber, tcOwnCode,out ErrorMessage,RelationCode);
             return result;
 
         }
@@ -406,7 +406,7 @@ namespace BLL
             DataTable dtResult = null;
             List<modProfileRejectReason> lstModProfileRejectReason = new List<modProfileRejectReason>();
             bool boption = false;
-            dtResult = new dalProfileChange(CurrentUser).ProfileRejectDetails(ccmclientlist, CrudState);
+            dtResult = new dalProfileChange(DN).ProfileRejectDetails(ccmclientlist, CrudState);
             boption = dtResult.Rows.Count > 0;
             lstModProfileRejectReason = addressRejectNew(dtResult, boption);
             return Compressor.Execute(lstModProfileRejectReason);
@@ -518,7 +518,7 @@ namespace BLL
         {
             DataTable dttempModPOAIDMast = null;
             List<modUploadedDataParam> lstTempUploadedDetails = new List<modUploadedDataParam>();
-            dttempModPOAIDMast = new dalProfileChange(CurrentUser).getUploadedDoc(tcClientCode, vTransNo, tcFormNumber);
+            dttempModPOAIDMast = new dalProfileChange(DN).getUploadedDoc(tcClientCode, vTransNo, tcFormNumber);
             if ((dttempModPOAIDMast.Rows.Count) > 0)
                 lstTempUploadedDetails = getUploadedData(dttempModPOAIDMast);
             return Compressor.Execute(lstTempUploadedDetails);
@@ -537,7 +537,7 @@ namespace BLL
             }
             DirectoryInfo directoryInfo = Directory.CreateDirectory(_DIRNAME);
             System.Threading.Thread.Sleep(1000);
-            return new dalProfileChange(CurrentUser).GeDocuments(vmodUploadedDataParam, _DIRNAME);
+            return new dalProfileChange(DN).GeDocuments(vmodUploadedDataParam, _DIRNAME);
         }
 
         public clsZipFile GetDocDetailsData(modUploadedDataParam vmodUploadedDataParam)

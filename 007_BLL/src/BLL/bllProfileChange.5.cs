@@ -20,10 +20,10 @@ namespace BLL
 
             // Each lookup uses a fresh data access object for the same DN; the four queries are
             // independent and can be reordered without affecting the packed result.
-            DataTable ldtFormType = new DAL.dalProfileChange(CurrentUser).GetFormType();
-            DataTable ldtFilterFormType = new DAL.dalProfileChange(CurrentUser).GetFilterFormTyp();
-            DataTable lDtComboDlts = new DAL.dalProfileChange(CurrentUser).getCourierDispatchComboDetails();
-            DataTable lDtFormno = new DAL.dalProfileChange(CurrentUser).getFormNoDetails();
+            DataTable ldtFormType = new DAL.dalProfileChange(DN).GetFormType();
+            DataTable ldtFilterFormType = new DAL.dalProfileChange(DN).GetFilterFormTyp();
+            DataTable lDtComboDlts = new DAL.dalProfileChange(DN).getCourierDispatchComboDetails();
+            DataTable lDtFormno = new DAL.dalProfileChange(DN).getFormNoDetails();
 
             // When the dispatch query returns no rows, the empty list created above is still
             // packed, so the block count stays at four.
@@ -91,7 +91,7 @@ namespace BLL
                 List<ComboDealerCode> lstComboDealerCode = new List<ComboDealerCode>();
                 DataTable lDtAnnualInCom = new DataTable();
 
-                lDtAnnualInCom = new DAL.dalProfileChange(CurrentUser).getInnualIncomecomboDetails();
+                lDtAnnualInCom = new DAL.dalProfileChange(DN).getInnualIncomecomboDetails();
                 // A null table or one with no rows leaves the matching list empty rather than
                 // null, so the packed result always holds three blocks.
                 if (lDtAnnualInCom != null && lDtAnnualInCom.Rows.Count > 0)
@@ -100,14 +100,14 @@ namespace BLL
                 // The same variable is reused for each query, so each check applies only to the
                 // table just loaded.
                 lDtAnnualInCom = new DataTable();
-                lDtAnnualInCom = new DAL.dalProfileChange(CurrentUser).GetRMCode();
+                lDtAnnualInCom = new DAL.dalProfileChange(DN).GetRMCode();
                 if (lDtAnnualInCom != null && lDtAnnualInCom.Rows.Count > 0)
                     lstComboRMCodes = GetRMCodeFromTable(lDtAnnualInCom);
 
                 lDtAnnualInCom = new DataTable();
                 // Only the dealer list depends on the branch code; the income and relationship
                 // manager lists are the same for every branch.
-                lDtAnnualInCom = new DAL.dalProfileChange(CurrentUser).GetDealerCode(tcBranchCode);
+                lDtAnnualInCom = new DAL.dalProfileChange(DN).GetDealerCode(tcBranchCode);
                 if (lDtAnnualInCom != null && lDtAnnualInCom.Rows.Count > 0)
                     lstComboDealerCode = GetDealerCode(lDtAnnualInCom);
 
@@ -159,7 +159,7 @@ namespace BLL
             List<ComboAnnualIncomDetails> lstComboAnnualIncome = new List<ComboAnnualIncomDetails>();
             // Unlike the combined call, this only checks the row count, so a null table from the
             // data layer would throw here.
-            DataTable lDtAnnualInCom = new DAL.dalProfileChange(CurrentUser).getInnualIncomecomboDetails();
+            DataTable lDtAnnualInCom = new DAL.dalProfileChange(DN).getInnualIncomecomboDetails();
             if (lDtAnnualInCom.Rows.Count > 0)
                 lstComboAnnualIncome = GetIncomeRange(lDtAnnualInCom);
 
@@ -258,7 +258,7 @@ namespace BLL
             List<modProfilepanupdate> lstduplicatepan = new List<modProfilepanupdate>();
             DataTable lDtduplicatepan = new DataTable();
 
-            lDtduplicatepan = new DAL.dalProfileChange(CurrentUser).getDuplicatePANNo(tnCommonClientNo, tcPANNo);
+            lDtduplicatepan = new DAL.dalProfileChange(DN).getDuplicatePANNo(tnCommonClientNo, tcPANNo);
             // An empty result means no other client holds this tax ID, and the caller gets an
             // empty list. Each row that comes back gives the common client number of a client that
             // already uses it.
@@ -287,7 +287,7 @@ namespace BLL
             List<modProfileContactChangeCorr> lstmodContactChangecorr = new List<modProfileContactChangeCorr>();
             DataTable lDtGSTNo = new DataTable();
 
-            lDtGSTNo = new DAL.dalProfileChange(CurrentUser).getServiceBrGSTNo(tcServiceBranch);
+            lDtGSTNo = new DAL.dalProfileChange(DN).getServiceBrGSTNo(tcServiceBranch);
             // No rows gives an empty list, so the caller must treat an empty result as no tax
             // number found for the branch.
             if (lDtGSTNo.Rows.Count > 0)
@@ -312,7 +312,7 @@ namespace BLL
 
         public clsZipFile SegmentActchk(string tcClientCode)
         {
-            DataTable ldt = new DAL.dalProfileChange(CurrentUser).SegmentActchk(tcClientCode);
+            DataTable ldt = new DAL.dalProfileChange(DN).SegmentActchk(tcClientCode);
             modProfileSegment _modProfileSegment = getSegmentchk(ldt);
 
             return Compressor.Execute(_modProfileSegment);
@@ -345,7 +345,7 @@ namespace BLL
            
             List<ListContainer> LstContainer = null;
             string larskinBankname = string.Empty;
-            DataTable ldtaskinbankname = new DAL.dalProfileChange(CurrentUser).GetBankcodeVerification(cBankcode, nAccnumber);
+            DataTable ldtaskinbankname = new DAL.dalProfileChange(DN).GetBankcodeVerification(cBankcode, nAccnumber);
             // Only the first matching row is read. When there is no match, an empty string is
             // returned so the caller always gets one string block.
             if (ldtaskinbankname.Rows.Count > 0)
@@ -366,7 +366,7 @@ namespace BLL
             lcmsg = string.Empty;
             // The message out value is set to empty first so it is assigned even if the data layer
             // call throws before setting it.
-            lstrng = new DAL.dalProfileChange(CurrentUser).SendEmailCompleted(_EmailParameter, tnCommonclientnumber, out lcmsg);
+            lstrng = new DAL.dalProfileChange(DN).SendEmailCompleted(_EmailParameter, tnCommonclientnumber, out lcmsg);
             return lstrng;
         }
 
@@ -602,9 +602,9 @@ namespace BLL
             modkragender.AuthMobile = bllBase.String(row["AuthMobile"]);
             modkragender.AuthPan = bllBase.String(row["AuthPan"]);
             modkragender.AuthPhone = bllBase.String(row["AuthPhone"]);
-            // IsReadOnly comes from isReadOnly, a class member, not from the row, so every record built in
+            // IsReadOnly comes from NN, a class member, not from the row, so every record built in
             // one call shares the same setting.
-            modkragender.IsReadOnly = isReadOnly;
+            modkragender.IsReadOnly = NN;
             return modkragender;
         }
 
@@ -612,7 +612,7 @@ namespace BLL
         {
             modProfileDormantActivation modkragender = new modProfileDormantActivation();
             modkragender.ActiveDormant = bllBase.String(row["ActiveDormant"]);
-            modkragender.IsReadOnly = isReadOnly;
+            modkragender.IsReadOnly = NN;
             return modkragender;
         }
 
@@ -620,7 +620,7 @@ namespace BLL
         {
             modProfilepanupdate modkragender = new modProfilepanupdate();
             modkragender.PanUpdation = bllBase.String(row["PanUpdation"]);
-            modkragender.IsReadOnly = isReadOnly;
+            modkragender.IsReadOnly = NN;
             return modkragender;
         }
 
@@ -651,7 +651,7 @@ namespace BLL
                 modkragender.AuthType = bllBase.String(row["AuthType"]);
                 modkragender.AuthDateTime = bllBase.DateTime(row["AuthDateTime"]);
 
-            modkragender.IsReadOnly = isReadOnly;
+            modkragender.IsReadOnly = NN;
 
             return modkragender;
         }
@@ -665,7 +665,7 @@ namespace BLL
                 modkragender.ContractActivation = false;
                 modkragender.SegmentActivation = false;
                 modkragender.EConfirm = bllBase.Int32(row["nEConfirm"]);
-            modkragender.IsReadOnly = isReadOnly;
+            modkragender.IsReadOnly = NN;
 
             return modkragender;
         }
@@ -682,7 +682,7 @@ namespace BLL
             modkragender.MobileClient = bllBase.Int32(row["MobileClient"]);
             modkragender.TabletClient = bllBase.Int32(row["TabletClient"]);
 
-            modkragender.IsReadOnly = isReadOnly;
+            modkragender.IsReadOnly = NN;
             return modkragender;
         }
 
@@ -694,7 +694,7 @@ namespace BLL
             // the row.
             modkragender.SMSTypeActivate = false;
             modkragender.UccServiceReq = bllBase.String(row["CUCCSERVICEREQ"]);
-            modkragender.IsReadOnly = isReadOnly;
+            modkragender.IsReadOnly = NN;
             return modkragender;
         }
 
@@ -734,7 +734,7 @@ namespace BLL
             // can be compared later to see whether the flag was changed.
             mCount.Flag = bllBase.Int32(row["Flag"]);
             mCount.Old_cFlag = BLLConverter.GetInt32(row,"Flag");
-            mCount.IsReadOnly = isReadOnly;
+            mCount.IsReadOnly = NN;
             return mCount;
         }
 

@@ -122,7 +122,7 @@ namespace FenraTo.KeystoneOptions
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/BriroRex;component/src/fenrato/keystoneoptions/113_digitalcontractview.xaml", System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri("/BriroRex;component/mainreport/digitalcontractview.xaml", System.UriKind.Relative);
             
             #line 1 "..\..\..\..\mainreport\DigitalContractView.xaml"
             System.Windows.Application.LoadComponent(this, resourceLocater);

@@ -45,7 +45,7 @@ namespace FenraTo.MainReports
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/BriroRex;component/src/fenrato/mainreports/clientbillzoom.xaml", System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri("/FenraTo;component/Report/Batch11/Client_Bill_ZoomOuterPanel.xaml", System.UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
         }
 

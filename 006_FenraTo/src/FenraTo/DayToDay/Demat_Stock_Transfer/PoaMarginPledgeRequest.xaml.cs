@@ -20,6 +20,7 @@ using FenraTo.QueryDataProxy;
 using FenraTo.LDErrorWriter;
 using System.Reflection;
 using System.Globalization;
+using DevExpress.Xpf.Docking;
 using System.Collections;
 
 namespace FenraTo.DayToDay.Demat_Stock_Transfer
@@ -531,19 +532,19 @@ namespace FenraTo.DayToDay.Demat_Stock_Transfer
 
                 lstlstCont = new List<ListContainer>();
 
-                if (DeCompressor.ErrorHandle(e.Error) && DeCompressor.Execute<List<ListContainer>>(e.Result, e.Error, out lstlstCont))
+                if (DeCompressor.ErrorHandle(e.Error) && DeCompressor.GetDecompressedResult<List<ListContainer>>(e.Result, e.Error, out lstlstCont))
                 {
                     // Result layout: container 0 holds the pledgees and container 1 a row whose
                     // dtdtrans gives the auction date. Fewer than two containers, or a date not in
                     // MM/dd/yyyy, throws and is only logged, leaving the pledgee list or the
                     // auction date unset.
-                    PledgeeSearch = DeCompressor.Execute<List<PledgeeDetails>>(lstlstCont[0].ListItem);
+                    PledgeeSearch = DeCompressor.GetDecompressedResult<List<PledgeeDetails>>(lstlstCont[0].ListItem);
                     // Only the two listed CDPID/CDPCODE pairs are offered. Any other pledgee
                     // returned is dropped, and the first remaining one is preselected.
                     lePledgee.ItemsSource = PledgeeSearch.Where(GZ => (GZ.CDPID == "IN300239" && GZ.CDPCODE == "112") || (GZ.CDPID == "IN303028" && GZ.CDPCODE == "01")).ToList();
                     lePledgee.SelectedIndex = 0;
 
-                    DateSearch = DeCompressor.Execute<List<PledgeeDetails>>(lstlstCont[1].ListItem);
+                    DateSearch = DeCompressor.GetDecompressedResult<List<PledgeeDetails>>(lstlstCont[1].ListItem);
                     // Parsed with a fixed en-US culture, so the result does not depend on the
                     // machine's regional settings.
                     dtpAuctionDate.EditValue = DateTime.ParseExact(DateSearch[0].dtdtrans, "MM/dd/yyyy", new System.Globalization.CultureInfo("en-US"));
@@ -567,7 +568,7 @@ namespace FenraTo.DayToDay.Demat_Stock_Transfer
             IsLoading = false;
 
             List<ListContainer> lstlstCont = null;
-            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute<List<ListContainer>>(e.Result, out lstlstCont, (Convert.ToString(e.UserState) == CommonUIConstants.LoadAction)))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.GetDecompressedResult<List<ListContainer>>(e.Result, out lstlstCont, (Convert.ToString(e.UserState) == CommonUIConstants.LoadAction)))
             {
                 string _parameterValue = e.UserState.ToString();
                 if (_parameterValue == CommonUIConstants.LoadAction)
@@ -577,7 +578,7 @@ namespace FenraTo.DayToDay.Demat_Stock_Transfer
                     {
                         // Rows are wrapped in an ObservableCollection, which is what Upload
                         // expects to find in ItemsSource.
-                        grdData.ItemsSource = objResultList = DeCompressor.Execute<List<PoaMarginPledgeRequestSC>>(lstlstCont[0].ListItem).ToObservableCollection();
+                        grdData.ItemsSource = objResultList = DeCompressor.GetDecompressedResult<List<PoaMarginPledgeRequestSC>>(lstlstCont[0].ListItem).ToObservableCollection();
                         ucCrudOperations.SetEnable(ButtonType.Upload, true);
                         // The pledgee is locked once holdings are loaded, so the upload goes out
                         // with the pledgee the rows were loaded for. It is unlocked again after a
@@ -596,7 +597,7 @@ namespace FenraTo.DayToDay.Demat_Stock_Transfer
                 {
                     if (lstlstCont[1] != null)
                     {
-                        objPoaMarginPledgeRequestForm.grdAllRequests.ItemsSource = objResultList = DeCompressor.Execute<List<PoaMarginPledgeRequestSC>>(lstlstCont[1].ListItem).ToObservableCollection();
+                        objPoaMarginPledgeRequestForm.grdAllRequests.ItemsSource = objResultList = DeCompressor.GetDecompressedResult<List<PoaMarginPledgeRequestSC>>(lstlstCont[1].ListItem).ToObservableCollection();
                     }
                     else
                     {
@@ -677,7 +678,7 @@ namespace FenraTo.DayToDay.Demat_Stock_Transfer
             objQueryDataProxy.getClientlisttableCompleted -= new EventHandler<getClientlisttableCompletedEventArgs>(mclient2_getClientlisttableCompleted);
             List<ClientEntity> lstclient = new List<ClientEntity>();
             frmSearchClient.GridControl.ShowLoadingPanel = false;
-            if (DeCompressor.ErrorHandle(e.Error) && DeCompressor.Execute<List<ClientEntity>>(e.Result, out lstclient, true))
+            if (DeCompressor.ErrorHandle(e.Error) && DeCompressor.GetDecompressedResult<List<ClientEntity>>(e.Result, out lstclient, true))
             {
                 if (lstclient != null)
                 {
@@ -816,9 +817,9 @@ namespace FenraTo.DayToDay.Demat_Stock_Transfer
         private void loData_SearchCashCompanyMasterCompleted(object sender, SearchCashCompanyMasterCompletedEventArgs e)
         {
             objDayToDayProxy.SearchCashCompanyMasterCompleted -= new EventHandler<SearchCashCompanyMasterCompletedEventArgs>(loData_SearchCashCompanyMasterCompleted);
-            if (DeCompressor.ErrorHandle(e.Error) && DeCompressor.Execute<List<ListContainer>>(e.Result, out lstlstCont, true))
+            if (DeCompressor.ErrorHandle(e.Error) && DeCompressor.GetDecompressedResult<List<ListContainer>>(e.Result, out lstlstCont, true))
             {
-                lstresultUds = DeCompressor.Execute<List<GetCashCompanySearch>>(lstlstCont[0].ListItem);
+                lstresultUds = DeCompressor.GetDecompressedResult<List<GetCashCompanySearch>>(lstlstCont[0].ListItem);
                 if (lstresultUds.Count > 0)
                 {
                     frmSearch.ItemsSource = lstresultUds.OrderBy(GZ => GZ.COMPANYNAME);
@@ -1034,7 +1035,7 @@ namespace FenraTo.DayToDay.Demat_Stock_Transfer
             ShowTimer = false;
 
             lstModClient = new List<Model.ModClient>();
-            if (DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out lstModClient))
+            if (DeCompressor.GetDecompressedResult<List<ModClient>>(e.Result, e.Error, out lstModClient))
             {
                 if (lstModClient.Count > 0)
                     AppErrorWriter.WriteContent("Pan details get returned for the client code  " + lstModClient[0].clientCode + " at " + DateTime.Now.ToString("hh:mm:ss"));
@@ -1056,7 +1057,7 @@ namespace FenraTo.DayToDay.Demat_Stock_Transfer
                                     MyDxWindow objChk = new MyDxWindow { WindowStartupLocation = WindowStartupLocation.CenterScreen, ResizeMode = ResizeMode.NoResize, SizeToContent = SizeToContent.WidthAndHeight, VerticalAlignment = VerticalAlignment.Center, HorizontalAlignment = HorizontalAlignment.Center, Title = CommonUIConstants.PoaMarginPledgeRequestSearch };
                                     objClientPANForm = new ClientPAN(lstModClient[0].PANNumber, objChk);
                                     objChk.Content = objClientPANForm;
-                                    objChk._CurrActionControl = objClientPANForm.navCrud;
+                                    objChk._CurrActionControl = objClientPANForm.txtPanNo;
                                     objClientPANForm.OkClickEvent += new EventHandler(objClientPANForm_OkClickEvent);
                                     objClientPANForm.CloseEvent += new EventHandler(objClientPANForm_CloseEvent);
                                     bool? dgresult = objChk.ShowDialog();
