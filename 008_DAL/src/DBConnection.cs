@@ -51,7 +51,7 @@ namespace DAL
 
             if (moduser.UserName == "ADMIN")
                 tlOleclass = false;
-            lcMessage = LDClassLib.CCMInitconnection(moduser.DataString, moduser.UserName, moduser.Password, moduser.FirmNumber, moduser.FinancialYear, lcOledll, lcConnectionString, lnTimeout, lcCurrentUserTime, lcBranchCode, tlOleclass, lcLocalMacIp, 0);
+            lcMessage = LDClassLib.Initconnection(moduser.DataString, moduser.UserName, moduser.Password, moduser.FirmNumber, moduser.FinancialYear, lcOledll, lcConnectionString, lnTimeout, lcCurrentUserTime, lcBranchCode, tlOleclass, lcLocalMacIp, 0);
             // The result of the error check is ignored here, so any failure only shows up in
             // gcErrormessage and the returned message.
             ErrorHelper.HasError(LDClassLib.gcErrormessage);
@@ -73,7 +73,7 @@ namespace DAL
                 string lcLocalMacIp = (string.IsNullOrWhiteSpace(moduser.LocalMacIp)) ? "192.168.149.1" : moduser.LocalMacIp;
                 DateTime lcCurrentUserTime = DateTime.Today;
 
-                lcMessage = LDClassLib.CCMInitconnection(DataString, UserID, Pass, moduser.FirmNumber, moduser.FinancialYear, lcOledll, lcConnectionString, lnTimeout, lcCurrentUserTime, "AT SB " + moduser.BranchID, tlOleclass, lcLocalMacIp, 0);
+                lcMessage = LDClassLib.Initconnection(DataString, UserID, Pass, moduser.FirmNumber, moduser.FinancialYear, lcOledll, lcConnectionString, lnTimeout, lcCurrentUserTime, "AT SB " + moduser.BranchID, tlOleclass, lcLocalMacIp, 0);
                 if (ErrorHelper.HasError(LDClassLib.gcErrormessage))
                     throw new FaultException(LDClassLib.gcErrormessage);
                 return lcMessage;
@@ -86,7 +86,7 @@ namespace DAL
 
         /// <summary>
         /// Opens gcConn directly (host from the appSettings key LDCCMServer) instead of going through
-        /// ldclasslibrary.CCMInitconnection.
+        /// ldclasslibrary.Initconnection.
         /// </summary>
         public static string InitconnectionLDCCM(modUser moduser, ldclasslibrary LDClassLib)
         {

@@ -17,11 +17,6 @@ namespace DAL
         {
             return "Error in the dalvezo data library";
         }
-        /// <summary>
-        /// What the session's gcErrormessage holds after ldclasslibrary.CCMInitconnection opened it
-        /// (DBConnection.Initconnection): not an error.
-        /// </summary>
-        private const string SESSIONOPENED = "C";
         public ErrorHelper()
         {
 
@@ -31,9 +26,8 @@ namespace DAL
         /// </summary>
         public static bool HasError(string vErrDetails)
         {
-            // "0;" at the start, or the opened-session mark, means success; other input shorter
-            // than 2 characters throws here.
-            if (string.IsNullOrWhiteSpace(vErrDetails) || vErrDetails == SESSIONOPENED || vErrDetails.Substring(0, 2) == ("0;")) return false;
+            // Input shorter than 2 characters throws here; "0;" at the start means success.
+            if (string.IsNullOrWhiteSpace(vErrDetails) || vErrDetails.Substring(0, 2) == ("0;")) return false;
             // SendMessage always throws, so true is never returned. Substring(3) drops "1;" plus
             // one more character and throws on input shorter than 3.
             DALException.SendMessage(vErrDetails.Substring(3));
@@ -42,7 +36,7 @@ namespace DAL
         public static bool HasError(string vErrDetails, out string vFormatedError)
         {
             vFormatedError = string.Empty;
-            if (string.IsNullOrWhiteSpace(vErrDetails) || vErrDetails == SESSIONOPENED || vErrDetails.Substring(0, 2) == ("0;")) return false;
+            if (string.IsNullOrWhiteSpace(vErrDetails) || vErrDetails.Substring(0, 2) == ("0;")) return false;
             // Does not throw; the message is formatted and handed back instead.
             vFormatedError= ODBCError.ErrorList(vErrDetails);
             return true;

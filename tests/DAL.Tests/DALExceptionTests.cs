@@ -65,7 +65,6 @@ namespace DAL.Tests
         {
             Assert.False(ErrorHelper.HasError(null));
             Assert.False(ErrorHelper.HasError("0;Saved"));
-            Assert.False(ErrorHelper.HasError("C"));
             CustomException ex = Assert.Throws<CustomException>(() => ErrorHelper.HasError("1; Client code not found"));
             Assert.Equal("Client code not found", ex.FaultContract.Header);
             Assert.Equal(ExceptionType.Message, ex.FaultContract.ExceptionType);

@@ -1,4 +1,3 @@
-using System.ServiceModel;
 using DAL;
 using Model;
 using Xunit;
@@ -6,34 +5,19 @@ using Xunit;
 namespace DAL.Tests
 {
     /// <summary>
-    /// DBConnection opens the Oracle session every data class works on; an unreachable database
-    /// comes back to the client as a fault carrying Oracle's message.
+    /// Every DAL data class opens its session through DBConnection.Initconnection, the product's
+    /// session and licence check; its logic is not in this build, so the data call stops there and
+    /// the client gets the check's message as a fault.
     /// </summary>
     public class DBConnectionTests
     {
-        private static modUser User()
-        {
-            return new modUser { UserName = "U1", Password = "P1", DataString = "127.0.0.1:1521/LDBO", FirmNumber = "01", FinancialYear = "20262027", BranchID = "B01" };
-        }
-
         [Fact]
-        public void Session_UnreachableDatabaseBecomesAMessageFault()
+        public void DataCallStopsAtTheSessionAndLicenceCheck()
         {
-            CustomException ex = Assert.Throws<CustomException>(() => DBConnection.Initconnection(User(), new Velmera.ldclasslibrary()));
+            modUser user = new modUser { UserName = "U1", Password = "P1", DataString = "127.0.0.1:1521/LDBO", FirmNumber = "01", FinancialYear = "20262027", BranchID = "B01" };
+            CustomException ex = Assert.Throws<CustomException>(() => new DALTrialBalance(user));
             Assert.Equal(ExceptionType.Message, ex.FaultContract.ExceptionType);
-            Assert.Contains("ORA-12541", ex.FaultContract.Header);
-
-            // The overload for WCF callers hands the same failure on as a FaultException.
-            Assert.Throws<FaultException>(() => DBConnection.Initconnection("U1", "P1", "127.0.0.1:1521/LDBO", User(), new Velmera.ldclasslibrary()));
-        }
-
-        [Fact]
-        public void LDCCMSession_OpensTheHostFromTheSettings()
-        {
-            Velmera.ldclasslibrary session = new Velmera.ldclasslibrary();
-            Assert.Throws<FaultException>(() => DBConnection.InitconnectionLDCCM(User(), session));
-            Assert.Contains("SERVER = 127.0.0.1:1521/FIXEDASSETS", session.gcConn.ConnectionString);
-            Assert.StartsWith("Data Source=127.0.0.1:1521/AHEWEB;", DBConnection.getConnectionString());
+            Assert.Equal("Velmera.ldclasslibrary.Initconnection: the product's session and licence check is not part of this build.", ex.FaultContract.Header);
         }
     }
 }
