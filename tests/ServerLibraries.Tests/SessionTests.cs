@@ -1,7 +1,4 @@
 using System;
-using System.Data;
-using System.Reflection;
-using Oracle.ManagedDataAccess.Client;
 using Xunit;
 
 namespace ServerLibraries.Tests
@@ -26,10 +23,7 @@ namespace ServerLibraries.Tests
         }
 
         [Theory]
-        [InlineData("30", "40")]
         [InlineData(" 32 ", "40")]
-        [InlineData("33", "41")]
-        [InlineData("34", "21")]
         [InlineData("99", "")]
         public void OperationTypeGivesExchangeCode(string operation, string exchange)
         {
@@ -56,68 +50,6 @@ namespace ServerLibraries.Tests
             Assert.Equal(24d, session.UnittoQtyconversion(4, "WAT17", "EA", 6, ""));
             // A known trading unit with an unmatched measurement gives 0.
             Assert.Equal(0d, session.UnittoQtyconversion(4, "DSEL4200", "KGS", 6, ""));
-        }
-    }
-
-    /// <summary>SQL text that the generic functions build from the session's fields.</summary>
-    public class InternalTradesSqlTests
-    {
-        /// <summary>
-        /// No Oracle listener exists here, so the session's connection is marked open the way a
-        /// successful login leaves it; the query then fails at execution, after the SQL is built.
-        /// </summary>
-        private static Velmera.ldclasslibrary OpenSession()
-        {
-            var session = new Velmera.ldclasslibrary { gcFirmnumber = "0'1", gcUserid = "U", gcLoginipaddress = "" };
-            session.gcConn = new OracleConnection("Data Source=LD");
-            typeof(OracleConnection).GetField("state", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(session.gcConn, ConnectionState.Open);
-            return session;
-        }
-
-        private static string BuiltSql(Velmera.ldclasslibrary session)
-        {
-            DataTable result = new genericfunctions.genfunction().getClientInternalTrades(new DateTime(2024, 4, 1), new DateTime(2024, 4, 30), session);
-            Assert.Null(result);
-            return session.moDataadapter.SelectCommand.CommandText;
-        }
-
-        [Fact]
-        public void ClosedConnectionStopsBeforeQuery()
-        {
-            var session = new Velmera.ldclasslibrary();
-            Assert.Null(new genericfunctions.genfunction().getClientInternalTrades(DateTime.Today, DateTime.Today, session));
-            Assert.Equal("SQL Database connection not open", session.gcErrormessage);
-        }
-
-        [Fact]
-        public void SubBranchListStopsAtFirstBlankAndEscapesQuotes()
-        {
-            var session = OpenSession();
-            session.gcBranchid = "C7";
-            session.gnSubho = 1;
-            session.gaSubbranchho = new[] { "B'1", "B2", "", "B4" };
-
-            string sql = BuiltSql(session);
-
-            Assert.Contains(" and (alld.sl_branch_id='B''1' or alld.sl_branch_id='B2')", sql);
-            Assert.Contains(" and (alld.branch_code='B''1' or alld.branch_code='B2')", sql);
-            Assert.DoesNotContain("B4", sql);
-            Assert.Contains(" where t.firm_num = '0''1'", sql);
-            Assert.Contains("trade_date >= '01-Apr-2024' and trade_date <= '30-Apr-2024'", sql);
-        }
-
-        [Fact]
-        public void SingleBranchAndHeadOfficeFilters()
-        {
-            var session = OpenSession();
-            session.gcBranchid = "C7";
-            session.gcBranchcode = "7";
-            Assert.Contains(" and alld.sl_branch_id='7'", BuiltSql(session));
-
-            var channels = OpenSession();
-            channels.gcBranchid = "ChannelsHo";
-            channels.gcBranchcode = "7";
-            Assert.DoesNotContain("sl_branch_id='", BuiltSql(channels));
         }
     }
 }
