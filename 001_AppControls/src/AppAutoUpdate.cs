@@ -10,9 +10,6 @@ namespace AppControls
     /// </summary>
     public static class AppAutoUpdate
     {
-        /// <summary>The updater program, in the application's folder.</summary>
-        public static string UpdaterFileName = "LoaderDemo.exe";
-
         /// <summary>Ends every running process of the program named fileName ("x.exe" or "x").</summary>
         public static void TerminateApplication(string fileName)
         {
@@ -45,7 +42,7 @@ namespace AppControls
         /// </summary>
         public static bool UpdateApplication(string host, string appName, string newVersionNo, string zipName, string folderName, string noOfFiles, string title)
         {
-            var updater = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, UpdaterFileName);
+            var updater = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LoaderDemo.exe");
             if (!File.Exists(updater) || string.IsNullOrWhiteSpace(zipName))
                 return false;
             var program = appName.EndsWith(".exe", StringComparison.OrdinalIgnoreCase) ? appName : appName + ".exe";

@@ -2,11 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Compression;
 using System.Net;
 using System.Reflection;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Windows;
 
 namespace LoaderDemo
@@ -197,13 +195,10 @@ namespace LoaderDemo
                     vOrignalAssemblyName = "ChilkatDotNet4.dll";
 
 
-                //Without the Chilkat dll in the folder the framework's zip unpacks
                 if( !File.Exists( AppDomain.CurrentDomain.BaseDirectory + vOrignalAssemblyName ) )
                 {
-                    if( vStatus )
-                        UnzipWithFramework( vFilePath, vSelectiveFile );
-
-                    return vStatus;
+                    vStatus = false;
+                    ShowMessage( "Chilkat dll does not exist in folder. (" + AppDomain.CurrentDomain.BaseDirectory + vOrignalAssemblyName + ")" );
                 }
 
                 //Check Main dll file
@@ -251,30 +246,6 @@ namespace LoaderDemo
             }
 
             return vStatus;
-        }
-
-        /// <summary>
-        /// Unpacks the zip into its own folder with System.IO.Compression, overwriting the files there;
-        /// with vSelectiveFile (a pattern with * and ?) only the entries that match it.
-        /// </summary>
-        private static void UnzipWithFramework( string vFilePath, string vSelectiveFile )
-        {
-            string lTargetDir = Path.GetDirectoryName( vFilePath );
-
-            using( ZipArchive lZip = ZipFile.OpenRead( vFilePath ) )
-            {
-                foreach( ZipArchiveEntry lEntry in lZip.Entries )
-                {
-                    if( !string.IsNullOrWhiteSpace( vSelectiveFile ) && !Regex.IsMatch( lEntry.FullName, "^" + Regex.Escape( vSelectiveFile ).Replace( @"\*", ".*" ).Replace( @"\?", "." ) + "$", RegexOptions.IgnoreCase ) )
-                        continue;
-
-                    string lPath = Path.Combine( lTargetDir, lEntry.FullName );
-                    Directory.CreateDirectory( Path.GetDirectoryName( lPath ) );
-
-                    if( lEntry.Name.Length > 0 )
-                        lEntry.ExtractToFile( lPath, true );
-                }
-            }
         }
 
         /// <summary>

@@ -15,7 +15,8 @@ namespace AppControls.Tests
     public class AppAutoUpdateTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "AppAutoUpdateTests" + Guid.NewGuid().ToString("N"));
-        readonly string savedUpdater = AppAutoUpdate.UpdaterFileName;
+        // The updater is looked for beside the program, as LoaderDemo.exe.
+        readonly string updater = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LoaderDemo.exe");
 
         public AppAutoUpdateTests()
         {
@@ -24,7 +25,7 @@ namespace AppControls.Tests
 
         public void Dispose()
         {
-            AppAutoUpdate.UpdaterFileName = savedUpdater;
+            File.Delete(updater);
             Directory.Delete(dir, true);
         }
 
@@ -32,10 +33,8 @@ namespace AppControls.Tests
         public void UpdateApplication_StartsTheUpdaterWithTheArgumentsWindow4Reads()
         {
             var output = Path.Combine(dir, "args.txt");
-            var updater = Path.Combine(dir, "updater.sh");
             File.WriteAllText(updater, "#!/bin/sh\nfor a in \"$@\"; do echo \"$a\"; done > \"" + output + ".tmp\"\nmv \"" + output + ".tmp\" \"" + output + "\"\n");
             Process.Start("chmod", "+x \"" + updater + "\"").WaitForExit();
-            AppAutoUpdate.UpdaterFileName = updater;
 
             Assert.True(AppAutoUpdate.UpdateApplication("http://127.0.0.1/app//", "BriroRex", "2.1", "Briro Rex 2.1.zip", "download", "3", "Briro Rex Update"));
 
@@ -56,8 +55,6 @@ namespace AppControls.Tests
         [Fact]
         public void UpdateApplication_WithoutTheUpdater_ReturnsFalseSoTheLoginCarriesOn()
         {
-            AppAutoUpdate.UpdaterFileName = Path.Combine(dir, "missing.exe");
-
             Assert.False(AppAutoUpdate.UpdateApplication("http://127.0.0.1/app//", "BriroRex", "2.1", "update.zip", "download", "3", "Update"));
         }
     }

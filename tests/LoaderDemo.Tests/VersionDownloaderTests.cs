@@ -47,43 +47,31 @@ namespace LoaderDemo.Tests
         }
 
         [Fact]
-        public void UnzipFile_UnpacksEveryEntryBesideTheZip_OverwritingOldFiles()
-        {
-            MakeZip( Path.Combine( work, "v 2.zip" ), "a.dll", "new a", "sub/b.txt", "new b" );
-            File.WriteAllText( Path.Combine( work, "a.dll" ), "old a" );
-
-            Assert.True( VersionDownloader.UnzipFile( work, "v 2.zip", "" ) );
-
-            Assert.Equal( "new a", File.ReadAllText( Path.Combine( work, "a.dll" ) ) );
-            Assert.Equal( "new b", File.ReadAllText( Path.Combine( work, "sub", "b.txt" ) ) );
-        }
-
-        [Fact]
-        public void UnzipFile_WithSelectiveFile_UnpacksOnlyMatchingEntries()
-        {
-            MakeZip( Path.Combine( work, "v.zip" ), "a.dll", "a", "b.txt", "b" );
-
-            Assert.True( VersionDownloader.UnzipFile( work, "v.zip", "*.DLL" ) );
-
-            Assert.True( File.Exists( Path.Combine( work, "a.dll" ) ) );
-            Assert.False( File.Exists( Path.Combine( work, "b.txt" ) ) );
-        }
-
-        [Fact]
-        public void ExecuteVersionUpdation_DownloadsTheZipNamedByTheArguments_AndInstallsItsFiles()
+        public void ExecuteVersionUpdation_DownloadsTheZip_AndStopsAtChilkatsRefusedUnlock_KeepingTheOldFiles()
         {
             // "ZipFileName~Port~Url~VersionFolderName": the zip is read from Url + VersionFolderName,
-            // and a space in its name comes as "Â".
+            // and a space in its name comes as "Â". It is unpacked by Chilkat's Zip from the
+            // ChilkatDotNet dll beside the program, whose unlock (a licence check) is refused: nothing
+            // is unpacked, so nothing is installed.
             Directory.CreateDirectory( Path.Combine( work, "2.0.1" ) );
             MakeZip( Path.Combine( work, "2.0.1", "new version.zip" ), "update-note.txt", "version 2.0.1" );
-            Program.Args = new[] { "newÂversion.zip~80~" + new Uri( work + "/" ).AbsoluteUri + "~2.0.1", "TestApp.exe", "Updater" };
+            File.WriteAllText( Path.Combine( baseDir, "update-note.txt" ), "version 2.0.0" );
+            // VersionDownloader adds file names to the program's base folder, which ends in a separator
+            // in the program's own domain (not in the test host's): the update runs in a domain set up so.
+            var domain = AppDomain.CreateDomain( "LoaderDemo", null, new AppDomainSetup { ApplicationBase = baseDir.TrimEnd( Path.DirectorySeparatorChar ) + Path.DirectorySeparatorChar } );
+            domain.SetData( "Args", new[] { "newÂversion.zip~80~" + new Uri( work + "/" ).AbsoluteUri + "~2.0.1", "TestApp.exe", "Updater" } );
+            domain.DoCallBack( RunUpdate );
+            AppDomain.Unload( domain );
 
-            var worker = new BackgroundWorker { WorkerReportsProgress = true };
-            VersionDownloader.ExecuteVersionUpdation( worker );
+            Assert.Equal( "version 2.0.0", File.ReadAllText( Path.Combine( baseDir, "update-note.txt" ) ) );
+            // The download folder is removed; the folder that keeps replaced files stays, and is empty.
+            Assert.Empty( Directory.GetFileSystemEntries( Assert.Single( Directory.GetDirectories( baseDir, "TestApp*" ) ) ) );
+        }
 
-            Assert.Equal( "version 2.0.1", File.ReadAllText( Path.Combine( baseDir, "update-note.txt" ) ) );
-            // The download folder is removed; the folder that keeps replaced files stays.
-            Assert.Single( Directory.GetDirectories( baseDir, "TestApp*" ) );
+        static void RunUpdate()
+        {
+            Program.Args = (string[])AppDomain.CurrentDomain.GetData( "Args" );
+            VersionDownloader.ExecuteVersionUpdation( new BackgroundWorker { WorkerReportsProgress = true } );
         }
 
         [Fact]
