@@ -1,9 +1,10 @@
+using System;
 using System.Windows.Controls;
 
 namespace AppControls
 {
-    /// <summary>What the menu asks of an opened screen.</summary>
-    public interface IBaseControl
+    /// <summary>What the menu asks of an opened screen; the menu disposes it when it closes the screens.</summary>
+    public interface IBaseControl : IDisposable
     {
         string GetTitle();
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -26,19 +25,19 @@ namespace Model
             set { SetValue(ref _NSelect, value, "NSelect"); }
         }
 
-        /// <summary>Stores the value and raises PropertyChanged for the property; an equal value raises nothing.</summary>
-        protected bool SetValue<TValue>(ref TValue field, TValue value, [CallerMemberName] string propertyName = null)
+        /// <summary>
+        /// Stores the value and raises PropertyChanged for the property on every call, an equal value
+        /// too: the menu sets MenuCollection = null (null again) so that bindings re-read its getter.
+        /// </summary>
+        protected void SetValue<TValue>(ref TValue field, TValue value, [CallerMemberName] string propertyName = null)
         {
-            if (EqualityComparer<TValue>.Default.Equals(field, value))
-                return false;
             field = value;
             OnPropertyChanged(propertyName);
-            return true;
         }
 
-        protected bool SetValue<TValue>(ref TValue field, TValue value, Expression<Func<TValue>> property)
+        protected void SetValue<TValue>(ref TValue field, TValue value, Expression<Func<TValue>> property)
         {
-            return SetValue(ref field, value, ((MemberExpression)property.Body).Member.Name);
+            SetValue(ref field, value, ((MemberExpression)property.Body).Member.Name);
         }
 
         protected virtual void OnPropertyChanged(string propertyName)

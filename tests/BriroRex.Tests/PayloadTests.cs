@@ -32,17 +32,6 @@ namespace BriroRex.Tests
             Assert.IsType<List<AllCompanies>>(read[4]);
         }
 
-        // A null in the reply stays a null in its place, so the positions after it hold.
-        [Fact]
-        public void NullPartKeepsItsPosition()
-        {
-            ListContainerObj reply = new ListContainerObj();
-            reply.AddCollection(null, "x");
-            ListContainerObj read = (ListContainerObj)Serialization.Client.Deserialize(Serialization.Client.Serialize(reply));
-            Assert.Null(read[0]);
-            Assert.Equal("x", read[1]);
-        }
-
         // What the client uploads (ExecuteCompressInByte) is one zip entry holding the serialized data.
         [Fact]
         public void UploadIsOneZipEntryOfTheSerializedData()

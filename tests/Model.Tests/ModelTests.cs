@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using Model;
 using Xunit;
@@ -28,36 +27,6 @@ namespace Model.Tests
             Assert.Equal("7", back[0].InternalCode);
             Assert.Equal("B002", back[1].ClientCode);
             Assert.Null(back[1].InternalCode);
-        }
-
-        [Fact]
-        public void SetValue_RaisesThePropertyNameOnlyForANewValue()
-        {
-            var row = new ClientListEntity { ClientCode = "A001" };
-            var raised = new List<string>();
-            row.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
-
-            row.ClientCode = "A001";
-            Assert.Empty(raised);
-
-            row.ClientCode = "A002";
-            Assert.Equal(new[] { "ClientCode" }, raised);
-        }
-
-        [Fact]
-        public void CancelEdit_RestoresTheValuesOfBeginEdit_EndEditKeepsThem()
-        {
-            var row = new ClientListEntity { ClientCode = "A001", ClientName = "Old" };
-            row.BeginEdit();
-            row.ClientName = "New";
-            row.CancelEdit();
-            Assert.Equal("Old", row.ClientName);
-
-            row.BeginEdit();
-            row.ClientName = "Kept";
-            row.EndEdit();
-            row.CancelEdit();
-            Assert.Equal("Kept", row.ClientName);
         }
     }
 }

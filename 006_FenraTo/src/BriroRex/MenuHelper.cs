@@ -105,15 +105,17 @@ namespace BriroRex
         /// <summary>Disposes every open screen and forgets it.</summary>
         public void CloseAllForms()
         {
-            if (_FormCollection != null)
+            // The view model's helper holds the open screens (a firm change makes a second helper).
+            Dictionary<string, UIElement> forms = _MenuViewModel.MenuHelper._FormCollection;
+            if (forms != null)
             {
-                foreach (UIElement form in _FormCollection.Values)
+                foreach (UIElement form in forms.Values)
                 {
                     IDisposable disposable = form as IDisposable;
                     if (disposable != null)
                         disposable.Dispose();
                 }
-                _FormCollection.Clear();
+                forms.Clear();
             }
             _MenuViewModel._ActiveFormCollection.Clear();
         }

@@ -1,6 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 using Model.Authentication;
 
@@ -30,6 +35,36 @@ namespace BriroRex
             ICommand command = property == null ? null : property.GetValue(viewModel, null) as ICommand;
             if (command != null && command.CanExecute(menu))
                 command.Execute(menu);
+        }
+
+        /// <summary>Typing a search shows its results (tab 9).</summary>
+        private void txtSearch_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            MenuViewModel viewModel = DataContext as MenuViewModel;
+            if (viewModel != null && viewModel.MenuModel != null && !string.IsNullOrEmpty(txtSearch.Text))
+                viewModel.MenuModel.SelectedTab = 9;
+        }
+    }
+
+    /// <summary>
+    /// The menu's tabs, read again for each new MenuModel (each menu load): Quick Launch (0), Recent
+    /// (8) and the parent groups, the entries of MySettings.FormCollection that others name as their
+    /// ParentID (as MenuHelper.AuditRefresh reads them), each under its ID.
+    /// </summary>
+    public class MenuTabs : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            List<MenuMasterSc> tabs = new List<MenuMasterSc> { new MenuMasterSc { Name = "Quick Launch", ID = 0 }, new MenuMasterSc { Name = "Recent", ID = 8 } };
+            tabs.AddRange(from X in MySettings.FormCollection
+                          where MySettings.FormCollection.Any(c => X.ID == System.Convert.ToString(c.ParentID))
+                          select new MenuMasterSc { Name = X.MenuCaption, ID = System.Convert.ToInt32(X.ID) });
+            return tabs;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
         }
     }
 }
