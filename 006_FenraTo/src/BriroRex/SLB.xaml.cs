@@ -47,7 +47,7 @@ namespace BriroRex
     }
 
     /// <summary>
-    /// The menu's tabs, read again for each new MenuModel (each menu load): Quick Launch (0), Recent
+    /// The menu's tabs, read again for each new MenuModel (each menu load): its BacksStageCollection (Quick Launch, 0), Recent
     /// (8) and the parent groups, the entries of MySettings.FormCollection that others name as their
     /// ParentID (as MenuHelper.AuditRefresh reads them), each under its ID.
     /// </summary>
@@ -55,7 +55,11 @@ namespace BriroRex
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            List<MenuMasterSc> tabs = new List<MenuMasterSc> { new MenuMasterSc { Name = "Quick Launch", ID = 0 }, new MenuMasterSc { Name = "Recent", ID = 8 } };
+            MenuModel menu = value as MenuModel;
+            if (menu == null)
+                return null;
+            List<MenuMasterSc> tabs = menu.BacksStageCollection;
+            tabs.Add(new MenuMasterSc { Name = "Recent", ID = 8 });
             tabs.AddRange(from X in MySettings.FormCollection
                           where MySettings.FormCollection.Any(c => X.ID == System.Convert.ToString(c.ParentID))
                           select new MenuMasterSc { Name = X.MenuCaption, ID = System.Convert.ToInt32(X.ID) });
