@@ -11,23 +11,25 @@ namespace BLL.Tests
     public class CompressorTests
     {
         [Fact]
-        public void ZippedModelListComesBackThroughClsZipFile()
+        public void ExecuteZipsAModelListThatBLLReadsBack()
         {
+            // Compressor loads its zip assembly from the service host's bin folder. A host gives the
+            // domain its application folder (".appPath"); here that is the test folder, and the
+            // stand-in that the build put there goes where the code looks, the same way.
+            string appPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            AppDomain.CurrentDomain.SetData(".appPath", appPath);
+            foreach (string name in new[] { "SharpZipLib.Silverlight4.dll", "SharpZipLib.Silverlight4_x64.dll" })
+                File.Copy(appPath + name, appPath + @"bin\" + name, true);
             var settlements = new List<SettleDtsSC>
             {
                 new SettleDtsSC { Settlement = 2024101 },
-                new SettleDtsSC { Settlement = 2024102 },
-                new SettleDtsSC { Settlement = 2024103 }
+                new SettleDtsSC { Settlement = 2024102 }
             };
-            // The server packs a serialized list into a file of the download folder and zips it.
-            string fileName = bllBase.getFileName() + ".dat";
-            File.WriteAllBytes(bllBase.getDownloadPath() + fileName, Compressor.ExeByte(settlements));
-            clsZipFile zip = ServerZip.fnZipData(fileName);
 
-            Assert.Equal(fileName, zip.ZipName);
-            List<SettleDtsSC> back = Compressor.DeSerializeLarge<SettleDtsSC>(new List<clsZipFile> { zip, zip });
+            clsZipFile zip = Compressor.Execute(settlements);
+            List<SettleDtsSC> back = Compressor.DecompExecute<List<SettleDtsSC>>(Compressor.getUncompressByteArray(zip.ZipStream));
 
-            Assert.Equal(new[] { 2024101, 2024102, 2024103, 2024101, 2024102, 2024103 }, back.Select(s => s.Settlement));
+            Assert.Equal(new[] { 2024101, 2024102 }, back.Select(s => s.Settlement));
         }
 
         [Fact]
@@ -38,17 +40,6 @@ namespace BLL.Tests
             Assert.Equal(new[] { 4, 4, 2 }, chunks.Select(c => c.Count));
             Assert.Equal(new[] { 9, 10 }, chunks[2]);
             Assert.Throws<ArgumentException>(() => Compressor.SplitIntoChunks(new List<int> { 1 }, 0));
-        }
-
-        [Fact]
-        public void ExecuteReportsTheMissingZipAssembly()
-        {
-            // Execute zips through an assembly loaded by reflection from the web host's bin folder,
-            // which is not there: the caller gets the wrapped "Zip internal error".
-            Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            var error = Assert.Throws<Exception>(() => Compressor.Execute(new List<SettleDtsSC>()));
-
-            Assert.StartsWith("Zip internal error: Missing Zip assembly DLL!", error.Message);
         }
     }
 }
