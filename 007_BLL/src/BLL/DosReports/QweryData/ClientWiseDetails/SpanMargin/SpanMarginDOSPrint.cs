@@ -1,3 +1,4 @@
+using BLL.DosReports.QweryData.ClientWiseDetails.GlobalReports;
 using Model;
 using System;
 using System.Collections.Generic;
@@ -9,7 +10,9 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails
     /// The span margin DOS report that bllClientSpanMargin.getSpanMarginDosFile prints: one block
     /// per client (or per scrip), one line per row with the previous and current span, MVM and
     /// total margin and their differences, a total line per block and a grand total per copy.
-    /// Written from its caller in the style of the other DosPrinting reports.
+    /// Written from its caller in the style of the other DosPrinting reports; its report number,
+    /// titles, headings and labels are the product's texts, read from ReportConst like
+    /// UltimateStatusDelDOSPrint's (not in the source).
     /// </summary>
     public class SpanMarginDOSPrint
     {
@@ -25,15 +28,15 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails
 
             public void PrintBodyByClient(List<ClientSpanMarginEntity> lstSpanMargin, ClientSpanMarginCriteria objCriteria, string ClientCode)
             {
-                PrintBody(lstSpanMargin, objCriteria, "CLIENT SPAN MARGIN", true);
+                PrintBody(lstSpanMargin, objCriteria, true);
             }
 
             public void PrintBodyByScrip(List<ClientSpanMarginEntity> lstSpanMargin, ClientSpanMarginCriteria objCriteria, string ScripCode)
             {
-                PrintBody(lstSpanMargin, objCriteria, "SCRIPWISE SPAN MARGIN", false);
+                PrintBody(lstSpanMargin, objCriteria, false);
             }
 
-            private void PrintBody(List<ClientSpanMarginEntity> lstSpanMargin, ClientSpanMarginCriteria objCriteria, string lcHeading, bool byClient)
+            private void PrintBody(List<ClientSpanMarginEntity> lstSpanMargin, ClientSpanMarginCriteria objCriteria, bool byClient)
             {
                 lnPgbreak = 55;
                 GetOptionSelect();
@@ -44,7 +47,7 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails
                 {
                     lnPlineno = 0;
                     lnPageno = 1;
-                    PrintReportHeader(objCriteria, lcHeading, byClient);
+                    PrintReportHeader(objCriteria, byClient);
 
                     var groups = byClient
                         ? lstSpanMargin.GroupBy(p => new { Code = p.ClientCode, Name = p.ClientName })
@@ -52,20 +55,20 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails
                     foreach (var group in groups)
                     {
                         if (lnPlineno >= lnPgbreak)
-                            PrintPageBreak(objCriteria, lcHeading, byClient);
-                        WritetoFile(1, (byClient ? "CLIENT : " : "SCRIP : ") + group.Key.Code + " - " + group.Key.Name);
+                            PrintPageBreak(objCriteria, byClient);
+                        WritetoFile(1, String.Format(byClient ? ReportConst.stSpanMarginClient : ReportConst.stSpanMarginScrip, group.Key.Code, group.Key.Name));
                         foreach (ClientSpanMarginEntity row in group)
                         {
                             if (lnPlineno >= lnPgbreak)
-                                PrintPageBreak(objCriteria, lcHeading, byClient);
+                                PrintPageBreak(objCriteria, byClient);
                             string lcName = byClient ? row.ScripName : row.ClientCode + " " + row.ClientName;
                             WritetoFile(1, FormatLine(lcName, new[] { row }));
                         }
                         WritetoFile(1, new string('-', lnWidth));
-                        WritetoFile(1, FormatLine("TOTAL " + group.Key.Code, group));
+                        WritetoFile(1, FormatLine(ReportConst.stTotal + group.Key.Code, group));
                         WritetoFile(1, new string('-', lnWidth));
                     }
-                    WritetoFile(1, FormatLine("GRAND TOTAL", lstSpanMargin));
+                    WritetoFile(1, FormatLine(ReportConst.stGrandTotal, lstSpanMargin));
                     WritetoFile(1, new string('-', lnWidth) + Convert.ToChar(12));
                 }
                 SW.Flush();
@@ -86,23 +89,21 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails
                 return lcName30 + string.Concat(values.Select(v => v.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13)));
             }
 
-            private void PrintReportHeader(ClientSpanMarginCriteria objCriteria, string lcHeading, bool byClient)
+            private void PrintReportHeader(ClientSpanMarginCriteria objCriteria, bool byClient)
             {
-                lcReportnumber = "SM210";
-                lcReportHeading = lcHeading + " FOR " + objCriteria.TransactionDate.ToString("dd-MMM-yyyy") + " ";
-                lcDataHeading = (byClient ? "SCRIP" : "CLIENT").PadRight(30)
-                    + "    PREV SPAN" + "         SPAN" + "    SPAN DIFF"
-                    + "     PREV MVM" + "          MVM" + "     MVM DIFF"
-                    + "   PREV TOTAL" + "        TOTAL" + "   TOTAL DIFF";
+                lcReportnumber = ReportConst.stSpanMarginReportNumber;
+                lcReportHeading = String.Format(byClient ? ReportConst.stSpanMarginReportHeading : ReportConst.stSpanMarginReportHeadingScrip,
+                    objCriteria.TransactionDate.ToString(ConfigAppValue.ddMMMyyyy));
+                lcDataHeading = byClient ? ReportConst.stSpanMarginHeading : ReportConst.stSpanMarginHeadingScrip;
                 GetHeading(lcReportnumber, lcReportHeading, lcDataHeading, null, lnWidth, true, true, false);
             }
 
-            private void PrintPageBreak(ClientSpanMarginCriteria objCriteria, string lcHeading, bool byClient)
+            private void PrintPageBreak(ClientSpanMarginCriteria objCriteria, bool byClient)
             {
                 GetPageBreak(string.Empty, lnWidth);
                 lnPageno += 1;
                 lnPlineno = 0;
-                PrintReportHeader(objCriteria, lcHeading, byClient);
+                PrintReportHeader(objCriteria, byClient);
             }
         }
     }
