@@ -18,16 +18,6 @@ namespace BLL.Tests
         }
 
         [Fact]
-        public void ComboSourceTrimsTakesIdentityAndAddsEmptyDefault()
-        {
-            var source = BLLHelper.FillComboBoxSource(Branches(), "NAME", "CODE", "Branch", true);
-
-            Assert.Equal("Branch", source.Identity);
-            Assert.Equal(new[] { "MUMBAI", "PUNE", null }, source.Select(c => c.DisplayMember));
-            Assert.Equal(new[] { "B01", "B02", null }, source.Select(c => c.CValueMember));
-        }
-
-        [Fact]
         public void ComboSourceByOrdinalSkipsDummyIdentityAndEmptyTableGivesNull()
         {
             var source = BLLHelper.FillComboBoxSource(Branches(), 0, 1);

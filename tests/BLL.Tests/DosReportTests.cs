@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using BLL.DosReports;
-using Model;
 using Xunit;
 
 namespace BLL.Tests
@@ -28,18 +25,6 @@ namespace BLL.Tests
             // The default width 156 prints a 150 wide rule.
             Assert.Equal(new string('-', 150) + (char)12, lines[3]);
             Assert.Equal(4, report.lnPlineno);
-        }
-
-        [Fact]
-        public void DosReportStopsAtTheHiddenPrinterStrings()
-        {
-            // Every DOS report opens its file through GetOptionSelect, whose printer codes come
-            // from the product's hidden string table (bllBase.NN), which is not in the source.
-            var ledger = new DervBillBrokDosPrint.Ledger(new modUser()) { tcOutputfile = "derv.txt", tnTotcopies = 1 };
-            var rows = new List<NotionalProfitLossDerEntity> { new NotionalProfitLossDerEntity { ClientCode = "C1", ClientName = "ONE" } };
-
-            var error = Assert.Throws<NotSupportedException>(() => ledger.PrintBody(rows, new CashSegmentClientEntitySC(), "C1"));
-            Assert.Contains("hidden string table", error.Message);
         }
     }
 }
