@@ -51,10 +51,5 @@ namespace Model
         public double N52WEEKHIGH { get; set; }
         public double NMARKETVALUE { get; set; }
         public double NPROLOSS { get; set; }
-        public string BookTypeCode { get; set; }
-        public string ClientCode { get; set; }
-        public string ClientName { get; set; }
-        public string ExchangeName { get; set; }
-        public string Settlement { get; set; }
     }
 }

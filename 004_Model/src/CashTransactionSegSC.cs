@@ -82,6 +82,5 @@ namespace Model
         public double BAMOUNT { get; set; }
         public double SAMOUNT { get; set; }
         public string COWNCODE { get; set; }
-        public string OOWNCODE { get; set; }
     }
 }

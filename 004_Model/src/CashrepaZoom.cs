@@ -20,7 +20,5 @@ namespace Model
         public string NARRATION4 { get; set; }
         public double JORDER { get; set; }
         public double CASHBANKTYPE { get; set; }
-        public string FirstOrDefault { get; set; }
-        public string Sum { get; set; }
     }
 }

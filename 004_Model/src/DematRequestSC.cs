@@ -63,11 +63,5 @@ namespace Model
         public string Cclusterheadname { get; set; }
         public string Cteammanagercode { get; set; }
         public string Cteammanagername { get; set; }
-        public string BookType { get; set; }
-        public string CValueMember { get; set; }
-        public string ExchCode { get; set; }
-        public string FIBSACCT { get; set; }
-        public string NVallan { get; set; }
-        public string STerminal { get; set; }
     }
 }

@@ -10,6 +10,5 @@ namespace Model
         public string OPERATION { get; set; }
         public string SEBINO { get; set; }
         public string NPREFERENCE { get; set; }
-        public string CZOCODE { get; set; }
     }
 }

@@ -12,9 +12,5 @@ namespace Model
         public string CRONAME { get; set; }
         public string CZOCODE { get; set; }
         public string CZONAME { get; set; }
-        public double NewMarketValue { get; set; }
-        public string TotalRequestAmount { get; set; }
-        public string clientCode { get; set; }
-        public string clientName { get; set; }
     }
 }

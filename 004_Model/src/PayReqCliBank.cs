@@ -30,7 +30,6 @@ namespace Model
         public double AcceptedAmount { get; set; }
         public string ApprovedBy { get; set; }
         public string BranchCode { get; set; }
-        public string Clear { get; set; }
         public double LedgerBal { get; set; }
         public double MaxPayout { get; set; }
     }

@@ -8,8 +8,6 @@ namespace Model
     /// </summary>
     public enum PrintOutputSC
     {
-        [Description("Select")]
-        Select,
         [Description("Preview Report")]
         PreviewReport,
         [Description("Print")]

@@ -11,8 +11,5 @@ namespace Model
         public int HighMultiplier { get; set; }
         public int Marginplus { get; set; }
         public int PTSTClient { get; set; }
-        public string ProdSchmCode { get; set; }
-        public string RelSchmCode { get; set; }
-        public string PanUpdation { get; set; }
     }
 }

@@ -16,7 +16,6 @@ namespace Model
         public string LocalMacIp { get; set; }
         public string ExchangeType { get; set; }
         public string PANNumber { get; set; }
-        public string menu_name { get; set; }
         public bool tlOleclass { get; set; }
         public bool isCommodityFirm { get; set; }
         public bool IgnoreDecimal { get; set; }

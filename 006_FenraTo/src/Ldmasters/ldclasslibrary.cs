@@ -23,12 +23,6 @@ namespace Ldmasters
             return loVelmera.Ld_Select("SERIESMASTER", tcColumns, tcWhere, tcOrder, "SERIESMASTER");
         }
 
-        /// <summary>Custodians (CUSTODIAN).</summary>
-        public DataTable getCustodianmaster(int tnOperation, int tnDatasessionid, string tcColumns, string tcWhere, string tcOrder, Velmera.ldclasslibrary loVelmera)
-        {
-            return loVelmera.Ld_Select("CUSTODIAN", tcColumns, tcWhere, tcOrder, "CUSTODIAN");
-        }
-
         /// <summary>CTCL IP groups (CTCLIPGROUP).</summary>
         public DataTable getCtclipgroup(int tnAngleselection, int tnDatasessionid, string tcDbfalias, string tcMainstring, string tcSubstring, Velmera.ldclasslibrary loVelmera)
         {
