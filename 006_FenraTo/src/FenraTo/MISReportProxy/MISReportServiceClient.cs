@@ -42,6 +42,18 @@ namespace FenraTo.MISReportProxy {
         
         private System.Threading.SendOrPostCallback onGetLayoutStreamGridCompletedDelegate;
         
+        private System.ServiceModel.ClientBase<FenraTo.MISReportProxy.MISReportService>.BeginOperationDelegate onBeginGetTurnoverDelegate;
+        
+        private System.ServiceModel.ClientBase<FenraTo.MISReportProxy.MISReportService>.EndOperationDelegate onEndGetTurnoverDelegate;
+        
+        private System.Threading.SendOrPostCallback onGetTurnoverCompletedDelegate;
+        
+        private System.ServiceModel.ClientBase<FenraTo.MISReportProxy.MISReportService>.BeginOperationDelegate onBegingetCrossMonthDetailsDelegate;
+        
+        private System.ServiceModel.ClientBase<FenraTo.MISReportProxy.MISReportService>.EndOperationDelegate onEndgetCrossMonthDetailsDelegate;
+        
+        private System.Threading.SendOrPostCallback ongetCrossMonthDetailsCompletedDelegate;
+        
         public MISReportServiceClient() {
         }
         
@@ -72,6 +84,10 @@ namespace FenraTo.MISReportProxy {
         public event System.EventHandler<DeleteLayoutGridCompletedEventArgs> DeleteLayoutGridCompleted;
         
         public event System.EventHandler<GetLayoutStreamGridCompletedEventArgs> GetLayoutStreamGridCompleted;
+        
+        public event System.EventHandler<GetTurnoverCompletedEventArgs> GetTurnoverCompleted;
+        
+        public event System.EventHandler<getCrossMonthDetailsCompletedEventArgs> getCrossMonthDetailsCompleted;
         
         public Model.clsZipFile SpanIntCalFillDetails() {
             return base.Channel.SpanIntCalFillDetails();
@@ -407,6 +423,102 @@ namespace FenraTo.MISReportProxy {
             return base.Channel.EndGetTurnover(result);
         }
         
+        private System.IAsyncResult OnBeginGetTurnover(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            int tnEntireexchange = ((int)(inValues[0]));
+            string tcExchangecode = ((string)(inValues[1]));
+            int tnEntirebooktype = ((int)(inValues[2]));
+            string tcBooktypecode = ((string)(inValues[3]));
+            int tnStartsettlement = ((int)(inValues[4]));
+            int tnEndSettlement = ((int)(inValues[5]));
+            System.DateTime tdStartdate = ((System.DateTime)(inValues[6]));
+            System.DateTime tdEnddate = ((System.DateTime)(inValues[7]));
+            int tnIgnorefirmnumber = ((int)(inValues[8]));
+            int tnAngleselection = ((int)(inValues[9]));
+            int tnDatasessionid = ((int)(inValues[10]));
+            string tcBackend = ((string)(inValues[11]));
+            string tcMainstring = ((string)(inValues[12]));
+            string tcSubstring = ((string)(inValues[13]));
+            int tnIgnoreexchange = ((int)(inValues[14]));
+            int tnSebiturnover = ((int)(inValues[15]));
+            int tnAdjustrefund = ((int)(inValues[16]));
+            string tcFirmFilter = ((string)(inValues[17]));
+            int tnEntireZone = ((int)(inValues[18]));
+            string tcZonefilter = ((string)(inValues[19]));
+            int tnEntireregion = ((int)(inValues[20]));
+            string tcRegionfilter = ((string)(inValues[21]));
+            int tnEntirebranch = ((int)(inValues[22]));
+            string tcBranchFilter = ((string)(inValues[23]));
+            string tcDbfalias = ((string)(inValues[24]));
+            string tcTransactiontype = ((string)(inValues[25]));
+            string OptType = ((string)(inValues[26]));
+            string tcSorting = ((string)(inValues[27]));
+            int tnEntireProduct = ((int)(inValues[28]));
+            string tcProductFilter = ((string)(inValues[29]));
+            int tnInclstkprice = ((int)(inValues[30]));
+            return this.BeginGetTurnover(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcMainstring, tcSubstring, tnIgnoreexchange, tnSebiturnover, tnAdjustrefund, tcFirmFilter, tnEntireZone, tcZonefilter, tnEntireregion, tcRegionfilter, tnEntirebranch, tcBranchFilter, tcDbfalias, tcTransactiontype, OptType, tcSorting, tnEntireProduct, tcProductFilter, tnInclstkprice, callback, asyncState);
+        }
+        
+        private object[] OnEndGetTurnover(System.IAsyncResult result) {
+            Model.clsZipFile retVal = this.EndGetTurnover(result);
+            return new object[] {
+                    retVal};
+        }
+        
+        private void OnGetTurnoverCompleted(object state) {
+            if ((this.GetTurnoverCompleted != null)) {
+                InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+                this.GetTurnoverCompleted(this, new GetTurnoverCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void GetTurnoverAsync(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcMainstring, string tcSubstring, int tnIgnoreexchange, int tnSebiturnover, int tnAdjustrefund, string tcFirmFilter, int tnEntireZone, string tcZonefilter, int tnEntireregion, string tcRegionfilter, int tnEntirebranch, string tcBranchFilter, string tcDbfalias, string tcTransactiontype, string OptType, string tcSorting, int tnEntireProduct, string tcProductFilter, int tnInclstkprice) {
+            this.GetTurnoverAsync(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcMainstring, tcSubstring, tnIgnoreexchange, tnSebiturnover, tnAdjustrefund, tcFirmFilter, tnEntireZone, tcZonefilter, tnEntireregion, tcRegionfilter, tnEntirebranch, tcBranchFilter, tcDbfalias, tcTransactiontype, OptType, tcSorting, tnEntireProduct, tcProductFilter, tnInclstkprice, null);
+        }
+        
+        public void GetTurnoverAsync(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcMainstring, string tcSubstring, int tnIgnoreexchange, int tnSebiturnover, int tnAdjustrefund, string tcFirmFilter, int tnEntireZone, string tcZonefilter, int tnEntireregion, string tcRegionfilter, int tnEntirebranch, string tcBranchFilter, string tcDbfalias, string tcTransactiontype, string OptType, string tcSorting, int tnEntireProduct, string tcProductFilter, int tnInclstkprice, object userState) {
+            if ((this.onBeginGetTurnoverDelegate == null)) {
+                this.onBeginGetTurnoverDelegate = new BeginOperationDelegate(this.OnBeginGetTurnover);
+            }
+            if ((this.onEndGetTurnoverDelegate == null)) {
+                this.onEndGetTurnoverDelegate = new EndOperationDelegate(this.OnEndGetTurnover);
+            }
+            if ((this.onGetTurnoverCompletedDelegate == null)) {
+                this.onGetTurnoverCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetTurnoverCompleted);
+            }
+            base.InvokeAsync(this.onBeginGetTurnoverDelegate, new object[] {
+                        tnEntireexchange,
+                        tcExchangecode,
+                        tnEntirebooktype,
+                        tcBooktypecode,
+                        tnStartsettlement,
+                        tnEndSettlement,
+                        tdStartdate,
+                        tdEnddate,
+                        tnIgnorefirmnumber,
+                        tnAngleselection,
+                        tnDatasessionid,
+                        tcBackend,
+                        tcMainstring,
+                        tcSubstring,
+                        tnIgnoreexchange,
+                        tnSebiturnover,
+                        tnAdjustrefund,
+                        tcFirmFilter,
+                        tnEntireZone,
+                        tcZonefilter,
+                        tnEntireregion,
+                        tcRegionfilter,
+                        tnEntirebranch,
+                        tcBranchFilter,
+                        tcDbfalias,
+                        tcTransactiontype,
+                        OptType,
+                        tcSorting,
+                        tnEntireProduct,
+                        tcProductFilter,
+                        tnInclstkprice}, this.onEndGetTurnoverDelegate, this.onGetTurnoverCompletedDelegate, userState);
+        }
+        
         public Model.clsZipFile getTurnOverDosFile(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcMainstring, string tcSubstring, int tnIgnoreexchange, int tnSebiturnover, int tnAdjustrefund, string p_XmlFileName, string ctxtFileName, int tnCopies, int lnOption, string gcCompanyName, bool gcSetupDate, bool gcSetupTime, string tcFirmFilter, int tnEntireZone, string tcZonefilter, int tnEntireregion, string tcRegionfilter, int tnEntirebranch, string tcBranchFilter, string OptType, string tnReportOutput, string lcStrikeOption, int tnEntireProduct, string tcProductFilter, int tnInclstkprice) {
             return base.Channel.getTurnOverDosFile(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartsettlement, tnEndSettlement, tdStartdate, tdEnddate, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcBackend, tcMainstring, tcSubstring, tnIgnoreexchange, tnSebiturnover, tnAdjustrefund, p_XmlFileName, ctxtFileName, tnCopies, lnOption, gcCompanyName, gcSetupDate, gcSetupTime, tcFirmFilter, tnEntireZone, tcZonefilter, tnEntireregion, tcRegionfilter, tnEntirebranch, tcBranchFilter, OptType, tnReportOutput, lcStrikeOption, tnEntireProduct, tcProductFilter, tnInclstkprice);
         }
@@ -433,6 +545,42 @@ namespace FenraTo.MISReportProxy {
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         public Model.clsZipFile EndgetCrossMonthDetails(System.IAsyncResult result) {
             return base.Channel.EndgetCrossMonthDetails(result);
+        }
+        
+        private System.IAsyncResult OnBegingetCrossMonthDetails(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            string _OptionType = ((string)(inValues[0]));
+            return this.BegingetCrossMonthDetails(_OptionType, callback, asyncState);
+        }
+        
+        private object[] OnEndgetCrossMonthDetails(System.IAsyncResult result) {
+            Model.clsZipFile retVal = this.EndgetCrossMonthDetails(result);
+            return new object[] {
+                    retVal};
+        }
+        
+        private void OngetCrossMonthDetailsCompleted(object state) {
+            if ((this.getCrossMonthDetailsCompleted != null)) {
+                InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+                this.getCrossMonthDetailsCompleted(this, new getCrossMonthDetailsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void getCrossMonthDetailsAsync(string _OptionType) {
+            this.getCrossMonthDetailsAsync(_OptionType, null);
+        }
+        
+        public void getCrossMonthDetailsAsync(string _OptionType, object userState) {
+            if ((this.onBegingetCrossMonthDetailsDelegate == null)) {
+                this.onBegingetCrossMonthDetailsDelegate = new BeginOperationDelegate(this.OnBegingetCrossMonthDetails);
+            }
+            if ((this.onEndgetCrossMonthDetailsDelegate == null)) {
+                this.onEndgetCrossMonthDetailsDelegate = new EndOperationDelegate(this.OnEndgetCrossMonthDetails);
+            }
+            if ((this.ongetCrossMonthDetailsCompletedDelegate == null)) {
+                this.ongetCrossMonthDetailsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetCrossMonthDetailsCompleted);
+            }
+            base.InvokeAsync(this.onBegingetCrossMonthDetailsDelegate, new object[] {
+                        _OptionType}, this.onEndgetCrossMonthDetailsDelegate, this.ongetCrossMonthDetailsCompletedDelegate, userState);
         }
     }
 }

@@ -134,4 +134,23 @@ namespace FenraTo.MISReportProxy {
             }
         }
     }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class getCrossMonthDetailsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public getCrossMonthDetailsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public Model.clsZipFile Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((Model.clsZipFile)(this.results[0]));
+            }
+        }
+    }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Controls;
 using AppControls;
+using DevExpress.Xpf.Editors;
 using FenraTo.MISReportProxy;
 using Model;
 
@@ -36,21 +37,16 @@ namespace FenraTo.MISReports.Turnover
         {
             ShowTimer = true;
             _MISReportProxy = ServiceFactory.CreateMISReportClient();
-            _MISReportProxy.BegingetCrossMonthDetails(_OptionType, ar =>
-            {
-                Exception error = null;
-                clsZipFile result = null;
-                try { result = _MISReportProxy.EndgetCrossMonthDetails(ar); }
-                catch (Exception ex) { error = ex; }
-                Dispatcher.BeginInvoke(new Action(() => CrossMonthDetailsCompleted(result, error)));
-            }, null);
+            _MISReportProxy.getCrossMonthDetailsCompleted += new EventHandler<getCrossMonthDetailsCompletedEventArgs>(_MISReportProxy_getCrossMonthDetailsCompleted);
+            _MISReportProxy.getCrossMonthDetailsAsync(_OptionType);
         }
 
-        private void CrossMonthDetailsCompleted(clsZipFile vResult, Exception vError)
+        private void _MISReportProxy_getCrossMonthDetailsCompleted(object sender, getCrossMonthDetailsCompletedEventArgs e)
         {
+            ((MISReportServiceClient)sender).getCrossMonthDetailsCompleted -= new EventHandler<getCrossMonthDetailsCompletedEventArgs>(_MISReportProxy_getCrossMonthDetailsCompleted);
             ShowTimer = false;
             List<ListContainer> containers = null;
-            if (DeCompressor.ErrorHandle(this, vError, "") && DeCompressor.Execute(vResult, out containers, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out containers, true))
             {
                 ccboExchange.ItemsSource = DeCompressor.Execute<List<ExchangeMaster>>(containers[0].ListItem);
                 ccboBookType.ItemsSource = DeCompressor.Execute<List<Booktype>>(containers[1].ListItem);
@@ -63,7 +59,8 @@ namespace FenraTo.MISReports.Turnover
         }
 
         /// <summary>
-        /// An empty selection means the entire list (the tnEntire* flag is 1 and its filter empty).
+        /// Each filter is the codes of the selected items joined with commas; an empty selection
+        /// means the entire list (the tnEntire* flag is 1 and its filter empty).
         /// </summary>
         private void RefreshTurnover()
         {
@@ -72,21 +69,31 @@ namespace FenraTo.MISReports.Turnover
                 MyMessageHelper.ShowMessage("From Date should be less than or equal to To Date", "Cross Month Compare", (Control)dtpFromDate);
                 return;
             }
-            string exchange = ccboExchange.Text, bookType = ccboBookType.Text, product = ccboProduct.Text, firm = ccboFirm.Text,
-                zone = ccboZone.Text, region = ccboRegion.Text, branch = ccboBranch.Text;
+            string exchange = Codes<ExchangeMaster>(ccboExchange, p => p.CODE), bookType = Codes<Booktype>(ccboBookType, p => p.Code),
+                product = Codes<ProductMaster>(ccboProduct, p => p.NPRODUCTCODE), firm = Codes<FirmMasterEntity>(ccboFirm, p => p.CUSERFIRMCODE),
+                zone = Codes<GetZonalMaster>(ccboZone, p => p.CZOCODE), region = Codes<GetRegionMaster>(ccboRegion, p => p.CROCODE),
+                branch = Codes<GetBranchMaster>(ccboBranch, p => p.BRANCHCODE);
             grdCrossMonth.ItemsSource = null;
             ShowTimer = true;
             _MISReportProxy = ServiceFactory.CreateMISReportClient();
-            _MISReportProxy.BeginGetTurnover(Entire(exchange), exchange, Entire(bookType), bookType, 0, 0, dtpFromDate.DateTime, dtpToDate.DateTime,
+            _MISReportProxy.GetTurnoverCompleted += new EventHandler<GetTurnoverCompletedEventArgs>(_MISReportProxy_GetTurnoverCompleted);
+            _MISReportProxy.GetTurnoverAsync(Entire(exchange), exchange, Entire(bookType), bookType, 0, 0, dtpFromDate.DateTime, dtpToDate.DateTime,
                 Entire(firm), 0, 0, CurrentCompany.BackEnd, string.Empty, string.Empty, 0, 0, 0, firm, Entire(zone), zone, Entire(region), region,
-                Entire(branch), branch, string.Empty, string.Empty, "MONTHWISECROSS", "NONE,NONE,NONE,NONE,NONE", Entire(product), product, 0, ar =>
+                Entire(branch), branch, string.Empty, string.Empty, "MONTHWISECROSS", "NONE,NONE,NONE,NONE,NONE", Entire(product), product, 0);
+        }
+
+        private static string Codes<T>(ComboBoxEdit vCombo, Func<T, object> vCode)
+        {
+            string lcCodes = string.Empty;
+            foreach (T item in vCombo.SelectedItems)
             {
-                Exception error = null;
-                clsZipFile result = null;
-                try { result = _MISReportProxy.EndGetTurnover(ar); }
-                catch (Exception ex) { error = ex; }
-                Dispatcher.BeginInvoke(new Action(() => TurnoverCompleted(result, error)));
-            }, null);
+                lcCodes = string.Concat(lcCodes, vCode(item), ",");
+            }
+            if (lcCodes.Length > 0)
+            {
+                lcCodes = lcCodes.Substring(0, lcCodes.Length - 1);
+            }
+            return lcCodes;
         }
 
         private static int Entire(string vFilter)
@@ -94,11 +101,12 @@ namespace FenraTo.MISReports.Turnover
             return string.IsNullOrWhiteSpace(vFilter) ? 1 : 0;
         }
 
-        private void TurnoverCompleted(clsZipFile vResult, Exception vError)
+        private void _MISReportProxy_GetTurnoverCompleted(object sender, GetTurnoverCompletedEventArgs e)
         {
+            ((MISReportServiceClient)sender).GetTurnoverCompleted -= new EventHandler<GetTurnoverCompletedEventArgs>(_MISReportProxy_GetTurnoverCompleted);
             ShowTimer = false;
             List<ListContainer> containers = null;
-            if (DeCompressor.ErrorHandle(this, vError, "") && DeCompressor.Execute(vResult, out containers, true))
+            if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out containers, true))
             {
                 grdCrossMonth.ItemsSource = DeCompressor.Execute<List<ClientBiFurcationSC>>(containers[0].ListItem);
             }
@@ -141,6 +149,8 @@ namespace FenraTo.MISReports.Turnover
         {
             if (_MISReportProxy != null)
             {
+                _MISReportProxy.getCrossMonthDetailsCompleted -= new EventHandler<getCrossMonthDetailsCompletedEventArgs>(_MISReportProxy_getCrossMonthDetailsCompleted);
+                _MISReportProxy.GetTurnoverCompleted -= new EventHandler<GetTurnoverCompletedEventArgs>(_MISReportProxy_GetTurnoverCompleted);
                 _MISReportProxy.Abort();
                 _MISReportProxy = null;
             }
