@@ -10,7 +10,7 @@ using System.Windows.Markup;
 
 namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
 {
-    public partial class CashSegCumulative : BaseControl, IBaseControl, IComponentConnector
+    public partial class CashSegCumulative : BaseControl, IBaseControl
     {
         /// <summary>
         /// Builds the grid's columns for the current OptionType from six parallel pipe-separated

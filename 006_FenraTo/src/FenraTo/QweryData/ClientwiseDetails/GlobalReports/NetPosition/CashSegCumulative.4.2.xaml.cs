@@ -18,6 +18,157 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
 {
     public partial class CashSegCumulative : BaseControl, IBaseControl
     {
+        #region LAYOUT
+        internal LayoutControl LayoutRoot1;
+        internal LayoutControl LayoutRoot;
+        internal LayoutGroup lyoutgrp;
+        internal ComboBoxEdit cbcExchange;
+        internal ComboBoxEdit cbcBookType;
+        internal SpinEdit spnSettlement;
+        internal SpinEdit spnSettleTo;
+        internal LayoutItem lytMethod;
+        internal ComboBoxEdit cbcMethod;
+        internal LayoutItem lytpickup;
+        internal CheckEdit chkpickup;
+        internal LayoutItem lytinclude;
+        internal CheckEdit chkinclude;
+        internal ComboBoxEdit cbcFirm;
+        internal ComboBoxEdit cboProduct;
+        internal LayoutItem lblDateFrom;
+        internal DateEdit ddpFromDate;
+        internal DateEdit ddpToDate;
+        internal LayoutItem lblMktDate;
+        internal DateEdit ddpMktDate;
+        internal LayoutGroup layoutGroup7;
+        internal MyButton butSearch;
+        internal LayoutGroup layoutGroup6;
+        internal LayoutItem labelAccCode;
+        internal LookUpEdit leAccCode;
+        internal TextEdit ctxtAccCode;
+        internal LayoutItem layoutItem6;
+        internal TextEdit txtAccName;
+        internal TextEdit ctxtAccName;
+        internal LayoutGroup layoutGroup4;
+        internal ActionControl navCrud;
+        internal GridControl grConCashSegCul;
+        internal MyTableView grVwCashSegment;
+        internal TextBox ctxtOpt;
+        internal ProgressBarEdit prgrBar1;
+
+        /// <summary>
+        /// Builds the screen's tree in code: filter group, paging grid, then the option box and
+        /// progress bar under the outer root. Every handler attached here has a matching removal in
+        /// Dispose.
+        /// </summary>
+        public void InitializeComponent()
+        {
+            this.Loaded += new RoutedEventHandler(BaseControl_Loaded);
+            this.KeyUp += new System.Windows.Input.KeyEventHandler(Form_Keydown);
+
+            LayoutRoot1 = new LayoutControl { Orientation = Orientation.Vertical };
+            LayoutRoot = new LayoutControl { Orientation = Orientation.Vertical };
+            lyoutgrp = new LayoutGroup { Orientation = Orientation.Vertical };
+
+            cbcExchange = new ComboBoxEdit();
+            cbcExchange.KeyDown += new System.Windows.Input.KeyEventHandler(ComboBoxKeyEvent);
+            cbcExchange.PopupClosed += new ClosePopupEventHandler(cbcExchange_PopupClosed);
+            AddLayoutItem(lyoutgrp, cbcExchange);
+
+            cbcBookType = new ComboBoxEdit();
+            cbcBookType.KeyDown += new System.Windows.Input.KeyEventHandler(cbcBookType_KeyDown);
+            cbcBookType.PopupOpened += new RoutedEventHandler(cbcBookType_PopupOpened);
+            AddLayoutItem(lyoutgrp, cbcBookType);
+
+            spnSettlement = new SpinEdit();
+            AddLayoutItem(lyoutgrp, spnSettlement);
+            spnSettleTo = new SpinEdit();
+            AddLayoutItem(lyoutgrp, spnSettleTo);
+
+            cbcMethod = new ComboBoxEdit();
+            cbcMethod.KeyDown += new System.Windows.Input.KeyEventHandler(ComboBoxKeyEvent);
+            lytMethod = AddLayoutItem(lyoutgrp, cbcMethod);
+
+            chkpickup = new CheckEdit();
+            chkpickup.Checked += new RoutedEventHandler(chkpickup_Checked);
+            chkpickup.Unchecked += new RoutedEventHandler(chkpickup_Checked);
+            lytpickup = AddLayoutItem(lyoutgrp, chkpickup);
+
+            chkinclude = new CheckEdit();
+            chkinclude.Checked += new RoutedEventHandler(chkpickup_Checked);
+            chkinclude.Unchecked += new RoutedEventHandler(chkpickup_Checked);
+            lytinclude = AddLayoutItem(lyoutgrp, chkinclude);
+
+            cbcFirm = new ComboBoxEdit();
+            cbcFirm.SelectedIndexChanged += new RoutedEventHandler(cbcFirm_SelectedIndexChanged);
+            cbcFirm.KeyDown += new System.Windows.Input.KeyEventHandler(ComboBoxKeyEvent);
+            AddLayoutItem(lyoutgrp, cbcFirm);
+
+            cboProduct = new ComboBoxEdit();
+            cboProduct.KeyDown += new System.Windows.Input.KeyEventHandler(ComboBoxKeyEvent);
+            AddLayoutItem(lyoutgrp, cboProduct);
+
+            ddpFromDate = new DateEdit();
+            ddpFromDate.EditValueChanged += new EditValueChangedEventHandler(ddpFromDate_EditValueChanged);
+            lblDateFrom = AddLayoutItem(lyoutgrp, ddpFromDate);
+
+            ddpToDate = new DateEdit();
+            AddLayoutItem(lyoutgrp, ddpToDate);
+
+            ddpMktDate = new DateEdit();
+            ddpMktDate.EditValueChanged += new EditValueChangedEventHandler(ddpFromDate_EditValueChanged);
+            lblMktDate = AddLayoutItem(lyoutgrp, ddpMktDate);
+
+            layoutGroup7 = new LayoutGroup();
+            butSearch = new MyButton();
+            layoutGroup7.Children.Add(butSearch);
+            lyoutgrp.Children.Add(layoutGroup7);
+
+            layoutGroup6 = new LayoutGroup();
+            leAccCode = new LookUpEdit();
+            leAccCode.SelectedIndexChanged += new RoutedEventHandler(leAccCode_SelectedIndexChanged);
+            labelAccCode = AddLayoutItem(layoutGroup6, leAccCode);
+            ctxtAccCode = new TextEdit();
+            ctxtAccCode.LostFocus += new RoutedEventHandler(ctxtAccCode_LostFocus);
+            AddLayoutItem(layoutGroup6, ctxtAccCode);
+            txtAccName = new TextEdit();
+            layoutItem6 = AddLayoutItem(layoutGroup6, txtAccName);
+            ctxtAccName = new TextEdit();
+            AddLayoutItem(layoutGroup6, ctxtAccName);
+            lyoutgrp.Children.Add(layoutGroup6);
+
+            LayoutRoot.Children.Add(lyoutgrp);
+
+            layoutGroup4 = new LayoutGroup { Orientation = Orientation.Vertical };
+            navCrud = new ActionControl();
+            navCrud.PagerIndexChanged += new ActionControl.PageIndexhandler(ActionControl_PagerIndexChanged);
+            layoutGroup4.Children.Add(navCrud);
+            grConCashSegCul = new GridControl();
+            grVwCashSegment = new MyTableView();
+            grVwCashSegment.RowDoubleClick += new RowDoubleClickEventHandler(grVwCashSegment_RowDoubleClick);
+            grConCashSegCul.View = grVwCashSegment;
+            layoutGroup4.Children.Add(grConCashSegCul);
+            LayoutRoot.Children.Add(layoutGroup4);
+
+            LayoutRoot1.Children.Add(LayoutRoot);
+            ctxtOpt = new TextBox();
+            LayoutRoot1.Children.Add(ctxtOpt);
+            prgrBar1 = new ProgressBarEdit();
+            LayoutRoot1.Children.Add(prgrBar1);
+
+            this.Content = LayoutRoot1;
+        }
+
+        /// <summary>
+        /// Returns the wrapper so callers can keep it, for example lytMethod or lblDateFrom, and
+        /// change its caption or visibility later.
+        /// </summary>
+        private static LayoutItem AddLayoutItem(LayoutGroup group, UIElement content)
+        {
+            LayoutItem item = new LayoutItem { Content = content };
+            group.Children.Add(item);
+            return item;
+        }
+        #endregion
         #region METHODS
         /// <summary>
         /// Releases everything the screen holds once it closes. Many control members are used
