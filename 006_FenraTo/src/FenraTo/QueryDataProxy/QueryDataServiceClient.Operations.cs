@@ -76,10 +76,10 @@ namespace FenraTo.QueryDataProxy {
             if ((this.onEndgetGeneralUltimateStatusDetailsDelegate == null)) {
                 this.onEndgetGeneralUltimateStatusDetailsDelegate = new EndOperationDelegate(this.OnEndgetGeneralUltimateStatusDetails);
             }
-            if ((this.ongetGeneralUltimateStatusDetailsCompletedDelegate == null)) {
-                this.ongetGeneralUltimateStatusDetailsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetGeneralUltimateStatusDetailsCompleted);
+            if ((this.onget_stock_priceGeneralUltimateStatusDetailsCompletedDelegate == null)) {
+                this.onget_stock_priceGeneralUltimateStatusDetailsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetGeneralUltimateStatusDetailsCompleted);
             }
-            base.InvokeAsync(this.onBegingetGeneralUltimateStatusDetailsDelegate, null, this.onEndgetGeneralUltimateStatusDetailsDelegate, this.ongetGeneralUltimateStatusDetailsCompletedDelegate, userState);
+            base.InvokeAsync(this.onBegingetGeneralUltimateStatusDetailsDelegate, null, this.onEndgetGeneralUltimateStatusDetailsDelegate, this.onget_stock_priceGeneralUltimateStatusDetailsCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getNetFinalDelivery(int tnAngleselection, string tcFirmFilter, System.DateTime tdStartdate, int tnProductgroup, string tcClientfilter, string tcScripfilter, int tnLoginfirm, string _ProductFilter, string tcPANNo, string tcBranchCode) {
@@ -134,8 +134,8 @@ namespace FenraTo.QueryDataProxy {
             if ((this.onEndgetNetFinalDeliveryDelegate == null)) {
                 this.onEndgetNetFinalDeliveryDelegate = new EndOperationDelegate(this.OnEndgetNetFinalDelivery);
             }
-            if ((this.ongetNetFinalDeliveryCompletedDelegate == null)) {
-                this.ongetNetFinalDeliveryCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetNetFinalDeliveryCompleted);
+            if ((this.onget_NetFinalDeliveryCompletedDelegate == null)) {
+                this.onget_NetFinalDeliveryCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetNetFinalDeliveryCompleted);
             }
             base.InvokeAsync(this.onBegingetNetFinalDeliveryDelegate, new object[] {
                         tnAngleselection,
@@ -147,7 +147,7 @@ namespace FenraTo.QueryDataProxy {
                         tnLoginfirm,
                         _ProductFilter,
                         tcPANNo,
-                        tcBranchCode}, this.onEndgetNetFinalDeliveryDelegate, this.ongetNetFinalDeliveryCompletedDelegate, userState);
+                        tcBranchCode}, this.onEndgetNetFinalDeliveryDelegate, this.onget_NetFinalDeliveryCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getNetFinalClientList(int _Angleselection, string _Ordercriteria, string _MainString, string FirmNumber, System.DateTime tdPoadate) {
@@ -197,15 +197,15 @@ namespace FenraTo.QueryDataProxy {
             if ((this.onEndgetNetFinalClientListDelegate == null)) {
                 this.onEndgetNetFinalClientListDelegate = new EndOperationDelegate(this.OnEndgetNetFinalClientList);
             }
-            if ((this.ongetNetFinalClientListCompletedDelegate == null)) {
-                this.ongetNetFinalClientListCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetNetFinalClientListCompleted);
+            if ((this.onget_NetFinalClientListCompletedDelegate == null)) {
+                this.onget_NetFinalClientListCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetNetFinalClientListCompleted);
             }
             base.InvokeAsync(this.onBegingetNetFinalClientListDelegate, new object[] {
                         _Angleselection,
                         _Ordercriteria,
                         _MainString,
                         FirmNumber,
-                        tdPoadate}, this.onEndgetNetFinalClientListDelegate, this.ongetNetFinalClientListCompletedDelegate, userState);
+                        tdPoadate}, this.onEndgetNetFinalClientListDelegate, this.onget_NetFinalClientListCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getUltimateDosFile(string ClientCode, Model.UltimateStatusDeliveryCriteria objUltimateStatusDeliveryCriteria) {
@@ -255,15 +255,15 @@ namespace FenraTo.QueryDataProxy {
             if ((this.onEndgetGlobalDelSharesClListDelegate == null)) {
                 this.onEndgetGlobalDelSharesClListDelegate = new EndOperationDelegate(this.OnEndgetGlobalDelSharesClList);
             }
-            if ((this.ongetGlobalDelSharesClListCompletedDelegate == null)) {
-                this.ongetGlobalDelSharesClListCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetGlobalDelSharesClListCompleted);
+            if ((this.onget_GlobalDelSharesClListCompletedDelegate == null)) {
+                this.onget_GlobalDelSharesClListCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetGlobalDelSharesClListCompleted);
             }
             base.InvokeAsync(this.onBegingetGlobalDelSharesClListDelegate, new object[] {
                         _Angleselection,
                         _Ordercriteria,
                         _Cashstring,
                         _Fostring,
-                        tdPoadate}, this.onEndgetGlobalDelSharesClListDelegate, this.ongetGlobalDelSharesClListCompletedDelegate, userState);
+                        tdPoadate}, this.onEndgetGlobalDelSharesClListDelegate, this.onget_GlobalDelSharesClListCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getSettleDate(string tcExchange, string tcBooktype, int tnSettlement) {
@@ -311,13 +311,13 @@ namespace FenraTo.QueryDataProxy {
             if ((this.onEndgetSettleDateDelegate == null)) {
                 this.onEndgetSettleDateDelegate = new EndOperationDelegate(this.OnEndgetSettleDate);
             }
-            if ((this.ongetSettleDateCompletedDelegate == null)) {
-                this.ongetSettleDateCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetSettleDateCompleted);
+            if ((this.onget_SettleDateCompletedDelegate == null)) {
+                this.onget_SettleDateCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetSettleDateCompleted);
             }
             base.InvokeAsync(this.onBegingetSettleDateDelegate, new object[] {
                         tcExchange,
                         tcBooktype,
-                        tnSettlement}, this.onEndgetSettleDateDelegate, this.ongetSettleDateCompletedDelegate, userState);
+                        tnSettlement}, this.onEndgetSettleDateDelegate, this.onget_SettleDateCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getDematClientLst(int _Angleselection, string _Ordercriteria, string _Mainstring, string _Substring) {
@@ -366,14 +366,14 @@ namespace FenraTo.QueryDataProxy {
             if ((this.onEndgetDematClientLstDelegate == null)) {
                 this.onEndgetDematClientLstDelegate = new EndOperationDelegate(this.OnEndgetDematClientLst);
             }
-            if ((this.ongetDematClientLstCompletedDelegate == null)) {
-                this.ongetDematClientLstCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetDematClientLstCompleted);
+            if ((this.onget_DematClientLstCompletedDelegate == null)) {
+                this.onget_DematClientLstCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetDematClientLstCompleted);
             }
             base.InvokeAsync(this.onBegingetDematClientLstDelegate, new object[] {
                         _Angleselection,
                         _Ordercriteria,
                         _Mainstring,
-                        _Substring}, this.onEndgetDematClientLstDelegate, this.ongetDematClientLstCompletedDelegate, userState);
+                        _Substring}, this.onEndgetDematClientLstDelegate, this.onget_DematClientLstCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getDematpluspledgeholding(int tnAngleselection, System.DateTime tdStartdate, System.DateTime tdEnddate, string tcClientfilter, string tcStartclientnamefilter, string tcEndclientnamefilter, string tcStartclientcode, string tcEndclientcode, int tnPickupLtp, System.DateTime tdMarketdate) {
@@ -428,8 +428,8 @@ namespace FenraTo.QueryDataProxy {
             if ((this.onEndgetDematpluspledgeholdingDelegate == null)) {
                 this.onEndgetDematpluspledgeholdingDelegate = new EndOperationDelegate(this.OnEndgetDematpluspledgeholding);
             }
-            if ((this.ongetDematpluspledgeholdingCompletedDelegate == null)) {
-                this.ongetDematpluspledgeholdingCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetDematpluspledgeholdingCompleted);
+            if ((this.onget_DematpluspledgeholdingCompletedDelegate == null)) {
+                this.onget_DematpluspledgeholdingCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetDematpluspledgeholdingCompleted);
             }
             base.InvokeAsync(this.onBegingetDematpluspledgeholdingDelegate, new object[] {
                         tnAngleselection,
@@ -441,7 +441,7 @@ namespace FenraTo.QueryDataProxy {
                         tcStartclientcode,
                         tcEndclientcode,
                         tnPickupLtp,
-                        tdMarketdate}, this.onEndgetDematpluspledgeholdingDelegate, this.ongetDematpluspledgeholdingCompletedDelegate, userState);
+                        tdMarketdate}, this.onEndgetDematpluspledgeholdingDelegate, this.onget_DematpluspledgeholdingCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getShareIODematDosFile(string ClientCode, Model.NotionalPrfLossFilterCriteria objNotionalPrfLossFilterCriteria) {
@@ -488,12 +488,12 @@ namespace FenraTo.QueryDataProxy {
             if ((this.onEndgetShareIODematDosFileDelegate == null)) {
                 this.onEndgetShareIODematDosFileDelegate = new EndOperationDelegate(this.OnEndgetShareIODematDosFile);
             }
-            if ((this.ongetShareIODematDosFileCompletedDelegate == null)) {
-                this.ongetShareIODematDosFileCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetShareIODematDosFileCompleted);
+            if ((this.onget_ShareIODematDOSFileCompletedDelegate == null)) {
+                this.onget_ShareIODematDOSFileCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetShareIODematDosFileCompleted);
             }
             base.InvokeAsync(this.onBegingetShareIODematDosFileDelegate, new object[] {
                         ClientCode,
-                        objNotionalPrfLossFilterCriteria}, this.onEndgetShareIODematDosFileDelegate, this.ongetShareIODematDosFileCompletedDelegate, userState);
+                        objNotionalPrfLossFilterCriteria}, this.onEndgetShareIODematDosFileDelegate, this.onget_ShareIODematDOSFileCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getDerBillBreakup(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcMainstring, string tcSubstring, int tnIgnoreexchange, string tchavingfilter, string tcTransactiontype, bool tlIgnorebroughtforward, string tcClientfilter, int tnIgnoreExtra, int tnMarkethistory, System.DateTime tdMarketdate, string tcFirmfilter, string tcProductfilter, string tcScripfilter, int tnExcludeOptionsbf) {
@@ -564,8 +564,8 @@ namespace FenraTo.QueryDataProxy {
             if ((this.onEndgetDerBillBreakupDelegate == null)) {
                 this.onEndgetDerBillBreakupDelegate = new EndOperationDelegate(this.OnEndgetDerBillBreakup);
             }
-            if ((this.ongetDerBillBreakupCompletedDelegate == null)) {
-                this.ongetDerBillBreakupCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetDerBillBreakupCompleted);
+            if ((this.onget_DerBillBreakupCompletedDelegate == null)) {
+                this.onget_DerBillBreakupCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetDerBillBreakupCompleted);
             }
             base.InvokeAsync(this.onBegingetDerBillBreakupDelegate, new object[] {
                         tnEntireexchange,
@@ -593,7 +593,7 @@ namespace FenraTo.QueryDataProxy {
                         tcFirmfilter,
                         tcProductfilter,
                         tcScripfilter,
-                        tnExcludeOptionsbf}, this.onEndgetDerBillBreakupDelegate, this.ongetDerBillBreakupCompletedDelegate, userState);
+                        tnExcludeOptionsbf}, this.onEndgetDerBillBreakupDelegate, this.onget_DerBillBreakupCompletedDelegate, userState);
         }
         
         public Model.clsZipFile getCashSegmentCostBasisDetails(int tnEntireExchange, string tcEXchangeCode, int tnEntirebooktype, string tcBooktypeCode, int tnStartsettlement, int tnEndsettlement, System.DateTime tdStartdate, System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcClientfilter, string tcSubstring, string tchavingfilter, string tcFirmFilter, int tnMarkethistory, System.DateTime tdMarketdate, string tcProductfilter, int tnShowpendingtrades) {
@@ -658,8 +658,8 @@ namespace FenraTo.QueryDataProxy {
             if ((this.onEndgetCashSegmentCostBasisDetailsDelegate == null)) {
                 this.onEndgetCashSegmentCostBasisDetailsDelegate = new EndOperationDelegate(this.OnEndgetCashSegmentCostBasisDetails);
             }
-            if ((this.ongetCashSegmentCostBasisDetailsCompletedDelegate == null)) {
-                this.ongetCashSegmentCostBasisDetailsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetCashSegmentCostBasisDetailsCompleted);
+            if ((this.onget_CashSegmentCostBasisDetailsCompletedDelegate == null)) {
+                this.onget_CashSegmentCostBasisDetailsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OngetCashSegmentCostBasisDetailsCompleted);
             }
             base.InvokeAsync(this.onBegingetCashSegmentCostBasisDetailsDelegate, new object[] {
                         tnEntireExchange,
@@ -681,7 +681,7 @@ namespace FenraTo.QueryDataProxy {
                         tnMarkethistory,
                         tdMarketdate,
                         tcProductfilter,
-                        tnShowpendingtrades}, this.onEndgetCashSegmentCostBasisDetailsDelegate, this.ongetCashSegmentCostBasisDetailsCompletedDelegate, userState);
+                        tnShowpendingtrades}, this.onEndgetCashSegmentCostBasisDetailsDelegate, this.onget_CashSegmentCostBasisDetailsCompletedDelegate, userState);
         }
         
         public Model.clsZipFile GetManualSpanJVDet(System.Collections.Generic.List<Model.getExchangemaster> lstExchange, System.DateTime ldStartDate, System.DateTime ldEndDate, string OptionName) {

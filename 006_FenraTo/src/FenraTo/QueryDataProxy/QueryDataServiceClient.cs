@@ -6,19 +6,19 @@ namespace FenraTo.QueryDataProxy {
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.EndOperationDelegate onEndgetGeneralUltimateStatusDetailsDelegate;
         
-        private System.Threading.SendOrPostCallback ongetGeneralUltimateStatusDetailsCompletedDelegate;
+        private System.Threading.SendOrPostCallback onget_stock_priceGeneralUltimateStatusDetailsCompletedDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.BeginOperationDelegate onBegingetNetFinalDeliveryDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.EndOperationDelegate onEndgetNetFinalDeliveryDelegate;
         
-        private System.Threading.SendOrPostCallback ongetNetFinalDeliveryCompletedDelegate;
+        private System.Threading.SendOrPostCallback onget_NetFinalDeliveryCompletedDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.BeginOperationDelegate onBegingetNetFinalClientListDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.EndOperationDelegate onEndgetNetFinalClientListDelegate;
         
-        private System.Threading.SendOrPostCallback ongetNetFinalClientListCompletedDelegate;
+        private System.Threading.SendOrPostCallback onget_NetFinalClientListCompletedDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.BeginOperationDelegate onBegingetUltimateDosFileDelegate;
         
@@ -240,43 +240,43 @@ namespace FenraTo.QueryDataProxy {
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.EndOperationDelegate onEndgetGlobalDelSharesClListDelegate;
         
-        private System.Threading.SendOrPostCallback ongetGlobalDelSharesClListCompletedDelegate;
+        private System.Threading.SendOrPostCallback onget_GlobalDelSharesClListCompletedDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.BeginOperationDelegate onBegingetSettleDateDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.EndOperationDelegate onEndgetSettleDateDelegate;
         
-        private System.Threading.SendOrPostCallback ongetSettleDateCompletedDelegate;
+        private System.Threading.SendOrPostCallback onget_SettleDateCompletedDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.BeginOperationDelegate onBegingetDematClientLstDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.EndOperationDelegate onEndgetDematClientLstDelegate;
         
-        private System.Threading.SendOrPostCallback ongetDematClientLstCompletedDelegate;
+        private System.Threading.SendOrPostCallback onget_DematClientLstCompletedDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.BeginOperationDelegate onBegingetDematpluspledgeholdingDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.EndOperationDelegate onEndgetDematpluspledgeholdingDelegate;
         
-        private System.Threading.SendOrPostCallback ongetDematpluspledgeholdingCompletedDelegate;
+        private System.Threading.SendOrPostCallback onget_DematpluspledgeholdingCompletedDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.BeginOperationDelegate onBegingetShareIODematDosFileDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.EndOperationDelegate onEndgetShareIODematDosFileDelegate;
         
-        private System.Threading.SendOrPostCallback ongetShareIODematDosFileCompletedDelegate;
+        private System.Threading.SendOrPostCallback onget_ShareIODematDOSFileCompletedDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.BeginOperationDelegate onBegingetDerBillBreakupDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.EndOperationDelegate onEndgetDerBillBreakupDelegate;
         
-        private System.Threading.SendOrPostCallback ongetDerBillBreakupCompletedDelegate;
+        private System.Threading.SendOrPostCallback onget_DerBillBreakupCompletedDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.BeginOperationDelegate onBegingetCashSegmentCostBasisDetailsDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.EndOperationDelegate onEndgetCashSegmentCostBasisDetailsDelegate;
         
-        private System.Threading.SendOrPostCallback ongetCashSegmentCostBasisDetailsCompletedDelegate;
+        private System.Threading.SendOrPostCallback onget_CashSegmentCostBasisDetailsCompletedDelegate;
         
         private System.ServiceModel.ClientBase<FenraTo.QueryDataProxy.QueryDataService>.BeginOperationDelegate onBeginGetManualSpanJVDetDelegate;
         
