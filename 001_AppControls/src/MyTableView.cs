@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Windows;
 using DevExpress.Xpf.Grid;
 
@@ -83,22 +82,6 @@ namespace AppControls
         public void CancelEditExtended()
         {
             AllowEditing = false;
-        }
-
-        /// <summary>Adds row (a new empty row when null) to the rows and focuses it.</summary>
-        public void AddNewEmptyRow(object row)
-        {
-            if (row == null)
-            {
-                AddNewRow();
-                return;
-            }
-            var rows = Grid?.ItemsSource as IList;
-            if (rows == null)
-                return;
-            rows.Add(row);
-            Grid.RefreshData();
-            FocusedRowHandle = rows.Count - 1;
         }
     }
 }

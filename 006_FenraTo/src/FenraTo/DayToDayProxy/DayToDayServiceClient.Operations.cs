@@ -36,26 +36,6 @@ namespace FenraTo.DayToDayProxy {
         
         public event System.EventHandler<getPoatoMarginPledgeCompletedEventArgs> getPoatoMarginPledgeCompleted;
         
-        private System.IAsyncResult OnBegincheckIncomedate(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            Model.modCCMClientlist cmclietnlist = ((Model.modCCMClientlist)(inValues[0]));
-            string View = ((string)(inValues[1]));
-            string CrudState = ((string)(inValues[2]));
-            return this.BegincheckIncomedate(cmclietnlist, View, CrudState, callback, asyncState);
-        }
-        
-        private System.IAsyncResult OnBeginGetBankcodeVerification(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string cBankcode = ((string)(inValues[0]));
-            string nAccnumber = ((string)(inValues[1]));
-            return this.BeginGetBankcodeVerification(cBankcode, nAccnumber, callback, asyncState);
-        }
-        
-        private System.IAsyncResult OnBeginSaveRecord(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string SaveFileName = ((string)(inValues[0]));
-            int tnCommonclientNumber = ((int)(inValues[1]));
-            string AddEditState = ((string)(inValues[2]));
-            return this.BeginSaveRecord(SaveFileName, tnCommonclientNumber, AddEditState, callback, asyncState);
-        }
-        
         public Model.clsZipFile GetPledgeeDetails(string tcMainstring) {
             return base.Channel.GetPledgeeDetails(tcMainstring);
         }
