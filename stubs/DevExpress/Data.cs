@@ -28,6 +28,5 @@ namespace DevExpress.Data
         public object FieldValue { get; }
         public object TotalValue { get; set; }
         public bool TotalValueReady { get; set; }
-        public bool IsTotalSummary => true;
     }
 }

@@ -24,7 +24,6 @@ namespace DevExpress.Xpf.Editors
     public enum PopupCloseMode { Normal, Cancel, Close }
 
     public delegate void EditValueChangedEventHandler(object sender, EditValueChangedEventArgs e);
-    public delegate void EditValueChangingEventHandler(object sender, EditValueChangingEventArgs e);
     public delegate void ClosePopupEventHandler(object sender, ClosePopupEventArgs e);
     public delegate void SpinEventHandler(object sender, SpinEventArgs e);
 
@@ -64,7 +63,6 @@ namespace DevExpress.Xpf.Editors
         public CultureInfo Culture { get; }
         public bool IsValid { get; set; }
         public object ErrorContent { get; set; }
-        public ErrorType ErrorType { get; set; }
 
         public void SetError(object errorContent)
         {
@@ -72,8 +70,6 @@ namespace DevExpress.Xpf.Editors
             ErrorContent = errorContent;
         }
     }
-
-    public enum ErrorType { None, Default, Critical, Information, Warning }
 
     public class ClosePopupEventArgs : RoutedEventArgs
     {
@@ -377,11 +373,6 @@ namespace DevExpress.Xpf.Editors
         public Visibility Visibility { get => (Visibility)GetValue(VisibilityProperty); set => SetValue(VisibilityProperty, value); }
 
         public event RoutedEventHandler Click;
-
-        public void RaiseClick()
-        {
-            Click?.Invoke(this, new RoutedEventArgs());
-        }
     }
 
     /// <summary>An editor with a drop-down; PopupOpened and PopupClosed follow IsPopupOpen.</summary>
@@ -646,10 +637,6 @@ namespace DevExpress.Xpf.Editors
 
     /// <summary>Base of the style settings a list editor takes (single or checked selection).</summary>
     public class BaseEditStyleSettings : DependencyObject
-    {
-    }
-
-    public class ComboBoxStyleSettings : BaseEditStyleSettings
     {
     }
 

@@ -51,11 +51,6 @@ namespace DevExpress.Xpf.Editors.Settings
         public ButtonInfoCollection Buttons { get; } = new ButtonInfoCollection();
 
         public event RoutedEventHandler DefaultButtonClick;
-
-        public void RaiseDefaultButtonClick(object editor)
-        {
-            DefaultButtonClick?.Invoke(editor ?? this, new RoutedEventArgs());
-        }
     }
 
     public class PopupBaseEditSettings : ButtonEditSettings
@@ -88,15 +83,7 @@ namespace DevExpress.Xpf.Editors.Settings
     {
     }
 
-    public class DateEditSettings : PopupBaseEditSettings
-    {
-    }
-
     public class CheckEditSettings : BaseEditSettings
-    {
-    }
-
-    public class SpinEditSettings : TextEditSettings
     {
     }
 }

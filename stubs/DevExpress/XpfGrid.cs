@@ -25,7 +25,6 @@ namespace DevExpress.Xpf.Grid
     public enum GridViewNavigationStyle { Row, Cell, None }
     public enum GridGroupSummaryDisplayMode { Default, AlignByColumns }
     public enum EditValueChangedCommitTrigger { CellValueChanging, LostFocus }
-    public enum ScrollBarMode { Standard, TouchOverlap }
 
     public delegate void RowDoubleClickEventHandler(object sender, RowDoubleClickEventArgs e);
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
@@ -95,7 +94,6 @@ namespace DevExpress.Xpf.Grid
 
         public int RowHandle { get; }
         public GridColumn Column { get; }
-        public bool InRow => RowHandle != DataControlBase.InvalidRowHandle;
     }
 
     /// <summary>Base of the event arguments that concern one row.</summary>
@@ -202,7 +200,6 @@ namespace DevExpress.Xpf.Grid
         public int ListSourceIndex { get; }
         public object Value { get; }
         public string DisplayText { get; set; }
-        public bool ShowAsNullText { get; set; }
     }
 
     public class CustomColumnSortEventArgs : EventArgs
@@ -237,7 +234,6 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty WidthProperty = Dp.Reg<ColumnBase, GridColumnWidth>("Width", new GridColumnWidth(double.NaN));
         public static readonly DependencyProperty DisplayTemplateProperty = Dp.Reg<ColumnBase, ControlTemplate>("DisplayTemplate");
         public static readonly DependencyProperty TabStopProperty = Dp.Reg<ColumnBase, bool>("TabStop", true);
-        public static readonly DependencyProperty ShowInColumnChooserProperty = Dp.Reg<ColumnBase, bool>("ShowInColumnChooser", true);
         public static readonly DependencyProperty VisibleIndexProperty = Dp.Reg<ColumnBase, int>("VisibleIndex", -1);
         public static readonly DependencyProperty EditSettingsProperty = Dp.Reg<ColumnBase, BaseEditSettings>("EditSettings");
         public static readonly DependencyProperty CellTemplateProperty = Dp.Reg<ColumnBase, DataTemplate>("CellTemplate");
@@ -252,7 +248,6 @@ namespace DevExpress.Xpf.Grid
         public GridColumnWidth Width { get => (GridColumnWidth)GetValue(WidthProperty); set => SetValue(WidthProperty, value); }
         public ControlTemplate DisplayTemplate { get => (ControlTemplate)GetValue(DisplayTemplateProperty); set => SetValue(DisplayTemplateProperty, value); }
         public bool TabStop { get => (bool)GetValue(TabStopProperty); set => SetValue(TabStopProperty, value); }
-        public bool ShowInColumnChooser { get => (bool)GetValue(ShowInColumnChooserProperty); set => SetValue(ShowInColumnChooserProperty, value); }
 
         /// <summary>The type of the column's field in the grid's rows (object when unknown).</summary>
         public Type FieldType
@@ -356,12 +351,10 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty FieldNameProperty = Dp.Reg<SummaryItemBase, string>("FieldName");
         public static readonly DependencyProperty SummaryTypeProperty = Dp.Reg<SummaryItemBase, SummaryItemType>("SummaryType");
         public static readonly DependencyProperty DisplayFormatProperty = Dp.Reg<SummaryItemBase, string>("DisplayFormat");
-        public static readonly DependencyProperty ShowInColumnProperty = Dp.Reg<SummaryItemBase, string>("ShowInColumn");
 
         public string FieldName { get => (string)GetValue(FieldNameProperty); set => SetValue(FieldNameProperty, value); }
         public SummaryItemType SummaryType { get => (SummaryItemType)GetValue(SummaryTypeProperty); set => SetValue(SummaryTypeProperty, value); }
         public string DisplayFormat { get => (string)GetValue(DisplayFormatProperty); set => SetValue(DisplayFormatProperty, value); }
-        public string ShowInColumn { get => (string)GetValue(ShowInColumnProperty); set => SetValue(ShowInColumnProperty, value); }
     }
 
     public class GridSummaryItem : SummaryItemBase
@@ -376,8 +369,6 @@ namespace DevExpress.Xpf.Grid
     public class DataControlBase : Control
     {
         public const int InvalidRowHandle = int.MinValue + 1;
-        public const int NewItemRowHandle = int.MinValue + 2;
-        public const int AutoFilterRowHandle = int.MinValue + 3;
 
         public static readonly DependencyProperty ItemsSourceProperty = Dp.Reg<DataControlBase, object>("ItemsSource", null, (d, e) => ((DataControlBase)d).OnItemsSourceChanged());
         public static readonly DependencyProperty SelectedItemProperty = Dp.TwoWay<DataControlBase, object>("SelectedItem");
@@ -531,7 +522,6 @@ namespace DevExpress.Xpf.Grid
         public GridColumnCollection Columns { get; } = new GridColumnCollection();
         public ObservableCollection<GridControlBand> Bands { get; } = new ObservableCollection<GridControlBand>();
         public GridSummaryItemCollection TotalSummary { get; } = new GridSummaryItemCollection();
-        public GridSummaryItemCollection GroupSummary { get; } = new GridSummaryItemCollection();
 
         public event RoutedEventHandler ColumnsPopulated;
         public event CurrentColumnChangedEventHandler CurrentColumnChanged;
@@ -612,18 +602,6 @@ namespace DevExpress.Xpf.Grid
             return args.DisplayText;
         }
 
-        /// <summary>Orders two rows by a column, through CustomColumnSort when a handler decides.</summary>
-        public int CompareRows(GridColumn column, int rowHandle1, int rowHandle2)
-        {
-            var v1 = GetCellValue(rowHandle1, column);
-            var v2 = GetCellValue(rowHandle2, column);
-            var args = new CustomColumnSortEventArgs(column, rowHandle1, rowHandle2, v1, v2);
-            CustomColumnSort?.Invoke(this, args);
-            if (args.Handled && args.Result.HasValue)
-                return args.Result.Value;
-            return Comparer.Default.Compare(v1 == DBNull.Value ? null : v1, v2 == DBNull.Value ? null : v2);
-        }
-
         /// <summary>Writes the columns' layout (field, visibility, order, width) to stream as XML.</summary>
         public void SaveLayoutToStream(System.IO.Stream stream)
         {
@@ -656,39 +634,6 @@ namespace DevExpress.Xpf.Grid
                 column.Visible = (bool)e.Attribute("Visible");
                 column.VisibleIndex = (int)e.Attribute("VisibleIndex");
                 column.Width = double.Parse((string)e.Attribute("Width"), CultureInfo.InvariantCulture);
-            }
-        }
-
-        /// <summary>Works out a total summary over every row.</summary>
-        public object GetTotalSummaryValue(GridSummaryItem item)
-        {
-            var rows = Rows;
-            if (item.SummaryType == SummaryItemType.Custom)
-            {
-                var start = new CustomSummaryEventArgs(item, CustomSummaryProcess.Start, InvalidRowHandle, null, null);
-                CustomSummary?.Invoke(this, start);
-                object total = start.TotalValue;
-                for (int i = 0; i < rows.Count; i++)
-                {
-                    var calc = new CustomSummaryEventArgs(item, CustomSummaryProcess.Calculate, i, GetCellValue(i, item.FieldName), total);
-                    CustomSummary?.Invoke(this, calc);
-                    total = calc.TotalValue;
-                }
-                var finalize = new CustomSummaryEventArgs(item, CustomSummaryProcess.Finalize, InvalidRowHandle, null, total);
-                CustomSummary?.Invoke(this, finalize);
-                return finalize.TotalValue;
-            }
-            if (item.SummaryType == SummaryItemType.Count)
-                return rows.Count;
-            var values = Enumerable.Range(0, rows.Count).Select(i => GetCellValue(i, item.FieldName))
-                .Where(v => v != null && v != DBNull.Value).Select(v => Convert.ToDecimal(v, CultureInfo.CurrentCulture)).ToList();
-            switch (item.SummaryType)
-            {
-                case SummaryItemType.Sum: return values.Sum();
-                case SummaryItemType.Min: return values.Count == 0 ? (object)null : values.Min();
-                case SummaryItemType.Max: return values.Count == 0 ? (object)null : values.Max();
-                case SummaryItemType.Average: return values.Count == 0 ? (object)null : values.Average();
-                default: return null;
             }
         }
     }
@@ -785,20 +730,6 @@ namespace DevExpress.Xpf.Grid
         public event CellValueChangedEventHandler CellValueChanging;
         public event ShowingEditorEventHandler ShowingEditor;
         public event EditorEventHandler ShownEditor;
-
-        /// <summary>Writes an edited value into a cell: raises CellValueChanging, stores the value,
-        /// then raises CellValueChanged.</summary>
-        public void SetCellValueByEditor(int rowHandle, GridColumn column, object value)
-        {
-            var grid = DataControl;
-            if (grid == null)
-                return;
-            var old = grid.GetCellValue(rowHandle, column);
-            var row = grid.GetRow(rowHandle);
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value, old, row));
-            grid.SetCellValue(rowHandle, column, value);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value, old, row));
-        }
 
         /// <summary>Asks the handlers whether the focused cell may be edited.</summary>
         public bool CanShowEditor(int rowHandle, GridColumn column)

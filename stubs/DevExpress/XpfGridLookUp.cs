@@ -25,18 +25,6 @@ namespace DevExpress.Xpf.Grid.LookUp
         public ControlTemplate PopupTopAreaTemplate { get => (ControlTemplate)GetValue(PopupTopAreaTemplateProperty); set => SetValue(PopupTopAreaTemplateProperty, value); }
         public ControlTemplate PopupTemplate { get => (ControlTemplate)GetValue(PopupTemplateProperty); set => SetValue(PopupTemplateProperty, value); }
         public ItemsPanelTemplate ItemsPanel { get => (ItemsPanelTemplate)GetValue(ItemsPanelProperty); set => SetValue(ItemsPanelProperty, value); }
-
-        GridControl grid;
-
-        /// <summary>The grid of the drop-down, showing ItemsSource (columns made from the items when AutoPopulateColumns).</summary>
-        public GridControl GetGridControl()
-        {
-            if (grid == null)
-                grid = new GridControl { View = new TableView(), AutoGenerateColumns = AutoPopulateColumns ? AutoGenerateColumnsMode.AddNew : AutoGenerateColumnsMode.None };
-            if (grid.ItemsSource != ItemsSource)
-                grid.ItemsSource = ItemsSource;
-            return grid;
-        }
     }
 
     public class LookUpEditSettings : LookUpEditSettingsBase

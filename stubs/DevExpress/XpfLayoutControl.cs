@@ -84,9 +84,4 @@ namespace DevExpress.Xpf.LayoutControl
             Click?.Invoke(this, new RoutedEventArgs());
         }
     }
-
-    /// <summary>A panel of tiles.</summary>
-    public class TileLayoutControl : WrapPanel
-    {
-    }
 }
