@@ -108,8 +108,8 @@ namespace FenraTo.DayToDay
 			IsActive(false);
             ShortCutBind();
             FromDate.DateTime = ToDate.DateTime = DateTime.Now;
-            cboRecStatus.SelectedIndex = 0;
             GetReceiptRequestInitialData();
+            cboRecStatus.SelectedIndex = 0;
             GridColGenerator();
             View();
 
@@ -264,6 +264,12 @@ namespace FenraTo.DayToDay
             _cboSelect.Add(new ComboBoxData { DisplayMember = "Punch at", CValueMember = " and Upper(tblRecRequest.cEntrydoneat) between " });
 
             cboSelect.ItemsSource = _cboSelect;
+
+            List<ComboBoxData> recStatusList = new List<ComboBoxData>();
+            recStatusList.Add(new ComboBoxData { DisplayMember = "PENDING", CValueMember = "PENDING" });
+            recStatusList.Add(new ComboBoxData { DisplayMember = "IN PROCESS", CValueMember = "IN PROCESS" });
+            recStatusList.Add(new ComboBoxData { DisplayMember = "DELETED", CValueMember = "DELETED" });
+            cboRecStatus.ItemsSource = recStatusList;
 
 
         }
