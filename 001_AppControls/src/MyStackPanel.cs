@@ -86,7 +86,7 @@ namespace AppControls
             {
                 // A focused element that is not a Control gives null, which moves focus to the
                 // first focusable child.
-                var fe = FocusManager.GetFocusedElement(this) as Control;
+                var fe = FocusManager.GetFocusedElement(FocusManager.GetFocusScope(this)) as Control;
                 var nextFocusElement = NextFocusableChildOrDefault(fe);
                 if (nextFocusElement != null)
                 {
