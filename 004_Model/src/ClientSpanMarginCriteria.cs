@@ -1,5 +1,6 @@
 using ProtoBuf;
 using System;
+using System.Globalization;
 
 namespace Model
 {
@@ -84,9 +85,9 @@ namespace Model
                 SetValue(ref _TransactionDate, value, "TransactionDate");
                 // Every assignment replaces ClientListFilter, which drops any value set earlier.
                 // The text starts with "and" and ends with a space so it can follow other
-                // conditions. ToString without a provider uses the current culture, so the month
-                // abbreviation follows the machine's language setting.
-                this.ClientListFilter = $"and (Spanbreak.dtoftran='{this.TransactionDate.ToString("dd-MMM-yyyy")}') ";
+                // conditions. ToString uses the invariant culture, so the month abbreviation is
+                // the same whatever the machine's language setting.
+                this.ClientListFilter = $"and (Spanbreak.dtoftran='{this.TransactionDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture)}') ";
             }
         }
         public string ClientListFilter { get; set; }
