@@ -6,9 +6,9 @@ namespace Model
     [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
     public class ConfirmStatementEntity
     {
-        public string _ClientCode;
-        public List<TransactionEntity> _ListOfTransactionEntity;
-        public List<NotionalProfitLossDerEntity> _ListOfNotionalProfitLoss;
+        [ProtoIgnore] public string _ClientCode;
+        [ProtoIgnore] public List<TransactionEntity> _ListOfTransactionEntity;
+        [ProtoIgnore] public List<NotionalProfitLossDerEntity> _ListOfNotionalProfitLoss;
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         /// <summary>

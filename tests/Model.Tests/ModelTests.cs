@@ -28,5 +28,23 @@ namespace Model.Tests
             Assert.Equal("B002", back[1].ClientCode);
             Assert.Null(back[1].InternalCode);
         }
+
+        [Fact]
+        public void ServerSerialisation_ReadsBackEachConfirmationListEntryOnce()
+        {
+            var confirmation = new ConfirmStatementEntity
+            {
+                ClientCode = "A001",
+                ListOfTransactionEntity = new List<TransactionEntity> { new TransactionEntity { ClientCode = "A001" } },
+            };
+            var stream = new MemoryStream();
+            ServerSerialisation.Serialize(stream, confirmation);
+            stream.Position = 0;
+
+            var back = ServerSerialisation.DeSerialize<ConfirmStatementEntity>(stream);
+
+            Assert.Equal("A001", back.ClientCode);
+            Assert.Single(back.ListOfTransactionEntity);
+        }
     }
 }
