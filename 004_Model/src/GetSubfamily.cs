@@ -9,7 +9,7 @@ namespace Model
     /// alphabetical order of its public members.
     /// </summary>
     [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
-    public class GetSubfamily
+    public class GetSubfamily : INotifyPropertyChanged
     {
 
         #region Fields
