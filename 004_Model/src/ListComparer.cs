@@ -42,11 +42,11 @@ namespace Model
             {
                 var lhsValue = item.GetValue(x, null);
                 var rhsValue = item.GetValue(y, null);
-                // A null left value decides the result at once, returning whether the right value
-                // is also null.
-                o = lhsValue == null ? rhsValue == null: o && lhsValue.Equals(rhsValue);
-                if (lhsValue == null)
-                    return rhsValue == null;
+                // A null left value matches only a null right value; the first mismatch ends the
+                // check.
+                o = lhsValue == null ? o && rhsValue == null: o && lhsValue.Equals(rhsValue);
+                if (!o)
+                    return false;
             }
 
             return o;
