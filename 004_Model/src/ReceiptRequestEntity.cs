@@ -102,13 +102,17 @@ namespace Model
             set
             {
                 SetValue(ref _Clientcode, value, nameof(Clientcode));
-                // On an insert ("I"), a new client code clears the name and drawn-on bank so stale
-                // details from the previous client cannot stay attached. UserAction must be set
+                // On an insert ("I"), a new client code clears the name, drawn-on bank and selected
+                // account so stale details from the previous client cannot stay attached. UserAction must be set
                 // before Clientcode for this to happen; during deserialization the order of
                 // assignment decides whether the clearing runs.
                 if (UserAction == "I")
                 {
                     ClientName = string.Empty;
+                    ClintBankAccountEnityty = null;
+                    BankAccountNumber = string.Empty;
+                    BankName = string.Empty;
+                    AccountType = string.Empty;
                     Bankcode = string.Empty;
                 }
 

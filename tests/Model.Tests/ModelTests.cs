@@ -46,5 +46,19 @@ namespace Model.Tests
             Assert.Equal("A001", back.ClientCode);
             Assert.Single(back.ListOfTransactionEntity);
         }
+
+        [Fact]
+        public void ReceiptRequest_NewClientOnInsert_DropsThePreviousClientsAccount()
+        {
+            var request = new ReceiptRequestEntity { UserAction = "I", Clientcode = "A001" };
+            request.ClintBankAccountEnityty = new ClintBankAccountEnityty { BankCode = "HDFC", BankAccountNumber = "111", BankName = "HDFC Bank", AccountType = "S" };
+
+            request.Clientcode = "B002";
+
+            Assert.Null(request.ClintBankAccountEnityty);
+            Assert.Equal("", request.Bankcode);
+            Assert.Equal("", request.BankAccountNumber);
+            Assert.Equal("", request.BankName);
+        }
     }
 }
