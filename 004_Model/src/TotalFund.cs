@@ -406,8 +406,7 @@ namespace Model
             get { return _TransactionDate; }
             set
             {
-                _TransactionDate = value;
-                if (_TransactionDate == DateTime.MinValue) _TransactionDate = DateTime.Now;
+                if (value == DateTime.MinValue) value = DateTime.Now;
 
                 SetValue(ref _TransactionDate, value, "TransactionDate");
             }
