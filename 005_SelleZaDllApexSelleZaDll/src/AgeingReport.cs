@@ -118,8 +118,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 myThread[0] = new Thread(P => CalculateSpan(Convert.ToString(P)));
 
-                if (IgnoreFO == true)
-                    myThread[0].Start(_SpanString);
+                myThread[0].Start(_SpanString);
 
                 StringAr = new string[] { _TransactionDate.ToString(ResourceStrings.GetString(507)), ResourceStrings.GetString(397),
                     IgnoreFO.ToString(), ResourceStrings.GetString(397), ClientStatus, ResourceStrings.GetString(397),
