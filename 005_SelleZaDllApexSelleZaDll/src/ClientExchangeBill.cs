@@ -42,6 +42,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             ClientExchBillErrorMessage = Core.ResourceStrings.Get(1031);
             try
             {
+                ExchangeCode = (ExchangeCode ?? string.Empty).Replace("'", "''");
+                ClientCode = (ClientCode ?? string.Empty).Replace("'", "''");
                 if (NCashOrFutures == Core.BlobReader.ReadInt32(4744))
                 {
                     OutputPathString = "";
