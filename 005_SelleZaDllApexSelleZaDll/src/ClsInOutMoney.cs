@@ -59,7 +59,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 string script = "";
                 // Debits count as positive and credits as negative, so a debit of 500 and a credit
                 // of 200 give an Amount of 300.
-                script = script + "Select 1 Fl,C.Account_Head,Sum(Case When D_C = 'D' Or D_C = 'd' Then Amount Else Amount * -1 End) Amount " + "From Tran('" + this.transactionDate.ToString() + "')  T Inner join Client_Master C On T.Scripcode = C.Client_Code Where T.Trans Between '3100' And '3300' " + " And Save_Flag = 0 And Tran_Date = " + " '" + this.transactionDate.ToString("yyyy-MM-dd") + "'";
+                script = script + "Select 1 Fl,C.Account_Head,Sum(Case When D_C = 'D' Or D_C = 'd' Then Amount Else Amount * -1 End) Amount " + "From Tran('" + this.transactionDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "')  T Inner join Client_Master C On T.Scripcode = C.Client_Code Where T.Trans Between '3100' And '3300' " + " And Save_Flag = 0 And Tran_Date = " + " '" + this.transactionDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "'";
                 script = script + " And T.Trans Not In (3170,3171,3270,3271,3290,3291)";
                 script = script + " And T.Scripcode In (Select Scripcode From " + scriptFile + "Scrip_Mast Where Category = 5 )";
                 // Either the whole application number or one exchange is filtered, never both.
