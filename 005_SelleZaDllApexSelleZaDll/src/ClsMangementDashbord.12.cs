@@ -113,11 +113,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     if (optionRows.Length > 0)
                     {
                         int index = nseOptionTable.Rows.IndexOf(optionRows[0]);
-                        // Unlike the futures branch and the add branch below, the cash figure is
-                        // added here without dropping negative values. A negative cash amount
-                        // therefore lowers an existing option total, but it is stored as zero when
-                        // it starts a new row.
-                        allocatedCash = Convert.ToDouble(summaryRow[ResourceStrings.Get(994)]);
+                        // As in the futures branch and the add branch below, only a positive cash
+                        // figure is counted. A negative cash amount therefore adds 0 to an existing
+                        // option total, and it is stored as zero when it starts a new row.
+                        if (Convert.ToDouble(summaryRow[ResourceStrings.Get(994)]) > 0.0)
+                            allocatedCash = Convert.ToDouble(summaryRow[ResourceStrings.Get(994)]);
                         allocatedNonCash = Convert.ToDouble(summaryRow[ResourceStrings.Get(1003)]);
 
                         DataRow target = nseOptionTable.Rows[index];
@@ -149,16 +149,16 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 {
                     DataRow clientRow = clientSpanRows.Rows[s];
 
-                    // The BSE table is fed only from clientSpanRows. Like the options branch, the
-                    // update path adds cash even when it is negative, while the add path clamps
-                    // negative cash to zero.
+                    // The BSE table is fed only from clientSpanRows. Like the options branch, both
+                    // the update path and the add path clamp negative cash to zero.
                     DataRow[] bseRows = bseTable.Select(ResourceStrings.Get(723978) + clientRow[ResourceStrings.Get(723397)] + ResourceStrings.Get(945));
                     allocatedCash = 0.0;
                     allocatedNonCash = 0.0;
                     if (bseRows.Length > 0)
                     {
                         int index = bseTable.Rows.IndexOf(bseRows[0]);
-                        allocatedCash = Convert.ToDouble(clientRow[ResourceStrings.Get(994)]);
+                        if (Convert.ToDouble(clientRow[ResourceStrings.Get(994)]) > 0.0)
+                            allocatedCash = Convert.ToDouble(clientRow[ResourceStrings.Get(994)]);
                         allocatedNonCash = Convert.ToDouble(clientRow[ResourceStrings.Get(1003)]);
 
                         DataRow target = bseTable.Rows[index];
