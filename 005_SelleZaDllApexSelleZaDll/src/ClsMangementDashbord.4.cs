@@ -73,14 +73,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Concat(query, StringSlicer2.Replace(firstFilterText, ResourceStrings.Get(28873), ResourceStrings.Get(686581)));
                 query = StaticHolder18.Concat(query, StringSlicer2.Replace(secondFilterText, ResourceStrings.Get(77725), ResourceStrings.Get(686648)));
                 query = StaticHolder18.Concat(query, extraFilterText);
-                query = StringFormatter.Concat(query, ResourceStrings.Get(686709), fields[BlobReader.ReadInt32(19988)], ResourceStrings.Get(160705));
+                query = StringFormatter.Concat(query, ResourceStrings.Get(686709), fields[BlobReader.ReadInt32(19988)].Replace("'", "''"), ResourceStrings.Get(160705));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(692402));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(692560));
 
                 matches = (Core.StringComparer.Compare(TextTrimmer.Trim(fields[BlobReader.ReadInt32(19992)]), "", BlobReader.ReadInt32(19996) != 0) == BlobReader.ReadInt32(20000) ? 1 : 0) == BlobReader.ReadInt32(20004);
                 if (matches)
                 {
-                    query = StringFormatter.Concat(query, ResourceStrings.Get(686861), TextTrimmer.Trim(fields[BlobReader.ReadInt32(20008)]), ResourceStrings.Get(59389));
+                    query = StringFormatter.Concat(query, ResourceStrings.Get(686861), TextTrimmer.Trim(fields[BlobReader.ReadInt32(20008)].Replace("'", "''")), ResourceStrings.Get(59389));
                 }
 
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(692722));
@@ -128,14 +128,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Concat(query, StringSlicer2.Replace(firstFilterText, ResourceStrings.Get(28873), ResourceStrings.Get(689217)));
                 query = StaticHolder18.Concat(query, StringSlicer2.Replace(secondFilterText, ResourceStrings.Get(77725), ResourceStrings.Get(689280)));
                 query = StaticHolder18.Concat(query, extraFilterText);
-                query = StringFormatter.Concat(query, ResourceStrings.Get(689337), fields[BlobReader.ReadInt32(20040)], ResourceStrings.Get(160705));
+                query = StringFormatter.Concat(query, ResourceStrings.Get(689337), fields[BlobReader.ReadInt32(20040)].Replace("'", "''"), ResourceStrings.Get(160705));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(693830));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(693988));
 
                 matches = (Core.StringComparer.Compare(TextTrimmer.Trim(fields[BlobReader.ReadInt32(20044)]), "", BlobReader.ReadInt32(20048) != 0) == BlobReader.ReadInt32(20052) ? 1 : 0) == BlobReader.ReadInt32(20056);
                 if (matches)
                 {
-                    query = StringFormatter.Concat(query, ResourceStrings.Get(689485), TextTrimmer.Trim(fields[BlobReader.ReadInt32(20060)]), ResourceStrings.Get(59389));
+                    query = StringFormatter.Concat(query, ResourceStrings.Get(689485), TextTrimmer.Trim(fields[BlobReader.ReadInt32(20060)].Replace("'", "''")), ResourceStrings.Get(59389));
                 }
 
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(694152));
