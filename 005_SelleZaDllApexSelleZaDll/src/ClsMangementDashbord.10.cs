@@ -61,7 +61,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(709100));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(709131));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(709220));
-                query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(709358), fields[Core.BlobReader.ReadInt32(21684)]));
+                query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(709358), fields[Core.BlobReader.ReadInt32(21684)].Replace("'", "''")));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(709522));
                 object[] arguments, argumentCopy;
                 bool[] copyBack;
@@ -78,7 +78,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
 
                 matches = (Core.StringComparer.Invoke(Core.TextTrimmer.Apply(fields[Core.BlobReader.ReadInt32(21700)]), "", Core.BlobReader.ReadInt32(21704) != 0) == Core.BlobReader.ReadInt32(21708) ? 1 : 0) == Core.BlobReader.ReadInt32(21712);
-                if (matches) query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(709783), Core.TextTrimmer.Apply(fields[Core.BlobReader.ReadInt32(21716)])));
+                if (matches) query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(709783), Core.TextTrimmer.Apply(fields[Core.BlobReader.ReadInt32(21716)]).Replace("'", "''")));
                 query = Core.StaticHolder18.Invoke(query, Core.StringSlicer2.Apply(clientFilterTemplate, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(390841)));
                 query = Core.StaticHolder18.Invoke(query, Core.StringSlicer2.Apply(groupFilterTemplate, Core.ResourceStrings.Get(77725), Core.ResourceStrings.Get(709864)));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(709917));

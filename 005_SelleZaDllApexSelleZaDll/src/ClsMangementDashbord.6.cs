@@ -40,12 +40,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText1, ResourceStrings.Get(28873), ResourceStrings.Get(282526)));
                 sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText2, ResourceStrings.Get(77725), ResourceStrings.Get(282465)));
                 sbComponent = StaticHolder18.Concat(sbComponent, additionalCondition);
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696762), strArray[BlobReader.ReadInt32(20856)]));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696762), strArray[BlobReader.ReadInt32(20856)].Replace("'", "''")));
 
                 bool flag = (Core.StringComparer.Compare(TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20860)]), "", BlobReader.ReadInt32(20864) != 0) == BlobReader.ReadInt32(20868) ? 1 : 0) == BlobReader.ReadInt32(20872);
                 if (flag)
                 {
-                    sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696910), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20876)])));
+                    sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696910), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20876)]).Replace("'", "''")));
                 }
 
                 sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701667));
@@ -69,12 +69,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText1, ResourceStrings.Get(28873), ResourceStrings.Get(312245)));
                 sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText2, ResourceStrings.Get(77725), ResourceStrings.Get(155229)));
                 sbComponent = StaticHolder18.Concat(sbComponent, additionalCondition);
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(698907), strArray[BlobReader.ReadInt32(20880)]));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(698907), strArray[BlobReader.ReadInt32(20880)].Replace("'", "''")));
 
                 flag = (Core.StringComparer.Compare(TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20884)]), "", BlobReader.ReadInt32(20888) != 0) == BlobReader.ReadInt32(20892) ? 1 : 0) == BlobReader.ReadInt32(20896);
                 if (flag)
                 {
-                    sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699051), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20900)])));
+                    sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699051), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20900)]).Replace("'", "''")));
                 }
 
                 sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702610));

@@ -46,11 +46,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, StringSlicer2.Call(filterTemplate1, ResourceStrings.GetString(28873), ResourceStrings.GetString(282526)));
                 query = StaticHolder18.Invoke(query, StringSlicer2.Call(filterTemplate2, ResourceStrings.GetString(77725), ResourceStrings.GetString(282465)));
                 query = StaticHolder18.Invoke(query, filterSuffix);
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(696762), parts[BlobReader.ReadInt32(21064)]));
+                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(696762), parts[BlobReader.ReadInt32(21064)].Replace("'", "''")));
                 matches = (StringComparer.Invoke(TextTrimmer.Call(parts[BlobReader.ReadInt32(21068)]), "", BlobReader.ReadInt32(21072) != 0) == BlobReader.ReadInt32(21076) ? 1 : 0) == BlobReader.ReadInt32(21080);
                 if (matches)
                 {
-                    query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(696910), TextTrimmer.Call(parts[BlobReader.ReadInt32(21084)])));
+                    query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(696910), TextTrimmer.Call(parts[BlobReader.ReadInt32(21084)]).Replace("'", "''")));
                 }
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(701667));
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(260326));
@@ -73,11 +73,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, StringSlicer2.Call(filterTemplate1, ResourceStrings.GetString(28873), ResourceStrings.GetString(312245)));
                 query = StaticHolder18.Invoke(query, StringSlicer2.Call(filterTemplate2, ResourceStrings.GetString(77725), ResourceStrings.GetString(155229)));
                 query = StaticHolder18.Invoke(query, filterSuffix);
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(698907), parts[BlobReader.ReadInt32(21088)]));
+                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(698907), parts[BlobReader.ReadInt32(21088)].Replace("'", "''")));
                 matches = (StringComparer.Invoke(TextTrimmer.Call(parts[BlobReader.ReadInt32(21092)]), "", BlobReader.ReadInt32(21096) != 0) == BlobReader.ReadInt32(21100) ? 1 : 0) == BlobReader.ReadInt32(21104);
                 if (matches)
                 {
-                    query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(699051), TextTrimmer.Call(parts[BlobReader.ReadInt32(21108)])));
+                    query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(699051), TextTrimmer.Call(parts[BlobReader.ReadInt32(21108)]).Replace("'", "''")));
                 }
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(702610));
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(699270));
