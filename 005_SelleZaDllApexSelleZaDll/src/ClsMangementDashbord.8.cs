@@ -83,10 +83,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				// The call is late-bound by name on the adapter; a failure at run time is caught
 				// below like any other error.
 				object obj = adapter;
-				string sCommandText = "SP_CommonProcUI";
-				object[] array2 = new object[3];
+				string sCommandText = "Fill";
+				object[] array2 = new object[1];
 				array2[0] = dataTable;
-				bool[] array4 = new bool[3];
+				bool[] array4 = new bool[1];
 				// Marks the first argument as by-reference so the table filled by the call can be
 				// copied back.
 				array4[0] = true;
