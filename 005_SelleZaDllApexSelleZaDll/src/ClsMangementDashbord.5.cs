@@ -48,10 +48,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 lSelect = lSelect + StringSlicer2.Replace(cPrimaryFilter, ResourceStrings.Get(28873), ResourceStrings.Get(282526));
                 lSelect = lSelect + StringSlicer2.Replace(cSecondaryFilter, ResourceStrings.Get(77725), ResourceStrings.Get(282465));
                 lSelect = lSelect + cExtraCondition;
-                lSelect = lSelect + ResourceStrings.Get(696762) + lParameters[BlobReader.ReadInt32(20556)];
+                lSelect = lSelect + ResourceStrings.Get(696762) + lParameters[BlobReader.ReadInt32(20556)].Replace("'", "''");
                 if ((Operators.CompareString(TextTrimmer.Trim(lParameters[BlobReader.ReadInt32(20560)]), "", BlobReader.ReadInt32(20564) != 0) == BlobReader.ReadInt32(20568) ? 1 : 0) == BlobReader.ReadInt32(20572))
                 {
-                    lSelect = lSelect + ResourceStrings.Get(696910) + TextTrimmer.Trim(lParameters[BlobReader.ReadInt32(20576)]);
+                    lSelect = lSelect + ResourceStrings.Get(696910) + TextTrimmer.Trim(lParameters[BlobReader.ReadInt32(20576)]).Replace("'", "''");
                 }
                 lSelect = lSelect + ResourceStrings.Get(696999);
                 lSelect = lSelect + ResourceStrings.Get(260326);
@@ -75,10 +75,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 lSelect = lSelect + StringSlicer2.Replace(cPrimaryFilter, ResourceStrings.Get(28873), ResourceStrings.Get(312245));
                 lSelect = lSelect + StringSlicer2.Replace(cSecondaryFilter, ResourceStrings.Get(77725), ResourceStrings.Get(155229));
                 lSelect = lSelect + cExtraCondition;
-                lSelect = lSelect + ResourceStrings.Get(698907) + lParameters[BlobReader.ReadInt32(20580)];
+                lSelect = lSelect + ResourceStrings.Get(698907) + lParameters[BlobReader.ReadInt32(20580)].Replace("'", "''");
                 if ((Operators.CompareString(TextTrimmer.Trim(lParameters[BlobReader.ReadInt32(20584)]), "", BlobReader.ReadInt32(20588) != 0) == BlobReader.ReadInt32(20592) ? 1 : 0) == BlobReader.ReadInt32(20596))
                 {
-                    lSelect = lSelect + ResourceStrings.Get(699051) + TextTrimmer.Trim(lParameters[BlobReader.ReadInt32(20600)]);
+                    lSelect = lSelect + ResourceStrings.Get(699051) + TextTrimmer.Trim(lParameters[BlobReader.ReadInt32(20600)]).Replace("'", "''");
                 }
                 lSelect = lSelect + ResourceStrings.Get(699136);
                 lSelect = lSelect + ResourceStrings.Get(699270);

@@ -45,11 +45,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 strCDataSet = strCDataSet + SpanFilter.Replace(ResourceStrings.Get(28873), ResourceStrings.Get(282526));
                 strCDataSet = strCDataSet + SpanCondition.Replace(ResourceStrings.Get(77725), ResourceStrings.Get(282465));
                 strCDataSet = strCDataSet + SpanClause;
-                strCDataSet = strCDataSet + (ResourceStrings.Get(696762) + strArray[BlobReader.ReadInt32(21480)]);
+                strCDataSet = strCDataSet + (ResourceStrings.Get(696762) + strArray[BlobReader.ReadInt32(21480)].Replace("'", "''"));
 
                 if ((Operators.CompareString(strArray[BlobReader.ReadInt32(21484)].Trim(), "", BlobReader.ReadInt32(21488) != 0) == BlobReader.ReadInt32(21492) ? 1 : 0) == BlobReader.ReadInt32(21496))
                 {
-                    strCDataSet = strCDataSet + (ResourceStrings.Get(696910) + strArray[BlobReader.ReadInt32(21500)].Trim());
+                    strCDataSet = strCDataSet + (ResourceStrings.Get(696910) + strArray[BlobReader.ReadInt32(21500)].Trim().Replace("'", "''"));
                 }
 
                 strCDataSet = strCDataSet + ResourceStrings.Get(704790);
@@ -72,10 +72,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 strCDataSet = strCDataSet + SpanFilter.Replace(ResourceStrings.Get(28873), ResourceStrings.Get(312245));
                 strCDataSet = strCDataSet + SpanCondition.Replace(ResourceStrings.Get(77725), ResourceStrings.Get(155229));
                 strCDataSet = strCDataSet + SpanClause;
-                strCDataSet = strCDataSet + (ResourceStrings.Get(698907) + strArray[BlobReader.ReadInt32(21504)]);
+                strCDataSet = strCDataSet + (ResourceStrings.Get(698907) + strArray[BlobReader.ReadInt32(21504)].Replace("'", "''"));
 
                 if ((Operators.CompareString(strArray[BlobReader.ReadInt32(21508)].Trim(), "", BlobReader.ReadInt32(21512) != 0) == BlobReader.ReadInt32(21516) ? 1 : 0) == BlobReader.ReadInt32(21520))
-                    strCDataSet = strCDataSet + (ResourceStrings.Get(699051) + strArray[BlobReader.ReadInt32(21524)].Trim());
+                    strCDataSet = strCDataSet + (ResourceStrings.Get(699051) + strArray[BlobReader.ReadInt32(21524)].Trim().Replace("'", "''"));
 
                 strCDataSet = strCDataSet + ResourceStrings.Get(704790);
                 strCDataSet = strCDataSet + ResourceStrings.Get(699270);
