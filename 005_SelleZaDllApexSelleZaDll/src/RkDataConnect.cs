@@ -25,7 +25,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 return true;
             }
-            dynamic l_Connection;
+            dynamic l_Connection = null;
             dynamic l_Command;
             int l_RecordCount = 0;
             // The step goes into the error message: 0 is connecting, 1 is binding parameters, 2 is
@@ -80,6 +80,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 Exception ex = default(Exception);
                 ex = l_Ex;
                 p_ErrorMessage = string.Format("Error while Saving the Data:{0}, Data String:{1},\r\n Procedure Name:{2}", ex.Message, l_Step, p_SQL);
+                if (l_Connection != null)
+                {
+                    l_Connection.Dispose();
+                }
                 return false;
 
             }
