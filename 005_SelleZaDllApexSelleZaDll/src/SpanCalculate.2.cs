@@ -169,6 +169,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 pendingNoticeG = string.Empty;
                 pendingNoticeH = string.Empty;
                 pendingNoticeI = string.Empty;
+                pendingNoticeJ = string.Empty;
                 // A non-empty segment option selects exactly one segment to run. An empty option
                 // falls through to the combined path in the else branch.
                 condition = (StringComparer.Invoke(pendingNoticeN, "", BlobReader.ReadInt32(38700) != 0) == BlobReader.ReadInt32(38704) ? 1 : 0) == BlobReader.ReadInt32(38708);
@@ -566,7 +567,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 TableFilter.Call(SummaryWiseSpanMCX, StaticHolder132.Columns);
                 TableFilter.Call(SummaryWiseSpanMCXC, StaticHolder132.Columns);
                 TableFilter.Call(SummaryWiseSpanNCDX, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanMCXD, StaticHolder132.Columns);
+                TableFilter.Call(SummaryWiseSpanBCX, StaticHolder132.Columns);
                 TableFilter.Call(SummaryWiseSpanMCXS, StaticHolder132.Columns);
                 // The error message is cleared only after publishing has succeeded, so an earlier
                 // early return leaves its own message in place.
