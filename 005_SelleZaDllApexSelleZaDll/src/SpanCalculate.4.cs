@@ -374,7 +374,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     foundIndex = StaticHolder37.Call(TableRows.Call(extraTable), extraRows[BlobReader.ReadInt32(59076)]);
                                     if ((foundIndex < BlobReader.ReadInt32(59080) ? 1 : 0) == BlobReader.ReadInt32(59084))
                                     {
-                                        condition = StringComparer.Invoke(CellValueReader.Call(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(settingsTable), BlobReader.ReadInt32(59088)), ResourceStrings.Get(1196741))), ResourceStrings.Get(372502), BlobReader.ReadInt32(59092) != 0) == BlobReader.ReadInt32(59096)
+                                        condition = RowCounter.Call(TableRows.Call(settingsTable)) > BlobReader.ReadInt32(59088)
+                                            && StringComparer.Invoke(CellValueReader.Call(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(settingsTable), BlobReader.ReadInt32(59088)), ResourceStrings.Get(1196741))), ResourceStrings.Get(372502), BlobReader.ReadInt32(59092) != 0) == BlobReader.ReadInt32(59096)
                                             & StringComparer.Invoke(CellValueReader.Call(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196766))), ResourceStrings.Get(372502), BlobReader.ReadInt32(59100) != 0) == BlobReader.ReadInt32(59104);
                                         if (condition)
                                             attachHeight = StringTrimmer.Invoke(StaticHolder99.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), ResourceStrings.Get(1196787)))) + StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59108))));
