@@ -85,7 +85,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573186));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573307));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1201455));
-					query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201544), reportKey));
+					query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201544), reportKey.Replace("'", "''")));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573681));
 					query = Core.StaticHolder18.Invoke(query, filterCondition);
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(branchFilter), "", Core.BlobReader.ReadInt32(59500) != 0) == Core.BlobReader.ReadInt32(59504) ? 1 : 0) == Core.BlobReader.ReadInt32(59508))
@@ -156,7 +156,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573186));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573307));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1201765));
-					query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201882), reportKey));
+					query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201882), reportKey.Replace("'", "''")));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1158313));
 					query = Core.StaticHolder18.Invoke(query, filterCondition);
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(branchFilter), "", Core.BlobReader.ReadInt32(59628) != 0) == Core.BlobReader.ReadInt32(59632) ? 1 : 0) == Core.BlobReader.ReadInt32(59636))
@@ -238,7 +238,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1160574));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1202955));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1203066));
-					query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201882), reportKey));
+					query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201882), reportKey.Replace("'", "''")));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1158313));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1203185));
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1203319));
