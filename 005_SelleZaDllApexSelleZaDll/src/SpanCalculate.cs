@@ -17,6 +17,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             this.ClientWiseSpanNSE = Core.TableCopier.CopyTable(this.sourceClientWiseSpanNse);
 
             this.ClientWiseSpanNSEF = Core.TableCopier.CopyTable(this.sourceClientWiseSpanNseF); 
+            this.ClientWiseSpanMCXD = Core.TableCopier.CopyTable(this.sourceClientWiseSpanMcxD);
             this.ClientWiseSpanBSEF = Core.TableCopier.CopyTable(this.sourceClientWiseSpanBseF);
 
             this.ClientWiseSpanNSEC = Core.TableCopier.CopyTable(this.sourceClientWiseSpanNseC); 
