@@ -84,13 +84,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
         /// Runs a query like GetDataTable, for the reports that treat an empty error text as
         /// success: the error text is empty after a successful run.
         /// </summary>
-        internal DataTable ExecuteQuery(string query, string loginId, string password, string dataString, ref string error)
+        internal DataTable ExecuteQuery(string query, string loginId, string password, string dataString, ref string error, params SqlParameter[] parameters)
         {
             try
             {
                 DataTable table = new DataTable();
                 using (SqlDataAdapter adapter = new SqlDataAdapter(query, Core.DataRowQueries.Invoke(string.Empty, dataString, loginId, password)))
                 {
+                    adapter.SelectCommand.Parameters.AddRange(parameters);
                     adapter.Fill(table);
                 }
                 error = string.Empty;
@@ -104,9 +105,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
         }
 
         /// <summary>Runs a query with the login the check stored (empty error text on success).</summary>
-        internal DataTable ExecuteDataTable(string query, ref string error)
+        internal DataTable ExecuteDataTable(string query, ref string error, params SqlParameter[] parameters)
         {
-            return ExecuteQuery(query, serverName, databaseName, userName, ref error);
+            return ExecuteQuery(query, serverName, databaseName, userName, ref error, parameters);
         }
 
         /// <summary>

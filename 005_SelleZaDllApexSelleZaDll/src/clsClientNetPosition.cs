@@ -96,18 +96,18 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             StrQuery = StrQuery + "    BranchCode AS BranchCode ";
             StrQuery = StrQuery + "    FROM ";
             StrQuery = StrQuery + "    ( SELECT * FROM group_member (NOLOCK) ";
-            StrQuery = StrQuery + "      WHERE UCC_CODE = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') ) AND ACTIVE_DATE <= @TransactionDate AND INACTIVE_FROM >= @TransactionDate ";
+            StrQuery = StrQuery + "      WHERE UCC_CODE = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') ) AND ACTIVE_DATE <= @TransactionDate AND INACTIVE_FROM >= @TransactionDate ";
             StrQuery = StrQuery + "        UNION ";
             StrQuery = StrQuery + "      SELECT * FROM group_member (NOLOCK) ";
-            StrQuery = StrQuery + "      WHERE CLIENT_CODE = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') ) AND ACTIVE_DATE <= @TransactionDate AND INACTIVE_FROM >= @TransactionDate ";
+            StrQuery = StrQuery + "      WHERE CLIENT_CODE = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') ) AND ACTIVE_DATE <= @TransactionDate AND INACTIVE_FROM >= @TransactionDate ";
             StrQuery = StrQuery + "    ) TABLE_A ";
             StrQuery = StrQuery + "    LEFT JOIN ( ";
-            StrQuery = StrQuery + "       SELECT Tran_Date,login_name,Pcode,sum(Ser_Tax)SerTax,sum(Stamp_Duty)Stamp_Duty,sum(Trans_Charge)Trans_Charge,SUM(SETT_NO)SE FROM contractmst (NOLOCK) WHERE tran_date = @TransactionDate AND pcode = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') ) ";
+            StrQuery = StrQuery + "       SELECT Tran_Date,login_name,Pcode,sum(Ser_Tax)SerTax,sum(Stamp_Duty)Stamp_Duty,sum(Trans_Charge)Trans_Charge,SUM(SETT_NO)SE FROM contractmst (NOLOCK) WHERE tran_date = @TransactionDate AND pcode = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') ) ";
             StrQuery = StrQuery + "       AND EXCHANGE = CASE WHEN '" + Exchange + "'='' THEN 'BSE' ELSE '" + Exchange + "' END GROUP BY tran_date,login_name,Pcode ";
             StrQuery = StrQuery + "    ) CT ON CT.login_name = TABLE_A.group_name AND SCode_DESC = Pcode ";
-            StrQuery = StrQuery + "    LEFT JOIN ( SELECT ISNULL(SocName,'') AS SocName,Code FROM client1 (NOLOCK) WHERE Code = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') )) C1 ON C1.Code = TABLE_A.CLIENT_CODE ";
-            StrQuery = StrQuery + "    LEFT JOIN ( SELECT ISNULL(DP_ACCOUNT,'') AS DP_ACCOUNT,CLCODE FROM DPAccount (NOLOCK) WHERE CLCODE = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') )) DP ON DP.CLCODE = TABLE_A.CLIENT_CODE ";
-            StrQuery = StrQuery + "    LEFT JOIN ( SELECT STT_TAX_NORMAL,ISPRO, MAIN_CODE, NEW_BRANCH_CODE FROM MIS_PERSONAL (NOLOCK) WHERE MAIN_CODE = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') )) t9 ON TABLE_A.UCC_CODE =  t9.MAIN_CODE AND TABLE_A.CLIENT_CODE =  t9.MAIN_CODE ";
+            StrQuery = StrQuery + "    LEFT JOIN ( SELECT ISNULL(SocName,'') AS SocName,Code FROM client1 (NOLOCK) WHERE Code = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') )) C1 ON C1.Code = TABLE_A.CLIENT_CODE ";
+            StrQuery = StrQuery + "    LEFT JOIN ( SELECT ISNULL(DP_ACCOUNT,'') AS DP_ACCOUNT,CLCODE FROM DPAccount (NOLOCK) WHERE CLCODE = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') )) DP ON DP.CLCODE = TABLE_A.CLIENT_CODE ";
+            StrQuery = StrQuery + "    LEFT JOIN ( SELECT STT_TAX_NORMAL,ISPRO, MAIN_CODE, NEW_BRANCH_CODE FROM MIS_PERSONAL (NOLOCK) WHERE MAIN_CODE = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') )) t9 ON TABLE_A.UCC_CODE =  t9.MAIN_CODE AND TABLE_A.CLIENT_CODE =  t9.MAIN_CODE ";
             StrQuery = StrQuery + "    LEFT JOIN ( ";
             StrQuery = StrQuery + "       SELECT CLIENT_CODE, ";
             StrQuery = StrQuery + "       BSECMCODE, ";
@@ -123,8 +123,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             StrQuery = StrQuery + "       NSEFOSTTCharges, ";
             StrQuery = StrQuery + "       SebiCharges ";
             StrQuery = StrQuery + "       FROM clientmapping_gtl (NOLOCK) ";
-            StrQuery = StrQuery + "       WHERE CLIENT_CODE = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') )) t10 ON TABLE_A.CLIENT_CODE =  t10.CLIENT_CODE ";
-            StrQuery = StrQuery + "    LEFT JOIN  ( SELECT BCODE, TRADE_DATE,TM_CODE,DSEBI_AMOUNT,STAMPDUTY FROM syvirio_settlementdates (NOLOCK) WHERE CSEG = CASE WHEN '" + Exchange + "'='' THEN 'BSE' ELSE '" + Exchange + "' END AND TRADE_DATE = @TransactionDate AND BCODE = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') ) ) DSE ON DSE.TM_CODE = TABLE_A.group_name AND DSE.BCODE = TABLE_A.CLIENT_CODE ";
+            StrQuery = StrQuery + "       WHERE CLIENT_CODE = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') )) t10 ON TABLE_A.CLIENT_CODE =  t10.CLIENT_CODE ";
+            StrQuery = StrQuery + "    LEFT JOIN  ( SELECT BCODE, TRADE_DATE,TM_CODE,DSEBI_AMOUNT,STAMPDUTY FROM syvirio_settlementdates (NOLOCK) WHERE CSEG = CASE WHEN '" + Exchange + "'='' THEN 'BSE' ELSE '" + Exchange + "' END AND TRADE_DATE = @TransactionDate AND BCODE = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') ) ) DSE ON DSE.TM_CODE = TABLE_A.group_name AND DSE.BCODE = TABLE_A.CLIENT_CODE ";
             StrQuery = StrQuery + "    LEFT JOIN ( ";
             StrQuery = StrQuery + "       SELECT cltcode, ";
             StrQuery = StrQuery + "        (CASE WHEN Exchange IN ('BSE','NSE','BFO','NFO','MCD') ";
@@ -139,7 +139,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             StrQuery = StrQuery + "        left outer join ( ";
             StrQuery = StrQuery + "       select sett_no,sett_type,trd_scrip_cd from sett_trd where drtrd <> 0 group by sett_no,sett_type,trd_scrip_cd) st1 on sm.trd_settno=st1.sett_no ";
             StrQuery = StrQuery + "            and sm.trd_type = st1.sett_type and st.trd_scrip_cd = st1.trd_scrip_cd ";
-            StrQuery = StrQuery + "        WHERE trdate = @TransactionDate AND cltcode = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') ) ";
+            StrQuery = StrQuery + "        WHERE trdate = @TransactionDate AND cltcode = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') ) ";
             StrQuery = StrQuery + "       AND drtrd = 0 AND Exchange = CASE WHEN '" + Exchange + "'='' THEN 'BSE' ELSE '" + Exchange + "' END ";
             StrQuery = StrQuery + "       GROUP BY cltcode,STT_TAX_NORMAL,ISPRO,TAX_PERSENT,Exchange ";
             StrQuery = StrQuery + "    )BROK on BROK.CLTCODE = TABLE_A.CLIENT_CODE ";
@@ -154,15 +154,15 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             StrQuery = StrQuery + "        on STT_TAX_NORMAL=tax.st_code ";
             StrQuery = StrQuery + "       left outer join (select sett_no,sett_type,trd_scrip_cd from sett_trd where drtrd = 0 group by sett_no,sett_type,trd_scrip_cd) st1 on sm.trd_settno=st1.sett_no ";
             StrQuery = StrQuery + "        and sm.trd_type = st1.sett_type and st.trd_scrip_cd = st1.trd_scrip_cd ";
-            StrQuery = StrQuery + "       WHERE trdate = @TransactionDate AND cltcode = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') ) ";
+            StrQuery = StrQuery + "       WHERE trdate = @TransactionDate AND cltcode = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') ) ";
             StrQuery = StrQuery + "       AND drtrd = 0 AND Exchange = CASE WHEN '" + Exchange + "'='' THEN 'BSE' ELSE '" + Exchange + "' END ";
             StrQuery = StrQuery + "       GROUP BY cltcode,STT_TAX_NORMAL,ISPRO,TAX_PERSENT,Exchange ";
             StrQuery = StrQuery + "    ) CB on CB.cltcode = TABLE_A.CLIENT_CODE ";
-            StrQuery = StrQuery + "    LEFT JOIN  (SELECT TakePrint,Bcode,TM_CODE FROM ABCLSETRPT (NOLOCK) WHERE BCODE = ANY ( SELECT split_code FROM [dbo].[array] (' " + DataString.Replace(@",", @"','") + @"' ,',') ) AND Run_Date = @TransactionDate AND EXCHDesc = CASE WHEN '" + Exchange + "'='' THEN 'BSE' ELSE '" + Exchange + "' END GROUP BY  TakePrint,Bcode,TM_CODE ) NetPos ON NetPos.BCODE = TABLE_A.CLIENT_CODE AND NetPos.TM_CODE = TABLE_A.GROUP_NAME  ";
+            StrQuery = StrQuery + "    LEFT JOIN  (SELECT TakePrint,Bcode,TM_CODE FROM ABCLSETRPT (NOLOCK) WHERE BCODE = ANY ( SELECT split_code FROM [dbo].[array] ('" + DataString + @"' ,',') ) AND Run_Date = @TransactionDate AND EXCHDesc = CASE WHEN '" + Exchange + "'='' THEN 'BSE' ELSE '" + Exchange + "' END GROUP BY  TakePrint,Bcode,TM_CODE ) NetPos ON NetPos.BCODE = TABLE_A.CLIENT_CODE AND NetPos.TM_CODE = TABLE_A.GROUP_NAME  ";
 
             strErrMessage = StrQuery;
             SqlParameter[] _arrPara = new SqlParameter[5];
-            _arrPara[0] = new SqlParameter("@TransactionDate", SqlDbType.VarChar, 20);
+            _arrPara[0] = new SqlParameter("@TransactionDate", SqlDbType.DateTime);
             _arrPara[0].Value = TransactionDate;
             _arrPara[1] = new SqlParameter("@LoginId", SqlDbType.VarChar, 20);
             _arrPara[1].Value = LoginId;
@@ -190,8 +190,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 StrQuery = StrQuery.Replace("DPAccount (NOLOCK)", "DPAccount (NOLOCK1)");
                 StrQuery = StrQuery.Replace("clientmapping_gtl (NOLOCK)", "clientmapping_gtl (NOLOCK1)");
                 StrQuery = StrQuery.Replace("syvirio_settlementdates (NOLOCK)", "syvirio_settlementdates (NOLOCK1)");
+                StrQuery = StrQuery.Replace(" (NOLOCK1)", string.Empty);
                 strErrMessage = StrQuery;
-                dt = ExecuteDataTable(StrQuery, ref ClientNetPositionErrorMessage);
+                dt = ExecuteDataTable(StrQuery, ref ClientNetPositionErrorMessage, _arrPara[0]);
             }
             if (string.IsNullOrEmpty(ClientNetPositionErrorMessage) == false & ClientNetPositionErrorMessage.Contains("There is Problem retreiving data for this login id and Group code") == false)
             {
