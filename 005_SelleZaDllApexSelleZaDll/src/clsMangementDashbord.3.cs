@@ -75,11 +75,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 msSelectQry = StaticHolder18.Invoke(msSelectQry, StringSlicer2.Apply(primaryFilter, text(28873), text(686581)));
                 msSelectQry = StaticHolder18.Invoke(msSelectQry, StringSlicer2.Apply(secondaryFilter, text(77725), text(686648)));
                 msSelectQry = StaticHolder18.Invoke(msSelectQry, commonFilter);
-                msSelectQry = StringFormatter.Invoke(msSelectQry, text(686709), sCriteria[number(19672)], text(160705));
+                msSelectQry = StringFormatter.Invoke(msSelectQry, text(686709), sCriteria[number(19672)].Replace("'", "''"), text(160705));
 
                 if (criterionFilled(19676, 19680, 19684, 19688))
                 {
-                    msSelectQry = StringFormatter.Invoke(msSelectQry, text(686861), TextTrimmer.Apply(sCriteria[number(19692)]), text(59389));
+                    msSelectQry = StringFormatter.Invoke(msSelectQry, text(686861), TextTrimmer.Apply(sCriteria[number(19692)].Replace("'", "''")), text(59389));
                 }
 
                 appendTexts(new[] { 686940, 140726, 687063 });
@@ -107,11 +107,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 msSelectQry = StaticHolder18.Invoke(msSelectQry, StringSlicer2.Apply(primaryFilter, text(28873), text(689217)));
                 msSelectQry = StaticHolder18.Invoke(msSelectQry, StringSlicer2.Apply(secondaryFilter, text(77725), text(689280)));
                 msSelectQry = StaticHolder18.Invoke(msSelectQry, commonFilter);
-                msSelectQry = StringFormatter.Invoke(msSelectQry, text(689337), sCriteria[number(19724)], text(160705));
+                msSelectQry = StringFormatter.Invoke(msSelectQry, text(689337), sCriteria[number(19724)].Replace("'", "''"), text(160705));
 
                 if (criterionFilled(19728, 19732, 19736, 19740))
                 {
-                    msSelectQry = StringFormatter.Invoke(msSelectQry, text(689485), TextTrimmer.Apply(sCriteria[number(19744)]), text(59389));
+                    msSelectQry = StringFormatter.Invoke(msSelectQry, text(689485), TextTrimmer.Apply(sCriteria[number(19744)].Replace("'", "''")), text(59389));
                 }
 
                 appendTexts(new[] { 689560, 689679, 689752, 689847 });
