@@ -46,11 +46,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 loginId = LoginId;
                 password = Password;
                 string DataString2 = DataString;
-                char[] Separator = "|~|".ToCharArray();
-                // The separator string becomes three separate split characters, so "a|~|b" yields
-                // "a", "", "", "b" and index 22 counts those empty pieces. Fewer than 23 pieces
+                string[] Separator = new string[] { "|~|" };
+                // The whole separator string splits the fields, so "a|~|b" yields
+                // "a", "b" and index 22 is the 23rd field. Fewer than 23 pieces
                 // throws here and is reported through the catch block.
-                dataString = Conversions.ToString(DataString2.Split(Separator)[22]);
+                dataString = Conversions.ToString(DataString2.Split(Separator, StringSplitOptions.None)[22]);
                 transactionDate = TransactionDate;
                 previousDate = PreviousDate;
                 clientCode = ClientCode;
