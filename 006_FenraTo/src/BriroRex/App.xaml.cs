@@ -38,6 +38,7 @@ namespace BriroRex
             if (!NetworkInterface.GetIsNetworkAvailable())
             {
                 MessageBox.Show("Please check your network Connection and reload your page.", "Network Problem.", MessageBoxButton.OK);
+                this.Shutdown();
                 return;
             }
             // Startup is attached before the resources load, but it only fires after the
@@ -223,8 +224,8 @@ namespace BriroRex
         }
 
         /// <summary>
-        /// A Container is always created, but it is only shown on success. On failure it stays
-        /// hidden while IsLoading is still cleared.
+        /// A Container is always created and shown. On failure it opens without the start-up
+        /// login, and IsLoading is still cleared.
         /// </summary>
         void Proxy_getUserDetailsCompleted(object sender, getUserDetailsCompletedEventArgs e)
         {
@@ -245,7 +246,13 @@ namespace BriroRex
                 _Container.ctrlLogin.getFirm();
             }
             else
-                MyMessageHelperEx.ShowServiceError(e.Error);
+            {
+                if (e.Error != null)
+                    MyMessageHelperEx.ShowServiceError(e.Error);
+                else
+                    MessageBox.Show("Login failed.", "Login", MessageBoxButton.OK);
+                _Container.Show();
+            }
             _Container.IsLoading = false;
         }
 
@@ -256,8 +263,8 @@ namespace BriroRex
         private void App_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
         {
             // The handler is detached while it runs so that an exception thrown during the message
-            // box or the file write does not re-enter it. It is attached again only if the logging
-            // finishes; if that code throws, later errors are no longer caught here.
+            // box or the file write does not re-enter it. It is attached again at the end; a
+            // failure to write the log is ignored.
             this.DispatcherUnhandledException -= this.App_DispatcherUnhandledException;
             e.Handled = true;
 
@@ -267,6 +274,8 @@ namespace BriroRex
             MessageBox.Show(this.MainWindow, error, "UnhandledException");
 
             //---------- error logging ---------------//
+            try
+            {
             DirectoryInfo di = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory + @"\Log\");
             if (!di.Exists) di.Create();
             // Append mode with FileShare.ReadWrite lets the log be opened while another process
@@ -278,6 +287,13 @@ namespace BriroRex
                 {
                     writer.WriteLine(error + Environment.NewLine);
                 }
+            }
+            }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
             }
             this.DispatcherUnhandledException += this.App_DispatcherUnhandledException;
         }
