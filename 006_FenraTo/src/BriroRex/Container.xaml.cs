@@ -342,8 +342,11 @@ namespace BriroRex
                 // picked.
                 if (_MenuViewModel._Container.FormPanel.Children.Count > 0 && User._Current.FirmNumber != AllCompanies.Firmnumber)
                 {
-                    MyMessageHelper.Closed += (src, res) =>
+                    // The handler removes itself first, so it answers only this confirmation.
+                    EventHandler onClosed = null;
+                    onClosed = (src, res) =>
                         {
+                            MyMessageHelper.Closed -= onClosed;
                             if (MyMessageHelper.CloseFlag.Equals(true))
                             {
                                 MenuHelper _MyMenuHelper = new MenuHelper(_MenuViewModel);
@@ -354,31 +357,38 @@ namespace BriroRex
                                 _MenuViewModel.MenuHelper._FormCollection = null;
                                 _MyMenuHelper.SetEmptyPanel();
                                 if (AllCompanies != null)
-                                {
-                                    User._Current.FirmNumber = AllCompanies.Firmnumber;
-                                    User._Current.CompanyName = AllCompanies.FirmName + " - " + User._Current.FinancialYear;
-                                    User._Current.isCommodityFirm = AllCompanies.isCommodityFirm;
-                                    MySettings.CurrCompany = User._Current.CompanyName;
-                                    TileCompany.Text = AllCompanies.FirmName + " - " + User._Current.FinancialYear;
-                                    lblFormCaption.Text = AllCompanies.FirmName + " - " + User._Current.FinancialYear;
-
-                                    // A new client is created for each firm change, so the
-                                    // completion handler is detached again when it runs.
-                                    _Proxy = ServiceFactory.CreateAuthenticationClient();
-                                    _Proxy.getMenuListCompleted += new EventHandler<getMenuListCompletedEventArgs>(_Proxy_getMenuListCompleted);
-                                    _Proxy.getMenuListAsync();
-                                }
+                                    ChangeFirm(AllCompanies);
                             }
                             else
                             {
-                                // When the user declines, the selection is toggled between the
-                                // first two items.
-                                cboFirm.SelectedIndex = (cboFirm.SelectedIndex == 1 ? 0 : 1);
+                                // When the user declines, the selection returns to the current
+                                // firm.
+                                cboFirm.EditValue = User._Current.FirmNumber;
                             }
                         };
+                    MyMessageHelper.Closed += onClosed;
                     MyMessageHelper.ShowConfirmation("Firm changing requires all forms to be closed. Do you want to forcefully close all the forms?");
                 }
+                // Only a signed-in user's pick changes the firm; the login fills the list itself.
+                else if (ctrlLogin.IsLoggedIn && User._Current.FirmNumber != AllCompanies.Firmnumber)
+                    ChangeFirm(AllCompanies);
             }
+        }
+
+        private void ChangeFirm(AllCompanies AllCompanies)
+        {
+            User._Current.FirmNumber = AllCompanies.Firmnumber;
+            User._Current.CompanyName = AllCompanies.FirmName + " - " + User._Current.FinancialYear;
+            User._Current.isCommodityFirm = AllCompanies.isCommodityFirm;
+            MySettings.CurrCompany = User._Current.CompanyName;
+            TileCompany.Text = AllCompanies.FirmName + " - " + User._Current.FinancialYear;
+            lblFormCaption.Text = AllCompanies.FirmName + " - " + User._Current.FinancialYear;
+
+            // A new client is created for each firm change, so the
+            // completion handler is detached again when it runs.
+            _Proxy = ServiceFactory.CreateAuthenticationClient();
+            _Proxy.getMenuListCompleted += new EventHandler<getMenuListCompletedEventArgs>(_Proxy_getMenuListCompleted);
+            _Proxy.getMenuListAsync();
         }
 
         void _Proxy_getMenuListCompleted(object sender, getMenuListCompletedEventArgs e)
@@ -415,6 +425,8 @@ namespace BriroRex
                     (this.DataContext as MenuViewModel).RegisterICommand();
                     (this.DataContext as MenuViewModel).MenuModel = new MenuModel();
                 }
+                else
+                    MyMessageHelper.ShowError(e.Error.Message);
             }
             catch (Exception x)
             {
