@@ -279,15 +279,12 @@ namespace BriroRex.Controls
             {
                 // This looks up the same relative path that SendErrorMail read, so lcPath must
                 // have been set by SendErrorMail before this runs.
-                using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
+                if (File.Exists(lcPath))
                 {
-                    if (store.FileExists(lcPath))
-                    {
-                        store.DeleteFile(lcPath);
-                    }
+                    File.Delete(lcPath);
                 }
             }
-            catch (IsolatedStorageException ex)
+            catch (Exception ex)
             {
                 AppControls.MyMessageHelper.ShowError(ex.Message);
             }
@@ -358,7 +355,7 @@ namespace BriroRex.Controls
 
         private void dgvFirmList_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Key == Key.Return)
+            if (e.Key == Key.Return && gridFirmList.CurrentItem is FirmListEntity)
             {
                 AssignFirm();
                 getMenu();
