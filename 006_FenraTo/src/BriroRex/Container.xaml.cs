@@ -67,14 +67,17 @@ namespace BriroRex
         void Container_Closing(object sender, CancelEventArgs e)
         {
             // The close proceeds only when the user confirms. Otherwise e.Cancel is set inside the
-            // dialog callback.
-            MyMessageHelper.Closed += (src, res) =>
+            // dialog callback, which removes itself first.
+            EventHandler onClosed = null;
+            onClosed = (src, res) =>
                 {
+                    MyMessageHelper.Closed -= onClosed;
                     if (MyMessageHelper.CloseFlag == true)
                         AppAutoUpdate.TerminateApplication("LDRalrovo.exe");
                     else
                         e.Cancel = true;
                 };
+            MyMessageHelper.Closed += onClosed;
             MyMessageHelper.ShowConfirmation("Do you want to Quit Application?");
         }
 
@@ -84,8 +87,10 @@ namespace BriroRex
             // forward to the details screen.
             if (!ctrlLogin.IsLoggedIn && e.Key == Key.Escape)
             {
-                MyMessageHelper.Closed += (src, res) =>
+                EventHandler onClosed = null;
+                onClosed = (src, res) =>
                 {
+                    MyMessageHelper.Closed -= onClosed;
                     if (MyMessageHelper.CloseFlag == true)
                     {
                         // The Closing handler is detached first so that the Close call below does
@@ -95,6 +100,7 @@ namespace BriroRex
                         this.Close();
                     }
                 };
+                MyMessageHelper.Closed += onClosed;
                 MyMessageHelper.ShowConfirmation("Do you want to Quit Application?");
             }
             else if (ctrlLogin.IsLoggedIn && e.Key == Key.F11 && _MenuViewModel != null)

@@ -186,6 +186,7 @@ namespace BriroRex
                 // The parameter is the form ID as text. FirstOrDefault yields null when no entry
                 // in MySettings.FormCollection has that ID.
                 MenuSC mMenuSC = MySettings.FormCollection.Where(X => X.ID == p.ToString()).Select(Y => Y).FirstOrDefault();
+                if (mMenuSC == null) return;
                 if (mMenuSC != null)
                 {
                     // The client snapshot form is never toggled. It is also never sent to the
@@ -289,9 +290,12 @@ namespace BriroRex
         public void Logout(ContainerType ContainerType)
         {
             // The handler acts only when the confirmation set CloseFlag, so declining leaves every
-            // form and the session as they were.
-            MyMessageHelper.Closed += (src, res) =>
+            // form and the session as they were. It removes itself first, so it answers only this
+            // confirmation.
+            EventHandler onClosed = null;
+            onClosed = (src, res) =>
             {
+                MyMessageHelper.Closed -= onClosed;
                 if (MyMessageHelper.CloseFlag == true)
                 {
                     // Forms are closed and the container disposed before the user is reset. This
@@ -313,6 +317,7 @@ namespace BriroRex
                     IForward.CanExecute(null);
                 }
             };
+            MyMessageHelper.Closed += onClosed;
 
             MyMessageHelper.ShowConfirmation("Are you sure you want to Logout?");
         }
