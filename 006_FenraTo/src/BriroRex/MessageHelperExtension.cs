@@ -58,12 +58,11 @@ namespace BriroRex
 
         private static void ShowErrorInformation(BaseControl vBaseControl, Exception vException, Control vFocusedElement, Action vAction)
         {
-            // A fault wrapping a WebException is rethrown as a new WebException carrying only the
-            // outer message, so the caller must catch it; nothing below runs, so IsLoading stays
-            // set and no transaction is cancelled.
+            // A fault wrapping a WebException is shown as a service call error with the original
+            // exception; the loading flag and transaction are still reset below.
             if (vException.InnerException is WebException)
             {
-                throw new WebException(vException.Message);
+                MyMessageHelper.ShowError("Error On Service Call (Check Service or Parameter Settings)", vException);
 
             }
             // Focus target and popup action are only replaced when supplied, so a null argument
@@ -100,10 +99,10 @@ namespace BriroRex
 
 
             }
-            else
+            else if (!(vException.InnerException is WebException))
                 MyMessageHelper.ShowError("Error On Service Call (Check Service or Parameter Settings)",vException);
 
-            // Runs for every non-web outcome, so the control leaves its loading state and drops a
+            // Runs for every outcome, so the control leaves its loading state and drops a
             // pending edit after any service error.
             if (vBaseControl.IsLoading)
                 vBaseControl.IsLoading = false;
