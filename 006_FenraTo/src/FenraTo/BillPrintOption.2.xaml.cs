@@ -126,7 +126,7 @@ namespace FenraTo
                     rdUds.IsChecked = false;
                 }
             }
-            else
+            if (chkEntComp.IsChecked == false)
             {
                 ctxtCompUdsSel.Text = string.Empty;
                 ctxtCompUdsSel.IsEnabled = false;
@@ -368,8 +368,7 @@ namespace FenraTo
             }
         }
         /// <summary>
-        /// Mirrors the client handler for companies. The client editors it enables are the same
-        /// ones the client group uses.
+        /// Mirrors the client handler for companies, using the company range and UDS editors.
         /// </summary>
         private void chkEntComp_EditValueChanged(object sender, EditValueChangedEventArgs e)
         {
@@ -379,12 +378,12 @@ namespace FenraTo
                 rdCompUds.IsEnabled = true;
                 if (rdCompUds.IsChecked == true)
                 {
-                    ctxtUdsSel.IsEnabled = true;
+                    ctxtCompUdsSel.IsEnabled = true;
                 }
                 else
                 {
-                    ctxtClientFrom.IsEnabled = true;
-                    ctxtClientTo.IsEnabled = true;
+                    ctxtCompNamFrom.IsEnabled = true;
+                    ctxtCompNamTo.IsEnabled = true;
                 }
             }
             else
@@ -393,8 +392,8 @@ namespace FenraTo
                 rdCompUds.IsEnabled = false;
                 ctxtCompNamFrom.Text = string.Empty;
                 ctxtCompNamTo.Text = string.Empty;
-                ctxtUdsSel.Text = string.Empty;
-                ctxtUdsSel.IsEnabled = false;
+                ctxtCompUdsSel.Text = string.Empty;
+                ctxtCompUdsSel.IsEnabled = false;
 
             }
 

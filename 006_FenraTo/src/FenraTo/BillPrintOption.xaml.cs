@@ -141,7 +141,7 @@ namespace FenraTo
                     this.rdUds.IsChecked = false;
                 }
             }
-            else
+            if (this.chkEntComp.IsChecked == false)
             {
                 this.cctxtUds.Text = string.Empty;
                 this.cctxtUds.IsEnabled = false;
@@ -431,12 +431,12 @@ namespace FenraTo
                 this.rdCompEntUds.IsEnabled = true;
                 if (this.rdCompEntUds.IsChecked == true)
                 {
-                    this.cUdsSearchTxt.IsEnabled = true;
+                    this.cctxtUds.IsEnabled = true;
                 }
                 else
                 {
-                    this.cctxtClientClFr.IsEnabled = true;
-                    this.cctxtClientClTo.IsEnabled = true;
+                    this.cctxtCompClFr.IsEnabled = true;
+                    this.cctxtCompClTo.IsEnabled = true;
                 }
             }
             else
@@ -447,8 +447,8 @@ namespace FenraTo
                 this.rdCompEntUds.IsEnabled = false;
                 this.cctxtCompClFr.Text = string.Empty;
                 this.cctxtCompClTo.Text = string.Empty;
-                this.cUdsSearchTxt.Text = string.Empty;
-                this.cUdsSearchTxt.IsEnabled = false;
+                this.cctxtUds.Text = string.Empty;
+                this.cctxtUds.IsEnabled = false;
             }
         }
 
