@@ -269,6 +269,7 @@ namespace FenraTo
                         mLayoutItem.Label = string.Format("LastUpdated at {0}", System.DateTime.Now.ToString("HH:mm:ss", DateTimeFormatInfo.InvariantInfo));
                     if (timer != null)
                     {
+                        timer.Tick -= new EventHandler(timer_Tick);
                         timer.Tick += new EventHandler(timer_Tick);
                         timer.Start();
                     }
@@ -282,6 +283,13 @@ namespace FenraTo
         /// </summary>
         public void Dispose()
         {
+            if (timer != null)
+            {
+                timer.Tick -= new EventHandler(timer_Tick);
+                timer.Stop();
+                timer.Dispose();
+                timer = null;
+            }
             if (mProxy != null)
             {
                 mProxy.getDashBoardRecordCompleted -= new EventHandler<getDashBoardRecordCompletedEventArgs>(_Proxy_getDashBoardRecordCompleted);
