@@ -229,7 +229,7 @@ namespace FenraTo
 
         void _Proxy_getDashBoardRecordCompleted(object sender, getDashBoardRecordCompletedEventArgs e)
         {
-            mProxy.getDashBoardRecordCompleted -= new EventHandler<getDashBoardRecordCompletedEventArgs>(_Proxy_getDashBoardRecordCompleted);
+            ((LiveMarginReportServiceClient)sender).getDashBoardRecordCompleted -= new EventHandler<getDashBoardRecordCompletedEventArgs>(_Proxy_getDashBoardRecordCompleted);
             this.ShowTimer = false;
             // The timer stops while the response is handled, and the filter pane collapses after
             // each response.

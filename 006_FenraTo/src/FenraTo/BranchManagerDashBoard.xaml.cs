@@ -197,7 +197,7 @@ namespace FenraTo
         /// </summary>
         private void dgvDashBoard_RowDoubleClick(object sender, RowDoubleClickEventArgs e)
         {
-            if (gridDashBoard.CurrentItem != null)
+            if (gridDashBoard.CurrentItem != null || _dashboardType == DashboardType.MarginFallReports)
                 if (_dashboardType == DashboardType.BranchManagerDashBoard)
                 {
                     BranchManagerDashBoardEntity objDashBoardEntity = gridDashBoard.CurrentItem as BranchManagerDashBoardEntity;
@@ -215,7 +215,7 @@ namespace FenraTo
                 else if (_dashboardType == DashboardType.MarginFallReports)
                 {
                     MarginFallDashboard objMarginFallDashboard = this.gridDashBoardMarginFall.CurrentItem as MarginFallDashboard;
-                    if (!this.ContainsTab("Client Summary-" + objMarginFallDashboard.CCLIENTCODE))
+                    if (objMarginFallDashboard != null && !this.ContainsTab("Client Summary-" + objMarginFallDashboard.CCLIENTCODE))
                         this.AddTabItem(new LiveMarginReport.ClientSnapShot(objMarginFallDashboard.CCLIENTCODE), "Client Summary-" + objMarginFallDashboard.CCLIENTCODE);
                 }
         }
@@ -230,7 +230,7 @@ namespace FenraTo
 
         void _Proxy_getDashBoardRecordCompleted(object sender, getDashBoardRecordCompletedEventArgs e)
         {
-            mProxy.getDashBoardRecordCompleted -= new EventHandler<getDashBoardRecordCompletedEventArgs>(_Proxy_getDashBoardRecordCompleted);
+            ((LiveMarginReportServiceClient)sender).getDashBoardRecordCompleted -= new EventHandler<getDashBoardRecordCompletedEventArgs>(_Proxy_getDashBoardRecordCompleted);
             this.ShowTimer = false;
             // The timer is stopped before the response is handled, and the filter pane collapses
             // after every response.
