@@ -220,8 +220,8 @@ namespace FenraTo.CustomControl
 
         /// <summary>
         /// For Client and Exchange forms, the row whose ScripCode equals this.ScripCode is
-        /// selected. For Scrip forms, the match is on ClientCode. At least one returned row must
-        /// match, or indexing [0] on the empty list throws.
+        /// selected. For Scrip forms, the match is on ClientCode. If no returned row matches,
+        /// nothing is selected.
         /// </summary>
         private void objService_getNotionalProfitLossCompleted(object sender, getNotionalProfitLossCompletedEventArgs e)
         {
@@ -233,12 +233,12 @@ namespace FenraTo.CustomControl
                 if (FormType == FormTypeName.ClientTxn || FormType == FormTypeName.StockExchangeTxn)
                 {
                     var _data = _listNotionalProfitLossDerEntity.Where(p => p.ScripCode.Equals(this.ScripCode)).ToList();
-                    gridNotionalTxns.SelectedItem = _data[0];
+                    gridNotionalTxns.SelectedItem = _data.FirstOrDefault();
                 }
                 else if (this.FormType == FormTypeName.ScripTxn)
                 {
                     var _data = _listNotionalProfitLossDerEntity.Where(p => p.ClientCode.Equals(this.ClientCode)).ToList();
-                    gridNotionalTxns.SelectedItem = _data[0];
+                    gridNotionalTxns.SelectedItem = _data.FirstOrDefault();
                 }
             }
         }
