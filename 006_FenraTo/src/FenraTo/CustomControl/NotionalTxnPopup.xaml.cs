@@ -222,12 +222,14 @@ namespace FenraTo.CustomControl
 					if (FormType == FormTypeName.Cash || FormType == FormTypeName.FO)
 					{
 						List<NotionalProfitLossDerEntity> objNotionalProfitLossDerEntityList = _objNotionalProfitLossDerEntityList.Where(o => o.ScripCode.Equals(ScripCode)).ToList<NotionalProfitLossDerEntity>();
-                        gridData.SelectedItem = objNotionalProfitLossDerEntityList[0];
+                        if (objNotionalProfitLossDerEntityList.Count > 0)
+                            gridData.SelectedItem = objNotionalProfitLossDerEntityList[0];
 					}
 					else if (FormType == FormTypeName.SPOT)
 					{
 						List<NotionalProfitLossDerEntity> objNotionalProfitLossDerEntityList = _objNotionalProfitLossDerEntityList.Where(o => o.ClientCode.Equals(ClientCode)).ToList<NotionalProfitLossDerEntity>();
-                        gridData.SelectedItem = objNotionalProfitLossDerEntityList[0];
+                        if (objNotionalProfitLossDerEntityList.Count > 0)
+                            gridData.SelectedItem = objNotionalProfitLossDerEntityList[0];
                     }
 
 				}
