@@ -282,14 +282,15 @@ namespace FenraTo
                     
                     IEnumerable<ClientEntity> filteredItems = _client.Where(item => item.NSelect == true);
                     string strClientCodes = "";
-                    // The source is cleared before the fallback reads it back as a
-                    // List<ClientEntity>. That cast then yields null, and the catch logs the
-                    // resulting exception.
+                    // The source is cleared and bound again before the fallback reads it back
+                    // as a List<ClientEntity>.
+                    object clientSource = leClient.ItemsSource;
                     leClient.ItemsSource = "";
                     foreach (ClientEntity SelectedClient in filteredItems)
                     {
                         strClientCodes = strClientCodes + SelectedClient.OOWNCODE + ",";
                     }
+                    leClient.ItemsSource = clientSource;
                     if (strClientCodes.Length > 0)
                         leClient.Text = strClientCodes.Substring(0, strClientCodes.Length - 1);
                     else
