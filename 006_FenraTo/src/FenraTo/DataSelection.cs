@@ -328,7 +328,9 @@ namespace FenraTo
                     var _checkclient = _client.Where(p => ((ModelBase<ClientEntity>)p).NSelect);
 
                     string str = "";                                        
+                    var _clientSource = leClient.ItemsSource;
                     leClient.ItemsSource = "";
+                    leClient.ItemsSource = _clientSource;
 
                     foreach (ClientEntity _checkeditem in _checkclient)
                     {
