@@ -571,7 +571,7 @@ namespace FenraTo.DayToDay
         /// </summary>
         private void SetDps()
         {
-            if (this._DPList != null)
+            if (this._DPList != null && this._DPList.Count > 0)
             {
                 colRequest.AllowEditing = DefaultBoolean.True;
                 coldp.AllowEditing = DefaultBoolean.True;
@@ -768,12 +768,13 @@ namespace FenraTo.DayToDay
             DeliveryRequestEntity oDeliveryRequestEntity = gridDeliveryRequest.CurrentItem as DeliveryRequestEntity;
             if (e.Column == colRequest)
             {
-                // Here a blank quantity gives 0, and the value is recomputed on the next line. For
+                // Here a blank quantity gives 0; otherwise the value is recomputed from it. For
                 // example, rate 120.5 × quantity 10 = 1205, and that row's value is then summed
                 // into the header total.
                 if (string.IsNullOrWhiteSpace(Convert.ToString(e.Value)))
                     oDeliveryRequestEntity.NewMarketValue = 0;
-                oDeliveryRequestEntity.NewMarketValue = oDeliveryRequestEntity.MarketRate * Convert.ToDouble(e.Value);
+                else
+                    oDeliveryRequestEntity.NewMarketValue = oDeliveryRequestEntity.MarketRate * Convert.ToDouble(e.Value);
                 DeliveryRequestContext.TotalRequestAmount = oDeliveryRequestEntity.TotalRequestAmount = _DeliveryrequestList.Sum(p => p.NewMarketValue);
             }
             else if (e.Column == coldp)
@@ -909,6 +910,7 @@ namespace FenraTo.DayToDay
             try
             {
                 string filter = ((ContentControl)sender).Content.ToString();
+                gcSearchClient.RadioButtonChecked -= new EventHandler(gcSearchClient_RadioButtonChecked);
                 gcSearchClient.RadioButtonChecked += new EventHandler(gcSearchClient_RadioButtonChecked);
                 ClientColumnGenerator();
                 // Filters are translated for the service: "All" becomes "Refresh", "0-9" stays as

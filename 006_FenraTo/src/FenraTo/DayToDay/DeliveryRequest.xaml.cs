@@ -586,12 +586,12 @@ namespace FenraTo.DayToDay
             var item = gridDR.CurrentItem as Model.DeliveryRequestEntity;
             if (e.Column == colReleaseQty)
             {
+                // Request value is market rate times release quantity. For example, rate 250.5 and
+                // quantity 40 give 10020. A blank value gives 0, but non-numeric text throws.
                 if (string.IsNullOrWhiteSpace(Convert.ToString(e.Value)))
                     item.NewMarketValue = 0;
-
-                // Request value is market rate times release quantity. For example, rate 250.5 and
-                // quantity 40 give 10020. A null value converts to 0, but non-numeric text throws.
-                item.NewMarketValue = item.MarketRate * Convert.ToDouble(e.Value);
+                else
+                    item.NewMarketValue = item.MarketRate * Convert.ToDouble(e.Value);
                 // The header total is the sum over all rows, not just this one. Rows of 10020 and
                 // 5000 give 15020.
                 DeliveryRequestContext.TotalRequestAmount = item.TotalRequestAmount = _eItems.Sum(r => r.NewMarketValue);
