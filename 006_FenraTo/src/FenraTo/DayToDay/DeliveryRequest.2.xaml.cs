@@ -351,6 +351,7 @@ namespace FenraTo.DayToDay
                 else
                 {
                     txtPanNumber.IsEnabled = false;
+                    MyControlManager.SetIsRequired(txtPanNumber, false);
                     // Without a message the client is loaded directly. Only the first returned
                     // client is used.
                     List<ClientListEntity> clientList = DeCompressor.Execute<List<ClientListEntity>>(DeCompressor.UnZip(e.Result, true, ".txt"));

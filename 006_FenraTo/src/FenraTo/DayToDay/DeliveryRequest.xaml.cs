@@ -851,6 +851,7 @@ namespace FenraTo.DayToDay
             try
             {
                 string val = (((System.Windows.Controls.ContentControl)(sender)).Content).ToString();
+                gcSearchClient.RadioButtonChecked -= new EventHandler(gcSearchClient_RadioButtonChecked);
                 gcSearchClient.RadioButtonChecked += new EventHandler(gcSearchClient_RadioButtonChecked);
                 ReadXMLClient();
                 if (val == DM.CK.ZZ(3785))
@@ -1046,6 +1047,7 @@ namespace FenraTo.DayToDay
                 else
                 {
                     txtPanNumber.IsEnabled = false;
+                    MyControlManager.SetIsRequired(txtPanNumber, false);
                     List<Model.ClientListEntity> _ClientListEntity = DeCompressor.FZ<List<Model.ClientListEntity>>(DeCompressor.UnZip(e.Result, true, DM.CK.ZZ(19922)));
                     // Only the first client entry is used. An empty list throws here.
                     DeliveryRequestContext.ClientName = _ClientListEntity.ElementAt(0).ClientName;
