@@ -711,12 +711,13 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                 if (OptionName == "HoldingTra1629" || OptionName == "brBenChgScheduler")
                 {
                     #region Validation when Ben ,Off &Interset text box is not filled
+                    bBenToPool = false; bOffMkt = false; bIntSettle = false;
                     if (txtBenToPool.Text != string.Empty)
                     {
                         nBentopoolCharge = Convert.ToDouble(txtBenToPool.Text);
                         // Only the literal strings "0" and "0.00" count as zero. A value like
                         // "0.0" or "0.000" still sets the flag. These flags are fields and are
-                        // never reset to false, so once set they stay true for later refreshes.
+                        // reset to false at the start of each refresh.
                         if (Convert.ToString(txtBenToPool.EditValue) != "0" & Convert.ToString(txtBenToPool.EditValue) != "0.00")
                         {
                             bBenToPool = true;
@@ -741,7 +742,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                     #endregion
                     // Valuation code "V" selects percentage mode (tnInpercentage = 1). Any other
                     // code sends 0.
-                    if (((tblld)cboValutaion.SelectedItemValue).Str1 == "V")
+                    if (((tblld)cboValutaion.SelectedItem).Str1 == "V")
                     {
                         nInparat = 1;
                     }
@@ -802,8 +803,8 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                 // because those controls are hidden and never filled for the branch view. The
                 // start and end dates are parsed from the displayed text with the dd/MM/yyyy mask
                 // under en-GB, so a change to the DateEdit mask must be matched here or ParseExact
-                // throws. tcSpecialbooktypecode is always sent empty, even when cSpecialBooktype
-                // was read above.
+                // throws. tcSpecialbooktypecode carries cSpecialBooktype, which stays empty
+                // unless Special JV is "Y".
                 BenCharParam objbenCharActual = new BenCharParam
                 {
                     tdStartdate = DateTime.ParseExact(dtStartDt.DisplayText, "dd/MM/yyyy", new CultureInfo("en-GB")),
@@ -823,7 +824,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                     tcSpecialjv = cSpecialJV,
                     tcOffsetaccount = AppResources.BriroRex ? "" : cboCrAccount.Text,
                     tdJournaldate = Convert.ToDateTime(dtEntryDt.EditValue),
-                    tcSpecialbooktypecode = string.Empty,
+                    tcSpecialbooktypecode = cSpecialBooktype,
                     tnSpecialvallan = nSpecialsettlement,
                     tnBothside = nBoth,
                     tnPerscriponlyonce = nClopening,
@@ -902,6 +903,11 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             #endregion
             return true;
 
+        }
+
+        private string SaveMsgPrefix(string msg)
+        {
+            return msg.Length < 2 ? msg : msg.Substring(0, 2);
         }
 
         /// <summary>
@@ -1142,6 +1148,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                 int flag = Convert.ToInt32(chkAllClient.IsChecked);
 
                 cBothSide = ((tblld)cboBothSide.SelectedItem).Str1;
+                bBenToPool = false; bOffMkt = false; bIntSettle = false;
                 if (Convert.ToString(txtBenToPool.EditValue) != "0" & Convert.ToString(txtBenToPool.EditValue) != "0.00")
                 {
                     bBenToPool = true;
@@ -1454,18 +1461,18 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                                                     // The server messages are read by their first two
                                                     // characters. "99" means that file was saved to the
                                                     // database, and an empty prefix means it was not
-                                                    // produced. Substring(0, 2) throws if a message is
-                                                    // shorter than two characters. Combinations not
+                                                    // produced. A message shorter than two characters
+                                                    // is compared whole. Combinations not
                                                     // listed show no message.
-                                                    if ((e.jvSaveFileMsg.Substring(0, 2) == "99") && (e.dpSaveFileMsg.Substring(0, 2) == "99"))
+                                                    if ((SaveMsgPrefix(e.jvSaveFileMsg) == "99") && (SaveMsgPrefix(e.dpSaveFileMsg) == "99"))
                                                     {
                                                         ShowInformation("Journal Voucher & DP Charges File Saved Successfully to Database");
                                                     }
-                                                    else if ((e.jvSaveFileMsg.Substring(0, 2) == string.Empty) && (e.dpSaveFileMsg.Substring(0, 2) == "99"))
+                                                    else if ((SaveMsgPrefix(e.jvSaveFileMsg) == string.Empty) && (SaveMsgPrefix(e.dpSaveFileMsg) == "99"))
                                                     {
                                                         ShowInformation("DP Charges File Saved Successfully to Database");
                                                     }
-                                                    else if ((e.jvSaveFileMsg.Substring(0, 2) == "99") && (e.dpSaveFileMsg.Substring(0, 2) == string.Empty))
+                                                    else if ((SaveMsgPrefix(e.jvSaveFileMsg) == "99") && (SaveMsgPrefix(e.dpSaveFileMsg) == string.Empty))
                                                     {
                                                         ShowInformation("Journal Voucher File Saved Successfully to Database");
                                                     }
@@ -1483,15 +1490,15 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                             }
                             else
                             {
-                                if ((e.jvSaveFileMsg.Substring(0, 2) == "99") && (e.dpSaveFileMsg.Substring(0, 2) == "99"))
+                                if ((SaveMsgPrefix(e.jvSaveFileMsg) == "99") && (SaveMsgPrefix(e.dpSaveFileMsg) == "99"))
                                 {
                                     ShowInformation("Journal Voucher & DP Charges File Saved Successfully to Database");
                                 }
-                                else if ((e.jvSaveFileMsg.Substring(0, 2) == string.Empty) && (e.dpSaveFileMsg.Substring(0, 2) == "99"))
+                                else if ((SaveMsgPrefix(e.jvSaveFileMsg) == string.Empty) && (SaveMsgPrefix(e.dpSaveFileMsg) == "99"))
                                 {
                                     ShowInformation("DP Charges File Saved Successfully to Database");
                                 }
-                                else if ((e.jvSaveFileMsg.Substring(0, 2) == "99") && (e.dpSaveFileMsg.Substring(0, 2) == string.Empty))
+                                else if ((SaveMsgPrefix(e.jvSaveFileMsg) == "99") && (SaveMsgPrefix(e.dpSaveFileMsg) == string.Empty))
                                 {
                                     ShowInformation("Journal Voucher File Saved Successfully to Database");
                                 }

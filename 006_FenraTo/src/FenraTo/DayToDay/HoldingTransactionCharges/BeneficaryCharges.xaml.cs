@@ -1160,7 +1160,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                     tcSpecialjv = strSpecialJV,
                     tcOffsetaccount = AppResources.BriroRex ? "" : leOffsetAccount.Text,
                     tdJournaldate = Convert.ToDateTime(dtSdt.EditValue),
-                    tcSpecialbooktypecode = string.Empty,
+                    tcSpecialbooktypecode = strSpecialJV == "Y" ? Convert.ToString(cboBkpType.EditValue) : string.Empty,
                     tnSpecialvallan = nSpecialVallan,
                     tnBothside = nBothSide,
                     tnPerscriponlyonce = nPerScripOnce,
@@ -1424,24 +1424,28 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
         }
 
         /// <summary>
-        /// Success is marked by "OK" in the first two characters of each message. Both messages
-        /// must be at least two characters long, because Substring(0, 2) throws on anything
-        /// shorter.
+        /// Success is marked by "OK" in the first two characters of each message. A message
+        /// shorter than two characters is compared whole.
         /// </summary>
         private void ShowSaveFileStatus(RefreshBenChgParamCompletedEventArgs e)
         {
-            if (e.jvSaveFileMsg.Substring(0, 2) == "OK" && e.dpSaveFileMsg.Substring(0, 2) == "OK")
+            if (SaveMsgPrefix(e.jvSaveFileMsg) == "OK" && SaveMsgPrefix(e.dpSaveFileMsg) == "OK")
             {
                 ShowInformation("JV file and DP charges file saved successfully.");
             }
-            else if (e.jvSaveFileMsg.Substring(0, 2) == string.Empty && e.dpSaveFileMsg.Substring(0, 2) == "OK")
+            else if (SaveMsgPrefix(e.jvSaveFileMsg) == string.Empty && SaveMsgPrefix(e.dpSaveFileMsg) == "OK")
             {
                 ShowInformation("DP charges file saved successfully.");
             }
-            else if (e.jvSaveFileMsg.Substring(0, 2) == "OK" && e.dpSaveFileMsg.Substring(0, 2) == string.Empty)
+            else if (SaveMsgPrefix(e.jvSaveFileMsg) == "OK" && SaveMsgPrefix(e.dpSaveFileMsg) == string.Empty)
             {
                 ShowInformation("JV file saved successfully.");
             }
+        }
+
+        private string SaveMsgPrefix(string msg)
+        {
+            return msg.Length < 2 ? msg : msg.Substring(0, 2);
         }
 
         private void SaveChargesZip(RefreshBenChgParamCompletedEventArgs e, bool blnCorporate)
