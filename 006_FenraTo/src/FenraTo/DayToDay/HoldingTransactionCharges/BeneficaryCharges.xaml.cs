@@ -1071,6 +1071,9 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             {
                 if (stsFormType == "CORPORATEACT" || stsFormType == "DP_MIS")
                 {
+                    blnExcludePOA = false;
+                    blnAutoexecute = false;
+                    blnOnlyWithIntSet = false;
                     // An empty charge box sends 0. The text is parsed with the current culture.
                     if (txtBenToPool.Text != string.Empty)
                     {
@@ -1092,7 +1095,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                     }
                     // Only a valuation code of "P" sends 1 as tnInpercentage. Every other choice
                     // sends 0.
-                    if (((tblld)cboValutaion.SelectedItemValue).Str1 == "P")
+                    if (((tblld)cboValutaion.SelectedItem).Str1 == "P")
                     {
                         nInPercentage = 1;
                     }
@@ -1332,8 +1335,11 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                 // IsChecked of null or false gives 0, and true gives 1.
                 int nDemat = Convert.ToInt32(chkdemat.IsChecked);
                 strBothSide = ((tblld)cboBothSide.SelectedItem).Str1;
-                // These flags are raised from the charge boxes' current text, so charges edited
+                // These flags are set from the charge boxes' current text, so charges edited
                 // after a refresh affect the bills.
+                blnExcludePOA = false;
+                blnAutoexecute = false;
+                blnOnlyWithIntSet = false;
                 if (IsChargeSet(txtBenToPool.EditValue))
                 {
                     blnExcludePOA = true;
