@@ -171,8 +171,7 @@ namespace FenraTo.DayToDay.NoDelivery
             ExportLotNo = 99;
             // The lookup stays read-only until the batch reply arrives; only a successful reply
             // makes it editable again.
-            leExchBookType.IsReadOnly = true;
-            if (dtTransDt.DisplayText != null && leExchBookType.ItemsSource == null)
+            if (!string.IsNullOrEmpty(dtTransDt.DisplayText) && leExchBookType.ItemsSource == null)
             {
                 DateTime Dt1 = DateTime.Parse(dtTransDt.DisplayText);
                 if (Dt1 < StartDate)
@@ -184,6 +183,7 @@ namespace FenraTo.DayToDay.NoDelivery
                 else
                 {
                     ShowTimer = true;
+                    leExchBookType.IsReadOnly = true;
                     // Each request uses a new client, and the completion handler removes itself
                     // once it runs.
                     _DayToDayProxy = new DayToDayServiceClient();

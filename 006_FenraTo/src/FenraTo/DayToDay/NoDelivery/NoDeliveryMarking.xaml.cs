@@ -194,8 +194,6 @@ namespace FenraTo.DayToDay.NoDelivery
             
             tnAnglSelectionExch = 99;
 
-            ((BaseEdit)leExchBookType).IsReadOnly = true;
-            
             // The settlement list is fetched only while ItemsSource is null. A date change clears
             // it, so the list reloads at most once per chosen date.
             if ((dtTransDt.DisplayText != null) & (leExchBookType.ItemsSource == null))
@@ -215,6 +213,7 @@ namespace FenraTo.DayToDay.NoDelivery
                 else
                 {
                     ShowTimer = true;
+                    ((BaseEdit)leExchBookType).IsReadOnly = true;
                     _DayToDayProxy = ServiceFactory.CreateDayToDayClient();
                     // 99 is passed as the exchange selection for every option. The service
                     // receives the option name so it can filter settlements per screen.
