@@ -196,7 +196,7 @@ namespace FenraTo.DayToDay.NoDelivery
 
             // The settlement list is fetched only while ItemsSource is null. A date change clears
             // it, so the list reloads at most once per chosen date.
-            if ((dtTransDt.DisplayText != null) & (leExchBookType.ItemsSource == null))
+            if ((!string.IsNullOrEmpty(dtTransDt.DisplayText)) & (leExchBookType.ItemsSource == null))
             {
                 // DisplayText is parsed with the current culture. It must match the DateEdit's
                 // display format, or Parse throws.
