@@ -730,6 +730,7 @@ namespace FenraTo.DayToDay
             try
             {
                 var lcSelection = ((System.Windows.Controls.ContentControl)(sender)).Content.ToString();
+                gcSearchClient.RadioButtonChecked -= new EventHandler(gcSearchClient_RadioButtonChecked);
                 gcSearchClient.RadioButtonChecked += new EventHandler(gcSearchClient_RadioButtonChecked);
                 ClientColumnGenerator();
                 if (lcSelection == "All")
@@ -1304,7 +1305,7 @@ namespace FenraTo.DayToDay
                 }
                 if (PaymentRequestEntity.ReceivedAmt >= 200000)
                 {
-                    if (PaymentRequestEntity.PaymentMode.Equals("NEFT"))
+                    if ("NEFT".Equals(PaymentRequestEntity.PaymentMode))
                     {
                         this.cboPayMode.ItemsSource =
                             (base.Resources["RequestModeSource"] as BankUploadMode).BankUploadMod.Select(Y => Y).Where(
@@ -1321,7 +1322,7 @@ namespace FenraTo.DayToDay
                             Temp = false;
                         }
                     }
-                    if (PaymentRequestEntity.PaymentMode.Equals("RTGS"))
+                    if ("RTGS".Equals(PaymentRequestEntity.PaymentMode))
                     {
                         if (string.IsNullOrWhiteSpace(PaymentRequestEntity.IFSCCode))
                         {
@@ -1333,7 +1334,7 @@ namespace FenraTo.DayToDay
                 }
                 else if (PaymentRequestEntity.ReceivedAmt < 200000)
                 {
-                    if (PaymentRequestEntity.PaymentMode.Equals("RTGS"))
+                    if ("RTGS".Equals(PaymentRequestEntity.PaymentMode))
                     {
                         this.cboPayMode.ItemsSource = (base.Resources["RequestModeSource"] as BankUploadMode).BankUploadMod.Select(Y => Y).Where(
                                                         x => x.CValueMember == BankUploadModeSC.NEFT.ToString()).ToList();
@@ -1349,7 +1350,7 @@ namespace FenraTo.DayToDay
                             Temp = false;
                         }
                     }
-                    if (PaymentRequestEntity.PaymentMode.Equals("NEFT"))
+                    if ("NEFT".Equals(PaymentRequestEntity.PaymentMode))
                     {
                         if (string.IsNullOrWhiteSpace(PaymentRequestEntity.IFSCCode))
                         {
