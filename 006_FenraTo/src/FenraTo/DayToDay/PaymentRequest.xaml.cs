@@ -875,6 +875,7 @@ namespace FenraTo.DayToDay
             try
             {
                 string option = ((ContentControl)sender).Content.ToString();
+                SearchClient.RadioButtonChecked -= new EventHandler(gcSearchClient_RadioButtonChecked);
                 SearchClient.RadioButtonChecked += new EventHandler(gcSearchClient_RadioButtonChecked);
                 GenerateSearchColumns();
                 // "All" becomes the wildcard "%", "Active" is passed as it is, and any other
