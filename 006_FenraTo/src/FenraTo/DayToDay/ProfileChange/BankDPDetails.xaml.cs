@@ -412,7 +412,7 @@ namespace FenraTo.DayToDay.ProfileChange
 
                 // Shared by both bank grids. A row is added only in one CRUD state, and only while
                 // the view has no validation error.
-                if (WhileTabInLastRow(grid, view, e, A.CK.ZZ(218152)) && view.ValidationError == null &&
+                if (grid == grdBankAccDetails && WhileTabInLastRow(grid, view, e, A.CK.ZZ(218152)) && view.ValidationError == null &&
                      mCRUDState.Equals(A.CK.ZZ(206009)))
                 {
                     #region
@@ -424,7 +424,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 }
                 else
                 {
-                    if (KeysForDeleteRow(grid, view, e, A.CK.ZZ(218152)) && view.ValidationError == null &&
+                    if (grid == grdBankAccDetails && KeysForDeleteRow(grid, view, e, A.CK.ZZ(218152)) && view.ValidationError == null &&
                          mCRUDState.Equals(A.CK.ZZ(206009)))
                     {
                         grdBankAccDetails.View.CommitEditing();
@@ -490,6 +490,8 @@ namespace FenraTo.DayToDay.ProfileChange
                 // This runs before the edited cell commits, so clearing every DefaultBank first
                 // leaves only the edited row holding the new value.
                 this.mlistbankDetails.ForEach(GZ => GZ.DefaultBank = 0);
+                if (grdBankSource != null)
+                    grdBankSource.ForEach(GZ => GZ.DefaultBank = 0);
             }
         }
 
@@ -598,7 +600,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     DataSourceDP.DPClicked = true;
                     SetDPDetailControlReadOnly(false, A.CK.ZZ(219269));
                     grdDpDetails.IsEnabled = true;
-                    mlistdpDetails.Clear();
+                    mlistdpDetails = new List<modProfileDPDetails>();
                     NewRowDPDetails(A.CK.ZZ(219290));
                     SetComboBoxSource();
                 }
@@ -697,10 +699,10 @@ namespace FenraTo.DayToDay.ProfileChange
 
         private void grdvwDpDetail_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
-            // Also keyed on column x:Name. e.Value must be non-null here, because ToString is
-            // called before any branch is chosen.
+            // Also keyed on column x:Name. A null e.Value, as from a cleared cell, reads as an
+            // empty string.
             string fieldName = e.Column.Name;
-            string editValue = e.Value.ToString();
+            string editValue = Convert.ToString(e.Value);
             List<modDpDetails> lcDpDataSource;
             if (fieldName == A.CK.ZZ(219533))
             {
@@ -713,7 +715,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 // The DP ID is looked up in the DP master taken from the column's lookup, and the
                 // matching DP name is copied into the row.
                 modDpDetails editModel = lcDpDataSource.Find(GZ => GZ.DpID == editValue);
-                grdDpDetails.SetFocusedRowCellValue(A.CK.ZZ(219693), editModel.DPName);
+                grdDpDetails.SetFocusedRowCellValue(A.CK.ZZ(219693), editModel != null ? editModel.DPName : string.Empty);
                 modProfileDPDetails rowModel = e.Row as modProfileDPDetails;
                 if (editValue != string.Empty)
                 {
@@ -755,7 +757,10 @@ namespace FenraTo.DayToDay.ProfileChange
                 int defaultDPcount = grdDpSource.Where(GZ => GZ.cPoaGiven == A.CK.ZZ(11352) && GZ.DefaultDP == 1).Count();
 
                 if (defaultDPcount == 0)
+                {
                     this.mlistdpDetails.ForEach(GZ => GZ.DefaultDP = 0);
+                    grdDpSource.ForEach(GZ => GZ.DefaultDP = 0);
+                }
                 else
                 {
                     MyMessageHelper.ShowError(A.CK.ZZ(219706));
