@@ -816,10 +816,10 @@ namespace FenraTo.DayToDay.ProfileChange
         {
             string str = string.Empty;
             string PanNo = DataContextSourcepanupdation.PanUpdation;
-            // A GST number carries the PAN in characters 4–13 (Substring(3, 10)). The caller
+            // A GST number carries the PAN in characters 3–12 (Substring(2, 10)). The caller
             // guarantees at least 15 characters, so the substring cannot run past the end. A null
-            // PAN never equals a substring, so no message is produced.
-            if (tcGSTNo.Substring(3, 10) == PanNo)
+            // PAN is skipped, so no message is produced.
+            if (PanNo != null && tcGSTNo.Substring(2, 10) != PanNo)
                 str = "Invalid GST Number";
             return str;
         }
@@ -873,7 +873,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     if (!string.IsNullOrWhiteSpace(DataContextSourceCorres.GSTNumber))
                     {
                         // Anything shorter than 15 characters is rejected before the PAN
-                        // comparison, which needs characters up to index 12.
+                        // comparison, which needs characters up to index 11.
                         if (DataContextSourceCorres.GSTNumber.Length < 15)
                             str = "Invalid GST Number";
                         else
