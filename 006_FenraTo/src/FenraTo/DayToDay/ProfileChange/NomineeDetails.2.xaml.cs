@@ -819,9 +819,9 @@ namespace FenraTo.DayToDay.ProfileChange
             _PanProxy.getpandetailsCompleted -= _PanProxy_getpandetailsCompleted;
             if (DeCompressor.ErrorHandle(e.Error))
             {
-                // The reply is split on '^' and fields 0 through 5 are read, so a reply with fewer
-                // than six fields throws IndexOutOfRangeException. Field 0 is mapped to a status
-                // text that is never shown. Field 2 picks the validity text, and an unlisted code
+                // The reply is split on '^' and fields 0 through 5 are read once the reply has six
+                // fields. Field 0 is mapped to a status text, which is shown alone when it is not
+                // "1" or the reply is short. Field 2 picks the validity text, and an unlisted code
                 // leaves it empty.
                 string strresult = e.Result.ToString();
                 string[] str = strresult.Split('^');
@@ -862,6 +862,11 @@ namespace FenraTo.DayToDay.ProfileChange
                     case "12":
                         result = "PAN Number has not been entered";
                         break;
+                }
+                if (str.Length < 6 || !str[0].Equals("1"))
+                {
+                    AppControls.MyMessageHelper.ShowError(str[0].Equals("1") || string.IsNullOrEmpty(result) ? strresult : result, "Pan Check");
+                    return;
                 }
                 switch (str[2])
                 {
