@@ -111,16 +111,16 @@ namespace FenraTo.DayToDay.ProfileChange
 
             // Birth dates for all four people are limited to the range from 100 years back up to
             // today.
-            this.dNomineeBirthDate.MinValue = DateTime.ParseExact(DateTime.Today.AddYears(-100).ToString("dd/MM/yyyy"), "dd/MM/yyyy", new CultureInfo("en-GB"));
+            this.dNomineeBirthDate.MinValue = DateTime.ParseExact(DateTime.Today.AddYears(-100).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "dd/MM/yyyy", new CultureInfo("en-GB"));
             this.dNomineeBirthDate.MaxValue = DateTime.Today;
 
-            this.dNomineeBirthDateDp.MinValue = DateTime.ParseExact(DateTime.Today.AddYears(-100).ToString("dd/MM/yyyy"), "dd/MM/yyyy", new CultureInfo("en-GB"));
+            this.dNomineeBirthDateDp.MinValue = DateTime.ParseExact(DateTime.Today.AddYears(-100).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "dd/MM/yyyy", new CultureInfo("en-GB"));
             this.dNomineeBirthDateDp.MaxValue = DateTime.Today;
 
-            this.dNomineeGuardianBirthDate.MinValue = DateTime.ParseExact(DateTime.Today.AddYears(-100).ToString("dd/MM/yyyy"), "dd/MM/yyyy", new CultureInfo("en-GB"));
+            this.dNomineeGuardianBirthDate.MinValue = DateTime.ParseExact(DateTime.Today.AddYears(-100).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "dd/MM/yyyy", new CultureInfo("en-GB"));
             this.dNomineeGuardianBirthDate.MaxValue = DateTime.Today;
 
-            this.dNomineeGuardianBirthDateDp.MinValue = DateTime.ParseExact(DateTime.Today.AddYears(-100).ToString("dd/MM/yyyy"), "dd/MM/yyyy", new CultureInfo("en-GB"));
+            this.dNomineeGuardianBirthDateDp.MinValue = DateTime.ParseExact(DateTime.Today.AddYears(-100).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "dd/MM/yyyy", new CultureInfo("en-GB"));
             this.dNomineeGuardianBirthDateDp.MaxValue = DateTime.Today;
 
             // Starts the asynchronous load of countries and states. The lists stay empty until the

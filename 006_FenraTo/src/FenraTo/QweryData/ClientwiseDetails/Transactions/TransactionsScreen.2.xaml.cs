@@ -768,8 +768,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.Transactions
                 tnIgnorefirmnumber = tnDatasessionid = 0;
                 tlStockexchange = false;
                 int tnEntireExChange = 1;
-                DateTime StartDate = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy"), "dd/MM/yyyy", new CultureInfo("en-GB"));
-                DateTime EndDate = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy"), "dd/MM/yyyy", new CultureInfo("en-GB"));
+                DateTime StartDate = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "dd/MM/yyyy", new CultureInfo("en-GB"));
+                DateTime EndDate = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "dd/MM/yyyy", new CultureInfo("en-GB"));
                 objNotPrfLossFilterCriteria.StartDate = StartDate;
                 objNotPrfLossFilterCriteria.EndDate = EndDate;
                 ShowTimer = true;
