@@ -142,7 +142,7 @@ namespace FenraTo.DayToDay.ProfileChange
                         // Tab 7 shows uploaded documents, so they are reloaded for the newly
                         // chosen request when that tab is already open.
                         if (myBackStageCtrl.SelectedTabIndex == 7 && CurrCRUDState == "View")
-                            this.ViewUploadedDoc.Getdata(_modCCMClientlist.LDCode, _modCCMClientlist.TransNumber, txtFormNo.Text.ToString().Trim().ToUpper());
+                            this.ViewUploadedDoc.Getdata(_modCCMClientlist.LDCode, _modCCMClientlist.TransNumber, (_modCCMClientlist.GridCFormNo ?? string.Empty).Trim().ToUpper());
 
                         // Dispatch needs status S or E and a transaction number that has been
                         // assigned. A TransNumber of 0 means no transaction exists yet.

@@ -94,7 +94,7 @@ namespace FenraTo.DayToDay.ProfileChange
                         // Tab 7 holds NGR, the uploaded-document view, so its documents are
                         // fetched again only while that tab is showing.
                         if (USY.SelectedTabIndex == 7 && WVY == A.CK.ZZ(218161))
-                            NGR.Getdata(ZVY.LDCode, ZVY.TransNumber, LSY.Text.Trim().ToUpper());
+                            NGR.Getdata(ZVY.LDCode, ZVY.TransNumber, (ZVY.GridCFormNo ?? string.Empty).Trim().ToUpper());
                         if ((ZVY.StatusFlag == "R" || ZVY.StatusFlag == "I") && ZVY.TransNumber != 0)
                             IGR.IsEnabled = true;
                         else
