@@ -98,9 +98,9 @@ namespace FenraTo.DayToDay.ProfileChange
                                 break;
                             case "Contacts":
                                 // This validation result is kept in the flag that decides whether
-                                // the review dialog opens, and each later option that runs it sets
-                                // the flag again.
-                                IsDataNoSave = NoMobileNoEmailValidation();
+                                // the review dialog opens, and a later option that runs it never
+                                // clears a block already set.
+                                IsDataNoSave |= NoMobileNoEmailValidation();
                                 // Contact Details Changes
                                 new SimplePropertiesComparer<modProfileContactChange>().Compare(_modProfileContactChange, _modProfileContactChange_OLD, ref strNew_OptField, ref strOptField, ref strOld_OptField);
 
@@ -120,7 +120,7 @@ namespace FenraTo.DayToDay.ProfileChange
                                 break;
 
                             case "Address Change":
-                                IsDataNoSave = NoMobileNoEmailValidation();
+                                IsDataNoSave |= NoMobileNoEmailValidation();
                                 // Permanent Address Changes
                                 new SimplePropertiesComparer<modProfileContactChangePer>().Compare(_modProfileContactChangePer, _modProfileContactChangePer_OLD, ref strNew_OptField, ref strOptField, ref strOld_OptField);
                                 for (int i = 0; i <= strOptField.Count - 1; i++)
@@ -187,7 +187,7 @@ namespace FenraTo.DayToDay.ProfileChange
                                 }
                                 break;
                             case "Dormant Activation":
-                                IsDataNoSave = NoMobileNoEmailValidation();
+                                IsDataNoSave |= NoMobileNoEmailValidation();
                                 // Dormant Activation 
                                 new SimplePropertiesComparer<modProfileDormantActivation>().Compare(_modProfileDormantActivation, _modProfileDormantActivation_OLD, ref strNew_OptField, ref strOptField, ref strOld_OptField);
                                 for (int i = 0; i <= strOptField.Count - 1; i++)
@@ -197,7 +197,7 @@ namespace FenraTo.DayToDay.ProfileChange
                                 }
                                 break;
                             case "Pan":
-                                IsDataNoSave = NoMobileNoEmailValidation();
+                                IsDataNoSave |= NoMobileNoEmailValidation();
                                 // PAN Update 
                                 new SimplePropertiesComparer<modProfilepanupdate>().Compare(_modProfilepanupdate, _modProfilepanupdate_OLD, ref strNew_OptField, ref strOptField, ref strOld_OptField);
                                 for (int i = 0; i <= strOptField.Count - 1; i++)
@@ -366,7 +366,7 @@ namespace FenraTo.DayToDay.ProfileChange
                                 }
                                 break;
                             case "E-Contract":
-                                IsDataNoSave = NoMobileNoEmailValidation();
+                                IsDataNoSave |= NoMobileNoEmailValidation();
                                 // E-Contract Diet 
                                 new SimplePropertiesComparer<modProfileEcontractDiet>().Compare(_modProfileEcontractDiet, _modProfileEcontractDiet_OLD, ref strNew_OptField, ref strOptField, ref strOld_OptField);
                                 for (int i = 0; i <= strOptField.Count - 1; i++)
@@ -376,7 +376,7 @@ namespace FenraTo.DayToDay.ProfileChange
                                 }
                                 break;
                             case "SMS":
-                                IsDataNoSave = NoMobileNoEmailValidation();
+                                IsDataNoSave |= NoMobileNoEmailValidation();
                                 // SMS Changes
                                 new SimplePropertiesComparer<modProfileSmsType>().Compare(_modProfileSmsType, _modProfileSmsType_OLD, ref strNew_OptField, ref strOptField, ref strOld_OptField);
                                 for (int i = 0; i <= strOptField.Count - 1; i++)
@@ -400,9 +400,9 @@ namespace FenraTo.DayToDay.ProfileChange
                                 // hold data; otherwise a segment change goes through without it.
                                 if (_modProCount1.nCount > 0 && _modProCount2.Count > 0)
                                 {
-                                    for (int i = 0; i < _modProCount2.Count - 1; i++)
+                                    for (int i = 0; i < _modProCount2.Count; i++)
                                     {
-                                        for (int j = 0; j < _modProfileSegment.Count - 1; j++)
+                                        for (int j = 0; j < _modProfileSegment.Count; j++)
                                         {
                                             // A segment counts toward the dealer check only when
                                             // its flag differs from the stored flag and its
@@ -461,7 +461,7 @@ namespace FenraTo.DayToDay.ProfileChange
 
                                 break;
                             case "Proof ID":
-                                IsDataNoSave = NoMobileNoEmailValidation();
+                                IsDataNoSave |= NoMobileNoEmailValidation();
                                 // ID Proof Matching
                                 new SimplePropertiesComparer<modProfileIDProof>().Compare(_modProfileIDProof, _modProfileIDProof_OLD, ref strNew_OptField, ref strOptField, ref strOld_OptField);
                                 for (int i = 0; i <= strOptField.Count - 1; i++)
@@ -585,7 +585,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 MyMessageHelper.ShowMessage("Form No. already exist in Database", txtFormNo);
                 base.ShowTimer = false;
                 CRUD.CancelTransaction();
-                return lFormNoExists;
+                return false;
             }
         }
     }
