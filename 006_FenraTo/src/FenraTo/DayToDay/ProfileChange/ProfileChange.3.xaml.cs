@@ -112,7 +112,7 @@ namespace FenraTo.DayToDay.ProfileChange
     }
 
     // Options are processed in the order the option source lists them. That order is the row order
-    // in the review dialog, and it decides which check sets flag last.
+    // in the review dialog.
     foreach (
         string str1 in
             this.OptionSource._lctblld.Select<modOptionlist, string>(GetOptionName).ToList<string>())
@@ -196,9 +196,8 @@ namespace FenraTo.DayToDay.ProfileChange
                         }
                     case 2:
                         {
-                            // val() replaces whatever flag held before, so this result and the
-                            // result of any later val() call decide whether the dialog opens.
-                            flag = this.val();
+                            // val() never clears a flag set by an earlier option.
+                            flag = this.val() || flag;
                             int num3 =
                                 (new SimplePropertiesComparer<modProfileContactChange>()).Compare(
                                     this.modcontactChange, this.old_modcontactChange, ref strs2, ref strs, ref strs1);
@@ -223,7 +222,7 @@ namespace FenraTo.DayToDay.ProfileChange
                         }
                     case 3:
                         {
-                            flag = this.val();
+                            flag = this.val() || flag;
                             int num5 =
                                 (new SimplePropertiesComparer<modProfileContactChangePer>()).Compare(
                                     this.modcontactChangePer, this.old_modcontactChangePer, ref strs2, ref strs,
@@ -312,7 +311,7 @@ namespace FenraTo.DayToDay.ProfileChange
                         }
                     case 8:
                         {
-                            flag = this.val();
+                            flag = this.val() || flag;
                             int num12 =
                                 (new SimplePropertiesComparer<modProfileDormantActivation>()).Compare(
                                     this.moddormantActivation, this.old_moddormantActivation, ref strs2, ref strs,
@@ -326,7 +325,7 @@ namespace FenraTo.DayToDay.ProfileChange
                         }
                     case 9:
                         {
-                            flag = this.val();
+                            flag = this.val() || flag;
                             int num13 =
                                 (new SimplePropertiesComparer<modProfilepanupdate>()).Compare(this.modpanupdate,
                                     this.old_modpanupdate, ref strs2, ref strs, ref strs1);
@@ -707,7 +706,7 @@ namespace FenraTo.DayToDay.ProfileChange
                         }
                     case 14:
                         {
-                            flag = this.val();
+                            flag = this.val() || flag;
                             int num15 =
                                 (new SimplePropertiesComparer<modProfileEcontractDiet>()).Compare(this.modecontractDiet,
                                     this.old_modecontractDiet, ref strs2, ref strs, ref strs1);
@@ -720,7 +719,7 @@ namespace FenraTo.DayToDay.ProfileChange
                         }
                     case 15:
                         {
-                            flag = this.val();
+                            flag = this.val() || flag;
                             int num16 =
                                 (new SimplePropertiesComparer<modProfileSmsType>()).Compare(this.SMSType,
                                     this.old_SMSType, ref strs2, ref strs, ref strs1);
@@ -777,8 +776,8 @@ namespace FenraTo.DayToDay.ProfileChange
                                     this.MyTabItem.CancelTransaction();
                                 }
                             }
-                            // Segment rows are built even after the code error above. With flag
-                            // set they reach the dialog only if a later option resets flag.
+                            // Segment rows are built even after the code error above, but with
+                            // flag set the dialog does not open.
                             for (int ai = 0; ai < this.dettable.Count; ai++)
                             {
                                 if (this.dettable[ai].Flag != this.dettable[ai].Old_cFlag)
@@ -822,7 +821,7 @@ namespace FenraTo.DayToDay.ProfileChange
                         }
                     case 18:
                         {
-                            flag = this.val();
+                            flag = this.val() || flag;
                             int num19 =
                                 (new SimplePropertiesComparer<modProfileIDProof>()).Compare(this.modprofileIDProof,
                                     this.old_modprofileIDProof, ref strs2, ref strs, ref strs1);
