@@ -312,10 +312,10 @@ namespace FenraTo.DayToDay.ProfileChange
 
                     if (string.IsNullOrWhiteSpace(_modProfileContactChangeDummy.Email) && _modProfileContactChangeDummy.NoEmail == 0)
                     {
-                        // In this branch the guard is on the model object rather than on the form
-                        // number text, so the form number itself is read directly by Contains
-                        // below.
-                        if (_modxUserDefined != null)
+                        // In this branch the guard is on the model object and on the form
+                        // number text, so the form number is only read by Contains
+                        // below once it exists.
+                        if (_modxUserDefined != null && !string.IsNullOrWhiteSpace(_modxUserDefined.cFormnumber))
                         {
                             if (_modxUserDefined.cFormnumber.Contains("CDNE") || _modxUserDefined.cFormnumber.Contains("CDNM") || _modxUserDefined.cFormnumber.Contains("CDNE+CDNM"))
                             {
