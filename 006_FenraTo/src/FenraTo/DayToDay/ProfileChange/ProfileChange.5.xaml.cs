@@ -171,7 +171,7 @@ namespace FenraTo.DayToDay.ProfileChange
             {
                 // An empty upload list fails here. A non-empty list goes on to the per-option
                 // checks.
-                if ((UploadOptionList != null) && (UploadOptionList.Count.Equals(0)))
+                if ((UploadOptionList == null) || (UploadOptionList.Count.Equals(0)))
                 {
                     MyMessageBox ctrlMyMessageBox1 = MyMessageHelper.ShowMessageAlert("At least one attachment option to be selected in update file details");
                     Optionloop = false;
@@ -312,6 +312,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     str += "Please enter the Nationality in the KRA Details\n";
                    MyControlManager.SetIsRequired(ContactDetails.mNationality, true);
                     Optionloop = false;
+                }
 
                     if (DataContextSourceKra.NationalityCode != null)
                     {
@@ -323,8 +324,6 @@ namespace FenraTo.DayToDay.ProfileChange
                             Optionloop = false;
                         }
                     }
-
-                }
 
                 if (string.IsNullOrWhiteSpace(DataContextSourceKra.BirthDate.ToString()))
                 {
@@ -349,6 +348,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     str += "Please enter the Occupation in the KRA Details\n";
                     MyControlManager.SetIsRequired(ContactDetails.mOccupationCode, true);
                     Optionloop = false;
+                }
 
                     if (DataContextSourceKra.OccupationCode != null)
                     {
@@ -360,7 +360,6 @@ namespace FenraTo.DayToDay.ProfileChange
                             Optionloop = false;
                         }
                     }
-                }
 
                 if (string.IsNullOrWhiteSpace(DataContextSourceKra.DocSubmissionCode))
                 {
@@ -391,7 +390,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 }
 
                 // "NA" as email is rejected whenever contact or address details changed.
-                if (DataContextSource1.Email.Equals("NA"))
+                if ("NA".Equals(DataContextSource1.Email))
                 {
                     str += "Please enter the client email address same as PAN.\n";
 
