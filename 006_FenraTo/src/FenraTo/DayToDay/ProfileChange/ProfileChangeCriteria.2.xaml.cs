@@ -190,7 +190,10 @@ namespace FenraTo.DayToDay.ProfileChange
                         DataContextSource.SProfileNameChange = true;
                         SetisRequiredProfileChange(true, "SecondHolder");
                     }
-                    else if (e.NewValue.ToString().Trim().Equals(string.Empty))
+                    else if (e.NewValue.ToString().Trim().Equals(string.Empty)
+                        && String.IsNullOrWhiteSpace(Convert.ToString(ctxtSecondHolderName.EditValue))
+                        && String.IsNullOrWhiteSpace(Convert.ToString(ctxtSecondHolderMiddle.EditValue))
+                        && String.IsNullOrWhiteSpace(Convert.ToString(ctxtSecondHolderLast.EditValue)))
                     {
                         DataContextSource.SProfileNameChange = false;
                         SetisRequiredProfileChange(false, "SecondHolder");
@@ -212,7 +215,10 @@ namespace FenraTo.DayToDay.ProfileChange
                         DataContextSource.TProfileNameChange = true;
                         SetisRequiredProfileChange(true, "ThirdHolder");
                     }
-                    else if (e.NewValue.ToString().Trim().Equals(string.Empty))
+                    else if (e.NewValue.ToString().Trim().Equals(string.Empty)
+                        && String.IsNullOrWhiteSpace(Convert.ToString(ctxtThirdHolderName.EditValue))
+                        && String.IsNullOrWhiteSpace(Convert.ToString(ctxtThirdHolderMiddle.EditValue))
+                        && String.IsNullOrWhiteSpace(Convert.ToString(ctxtThirdHolderLast.EditValue)))
                     {
                         DataContextSource.TProfileNameChange = false;
                         SetisRequiredProfileChange(false, "ThirdHolder");
