@@ -183,10 +183,9 @@ namespace FenraTo.DayToDay.ProfileChange
 
         private void ctxtSecondHolderName_EditValueChanged(object sender, EditValueChangedEventArgs e)
         {
-            // The first, middle and last name boxes of the second holder all use this handler, so
-            // the flag follows whichever box changed last. Clearing the middle name clears
-            // SProfileNameChange even while the first name is filled. A null NewValue leaves the
-            // flag as it was.
+            // The first, middle and last name boxes of the second holder all use this handler.
+            // Text in any box sets SProfileNameChange, and it is cleared only once all three boxes
+            // are blank. A null NewValue leaves the flag as it was.
             if (FirstName.Equals("First Holder Name") || FirstName.Equals("IsWithoutDP"))
             {
                 if (e.NewValue != null)
@@ -196,7 +195,10 @@ namespace FenraTo.DayToDay.ProfileChange
                         DataContextSource.SProfileNameChange = true;
                         SetisRequiredProfileChange(true, "2");
                     }
-                    else if (e.NewValue.ToString().Trim().Equals(string.Empty))
+                    else if (e.NewValue.ToString().Trim().Equals(string.Empty)
+                        && string.IsNullOrWhiteSpace(Convert.ToString(ctxtSecondHolderName.EditValue))
+                        && string.IsNullOrWhiteSpace(Convert.ToString(ctxtSecondMiddleName.EditValue))
+                        && string.IsNullOrWhiteSpace(Convert.ToString(ctxtSecondLastName.EditValue)))
                     {
                         DataContextSource.SProfileNameChange = false;
                         SetisRequiredProfileChange(false, "2");
@@ -218,7 +220,10 @@ namespace FenraTo.DayToDay.ProfileChange
                         DataContextSource.TProfileNameChange = true;
                         SetisRequiredProfileChange(true, "3");
                     }
-                    else if (e.NewValue.ToString().Trim().Equals(string.Empty))
+                    else if (e.NewValue.ToString().Trim().Equals(string.Empty)
+                        && string.IsNullOrWhiteSpace(Convert.ToString(ctxtThirdHolderName.EditValue))
+                        && string.IsNullOrWhiteSpace(Convert.ToString(ctxtThirdMiddleName.EditValue))
+                        && string.IsNullOrWhiteSpace(Convert.ToString(ctxtThirdLastName.EditValue)))
                     {
                         DataContextSource.TProfileNameChange = false;
                         SetisRequiredProfileChange(false, "3");
