@@ -310,8 +310,10 @@ namespace FenraTo.DayToDay.ProfileChange
                         // place when the box closes. Either answer resets the closure date to
                         // today. Only a confirmation sets the activation flag and unlocks the
                         // date.
-                        AppControls.MyMessageHelper.Closed += delegate (object src, System.EventArgs res)
+                        System.EventHandler onTrdClosed = null;
+                        onTrdClosed = delegate (object src, System.EventArgs res)
                          {
+                             AppControls.MyMessageHelper.Closed -= onTrdClosed;
                              if (AppControls.MyMessageHelper.CloseFlag == true)
                              {
                                  DataContextSourceTrdDPActivation.TrdActivation = true;
@@ -325,6 +327,7 @@ namespace FenraTo.DayToDay.ProfileChange
                                  SetReadOnly(true, CK.ZZ(245086));
                              }
                          };
+                        AppControls.MyMessageHelper.Closed += onTrdClosed;
                         AppControls.MyMessageBox msgBox = AppControls.MyMessageHelper.ShowConfirmation(string.Format(CK.ZZ(244882), CK.ZZ(242738)));
                     }
                     else if (crudState.Equals(CK.ZZ(218161)))
@@ -339,8 +342,10 @@ namespace FenraTo.DayToDay.ProfileChange
                     if (crudState.Equals(CK.ZZ(206009)))
                     {
                         dtTradingClosure.InvalidValueBehavior = DevExpress.Xpf.Editors.Validation.InvalidValueBehavior.AllowLeaveEditor;
-                        AppControls.MyMessageHelper.Closed += delegate (object src, System.EventArgs res)
+                        System.EventHandler onTrdPendingClosed = null;
+                        onTrdPendingClosed = delegate (object src, System.EventArgs res)
                         {
+                            AppControls.MyMessageHelper.Closed -= onTrdPendingClosed;
                             if (AppControls.MyMessageHelper.CloseFlag == true)
                             {
                                 DataContextSourceTrdDPActivation.TrdActivation = true;
@@ -354,6 +359,7 @@ namespace FenraTo.DayToDay.ProfileChange
                                 SetReadOnly(true, CK.ZZ(245086));
                             }
                         };
+                        AppControls.MyMessageHelper.Closed += onTrdPendingClosed;
                         AppControls.MyMessageBox msgBox = AppControls.MyMessageHelper.ShowConfirmation(string.Format(CK.ZZ(244882), CK.ZZ(242738)));
                     }
                     else if (crudState.Equals(CK.ZZ(204217)))
@@ -395,8 +401,10 @@ namespace FenraTo.DayToDay.ProfileChange
                     if (crudState.Equals(CK.ZZ(204217)))
                     {
                         dtDPClosure.InvalidValueBehavior = DevExpress.Xpf.Editors.Validation.InvalidValueBehavior.AllowLeaveEditor;
-                        AppControls.MyMessageHelper.Closed += delegate (object src, System.EventArgs res)
+                        System.EventHandler onDPClosed = null;
+                        onDPClosed = delegate (object src, System.EventArgs res)
                         {
+                            AppControls.MyMessageHelper.Closed -= onDPClosed;
                             if (AppControls.MyMessageHelper.CloseFlag == true)
                             {
                                 DataContextSourceTrdDPActivation.DpActivation = true;
@@ -410,6 +418,7 @@ namespace FenraTo.DayToDay.ProfileChange
                                 SetReadOnly(true, CK.ZZ(219290));
                             }
                         };
+                        AppControls.MyMessageHelper.Closed += onDPClosed;
                         AppControls.MyMessageBox msgBox = AppControls.MyMessageHelper.ShowConfirmation(string.Format(CK.ZZ(244882), CK.ZZ(242738)));
                     }
                     else if (crudState.Equals(CK.ZZ(218161)))
@@ -424,8 +433,10 @@ namespace FenraTo.DayToDay.ProfileChange
                     if (crudState.Equals(CK.ZZ(206009)))
                     {
                         dtDPClosure.InvalidValueBehavior = DevExpress.Xpf.Editors.Validation.InvalidValueBehavior.AllowLeaveEditor;
-                        AppControls.MyMessageHelper.Closed += delegate (object src, System.EventArgs res)
+                        System.EventHandler onDPPendingClosed = null;
+                        onDPPendingClosed = delegate (object src, System.EventArgs res)
                         {
+                            AppControls.MyMessageHelper.Closed -= onDPPendingClosed;
                             if (AppControls.MyMessageHelper.CloseFlag == true)
                             {
                                 DataContextSourceTrdDPActivation.DpActivation = true;
@@ -439,6 +450,7 @@ namespace FenraTo.DayToDay.ProfileChange
                                 SetReadOnly(true, CK.ZZ(219290));
                             }
                         };
+                        AppControls.MyMessageHelper.Closed += onDPPendingClosed;
                         AppControls.MyMessageBox msgBox = AppControls.MyMessageHelper.ShowConfirmation(string.Format(CK.ZZ(244882), CK.ZZ(242738)));
                     }
                     else if (crudState.Equals(CK.ZZ(204217)))
@@ -482,7 +494,8 @@ namespace FenraTo.DayToDay.ProfileChange
                     var lc_poagrdlist = grdPOADetail.ItemsSource as List<modProfilePOAActivation>;
                     // A fresh collection is started so that AddPOARow copies rows only from the
                     // current List source. The pending branch below keeps the existing collection.
-                    _lcBlankGrid = new ObservableCollection<modProfilePOAActivation>();
+                    if (!ReferenceEquals(grdPOADetail.ItemsSource, _lcBlankGrid))
+                        _lcBlankGrid = new ObservableCollection<modProfilePOAActivation>();
                     double lcMobileNoAPP = 0;
                     string lcSMSFlag = string.Empty;
 
@@ -811,7 +824,7 @@ namespace FenraTo.DayToDay.ProfileChange
             else if (section == CK.ZZ(219290))
                 DataContextSourceTrdDPActivation.IsDPReadOnly = isReadOnly;
             else if (section == CK.ZZ(245842))
-                grdPOADetail.View.AllowEditing = (isReadOnly.Equals(false) ? true : isReadOnly);
+                grdPOADetail.View.AllowEditing = !isReadOnly;
             else if (section == CK.ZZ(246365))
                 DataContextAuthorised.IsReadOnly = isReadOnly;
         }
@@ -836,9 +849,9 @@ namespace FenraTo.DayToDay.ProfileChange
                 var _poalstgrd = grdPOADetail.ItemsSource as List<modProfilePOAActivation>;
                 if (_poalstgrd != null && _poalstgrd.Count != 0)
                 {
-                    // Only HolderID, PoaType, PoaID, ActDateTime, DeActDateTime and DeletePOA are
-                    // carried over. Option type, POA flag, mobile number and SMS flag are not
-                    // copied onto the new row objects.
+                    // HolderID, PoaType, PoaID, option type, POA flag, ActDateTime, DeActDateTime,
+                    // DeletePOA, mobile number and SMS flag are carried over onto the new row
+                    // objects.
                     foreach (var res in _poalstgrd)
                     {
                         _lcBlankGrid.Add(new modProfilePOAActivation()
@@ -846,9 +859,13 @@ namespace FenraTo.DayToDay.ProfileChange
                             HolderID = res.HolderID,
                             PoaType = res.PoaType,
                             PoaID = res.PoaID,
+                            PoaOptionType = res.PoaOptionType,
+                            POAFlag = res.POAFlag,
                             ActDateTime = res.ActDateTime,
                             DeActDateTime = res.DeActDateTime,
-                            DeletePOA = res.DeletePOA
+                            DeletePOA = res.DeletePOA,
+                            MobileNoDP = res.MobileNoDP,
+                            SMSFlagDP = res.SMSFlagDP
                         });
                     }
                 }

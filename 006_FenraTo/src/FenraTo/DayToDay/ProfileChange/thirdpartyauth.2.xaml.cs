@@ -281,7 +281,7 @@ namespace FenraTo.DayToDay.ProfileChange
 
                 case "DP": DataContextSourceTrdDPActivation.IsDPReadOnly = p; break;
 
-                case "POAActive": grdPOADetail.View.AllowEditing = (p == false ? true : p); break;
+                case "POAActive": grdPOADetail.View.AllowEditing = !p; break;
 
                 case "AuthType": DataContextAuthorised.IsReadOnly = p; break;
             }
@@ -359,8 +359,10 @@ namespace FenraTo.DayToDay.ProfileChange
                         // when the dialog closes. CloseFlag true means the user confirmed. Either
                         // way the closure date is reset to today, and only a confirmed answer
                         // keeps the box ticked and the date editable.
-                        EventHandler lcMssHandler = (src, res) =>
+                        EventHandler lcMssHandler = null;
+                        lcMssHandler = (src, res) =>
                         {
+                            MyMessageHelper.Closed -= lcMssHandler;
                             if (MyMessageHelper.CloseFlag == true)
                             {
                                 DataContextSourceTrdDPActivation.TrdActivation = true;
@@ -389,8 +391,10 @@ namespace FenraTo.DayToDay.ProfileChange
                     if (crud.Equals("Edit"))
                     {
                         dtClTrd.InvalidValueBehavior = InvalidValueBehavior.AllowLeaveEditor;
-                        EventHandler lcMssHandler = (src, res) =>
+                        EventHandler lcMssHandler = null;
+                        lcMssHandler = (src, res) =>
                         {
+                            MyMessageHelper.Closed -= lcMssHandler;
                             if (MyMessageHelper.CloseFlag == true)
                             {
                                 DataContextSourceTrdDPActivation.TrdActivation = true;
@@ -450,8 +454,10 @@ namespace FenraTo.DayToDay.ProfileChange
                     if (crud.Equals("Add"))
                     {
                         dtClDp.InvalidValueBehavior = InvalidValueBehavior.AllowLeaveEditor;
-                        EventHandler lcMssHandler = (src, res) =>
+                        EventHandler lcMssHandler = null;
+                        lcMssHandler = (src, res) =>
                         {
+                            MyMessageHelper.Closed -= lcMssHandler;
                             if (MyMessageHelper.CloseFlag == true)
                             {
                                 DataContextSourceTrdDPActivation.DpActivation = true;
@@ -480,8 +486,10 @@ namespace FenraTo.DayToDay.ProfileChange
                     if (crud.Equals("Edit"))
                     {
                         dtClDp.InvalidValueBehavior = InvalidValueBehavior.AllowLeaveEditor;
-                        EventHandler lcMssHandler = (src, res) =>
+                        EventHandler lcMssHandler = null;
+                        lcMssHandler = (src, res) =>
                         {
+                            MyMessageHelper.Closed -= lcMssHandler;
                             if (MyMessageHelper.CloseFlag == true)
                             {
                                 DataContextSourceTrdDPActivation.DpActivation = true;
@@ -539,9 +547,10 @@ namespace FenraTo.DayToDay.ProfileChange
                 if (AllowPOAChange == false)
                 {
                     List<modProfilePOAActivation> llcItemSource = grdPOADetail.ItemsSource as List<modProfilePOAActivation>;
-                    // Every tick starts a new row buffer, so rows added by an earlier tick are not
-                    // carried over.
-                    _lcBlankGrid = new ObservableCollection<modProfilePOAActivation>();
+                    // A tick starts a new row buffer unless the grid already shows the buffer, so
+                    // rows added by an earlier tick stay.
+                    if (!ReferenceEquals(grdPOADetail.ItemsSource, _lcBlankGrid))
+                        _lcBlankGrid = new ObservableCollection<modProfilePOAActivation>();
                     System.Double lnMobileNo = 0;
                     string lcSMSFlag = string.Empty;
                     if (crud.Equals("Add"))
@@ -711,17 +720,20 @@ namespace FenraTo.DayToDay.ProfileChange
                 {
                     foreach (var data in llcDataSourceClient)
                     {
-                        // The copy takes only holder, type, POA id, dates and delete flag. The
-                        // option type, mobile number and SMS flag of existing rows are not carried
-                        // over.
+                        // The copy takes holder, type, POA id, option type, POA flag, dates, delete
+                        // flag, mobile number and SMS flag.
                         _lcBlankGrid.Add(new modProfilePOAActivation()
                         {
                             HolderID = data.HolderID,
                             PoaType = data.PoaType,
                             PoaID = data.PoaID,
+                            PoaOptionType = data.PoaOptionType,
+                            POAFlag = data.POAFlag,
                             ActDateTime = data.ActDateTime,
                             DeActDateTime = data.DeActDateTime,
-                            DeletePOA = data.DeletePOA
+                            DeletePOA = data.DeletePOA,
+                            MobileNoDP = data.MobileNoDP,
+                            SMSFlagDP = data.SMSFlagDP
                         });
                     }
                 }
