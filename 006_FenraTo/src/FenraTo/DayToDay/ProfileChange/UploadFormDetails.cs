@@ -107,7 +107,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 }
                 // The option and the type must both be chosen before a file is picked. Focus moves
                 // to the first one missing.
-                if (objUploadOption.OptionCode.ToString().Trim().Equals(string.Empty))
+                if (objUploadOption.OptionCode == 0 || objUploadOption.OptionCode.ToString().Trim().Equals(string.Empty))
                 {
                     MyMessageBox myMessageBox = MyMessageHelper.ShowMessage("Please select option", null);
                     grdImgUpload.CurrentColumn = grdImgUpload.Columns["OptionCode"];
