@@ -119,7 +119,7 @@ namespace FenraTo.DayToDay.ProfileChange
             {
                 var obj = grdImgUpload.SelectedItem as modUploadoption;
                 if (obj == null) return;
-                if (obj.OptionCode.ToString().Trim().Equals(string.Empty))
+                if (obj.OptionCode == 0 || obj.OptionCode.ToString().Trim().Equals(string.Empty))
                 {
                     MyMessageHelper.ShowMessage("Option Name cannot be left Blank");
                     grdImgUpload.CurrentColumn = grdImgUpload.Columns["OptionCode"];
