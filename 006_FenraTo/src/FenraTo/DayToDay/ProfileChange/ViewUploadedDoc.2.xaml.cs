@@ -119,7 +119,7 @@ namespace FenraTo.DayToDay.ProfileChange
         private void tileOk_Click(object sender, EventArgs e)
         {
             // The cast gives null when no row is focused, and then nothing happens. The field then
-            // points at the picked row, so later checkbox edits write into that row object.
+            // points at the picked row.
             _modUploadedDataParam = viewUplaodedDoc.FocusedRowData.Row as modUploadedDataParam;
             if (_modUploadedDataParam != null)
             {
@@ -146,16 +146,19 @@ namespace FenraTo.DayToDay.ProfileChange
 
         #region Is Form View CheckBox Changed
         /// <summary>
-        /// Writes the checkbox into the row last picked by Ok. Before any Ok, it writes into the
-        /// fresh instance created with the field.
+        /// Writes the checkbox into the row whose cell was edited.
         /// </summary>
         private void viewUplaodedDoc_CellValueChanged(object sender, CellValueChangedEventArgs e)
         {
+            modUploadedDataParam editedRow = e.Row as modUploadedDataParam;
+            if (editedRow == null)
+                return;
+
             if (e.Column.FieldName == "IsFormView")
-                _modUploadedDataParam.IsFormView = System.Convert.ToBoolean(e.Value);
+                editedRow.IsFormView = System.Convert.ToBoolean(e.Value);
 
             else if (e.Column.FieldName == "IsDocView")
-                _modUploadedDataParam.IsDocView = System.Convert.ToBoolean(e.Value);
+                editedRow.IsDocView = System.Convert.ToBoolean(e.Value);
         }
         #endregion
 
@@ -208,16 +211,20 @@ namespace FenraTo.DayToDay.ProfileChange
 
         #region viewUplaodedDoc_CellValueChanging
         /// <summary>
-        /// Does the same as CellValueChanged, so the field already holds the value while the edit
-        /// is still in progress.
+        /// Writes the checkbox into the row whose cell is being edited, so the row already holds
+        /// the value while the edit is still in progress.
         /// </summary>
         private void viewUplaodedDoc_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
+            modUploadedDataParam editedRow = e.Row as modUploadedDataParam;
+            if (editedRow == null)
+                return;
+
             if (e.Column.FieldName == "IsFormView")
-                _modUploadedDataParam.IsFormView = System.Convert.ToBoolean(e.Value);
+                editedRow.IsFormView = System.Convert.ToBoolean(e.Value);
 
             else if (e.Column.FieldName == "IsDocView")
-                _modUploadedDataParam.IsDocView = System.Convert.ToBoolean(e.Value);
+                editedRow.IsDocView = System.Convert.ToBoolean(e.Value);
         }
         #endregion
 
