@@ -119,13 +119,18 @@ namespace FenraTo.DayToDay.ProfileChange
 
         private void viewUplaodedDoc_CellValueChanged(object sender, CellValueChangedEventArgs e)
         {
+            modUploadedDataParam editedRow = e.Row as modUploadedDataParam;
+            if (editedRow == null)
+            {
+                return;
+            }
             if (e.Column.FieldName == "ISFORMVIEW")
             {
-                _modUploadedDataParam.IsFormView = Convert.ToBoolean(e.Value);
+                editedRow.IsFormView = Convert.ToBoolean(e.Value);
             }
             else if (e.Column.FieldName == "ISDOCVIEW")
             {
-                _modUploadedDataParam.IsDocView = Convert.ToBoolean(e.Value);
+                editedRow.IsDocView = Convert.ToBoolean(e.Value);
             }
         }
 
@@ -162,13 +167,18 @@ namespace FenraTo.DayToDay.ProfileChange
         /// </summary>
         private void viewUplaodedDoc_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
+            modUploadedDataParam editedRow = e.Row as modUploadedDataParam;
+            if (editedRow == null)
+            {
+                return;
+            }
             if (e.Column.FieldName == "ISFORMVIEW")
             {
-                _modUploadedDataParam.IsFormView = Convert.ToBoolean(e.Value);
+                editedRow.IsFormView = Convert.ToBoolean(e.Value);
             }
             else if (e.Column.FieldName == "ISDOCVIEW")
             {
-                _modUploadedDataParam.IsDocView = Convert.ToBoolean(e.Value);
+                editedRow.IsDocView = Convert.ToBoolean(e.Value);
             }
         }
 
