@@ -791,7 +791,6 @@ namespace FenraTo.DayToDay.ProfileChange
                     {
                         DataSourceExposure.ExposureSchemeActivated = true;
                         SetExposureDetailControlReadOnly(false, A.CK.ZZ(219779));
-                        grdDpDetails.IsEnabled = true;
 
                     }
                     else if (mCRUDState.Equals(A.CK.ZZ(218161)))
@@ -808,7 +807,6 @@ namespace FenraTo.DayToDay.ProfileChange
                     {
                         DataSourceExposure.ExposureSchemeActivated = true;
                         SetExposureDetailControlReadOnly(false, A.CK.ZZ(219779));
-                        grdDpDetails.IsEnabled = true;
 
                     }
                     else if (mCRUDState.Equals(A.CK.ZZ(204217)))
@@ -839,7 +837,6 @@ namespace FenraTo.DayToDay.ProfileChange
                 {
                     DataSourceExposure.ExposureSchemeActivated = false;
                     SetExposureDetailControlReadOnly(true, A.CK.ZZ(219779));
-                    grdDpDetails.IsEnabled = false;
                 }
             }
         }

@@ -403,7 +403,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     grdBank.SetFocusedRowCellValue("BankCode", modObj.BankCode);
                     break;
                 case "cDefaultBank":
-                    _lcBlankGrid.ForEach(i => i.DefaultBank = 0);
+                    (grdBankSource ?? _lcBlankGrid).ForEach(i => i.DefaultBank = 0);
                     break;
                 default:
                     break;
@@ -542,7 +542,7 @@ namespace FenraTo.DayToDay.ProfileChange
         private void grdvwDpDetail_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {    
             string toEditColName = e.Column.Name;
-            string _Value = e.Value.ToString();
+            string _Value = e.Value == null ? string.Empty : e.Value.ToString();
 
             switch (toEditColName)
             {
@@ -552,7 +552,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 case "cDpId":                                   
                     var itemssource = (((LookUpEditSettingsBase)grdDpDetail.Columns["DpID"].EditSettings).ItemsSource) as List<modDpDetails>;
                     var selecteddata = itemssource.Find(i => i.DpID == _Value);
-                    grdDpDetail.SetFocusedRowCellValue("DPName", selecteddata.DPName);
+                    grdDpDetail.SetFocusedRowCellValue("DPName", selecteddata == null ? string.Empty : selecteddata.DPName);
                     var Model = (e as RowEventArgs).Row as modProfileDPDetails;                   
                     {
                         if (_Value != string.Empty)
@@ -607,7 +607,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     {                       
                         DataSourceExposure.ExposureSchemeActivated = true;
                         EnableControls(false, "ExpSch");
-                        grdDpDetail.IsEnabled = true;
+                        grdDpDetail.IsEnabled = DataSourceDP != null && DataSourceDP.DPClicked;
                     }
                     else if (crud.Equals("View"))
                     {
@@ -622,7 +622,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     {
                         DataSourceExposure.ExposureSchemeActivated = true;
                         EnableControls(false, "ExpSch");
-                        grdDpDetail.IsEnabled = true;
+                        grdDpDetail.IsEnabled = DataSourceDP != null && DataSourceDP.DPClicked;
                     }
                     else if (crud.Equals("Add"))
                     {
@@ -650,7 +650,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 {
                     DataSourceExposure.ExposureSchemeActivated = false;
                     EnableControls(true, "ExpSch");
-                    grdDpDetail.IsEnabled = false;
+                    grdDpDetail.IsEnabled = DataSourceDP != null && DataSourceDP.DPClicked;
                 }
             }
         }
@@ -807,7 +807,7 @@ namespace FenraTo.DayToDay.ProfileChange
                         grdDpDetail.CurrentColumn = grdDpDetail.Columns["DpID"];
                         if (((LookUpEditSettingsBase)lstLookupDP).ItemsSource == null)
                         {
-                            if (_lcmodDpDetails.Count > 0)
+                            if (_lcmodDpDetails != null && _lcmodDpDetails.Count > 0)
                             {                               
                                 ((LookUpEditSettingsBase)lstLookupDP).AutoComplete = true;
                                 ((PopupBaseEditSettings)lstLookupDP).PopupWidth = 200;
