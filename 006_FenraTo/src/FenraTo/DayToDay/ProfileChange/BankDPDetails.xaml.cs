@@ -1358,18 +1358,24 @@ namespace FenraTo.DayToDay.ProfileChange
             // The header check boxes live in data templates and cannot be reached by x:Name. They
             // are captured when loaded and wired up here.
             mcheckEdit = sender as CheckEdit;
+            mcheckEdit.Checked -= new RoutedEventHandler(chkBankDetail_Checked);
+            mcheckEdit.Unchecked -= new RoutedEventHandler(chkBankDetail_Unchecked);
             mcheckEdit.Checked += new RoutedEventHandler(chkBankDetail_Checked);
             mcheckEdit.Unchecked += new RoutedEventHandler(chkBankDetail_Unchecked);
         }
         private void chkDPDetail_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit1 = sender as CheckEdit;
+            mcheckEdit1.Checked -= new RoutedEventHandler(chkDPDetail_Checked);
+            mcheckEdit1.Unchecked -= new RoutedEventHandler(chkDPDetail_Unchecked);
             mcheckEdit1.Checked += new RoutedEventHandler(chkDPDetail_Checked);
             mcheckEdit1.Unchecked += new RoutedEventHandler(chkDPDetail_Unchecked);
         }
         private void chkExposure_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit2 = sender as CheckEdit;
+            mcheckEdit2.Checked -= new RoutedEventHandler(chkExposure_Checked);
+            mcheckEdit2.Unchecked -= new RoutedEventHandler(chkExposure_Unchecked);
             mcheckEdit2.Checked += new RoutedEventHandler(chkExposure_Checked);
             mcheckEdit2.Unchecked += new RoutedEventHandler(chkExposure_Unchecked);
         }

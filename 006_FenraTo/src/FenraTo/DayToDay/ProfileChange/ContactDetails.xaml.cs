@@ -1422,15 +1422,17 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkPer_Loaded(object sender, RoutedEventArgs e)
         {
             mCheckEdit1 = sender as CheckEdit;
+            mCheckEdit1.Checked -= new RoutedEventHandler(chkPer_Checked);
+            mCheckEdit1.Unchecked -= new RoutedEventHandler(chkPer_Unchecked);
             mCheckEdit1.Checked += new RoutedEventHandler(chkPer_Checked);
-            // Unlike the correspondence box, Loaded is not detached here, so each reload adds
-            // another Checked/Unchecked subscription.
             mCheckEdit1.Unchecked += new RoutedEventHandler(chkPer_Unchecked);
         }
 
         private void chkSameAddCor_Loaded(object sender, RoutedEventArgs e)
         {
             mCheckEdit2 = sender as CheckEdit;
+            mCheckEdit2.Checked -= new RoutedEventHandler(chkCor_Checked);
+            mCheckEdit2.Unchecked -= new RoutedEventHandler(chkCor_Unchecked);
             mCheckEdit2.Checked += new RoutedEventHandler(chkCor_Checked);
             mCheckEdit2.Unchecked += new RoutedEventHandler(chkCor_Unchecked);
         }
@@ -1456,6 +1458,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkDormant_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit5 = sender as CheckEdit;
+            mcheckEdit5.Checked -= new RoutedEventHandler(chkDormant_Checked);
+            mcheckEdit5.Unchecked -= new RoutedEventHandler(chkDormant_Unchecked);
             mcheckEdit5.Checked += new RoutedEventHandler(chkDormant_Checked);
             mcheckEdit5.Unchecked += new RoutedEventHandler(chkDormant_Unchecked);
 
@@ -1466,6 +1470,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkSMSActivation_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit8 = sender as CheckEdit;
+            mcheckEdit8.Checked -= new RoutedEventHandler(chkSMSActivation_Checked);
+            mcheckEdit8.Unchecked -= new RoutedEventHandler(chkSMSActivation_Unchecked);
             mcheckEdit8.Checked += new RoutedEventHandler(chkSMSActivation_Checked);
             mcheckEdit8.Unchecked += new RoutedEventHandler(chkSMSActivation_Unchecked);
 
@@ -1476,6 +1482,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkEContract_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit9 = sender as CheckEdit;
+            mcheckEdit9.Checked -= new RoutedEventHandler(chkEContract_Checked);
+            mcheckEdit9.Unchecked -= new RoutedEventHandler(chkEContract_Unchecked);
             mcheckEdit9.Checked += new RoutedEventHandler(chkEContract_Checked);
             mcheckEdit9.Unchecked += new RoutedEventHandler(chkEContract_Unchecked);
 
@@ -1486,6 +1494,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkContact_Loaded(object sender, RoutedEventArgs e)
         {
             mContactCheck = sender as CheckEdit;
+            mContactCheck.Checked -= new RoutedEventHandler(chkContact_Checked);
+            mContactCheck.Unchecked -= new RoutedEventHandler(chkContact_Unchecked);
             mContactCheck.Checked += new RoutedEventHandler(chkContact_Checked);
             mContactCheck.Unchecked += new RoutedEventHandler(chkContact_Unchecked);
 
@@ -1645,6 +1655,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkPanUpdation_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit10 = sender as CheckEdit;
+            mcheckEdit10.Checked -= new RoutedEventHandler(chkPanUpdation_Checked);
+            mcheckEdit10.Unchecked -= new RoutedEventHandler(chkPanUpdation_Unchecked);
             mcheckEdit10.Checked += new RoutedEventHandler(chkPanUpdation_Checked);
             mcheckEdit10.Unchecked += new RoutedEventHandler(chkPanUpdation_Unchecked);
         }

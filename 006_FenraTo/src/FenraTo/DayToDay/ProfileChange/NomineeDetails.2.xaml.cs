@@ -1207,12 +1207,14 @@ namespace FenraTo.DayToDay.ProfileChange
 
         /// <summary>
         /// The check boxes live in header DataTemplates, so they cannot be named in code-behind.
-        /// The handlers are wired up when each box loads. A second Loaded event, for example after
-        /// re-templating, would attach the handlers twice.
+        /// The handlers are wired up when each box loads, and detached first, so a second Loaded
+        /// event, for example after re-templating, does not attach them twice.
         /// </summary>
         private void chkNominee_Loaded(object sender, RoutedEventArgs e)
         {
             this.mcheckEdit = (CheckEdit)sender;
+            mcheckEdit.Checked -= chkNominee_Checked;
+            mcheckEdit.Unchecked -= chkNominee_Unchecked;
             mcheckEdit.Checked += chkNominee_Checked;
             mcheckEdit.Unchecked += chkNominee_Unchecked;
         }
@@ -1220,6 +1222,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkNomineeGuardian_Loaded(object sender, RoutedEventArgs e)
         {
             this.mcheckEditGuard = (CheckEdit)sender;
+            mcheckEditGuard.Checked -= chkNomineeGuardian_Checked;
+            mcheckEditGuard.Unchecked -= chkNomineeGuardian_Unchecked;
             mcheckEditGuard.Checked += chkNomineeGuardian_Checked;
             mcheckEditGuard.Unchecked += chkNomineeGuardian_Unchecked;
         }
@@ -1227,6 +1231,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkNomineeDp_Loaded(object sender, RoutedEventArgs e)
         {
             this.mcheckEdit1 = (CheckEdit)sender;
+            mcheckEdit1.Checked -= chkNomineeDp_Checked;
+            mcheckEdit1.Unchecked -= chkNomineeDp_Unchecked;
             mcheckEdit1.Checked += chkNomineeDp_Checked;
             mcheckEdit1.Unchecked += chkNomineeDp_Unchecked;
         }
@@ -1234,6 +1240,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chknomineeTrading_Loaded(object sender, RoutedEventArgs e)
         {
             this.mcheckEdit2 = (CheckEdit)sender;
+            mcheckEdit2.Checked -= chknomineeTrading_Checked;
+            mcheckEdit2.Unchecked -= chknomineeTrading_Unchecked;
             mcheckEdit2.Checked += chknomineeTrading_Checked;
             mcheckEdit2.Unchecked += chknomineeTrading_Unchecked;
         }
@@ -1241,6 +1249,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkNomineeGuardianDp_Loaded(object sender, RoutedEventArgs e)
         {
             this.mcheckEditGuard1 = (CheckEdit)sender;
+            mcheckEditGuard1.Checked -= chkNomineeGuardianDp_Checked;
+            mcheckEditGuard1.Unchecked -= chkNomineeGuardianDp_Unchecked;
             mcheckEditGuard1.Checked += chkNomineeGuardianDp_Checked;
             mcheckEditGuard1.Unchecked += chkNomineeGuardianDp_Unchecked;
         }

@@ -673,6 +673,8 @@ namespace FenraTo.DayToDay.ProfileChange
             // Handlers are attached in code because this check box lives in a header DataTemplate.
             // The instance is kept in mcheckEdit.
             mcheckEdit = (CheckEdit)sender;
+            mcheckEdit.Checked -= new RoutedEventHandler(chkNominee_Checked);
+            mcheckEdit.Unchecked -= new RoutedEventHandler(chkNominee_Unchecked);
             mcheckEdit.Checked += new RoutedEventHandler(chkNominee_Checked);
             mcheckEdit.Unchecked += new RoutedEventHandler(chkNominee_Unchecked);
         }
@@ -680,6 +682,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkNomineeGuardian_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEditGuard = (CheckEdit)sender;
+            mcheckEditGuard.Checked -= new RoutedEventHandler(chkNomineeGuardian_Checked);
+            mcheckEditGuard.Unchecked -= new RoutedEventHandler(chkNomineeGuardian_Unchecked);
             mcheckEditGuard.Checked += new RoutedEventHandler(chkNomineeGuardian_Checked);
             mcheckEditGuard.Unchecked += new RoutedEventHandler(chkNomineeGuardian_Unchecked);
         }
@@ -687,6 +691,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkNomineeDp_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit1 = (CheckEdit)sender;
+            mcheckEdit1.Checked -= new RoutedEventHandler(chkNomineeDp_Checked);
+            mcheckEdit1.Unchecked -= new RoutedEventHandler(chkNomineeDp_Unchecked);
             mcheckEdit1.Checked += new RoutedEventHandler(chkNomineeDp_Checked);
             mcheckEdit1.Unchecked += new RoutedEventHandler(chkNomineeDp_Unchecked);
         }
@@ -696,6 +702,8 @@ namespace FenraTo.DayToDay.ProfileChange
             // This is the "Same as Trading Nominee" box in the depository header. Its handlers
             // read both the trading and depository models, so both must be assigned.
             mcheckEdit2 = (CheckEdit)sender;
+            mcheckEdit2.Checked -= new RoutedEventHandler(chknomineeTrading_Checked);
+            mcheckEdit2.Unchecked -= new RoutedEventHandler(chknomineeTrading_Unchecked);
             mcheckEdit2.Checked += new RoutedEventHandler(chknomineeTrading_Checked);
             mcheckEdit2.Unchecked += new RoutedEventHandler(chknomineeTrading_Unchecked);
         }
@@ -703,6 +711,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkNomineeGuardianDp_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEditGuard1 = (CheckEdit)sender;
+            mcheckEditGuard1.Checked -= new RoutedEventHandler(chkNomineeGuardianDp_Checked);
+            mcheckEditGuard1.Unchecked -= new RoutedEventHandler(chkNomineeGuardianDp_Unchecked);
             mcheckEditGuard1.Checked += new RoutedEventHandler(chkNomineeGuardianDp_Checked);
             mcheckEditGuard1.Unchecked += new RoutedEventHandler(chkNomineeGuardianDp_Unchecked);
         }

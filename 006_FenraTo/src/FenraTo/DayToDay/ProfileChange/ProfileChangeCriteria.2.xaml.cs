@@ -442,6 +442,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkPersonal_Loaded(object sender, RoutedEventArgs e)
         {
             this.mCheckEdit = (CheckEdit)sender;
+            this.mCheckEdit.Checked -= new RoutedEventHandler(chkPersonal_Checked);
+            this.mCheckEdit.Unchecked -= new RoutedEventHandler(chkPersonal_Unchecked);
             this.mCheckEdit.Checked += new RoutedEventHandler(chkPersonal_Checked);
             this.mCheckEdit.Unchecked += new RoutedEventHandler(chkPersonal_Unchecked);
         }
@@ -449,6 +451,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkSign_Loaded(object sender, RoutedEventArgs e)
         {
             this.mCheckEdit1 = (CheckEdit)sender;
+            this.mCheckEdit1.Checked -= new RoutedEventHandler(chkSignature_Checked);
+            this.mCheckEdit1.Unchecked -= new RoutedEventHandler(chkSignature_Unchecked);
             this.mCheckEdit1.Checked += new RoutedEventHandler(chkSignature_Checked);
             this.mCheckEdit1.Unchecked += new RoutedEventHandler(chkSignature_Unchecked);
         }

@@ -448,6 +448,8 @@ namespace FenraTo.DayToDay.ProfileChange
             // The checkbox sits in a header DataTemplate and has no name, so its Loaded event is
             // where it is captured and its Checked and Unchecked handlers are attached.
             mCheckEdit = (CheckEdit)sender;
+            mCheckEdit.Checked -= new System.Windows.RoutedEventHandler(chkPersonal_Checked);
+            mCheckEdit.Unchecked -= new System.Windows.RoutedEventHandler(chkPersonal_Unchecked);
             mCheckEdit.Checked += new System.Windows.RoutedEventHandler(chkPersonal_Checked);
             mCheckEdit.Unchecked += new System.Windows.RoutedEventHandler(chkPersonal_Unchecked);
         }
@@ -455,6 +457,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkSign_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
             mCheckEdit1 = (CheckEdit)sender;
+            mCheckEdit1.Checked -= new System.Windows.RoutedEventHandler(chkSignature_Checked);
+            mCheckEdit1.Unchecked -= new System.Windows.RoutedEventHandler(chkSignature_Unchecked);
             mCheckEdit1.Checked += new System.Windows.RoutedEventHandler(chkSignature_Checked);
             mCheckEdit1.Unchecked += new System.Windows.RoutedEventHandler(chkSignature_Unchecked);
         }

@@ -174,6 +174,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkThirdPartyAuth_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit = (DevExpress.Xpf.Editors.CheckEdit)sender;
+            mcheckEdit.Checked -= new RoutedEventHandler(chkThirdPartyAuth_Checked);
+            mcheckEdit.Unchecked -= new RoutedEventHandler(chkThirdPartyAuth_Unchecked);
             mcheckEdit.Checked += new RoutedEventHandler(chkThirdPartyAuth_Checked);
             mcheckEdit.Unchecked += new RoutedEventHandler(chkThirdPartyAuth_Unchecked);
         }
@@ -181,6 +183,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkPOAAct_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit1 = (DevExpress.Xpf.Editors.CheckEdit)sender;
+            mcheckEdit1.Checked -= new RoutedEventHandler(chkPOAAct_Checked);
+            mcheckEdit1.Unchecked -= new RoutedEventHandler(chkPOAAct_Unchecked);
             mcheckEdit1.Checked += new RoutedEventHandler(chkPOAAct_Checked);
             mcheckEdit1.Unchecked += new RoutedEventHandler(chkPOAAct_Unchecked);
         }
@@ -188,6 +192,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkAuthType_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit2 = (DevExpress.Xpf.Editors.CheckEdit)sender;
+            mcheckEdit2.Checked -= new RoutedEventHandler(chkAuthType_Checked);
+            mcheckEdit2.Unchecked -= new RoutedEventHandler(chkAuthType_Unchecked);
             mcheckEdit2.Checked += new RoutedEventHandler(chkAuthType_Checked);
             mcheckEdit2.Unchecked += new RoutedEventHandler(chkAuthType_Unchecked);
         }
@@ -197,6 +203,8 @@ namespace FenraTo.DayToDay.ProfileChange
             mcheckEdit3 = (DevExpress.Xpf.Editors.CheckEdit)sender;
             // Trading and DP activation start disabled; only the BM approval box enables them.
             mcheckEdit3.IsEnabled = false;
+            mcheckEdit3.Checked -= new RoutedEventHandler(chkTrading_Checked);
+            mcheckEdit3.Unchecked -= new RoutedEventHandler(chkTrading_Unchecked);
             mcheckEdit3.Checked += new RoutedEventHandler(chkTrading_Checked);
             mcheckEdit3.Unchecked += new RoutedEventHandler(chkTrading_Unchecked);
         }
@@ -205,6 +213,8 @@ namespace FenraTo.DayToDay.ProfileChange
         {
             mcheckEdit6 = (DevExpress.Xpf.Editors.CheckEdit)sender;
             mcheckEdit6.IsEnabled = false;
+            mcheckEdit6.Checked -= new RoutedEventHandler(chkDP_Checked);
+            mcheckEdit6.Unchecked -= new RoutedEventHandler(chkDP_Unchecked);
             mcheckEdit6.Checked += new RoutedEventHandler(chkDP_Checked);
             mcheckEdit6.Unchecked += new RoutedEventHandler(chkDP_Unchecked);
         }
@@ -217,6 +227,7 @@ namespace FenraTo.DayToDay.ProfileChange
             else
                 chkBMapproval.IsEnabled = false;
 
+            chkBMapproval.EditValueChanged -= chkBMapproval_EditValueChanged;
             chkBMapproval.EditValueChanged += chkBMapproval_EditValueChanged;
         }
 

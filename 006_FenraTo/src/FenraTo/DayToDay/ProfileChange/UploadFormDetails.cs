@@ -162,6 +162,8 @@ namespace FenraTo.DayToDay.ProfileChange
             // header must have loaded before rows are added.
             mCheckEdit = (CheckEdit)sender;
 
+            mCheckEdit.Checked -= new RoutedEventHandler(CheckEdit_Checked);
+            mCheckEdit.Unchecked -= new RoutedEventHandler(CheckEdit_Unchecked);
             mCheckEdit.Checked += new RoutedEventHandler(CheckEdit_Checked);
             mCheckEdit.Unchecked += new RoutedEventHandler(CheckEdit_Unchecked);
             // The box is enabled only when some filter entry carries the "Corporate Action"

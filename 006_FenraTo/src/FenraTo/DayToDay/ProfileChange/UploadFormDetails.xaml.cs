@@ -170,6 +170,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkCorr_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
             mCheckEdit = (CheckEdit)sender;
+            mCheckEdit.Checked -= mCheckEdit_Checked;
+            mCheckEdit.Unchecked -= mCheckEdit_Unchecked;
             mCheckEdit.Checked += mCheckEdit_Checked;
             mCheckEdit.Unchecked += mCheckEdit_Unchecked;
             // Delinking is offered only when the filter list has a "Delinking Request" entry;

@@ -1050,6 +1050,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkBankDetail_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit = (DevExpress.Xpf.Editors.CheckEdit)sender;
+            mcheckEdit.Checked -= new RoutedEventHandler(chkBankDetail_Checked);
+            mcheckEdit.Unchecked -= new RoutedEventHandler(chkBankDetail_Unchecked);
             mcheckEdit.Checked += new RoutedEventHandler(chkBankDetail_Checked);
             mcheckEdit.Unchecked += new RoutedEventHandler(chkBankDetail_Unchecked);
         }
@@ -1057,6 +1059,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkDPDetail_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit1 = (DevExpress.Xpf.Editors.CheckEdit)sender;
+            mcheckEdit1.Checked -= new RoutedEventHandler(chkDPDetail_Checked);
+            mcheckEdit1.Unchecked -= new RoutedEventHandler(chkDPDetail_Unchecked);
             mcheckEdit1.Checked += new RoutedEventHandler(chkDPDetail_Checked);
             mcheckEdit1.Unchecked += new RoutedEventHandler(chkDPDetail_Unchecked);
         }
@@ -1064,6 +1068,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkExposure_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit2 = (DevExpress.Xpf.Editors.CheckEdit)sender;
+            mcheckEdit2.Checked -= new RoutedEventHandler(chkExposure_Checked);
+            mcheckEdit2.Unchecked -= new RoutedEventHandler(chkExposure_Unchecked);
             mcheckEdit2.Checked += new RoutedEventHandler(chkExposure_Checked);
             mcheckEdit2.Unchecked += new RoutedEventHandler(chkExposure_Unchecked);
         }

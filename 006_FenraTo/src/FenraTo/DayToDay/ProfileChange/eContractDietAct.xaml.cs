@@ -291,17 +291,21 @@ namespace FenraTo.DayToDay.ProfileChange
         /// <summary>
         /// The header checkboxes live inside DataTemplates, so their handlers are attached when
         /// they load and the instances are stored. If the template loads again, the handlers are
-        /// attached again.
+        /// detached first so that each is attached only once.
         /// </summary>
         private void chkSegActivation_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit = (DevExpress.Xpf.Editors.CheckEdit)sender;
+            mcheckEdit.Checked -= new RoutedEventHandler(chkSegActivation_Checked);
+            mcheckEdit.Unchecked -= new RoutedEventHandler(chkSegActivation_Unchecked);
             mcheckEdit.Checked += new RoutedEventHandler(chkSegActivation_Checked);
             mcheckEdit.Unchecked += new RoutedEventHandler(chkSegActivation_Unchecked);
         }
         private void chkDietActivation_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit3 = (DevExpress.Xpf.Editors.CheckEdit)sender;
+            mcheckEdit3.Checked -= new RoutedEventHandler(chkDietActivation_Checked);
+            mcheckEdit3.Unchecked -= new RoutedEventHandler(chkDietActivation_Unchecked);
             mcheckEdit3.Checked += new RoutedEventHandler(chkDietActivation_Checked);
             mcheckEdit3.Unchecked += new RoutedEventHandler(chkDietActivation_Unchecked);
         }
@@ -309,6 +313,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkAnnualIncome_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit10 = (DevExpress.Xpf.Editors.CheckEdit)sender;
+            mcheckEdit10.Checked -= new RoutedEventHandler(mcheckEdit10_Checked);
+            mcheckEdit10.Unchecked -= new RoutedEventHandler(mcheckEdit10_Unchecked);
             mcheckEdit10.Checked += new RoutedEventHandler(mcheckEdit10_Checked);
             mcheckEdit10.Unchecked += new RoutedEventHandler(mcheckEdit10_Unchecked);
             // The lists are fetched only while the income list is still empty. A failed fetch
@@ -435,18 +441,18 @@ namespace FenraTo.DayToDay.ProfileChange
             ShowTimer = false;
             _Proxy.LedgBalCheckCompleted -= new EventHandler<LedgBalCheckCompletedEventArgs>(_Proxy_LedgBalCheckCompleted);
             // The service returns the balance as a number in text form. A value of 999 or less
-            // asks for confirmation, and text that is not a number throws here. Error is checked
-            // only after Result, so a failed call with an empty result is the case that reaches
-            // ShowError.
-            if (!string.IsNullOrWhiteSpace(e.Result) && (Convert.ToInt32(e.Result) <= 999))
+            // asks for confirmation, and text that is not a number throws here. Result is read
+            // only when Error is not set, so a failed call reaches ShowError.
+            if (e.Error == null && !string.IsNullOrWhiteSpace(e.Result) && (Convert.ToInt32(e.Result) <= 999))
             {
                 EventHandler  _MyEventHandler = null;
                 _MyEventHandler += delegate(object src, EventArgs res)
                 {
                    
                     // CloseFlag false is taken to mean the user declined. Exe-based activation is
-                    // then switched off and the checkbox locked. This handler is never removed
-                    // from Closed, so it runs again each time the dialog closes later.
+                    // then switched off and the checkbox locked. This handler removes itself
+                    // from Closed, so it runs only for this dialog.
+                    MyMessageHelper.Closed -= _MyEventHandler;
                     if (MyMessageHelper.CloseFlag == false)
                     {
                         DataContextSourceDiet.DietActivation = false;

@@ -1136,12 +1136,16 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkThirdPartyAuth_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit = (CheckEdit)sender;
+            mcheckEdit.Checked -= new RoutedEventHandler(chkThirdPartyAuth_Checked);
+            mcheckEdit.Unchecked -= new RoutedEventHandler(chkThirdPartyAuth_Unchecked);
             mcheckEdit.Checked += new RoutedEventHandler(chkThirdPartyAuth_Checked);
             mcheckEdit.Unchecked += new RoutedEventHandler(chkThirdPartyAuth_Unchecked);
         }
         private void chkPOAAct_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit1 = (CheckEdit)sender;
+            mcheckEdit1.Checked -= new RoutedEventHandler(chkPOAAct_Checked);
+            mcheckEdit1.Unchecked -= new RoutedEventHandler(chkPOAAct_Unchecked);
             mcheckEdit1.Checked += new RoutedEventHandler(chkPOAAct_Checked);
             mcheckEdit1.Unchecked += new RoutedEventHandler(chkPOAAct_Unchecked);
         }
@@ -1149,6 +1153,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkAuthType_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit2 = (CheckEdit)sender;
+            mcheckEdit2.Checked -= new RoutedEventHandler(chkAuthType_Checked);
+            mcheckEdit2.Unchecked -= new RoutedEventHandler(chkAuthType_Unchecked);
             mcheckEdit2.Checked += new RoutedEventHandler(chkAuthType_Checked);
             mcheckEdit2.Unchecked += new RoutedEventHandler(chkAuthType_Unchecked);
         }
@@ -1156,6 +1162,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkTrading_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit3 = (CheckEdit)sender;
+            mcheckEdit3.Checked -= new RoutedEventHandler(chkTrading_Checked);
+            mcheckEdit3.Unchecked -= new RoutedEventHandler(chkTrading_Unchecked);
             mcheckEdit3.Checked += new RoutedEventHandler(chkTrading_Checked);
             mcheckEdit3.Unchecked += new RoutedEventHandler(chkTrading_Unchecked);
         }
@@ -1163,6 +1171,8 @@ namespace FenraTo.DayToDay.ProfileChange
         private void chkDP_Loaded(object sender, RoutedEventArgs e)
         {
             mcheckEdit6 = (CheckEdit)sender;
+            mcheckEdit6.Checked -= new RoutedEventHandler(chkDP_Checked);
+            mcheckEdit6.Unchecked -= new RoutedEventHandler(chkDP_Unchecked);
             mcheckEdit6.Checked += new RoutedEventHandler(chkDP_Checked);
             mcheckEdit6.Unchecked += new RoutedEventHandler(chkDP_Unchecked);
         }
