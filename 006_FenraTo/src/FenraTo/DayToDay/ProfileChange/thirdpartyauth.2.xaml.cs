@@ -954,7 +954,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     }
                     else if (crud.Equals("View"))
                     {
-                        DataContextSourceTrdDPActivation.TrdActivation = false;
+                        DataContextAuthorised.AuthTypeClicked = false;
                         EnbaleControls(true, "AuthType");
                         MyMessageHelper.ShowError(crud + " Mode is Activated");
                     }
@@ -972,7 +972,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     }
                     else
                     {
-                        DataContextSourceTrdDPActivation.TrdActivation = false;
+                        DataContextAuthorised.AuthTypeClicked = false;
                         EnbaleControls(true, "AuthType");
                         MyMessageHelper.ShowError(crud + " Mode is Activated");
                     }
@@ -986,7 +986,7 @@ namespace FenraTo.DayToDay.ProfileChange
         {
             if (crud.Equals("Edit") || crud.Equals("Add"))
             {
-                DataContextSourceTrdDPActivation.TrdActivation = false;
+                DataContextAuthorised.AuthTypeClicked = false;
                 EnbaleControls(true, "AuthType");
             }
         }
