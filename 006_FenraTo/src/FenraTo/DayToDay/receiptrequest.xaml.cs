@@ -761,6 +761,7 @@ namespace FenraTo.DayToDay
             try
             {
                 string tczoomfilter = ((ContentControl)sender).Content.ToString();
+                gcSearchClient.RadioButtonChecked -= new EventHandler(gcSearchClient_RadioButtonChecked);
                 gcSearchClient.RadioButtonChecked += new EventHandler(gcSearchClient_RadioButtonChecked);
                 ClientColumnGenerator();
 
