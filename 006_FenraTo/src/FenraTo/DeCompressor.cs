@@ -22,7 +22,7 @@ namespace FenraTo
         {
             // The Substring(0, 3) checks in these methods throw when ZipName is shorter than three
             // characters, or null. The last Execute overload guards against null before its check;
-            // this one and the next do not.
+            // this one and the next guard against null and short names.
             vXElement = null;
             if (exception != null)
             {
@@ -33,6 +33,7 @@ namespace FenraTo
             {
                 // A name starting with "01~" marks a server error, and the name itself is shown as
                 // the error message.
+                if (vZipFile.ZipName == null || vZipFile.ZipName.Length < 3) return false;
                 if (vZipFile.ZipName.Substring(0, 3) == "01~")
                 {
                     MyMessageHelper.ShowError(vZipFile.ZipName);//server Error
@@ -68,6 +69,7 @@ namespace FenraTo
             }
             else
             {
+                if (vZipFile.ZipName == null || vZipFile.ZipName.Length < 3) return false;
                 if (vZipFile.ZipName.Substring(0, 3) == "01~")
                 {
                     MyMessageHelper.ShowError(vZipFile.ZipName);//server Error
@@ -380,14 +382,14 @@ namespace FenraTo
         }
         public DisableInfoData(Grid gridRowDifinition, params int[] RowDefinitionsPar)
         {
+            List<RowDefinition> lRows = new List<RowDefinition>();
             for (int i = 0; i < RowDefinitionsPar.Length; i++)
             {
-                // RemoveAt(i) runs against a list that shrinks, so indexes shift after each
-                // removal. For example, passing three values on a grid with four rows removes the
-                // original rows 0, 2 and 4, and row 4 does not exist, so it throws. The values
-                // passed in are never read; only their count matters.
-                gridRowDifinition.RowDefinitions.RemoveAt(i);
+                // The rows are looked up by the values passed in before any is removed, so the
+                // removals do not shift the indexes.
+                lRows.Add(gridRowDifinition.RowDefinitions[RowDefinitionsPar[i]]);
             }
+            foreach (RowDefinition lRow in lRows) gridRowDifinition.RowDefinitions.Remove(lRow);
         }
     }
     #endregion
