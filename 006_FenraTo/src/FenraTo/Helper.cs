@@ -72,9 +72,11 @@ namespace FenraTo
                         Exchange = d.EXCHCODE; Booktype = d.GROUPCODE;settle = d.VALLAN;
                     }
                     // Rows of these three group codes get the "\0(null)" prefix instead of a
-                    // quote. Nothing in this method resets QuotesString.
+                    // quote. All other rows get the quote.
                     if (d.GROUPCODE == "CD" | d.GROUPCODE == "CS" | d.GROUPCODE == "PI")
                         QuotesString = NullString;
+                    else
+                        QuotesString = "'";
                     strSelectedItem = strSelectedItem + "#(" + QuotesString + "[EXCHCODE] = " + d.EXCHCODE + " AND " + QuotesString + "[GROUPCODE] = " + d.GROUPCODE + " AND " + QuotesString + "[VALLAN] = " + d.VALLAN + ")# OR ";
                     if (lcoption == "")
                         OutString = OutString + d.EXCHCODE + "-" + d.GROUPCODE + "-" + d.VALLAN + "-)##";
@@ -381,28 +383,28 @@ namespace FenraTo
             // Each group has at most two digits, so it always fits in Int16.
             int checkVal = Convert.ToInt16(p1);
             if (checkVal > 0)
-                outWords = GetDigitInWords(checkVal) + (checkVal > 1 ? " Crores" : " Crore");
+                outWords = GetDigitInWords(checkVal) + (checkVal > 1 ? " Crores " : " Crore ");
             checkVal = Convert.ToInt16(p2);
             if (checkVal > 0)
-                outWords = outWords + GetDigitInWords(checkVal) + (checkVal > 1 ? " Million" : " Lakh");
+                outWords = outWords + GetDigitInWords(checkVal) + (checkVal > 1 ? " Million " : " Lakh ");
             checkVal = Convert.ToInt16(p3);
             if (checkVal > 0)
                 outWords = outWords + GetDigitInWords(checkVal) + (checkVal > 1 ? " Hundreds " : " Hundred ");
             checkVal = Convert.ToInt16(p4);
             if (checkVal > 0)
-                outWords = outWords + GetDigitInWords(checkVal) + (checkVal > 1 ? " Thousands" : " Thousand");
+                outWords = outWords + GetDigitInWords(checkVal) + (checkVal > 1 ? " Thousands " : " Thousand ");
             checkVal = Convert.ToInt16(p5);
             if (checkVal > 0)
-                outWords = outWords + GetDigitInWords(checkVal) + (checkVal > 1 ? " Hundreds" : " Hundred");
+                outWords = outWords + GetDigitInWords(checkVal) + (checkVal > 1 ? " Hundreds " : " Hundred ");
             checkVal = Convert.ToInt16(p6);
             if (checkVal > 0)
-                outWords = outWords + GetDigitInWords(checkVal) + (checkVal > 1 ? " Tens" : " Ten");
+                outWords = outWords + GetDigitInWords(checkVal) + (checkVal > 1 ? " Tens " : " Ten ");
             checkVal = Convert.ToInt16(p7);
             if (checkVal > 0)
                 outWords = outWords + GetDigitInWords(checkVal) + " ";
             checkVal = Convert.ToInt16(decimalString);
             if (checkVal > 0)
-                outWords = outWords + " and Paise " + GetDigitInWords(checkVal) + (checkVal > 0 ? " Only" : " Paise");
+                outWords = outWords + " and Paise " + GetDigitInWords(checkVal) + (checkVal > 0 ? "" : " Paise");
             if (!string.IsNullOrWhiteSpace(outWords))
                 outWords += " Only";
             return outWords;
