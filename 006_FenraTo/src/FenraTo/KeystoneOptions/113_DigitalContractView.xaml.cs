@@ -42,10 +42,11 @@ namespace FenraTo.KeystoneOptions
         String cBranch = String.Empty;
         String cClientName = String.Empty;
         Uploader objUploader = null;
+        DigtalContractSaveCompletedEventArgs saveZipResult = null;
         /// <summary>
         /// When true, Refresh and Export do nothing. It is set when the PAN dialog closes with a
         /// blank tcPANEmpty, when the PAN confirmation is declined, or when the single-client
-        /// lookup fails. It is cleared by an all-clients search, after the PAN dialog, or when the
+        /// lookup fails. It is cleared by an all-clients search, when the PAN dialog opens, or when the
         /// matched client has no PAN.
         /// </summary>
         Boolean clientDisableState = false;
@@ -150,7 +151,7 @@ namespace FenraTo.KeystoneOptions
                 // Only notes ticked with NSelect are zipped. cmbDocuments must already hold a
                 // List<DigitalContract> from a search; the action buttons stay disabled until one
                 // returns.
-                List<DigitalContract> lstSeletecDocument = (cmbDocuments.ItemsSource as List<DigitalContract>).Where(s => s.NSelect == true).ToList();
+                List<DigitalContract> lstSeletecDocument = (cmbDocuments.ItemsSource as List<DigitalContract> ?? new List<DigitalContract>()).Where(s => s.NSelect == true).ToList();
                 if (lstSeletecDocument.Count > 0)
                 {
                     // The selected notes are compressed locally, and those bytes are the upload
@@ -174,6 +175,7 @@ namespace FenraTo.KeystoneOptions
         private void objUploader_UploadError(object sender, UploadErrorEventArgs e)
         {
             objUploader.UploadError -= new EventHandler<UploadErrorEventArgs>(objUploader_UploadError);
+            base.ShowTimer = false;
             MyMessageBox _MyErrorMessage = MyMessageHelper.ShowMessage(e.Message);
         }
 
@@ -335,6 +337,7 @@ namespace FenraTo.KeystoneOptions
         {
             // CloseFlag true means the confirmation was accepted. Declining blocks Refresh and
             // Export until the next search.
+            MyMessageHelper.Closed -= leAccCode_SelectedPANNumberClosed;
             if (MyMessageHelper.CloseFlag == true)
             {
                 MyDxWindow loPANWindow = new MyDxWindow();
@@ -348,8 +351,8 @@ namespace FenraTo.KeystoneOptions
                 loPANWindow._CurrActionControl = objClientPANForm.navCrud;
                 objClientPANForm.OkClickEvent += new EventHandler(objClientPANForm_OkClickEvent);
                 objClientPANForm.CloseEvent += new EventHandler(objClientPANForm_CloseEvent);
-                loPANWindow.ShowDialog();
                 clientDisableState = false;
+                loPANWindow.ShowDialog();
             }
             else
                 clientDisableState = true;
@@ -361,29 +364,33 @@ namespace FenraTo.KeystoneOptions
             if (DeCompressor.ErrorHandle(this, e.Error, ""))
             {
                 // The save dialog opens only if the confirmation shown below is accepted. The zip
-                // bytes come from the save result captured by this handler.
-                MyMessageHelper.Closed += (src, res) =>
-                {
-                    if (MyMessageHelper.CloseFlag == true)
-                    {
-                        SaveFileDialog dialog = new SaveFileDialog();
-                        dialog.DefaultExt = CK.ZZ(300251);
-                        dialog.Filter = CK.ZZ(300262);
-                        String mstrFileName = e.Result.ZipName;
-                        mstrFileName = mstrFileName.Replace(CK.ZZ(370965), CK.ZZ(366769));
-                        dialog.FileName = mstrFileName;
-                        if (dialog.ShowDialog() == true)
-                        {
-                            // Closing the BinaryWriter also closes the file stream returned by
-                            // OpenFile.
-                            BinaryWriter writer = new BinaryWriter(dialog.OpenFile());
-                            writer.Write(e.Result.ZipStream);
-                            writer.Close();
-                            MyMessageHelper.ShowMessage(CK.ZZ(371621));
-                        }
-                    }
-                };
+                // bytes come from the save result stored by this handler.
+                saveZipResult = e;
+                MyMessageHelper.Closed += SaveZipClosed;
                 MyMessageHelper.ShowConfirmation(CK.ZZ(264715));
+            }
+        }
+
+        private void SaveZipClosed(object src, EventArgs res)
+        {
+            MyMessageHelper.Closed -= SaveZipClosed;
+            if (MyMessageHelper.CloseFlag == true && saveZipResult != null)
+            {
+                SaveFileDialog dialog = new SaveFileDialog();
+                dialog.DefaultExt = CK.ZZ(300251);
+                dialog.Filter = CK.ZZ(300262);
+                String mstrFileName = saveZipResult.Result.ZipName;
+                mstrFileName = mstrFileName.Replace(CK.ZZ(370965), CK.ZZ(366769));
+                dialog.FileName = mstrFileName;
+                if (dialog.ShowDialog() == true)
+                {
+                    // Closing the BinaryWriter also closes the file stream returned by
+                    // OpenFile.
+                    BinaryWriter writer = new BinaryWriter(dialog.OpenFile());
+                    writer.Write(saveZipResult.Result.ZipStream);
+                    writer.Close();
+                    MyMessageHelper.ShowMessage(CK.ZZ(371621));
+                }
             }
         }
 

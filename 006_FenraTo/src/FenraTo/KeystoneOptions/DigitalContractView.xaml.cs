@@ -148,6 +148,7 @@ namespace FenraTo.KeystoneOptions
             // Removing the handler keeps this uploader from reporting the same error twice. Every
             // save creates a new uploader anyway.
             this.objUploader.UploadError -= objUploader_UploadError;
+            ShowTimer = false;
             MyMessageHelper.ShowMessage(e.Message, null);
         }
 
@@ -320,8 +321,10 @@ namespace FenraTo.KeystoneOptions
             {
                 // The Closed handler is attached before the confirmation is shown. CloseFlag being
                 // true means the user chose to save.
-                MyMessageHelper.Closed += (obj, result) =>
+                EventHandler SaveClose = null;
+                SaveClose = (obj, result) =>
                 {
+                    MyMessageHelper.Closed -= SaveClose;
                     if (MyMessageHelper.CloseFlag == true)
                     {
                         SaveFileDialog sDiag = new SaveFileDialog();
@@ -341,6 +344,7 @@ namespace FenraTo.KeystoneOptions
                         }
                     }
                 };
+                MyMessageHelper.Closed += SaveClose;
                 MyMessageHelper.ShowConfirmation("Would you like to Save Digital File ?");
             }
         }
@@ -419,8 +423,10 @@ namespace FenraTo.KeystoneOptions
                 // confirm before the PAN dialog opens. Declining keeps save and refresh blocked.
                 if (!string.IsNullOrWhiteSpace(listClients[0].PANNumber))
                 {
-                    EventHandler AddClose = (src1, res) =>
+                    EventHandler AddClose = null;
+                    AddClose = (src1, res) =>
                     {
+                        MyMessageHelper.Closed -= AddClose;
                         if (MyMessageHelper.CloseFlag == true)
                         {
                             MyDxWindow myWindow = new MyDxWindow { VerticalAlignment = VerticalAlignment.Center, HorizontalAlignment = HorizontalAlignment.Center, Title = "Client PAN Details" };

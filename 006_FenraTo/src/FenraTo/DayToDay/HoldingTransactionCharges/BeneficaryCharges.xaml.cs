@@ -589,7 +589,9 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                                 // SaveChargesZip runs when the confirmation closes and reads
                                 // CloseFlag to learn the answer. The prompt appears only when File
                                 // Generate is "Y".
-                                MyMessageHelper.Closed += (s, args) => SaveChargesZip(e, true);
+                                EventHandler onClosed = null;
+                                onClosed = (s, args) => { MyMessageHelper.Closed -= onClosed; SaveChargesZip(e, true); };
+                                MyMessageHelper.Closed += onClosed;
                                 MyMessageHelper.ShowConfirmation(string.Format("{0} Do you want to save the generated file?", "Charges generated successfully."));
                             }
                             else
@@ -607,7 +609,9 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                         gridControlProcess.ItemsSource = ReadLargeList<modBeneficaryCharges>(lstContainer[2]);
                         if (strFileGen == "Y")
                         {
-                            MyMessageHelper.Closed += (s, args) => SaveChargesZip(e, false);
+                            EventHandler onClosed = null;
+                            onClosed = (s, args) => { MyMessageHelper.Closed -= onClosed; SaveChargesZip(e, false); };
+                            MyMessageHelper.Closed += onClosed;
                             MyMessageHelper.ShowConfirmation("Do you want to save the generated file?");
                         }
                     }
@@ -620,7 +624,9 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             _ReportDataProxy.BenChgCSVCompleted -= new EventHandler<BenChgCSVCompletedEventArgs>(_ReportDataProxy_BenChgCSVCompleted);
             if (DeCompressor.ErrorHandle(this, e.Error, ""))
             {
-                MyMessageHelper.Closed += (s, args) => SaveCsvZip(e);
+                EventHandler onClosed = null;
+                onClosed = (s, args) => { MyMessageHelper.Closed -= onClosed; SaveCsvZip(e); };
+                MyMessageHelper.Closed += onClosed;
                 MyMessageHelper.ShowConfirmation(string.Format("CSV file generated for {0}. Do you want to save it?", "Beneficiary Charges"));
             }
         }
@@ -633,7 +639,9 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             strSelType = string.Empty;
             if (DeCompressor.ErrorHandle(this, e.Error, ""))
             {
-                MyMessageHelper.Closed += (s, args) => SavePdfZip(e);
+                EventHandler onClosed = null;
+                onClosed = (s, args) => { MyMessageHelper.Closed -= onClosed; SavePdfZip(e); };
+                MyMessageHelper.Closed += onClosed;
                 MyMessageHelper.ShowConfirmation(string.Format("PDF bills generated for {0}. Do you want to save them?", "Beneficiary Charges"));
             }
         }
@@ -644,6 +652,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
         /// </summary>
         private void ExportConfirm_Closed(object sender, EventArgs e)
         {
+            MyMessageHelper.Closed -= new EventHandler(ExportConfirm_Closed);
             if (MyMessageHelper.CloseFlag == true)
             {
                 // strOutcsvFileName is set only by a refresh, so before one the CSV path reports
@@ -1475,11 +1484,14 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
                     // saved.
                     if (blnCorporate)
                     {
-                        MyMessageHelper.Closed += (s, args) =>
+                        EventHandler onClosed = null;
+                        onClosed = (s, args) =>
                         {
+                            MyMessageHelper.Closed -= onClosed;
                             if (MyMessageHelper.CloseFlag == true)
                                 ShowSaveFileStatus(e);
                         };
+                        MyMessageHelper.Closed += onClosed;
                         MyMessageHelper.ShowMessage("File saved successfully.", null);
                     }
                     else

@@ -648,6 +648,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
             {
                 if (Wv == null) Wv = delegate(object src, EventArgs res)
                 {
+                    AppControls.MyMessageHelper.Closed -= Wv;
                     if (AppControls.MyMessageHelper.CloseFlag.GetValueOrDefault() && AppControls.MyMessageHelper.CloseFlag != null)
                     {
                         mSoruceData = gridClientSpanMargin.ItemsSource as List<modCstdlTrdPOAReq>;
