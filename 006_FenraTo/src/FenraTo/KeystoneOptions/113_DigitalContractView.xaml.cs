@@ -33,8 +33,8 @@ namespace FenraTo.KeystoneOptions
         List<DigitalContract> DocumentList = new List<DigitalContract>();
         List<tbllds> ShortcutKeyList = new List<tbllds>();
         /// <summary>
-        /// Index of the client the pager last moved to. SelectedIndexChanged compares against it so
-        /// that a selection made by getData does not request the same notes twice.
+        /// Index of the client the pager or the lookup last moved to. SelectedIndexChanged compares
+        /// against it so that a selection made by getData does not request the same notes twice.
         /// </summary>
         Int32 MinIndex = 0;
         Boolean bControl_Key = false;
@@ -329,7 +329,10 @@ namespace FenraTo.KeystoneOptions
                 // event that follows sees equal indexes and sends no second request. A selection
                 // made by the user differs from MinIndex and does fetch.
                 if (MinIndex != leAccCode.SelectedIndex)
-                    getData(leAccCode.SelectedIndex);
+                {
+                    MinIndex = leAccCode.SelectedIndex;
+                    getData(MinIndex);
+                }
             }
         }
 
@@ -469,11 +472,11 @@ namespace FenraTo.KeystoneOptions
                 objActionControl.TotalCount = (leAccCode.ItemsSource as List<ClientEntity>).Count - 1;
                 // The first match's PAN and branch are kept for the later
                 // getDigitalContractUpmappedAsync call made from the PAN dialog's OK.
-                cPANNO = StClientList[0].PANNumber;
-                cBranch = StClientList[0].BRCODE;
+                cPANNO = StClientList.Count > 0 ? StClientList[0].PANNumber : String.Empty;
+                cBranch = StClientList.Count > 0 ? StClientList[0].BRCODE : String.Empty;
                 // A client with a PAN must confirm before the PAN dialog opens. Without a PAN,
                 // Refresh and Export stay usable straight away.
-                if (!String.IsNullOrWhiteSpace(StClientList[0].PANNumber))
+                if (!String.IsNullOrWhiteSpace(cPANNO))
                 {
                     MyMessageHelper.Closed += leAccCode_SelectedPANNumberClosed;
                     MyMessageHelper.ShowConfirmation(String.Format(CK.ZZ(264854), CK.ZZ(61791)));

@@ -122,7 +122,7 @@ namespace FenraTo.KeystoneOptions
             {
                 // Only contracts ticked through NSelect are bundled. If none are ticked, nothing
                 // is uploaded and the user is told instead.
-                List<DigitalContract> lstContract = (leContract.ItemsSource as List<DigitalContract>).Where(p => p.NSelect == true).ToList();
+                List<DigitalContract> lstContract = (leContract.ItemsSource as List<DigitalContract> ?? new List<DigitalContract>()).Where(p => p.NSelect == true).ToList();
                 if (lstContract.Count > 0)
                 {
                     // The selected contracts are compressed to one byte array and uploaded as a
@@ -307,7 +307,10 @@ namespace FenraTo.KeystoneOptions
                 // stored in CurrentPos. This check stops that change from fetching the same
                 // client's contracts a second time.
                 if (CurrentPos != leAccCode.SelectedIndex)
-                    SetControlAccCounter(leAccCode.SelectedIndex);
+                {
+                    CurrentPos = leAccCode.SelectedIndex;
+                    SetControlAccCounter(CurrentPos);
+                }
             }
         }
         #endregion
@@ -417,11 +420,11 @@ namespace FenraTo.KeystoneOptions
                 navCrud.TotalCount = (leAccCode.ItemsSource as List<ClientEntity>).Count - 1;
                 // The first client's PAN and branch are kept for the later unmapped lookup in
                 // objClientPANForm_OkClickEvent.
-                tcPANNumber = listClients[0].PANNumber;
-                tcBranchCode = listClients[0].BRCODE;
+                tcPANNumber = listClients.Count > 0 ? listClients[0].PANNumber : string.Empty;
+                tcBranchCode = listClients.Count > 0 ? listClients[0].BRCODE : string.Empty;
                 // A non-blank PAN here means the client is outside the branch, so the user must
                 // confirm before the PAN dialog opens. Declining keeps save and refresh blocked.
-                if (!string.IsNullOrWhiteSpace(listClients[0].PANNumber))
+                if (!string.IsNullOrWhiteSpace(tcPANNumber))
                 {
                     EventHandler AddClose = null;
                     AddClose = (src1, res) =>
@@ -435,11 +438,10 @@ namespace FenraTo.KeystoneOptions
                             myWindow._CurrActionControl = objClientPANForm.navCrud;
                             objClientPANForm.OkClickEvent += new EventHandler(objClientPANForm_OkClickEvent);
                             objClientPANForm.CloseEvent += new EventHandler(objClientPANForm_CloseEvent);
-                            myWindow.ShowDialog();
-                            // ShowDialog blocks until the PAN window closes, and the flag is
-                            // cleared after that. A Close event with an empty PAN sets it again
-                            // first, and this line then resets it.
                             lPanError = false;
+                            myWindow.ShowDialog();
+                            // ShowDialog blocks until the PAN window closes. The flag is cleared
+                            // before that, so a Close event with an empty PAN sets it again.
                         }
                         else lPanError = true;
                     };
