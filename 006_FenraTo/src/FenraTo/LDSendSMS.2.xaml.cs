@@ -66,7 +66,7 @@ namespace FenraTo
             // The full list is kept so the completion handler can write statuses back onto every
             // row.
             smslist = (List<SMSSEND>)this.grdSMSDetails.ItemsSource;
-            smsSelectedRecords = ((List<SMSSEND>)smsSelectedRecords).Where(x => x.NSelect.Equals(true)).ToList();
+            smsSelectedRecords = smsSelectedRecords == null ? new List<SMSSEND>() : ((List<SMSSEND>)smsSelectedRecords).Where(x => x.NSelect.Equals(true)).ToList();
 
             // A report code of zero or less blocks sending and also clears the grid.
             if (nReportCode > 0)
