@@ -104,6 +104,7 @@ namespace FenraTo
                 else
                 {
                     MyMessageBox dia = MyMessageHelper.ShowMessage(Strings.SMSErrorMessage, null);
+                    btnSrchCnfm.IsChecked = false;
                 }
             }
             else
@@ -175,6 +176,7 @@ namespace FenraTo
             objUploader.UploadError -= new EventHandler<DevExpress.Xpf.Controls.UploadErrorEventArgs>(objUploader_UploadError);
             MyMessageBox smb = MyMessageHelper.ShowError(e.Message);
             IsLoading = false;
+            btnSrchCnfm.IsChecked = false;
         }
 
         private void objUploader_FileUploadCompleted(Object sender, DevExpress.Xpf.Controls.UploadItemEventArgs e)
@@ -192,6 +194,7 @@ namespace FenraTo
         {
             _loWebServer.SendSMSCompleted -= new EventHandler<SendSMSCompletedEventArgs>(_loWebServer_SendSMSCompleted);
             IsLoading = false;
+            btnSrchCnfm.IsChecked = false;
             List<SMSSEND> loTempList = null;
 
             // Statuses are applied only if no service error was reported and the result could be
