@@ -40,9 +40,9 @@ namespace FenraTo
 
         public void UploadFileChunk(Stream vFileStream, string vFileName)
         {
-            // If a name is still in the list, the call does nothing. The list is cleared only
-            // after the last chunk of an upload succeeds. SingleOrDefault throws if the name
-            // appears twice.
+            // If a name is still in the list, the call does nothing. A name is removed from the
+            // list after the last chunk of its upload succeeds or any chunk fails. SingleOrDefault
+            // throws if the name appears twice.
             UploadFile Attchment = _objLdFileList.SingleOrDefault(objFile => objFile.Name == vFileName);
 
             if (Attchment == null)
@@ -141,7 +141,11 @@ namespace FenraTo
 
             // Each chunk gets a fresh proxy with its own handler. Every completion still lands in
             // Proxy_DoUploadCompleted, which looks the file up by name.
-            Proxy.DoUploadCompleted += new EventHandler<DoUploadCompletedEventArgs>(Proxy_DoUploadCompleted);
+            Proxy.DoUploadCompleted += (objSender, objArgs) =>
+            {
+                if (objArgs.Error != null || !string.IsNullOrEmpty(objArgs.vErrorSC)) _objLdFileList.Remove(objFile);
+                Proxy_DoUploadCompleted(objSender, objArgs);
+            };
             Proxy.DoUploadAsync(objFile.Name, objFile.Contents[0], IsAppend);
             // remove the chunk no matter if the upload worked or not to prevent
             // endless loops....
@@ -150,7 +154,7 @@ namespace FenraTo
 
 
         /// <summary>
-        /// On success, this either sends the next chunk or, when none remain, clears the list and
+        /// On success, this either sends the next chunk or, when none remain, removes the file from the list and
         /// raises UploadCompleted(true, name). Service error text raises UploadCompleted(false,
         /// text). A transport error only shows a message box and raises no event.
         /// </summary>
@@ -171,7 +175,7 @@ namespace FenraTo
                     UploadFile objFile = _objLdFileList.Single(objFileTemp => objFileTemp.Name == objFileProxy.Name);
                     if (objFile.Contents.Count == 0)
                     {
-                        _objLdFileList.Clear();
+                        _objLdFileList.Remove(objFile);
                         if (UploadCompleted != null) UploadCompleted(true, new UploadEventArgs(true, objFileProxy.Name));
                     }
                     else
