@@ -76,7 +76,7 @@ namespace FenraTo.LiveMarginReport
             // Shortcuts work only once a snapshot has loaded. Ctrl toggles the "V" hint tooltip
             // under the Client Master button. V opens Client Master and sets clientFlag so the
             // search button's handler skips that key event.
-            if (this.butClientMaster.IsEnabled == true)
+            if (this.butClientMaster.IsEnabled == true && !this.cboClientCode.IsKeyboardFocusWithin)
             {
                 butClientMaster.Focus();
                 if (e.Key == Key.RightCtrl || e.Key == Key.LeftCtrl)
@@ -294,6 +294,7 @@ namespace FenraTo.LiveMarginReport
             try
             {
                 string checkedSearchItem = ((System.Windows.Controls.ContentControl)(sender)).Content.ToString();
+                gcSearchClient.RadioButtonChecked -= new EventHandler(gcSearchClient_RadioButtonChecked);
                 gcSearchClient.RadioButtonChecked += new EventHandler(gcSearchClient_RadioButtonChecked);
 
                 ClientColumnGenerator();
@@ -446,12 +447,19 @@ namespace FenraTo.LiveMarginReport
             ShowTimer = false;
             if (e.Error == null)
             {
-                // Only the first row of the reply is used. An empty list makes ElementAt(0) throw.
-                // The code and name written back replace whatever the user typed.
+                // Only the first row of the reply is used. An empty list clears the name and
+                // internal code. The code and name written back replace whatever the user typed.
                 var result = DeCompressor.Execute<List<ClientListEntity>>(DeCompressor.UnZip(e.Result));
-                cboClientCode.Text = result.ElementAt(0).ClientCode;
-                lblClientName.Label = result.ElementAt(0).ClientName;
-                cInternalCode = result.ElementAt(0).InternalCode;
+                if (result != null && result.Count > 0)
+                {
+                    cboClientCode.Text = result.ElementAt(0).ClientCode;
+                    lblClientName.Label = result.ElementAt(0).ClientName;
+                    cInternalCode = result.ElementAt(0).InternalCode;
+                }
+                else
+                {
+                    lblClientName.Label = cInternalCode = string.Empty;
+                }
                 
                 // Only the constructor that takes a client code sets _CallFromOther. In that mode
                 // the inputs are disabled, so the snapshot loads straight after the client lookup

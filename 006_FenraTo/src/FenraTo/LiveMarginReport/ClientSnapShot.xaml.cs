@@ -115,7 +115,7 @@ namespace FenraTo.LiveMarginReport
         void ClientSnapShot_KeyDown(object sender, KeyEventArgs e)
         {
             // Hotkeys work only after a successful snapshot has enabled beCodeInfo.
-            if (beCodeInfo.IsEnabled)
+            if (beCodeInfo.IsEnabled && !cboClientCode.IsKeyboardFocusWithin)
             {
                 bool Result = beCodeInfo.Focus();
 
@@ -341,6 +341,7 @@ namespace FenraTo.LiveMarginReport
             try
             {
                 string RBContent = ((ContentControl)sender).Content.ToString();
+                gcSearchClient.RadioButtonChecked -= new EventHandler(gcSearchClient_RadioButtonChecked);
                 gcSearchClient.RadioButtonChecked += new EventHandler(gcSearchClient_RadioButtonChecked);
                 ProcessLocalSearch();
 
@@ -530,13 +531,17 @@ namespace FenraTo.LiveMarginReport
 
             if (e.Error == null)
             {
-                // Expects at least one row and uses only the first. An empty list throws at
-                // ElementAt(0).
+                // Uses only the first row. An empty list clears the name and internal code.
                 List<Model.ClientListEntity> _ClientListDetails = DeCompressor.Execute<List<Model.ClientListEntity>>(DeCompressor.UnZip(e.Result, true, "ClientInfo"));
 
-                cboClientCode.Text = _ClientListDetails.ElementAt(0).ClientCode;
-                lciClientName.Label = _ClientListDetails.ElementAt(0).ClientName;
-                _InternalCode = _ClientListDetails.ElementAt(0).InternalCode;
+                if (_ClientListDetails != null && _ClientListDetails.Count > 0)
+                {
+                    cboClientCode.Text = _ClientListDetails.ElementAt(0).ClientCode;
+                    lciClientName.Label = _ClientListDetails.ElementAt(0).ClientName;
+                    _InternalCode = _ClientListDetails.ElementAt(0).InternalCode;
+                }
+                else
+                    lciClientName.Label = _InternalCode = String.Empty;
 
                 // Set only by the client-code constructor, so the report runs by itself once the
                 // client is resolved.
