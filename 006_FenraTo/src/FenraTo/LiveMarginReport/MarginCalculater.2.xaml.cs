@@ -297,18 +297,21 @@ namespace FenraTo.LiveMarginReport
         private void cboExchange_LostFocus(object sender, RoutedEventArgs e)
         {
             string exchnage = cboExchange.DisplayText;
-            // The check compares against the text shown in the combo, not its value member. Once
-            // one of these exchanges has been left, ConsideredComQty stays false for the life of
-            // the control, even if another exchange is chosen later.
+            // The check compares against the text shown in the combo, not its value member.
+            // ConsideredComQty is false for these exchanges and true for any other.
             if (exchnage == "NSEF" || exchnage == "BSEF" || exchnage == "MCXD")
             {
                 ConsideredComQty = false;
+            }
+            else
+            {
+                ConsideredComQty = true;
             }
         }
         #endregion
         /// <summary>
         /// This flag is sent as the last argument of the recalculation call. It starts true and is
-        /// only ever switched off.
+        /// set each time the exchange combo loses focus.
         /// </summary>
         bool ConsideredComQty = true;
         #region IBaseControl Members
@@ -454,8 +457,8 @@ namespace FenraTo.LiveMarginReport
                 // as it is, and any other caption becomes a prefix pattern. For example, "A"
                 // becomes "A%".
                 string SType = ((ContentControl)sender).Content.ToString();
-                // The handler adds itself again on every click, so later clicks run it more than
-                // once.
+                // The handler is detached before it is attached again, so it stays attached once.
+                gcSearchClient.RadioButtonChecked -= new EventHandler(gcSearchClient_RadioButtonChecked);
                 gcSearchClient.RadioButtonChecked += new EventHandler(gcSearchClient_RadioButtonChecked);
                 ClientColumnGenerator();
                 if (SType == "All")
@@ -545,8 +548,11 @@ namespace FenraTo.LiveMarginReport
             if (e.Error == null)
             {
                 List<ClientListEntity> _ClientListEntity = DeCompressor.Execute<List<ClientListEntity>>(DeCompressor.UnZip(e.Result, true, ".txt"));
-                // Only the first match is used, and an empty reply throws here.
-                txtClientName.Text = _ClientListEntity.ElementAt(0).ClientName;
+                // Only the first match is used, and an empty reply clears the name.
+                if (_ClientListEntity != null && _ClientListEntity.Count > 0)
+                    txtClientName.Text = _ClientListEntity.ElementAt(0).ClientName;
+                else
+                    txtClientName.Text = string.Empty;
             }
             else
             {

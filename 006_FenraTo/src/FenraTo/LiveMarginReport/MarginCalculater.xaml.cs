@@ -22,7 +22,7 @@ namespace FenraTo.LiveMarginReport
         LiveMarginReportServiceClient _Proxy = null;
         private List<ModClient> _Client = null;
         /// <summary>
-        /// Starts true and is sent with every recalculation; set to false on exchange lost focus.
+        /// Starts true and is sent with every recalculation; set on exchange lost focus.
         /// </summary>
         bool is_set_binding_1st_time = true;
         /// <summary>
@@ -438,6 +438,10 @@ namespace FenraTo.LiveMarginReport
             if (exchg == ApplicationConstants.NCDX || exchg == ApplicationConstants.NSE || exchg == ApplicationConstants.MCX)
             {
                 is_set_binding_1st_time = false;
+            }
+            else
+            {
+                is_set_binding_1st_time = true;
             }
         }
 
