@@ -263,6 +263,7 @@ namespace FenraTo.LiveMarginReport
             {
                 // The sender must be a ContentControl; its caption picks the search mode.
                 var buttonText = ((System.Windows.Controls.ContentControl)sender).Content.ToString();
+                gcSearchClient.RadioButtonChecked -= new EventHandler(gcSearchClient_RadioButtonChecked);
                 gcSearchClient.RadioButtonChecked += new EventHandler(gcSearchClient_RadioButtonChecked);
                 LoadInitializer();
                 // Alphabetical maps to the UCC text, numerical is sent unchanged, and any other
@@ -357,7 +358,7 @@ namespace FenraTo.LiveMarginReport
                 // The reply is unzipped with the compression key before it is deserialised.
                 List<ClientListEntity> _clientView = DeCompressor.DeCompress<List<ClientListEntity>>(DeCompressor.UnZip(e.Result, true, ApplicationConstants.Compression_Key));
                 // Needs at least one match; only the first client returned fills the name.
-                txtClientName.Text = _clientView.ElementAt(0).ClientName;
+                txtClientName.Text = _clientView != null && _clientView.Count > 0 ? _clientView.ElementAt(0).ClientName : string.Empty;
             }
             else
             {
@@ -478,8 +479,8 @@ namespace FenraTo.LiveMarginReport
                     // Assigning it runs the setter that rebinds monspangridview.
                     this._SpanCalculater = _SpanCalculater;
 
-                    ObsExtendedGrid = new ObservableCollection<modMrgnCalcAddPstn>();
-                    ObsExtendedGrid.Add(new modMrgnCalcAddPstn());
+                    if (ObsExtendedGrid == null)
+                        ObsExtendedGrid = new ObservableCollection<modMrgnCalcAddPstn>();
                     (this.grdAddPstn_colPosType.EditSettings as ComboBoxEditSettings).ItemsSource = GetComboData();
                     if (ObsExtendedGrid.Count == 0)
                     {
@@ -552,10 +553,10 @@ namespace FenraTo.LiveMarginReport
                     cboType = e.Editor as ComboBoxEdit;
                     if (cboType == null)
                         return;
-                    // An option type equal to Reports.Put asks for put strikes; anything else asks
+                    // An option type equal to the put value member asks for put strikes; anything else asks
                     // for call strikes. The range runs from the value date to the row's expiry, so
                     // DEXPIRYDATE must convert to a date.
-                    GetSpanVar(obj.COPTIONTYPE == Reports.Put ? ApplicationConstants.PutComboBoxValueMember : ApplicationConstants.CallComboBoxValueMember, Convert.ToString(cboExchange.EditValue), obj.CSCRIPTCODE, dtpValueDate.DateTime, Convert.ToDateTime(obj.DEXPIRYDATE), ApplicationConstants.ProcedureNameRakshakStrikePrice, obj);
+                    GetSpanVar(obj.COPTIONTYPE == ApplicationConstants.PutComboBoxValueMember ? ApplicationConstants.PutComboBoxValueMember : ApplicationConstants.CallComboBoxValueMember, Convert.ToString(cboExchange.EditValue), obj.CSCRIPTCODE, dtpValueDate.DateTime, Convert.ToDateTime(obj.DEXPIRYDATE), ApplicationConstants.ProcedureNameRakshakStrikePrice, obj);
                     viewAddPstn.ShownEditor += viewAddPstn_ShownEditor;
                 }
                 else
@@ -611,11 +612,10 @@ namespace FenraTo.LiveMarginReport
                         if (chkQtyMulti.IsChecked == true)
                         {
                            var y = grdAddPstn.GetCellValue(e.RowHandle, grdAddPstn_colMktLot);
-                            // With the Qty Multiplier box ticked, the check is on the square of
-                            // the quantity, not the quantity itself. For example, qty 10 with lot
-                            // 4 gives 100 % 4 = 0 and is accepted, while the unticked path gives
-                            // 10 % 4 = 2 and is rejected.
-                            r = (v * v) % (int)y;
+                            // With the Qty Multiplier box ticked, the quantity itself must also be
+                            // a whole multiple of the market lot. For example, qty 10 with lot 4
+                            // gives 10 % 4 = 2 and is rejected.
+                            r = v % Convert.ToDouble(y);
                         }
                         else
                         {
