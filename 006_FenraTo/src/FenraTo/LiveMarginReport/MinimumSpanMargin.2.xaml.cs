@@ -89,7 +89,7 @@ namespace FenraTo.LiveMarginReport
                 // Pipe characters separate the header lines in the exported sheet.
                 sRepHdr = "Minimum Span Margin for the Financial Year : " + CurrentCompany.FinancialYear
                 + "|Exchange : " + MinimumSpanMarginContext.Exchange
-                + "|Transaction Date : " + MinimumSpanMarginContext.TransactionDate.Value
+                + "|Transaction Date : " + MinimumSpanMarginContext.TransactionDate
                 + "|Expiry Rate : " + MinimumSpanMarginContext.EntireExpiry;
                 ExportToExcel.ExportDataGrid(gridMinimumSpan, "MinSpanMagin", "MinSpanMagin", sRepHdr, CurrentCompany.Companyname, "CCLIENTNAME|CBRANCHCODE", "Cyan|Yellow", AppResources.XLVersion);
 
@@ -235,7 +235,10 @@ namespace FenraTo.LiveMarginReport
                     gridMinimumSpan.ItemsSource = _MinimumSpanMarginList;
                 }
                 else
+                {
+                    gridMinimumSpan.ItemsSource = null;
                     MyMessageHelper.ShowMessage("Details does not exist for Criteria Selected by You.");
+                }
             }
             else
                 MyMessageHelperEx.ShowServiceError(this, e.Error);

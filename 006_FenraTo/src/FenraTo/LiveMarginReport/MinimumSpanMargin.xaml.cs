@@ -96,7 +96,7 @@ namespace FenraTo.LiveMarginReport
                 // Example:
                 // "FinancialYear:<year>/Exchange:<exchange>/TransactionDate:<date>/False". The
                 // last part is the EntireExpiry flag.
-                this._AuditText = "FinancialYear:" + CurrentCompany.FinancialYear + "/Exchange:" + MinimumSpanMarginContext.Exchange + "/TransactionDate:" + MinimumSpanMarginContext.TransactionDate.Value + "/" + MinimumSpanMarginContext.EntireExpiry;
+                this._AuditText = "FinancialYear:" + CurrentCompany.FinancialYear + "/Exchange:" + MinimumSpanMarginContext.Exchange + "/TransactionDate:" + MinimumSpanMarginContext.TransactionDate + "/" + MinimumSpanMarginContext.EntireExpiry;
 
                 FenraTo.AppResource.ExportToExcel.ExportDataGrid(gridGrossPremium,
                     "Live Rate And Margin Summary Report",
@@ -227,8 +227,8 @@ namespace FenraTo.LiveMarginReport
             if (e.Error == null)
             {
                 this._MinimumSpanMarginEntity = DeCompressor.UnZipObject<List<MinimumSpanMarginEntity>>(DeCompressor.UnZip(e.Result, true, "GLWEBBOND"));
-                // Rows whose TotalMargin is exactly zero are dropped. If none remain, ItemsSource
-                // is not touched, so the grid keeps the previous result.
+                // Rows whose TotalMargin is exactly zero are dropped. If none remain, the grid is
+                // cleared.
                 this._MinimumSpanMarginEntity = _MinimumSpanMarginEntity.Where(GGF => GGF.TotalMargin != 0.00).ToList();
 
                 if (this._MinimumSpanMarginEntity.Count > 0)
@@ -239,6 +239,7 @@ namespace FenraTo.LiveMarginReport
                 }
                 else
                 {
+                    gridGrossPremium.ItemsSource = null;
                     MyMessageBox msgf = MyMessageHelper.ShowMessage("No Data Found.");
                 }
             }
