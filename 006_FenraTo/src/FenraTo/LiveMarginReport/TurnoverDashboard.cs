@@ -29,6 +29,7 @@ namespace FenraTo.LiveMarginReport
         public TurnoverDashboard()
         {
             InitializeComponent();
+            this.Loaded += new RoutedEventHandler(TurnoverDashboard_Loaded);
             _MyButtonControl = myButtonControl;
             myButtonControl.myButtonFunc = ()=>
             {
@@ -41,7 +42,7 @@ namespace FenraTo.LiveMarginReport
         {
             InitializeComponent();
             _dashtype = dashboardType;
-            // Only this constructor hooks Loaded, so only it creates the criteria.
+            // Hooking Loaded creates the criteria.
             this.Loaded += new RoutedEventHandler(TurnoverDashboard_Loaded);
             _MyButtonControl = myButtonControl;
             myButtonControl.myButtonFunc = () =>
@@ -156,7 +157,7 @@ namespace FenraTo.LiveMarginReport
             base.ShowTimer = false;
             FlyOutControl.IsExpanded = false;
             // Detached once the call completes so this handler is not left attached to the proxy.
-            _LiveMarginProxy.getTurnoverDashBoardCompleted -= new EventHandler<LiveMarginReportProxy.getTurnoverDashBoardCompletedEventArgs>(_LiveMarginProxy_getTurnoverDashBoardCompleted);
+            ((LiveMarginReportProxy.LiveMarginReportServiceClient)sender).getTurnoverDashBoardCompleted -= new EventHandler<LiveMarginReportProxy.getTurnoverDashBoardCompletedEventArgs>(_LiveMarginProxy_getTurnoverDashBoardCompleted);
 
             if (e.Error == null)
             {

@@ -28,14 +28,14 @@ namespace FenraTo.LiveMarginReport
         public TurnoverDashboard()
         {
             InitializeComponent();
+            this.Loaded += TurnoverDashboard_Loaded;
             _MyButtonControl = OkButton;
             OkButton.myButtonFunc = new Func<bool>(() => { MyButtonEdit_Click(); return true; });
 
         }
 
         /// <summary>
-        /// Only this constructor hooks Loaded, which creates the criteria object that CallMethods
-        /// reads.
+        /// Hooks Loaded, which creates the criteria object that CallMethods reads.
         /// </summary>
         public TurnoverDashboard(DashboardType dashboardType)
         {
