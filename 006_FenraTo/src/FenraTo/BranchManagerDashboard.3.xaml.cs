@@ -88,6 +88,7 @@ namespace FenraTo
                 {
                     UserDetails _UserDetails = new UserDetails();
                     _UserDetails.OkComplete += UserDetails_OkComplete;
+                    _UserDetails.Show();
                 }
                 else
                     getDashBoardList();
@@ -135,6 +136,7 @@ namespace FenraTo
             {
                 UserDetails _UserDetails = new UserDetails();
                 _UserDetails.OkComplete += UserDetails_OkComplete;
+                _UserDetails.Show();
             }
             else
                 getDashBoardList();

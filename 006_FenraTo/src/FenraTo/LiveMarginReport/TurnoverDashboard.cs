@@ -131,6 +131,7 @@ namespace FenraTo.LiveMarginReport
             {
                 var frmLogin = new UserDetails();
                 frmLogin.OkComplete += new EventHandler(UserDetails_OkComplete);
+                frmLogin.Show();
             }
             else
                 GetTurnIverData();

@@ -135,6 +135,7 @@ namespace FenraTo.LiveMarginReport
             {
                 UserDetails frmrakshak = new UserDetails();
                 frmrakshak.OkComplete += UserDetails_OkComplete;
+                frmrakshak.Show();
             }
             else
                 CallMethods();

@@ -140,6 +140,7 @@ namespace FenraTo.LiveMarginReport {
                 string.IsNullOrWhiteSpace(CurrentUser.RakshakDataString)) {
                 UserDetails uD = new UserDetails();
                 uD.OkComplete += new EventHandler(this.UserDetails_OkComplete);
+                uD.Show();
             }
             else {
                 this.CallMethods();

@@ -142,6 +142,7 @@ namespace FenraTo.LiveMarginReport
             {
                 UserDetails _UserDetails = new UserDetails();
                 _UserDetails.OkComplete += UserDetails_OkComplete;
+                _UserDetails.Show();
             }
             else
                 FillData();
