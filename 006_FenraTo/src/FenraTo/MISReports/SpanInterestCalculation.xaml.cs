@@ -714,6 +714,7 @@ namespace FenraTo.MISReports
 
         private void objClientPANForm_OkClickEvent(object sender, EventArgs e)
         {
+            tcClientfilter = ctxtAccountCode.Text;
             CallSpanInterestCal();
         }
 
