@@ -158,8 +158,8 @@ namespace FenraTo.MainReport
                 {
                     tcGlobalOsOnly = FillProSetting[0].CGLOBALOSONLY.ToString();
                     tcGlobalOnMarket = FillProSetting[0].CGLOBALONMARKET.ToString();
-                    // ToString on CEMAILADDRESS throws if the service returns a null address.
-                    tcemail = FillProSetting[0].CEMAILADDRESS.ToString();                
+                    // A null CEMAILADDRESS from the service is shown as an empty address.
+                    tcemail = FillProSetting[0].CEMAILADDRESS == null ? string.Empty : FillProSetting[0].CEMAILADDRESS.ToString();                
                 }
             }
             // Runs even when the load fails, so the boxes then show the empty defaults (or the

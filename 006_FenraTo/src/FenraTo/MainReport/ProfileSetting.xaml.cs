@@ -148,7 +148,7 @@ namespace FenraTo.MainReport
                 // Only the first row is used; the result must hold at least one row.
                 gdOnly = (profileSettingSC[0].CGLOBALOSONLY).ToString();
                 gdMarket = (profileSettingSC[0].CGLOBALONMARKET).ToString();
-                strID = (profileSettingSC[0].CEMAILADDRESS).ToString();
+                strID = (profileSettingSC[0].CEMAILADDRESS ?? string.Empty).ToString();
             }
             txtGlOSOnly.Text = gdOnly;
             txtGlOnMarket.Text = gdMarket;
