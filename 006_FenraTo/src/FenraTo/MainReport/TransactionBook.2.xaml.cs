@@ -86,6 +86,7 @@ namespace FenraTo.MainReport
         PrintOptionsSC _PrintOptionsSC = new PrintOptionsSC();
 
         bool IsBrowseClick = false, Control = false;
+        int _BrokeragePending = 0;
 
         TransaBrokMultiGrid MultiGridBrokForm = new TransaBrokMultiGrid();
 
@@ -720,7 +721,7 @@ namespace FenraTo.MainReport
 
         void mClient_getBrokerageCompleted(object sender, getBrokerageCompletedEventArgs e)
         {
-            mClient.getBrokerageCompleted -= mClient_getBrokerageCompleted;
+            if (--_BrokeragePending <= 0) mClient.getBrokerageCompleted -= mClient_getBrokerageCompleted;
             mContainer = null;
 
             if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out mContainer, true))
@@ -787,9 +788,16 @@ namespace FenraTo.MainReport
                 _DematRe = DeCompressor.Execute<List<DematSharesSC>>(mContainer[0].ListItem);   
                 if (_DematRe != null && _DematRe.Count > 0)
                 {
-                    grdTrnBook.ItemsSource = _DematRe.ToList();  
-                    grdTrnBook.Focus();
-                    grdTrnBook.CurrentColumn = grdTrnBook.Columns[0];
+                    if (IsBrowseClick)
+                    {
+                        frmNewBrowse.GridControl.ItemsSource = _DematRe.ToList(); IsBrowseClick = false;
+                    }
+                    else
+                    {
+                        grdTrnBook.ItemsSource = _DematRe.ToList();  
+                        grdTrnBook.Focus();
+                        grdTrnBook.CurrentColumn = grdTrnBook.Columns[0];
+                    }
                 }
                 else
                 {
@@ -817,7 +825,7 @@ namespace FenraTo.MainReport
                         mClient = ServiceFactory.CreateMainReportClient();
                         _Settlement = _listSettlementEntity.Where(row => row.NSelect == true).ToList();
 
-                        SB_Type = 1;
+                        SB_Type = 1; _BrokeragePending = 4;
                         mClient.getBrokerageCompleted += new EventHandler<getBrokerageCompletedEventArgs>(mClient_getBrokerageCompleted);
                         mClient.getBrokerageAsync(_Settlement, dtTransaction.DateTime, SB_Type, cboTransType.Text, "Settlement");
 
@@ -935,7 +943,7 @@ namespace FenraTo.MainReport
         {
             ShowTimer = false;
             mClient.getDosSaudaregisterCompleted -= mClient_getDosSaudaregisterCompleted;
-            if (e.Result != null)
+            if (e.Error != null || e.Result != null)
             {
                 if (DeCompressor.ErrorHandle(this, e.Error, ""))
                 {
@@ -967,7 +975,7 @@ namespace FenraTo.MainReport
         /// </summary>
         private void grdTrnBook_KeyUp(object sender, KeyEventArgs e)
         {
-            if (OptionType != "brShareRegisDemat")
+            if (OptionType != "brShareRegisDemat" && grdTrnBook.SelectedItem is TransactionBookSC)
             {
                 TransactionBookSC objSC;
                 if (e.Key == Key.F9)
@@ -1293,7 +1301,7 @@ namespace FenraTo.MainReport
                 if (OptionType != "brMainReport485" && grdTrnBook.ItemsSource == null) return;
                 if ((e.HitInfo.Column.FieldName != "CSELLERCODE") && (e.HitInfo.Column.FieldName != "CSCRIPCODE") && (e.HitInfo.Column.FieldName != "CBUYERCODE")) return;
 
-                if (grdTrnBook.GetFocusedRow() != null)
+                if (grdTrnBook.GetFocusedRow() != null && grdTrnBook.SelectedItem is TransactionBookSC)
                 {
                     string lcTitle = string.Empty;
                     TransactionBookSC objSC = (TransactionBookSC)grdTrnBook.SelectedItem;
@@ -1459,7 +1467,7 @@ namespace FenraTo.MainReport
         {
             mWindowRep.MessageBoardReportCompleted -= new EventHandler<MessageBoardReportCompletedEventArgs>(mWindowRep_MessageBoardReportCompleted);
             ShowTimer = false;
-            if (e.Result != null)
+            if (e.Error != null || e.Result != null)
             {
                 if (DeCompressor.ErrorHandle(this, e.Error, ""))
                 {

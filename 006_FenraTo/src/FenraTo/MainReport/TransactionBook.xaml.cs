@@ -943,8 +943,12 @@ namespace FenraTo.MainReport
 				dematSharesList = DeCompressor.Execute<List<Model.DematSharesSC>>(resultContainers[0].ListItem);
 				if (dematSharesList != null && dematSharesList.Count > 0)
 				{
-					grdTrnBook.ItemsSource = dematSharesList.ToList(); bool focused = grdTrnBook.Focus();
-					grdTrnBook.CurrentColumn = grdTrnBook.Columns[0];
+					if (isBrowseMode) { browsePopup.GridControl.ItemsSource = dematSharesList.ToList(); isBrowseMode = false; }
+					else
+					{
+						grdTrnBook.ItemsSource = dematSharesList.ToList(); bool focused = grdTrnBook.Focus();
+						grdTrnBook.CurrentColumn = grdTrnBook.Columns[0];
+					}
 				}
 				else
 				{
@@ -1142,7 +1146,7 @@ namespace FenraTo.MainReport
 
 		void grdTrnBook_KeyUp(object sender, KeyEventArgs e)
 		{
-			if (optionType != "MUTUAL FUND")
+			if (optionType != "MUTUAL FUND" && grdTrnBook.SelectedItem is Model.TransactionBookSC)
 			{
 				switch (e.Key)
 				{
@@ -1336,7 +1340,7 @@ namespace FenraTo.MainReport
 				if ((optionType != "DOS") && (grdTrnBook.ItemsSource == null))
 					return;
 				if (e.HitInfo.Column.FieldName != "CSELLERCLIENTNAME" && e.HitInfo.Column.FieldName != "CSCRIPNAME" && e.HitInfo.Column.FieldName != "CBUYERCLIENTNAME") { return; }
-				if (!(grdTrnBook.GetFocusedRow() == null))
+				if (!(grdTrnBook.GetFocusedRow() == null) && grdTrnBook.SelectedItem is Model.TransactionBookSC)
 				{
 					string tabTitle = string.Empty;
 					Model.TransactionBookSC selectedRow = ((Model.TransactionBookSC)grdTrnBook.SelectedItem);
