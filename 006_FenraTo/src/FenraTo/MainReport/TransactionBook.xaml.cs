@@ -83,6 +83,7 @@ namespace FenraTo.MainReport
 		string settlementFilter = string.Empty;
 		int tokenFrom = 0;
 		int tokenTo = 0;
+		int pendingBrokerageReplies = 0;
 		MainReportServiceClient mainReportClient = null;
 		ReportDataProxy.ReportDataServiceClient reportDataClient = null;
 		AuthenticationServiceClient authenticationClient = null;
@@ -891,7 +892,8 @@ namespace FenraTo.MainReport
 
 		private void mClient_getBrokerageCompleted(object sender, getBrokerageCompletedEventArgs e)
 		{
-			mainReportClient.getBrokerageCompleted -= new EventHandler<getBrokerageCompletedEventArgs>(mClient_getBrokerageCompleted);
+			if (--pendingBrokerageReplies <= 0)
+				mainReportClient.getBrokerageCompleted -= new EventHandler<getBrokerageCompletedEventArgs>(mClient_getBrokerageCompleted);
 			resultContainers = null;
 			if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out resultContainers))
 			{
@@ -972,6 +974,7 @@ namespace FenraTo.MainReport
 						mainReportClient = ServiceFactory.CreateMainReportClient();
 						brokerageSettlements = settlementList.Where((Model.SettlementMasterEntity item) => item.NSelect).ToList();
 						brokerageType = 1;
+						pendingBrokerageReplies = 4;
 						mainReportClient.getBrokerageCompleted += new EventHandler<getBrokerageCompletedEventArgs>(mClient_getBrokerageCompleted);
 						mainReportClient.getBrokerageAsync(brokerageSettlements, dtFromDate.DateTime, brokerageType, cboTransactionType.Text, "OUT");
 						brokerageType = 3;
@@ -1016,13 +1019,13 @@ namespace FenraTo.MainReport
 				{
 					List<Model.DematRequestSC> requests = dematRequestList.OrderBy((Model.DematRequestSC item) => item.DREQUESTDATE).ToList();
 					if (cboOrderBy.SelectedIndex != 0)
-						requests = dematRequestList.OrderBy((Model.DematRequestSC item) => item.CSCRIPNAME).ToList();
+						requests = requests.OrderBy((Model.DematRequestSC item) => item.CSCRIPNAME).ToList();
 					if (!string.IsNullOrWhiteSpace(txtTokenFrom.Text) && !string.IsNullOrWhiteSpace(txtTokenTo.Text))
-						requests = dematRequestList.Where((Model.DematRequestSC item) => (item.NTOKENNUMBER >= tokenFrom) && (item.NTOKENNUMBER <= tokenTo)).ToList();
+						requests = requests.Where((Model.DematRequestSC item) => (item.NTOKENNUMBER >= tokenFrom) && (item.NTOKENNUMBER <= tokenTo)).ToList();
 					if (cboStatus.Text != "ALL")
 					{
 						string status = cboStatus.DisplayText.ToString().ToUpper();
-						requests = dematRequestList.Where((Model.DematRequestSC item) => item.CSTATUS == status).ToList();
+						requests = requests.Where((Model.DematRequestSC item) => item.CSTATUS == status).ToList();
 					}
 
 					if (isBrowseMode) { browsePopup.GridControl.ItemsSource = requests.ToList(); isBrowseMode = false; }
@@ -1063,7 +1066,7 @@ namespace FenraTo.MainReport
 		{
 			base.ShowTimer = false; base.IsLoading = false;
 			mainReportClient.getDosSaudaregisterCompleted -= new EventHandler<getDosSaudaregisterCompletedEventArgs>(mClient_getDosSaudaregisterCompleted);
-			if (e.Result != null)
+			if (e.Error != null || e.Result != null)
 			{
 				if (DeCompressor.ErrorHandle(this, e.Error, ""))
 				{
@@ -1081,7 +1084,7 @@ namespace FenraTo.MainReport
 
 						previewModel.Parameters["pFromDate"].Value = dtFromDate.DateTime.ToString("dd/MM/yyyy");
 
-						previewModel.Parameters["pToDate"].Value = dtFromDate.DateTime.ToString("dd/MM/yyyy");
+						previewModel.Parameters["pToDate"].Value = dtToDate.DateTime.ToString("dd/MM/yyyy");
 
 						previewModel.Parameters["pTrType"].Value = optionType;
 
@@ -1853,7 +1856,7 @@ namespace FenraTo.MainReport
 		{
 			reportDataClient.MessageBoardReportCompleted -= new EventHandler<ReportDataProxy.MessageBoardReportCompletedEventArgs>(mWindowRep_MessageBoardReportCompleted);
 			base.ShowTimer = false;
-			if (e.Result != null)
+			if (e.Error != null || e.Result != null)
 			{
 				if (DeCompressor.ErrorHandle(this, e.Error, ""))
 				{
