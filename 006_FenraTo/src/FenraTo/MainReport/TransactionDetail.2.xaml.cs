@@ -320,9 +320,11 @@ namespace FenraTo.MainReport
         /// <param name="e"></param>
         void _QueryDataProxy_getTransactionsCompleted(object sender, getTransactionsCompletedEventArgs e)
         {
-            // Unsubscribing here means a repeat call does not leave this handler attached to the
-            // old proxy.
-            _QueryDataProxy.getTransactionsCompleted -= new EventHandler<getTransactionsCompletedEventArgs>(_QueryDataProxy_getTransactionsCompleted);
+            // Unsubscribing from the raising proxy means a repeat call does not leave this handler
+            // attached to the old proxy.
+            QueryDataServiceClient oProxy = sender as QueryDataServiceClient;
+            if (oProxy != null)
+                oProxy.getTransactionsCompleted -= new EventHandler<getTransactionsCompletedEventArgs>(_QueryDataProxy_getTransactionsCompleted);
             // The busy indicator is cleared before the result is checked, so it also stops on
             // error.
             this.ShowTimer = false;
