@@ -220,9 +220,8 @@ namespace FenraTo.MainReport
                     }
                 }
 
-                // The built string gets a window-name prefix and loses its last two characters. A
-                // 60-character filter becomes 58 characters after the prefix.
-                if (tranparam.Length > 0) { tranparam = string.Format("&txn_windowname=notional&txn_{0}", tranparam.Substring(0, tranparam.Length - 2)); }
+                // The built string gets a window-name prefix and keeps all of its characters.
+                if (tranparam.Length > 0) { tranparam = string.Format("&txn_windowname=notional&txn_{0}", tranparam); }
             }
 
 
