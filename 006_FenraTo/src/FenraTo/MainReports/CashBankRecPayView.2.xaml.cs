@@ -157,10 +157,10 @@ namespace FenraTo.MainReports
 
                             // The narration shown at first comes from the first line. After that,
                             // FocusedRowChanged replaces it with the focused line's narration.
-                            CashBankRecDispParam.Narration1 = _CashrepaZoom.FirstOrDefault().NARRATION1.ToString();
-                            CashBankRecDispParam.Narration2 = _CashrepaZoom.FirstOrDefault().NARRATION2.ToString();
-                            CashBankRecDispParam.Narration3 = _CashrepaZoom.FirstOrDefault().NARRATION3.ToString();
-                            CashBankRecDispParam.Narration4 = _CashrepaZoom.FirstOrDefault().NARRATION4.ToString();
+                            CashBankRecDispParam.Narration1 = _CashrepaZoom.FirstOrDefault().NARRATION1;
+                            CashBankRecDispParam.Narration2 = _CashrepaZoom.FirstOrDefault().NARRATION2;
+                            CashBankRecDispParam.Narration3 = _CashrepaZoom.FirstOrDefault().NARRATION3;
+                            CashBankRecDispParam.Narration4 = _CashrepaZoom.FirstOrDefault().NARRATION4;
                                                                                         
 
                             // Columns were already built by GridColumnGenerator on Loaded, so the

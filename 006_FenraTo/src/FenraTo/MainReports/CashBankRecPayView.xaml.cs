@@ -147,10 +147,10 @@ namespace FenraTo.MainReports
                         }
                         // The narration of the first line is shown until the user focuses another
                         // row.
-                        CashBankRecDispParam.Narration1 = objcashbankrecpayzoom.FirstOrDefault().NARRATION1.ToString();
-                        CashBankRecDispParam.Narration2 = objcashbankrecpayzoom.FirstOrDefault().NARRATION2.ToString();
-                        CashBankRecDispParam.Narration3 = objcashbankrecpayzoom.FirstOrDefault().NARRATION3.ToString();
-                        CashBankRecDispParam.Narration4 = objcashbankrecpayzoom.FirstOrDefault().NARRATION4.ToString();
+                        CashBankRecDispParam.Narration1 = objcashbankrecpayzoom.FirstOrDefault().NARRATION1;
+                        CashBankRecDispParam.Narration2 = objcashbankrecpayzoom.FirstOrDefault().NARRATION2;
+                        CashBankRecDispParam.Narration3 = objcashbankrecpayzoom.FirstOrDefault().NARRATION3;
+                        CashBankRecDispParam.Narration4 = objcashbankrecpayzoom.FirstOrDefault().NARRATION4;
 
 
                         //Pass Them To Grids Grid
