@@ -227,8 +227,8 @@ namespace FenraTo.MainReports
                 string BillzoomDr1 = "";
                 if (cBookTypeVal == "BGC") { BillzoomDr1 = string.Format("AND {0} = '{1}' AND NBOOKTYPE = {2} AND CDRCR = 'Dr'", cClientCode.Replace("'", "''"), cBookTypeVal.Replace("'", "''"), pBookType); }
 
-                string clientcr = BillzoomCr.Replace("AND NBOOKTYPE =", "");
-                string clientdr = BillzoomDr1.Replace("AND NBOOKTYPE =", "");
+                string clientcr = BillzoomCr.Replace("AND NBOOKTYPE = " + pBookType + " ", "");
+                string clientdr = BillzoomDr1.Replace("AND NBOOKTYPE = " + pBookType + " ", "");
                 int cSegment = 1;
                 DateTime dtStartDate = DateTime.ParseExact(dtFdate.Text, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-GB"));
                 DateTime dtEndDate = DateTime.ParseExact(dtTdate.Text, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-GB"));
