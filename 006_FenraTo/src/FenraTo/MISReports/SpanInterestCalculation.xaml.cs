@@ -253,8 +253,10 @@ namespace FenraTo.MISReports
                     ShowTimer = false;
                     if (DeCompressor.ErrorHandle(this, e.Error, ""))
                     {
-                        EventHandler eventHandler = (srv, res) =>
+                        EventHandler eventHandler = null;
+                        eventHandler = (srv, res) =>
                         {
+                            MyMessageHelper.Closed -= eventHandler;
                             if (MyMessageHelper.CloseFlag == true)
                             {
                                 SaveFileDialog saveFileDialog1 = new SaveFileDialog();
@@ -786,8 +788,10 @@ namespace FenraTo.MISReports
             ShowTimer = false;
             if (DeCompressor.ErrorHandle(this, e.Error, ""))
             {
-                EventHandler eventHandler = (src, res) =>
+                EventHandler eventHandler = null;
+                eventHandler = (src, res) =>
                 {
+                    MyMessageHelper.Closed -= eventHandler;
                     if (MyMessageHelper.CloseFlag == true)
                     {
                         byte[] lnResultStream = e.Result.ZipStream;

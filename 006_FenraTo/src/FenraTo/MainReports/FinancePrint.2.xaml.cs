@@ -488,7 +488,7 @@ namespace FenraTo.MainReports
                         _ExcCount++;
                         strSebiNo += string.Format("Exchange: {0} SEBI Regn #: {1}  ",
                             item.CODE.PadRight(4).Substring(0, 4),
-                            item.SEBINO.PadRight(20).Substring(0, 20));
+                            Convert.ToString(item.SEBINO).PadRight(20).Substring(0, 20));
                         if (_ExcCount == 3)
                             _ExcCount = 0;
 
@@ -510,7 +510,7 @@ namespace FenraTo.MainReports
             {
                 if (_Grp.Trim() != string.Empty)
                 {
-                    if (!_OldString.Contains(_Grp))
+                    if (!_OldString.Split(',').Select(p => p.Trim()).Contains(_Grp.Trim()))
                     {
                         strFormat = strFormat + string.Format(",{0}", _Grp);
                     }
@@ -1188,8 +1188,10 @@ namespace FenraTo.MainReports
 
             if (cboSendOutputto.Text.ToUpperInvariant() == "FILE")
             {
-                MyMessageHelper.Closed += (srcs, ress) =>
+                EventHandler onClosed = null;
+                onClosed = (srcs, ress) =>
                 {
+                    MyMessageHelper.Closed -= onClosed;
                     if (MyMessageHelper.CloseFlag == true)
                     {
                         SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -1211,6 +1213,7 @@ namespace FenraTo.MainReports
                         navCrud.EnableButton(ActionButtonType.Ok, true);
                     }
                 };
+                MyMessageHelper.Closed += onClosed;
 
                 MyMessageHelper.ShowConfirmation("Do you want to create File?");
 
@@ -1399,7 +1402,7 @@ namespace FenraTo.MainReports
 
                     reportPreview.Parameters["tdfromdate"].Value = objFinFilterCriteria.StartDate;
                     reportPreview.Parameters["tdtodate"].Value = objFinFilterCriteria.EndDate;
-                    reportPreview.Parameters["tcProduct"].Value = "All Product";
+                    reportPreview.Parameters["tcProduct"].Value = (objFinFilterCriteria.ProductSelection == 1) ? objFinFilterCriteria.ProductName : "All Product";
                     reportPreview.Parameters["tcCompanyAddress"].Value = CurrentCompany.address1 + " " + CurrentCompany.address2;
 
                     reportPreview.Parameters["ExchangeSebiNo"].Value = objFinFilterCriteria.SebiNumber;

@@ -781,9 +781,8 @@ namespace FenraTo.MainReports
     /// <returns>System.String.</returns>
     private string MergeAccountCodes(string existingCodes, string selectedCodes)
     {
-      // Presence is tested by substring on the existing text. A code that is part of a longer code
-      // already there, such as AB beside ABC, is therefore not added again. Blank pieces are
-      // skipped.
+      // A code already among the existing comma-separated codes is not added again. Blank pieces
+      // are skipped.
       string _sTotalStrings = existingCodes;
 
       string[] codes = selectedCodes.Split(',');
@@ -792,7 +791,7 @@ namespace FenraTo.MainReports
       {
         if (_sCollectedCategorys.Trim() != string.Empty)
         {
-          if (existingCodes.Contains(_sCollectedCategorys) == false)
+          if (existingCodes.Split(',').Select(p => p.Trim()).Contains(_sCollectedCategorys.Trim()) == false)
           {
             _sTotalStrings += string.Format(CK.ZZ(3977), _sCollectedCategorys);
           }
@@ -1533,8 +1532,10 @@ namespace FenraTo.MainReports
       if (this.cboSendOutputTo.Text.ToUpperInvariant() == CK.ZZ(67381))
       {
         //For file output, confirm first and then open the save window.
-        MyMessageHelper.Closed += (src, res) =>
+        EventHandler onClosed = null;
+        onClosed = (src, res) =>
         {
+          MyMessageHelper.Closed -= onClosed;
           //Open Save Dialoge Window
           if (MyMessageHelper.CloseFlag == true)
           {
@@ -1556,6 +1557,7 @@ namespace FenraTo.MainReports
             this.ZoomScreenActions.EnableButton(ActionButtonType.Help, true);
           }
         };
+        MyMessageHelper.Closed += onClosed;
         MyMessageHelper.ShowConfirmation(CK.ZZ(267592));
       }
       else if (this.cboSendOutputTo.Text.ToUpperInvariant() == CK.ZZ(67456))
