@@ -761,7 +761,7 @@ namespace FenraTo.MainReports
           foreach (ExchangeMaster _objMaster in _objSelection)
           {
             _icolCounter++;
-            result += string.Format(CK.ZZ(265694), _objMaster.CODE.PadRight(4).Substring(0, 4), _objMaster.SEBINO.PadRight(20).Substring(0, 20));
+            result += string.Format(CK.ZZ(265694), _objMaster.CODE.PadRight(4).Substring(0, 4), Convert.ToString(_objMaster.SEBINO).PadRight(20).Substring(0, 20));
             if (_icolCounter == 3)
               _icolCounter = 0;
             result += Environment.NewLine;
