@@ -662,8 +662,10 @@ namespace FenraTo.MISReports
                         }
                         if (!string.IsNullOrWhiteSpace(_listAccounts[0].PANNumber))
                         {
-                            EventHandler eventHandler = (src1, res) =>
+                            EventHandler eventHandler = null;
+                            eventHandler = (src1, res) =>
                             {
+                                MyMessageHelper.Closed -= eventHandler;
                                 if (MyMessageHelper.CloseFlag == true)
                                 {
                                     lPanError = false;

@@ -612,15 +612,16 @@ namespace FenraTo.MainReports
 
         private void CheckLedgerUsed()
         {
-            if (this.objFilterOfGrid.OOWNCODE == "SYS1      " || this.objFilterOfGrid.OOWNCODE == "SYS3      " || this.objFilterOfGrid.OOWNCODE == "SYS12     " ||
-                this.objFilterOfGrid.OOWNCODE == "SYS24     " || this.objFilterOfGrid.OOWNCODE == "SYS25     " || this.objFilterOfGrid.OOWNCODE == "SYS26     " ||
-                this.objFilterOfGrid.OOWNCODE == "SYS4      " || this.objFilterOfGrid.OOWNCODE == "SYS46     " || this.objFilterOfGrid.OOWNCODE == "SYS47     " ||
-                this.objFilterOfGrid.OOWNCODE == "SYS51     " || this.objFilterOfGrid.OOWNCODE == "SYS57     " || this.objFilterOfGrid.OOWNCODE == "SYS61" ||
-                this.objFilterOfGrid.OOWNCODE == "SYSEXBROK" || this.objFilterOfGrid.OOWNCODE == "SYSEXCTURN" || this.objFilterOfGrid.OOWNCODE == "SYSEXCFUT" ||
-                this.objFilterOfGrid.OOWNCODE == "SYSEXCOPT" || this.objFilterOfGrid.OOWNCODE == "SYSEXCSTR" || this.objFilterOfGrid.OOWNCODE == "SYSEXCPRE" ||
-                this.objFilterOfGrid.OOWNCODE == "SYSDELFRM" || this.objFilterOfGrid.OOWNCODE == "SYSDELTO" || this.objFilterOfGrid.OOWNCODE == "SYSCASHTR" ||
-                this.objFilterOfGrid.OOWNCODE == "SYSCASHDEL" || this.objFilterOfGrid.OOWNCODE == "SYSFUTTR" || this.objFilterOfGrid.OOWNCODE == "SYSCESS" ||
-                this.objFilterOfGrid.OOWNCODE == "SYSDMPDEL" || this.objFilterOfGrid.OOWNCODE == "SYSDMSDEL" || this.objFilterOfGrid.OOWNCODE == "SYSPROCCHG")
+            string code = (this.objFilterOfGrid.OOWNCODE ?? string.Empty).Trim();
+            if (code == "SYS1" || code == "SYS3" || code == "SYS12" ||
+                code == "SYS24" || code == "SYS25" || code == "SYS26" ||
+                code == "SYS4" || code == "SYS46" || code == "SYS47" ||
+                code == "SYS51" || code == "SYS57" || code == "SYS61" ||
+                code == "SYSEXBROK" || code == "SYSEXCTURN" || code == "SYSEXCFUT" ||
+                code == "SYSEXCOPT" || code == "SYSEXCSTR" || code == "SYSEXCPRE" ||
+                code == "SYSDELFRM" || code == "SYSDELTO" || code == "SYSCASHTR" ||
+                code == "SYSCASHDEL" || code == "SYSFUTTR" || code == "SYSCESS" ||
+                code == "SYSDMPDEL" || code == "SYSDMSDEL" || code == "SYSPROCCHG")
             {
                 this.IsLedgerTableUsed = false;
             }
@@ -1930,7 +1931,7 @@ namespace FenraTo.MainReports
                     this._MainReportProxy.getClientlisttableCompleted += (src, e1) =>
                     {
                         this.ShowTimer = false;
-                        if (DeCompressor.ErrorHandle(this, e1.Error) && DeCompressor.Execute(e1.Result, out this._listAccounts, false))
+                        if (DeCompressor.ErrorHandle(this, e1.Error) && DeCompressor.Execute(e1.Result, out this._listAccounts, false) && this._listAccounts != null && this._listAccounts.Count > 0)
                         {
                             this.ctxtAccName.Text = this._listAccounts[0].FIBSACCT;
                             objFilterOfGrid.OOWNCODE = this._listAccounts[0].OOWNCODE;
@@ -1953,6 +1954,7 @@ namespace FenraTo.MainReports
                                     EventHandler handler = null;
                                     handler = (src1, res) =>
                                     {
+                                        AppControls.MyMessageHelper.Closed -= handler;
                                         if (AppControls.MyMessageHelper.CloseFlag == true)
                                         {
                                             lPanError = false;
