@@ -301,7 +301,7 @@ namespace FenraTo.MainReports
                 EndDate = EndDate,
                 OnlyClient = 1
             };
-            ShowTimer = true;
+            ShowTimer = false;
         }
 
         /// <summary>
