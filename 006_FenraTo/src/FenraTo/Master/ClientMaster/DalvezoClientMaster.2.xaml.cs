@@ -345,7 +345,7 @@ namespace FenraTo.Master.ClientMaster
         {
             base.ShowTimer = false;
             AppControls.AppErrorWriter.WriteContent("getClientDetailView Async call Completed " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"), "");
-            proxy.getClientDetailViewCompleted -= new EventHandler<getClientDetailViewCompletedEventArgs>(proxy_getClientDetailViewCompleted);
+            (sender as MasterServiceClient ?? proxy).getClientDetailViewCompleted -= new EventHandler<getClientDetailViewCompletedEventArgs>(proxy_getClientDetailViewCompleted);
             if (e.Error != null)
                 this.ShowServiceError(e.Error, null);
             else
@@ -454,9 +454,13 @@ namespace FenraTo.Master.ClientMaster
                 if (DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out tlstModClient))
                 {
                     _mClientList = tlstModClient;
+                    if (_mClientList.Count == 0)
+                    {
+                        MyMessageHelper.ShowMessage("No data found for selection", null);
+                        return;
+                    }
 
-                    // An empty result list makes this index throw. The exception is not caught
-                    // inside this handler.
+                    // An empty result list is reported above, so the first entry exists here.
                     AppControls.AppErrorWriter.WriteContent("getIndiClientView Async call completed Client Code " + _mClientList[0].clientCode + " " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"), "");
                     layoutSelectedClient.DataContext = _mClientList[0];
                     // Because these are joined with ||, the test is true whenever Text is not
@@ -479,10 +483,11 @@ namespace FenraTo.Master.ClientMaster
                             {
                                 EventHandler expireHandler = null;
                                 // This handler is attached to the static MyMessageHelper.Closed
-                                // event and is never detached in the code shown. Each lookup of a
-                                // client with a PAN therefore adds one more handler to it.
+                                // event and detaches itself when it runs, so it handles only the
+                                // close of the message shown below.
                                 expireHandler = (src1, res) =>
                                 {
+                                    MyMessageHelper.Closed -= expireHandler;
                                     // CloseFlag is compared with true and with false separately,
                                     // and the last branch covers any other value. Both the false
                                     // branch and that last branch clear the header and set
@@ -603,8 +608,9 @@ namespace FenraTo.Master.ClientMaster
                     if (!String.IsNullOrEmpty(modClient.clientCode))
                     {
                         AppControls.AppErrorWriter.WriteContent("getClientAllDetails Async call Client Code " + modClient.clientCode + " " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"), "");
-                        // This attaches the handler to the current proxy without creating a new
-                        // one. The Completed handler detaches itself once it runs.
+                        // A new proxy is created for each request, so each reply has its own
+                        // handler. The Completed handler detaches itself from the proxy that raised it.
+                        proxy = FenraTo.Common.ServiceFactory.CreateMasterClient();
                         proxy.getClientDetailViewCompleted += new EventHandler<FenraTo.MasterProxy.getClientDetailViewCompletedEventArgs>(proxy_getClientDetailViewCompleted);
                         proxy.getClientDetailViewAsync(modClient, (myBackStageCtrl.SelectedTab).Name);
                         base.ShowTimer = true;

@@ -358,9 +358,9 @@ namespace FenraTo.Master.ClientMaster
             string formatString = "dd/MM/yyyy hh:mm:ss.fff";
             bool temp = AppErrorWriter.WriteContent(prefix + now.ToString(formatString), "", false);
             // Every caller attaches this handler just before its request, and it detaches itself
-            // here. Without this, handlers would pile up and each later reply would be processed
-            // several times.
-            proxy.getClientDetailViewCompleted -= new EventHandler<MasterProxy.getClientDetailViewCompletedEventArgs>(proxy_getClientDetailViewCompleted);
+            // from the proxy that raised it. Without this, handlers would pile up and each later
+            // reply would be processed several times.
+            (sender as MasterProxy.MasterServiceClient ?? proxy).getClientDetailViewCompleted -= new EventHandler<MasterProxy.getClientDetailViewCompletedEventArgs>(proxy_getClientDetailViewCompleted);
             if (e.Error != null)
             {
                 MyMessageHelperEx.ShowServiceError(this, e.Error, null);
@@ -508,6 +508,11 @@ namespace FenraTo.Master.ClientMaster
                 if (DeCompressor.Execute<List<ModClient>>(e.Result, e.Error, out modClient))
                 {
                     clients = modClient;
+                    if (clients.Count == 0)
+                    {
+                        MyMessageHelper.ShowMessage("No Client  Found...", null);
+                        return;
+                    }
                     string startEntry1 = "Deserialization ends for clientCode: " + clients[0].clientCode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
                     bool startEntry1Temp = AppErrorWriter.WriteContent(startEntry1, "", false);
                     this.LayOutGRouPanad.DataContext = (object)clients[0];
@@ -618,6 +623,7 @@ namespace FenraTo.Master.ClientMaster
                 {
                     string startEntry = "Proxy Call Starts: ClientDetailView - " + modClient.clientCode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
                     bool startEntryTemp = AppErrorWriter.WriteContent(startEntry, "", false);
+                    proxy = ServiceFactory.CreateMasterClient();
                     proxy.getClientDetailViewCompleted += new EventHandler<MasterProxy.getClientDetailViewCompletedEventArgs>(proxy_getClientDetailViewCompleted);
                     proxy.getClientDetailViewAsync(modClient, this.tabClientMaster.SelectedTab.Name);
                     base.ShowTimer = true;
@@ -631,6 +637,7 @@ namespace FenraTo.Master.ClientMaster
 
         private void CheckPANNumber(object src1, EventArgs res)
         {
+            MyMessageHelper.Closed -= new EventHandler(CheckPANNumber);
             // CloseFlag is a nullable bool. True opens the PAN order window; false and null both
             // clear the header and mark the PAN step as handled.
             if (MyMessageHelper.CloseFlag == true)
