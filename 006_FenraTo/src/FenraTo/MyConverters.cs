@@ -133,9 +133,10 @@ namespace FenraTo
             var myWhite = new SolidColorBrush(Colors.White); //Foreground Dark
             var myBlack = new SolidColorBrush(Colors.Black); //Foreground Light
             // A value without "|", a non-numeric first part or a second part shorter than two
-            // characters throws here, and it is evaluated before the parameter is checked.
+            // characters throws for "BackGr", and for "ForGr" in the dark theme; the parameter is
+            // checked first.
             string[] vDetails = System.Convert.ToString(value).Split('|');
-            if (System.Convert.ToInt32(vDetails[0]) == 0 && (System.Convert.ToString(vDetails[1]).Substring(0,2) == "PY" || System.Convert.ToString(vDetails[1]).Substring(0, 2) == "RE") && parameter != null && parameter.ToString() == "BackGr")
+            if (parameter != null && parameter.ToString() == "BackGr" && System.Convert.ToInt32(vDetails[0]) == 0 && (System.Convert.ToString(vDetails[1]).Substring(0,2) == "PY" || System.Convert.ToString(vDetails[1]).Substring(0, 2) == "RE"))
             {
                 return myGreen;
             }
@@ -411,12 +412,13 @@ namespace FenraTo
         }
 
         /// <summary>
-        /// Returns PixelWidth*PixelHeight*4 bytes, e.g. 10x20 gives 800, all zero, since the pixel
-        /// array is never filled from bmp.
+        /// Returns PixelWidth*PixelHeight*4 bytes, e.g. 10x20 gives 800, filled with the pixel
+        /// data copied from bmp.
         /// </summary>
         public static byte[] ToByteArray(WriteableBitmap bmp)
         {
             int[] pixels = new int[bmp.PixelHeight * bmp.PixelWidth];
+            bmp.CopyPixels(pixels, bmp.PixelWidth * 4, 0);
             int bytesInPixel = pixels.Length * 4;
             byte[] bytes = new byte[bytesInPixel];
             Buffer.BlockCopy(pixels, 0, bytes, 0, bytesInPixel);
