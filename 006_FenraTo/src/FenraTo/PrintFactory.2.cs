@@ -56,10 +56,11 @@ namespace FenraTo
                 {
                     byte[] gcFileStream;
                     // The save runs only when the confirmation closes with CloseFlag true; the
-                    // handler stays attached to the shared Closed event, so it may run again on a
-                    // later close of the message helper.
-                    AppControls.MyMessageHelper.Closed += delegate (object src, EventArgs res)
+                    // handler removes itself, so it acts on that first close only.
+                    EventHandler saveClosed = null;
+                    saveClosed = delegate (object src, EventArgs res)
                     {
+                        AppControls.MyMessageHelper.Closed -= saveClosed;
                         if (AppControls.MyMessageHelper.CloseFlag == true)
                         {
                             gcFileStream = ZipStream;
@@ -83,6 +84,7 @@ namespace FenraTo
                             }
                         }
                     };
+                    AppControls.MyMessageHelper.Closed += saveClosed;
                     AppControls.MyMessageHelper.ShowConfirmation("Would you like to Download File ?");
                 }
                 // Options 1 and 4 both unpack the text first; option 2 saves the archive, and any
@@ -104,10 +106,10 @@ namespace FenraTo
                         {
                             EventHandler eh = null;
                             // eh is declared as null first so the anonymous handler can refer to
-                            // its own variable; it is added to Closed without ever being removed
-                            // here, so it stays subscribed after the dialog closes.
+                            // its own variable and remove itself when the dialog closes.
                             eh = delegate (object src, EventArgs res)
                             {
+                                AppControls.MyMessageHelper.Closed -= eh;
                                 if (AppControls.MyMessageHelper.CloseFlag == true)
                                 {
                                     PrintDocument pd = new PrintDocument();

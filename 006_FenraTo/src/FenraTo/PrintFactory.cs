@@ -58,7 +58,9 @@ namespace FenraTo
                 {
                     // Runs when the confirmation closes. CloseFlag true means the user confirmed,
                     // and only then is the save dialog shown.
-                    MyMessageHelper.Closed += delegate {
+                    EventHandler previewClosed = null;
+                    previewClosed = delegate {
+                        MyMessageHelper.Closed -= previewClosed;
                         if (MyMessageHelper.CloseFlag == true)
                         {
                             byte[] ZipStrm = ZipStream;
@@ -83,6 +85,7 @@ namespace FenraTo
                             }
                         }
                     };
+                    MyMessageHelper.Closed += previewClosed;
                     MyMessageHelper.ShowConfirmation("For Print Preview Additional PDF Viewer is Required."
                             + Environment.NewLine + "Click \"Yes\" to Download PDF Viewer.");
                 }
@@ -98,14 +101,16 @@ namespace FenraTo
                             // Marked read-only before opening, so the opened copy cannot be saved
                             // over.
                             System.IO.File.SetAttributes(strDocName, System.IO.FileAttributes.ReadOnly);
-                            System.Diagnostics.Process.Start(@"", strDocName);
+                            System.Diagnostics.Process.Start(strDocName);
                             return;
                         }
                         if (OptionSelect == 1)
                         {
                              // Printing waits for the confirmation below and runs only if the user
                              // confirmed.
-                             MyMessageHelper.Closed += delegate {
+                             EventHandler printClosed = null;
+                             printClosed = delegate {
+                            MyMessageHelper.Closed -= printClosed;
                             if (MyMessageHelper.CloseFlag ==true)
                             {
                                 PrintDocument pd = new PrintDocument();
@@ -119,6 +124,7 @@ namespace FenraTo
                                 pd.Print();
                             }
                         };
+                            MyMessageHelper.Closed += printClosed;
 
                             MyMessageBox msg = MyMessageHelper.ShowConfirmation("This file will print through Crystal Report. "
                             + Environment.NewLine + "Click \"Yes\" to Continue.");
