@@ -457,7 +457,8 @@ namespace FenraTo.QueryData.BrokerageDetails
         public void OptionSelect(string UserState, string lcReportType = "")
         {
             string lcflagString = string.Empty;
-            lcUdsSelection = string.Empty;
+            if (UserState == "Screen")
+                lcUdsSelection = string.Empty;
 
             int tnCopies = 0;
             string tcFileName = ctxtFilename.Text;
@@ -598,6 +599,7 @@ namespace FenraTo.QueryData.BrokerageDetails
                 {
                     if (cbcExchange.IsEnabled == true)
                     {
+                        lnEntireBranch = 0;
                         tnEntireExchange = 0;
                         lcExchangeFilter = cbcExchange.Text;
                         lcBranchFilter = leBranch.Text;
@@ -780,7 +782,7 @@ namespace FenraTo.QueryData.BrokerageDetails
                     {
                         if (p.NSelect == true)
                         {
-                            bool Qrystr = ctxtUdsSelection.Text.Contains(p.OOWNCODE);
+                            bool Qrystr = ctxtUdsSelection.Text.Split(',').Contains(p.OOWNCODE);
                             if (Qrystr == false)
                                 tcqrystr = tcqrystr + p.OOWNCODE + ",";
                         }
@@ -1038,7 +1040,7 @@ namespace FenraTo.QueryData.BrokerageDetails
 
                 lcColumnSummary = "N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y";
 
-                lcColumnVisible += "|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N";
+                lcColumnSummary += "|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N|N";
             }
             else
             {
@@ -1756,6 +1758,7 @@ namespace FenraTo.QueryData.BrokerageDetails
 
 
             string lcQryFrom = string.Empty;
+            lcUdsSelection = string.Empty;
             if (OptionType == "BrokerageD339")
             {
                 lcQryFrom = "Sauda";
