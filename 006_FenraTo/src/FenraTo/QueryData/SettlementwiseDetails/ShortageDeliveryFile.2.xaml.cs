@@ -79,11 +79,12 @@ namespace FenraTo.QueryData.SettlementwiseDetails
         {
             if (cboSendOutputto.Text.ToUpperInvariant() == "FILE")
             {
-                // The handler is attached to the shared MyMessageHelper.Closed event and is never
-                // detached. A later confirmation anywhere will run it again with this file's
-                // bytes.
-                MyMessageHelper.Closed += (src, rs) =>
+                // The handler is attached to the shared MyMessageHelper.Closed event and detaches
+                // itself when the confirmation closes.
+                EventHandler fileHandler = null;
+                fileHandler = (src, rs) =>
                 {
+                    MyMessageHelper.Closed -= fileHandler.Invoke;
                     if (MyMessageHelper.CloseFlag == true)
                     {
                         SaveFileDialog dialogFile = new SaveFileDialog();
@@ -103,6 +104,7 @@ namespace FenraTo.QueryData.SettlementwiseDetails
                         }
                     }
                 };
+                MyMessageHelper.Closed += fileHandler.Invoke;
                 MyMessageHelper.ShowConfirmation("Do you want to save File?");
             }
             else if (cboSendOutputto.Text.ToUpperInvariant() == "PRINTER")
@@ -113,15 +115,18 @@ namespace FenraTo.QueryData.SettlementwiseDetails
             }
             else if (cboSendOutputto.Text.ToUpperInvariant() == "DOS PREVIEW")
             {
-                // The handler is added to the shared Closed event and never removed, the same as
-                // for the file branch.
-                MyMessageHelper.Closed += (src, rs) =>
+                // The handler is added to the shared Closed event and removes itself when the
+                // confirmation closes, the same as for the file branch.
+                EventHandler dosHandler = null;
+                dosHandler = (src, rs) =>
                 {
+                    MyMessageHelper.Closed -= dosHandler.Invoke;
                     if (MyMessageHelper.CloseFlag == true)
                     {
                         PrintFactory.PrintData(gcFileName, gcFileStream, 4);
                     }
                 };
+                MyMessageHelper.Closed += dosHandler.Invoke;
                 MyMessageHelper.ShowConfirmation("Do you want to open DOS Preview?");
             }
         }
