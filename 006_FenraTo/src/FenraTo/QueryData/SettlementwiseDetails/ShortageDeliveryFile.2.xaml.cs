@@ -152,9 +152,9 @@ namespace FenraTo.QueryData.SettlementwiseDetails
                     // SpinEdit only enforces a minimum of 1.
                     _objShortageDeliveryEntity.NoOfCopies = Convert.ToInt16(spNoOfCopies.EditValue);
                     _objShortageDeliveryEntity.ReportType = cboSendOutputto.Text;
-                    // A whitespace-only name counts as blank. The check still runs for PRINTER and
-                    // DOS PREVIEW, where the name box is disabled but its text is still read.
-                    if (txtFileName.Text.Trim() != "")
+                    // A whitespace-only name counts as blank. Only FILE needs a name; PRINTER and
+                    // DOS PREVIEW go ahead with the disabled name box left blank.
+                    if (cboSendOutputto.Text.ToUpperInvariant() != "FILE" || txtFileName.Text.Trim() != "")
                     {
                         _QueryDataProxy = ServiceFactory.CreateQueryDataClient();
                         _objShortageDeliveryScreen.dxShortagePrint.Hide();

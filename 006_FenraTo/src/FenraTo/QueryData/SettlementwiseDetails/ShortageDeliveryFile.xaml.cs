@@ -149,10 +149,9 @@ namespace FenraTo.QueryData.SettlementwiseDetails
                     this._objShortageDeliveryEntity.NoOfCopies = Convert.ToInt16(this.spnNoOfCopies.EditValue);
                     this._objShortageDeliveryEntity.ReportType = this.cboSendOutputto.Text;
 
-                    // Every non-Excel output needs a non-blank name. The name box is enabled only
-                    // for Zip, so for printer or mail a blank, disabled box still stops the
-                    // request here.
-                    if (this.txtZipFileName.Text.Trim() != String.Empty)
+                    // Only Zip output needs a non-blank name. The name box is enabled only
+                    // for Zip, so printer and mail output go ahead with a blank, disabled box.
+                    if (Convert.ToString(this.cboSendOutputto.Text).ToUpperInvariant() != Constant.Zip || this.txtZipFileName.Text.Trim() != String.Empty)
                     {
                         this._QueryDataProxy = ProxyFactory.QueryDataProxy();
 
