@@ -281,17 +281,17 @@ namespace FenraTo.QueryData.SettlementwiseDetails
                     }
                 }
 
-                // The last two characters of each accumulated list are cut before the list is
+                // The trailing separator of each accumulated list is cut before the list is
                 // wrapped in the shared format. A list that received no terms stays empty and is
                 // stored empty.
                 if (nodelFilter.Length != 0)
-                    nodelFilter = String.Format(Resource.FEWZ(21789), nodelFilter.Substring(0, nodelFilter.Length - 2));
+                    nodelFilter = String.Format(Resource.FEWZ(21789), nodelFilter.Substring(0, nodelFilter.Length - "&nbsp; Or &nbsp; ".Length));
                 if (physicalFilter.Length != 0)
-                    physicalFilter = String.Format(Resource.FEWZ(21789), physicalFilter.Substring(0, physicalFilter.Length - 2));
+                    physicalFilter = String.Format(Resource.FEWZ(21789), physicalFilter.Substring(0, physicalFilter.Length - " Or  ".Length));
                 if (dematFilter.Length != 0)
-                    dematFilter = String.Format(Resource.FEWZ(21789), dematFilter.Substring(0, dematFilter.Length - 2));
+                    dematFilter = String.Format(Resource.FEWZ(21789), dematFilter.Substring(0, dematFilter.Length - " Or  ".Length));
                 if (settlementFilter.Length != 0)
-                    settlementFilter = String.Format(Resource.FEWZ(21789), settlementFilter.Substring(0, settlementFilter.Length - 2));
+                    settlementFilter = String.Format(Resource.FEWZ(21789), settlementFilter.Substring(0, settlementFilter.Length - " Or  ".Length));
                 _objShortageDeliveryEntity.NodelFilter = nodelFilter;
                 _objShortageDeliveryEntity.PhysicalFilter = physicalFilter;
                 _objShortageDeliveryEntity.DematFilter = dematFilter;
