@@ -280,7 +280,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
                 {
                     base.ShowTimer = true;
                     _QueryDataProxy = ServiceFactory.CreateQueryDataClient();
-                    _QueryDataProxy.getClientSpanClientListAsync(objClientSpanMarginCriteria.ClientAngleSelection, " and Ldfibs.Oowncode = '" + ctxtAccCode.Text.Replace("'", "''") + "'", string.Empty, string.Empty, OptionTyp, mExchangeCode, false);
+                    _QueryDataProxy.getClientSpanClientListAsync(objClientSpanMarginCriteria.ClientAngleSelection, " and Ldfibs.Oowncode = '" + ctxtAccCode.Text.Replace("'", "''") + "'", string.Empty, string.Empty, mExchangeCode, OptionTyp, false);
                     _QueryDataProxy.getClientSpanClientListCompleted += new EventHandler<FenraTo.QueryDataProxy.getClientSpanClientListCompletedEventArgs>(_QueryDataProxy_getClientSpanClientListCompleted);
                 }
             }
@@ -288,7 +288,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
             {
                 base.ShowTimer = true;
                 _QueryDataProxy = ServiceFactory.CreateQueryDataClient();
-                _QueryDataProxy.getClientSpanClientListAsync(objClientSpanMarginCriteria.ClientAngleSelection, " and Company.Oowncode = '" + (ctxtAccCode.Text ?? string.Empty).Replace("'", "''") + "'", string.Empty, string.Empty, OptionTyp, mExchangeCode, false);
+                _QueryDataProxy.getClientSpanClientListAsync(objClientSpanMarginCriteria.ClientAngleSelection, " and Company.Oowncode = '" + (ctxtAccCode.Text ?? string.Empty).Replace("'", "''") + "'", string.Empty, string.Empty, mExchangeCode, OptionTyp, false);
                 _QueryDataProxy.getClientSpanClientListCompleted += new EventHandler<FenraTo.QueryDataProxy.getClientSpanClientListCompletedEventArgs>(_QueryDataProxy_getClientSpanClientListCompleted);
             }
         }
@@ -315,7 +315,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
 
         private void navCrud_PagerIndexChanged(object sender, int e)
         {
-            if (OptionTyp.Equals("brDematStock2710")) return;
+            if (OptionTyp == "brDematStock2710") return;
             
             SetControlAccCounter(e);
             RefreshClick();
@@ -352,6 +352,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
 
         private void gridClientSpanMargin_KeyUp(object sender, KeyEventArgs e)
         {
+            if (OptionTyp != "brDematStock2710" && OptionTyp != "brDematStock2726")
             if (e.Key.Equals(Key.F9))
             {
                 if (gridClientSpanMargin.IsValidRowHandle(dgvClientSpanMargin.FocusedRowHandle)) CallZooming();
@@ -1070,7 +1071,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
             navCrud.BrowseFunc = () => { BrowseClick(); return true; };
             navCrud.InfoFunc = () => { InfoClick(); return true; };
 
-            if (OptionTyp == "brDematStock2710")
+            if (OptionTyp == "brDematStock2710" || OptionTyp == "brDematStock2726")
             {
                 navCrud.ImportFunc = () => { CommandImport(); return true; };
                 navCrud.EnableButton(AppControls.ActionButtonType.Search, false);
