@@ -338,6 +338,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
                         else if (FormType == FormTypeName.ScripWise)
                         {
                             lnAngleSelection = 19;
+                            lcClientCode = ClientCode;
                         }
                         // The firm number comes from the logged-in user, not from the firm combo.
                         objqwery.getNetFinalClientListAsync(lnAngleSelection,
@@ -357,6 +358,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
             // its data is loaded at once.
             if (DeCompressor.ErrorHandle(this, e.Error, "") && DeCompressor.Execute(e.Result, out listClients, false))
             {
+                if (FormType == FormTypeName.ScripWise)
+                    listClients = listClients.Where(p => string.Equals(p.OOWNCODE, lcClientCode)).ToList();
                 if (listClients.Count > 0)
                 {
                     leAccCode.Visibility = Visibility.Collapsed;
