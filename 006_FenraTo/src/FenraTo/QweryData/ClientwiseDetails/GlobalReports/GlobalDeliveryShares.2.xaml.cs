@@ -676,7 +676,14 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
             // An empty or failed reply leaves both grids as they were. Only the export button
             // state depends on the error check above.
             if (listContainer == null || listContainer.Count == 0)
+            {
+                if (IsBrowseClick == true)
+                {
+                    IsBrowseClick = false;
+                    mSearchBox.EnableButton(true);
+                }
                 return;
+            }
 
             // The browse flag sends exactly one reply to the browse tab. It is then cleared, so
             // later refreshes fill the main grid again.
@@ -796,6 +803,14 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
             listNetFinalDel = null;
             objUltimateStatusDeliveryCriteria = null;
             mSearchBox = null;
+            if (objqwery != null)
+            {
+                objqwery.getGeneralUltimateStatusDetailsCompleted -= new EventHandler<getGeneralUltimateStatusDetailsCompletedEventArgs>(objqwery_getGeneralUltimateStatusDetailsCompleted);
+                objqwery.getGlobalDelSharesClListCompleted -= new EventHandler<getGlobalDelSharesClListCompletedEventArgs>(objqwery_getGlobalDelSharesClListCompleted);
+                objqwery.getNetFinalClientListCompleted -= new EventHandler<getNetFinalClientListCompletedEventArgs>(objqwery_getNetFinalClientListCompleted);
+                objqwery.getGlobalDelSharesDematCompleted -= new EventHandler<getGlobalDelSharesDematCompletedEventArgs>(objqwery_getGlobalDelSharesDematCompleted);
+                objqwery.getSettleDateCompleted -= new EventHandler<getSettleDateCompletedEventArgs>(objqwery_getSettleDateCompleted);
+            }
             objqwery = null;
             navCrud.PagerIndexChanged -= new ActionControl.PageIndexhandler(ActionControl_PagerIndexChanged);
             leAccCode.SelectedIndexChanged -= new RoutedEventHandler(leAccCode_SelectedIndexChanged);

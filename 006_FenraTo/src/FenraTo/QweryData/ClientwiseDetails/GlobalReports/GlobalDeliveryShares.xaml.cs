@@ -28,6 +28,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
         string tcStrProductCode = string.Empty;
         string tcStrScripCode = string.Empty;
         string tcStrSelScripCode = string.Empty;
+        string tcStrReqClientCode = string.Empty;
 
         string tcStrBookType = string.Empty;
         string tcStrOWN = string.Empty;
@@ -296,6 +297,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
                 if (FormType == FormTypeName.GlobalDeliverySharesNSE) tcStrScripCode = tcScripcode; else tcStrProductCode = tcScripcode;
 
                 tcStrBookType = tcBranchCode;
+                tcStrReqClientCode = ClientCode;
 
                 if (_listClients != null)
                 {
@@ -352,6 +354,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
             // run, its out parameter replaces the list.
             if (DeCompressor.ErrorHandle(this, e.Error, string.Empty) && DeCompressor.GetCompressedContent<List<ClientEntity>>(e.Result, out listClients))
             {
+                if (FormType == FormTypeName.GlobalDeliverySharesCDSL) listClients = listClients.Where(m => m.OOWNCODE.Equals(tcStrReqClientCode)).ToList();
                 if (listClients.Count > 0)
                 {
                     // Coming from a single client, the lookup is swapped for a read-only text box
@@ -761,7 +764,15 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
 
             // An empty or failed result returns here and leaves the grid with its previous rows.
             // Only the first container of the response is ever read.
-            if (lstListContainers == null || lstListContainers.Count == 0) return;
+            if (lstListContainers == null || lstListContainers.Count == 0)
+            {
+                if (blnSearchBoxOpen)
+                {
+                    blnSearchBoxOpen = false;
+                    mSearchBox.EnableButton(true);
+                }
+                return;
+            }
 
             // A result fetched while the search box was open goes into the popup grid instead of
             // the main grid. The popup's buttons are re-enabled only after that.
@@ -890,6 +901,14 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
             listNetFinalDel = null;
             objUltimateStatusDeliveryCriteria = null;
             mSearchBox = null;
+            if (objqwery != null)
+            {
+                objqwery.getGeneralUltimateStatusDetailsCompleted -= new EventHandler<getGeneralUltimateStatusDetailsCompletedEventArgs>(objqwery_getGeneralUltimateStatusDetailsCompleted);
+                objqwery.getGlobalDelSharesClListCompleted -= new EventHandler<getGlobalDelSharesClListCompletedEventArgs>(objqwery_getGlobalDelSharesClListCompleted);
+                objqwery.getNetFinalClientListCompleted -= new EventHandler<getNetFinalClientListCompletedEventArgs>(objqwery_getNetFinalClientListCompleted);
+                objqwery.getGlobalDelSharesDematCompleted -= new EventHandler<getGlobalDelSharesDematCompletedEventArgs>(objqwery_getGlobalDelSharesDematCompleted);
+                objqwery.getSettleDateCompleted -= new EventHandler<getSettleDateCompletedEventArgs>(objqwery_getSettleDateCompleted);
+            }
             objqwery = null;
             #endregion
 
