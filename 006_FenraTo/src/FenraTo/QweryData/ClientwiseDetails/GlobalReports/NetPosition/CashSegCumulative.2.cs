@@ -25,6 +25,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
         private void _QueryDataProxy_GetSubBrokStatementAllClientsCompleted(object sender, GetSubBrokStatementAllClientsCompletedEventArgs e)
         {
             _QueryDataProxy.GetSubBrokStatementAllClientsCompleted -= _QueryDataProxy_GetSubBrokStatementAllClientsCompleted;
+            ShowTimer = false;
             List<ListContainer> listInfo = null;
             List<clsZipFile> listZip = null;
             if (e.Error != null)
@@ -75,14 +76,17 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 _Proxyauthentctn = ServiceFactory.CreateAuthenticationClient();
                 _Proxyauthentctn.OptionHistoryAsync("ClwiReport", "Global Transactions - Excel Click", 235);
                 CsvFileName = e.CsvFileName; ListFileName = e.Result.ZipName;
-                MyMessageHelper.Closed += (a, b) =>
+                EventHandler csvClosed = null;
+                csvClosed = (a, b) =>
                 {
+                    MyMessageHelper.Closed -= csvClosed;
                     if (MyMessageHelper.Result == MessageBoxResult.Yes)
                     {
                         //Export to Csv
                         DownloadFileData.DownloadFilename(this, CsvFileName);
                     }
-                }; MyMessageHelper.ShowConfirmation("Would you like to Export to Csv ?");
+                };
+                MyMessageHelper.Closed += csvClosed; MyMessageHelper.ShowConfirmation("Would you like to Export to Csv ?");
             }
             else
             {
@@ -169,8 +173,11 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
 
             // Code goes in at index 0 before Name goes in at 1, so the two become the first and
             // second columns.
-            GridControl.Columns.Insert(0, Code);
-            GridControl.Columns.Insert(1, Name);
+            if (Code != null && Name != null)
+            {
+                GridControl.Columns.Insert(0, Code);
+                GridControl.Columns.Insert(1, Name);
+            }
             GridControl.ItemsSource = GridSource;
 
             string rptHead = string.Empty;
