@@ -409,9 +409,16 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             {
                 // The settlement numbers are compared as integers, and equal values are allowed.
                 // For example, 120 to 115 is rejected, while 115 to 115 fetches.
-                int fromdate = int.Parse(this.IWZ.Text);
-                int todate = int.Parse(this.HWZ.Text);
-                if (fromdate > todate)
+                int fromdate;
+                int todate;
+                if (!int.TryParse(this.IWZ.Text, out fromdate) || !int.TryParse(this.HWZ.Text, out todate))
+                {
+                    MyMessageHelper.ShowMessage("Settlement is required", null);
+                    this.ShowTimer = false;
+                    this.AJZ.ItemsSource = null;
+                    EnableActionButton(false);
+                }
+                else if (fromdate > todate)
                 {
                     MyMessageHelper.ShowMessage("Fromdate is greater than Todate", null);
                     this.ShowTimer = false;
