@@ -73,6 +73,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             else
             {
                 tnBookType = 0;
+                BookTypeSelected = string.Empty;
                 for (var i = 0; i <= cbcBookType.SelectedItems.Count - 1; i++)
                 {
                     var lcBookTypeNew = ((Booktype)cbcBookType.SelectedItems[i]).GroupCode;
@@ -87,6 +88,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 tcProductfilter = string.Empty;
             else
             {
+                SelectedText = string.Empty;
                 for (var i = 0; i <= cboProduct.SelectedItems.Count - 1; i++)
                 {
                     var lcProductNew = ((ProductMaster)cboProduct.SelectedItems[i]).NPRODUCTCODE;

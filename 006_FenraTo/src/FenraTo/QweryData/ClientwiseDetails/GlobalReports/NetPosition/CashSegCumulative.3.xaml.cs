@@ -46,6 +46,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             else
             {
                 tnBookType = 0;
+                BookTypeSelected = string.Empty;
                 for (int i = 0; i <= KWZ.SelectedItems.Count - 1; i++)
                 {
                     string lcItem = ((Booktype)KWZ.SelectedItems[i]).GroupCode;
@@ -64,6 +65,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             }
             else
             {
+                SelectedText = string.Empty;
                 for (int i = 0; i <= NWZ.SelectedItems.Count - 1; i++)
                 {
                     int lcItem = ((ProductMaster)NWZ.SelectedItems[i]).NPRODUCTCODE;
@@ -274,7 +276,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 {
                     objClientListCriteria.ClientAngleSelection = 4;
                 }
-                else if (OptionType == ";Ul[")
+                else if (OptionType == ";Ul[" || OptionType == "N[{L9")
                 {
                     objClientListCriteria.ClientAngleSelection = 20;
                 }
@@ -282,7 +284,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 {
                     objClientListCriteria.ClientAngleSelection = 21;
                 }
-                else if (OptionType == ".0mjQ" || OptionType == "N[{L9" || OptionType == "xD7HL" || OptionType == "dX]$t" || OptionType == "Genesis" || OptionType == "Don't Turn Around")
+                else if (OptionType == ".0mjQ" || OptionType == "xD7HL" || OptionType == "dX]$t" || OptionType == "Genesis" || OptionType == "Don't Turn Around")
                 {
                     objClientListCriteria.ClientAngleSelection = 22;
                 }
