@@ -129,12 +129,12 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 else if (optionType == "ORCTUR" || optionType == "ORCPUR")
                 {
                     int tnShowTransType = 0;
-                    if ((optionType == "DRV CW" || optionType == "GLCMRG") && this.CWZ.IsChecked == true)
+                    if (this.CWZ.IsChecked == true)
                     {
                         tnShowTransType = 1;
                     }
-                    // In print mode this option sends no request at all; only the client filter is
-                    // cleared.
+                    // In print mode the client filter is cleared and the request is sent with the
+                    // "Print" user state.
                     if (!closeTabPage)
                     {
                         this.RYZ.getCashSegmentCostBasisDetailsCompleted += new EventHandler<FenraTo.QueryDataProxy.getCashSegmentCostBasisDetailsCompletedEventArgs>(this._QueryDataProxy_getCashSegmentCostBasisDetailsCompleted);
@@ -145,6 +145,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                     else
                     {
                         this._ClientFilter = string.Empty;
+                        this.RYZ.getCashSegmentCostBasisDetailsCompleted += new EventHandler<FenraTo.QueryDataProxy.getCashSegmentCostBasisDetailsCompletedEventArgs>(this._QueryDataProxy_getCashSegmentCostBasisDetailsCompleted);
+                        this.RYZ.getCashSegmentCostBasisDetailsAsync(this.tnEntireExchange, this.ODZ, this.tnBookType, this.ZFZ, this.FFZ, this.WFZ, fromDate, toDate, this.tnIgnoreFirmnumber, this.objClientListCriteria.AngleSelection, this.tnDataSessionId, CurrentCompany.BackEnd, this._ClientFilter, this.BDZ, this.SDZ, this.JFZ, this.DFZ, mktdate, this.KFZ, tnShowTransType, "Print");
                     }
                 }
                 else
