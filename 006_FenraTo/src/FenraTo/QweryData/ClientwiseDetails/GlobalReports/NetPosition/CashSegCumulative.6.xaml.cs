@@ -121,13 +121,13 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 // with the current culture.
                 if (OptionType == "BargainTurnOverRatio")
                 {
-                    listTransFinalDel.ForEach(p => p.TransDate = p.TransDate = p.TransDate != "" ? Convert.ToDateTime(p.TransDate).ToString("MMM dd, yyyy")
+                    listTransFinalDel?.ForEach(p => p.TransDate = p.TransDate = p.TransDate != "" ? Convert.ToDateTime(p.TransDate).ToString("MMM dd, yyyy")
                     : "");
 
                 }
                 else
                 {
-                    listTransFinalDel.ForEach(p => p.SALEBILLDATE = p.SALEBILLDATE = p.SALEBILLDATE != "" ? Convert.ToDateTime(p.SALEBILLDATE).ToString("MMM dd, yyyy")
+                    listTransFinalDel?.ForEach(p => p.SALEBILLDATE = p.SALEBILLDATE = p.SALEBILLDATE != "" ? Convert.ToDateTime(p.SALEBILLDATE).ToString("MMM dd, yyyy")
                         : "");
                 }
 
@@ -391,10 +391,13 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                         break;
                 }
 
-                // Inserted at positions 0 and 1, so code and the second column always lead the
-                // sheet.
-                GridControl.Columns.Insert(0, OOWNCODE);
-                GridControl.Columns.Insert(1, FIBSACCT);
+                // Inserted at positions 0 and 1, so code and the second column lead the sheet
+                // when the type defines them.
+                if (OOWNCODE != null && FIBSACCT != null)
+                {
+                    GridControl.Columns.Insert(0, OOWNCODE);
+                    GridControl.Columns.Insert(1, FIBSACCT);
+                }
                 GridControl.ItemsSource = listNetFinalDel;
 
 

@@ -624,7 +624,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 {
                     // The rows are filled in after they are bound to the grid. Because the same
                     // objects are modified, the names appear once the grid refreshes.
-                    listTransFinalDel.ForEach(delegate(CashTransactionSegSC p)
+                    listTransFinalDel?.ForEach(delegate(CashTransactionSegSC p)
                     {
                         ClientEntity lcReqd = listClients.Where(lcClient => lcClient.OOWNCODE == p.CSCRIPCODE).FirstOrDefault();
                         // Rows with no matching client keep their name and branch as received.
@@ -635,7 +635,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 }
                 else
                 {
-                    listTransFinalDel.ForEach(delegate(CashTransactionSegSC p)
+                    listTransFinalDel?.ForEach(delegate(CashTransactionSegSC p)
                     {
                         ClientEntity lcReqd = listClients.Where(lcClient => lcClient.OOWNCODE == p.COWNCODE).FirstOrDefault();
                         if (lcReqd == null) return;
