@@ -57,7 +57,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 // market columns.
                 lcFieldHeader += "(+) Quantity|(+) Average|Purchase Value|(-) Quantity|(-) Average|Sales Value|Net Qty|N.Avg|Net Value|Market|Mark.Value|Profit/Loss|Pur Closing Price|High Price|Low Price|Open Price|Low Circuit|Upper Circuit|No of Trades|Vol Trade Today|Vol Qty|Last Update Dt|52 WeekLow|52 WeekHigh";
                 lcFieldName += "NPURCHQTY|NPAVERAGE|NPURCHVALUE|NSALESQTY|NSAVERAGE|NSALESVALUE|NNETQTY|NNETAVERAGE|NNETVALUE|NMARKET|NMARKETVALUE|NPROLOSS|NPRVCLOSEPRICE|NHIGHPRICE|NLOWPRICE|NOPENPRICE|NLOWERCIRCUITLIMIT|NUPPERCIRCUITLIMIT|NNOOFTRADES|NVOLTRADEDTODAY|NVOLQUANTITY|DLASTUPDATEDATE|N52WEEKLOW|N52WEEKHIGH";
-                lcDataType += "X|N2|N2|N|N2|N2|N|N2|N2|N2|N2|N2|N2|N2|N2|N2|N2|N2|N2|N2|N2|DT|N2|N2";
+                lcDataType += "N|N2|N2|N|N2|N2|N|N2|N2|N2|N2|N2|N2|N2|N2|N2|N2|N2|N2|N2|N2|DT|N2|N2";
                 lcColumnWidth += "100|100|100|100|100|100|100|100|100|100|100|100|100|100|100|100|100|100|100|100|100|100|100|100";
                 lcColumnSummary += "Y|N|Y|Y|N|Y|Y|N|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y";
                 lcColumnVisible += "Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|Y|N|N|N|N|N|N|N|N|N|N|N|N";
@@ -65,7 +65,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             // Columns exist only after Generate runs, so any lookup by field name must come after
             // this call.
             grdColumnGenerate.Generate(lcFieldHeader, lcFieldName, lcColumnVisible, lcColumnWidth, lcDataType, lcColumnSummary, _frmZoom.grConCashSegCul, "");
-            if (OptionType == "Cglobal229" || OptionType == "GlobalRepo184" || OptionType == "glnocade239" || OptionType == "scnofo285" || OptionType == "SubBrokerW431")
+            if ((OptionType == "Cglobal229" || OptionType == "GlobalRepo184" || OptionType == "glnocade239" || OptionType == "scnofo285" || OptionType == "SubBrokerW431") && _frmZoom.grConCashSegCul.Columns["EXPIRYDATE"] != null)
             {
                 // A DateTime.MinValue expiry is treated as null and shown as blank text rather
                 // than as a date.
@@ -350,7 +350,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             listParam.tlIgnorebroughtforward = false;
             // The firm filter uses only the current SelectedItemValue, so it carries a single firm
             // code.
-            listParam.tcFirmFilter = (cbcFirm.SelectedItemValue as Model.FirmMasterEntity).CUSERFIRMCODE;
+            listParam.tcFirmFilter = cbcFirm.SelectedItemValue is Model.FirmMasterEntity ? ((Model.FirmMasterEntity)cbcFirm.SelectedItemValue).CUSERFIRMCODE : string.Empty;
             listParam.tnIgnoreExtra = 0;
             listParam.tnMarkethistory = 0;
             listParam.tdMarketDate = DateTime.Parse(ddpMktDate.DisplayText);
