@@ -474,7 +474,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
         private string SplitString(string PFormType, string PSrtring)
         {
             // Each call resets strBookType and rebuilds it from scratch. PSrtring is split on ';'
-            // into entries, and each entry is split on '-'. Only entries with at least two dash
+            // into entries, and each entry is split on '-'. Only entries with at least three dash
             // pieces add a clause. The clause compares piece 0, piece 1 and piece 2 against the
             // CSCRA, CSDSG and CSCBT fields, with PFormType as the prefix, and ends with
             // AppConstants.OR.
@@ -485,7 +485,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 foreach (System.String s in this.arData)
                 {
                     this.arSubData = s.Split('-');
-                    if (this.arSubData.Length > 1)
+                    if (this.arSubData.Length > 2)
                     {
                         // CASH keeps the entries whose second piece is not D or C and whose third
                         // piece is not BN or BW. Any other form type keeps exactly the opposite
