@@ -239,7 +239,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             SetDefaultSettings();
             // An empty client list means nothing has been loaded yet. The list is fetched first,
             // and ReportPreview runs from its completion handler.
-            if (_listClients.Count == 0)
+            if (_listClients == null || _listClients.Count == 0)
             {
                 LoadClientList(string.Empty);
             }
@@ -860,11 +860,12 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             {
                 if (cboSendOutputto.Text.ToUpperInvariant() == "FILE")
                 {
-                    // The save runs from the confirmation's Closed event. This handler is never
-                    // removed, so every later message box close also runs it while CloseFlag is
-                    // true.
-                    EventHandler _EventHandler = delegate(object src, EventArgs res)
+                    // The save runs from the confirmation's Closed event. The handler removes
+                    // itself on its first run, so later message box closes do not run it.
+                    EventHandler _EventHandler = null;
+                    _EventHandler = delegate(object src, EventArgs res)
                     {
+                        MyMessageHelper.Closed -= _EventHandler;
                         if (MyMessageHelper.CloseFlag == true)
                         {
                             SaveFileDialog objSaveFileDialog = new SaveFileDialog()
@@ -892,8 +893,10 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                     PrintFactory.PrintData(gcFileName, gcFileStream, 1, string.Empty, string.Empty);
                 else if (cboSendOutputto.Text.ToUpperInvariant() == "DOS PREVIEW")
                 {
-                    EventHandler _EventHandler = delegate(object src, EventArgs res)
+                    EventHandler _EventHandler = null;
+                    _EventHandler = delegate(object src, EventArgs res)
                     {
+                        MyMessageHelper.Closed -= _EventHandler;
                         if (MyMessageHelper.CloseFlag == true)
                         {
                             PrintFactory.PrintData(gcFileName, gcFileStream, 4, string.Empty, string.Empty);
