@@ -37,6 +37,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
         private ReportDataServiceClient _ReportDataProxy = null;
         private bool IsRangeFromSelected { get; set; }
         private bool IsClientListEmpty { get; set; }
+        private bool _RunReportAfterFetch;
         public String Result = string.Empty;
         public DocumentPreview DocumentPreview = null;
         private DXTabItem tabItem = new DXTabItem();
@@ -224,11 +225,14 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                     _objCashSegmentFilterCriteria.OOWNCODE = Convert.ToString(objClientEntity.OOWNCODE);
                 }
             }
-            // EntireAccounts becomes 1 only when Selected Client is off. ReportPreview later
-            // resets it to 0 when neither box is checked.
+            // EntireAccounts becomes 1 only when Selected Client is off, and 0 otherwise.
             if (chkSelectedClient.IsChecked == false && chkEntireAccounts.IsChecked == true)
             {
                 _objCashSegmentFilterCriteria.EntireAccounts = 1;
+            }
+            else
+            {
+                _objCashSegmentFilterCriteria.EntireAccounts = 0;
             }
         }
         #endregion
@@ -241,6 +245,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             // and ReportPreview runs from its completion handler.
             if (_listClients == null || _listClients.Count == 0)
             {
+                _RunReportAfterFetch = true;
                 LoadClientList(string.Empty);
             }
             else
@@ -275,9 +280,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             }
             else
             {
-                // On a validation failure, only an empty file name shows a message. Any other
-                // failure stops silently unless Entire Accounts is checked, in which case printing
-                // goes ahead with whatever filters are set.
+                // On a validation failure, an empty file name or, with Entire Accounts
+                // unchecked, the range message is shown and the run stops.
                 if (string.IsNullOrWhiteSpace(txtFileName.Text))
                 {
                     MyMessageHelper.ShowMessage("File name cannot be Left Empty", strValidateData, chkEntireAccounts);
@@ -287,6 +291,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 {
                     if (chkEntireAccounts.IsChecked == false)
                     {
+                        MyMessageHelper.ShowMessage(strValidateData, "Required Data", chkEntireAccounts);
                         return;
                     }
                 }
@@ -425,8 +430,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
         }
         /// <summary>
         /// Adds the comma-separated codes from _NewString that are not already in _OldString, then
-        /// strips a leading comma. For example, "A1" and "B2,A1," give "A1,B2". The check is a
-        /// substring test, so "A1" counts as present inside "A10".
+        /// strips a leading comma. For example, "A1" and "B2,A1," give "A1,B2". The check is an
+        /// exact match against the entries, so "A1" is added beside "A10".
         /// </summary>
         private string FormatUDSFiled(string _OldString, string _NewString)
         {
@@ -437,7 +442,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             {
                 if (s.Trim() != string.Empty)
                 {
-                    if (!_OldString.Contains(s))
+                    if (!_OldString.Split(',').Any(g => g.Trim() == s.Trim()))
                         _AddString += string.Format(",{0}", s);
                 }
             }
@@ -1067,17 +1072,19 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             // Unsubscribing first stops this handler from running once for every earlier
             // LoadClientList call on the same proxy.
             _QueryDataProxy.getCashSegClientListCompleted -= _QueryDataProxy_getCashSegClientListCompleted;
+            bool runReport = _RunReportAfterFetch;
+            _RunReportAfterFetch = false;
             this.ShowTimer = false;
             frmSearch.GridControl.ShowLoadingPanel = false;
-            // The client list is reloaded, then the report is run straight away. OkClick relies on
-            // this when it starts with an empty list, so the report follows the fetch without a
-            // second OK.
+            // The client list is reloaded. Only a fetch started by OkClick with an empty list then
+            // runs the report, so the report follows the fetch without a second OK.
             if (DeCompressor.ErrorHandle(e.Error, "") && e.Result != null)
             {
                 if (DeCompressor.Execute(e.Result, out _listClients, true))
                 {
                     GetClientList();
-                    ReportPreview();
+                    if (runReport)
+                        ReportPreview();
                 }
             }
         }
@@ -1399,7 +1406,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 else
                 {
                     // Without a cached list, filtering goes back to the service, and its
-                    // completion handler ends by running ReportPreview again.
+                    // completion handler reloads the search list.
                     if (lcFilter == "All")
                         lcFilter = " ";
                     else if (lcFilter.Trim() != string.Empty)

@@ -95,6 +95,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
         CashSegmentClientEntitySC _ReportParameter = null;
         private bool _IsRangeFromSelected;
         private bool _IsClientListEmpty;
+        private bool _RunReportAfterFetch;
         /// <summary>
         /// Gets Result
         /// </summary>
@@ -326,6 +327,10 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 // range and selected-client paths.
                 _ReportParameter.EntireAccounts = 1;
             }
+            else
+            {
+                _ReportParameter.EntireAccounts = 0;
+            }
         }
 
         /// <summary>
@@ -339,8 +344,9 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             // An empty list is fetched from the server first. ReportPreview then runs from
             // _QueryDataProxy_getCashSegClientListCompleted, so the parameters must already be set
             // before this point.
-            if (this.SelectedClients.Count == 0)
+            if (this.SelectedClients == null || this.SelectedClients.Count == 0)
             {
+                _RunReportAfterFetch = true;
                 GetClientListFromServerSide(string.Empty);
             }
             else
@@ -390,10 +396,10 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                     MyMessageBox _MyMessageBox = MyMessageHelper.ShowMessage("Please enter a File Name!", strMsg, rngEntireClient);
                     return;
                 }
-                // With Entire Accounts unchecked, a range error ends the run here without showing
-                // a message.
+                // With Entire Accounts unchecked, a range error is shown and ends the run here.
                 if (rngEntireClient.IsChecked == false)
                 {
+                    MyMessageBox _MyMessageBox = MyMessageHelper.ShowMessage(strMsg, "Warning!", rngEntireClient);
                     return;
                 }
             }
@@ -509,9 +515,9 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
 
         /// <summary>
         /// Merges the comma list curnt into GlobalStr, skipping blank entries and entries already
-        /// present. The presence test is a substring match against GlobalStr only. For example,
-        /// GlobalStr "" with curnt "B2,C3," builds ",B2,C3", and the leading comma is then stripped
-        /// to give "B2,C3". GlobalStr "A10" with curnt "A1,B2" gives "A10,B2".
+        /// present. The presence test is an exact match against the entries of GlobalStr only. For
+        /// example, GlobalStr "" with curnt "B2,C3," builds ",B2,C3", and the leading comma is then
+        /// stripped to give "B2,C3". GlobalStr "A10" with curnt "A1,B2" gives "A10,A1,B2".
         /// </summary>
         private string NoRepetition(string GlobalStr, string curnt)
         {
@@ -522,7 +528,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
             {
                 if (s.Trim() != string.Empty)
                 {
-                    if (!(GlobalStr.Contains(s)))
+                    if (!(GlobalStr.Split(',').Any(g => g.Trim() == s.Trim())))
                         sStr += string.Format(",{0}", s);
                 }
             }
@@ -1028,7 +1034,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 MyMessageHelper.ShowMessage("Information", "No transaction available", null);
             else
             {
-                if (cboSendOutputto.Text.ToUpperInvariant() == "SAVE TO FILE")
+                string outputType = cboSendOutputto.Text.ToUpperInvariant();
+                if (outputType == "SAVE TO FILE" || outputType == "SAVE TO FILE AND PRINT")
                 {
                     // MyMessageHelper.Closed is a shared event, so the handler is attached before
                     // the confirmation opens to be sure it sees the close. CloseFlag true means
@@ -1051,6 +1058,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                                 writer.Close();
                                 MyMessageHelper.ShowMessage("File Save", "File Saved!", null);
                             }
+                            if (outputType == "SAVE TO FILE AND PRINT")
+                                PrintFactory.PrintData(strFile, abResult, 1, "", "");
                         }
                     });
 
@@ -1273,18 +1282,20 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
         {
             // The handler is detached first so that the next fetch does not run this twice.
             PQueryData.getCashSegClientListCompleted -= new EventHandler<getCashSegClientListCompletedEventArgs>(_QueryDataProxy_getCashSegClientListCompleted);
+            bool runReport = _RunReportAfterFetch;
+            _RunReportAfterFetch = false;
             base.ShowTimer = false;
             frmSearch.GridControl.ShowLoadingPanel = false;
 
             if (DeCompressor.ErrorHandle(e.Error, string.Empty) && e.Result != null)
             {
-                // FZ fills SelectedClients from the result. Every successful fetch, including
-                // those made from the search window's filter buttons, then continues straight into
-                // ReportPreview.
+                // FZ fills SelectedClients from the result. Only a fetch started by
+                // ReportPreviewMaker then continues into ReportPreview.
                 if (DeCompressor.FZ(e.Result, out this.SelectedClients, true))
                 {
                     BindAllClient();
-                    ReportPreview();
+                    if (runReport)
+                        ReportPreview();
                 }
             }
         }
