@@ -186,11 +186,12 @@ namespace FenraTo
                     {
                         if (MySettings.CallingAssembly != "LDDiet")
                         {
-                            // The handler is attached to a shared static Closed event and is never
-                            // detached here, so it also runs for later confirmations.
+                            // The handler is attached to a shared static Closed event and detaches
+                            // itself first, so it runs only for this confirmation.
                             EventHandler closedHandler = null;
                             closedHandler = new EventHandler((src1, res) =>
                             {
+                                MyMessageHelper.Closed -= closedHandler;
                                 // CloseFlag true means the user confirmed; the PAN dialog then
                                 // opens modally and its OK event finishes loading the client.
                                 if (MyMessageHelper.CloseFlag == true)

@@ -1675,6 +1675,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
                             EventHandler Wv2 = null;
                             if (Wv2 == null) Wv2 = delegate(object src1, EventArgs res)
                             {
+                                AppControls.MyMessageHelper.Closed -= Wv2;
                                 if (AppControls.MyMessageHelper.CloseFlag.GetValueOrDefault() && AppControls.MyMessageHelper.CloseFlag != null)
                                 {
                                     lPanError = false;

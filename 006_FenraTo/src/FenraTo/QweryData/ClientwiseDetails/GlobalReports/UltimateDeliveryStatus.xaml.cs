@@ -209,6 +209,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
         {
             ShowTimer = true;
             var CriteriaReport = objUltimateStatusDeliveryCriteria;
+            CriteriaReport.EntireAccounts = 1;
             // The all-accounts export uses 2 for client-wise and 3 for scrip-wise.
             CriteriaReport.AngleSelection = (CriteriaReport.FormType == FormTypeName.FrmTypeClient) ? 2 : 3;    //2- For ClientWise, 3- For ScripWise
             _QueryDataProxy = ServiceFactory.CreateQueryDataClient();
@@ -223,8 +224,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
             var CCode = string.Empty;
             var BrCode = string.Empty;
             // Mail exports the current account only (EntireAccounts 0), while the Excel path sends
-            // the full criteria. This mutates the shared criteria object, so later requests also
-            // see EntireAccounts 0.
+            // the full criteria. This mutates the shared criteria object, so the all-accounts
+            // export sets EntireAccounts back to 1.
             objUltimateStatusDeliveryCriteria.EntireAccounts = 0;
             if (objUltimateStatusDeliveryCriteria.OpCriteria == 1)
                 objUltimateStatusDeliveryCriteria.ProductCode = string.Empty;
@@ -1083,10 +1084,11 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
                                 if (MySettings.CallingAssembly != "LDDiet")
                                 {
                                     // This handler is added to the static MyMessageHelper.Closed
-                                    // event and is never removed here, so each pass adds another
-                                    // subscriber.
-                                    EventHandler _handler = (src1, res) =>
+                                    // event and removes itself when that event is raised.
+                                    EventHandler _handler = null;
+                                    _handler = (src1, res) =>
                                     {
+                                        MyMessageHelper.Closed -= _handler;
                                         if (MyMessageHelper.CloseFlag == true)
                                         {
                                             lPanError = false;
@@ -1215,7 +1217,10 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
         {
             _QueryDataProxy.GetUltimateReportAllClientCompleted -= new EventHandler<QueryDataProxy.GetUltimateReportAllClientCompletedEventArgs>(_QueryDataProxy_GetUltimateReportAllClientCompleted);
             if (e.Error != null)
+            {
+                ShowTimer = false;
                 MyMessageHelperEx.ShowServiceError(this, e.Error);
+            }
             else
             {
                 lstUltimateStatusDeliveryEntity = null;    //Export To Excel for Entire Accounts

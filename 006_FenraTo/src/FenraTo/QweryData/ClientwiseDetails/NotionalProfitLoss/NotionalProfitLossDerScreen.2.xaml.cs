@@ -1011,8 +1011,10 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                                             // confirmation is shown so it catches that dialog's
                                             // result. A true CloseFlag opens the PAN form; any
                                             // other answer sets lPanError.
-                                            MyMessageHelper.Closed += delegate
+                                            EventHandler closedHandler = null;
+                                            closedHandler = delegate
                                             {
+                                                MyMessageHelper.Closed -= closedHandler;
                                                 if (MyMessageHelper.CloseFlag == true)
                                                 {
                                                     lPanError = false;
@@ -1035,6 +1037,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                                                 else
                                                     lPanError = true;
                                             };
+                                            MyMessageHelper.Closed += closedHandler;
                                             MyMessageHelper.ShowConfirmation(string.Format("Client does not exist to your branch. Please Enter PAN Number", "Client Mapping Problem"));
                                         }
                                         else

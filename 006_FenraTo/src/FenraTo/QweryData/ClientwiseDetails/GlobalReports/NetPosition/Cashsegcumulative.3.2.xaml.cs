@@ -484,9 +484,11 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                                 if (AppControls.MySettings.CallingAssembly != "LorvoLin")
                                 {
                                     // The handler is added before the confirmation is shown, so it
-                                    // sees that confirmation's close.
-                                    MyMessageHelper.Closed += (src1, res) =>
+                                    // sees that confirmation's close, and removes itself when it runs.
+                                    EventHandler _handler = null;
+                                    _handler = (src1, res) =>
                                     {
+                                        MyMessageHelper.Closed -= _handler;
                                         // Accepting the prompt opens the PAN form. Declining sets
                                         // lPanError, which blocks refresh.
                                         if (MyMessageHelper.CloseFlag == true)
@@ -515,7 +517,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                                             lPanError = true;
                                         }
                                     };
-
+                                    MyMessageHelper.Closed += _handler;
                                     MyMessageHelper.ShowConfirmation(string.Format("Client does not exist to your branch. Please Enter PAN Number", "Client Mapping Problem"));
                                 }
                                 else
