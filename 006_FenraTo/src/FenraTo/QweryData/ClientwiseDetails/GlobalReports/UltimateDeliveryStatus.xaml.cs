@@ -1013,6 +1013,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
             {
                 // The busy timer turns off in the list-completed handler.
                 ShowTimer = true;
+                isPrintClick = false;
                 _QueryDataProxy = ServiceFactory.CreateQueryDataClient();
                 string _sFilter = string.Empty;
 

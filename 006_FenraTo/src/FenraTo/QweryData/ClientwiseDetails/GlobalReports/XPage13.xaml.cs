@@ -409,6 +409,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
             if (!string.IsNullOrEmpty(ictxtclientcode.Text))
             {
                 ShowTimer = true;
+                blSearchBySecurity = false;
                 qCient = Proxy.GetQueryDataClient();
                 string condt = string.Empty;
                 
