@@ -322,7 +322,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
             {
                 if (key.Trim() != string.Empty)
                 {
-                    if (!_OldString.Contains(key))
+                    if (!_OldString.Split(',').Any(p => p.Trim() == key.Trim()))
                     {
                         lcFormatString += string.Format(",{0}", key);
                     }
@@ -720,8 +720,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
         }
         /// <summary>
         /// Client bill output asks for confirmation before a save or DOS preview. The handler is
-        /// added to the shared MyMessageHelper.Closed event and never removed, so each run adds one
-        /// more handler that fires on later dialogs.
+        /// added to the shared MyMessageHelper.Closed event and removes itself when the
+        /// confirmation closes.
         /// </summary>
         private void CreateClientBillFile(String gcFileName, byte[] gcFileStream, String _FormName)
         {
@@ -736,6 +736,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                     EventHandler ConfirmClosed = null;
                     ConfirmClosed = (src, res) =>
                     {
+                        MyMessageHelper.Closed -= ConfirmClosed;
                         if (MyMessageHelper.CloseFlag == true)
                         {
                             SaveFileDialog svf = new SaveFileDialog();
@@ -765,6 +766,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                     EventHandler ConfirmClosed = null;
                     ConfirmClosed = (src, rs) =>
                     {
+                        MyMessageHelper.Closed -= ConfirmClosed;
                         if (MyMessageHelper.CloseFlag == true)
                             PrintFactory.PrintData(gcFileName, gcFileStream, DestinationType.DosPreview);
                     };
@@ -1601,7 +1603,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                             // For a client-type UltimateStatus run, the branch code is appended to
                             // form "code,branch", the same shape PrepareClinetBrCodeString
                             // produces.
-                            _objUltimateStatusDeliveryCriteria.OOWNCODE = _objUltimateStatusDeliveryCriteria.ClientFilter = _objUltimateStatusDeliveryCriteria.OOWNCODE + "," + _objUltimateStatusDeliveryCriteria.BrCode;
+                            _objUltimateStatusDeliveryCriteria.OOWNCODE = _objUltimateStatusDeliveryCriteria.ClientFilter = _objUltimateStatusDeliveryCriteria.OOWNCODE.Split(',')[0] + "," + _objUltimateStatusDeliveryCriteria.BrCode;
                         }
                         else if (_objUltimateStatusDeliveryCriteria.FormType == FormTypeName.Security)
                         {
@@ -2016,9 +2018,11 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
         {
             ShowLoading(false);
             objQwery.getShareIODematDosFileCompleted -= new EventHandler<getShareIODematDosFileCompletedEventArgs>(objQwery_getShareIODematDosFileCompleted);
-            // No error check is made before reading e.Result. A failed call throws when Result is
-            // read.
-            CreateFile(e.Result.ZipName, e.Result.ZipStream, "ShareI/O Demat");
+            // e.Result is read only when the call succeeded; ErrorHandle reports a failed call.
+            if (DeCompressor.ErrorHandle(e.Error, ""))
+            {
+                CreateFile(e.Result.ZipName, e.Result.ZipStream, "ShareI/O Demat");
+            }
         }
 
         #endregion
