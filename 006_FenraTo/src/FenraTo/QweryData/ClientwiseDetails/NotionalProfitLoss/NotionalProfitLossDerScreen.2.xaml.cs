@@ -353,7 +353,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
         /// </summary>
         private void objQwery_getNotionalProfitLossCompleted(object sender, getNotionalProfitLossCompletedEventArgs e)
         {
-            objQwery.getNotionalProfitLossCompleted -= new EventHandler<getNotionalProfitLossCompletedEventArgs>(objQwery_getNotionalProfitLossCompleted);
+            ((QueryDataServiceClient)sender).getNotionalProfitLossCompleted -= new EventHandler<getNotionalProfitLossCompletedEventArgs>(objQwery_getNotionalProfitLossCompleted);
 
             EnableButtons(true);
             if (!lZoomClick && !lZoomOp)
@@ -365,6 +365,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
             if (DeCompressor.ErrorHandle(e.Error, ""))
             {
                 DeCompressor.Execute(e.Result, out _listNotionalProfitLossDerEntity, false);
+                if (_listNotionalProfitLossDerEntity == null)
+                    _listNotionalProfitLossDerEntity = new List<NotionalProfitLossDerEntity>();
                 // Zoom screens show the code and name they were opened with. They also clear
                 // listClients, so email and print re-fetch the client details.
                 if (lZoomClick || lZoomOp)
@@ -540,7 +542,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                 EnableControls(true);
                 gridNationalProfitLossDer.ItemsSource = _listNotionalProfitLossDerEntity = new List<NotionalProfitLossDerEntity>();
                 ShowTimer = false;
-                if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute(e.Result, out listClients, false))
+                if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute(e.Result, out listClients, false) && listClients.Count > 0)
                 {
                     txtAccCode.ItemsSource = listClients;
                     ctxtAccCode.Text = listClients[0].OOWNCODE;
@@ -649,7 +651,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
         /// </summary>
         private void objQwery_getDematpluspledgeholdingCompleted(object sender, getDematpluspledgeholdingCompletedEventArgs e)
         {
-            objQwery.getDematpluspledgeholdingCompleted -= new EventHandler<getDematpluspledgeholdingCompletedEventArgs>(objQwery_getDematpluspledgeholdingCompleted);
+            ((QueryDataServiceClient)sender).getDematpluspledgeholdingCompleted -= new EventHandler<getDematpluspledgeholdingCompletedEventArgs>(objQwery_getDematpluspledgeholdingCompleted);
 
             EnableControls(true);
             ShowTimer = false;
@@ -883,6 +885,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                         else
                             ShowTimer = false;
                     }
+                    else
+                        this.CallSettlementDetails();
                 }
                 else
                     this.CallSettlementDetails();
