@@ -310,7 +310,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
         }
         private void objQwery_getNotionalProfitLossCompleted(object sender, QueryDataProxy.getNotionalProfitLossCompletedEventArgs e)
         {
-            objQwery.getNotionalProfitLossCompleted -= new EventHandler<QueryDataProxy.getNotionalProfitLossCompletedEventArgs>(objQwery_getNotionalProfitLossCompleted);
+            ((QueryDataProxy.QueryDataServiceClient)sender).getNotionalProfitLossCompleted -= new EventHandler<QueryDataProxy.getNotionalProfitLossCompletedEventArgs>(objQwery_getNotionalProfitLossCompleted);
             
             EnableDisable(true);
             if (!_IsTransaction && !_IsZoomForm)
@@ -323,6 +323,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
             {
                 byte[] OutData = e.Result;
                 DeCompressor.DeCompressToList<List<NotionalProfitLossDerEntity>>(OutData, out _listNotionalProfitLossDerEntity, false);
+                if (_listNotionalProfitLossDerEntity == null) _listNotionalProfitLossDerEntity = new List<NotionalProfitLossDerEntity>();
 
                 if (_IsTransaction || _IsZoomForm)
                 {
@@ -464,7 +465,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                 dgvNationalProfitLossDer.ItemsSource = this._listNotionalProfitLossDerEntity = new List<NotionalProfitLossDerEntity>();
 
                 ShowTimer = false;
-                if (DeCompressor.ErrorHandle(e.Error, "") & DeCompressor.DeCompressToList<List<ClientEntity>>(e.Result, out listClients, false))
+                if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.DeCompressToList<List<ClientEntity>>(e.Result, out listClients, false) && listClients.Count > 0)
                 {
                     this.txtAccCode.ItemsSource = listClients;
                     this.ctxtAccCode.Text = listClients[0].OOWNCODE;
@@ -536,7 +537,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
             {
                 InitialDetailsEnable(true);
                 ShowTimer = false;
-                if (DeCompressor.ErrorHandle(e.Error, "") & DeCompressor.DeCompressToList<List<ClientEntity>>(e.Result, out listClients, false))
+                if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.DeCompressToList<List<ClientEntity>>(e.Result, out listClients, false))
                 {
                     this.txtAccCode.ItemsSource = listClients;
                     this.txtAccCode.SelectedIndex = 0;
@@ -559,7 +560,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
 
         private void objQwery_getDematpluspledgeholdingCompleted(object sender, QueryDataProxy.getDematpluspledgeholdingCompletedEventArgs e)
         {
-            objQwery.getDematpluspledgeholdingCompleted -= new EventHandler<QueryDataProxy.getDematpluspledgeholdingCompletedEventArgs>(objQwery_getDematpluspledgeholdingCompleted);
+            ((QueryDataProxy.QueryDataServiceClient)sender).getDematpluspledgeholdingCompleted -= new EventHandler<QueryDataProxy.getDematpluspledgeholdingCompletedEventArgs>(objQwery_getDematpluspledgeholdingCompleted);
             InitialDetailsEnable(true);
             ShowTimer = false;
             _listShareDematIOEntity = new List<ShareDematIOEntity>();
@@ -780,6 +781,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                         else
                             ShowTimer = false;
                     }
+                    else
+                        LoadClientDetails();
                 }
                 else
                     LoadClientDetails();
@@ -847,7 +850,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
                     objQwery.getDematClientLstCompleted += (src, res) =>
                     {
                         ShowTimer = false;
-                        if (DeCompressor.ErrorHandle(res.Error, "") & DeCompressor.DeCompressToList<List<ClientEntity>>(res.Result, out listClients, false))
+                        if (DeCompressor.ErrorHandle(res.Error, "") && DeCompressor.DeCompressToList<List<ClientEntity>>(res.Result, out listClients, false))
                         {
                             var _objCltFName = this.listClients[0].FIBSACCT;
                             this.txtAccName.Text = _objCltFName;
