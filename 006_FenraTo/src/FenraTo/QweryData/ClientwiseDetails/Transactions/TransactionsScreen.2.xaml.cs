@@ -131,6 +131,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.Transactions
             ShortCutBind();
 
             _TransactionDetails = new List<TransactionEntity>();
+            objNotPrfLossFilterCriteria = new NotionalPrfLossFilterCriteria();
 
             if (_FormType == "ClientBill")
                 _FormType = "brClientsBil514";
@@ -725,6 +726,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.Transactions
                 }
                 else
                 {
+                    cntrlSettlementWiseCodes.EnableControls(true);
+                    ShowTimer = false;
                     MyMessageHelper.ShowMessage("No Client selected.");
                     return;
                 }
@@ -787,17 +790,18 @@ namespace FenraTo.QweryData.ClientwiseDetails.Transactions
                     gridTransactions.ItemsSource = null;
                     if (objNotPrfLossFilterCriteria.OOWNCODE != null)
                     {
+                        if (IsExcelClick)
+                        {
+                            _Proxyauthentctn = ServiceFactory.CreateAuthenticationClient();
+                            _Proxyauthentctn.OptionHistoryAsync("MainReport", "Client Bill - Excel Click", 513);
+                            IsExcelClick = false;
+                        }
                         if (!IsExcelClick)
                         {
                             if (objNotPrfLossFilterCriteria.EntireAccounts != 1)
                                 _ClientFilter = objNotPrfLossFilterCriteria.OOWNCODE;
                             else
                                 _ClientFilter = string.Empty;
-                        }
-                        if (IsExcelClick)
-                        {
-                            _Proxyauthentctn = ServiceFactory.CreateAuthenticationClient();
-                            _Proxyauthentctn.OptionHistoryAsync("MainReport", "Client Bill - Excel Click", 513);
                         }
                     }
                     else
@@ -1374,7 +1378,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.Transactions
             if (!lIsZoom) EnableButtons(true);
             _listGetClientBillEntity = new List<GetClientBill>();
             ShowTimer = false;
-            if (DeCompressor.ErrorHandle(e.Error, "") & DeCompressor.Execute(e.Result, out _listGetClientBillEntity))
+            if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute(e.Result, out _listGetClientBillEntity))
             {
                 if (DeCompressor.ErrorHandle(this, e.Error, ""))
                 {
