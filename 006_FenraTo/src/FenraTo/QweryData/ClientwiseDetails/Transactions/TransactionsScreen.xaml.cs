@@ -132,6 +132,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.Transactions
             _loaded = true;
             FillShortCutKey();
             _listTransactionHistEntity = new List<TransactionEntity>();
+            objNotPrfLossFilterCriteria = new NotionalPrfLossFilterCriteria();
             // CLIENT_BALANCE is renamed to a string that FormTypeFunction maps to TransactionsDER.
             if (_FormType == "CLIENT_BALANCE") _FormType = "TransactionsClientWisePopup";
             FormTypeFunction(_FormType);
@@ -931,6 +932,8 @@ namespace FenraTo.QweryData.ClientwiseDetails.Transactions
                 }
                 else
                 {
+                    intellisettlementCodes.EnableControls(true);
+                    ShowTimer = false;
                     MyMessageBox myMsg = MyMessageHelper.ShowMessage("Select Client...");
                     return;
                 }
@@ -1017,21 +1020,21 @@ namespace FenraTo.QweryData.ClientwiseDetails.Transactions
                     gridTransactions.ItemsSource = null;
                     if (objNotPrfLossFilterCriteria.OOWNCODE != null)
                     {
-                        // After an export has set lEntireAcc, the client filter keeps the value
-                        // assigned from OOWNCODE above, and the use is recorded through
-                        // OptionHistoryAsync.
+                        // After an export has set lEntireAcc, the use is recorded through
+                        // OptionHistoryAsync and the flag is cleared.
+                        if (lEntireAcc)
+                        {
+                            objClient = ServiceProxy.GetAuthenticationProxy();
+                            objClient.OptionHistoryAsync("TransactionsClientwisePopup", "EntireClick", 513);
+                            lEntireAcc = false;
+                        }
+
                         if (!lEntireAcc)
                         {
                             if (objNotPrfLossFilterCriteria.EntireAccounts == 1)
                                 _ClientFilter = string.Empty;
                             else
                                 _ClientFilter = objNotPrfLossFilterCriteria.OOWNCODE;
-                        }
-
-                        if (lEntireAcc)
-                        {
-                            objClient = ServiceProxy.GetAuthenticationProxy();
-                            objClient.OptionHistoryAsync("TransactionsClientwisePopup", "EntireClick", 513);
                         }
                     }
                     else
