@@ -35,7 +35,7 @@ namespace FenraTo
                 objTableView = objlayout;
                 InitializeComponent();
 
-                if (cboLayoutName.GetType().GetProperty("ItemsSource") == null)
+                if (cboLayoutName.GetType().GetProperty("ItemsSource") != null)
                     AppControls.ControlFinder.RegisterForNotification("ItemsSource", cboLayoutName, typeof(ComboBoxEdit), ItemSourceChanged);
 
                 ctxtReportCode.Text = objlayout.ReportCode;
