@@ -34,10 +34,17 @@ namespace FenraTo
         }
 
         public static readonly DependencyProperty ShowOperatorCriteriaProp =
-        DependencyProperty.Register("IsShowOperatorCriteria", typeof(bool), typeof(SettlementWiseCodes), new PropertyMetadata(false));
+        DependencyProperty.Register("IsShowOperatorCriteria", typeof(bool), typeof(SettlementWiseCodes), new PropertyMetadata(false, OnShowFlagsChanged));
 
         public static readonly DependencyProperty ShowSortingProp =
-        DependencyProperty.Register("IsShowSorting", typeof(bool), typeof(SettlementWiseCodes), new PropertyMetadata(false));
+        DependencyProperty.Register("IsShowSorting", typeof(bool), typeof(SettlementWiseCodes), new PropertyMetadata(false, OnShowFlagsChanged));
+
+        private static void OnShowFlagsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            SettlementWiseCodes ctl = (SettlementWiseCodes)d;
+            ctl.lcOperatorCriteria.Visibility = ctl.IsShowOperatorCriteria ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            ctl.lcSortingBy.Visibility = ctl.IsShowSorting ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+        }
 
         public System.Collections.Generic.List<Model.SettlementMasterEntity> _listSettlementEntity = null;
         public System.Collections.Generic.List<Model.ClientEntity> listClients = null;
@@ -157,7 +164,7 @@ namespace FenraTo
             ButtonInfoOk.IsEnabled = true;
             EnableButtons(true);
             listClients = new List<Model.ClientEntity>();
-            if (DeCompressor.ErrorHandle(e.Error, string.Empty) && DeCompressor.Execute(e.Result, out listClients))
+            if (DeCompressor.ErrorHandle(e.Error, string.Empty) && DeCompressor.Execute(e.Result, out listClients) && listClients.Count > 0)
             {
                 // Raised with false to tell the host the fetch has finished, after
                 // ButtonInfo_Click raised it with true.
@@ -165,8 +172,6 @@ namespace FenraTo
                 txtAccCode.ItemsSource = listClients;
                 txtAccCode.SelectedIndex = 0;
                 ctxtAccCode.IsEnabled = true;
-                // Assumes a successful result holds at least one client; an empty list throws
-                // here.
                 ctxtAccName.Text = listClients[0].FIBSACCT;
                 if (!string.IsNullOrWhiteSpace(ctxtAccCode.Text))
                 {
@@ -271,7 +276,7 @@ namespace FenraTo
             ButtonInfoOk.IsEnabled = true;
             EnableButtons(true);
             listClients = new List<Model.ClientEntity>();
-            if (DeCompressor.ErrorHandle(e.Error, string.Empty) && DeCompressor.Execute(e.Result, out listClients))
+            if (DeCompressor.ErrorHandle(e.Error, string.Empty) && DeCompressor.Execute(e.Result, out listClients) && listClients.Count > 0)
             {
                 ButtonOkClick(false);
                 txtAccCode.IsEnabled = true;
@@ -301,7 +306,7 @@ namespace FenraTo
             EnableControls(true);
             EnableButtons(true);
             listClients = new List<Model.ClientEntity>();
-            if (DeCompressor.ErrorHandle(e.Error, string.Empty) && DeCompressor.Execute(e.Result, out listClients))
+            if (DeCompressor.ErrorHandle(e.Error, string.Empty) && DeCompressor.Execute(e.Result, out listClients) && listClients.Count > 0)
             {
                 ButtonOkClick(false);
                 txtAccCode.IsEnabled = true;
@@ -433,8 +438,8 @@ namespace FenraTo
             }
             cboSorting.ItemsSource = _listFinancialSorting;
 
-            // Both flags are read once during construction, so only their default false applies
-            // here unless they are set earlier.
+            // Both flags are read here during construction; later changes are applied by
+            // OnShowFlagsChanged.
             if (!IsShowOperatorCriteria)
             {
                 lcOperatorCriteria.Visibility = System.Windows.Visibility.Collapsed;

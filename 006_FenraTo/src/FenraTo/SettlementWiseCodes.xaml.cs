@@ -62,7 +62,7 @@ namespace FenraTo
         }
 
         public static readonly DependencyProperty ShowOperatorCriteriaProp =
-            DependencyProperty.Register("ShowOperatorCriteria", typeof(bool), typeof(SettlementWiseCodes), new PropertyMetadata(false));
+            DependencyProperty.Register("ShowOperatorCriteria", typeof(bool), typeof(SettlementWiseCodes), new PropertyMetadata(false, OnShowFlagsChanged));
 
         public bool IsShowSorting
         {
@@ -71,7 +71,14 @@ namespace FenraTo
         }
 
         public static readonly DependencyProperty ShowSortingProp =
-            DependencyProperty.Register("ShowSorting", typeof(bool), typeof(SettlementWiseCodes), new PropertyMetadata(false));
+            DependencyProperty.Register("ShowSorting", typeof(bool), typeof(SettlementWiseCodes), new PropertyMetadata(false, OnShowFlagsChanged));
+
+        private static void OnShowFlagsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            SettlementWiseCodes ctl = (SettlementWiseCodes)d;
+            ctl.operatorCriteria.Visibility = ctl.IsShowOperatorCriteria ? Visibility.Visible : Visibility.Collapsed;
+            ctl.orderBy.Visibility = ctl.IsShowSorting ? Visibility.Visible : Visibility.Collapsed;
+        }
 
         #endregion Public Properties
 
@@ -142,7 +149,7 @@ namespace FenraTo
             dockActionControl(true);
 
             listClients = new List<ClientEntity>();
-            if (DeCompressor.ErrorHandle(eQ.Error, "") && DeCompressor.AssignValue<List<ClientEntity>>(eQ.Result, out listClients, false))
+            if (DeCompressor.ErrorHandle(eQ.Error, "") && DeCompressor.AssignValue<List<ClientEntity>>(eQ.Result, out listClients, false) && listClients.Count > 0)
             {
                 ButtonOkClick(false);
                 cboClientCode.ItemsSource = listClients;
@@ -186,6 +193,7 @@ namespace FenraTo
 
         private void clientPAN_objMyMessageHelper_Closed(object sender, EventArgs e)
         {
+            MyMessageHelper.Closed -= clientPAN_objMyMessageHelper_Closed;
             if (MyMessageHelper.CloseFlag == true)
             {
                 hasCanceled = false;
@@ -239,14 +247,15 @@ namespace FenraTo
             dockActionControl(true);
 
             listClients = new List<ClientEntity>();
-            if (DeCompressor.ErrorHandle(eQ.Error, "") & DeCompressor.AssignValue<List<ClientEntity>>(eQ.Result, out listClients, false))
+            if (DeCompressor.ErrorHandle(eQ.Error, "") && DeCompressor.AssignValue<List<ClientEntity>>(eQ.Result, out listClients, false))
             {
                 ButtonOkClick(false);
                 cboClientCode.IsEnabled = true;
                 cboClientCode.ItemsSource = listClients;
                 actionControl.ActiveIndex = 0;
                 actionControl._TotalCount = maxCount = listClients.Count;
-                filterCriteriaValues(listClients[0]);
+                if (listClients.Count > 0)
+                    filterCriteriaValues(listClients[0]);
             }
             else
             {
@@ -271,7 +280,8 @@ namespace FenraTo
                 cboClientCode.ItemsSource = listClients;
                 actionControl.ActiveIndex = 0;
                 actionControl._TotalCount = maxCount = listClients.Count;
-                filterCriteriaValues(listClients[0]);
+                if (listClients.Count > 0)
+                    filterCriteriaValues(listClients[0]);
             }
             else
             {
@@ -487,7 +497,7 @@ namespace FenraTo
                 }
                 if (lvsDesc.Length > 0)
                 {
-                    lvsDesc = string.Format("({0})", lvsDesc.Substring(0, lvsDesc.Length - 2));
+                    lvsDesc = string.Format("({0})", lvsDesc.Substring(0, lvsDesc.Length - 3));
                 }
             }
             return lvsDesc;
