@@ -140,8 +140,8 @@ namespace Poatoobligation
                     lnPoaamtList.Add(Convert.ToDouble(loPoadata.Rows[i]["POAAMT"]));
                 }
 
-                // An empty file leaves this false, so no insert or commit runs, yet the method
-                // still returns true with the transaction left open.
+                // An empty file leaves this false, so no insert runs; the transaction is rolled
+                // back and the method still returns true.
                 if (llrecords == true)
                 {
 
@@ -192,6 +192,10 @@ namespace Poatoobligation
                     int rows = lcCmd.ExecuteNonQuery();
                     lcTrans.Commit();
                 }
+                else
+                {
+                    lcTrans.Rollback();
+                }
 
                 return true;
             }
@@ -207,9 +211,9 @@ namespace Poatoobligation
                     if (loMatch.Index > 0)
                     {
                         // Parses everything after the file name plus six characters as the line
-                        // number; if the trailing text is not a bare integer, Convert throws here,
-                        // inside the catch block.
-                        loErrorRow = Convert.ToInt32(loerror.StackTrace.Substring(loerror.StackTrace.IndexOf(lcErrorFilename, 0) + 6)); //need to +6 to exclude " line "
+                        // number; if the trailing text is not a bare integer, the line number is
+                        // left as 0.
+                        int.TryParse(loerror.StackTrace.Substring(loerror.StackTrace.IndexOf(lcErrorFilename, 0) + 6), out loErrorRow); //need to +6 to exclude " line "
                     }
                 }
                 loldclasslibrary.gcErrormessage = "!!Error!!" + loerror.Message + Environment.NewLine + "Program found in:"
