@@ -144,8 +144,8 @@ namespace Poatoobligation
                         lcsubbranchfilter = "AND(";
                         // The sub-branch arrays may contain trailing empty entries. Building stops
                         // at the first blank entry that follows a real one, and the group is
-                        // closed there. If the array has no blank entry, the loop ends without
-                        // adding ")".
+                        // closed there. If the array has no blank entry, the group is closed
+                        // after the last entry.
                         for (lcnt = 0; lcnt <= loVelmera.gaSubbranchho.Length - 1; lcnt++)
                         {
                             lcbranchfilter = lcbranchfilter + "CLIENT1.COA='" + loVelmera.gaSubbranchho[lcnt] + "'";
@@ -163,6 +163,11 @@ namespace Poatoobligation
                                     lcsubbranchfilter = lcsubbranchfilter + ")";
                                     break;
                                 }
+                            }
+                            else
+                            {
+                                lcbranchfilter = lcbranchfilter + ")";
+                                lcsubbranchfilter = lcsubbranchfilter + ")";
                             }
                         }
                         // Only one dealer-type column is used, chosen in this priority order:
@@ -215,6 +220,10 @@ namespace Poatoobligation
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcdealerfilter = lcdealerfilter + ")";
+                                }
                             }
                         }
                     }
@@ -236,10 +245,10 @@ namespace Poatoobligation
                 // OBL_QUANTITY is the combined quantity minus the retained share, floored at zero.
                 // For example, 250 shares with tnMarketcap 20 retain round(50) = 50 and move 200;
                 // 7 shares at 50 retain round(3.5) = 4 and move 3.
-                lcSql = lcSql + "GREATEST(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0) - round(greatest(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0),0) * "+ tnMarketcap+" / 100),0) as OBL_QUANTITY,";
+                lcSql = lcSql + "GREATEST(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0) - round(greatest(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0),0) * "+ tnMarketcap.ToString(System.Globalization.CultureInfo.InvariantCulture)+" / 100),0) as OBL_QUANTITY,";
                 // RETAIN_QUANTITY and OBL_QUANTITY always add up to the combined quantity when
                 // that total is positive, because both use the same rounded figure.
-                lcSql = lcSql + "round(greatest(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0),0) * " + tnMarketcap + " / 100) as RETAIN_QUANTITY,";
+                lcSql = lcSql + "round(greatest(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0),0) * " + tnMarketcap.ToString(System.Globalization.CultureInfo.InvariantCulture) + " / 100) as RETAIN_QUANTITY,";
                 lcSql = lcSql + "holdbal.bendpid AS SELLERBENDPID,";
                 lcSql = lcSql + "OB.PROCSBEGINDATE,";
                 lcSql = lcSql + "OB.FIRMNUMBER ";
@@ -253,7 +262,7 @@ namespace Poatoobligation
                 // when tnBenapprovedscrips is 1, and in that case the list is also limited to
                 // approved scrips. The closing parenthesis for the list or subquery comes at the
                 // start of the next fragment.
-                lcSql = lcSql + "and trim(OB.product_code) in (' '" + ((tnBenapprovedscrips == 1) ? ",'TRADE'" : "");
+                lcSql = lcSql + "and nvl(trim(OB.product_code),' ') in (' '" + ((tnBenapprovedscrips == 1) ? ",'TRADE'" : "");
                 if (tnBenapprovedscrips == 1)
                 {
                     lcSql = lcSql + ") and OB.security_code in (select security_code from axix.BENAPPROVEDSCRIPS ";
@@ -278,26 +287,27 @@ namespace Poatoobligation
                     lcSql = lcSql + "AND (holdbal.security_code is null or holdbal.security_code in ";
                     lcSql = lcSql + "(select security_code from axix.BENAPPROVEDSCRIPS where nvl(approved,'N')='Y')) ";
                 }
-                // The second branch differs from the first. It has no product-code or
-                // approved-scrip condition, no date condition, no client firm-number condition,
-                // and no dealer filter, and it filters on sub-branch rather than branch. Because
-                // UNION ALL keeps duplicates, a row matching both parts appears twice.
-                lcSql = lcSql + "UNION ALL ";
+                // The second branch differs from the first. It has no dealer filter, and it
+                // filters on sub-branch rather than branch. Because UNION removes duplicates, a
+                // row matching both parts appears once.
+                lcSql = lcSql + "UNION ";
                 lcSql = lcSql + "SELECT CLIENT1.SUBCOA AS SUBBRANCH,CLIENT1.FAMILY AS FAMILY,CLIENT1.BTCLACCOUNT,";
                 lcSql = lcSql + "ltrim(rtrim(client1.shortname)) shortname, 'A' INSTRUCTION_TYPE,'SELL' securities,";
                 lcSql = lcSql + "CLIENT1.AGREEVALUE ,";
                 lcSql = lcSql + "OB.SECURITY_CODE,";
-                lcSql = lcSql + "GREATEST(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0) - round(greatest(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0),0) * " + tnMarketcap + " / 100),0) as OBL_QUANTITY,";
-                lcSql = lcSql + "round(greatest(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0),0) * " + tnMarketcap + " / 100) as RETAIN_QUANTITY,";
+                lcSql = lcSql + "GREATEST(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0) - round(greatest(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0),0) * " + tnMarketcap.ToString(System.Globalization.CultureInfo.InvariantCulture) + " / 100),0) as OBL_QUANTITY,";
+                lcSql = lcSql + "round(greatest(NVL(ob.accounttotsharecount,0) + NVL(holdbal.hldquantity,0),0) * " + tnMarketcap.ToString(System.Globalization.CultureInfo.InvariantCulture) + " / 100) as RETAIN_QUANTITY,";
                 lcSql = lcSql + "holdbal.bendpid AS SELLERBENDPID,OB.PROCSBEGINDATE,OB.FIRMNUMBER ";
                 lcSql = lcSql + "from axix.comm_client_accounts client1 inner join ";
                 lcSql = lcSql + "(select account_code,product_code,security_code,firmnumber,procsbegindate,sum(BEGINNINGQUANTITY) accounttotsharecount from axix.INTENTIONSTATUS ";
                 lcSql = lcSql + "where firmnumber=:firmnumber ";
                 lcSql = lcSql + "group by account_code,product_code,security_code,firmnumber,procsbegindate)OB ";
                 lcSql = lcSql + "on client1.account_code=OB.account_code ";
+                lcSql = lcSql + "and nvl(trim(OB.product_code),' ') in (' '" + ((tnBenapprovedscrips == 1) ? ",'TRADE') and OB.security_code in (select security_code from axix.BENAPPROVEDSCRIPS where nvl(approved,'N')='Y'" : "") + ") ";
                 lcSql = lcSql + "left join (select security_code,bendpid,sum(quantity) hldquantity from axix.holdings ";
                 lcSql = lcSql + "where bendpid=:securitiesfirmnumber ";
-                lcSql = lcSql + "group by security_code,bendpid)holdbal on trim(OB.security_code)=holdbal.security_code where CLIENT1.AGREEVALUE>0 " + lcsubbranchfilter;
+                lcSql = lcSql + "group by security_code,bendpid)holdbal on trim(OB.security_code)=holdbal.security_code where OB.procsbegindate=:poadate ";
+                lcSql = lcSql + "and client1.firmnumber=:firmnumber AND CLIENT1.AGREEVALUE>0 " + lcsubbranchfilter;
                 lcSql = lcSql + " AND NVL(TRIM(CLIENT1.BTCLACCOUNT),'X')<>'X' ";
                 lcSql = lcSql + ") ";
                 // The filter is applied outside the union so that it acts on the computed
@@ -311,6 +321,7 @@ namespace Poatoobligation
                 loVelmera.moDataadapter.SelectCommand.BindByName = true;
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add("firmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add("securitiesfirmnumber", (object)tcSecuritiesFirmnumber ?? DBNull.Value);
+                loVelmera.moDataadapter.SelectCommand.Parameters.Add("poadate", tdPoadate.Date);
                 loVelmera.moDataadapter.Fill(laTradingDetails);
                 if (laTradingDetails.Rows.Count == 0)
                 {
@@ -334,13 +345,12 @@ namespace Poatoobligation
             {
                 lcntrecords = 0;
                 // This tries to extract a number from the stack trace text that follows the first
-                // "at". If that text is not numeric, Convert.ToInt32 throws again from inside the
-                // catch block, and that exception leaves the method.
+                // "at". If that text is not numeric, lcntrecords is left at 0.
                 if (Regex.IsMatch(e.StackTrace, "at"))
                 {
                     if (Regex.Match(e.StackTrace, "at").Index > 0)
                     {
-                        lcntrecords = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf("at", 0) + 6));
+                        Int32.TryParse(e.StackTrace.Substring(e.StackTrace.IndexOf("at", 0) + 6), out lcntrecords);
                     }
                 }
                 loVelmera.gcErrormessage = "On Line No.- " + e.Message + System.Environment.NewLine + "In Function: " + MethodInfo.GetCurrentMethod().Name + "() " + lcntrecords;
