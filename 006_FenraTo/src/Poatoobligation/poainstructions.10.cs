@@ -196,9 +196,8 @@ namespace Poatoobligation
                     }
                     lnCounter = lnCounter + 1;
                 }
-                // When no row matched, the method skips the insert, never commits, and still
-                // returns the success message. The transaction begun above is left open on the
-                // connection.
+                // When no row matched, the method skips the insert, ends the transaction begun
+                // above without changes, and still returns the success message.
                 if (lcFirmnumber.Count > 0)
                 {
                     lcSqlstring = String.Empty;
@@ -268,6 +267,10 @@ namespace Poatoobligation
                     // A failure on any row throws into the catch, which rolls back every row.
                     int lnRetval = loOraclecommand.ExecuteNonQuery();
                     loOracletran.Commit();
+                }
+                else
+                {
+                    loOracletran.Rollback();
                 }
                 // Success returns a fixed message, and every failure path returns null with
                 // gcErrormessage set, so callers must test for null.
