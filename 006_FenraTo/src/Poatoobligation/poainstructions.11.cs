@@ -235,6 +235,12 @@ namespace Poatoobligation
 										break;
 									}
 								}
+								else
+								{
+									cashbranchfilter+=")";
+									secbranchfilter+=")";
+									branchfilter+=")";
+								}
 							}
 							if(loVelmera.gnFamilyfilter==1 || loVelmera.gnSubFamilyfilter==1 || loVelmera.gnDealerfilter==1 || loVelmera.gnTeamleaderfilter==1  || loVelmera.gnIntroducerfilter==1 || loVelmera.gnRelationshipfilter==1 || loVelmera.gnCurDealerfilter==1)
 							{
@@ -282,6 +288,10 @@ namespace Poatoobligation
 											familyfilter+=")";
 											break;
 										}
+									}
+									else
+									{
+										familyfilter+=")";
 									}
 								}
 							}
@@ -434,7 +444,7 @@ namespace Poatoobligation
 				}
 				else
 				{
-					cassettfilter+=" LEFT JOIN EASILT.DP_HOLDING HLD ON HLD.HLD_BOID = CLP.CLP_BOID AND HLD.HLD_ISIN_CODE = OBL.ISIN_CODE ";
+					cassettfilter+=" LEFT JOIN (SELECT HLD_BOID, HLD_ISIN_CODE, SUM(HLD_FREE_QTY) AS HLD_FREE_QTY FROM EASILT.DP_HOLDING GROUP BY HLD_BOID, HLD_ISIN_CODE) HLD ON HLD.HLD_BOID = CLP.CLP_BOID AND HLD.HLD_ISIN_CODE = OBL.ISIN_CODE ";
 				}
 				cassettfilter+=" JOIN EASILT.POA_FAMILY_SUBBRANCH PFS ON PFS.PFT_CFH_FAMILY_CODE = CLP.CLP_FAMILY_CODE WHERE OBL.TRD_QTY > 0 ";
 				if(tnCheckholding==1)
@@ -584,7 +594,7 @@ namespace Poatoobligation
 				{
 					if(responsefilerequired)
 					{
-						DataRow alocdr=loResponsedt.Rows.Find(new object[] {Convert.ToString(loBillinstructiondt.Rows[ctr1]["EXEC REF NO1"]).Trim()+Convert.ToString(loBillinstructiondt.Rows[ctr1]["TRADE NO."]).Trim(),Convert.ToString(loBillinstructiondt.Rows[ctr1]["ISIN CODE"]).Trim(),Convert.ToString(loBillinstructiondt.Rows[ctr1]["EXCHANGE"])});
+						DataRow alocdr=loResponsedt.Rows.Find(new object[] {Convert.ToString(loBillinstructiondt.Rows[ctr1]["UCC"]).Trim(),Convert.ToString(loBillinstructiondt.Rows[ctr1]["ISIN CODE"]).Trim(),Convert.ToString(loBillinstructiondt.Rows[ctr1]["DPID"]).Trim()});
 						if(alocdr!=null)
 						{
 							if(Convert.ToDouble(loBillinstructiondt.Rows[ctr1]["QUANTITY"]) >= Convert.ToDouble(alocdr["EXEC REF NO1"])	)
@@ -622,7 +632,7 @@ namespace Poatoobligation
 				{
 					if(System.Text.RegularExpressions.Regex.Match(ex.StackTrace,"sqlcat[\\\\.\\d+]").Index > 0)
 					{
-						iLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(".cs", 0) + 6));
+						iLinenumber = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.StackTrace,":line (\\d+)").Groups[1].Value);
 					}
 				}
 				loVelmera.gcErrormessage = "Error : " + ex.Message + System.Environment.NewLine + "Function Name : " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line no : " + iLinenumber;
