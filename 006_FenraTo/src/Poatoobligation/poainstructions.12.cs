@@ -201,6 +201,12 @@ namespace Poatoobligation
 				lcSqlstatement = lcSqlstatement + "order by PON ";
 				loVelmera.moDataadapter = new OracleDataAdapter(lcSqlstatement, loVelmera.gcConn);
 				int lnRoomaffected = loVelmera.moDataadapter.Fill(loOutvoucher);
+				foreach (string lcColumn in new[] { "VOUCHERNO", "EXCHCD", "TABLENAME", "CLCD", "BLOCKNAME", "ACC", "LEELAJVAC", "NARRATIONLINE1", "NARRATIONLINE2", "NARRATIONLINE3", "NARRATIONLINE4" })
+					loOutvoucher.Columns.Add(lcColumn, typeof(string));
+				loOutvoucher.Columns.Add("CODT", typeof(DateTime));
+				loOutvoucher.Columns.Add("RATECHARGE", typeof(double));
+				foreach (string lcColumn in new[] { "BKTP", "NONAL", "BNYR", "STATUS", "LEELAJVTAG", "LEELAJVAAC" })
+					loOutvoucher.Columns.Add(lcColumn, typeof(int));
 
 				lnVouchersequence = 0;
 				lcFindsequenceno = string.Empty;
@@ -238,6 +244,7 @@ namespace Poatoobligation
 							// sequence padded to 7 digits. Example: "JV" and 42 give "JV
 							// 0000042".
 							lcOutvoucher = tcSeriescode.PadRight(5, ' ') + lcFindsequenceno.PadLeft(7, '0');
+							seriessequenceadapter("update SERIESMASTER set SEQUENCENO=SEQUENCENO+1 where FIRMNUMBER=:firmnumber and COMPCODE=:compcode and LEELAJVCODE=:seriescode and LEELAJVTAG=:seriestag", loVelmera, tcSeriescode, tcSeriestag).SelectCommand.ExecuteNonQuery();
 							//Get the Transaction Sequence
 							loSeriesmaster.Clear();
 							lcSqlstatement = "select SEQUENCENO,LEELAJVAC,LEELAJVTAG from SERIESMASTER where FIRMNUMBER=:firmnumber and COMPCODE=:compcode";
@@ -350,6 +357,7 @@ namespace Poatoobligation
 					lnVouchersequence = Convert.ToInt32(loSeriesmaster.Rows[0]["SEQUENCENO"]);
 					lcFindsequenceno = lnVouchersequence.ToString().Trim();
 					lcOutvoucher = tcSeriescode.PadRight(5, ' ') + lcFindsequenceno.PadLeft(7, '0');
+					seriessequenceadapter("update SERIESMASTER set SEQUENCENO=SEQUENCENO+1 where FIRMNUMBER=:firmnumber and COMPCODE=:compcode and LEELAJVCODE=:seriescode and LEELAJVTAG=:seriestag", loVelmera, tcSeriescode, tcSeriestag).SelectCommand.ExecuteNonQuery();
 					//Get the Transaction Sequence
 					loSeriesmaster.Clear();
 					lcSqlstatement = "select SEQUENCENO,LEELAJVAC,LEELAJVTAG from SERIESMASTER where FIRMNUMBER=:firmnumber and COMPCODE=:compcode";
