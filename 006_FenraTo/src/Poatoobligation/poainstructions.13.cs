@@ -70,6 +70,8 @@ namespace Poatoobligation
                                         break;
                                     }
                                 }
+                                else
+                                    lcBchfilter += ")";
                             }
                             if ((loVelmera.gnFamilyfilter == 1) || (loVelmera.gnSubFamilyfilter == 1) || (loVelmera.gnDealerfilter == 1) || (loVelmera.gnTeamleaderfilter == 1) || (loVelmera.gnIntroducerfilter == 1) || (loVelmera.gnRelationshipfilter == 1) || (loVelmera.gnCurDealerfilter == 1))
                             {
@@ -101,6 +103,8 @@ namespace Poatoobligation
                                             break;
                                         }
                                     }
+                                    else
+                                        lcHofilter += ")";
                                 }
                             }
                         }
@@ -149,7 +153,7 @@ namespace Poatoobligation
                 lcSqlstr += "on a.introducer=d.clcode ";
                 lcSqlstr += "left outer join ";
                 lcSqlstr += "( ";
-                lcSqlstr += "select r.clcode,r.relcode,r.sbtrader,r.patrader,s.sbtradername,s.cl_name,s.Leadername as teamleader,s.Leadermobile as teammobile,s.Introducername as introducer,s.tradermobile,s.itpanno,s.belongs_to,s1.clcode as belongs_tocode,s1.boid as belongs_toBoid,s1.cl_name as belongs_toname,s.teamcode,s.family,s.subfamily,t.cl_name as Leadername,t.boid as Leaderboid,t.tradermobile as Leadermobile,u.cl_name as Introducername,u.boid as Introducerboid,u.tradermobile as introducermobile,v.cl_name as Subhoname,v.tradermobile as subhomobile,,w.cl_name as patradername,w.tradermobile as patradermobile from ";
+                lcSqlstr += "select r.clcode,r.relcode,r.sbtrader,r.patrader,s.sbtradername,s.cl_name,s.Leadername as teamleader,s.Leadermobile as teammobile,s.Introducername as introducer,s.tradermobile,s.itpanno,s.belongs_to,s1.clcode as belongs_tocode,s1.boid as belongs_toBoid,s1.cl_name as belongs_toname,s.teamcode,s.family,s.subfamily,t.cl_name as Leadername,t.boid as Leaderboid,t.tradermobile as Leadermobile,u.cl_name as Introducername,u.boid as Introducerboid,u.tradermobile as introducermobile,v.cl_name as Subhoname,v.tradermobile as subhomobile,w.cl_name as patradername,w.tradermobile as patradermobile from ";
                 lcSqlstr += "ismlusers r ";
                 lcSqlstr += "inner join ";
                 lcSqlstr += "( ";
@@ -162,6 +166,7 @@ namespace Poatoobligation
                 lcSqlstr += "and a.tdate<='30-apr-2019' ";
                 lcSqlstr += "and a.ddt>='30-apr-2019' ";
                 lcSqlstr += ")s on r.clcode=s.clcode ";
+                lcSqlstr += "left outer join clmas s1 on s.belongs_to=s1.clcode ";
                 lcSqlstr += "inner join  ";
                 lcSqlstr += "( ";
                 lcSqlstr += "select a.clcode,a.relcode,a.teamcode,b.cl_name,b.boid,b.tradermobile from  ";
@@ -211,7 +216,7 @@ namespace Poatoobligation
                 lcSqlstr += "and a.firmyear='" + loVelmera.gnFinancialyear + "' ";
                 lcSqlstr += "and a.tdate<='30-apr-2019' ";
                 lcSqlstr += "and a.ddt>='30-apr-2019' ";
-                lcSqlstr += ")t on s.teamcode=t.clcode ";
+                lcSqlstr += ")t1 on s.teamcode=t1.clcode ";
                 lcSqlstr += "left outer join  ";
                 lcSqlstr += "( ";
                 lcSqlstr += "select a.clcode,a.relcode,a.introducer,b.cl_name,b.boid,b.tradermobile from  ";
@@ -222,7 +227,7 @@ namespace Poatoobligation
                 lcSqlstr += "and a.firmyear='" + loVelmera.gnFinancialyear + "' ";
                 lcSqlstr += "and a.tdate<='30-apr-2019' ";
                 lcSqlstr += "and a.ddt>='30-apr-2019' ";
-                lcSqlstr += ")u on s.introducer=u.clcode ";
+                lcSqlstr += ")u1 on s.introducer=u1.clcode ";
                 lcSqlstr += "left outer join  ";
                 lcSqlstr += "( ";
                 lcSqlstr += "select a.clcode,a.relcode,a.subbch,b.cl_name,b.tradermobile from  ";
@@ -233,13 +238,13 @@ namespace Poatoobligation
                 lcSqlstr += "and a.firmyear='" + loVelmera.gnFinancialyear + "' ";
                 lcSqlstr += "and a.tdate<='30-apr-2019' ";
                 lcSqlstr += "and a.ddt>='30-apr-2019' ";
-                lcSqlstr += ")v on s.subbch=v.clcode ";
+                lcSqlstr += ")v1 on s.subbch=v1.clcode ";
                 lcSqlstr += "inner join ";
                 lcSqlstr += "( ";
                 lcSqlstr += "(select clcode,tradermobile as patradermobile,cl_name as patradername from clmas) ";
                 lcSqlstr += "union ";
                 lcSqlstr += "(select clcode,tradermobile as patradermobile,cl_name as patradername from accounts.aeclmas) ";
-                lcSqlstr += ")w on s.patrader=w.clcode ";
+                lcSqlstr += ")w1 on s.patrader=w1.clcode ";
                 lcSqlstr += ") g on a.clcode=g.clcode ";
                 lcSqlstr += "where a.depo=a.dpid ";
                 lcSqlstr += "and a.tns=a.belongs_to ";
@@ -301,7 +306,7 @@ namespace Poatoobligation
                 if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, @":line \d+"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line \d+").Index > 0)
-                        lnErrorno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnErrorno = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value);
                 }
                 loVelmera.gcErrormessage = "Error " + ex.Message + System.Environment.NewLine + "Function" + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line " + lnErrorno;
                 loVelmera.WriteToErrorLog("Meps SendSellInstructions", ex.StackTrace, loVelmera.gcErrormessage, loVelmera.gcFirmnumber, loVelmera.gcUserid, lcSqlstr);
