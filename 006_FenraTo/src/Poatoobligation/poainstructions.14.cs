@@ -72,6 +72,10 @@ namespace Poatoobligation
                                     }
 
                                 }
+                                else
+                                {
+                                    sBranchSubbrokerhwise = sBranchSubbrokerhwise + " )";
+                                }
                             }
 
                             //Family filter Start
@@ -122,6 +126,10 @@ namespace Poatoobligation
                                         }
 
                                     }
+                                    else
+                                    {
+                                        sbranchbrokerwise = sbranchbrokerwise + " )";
+                                    }
                                 }
                             }
                             //Family filter End
@@ -152,7 +160,7 @@ namespace Poatoobligation
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4802861);
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlStatement = lcSqlStatement + StringPool.Get(4981252) + tcClientfilter.Replace(StringPool.Get(6772), StringPool.Get(1363088)) + StringPool.Get(6818);
+                        lcSqlStatement = lcSqlStatement + StringPool.Get(4981252) + tcClientfilter.Replace("'", "''").Replace(StringPool.Get(6772), StringPool.Get(1363088)) + StringPool.Get(6818);
                     }
                     lcSqlStatement = lcSqlStatement + StringPool.Get(673177);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4802956);
@@ -164,7 +172,7 @@ namespace Poatoobligation
                     lcSqlStatement = lcSqlStatement + StringPool.Get(1940092);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4981441);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4981486) + loVelmera.gcFirmnumber + StringPool.Get(684);
-                    lcSqlStatement = lcSqlStatement + StringPool.Get(4981557) + tcScripfilter.Replace(StringPool.Get(6772), StringPool.Get(4981626)) + StringPool.Get(6818);
+                    lcSqlStatement = lcSqlStatement + StringPool.Get(4981557) + tcScripfilter.Replace("'", "''").Replace(StringPool.Get(6772), StringPool.Get(4981626)) + StringPool.Get(6818);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4981667);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(646698);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(3357559);
@@ -199,7 +207,7 @@ namespace Poatoobligation
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4819330);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4983081);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4973628) + loVelmera.gcFirmnumber + StringPool.Get(684);
-                    lcSqlStatement = lcSqlStatement + StringPool.Get(4983231) + tcScripfilter.Replace(StringPool.Get(6772), StringPool.Get(4983336)) + StringPool.Get(6818);
+                    lcSqlStatement = lcSqlStatement + StringPool.Get(4983231) + tcScripfilter.Replace("'", "''").Replace(StringPool.Get(6772), StringPool.Get(4983336)) + StringPool.Get(6818);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4983421);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4983540);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4983651);
@@ -213,7 +221,7 @@ namespace Poatoobligation
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4984208);
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlStatement = lcSqlStatement + StringPool.Get(4984285) + tcClientfilter.Replace(StringPool.Get(6772), StringPool.Get(4984328)) + StringPool.Get(6818);
+                        lcSqlStatement = lcSqlStatement + StringPool.Get(4984285) + tcClientfilter.Replace("'", "''").Replace(StringPool.Get(6772), StringPool.Get(4984328)) + StringPool.Get(6818);
                     }
                     lcSqlStatement = lcSqlStatement + StringPool.Get(6724) + sBranchSubbrokerhwise + StringPool.Get(6724) + sbranchbrokerwise;
                     lcSqlStatement = lcSqlStatement + StringPool.Get(1354508);
@@ -234,7 +242,7 @@ namespace Poatoobligation
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4802861);
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlStatement = lcSqlStatement + StringPool.Get(4981252) + tcClientfilter.Replace(StringPool.Get(6772), StringPool.Get(1363088)) + StringPool.Get(6818);
+                        lcSqlStatement = lcSqlStatement + StringPool.Get(4981252) + tcClientfilter.Replace("'", "''").Replace(StringPool.Get(6772), StringPool.Get(1363088)) + StringPool.Get(6818);
                     }
                     lcSqlStatement = lcSqlStatement + StringPool.Get(673177);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4802956);
@@ -246,7 +254,7 @@ namespace Poatoobligation
                     lcSqlStatement = lcSqlStatement + StringPool.Get(1940092);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4981441);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4981486) + loVelmera.gcFirmnumber + StringPool.Get(684);
-                    lcSqlStatement = lcSqlStatement + StringPool.Get(4981557) + tcScripfilter.Replace(StringPool.Get(6772), StringPool.Get(4981626)) + StringPool.Get(6818);
+                    lcSqlStatement = lcSqlStatement + StringPool.Get(4981557) + tcScripfilter.Replace("'", "''").Replace(StringPool.Get(6772), StringPool.Get(4981626)) + StringPool.Get(6818);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4981667);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(646698);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(3357559);
@@ -279,7 +287,7 @@ namespace Poatoobligation
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4985685);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4985821);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4973628) + loVelmera.gcFirmnumber + StringPool.Get(684);
-                    lcSqlStatement = lcSqlStatement + StringPool.Get(4983231) + tcScripfilter.Replace(StringPool.Get(6772), StringPool.Get(4983336)) + StringPool.Get(6818);
+                    lcSqlStatement = lcSqlStatement + StringPool.Get(4983231) + tcScripfilter.Replace("'", "''").Replace(StringPool.Get(6772), StringPool.Get(4983336)) + StringPool.Get(6818);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4983421);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4983540);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4983787);
@@ -289,7 +297,7 @@ namespace Poatoobligation
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4983919) + loVelmera.gcFirmnumber + StringPool.Get(684);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4986095);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4986253) + loVelmera.gcFirmnumber + StringPool.Get(684);
-                    lcSqlStatement = lcSqlStatement + StringPool.Get(4983231) + tcScripfilter.Replace(StringPool.Get(6772), StringPool.Get(4983336)) + StringPool.Get(6818);
+                    lcSqlStatement = lcSqlStatement + StringPool.Get(4983231) + tcScripfilter.Replace("'", "''").Replace(StringPool.Get(6772), StringPool.Get(4983336)) + StringPool.Get(6818);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4986348) + tdStartPoadate.ToString(StringPool.Get(7132)) + StringPool.Get(229137);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(4986467) + tdEndPoadate.ToString(StringPool.Get(7132)) + StringPool.Get(229137);
                     lcSqlStatement = lcSqlStatement + StringPool.Get(6724) + sBranchSubbrokerhwise + StringPool.Get(6724) + sbranchbrokerwise;
