@@ -262,6 +262,10 @@ namespace Poatoobligation
                     int noofrow = loCommand.ExecuteNonQuery();
                     loOracletrans.Commit();
                 }
+                else
+                {
+                    loOracletrans.Rollback();
+                }
 
                 return true;
             }

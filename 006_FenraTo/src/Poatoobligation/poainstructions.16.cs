@@ -190,6 +190,10 @@ namespace Poatoobligation
                     // them applied.
                     oraTransaction.Commit();
                 }
+                else
+                {
+                    oraTransaction.Rollback();
+                }
                 return true;
             }
             catch (Exception ex)
