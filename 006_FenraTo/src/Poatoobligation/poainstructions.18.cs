@@ -61,8 +61,8 @@ public DataTable Offerforsellmarketinstruction(DateTime tdPoadate,
              // The seed "1<>1" is always false, so only the OR terms that follow decide the match.
              // With an empty array the clause matches nothing. The loop stops after the current
              // code when the next entry is blank, so trailing blanks are ignored. For example,
-             // {12, 15, ""} gives "1<>1  OR BRANCHNO = 12   OR BRANCHNO = 15".
-             lcBranchno = "1<>1 ";
+             // {12, 15, ""} gives "and (1<>1  OR BRANCHNO = 12   OR BRANCHNO = 15 )".
+             lcBranchno = "and (1<>1 ";
             for (lnCnt = 0; lnCnt <= loVelmera.gaSubbranchho.Length - 1; lnCnt++)
             {
                 lcBranchno = lcBranchno + " OR BRANCHNO = " +
@@ -77,6 +77,7 @@ public DataTable Offerforsellmarketinstruction(DateTime tdPoadate,
                         { lcBranchno = lcBranchno + " "; break; }
                } //if (lnCnt + 1 <= loVelmera.gaSubbranchho.Length - 1)
              }   // for (lnCnt = 0; lnCnt <= loVelmera.gaSubbranchho.Length - 1; lnCnt++)
+            lcBranchno = lcBranchno + ") ";
             // to restrict trade of Family / Subfamily / Dealer / Team Leader / 
             // remisers who have not logged in on subsequent updation of user table in the main server 
               if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1
@@ -86,7 +87,7 @@ public DataTable Offerforsellmarketinstruction(DateTime tdPoadate,
                   lnCnt = 0;
                   // Built the same way as the branch clause. Only the first filter flag that is
                   // set picks the column; when no earlier flag matches, REMISERNO is used.
-                  lcFamilyno = "1<>1 ";
+                  lcFamilyno = "and (1<>1 ";
                   for (lnCnt = 0; lnCnt <= loVelmera.gaSubbranchcode.Length - 1; lnCnt++)
                   {
                       if (loVelmera.gnFamilyfilter == 1)
@@ -114,6 +115,7 @@ public DataTable Offerforsellmarketinstruction(DateTime tdPoadate,
                             { lcFamilyno = lcFamilyno + " "; break; }
                     } //if (lnCnt + 1 <= loVelmera.gaSubbranchcode.Length - 1)
                  }   // for (lnCnt = 0; lnCnt <= loVelmera.gaSubbranchcode.Length - 1; lnCnt++)
+                  lcFamilyno = lcFamilyno + ") ";
 
     }  // if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1
                  // || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1)
@@ -192,7 +194,7 @@ lcSql = lcSql + " and a.offerentrydt < '" + tdPoadate.ToString("dd/MMM/yyyy") + 
        {
            if (Regex.Match(loErr.StackTrace, ":line ").Index > 0)
            {
-               lnErrorlineno = Convert.ToInt32(loErr.StackTrace.Substring(loErr.StackTrace.IndexOf(":line ", 0) + 6));
+               lnErrorlineno = Convert.ToInt32(Regex.Match(loErr.StackTrace, @":line (\d+)").Groups[1].Value);
                
            }
        }
@@ -299,6 +301,8 @@ try
      mogdoc.CommandText = "";
 mogdoc.CommandText = mogdoc.CommandText + "update  tbldpoffersell_export set processed_status = 'Y' where  firm_id= " + loldclasslibrary.gcFirmnumber + " and  dpc_id ='ONLINE'";
  mogdoc.CommandText = mogdoc.CommandText + " and processed_status = 'N' and entry_date = '" + tdPoadate.ToString("dd/MMM/yyyy") + "'";
+ mogdoc.ExecuteNonQuery();
+ mogdoc.CommandText = "";
     
      // The whole BEGIN..END block runs once for each element of the bound arrays, because
      // ArrayBindCount is set below.
@@ -317,8 +321,8 @@ mogdoc.CommandText = mogdoc.CommandText + "update  tbldpoffersell_export set pro
     mogdoc.CommandText = mogdoc.CommandText + "                      AND entrydate =:entrydate";
     // SUBSTR(x,7,8) keeps characters 7 to 14. For example, "1234561234567890" becomes "12345678".
     mogdoc.CommandText = mogdoc.CommandText + "                      AND dematcode = SUBSTR(:dmatacconut,7,8)";
-    // SUBSTR(x,4,15) drops the first three characters and keeps up to fifteen more.
-    mogdoc.CommandText = mogdoc.CommandText + "                      AND offerbuyordno = SUBSTR(:buyordno,4,15);";
+    // The unique id is the buy order number with 'yyy' appended; the last three characters are dropped.
+    mogdoc.CommandText = mogdoc.CommandText + "                      AND offerbuyordno = SUBSTR(:buyordno,1,LENGTH(:buyordno)-3);";
     // The first update only matches offers with RECCONFQTY = 0. If it touched no row, this second
     // update matches the same offer whatever its confirmed quantity, and leaves RECCONFNO and
     // RECCONFTIME unchanged.
@@ -349,8 +353,8 @@ mogdoc.CommandText = mogdoc.CommandText + "update  tbldpoffersell_export set pro
  OracleParameter loParconfqty  = new OracleParameter("confirmedqty",OracleDbType.Double);
  OracleParameter loParconfrate = new OracleParameter("rate",OracleDbType.Double);
  
-   loParuniqueid.Value = companyFirmNumberNumbers.ToArray();
-   loParrmoordno.Value = dmatacconut.ToArray();
+   loParuniqueid.Value = uniqueid.ToArray();
+   loParrmoordno.Value = rmoOrdno.ToArray();
    loParisincode.Value = companyISIN.ToArray();
   loParconfqty.Value = quantity.ToArray();
   loParconfrate.Value = rate.ToArray();
@@ -368,6 +372,7 @@ mogdoc.CommandText = mogdoc.CommandText + "update  tbldpoffersell_export set pro
    // a whole.
    tr.Commit();
 } // if(lbTransactionstatus == true)
+else { tr.Rollback(); }
 
 return true;
 } // try
@@ -378,7 +383,7 @@ return true;
        {
            if (Regex.Match(loErr.StackTrace, ":line ").Index > 0)
            {
-               lnErrorlineno = Convert.ToInt32(loErr.StackTrace.Substring(loErr.StackTrace.IndexOf(":line ", 0) + 6));
+               lnErrorlineno = Convert.ToInt32(Regex.Match(loErr.StackTrace, @":line (\d+)").Groups[1].Value);
                
            }
        }
