@@ -101,6 +101,10 @@ namespace Poatoobligation
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcSubhocode = lcSubhocode + ")";
+                                }
                             }
 
                             // When any of these filters is on, branch codes are listed the same
@@ -152,6 +156,10 @@ namespace Poatoobligation
                                             lcBranchcode = lcBranchcode + ")";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchcode = lcBranchcode + ")";
                                     }
                                 }
                             }
@@ -293,7 +301,7 @@ namespace Poatoobligation
                 {
                     if (Regex.Match(e.StackTrace, @":line \d").Index > 0)
                     {
-                        lnI = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(@":line ", 0) + 6));
+                        lnI = Convert.ToInt32(Regex.Match(e.StackTrace, @":line (\d+)").Groups[1].Value);
                     }
                 }
 

@@ -256,7 +256,7 @@ namespace Poatoobligation
                             // list. Building stops at the first blank entry after the current one,
                             // and that stop also closes the bracket. For ["a","b",""] this gives
                             // ACCD12='a' OR ACCD12='b' ). If no blank entry follows the last code,
-                            // the loop ends without adding " )".
+                            // the last code closes the bracket.
                             for (Ln = 0; Ln <= loVelmera.gaSubbranchho.Length - 1; Ln++)
                             {
                                 lcHo = lcHo + " trf.ACCD12 ='" + loVelmera.gaSubbranchho[Ln].Replace("'", "''") + "'" ;
@@ -272,6 +272,10 @@ namespace Poatoobligation
                                         break;
                                     }
 
+                                }
+                                else
+                                {
+                                    lcHo = lcHo + " )";
                                 }
 
 
@@ -330,6 +334,10 @@ namespace Poatoobligation
                                             break;
                                         }
 
+                                    }
+                                    else
+                                    {
+                                        lcClientfilter = lcClientfilter + " )";
                                     }
 
 
