@@ -205,7 +205,7 @@ namespace Poatoobligation
                 {
                     if (Regex.Match(ex.StackTrace, @":line\b").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value);
                     }
                 }
                 loldclasslibrary.gcErrormessage = "Internal error : " + ex.Message + Environment.NewLine

@@ -719,7 +719,7 @@ namespace Poatoobligation
                 {
                     if (Regex.Match(loError.StackTrace, "in MarginPledgeApp" + ".").Index > 0)
                     {
-                        lnErrorLine = Convert.ToInt32(loError.StackTrace.Substring(loError.StackTrace.IndexOf("line", 0) + 6));
+                        lnErrorLine = Convert.ToInt32(Regex.Match(loError.StackTrace, @"line (\d+)").Groups[1].Value);
                     }
                 }
                 loVelmera.gcErrormessage = "Error: " + loError.Message + Environment.NewLine + "Function: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line# : " + lnErrorLine ;

@@ -290,7 +290,7 @@ namespace Poatoobligation
                                       ",lasttransfxdserial, groupid, exchagecode, pledgeedpcode, pledgeedpid, validupto, entrydt, machinename, entrybyuser, machineip, freecol1) " +
                                       "values (:issuerid, :cpcode, :dpid, :dptype, :qtyorigfaceval, :fxdserial, :busdate, :laststatdate, " +
                                       "0, 0 ,:groupid, :exchagecode, :pledgeedpcode, :pledgeedpid, " +
-                                      "to_date('" + ldValidupto.ToString().Substring(0, 10) + "','DD-MM-RRRR'), sysdate" +
+                                      "to_date('" + ldValidupto.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture) + "','DD-MM-RRRR'), sysdate" +
                                       ", :machinename, :entrybyuser, :machineip, " + (tlPoatomargin ? 4 : 0) + ")";
 
                     OraCmd1.CommandType = CommandType.Text;
@@ -411,7 +411,7 @@ namespace Poatoobligation
                     Match line = Regex.Match(ex.StackTrace, @"line \d+");
                     if (line.Index > 0)
                     {
-                        nErrOffset = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@"line", 0) + 6));
+                        nErrOffset = Convert.ToInt32(line.Value.Substring(5));
                     }
                 }
                 loVelmera.gcErrormessage = "error :: " + ex.Message + Environment.NewLine + "ExceptionLocation : "
