@@ -102,6 +102,8 @@ namespace Poatoobligation
                 lcQuery += "and acmt_accountno =foracmt_benaccno";
                 loVelmera.moDataadapter = new OracleDataAdapter(lcQuery, loVelmera.gcConn);
                 loVelmera.moDataadapter.Fill(loDatatable1);
+                loDatatable1.Columns.Add("filename", typeof(string));
+                loDatatable1.Columns.Add("totalcount", typeof(int));
 
                 lcIncrement = string.Empty;
                 bool llCreatedirectory = loVelmera.Createdirectory(tcFilepath);
@@ -965,7 +967,7 @@ namespace Poatoobligation
                                     // The slip reference is the slip number joined directly to the
                                     // serial, padded right to 20. For example, slip 5000 and
                                     // serial 3 give "50003" followed by 15 spaces.
-                                    lcSlipref = lnChequeno.ToString().Trim() + lnSrno.ToString().PadRight(20, ' ');
+                                    lcSlipref = (lnChequeno.ToString().Trim() + lnSrno.ToString()).PadRight(20, ' ');
                                     lcQty = (Convert.ToDouble(loDatatable.Rows[lnCntr]["cuslbenex_security_qty"]) * 1000).ToString().Trim();
                                     lcQty = lcQty.PadLeft(15, '0');
 
@@ -1319,6 +1321,7 @@ namespace Poatoobligation
                         {
                             //'create text file
                             lcFileName = lcIncrement + "" + tcExchangeOperation.Trim() + "\\" + tcBooktypecode.Trim() + "\\" + Convert.ToString(tnSettlement) + "\\" + Path.GetRandomFileName() + "\\" + lcLodgingno + "";
+                            Directory.CreateDirectory(Path.GetDirectoryName(lcFileName));
                             // The path is added to the result before the file is created, so a
                             // failed create still leaves the name in the table that is later
                             // discarded by the catch.
@@ -1637,12 +1640,12 @@ namespace Poatoobligation
             {
                 int cx = 0;
                 // This tries to pull a line number from the end of the stack trace text, taking
-                // the characters after the first ":\" plus six. When the trace does not end in
+                // the digits the trace ends with. When the trace does not end in
                 // digits, the reported line stays 0.
                 if (Regex.IsMatch(ex.StackTrace, @"([0-9]+$)"))
                 {
                     if (Regex.Match(ex.StackTrace, @"([0-9]+$)").Index > 0)
-                        cx = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":\", 0) + 6));
+                        cx = Convert.ToInt32(Regex.Match(ex.StackTrace, @"([0-9]+$)").Value);
                 }
                 loVelmera.gcErrormessage = "Error Occured While Calling Function\n\r" + ex.Message + Environment.NewLine + "Error in: " + System.Reflection.MethodBase.GetCurrentMethod().Name + ". Error Line No.: " + cx;
                 if (loFilewrite != null)
@@ -1655,10 +1658,17 @@ namespace Poatoobligation
                 }
 
                 // A rollback is attempted on the last transaction started. That transaction may
-                // already be committed if the failure came after the slip-book update.
+                // already be committed if the failure came after the slip-book update; a
+                // rollback that cannot be done is ignored.
                 if (loTransaction != null)
                 {
-                    loTransaction.Rollback();
+                    try
+                    {
+                        loTransaction.Rollback();
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
                 if (loVelmera.gcConn.State == ConnectionState.Open)
                 {
