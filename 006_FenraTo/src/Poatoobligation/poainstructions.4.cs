@@ -133,8 +133,8 @@ namespace Poatoobligation
                             for (lii = 0; lii <= loVelmera.gaSubbranchho.Length - 1; lii++)
                             {
                                 lcDemwhere = lcDemwhere + " or a.fcbranch = '" + Sqlvalue(loVelmera.gaSubbranchho[lii]) + "'";
-                                lcDownwhere = lcDownwhere + " or p2.fcbranch = '" + Sqlvalue(loVelmera.gaSubbranchho[lii]) + "'";
-                                lcSettwhere = lcSettwhere + " or p4.fcbranch = '" + Sqlvalue(loVelmera.gaSubbranchho[lii]) + "'";
+                                lcDownwhere = lcDownwhere + " or a.fcbranch = '" + Sqlvalue(loVelmera.gaSubbranchho[lii]) + "'";
+                                lcSettwhere = lcSettwhere + " or a.fcbranch = '" + Sqlvalue(loVelmera.gaSubbranchho[lii]) + "'";
                                 if (lii + 1 <= loVelmera.gaSubbranchho.Length - 1)
                                 {
                                     if (loVelmera.gaSubbranchho[lii + 1].Trim() != String.Empty)
@@ -150,6 +150,12 @@ namespace Poatoobligation
                                         lcSettwhere = lcSettwhere + " )";
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    lcDemwhere = lcDemwhere + " )";
+                                    lcDownwhere = lcDownwhere + " )";
+                                    lcSettwhere = lcSettwhere + " )";
                                 }
                             }
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1)
@@ -198,14 +204,18 @@ namespace Poatoobligation
                                             break;
                                         }
                                     }
+                                    else
+                                    {
+                                        lcSkippedclientsWhere = lcSkippedclientsWhere + " )";
+                                    }
                                 }
                             }
                         }
                         else
                         {
                             lcDemwhere = " and a.fcbranch = '" + Sqlvalue(loVelmera.gcBranchcode) + "'";
-                            lcDownwhere = " and p2.fcbranch = '" + Sqlvalue(loVelmera.gcBranchcode) + "'";
-                            lcSettwhere = " and p4.fcbranch = '" + Sqlvalue(loVelmera.gcBranchcode) + "'";
+                            lcDownwhere = " and a.fcbranch = '" + Sqlvalue(loVelmera.gcBranchcode) + "'";
+                            lcSettwhere = " and a.fcbranch = '" + Sqlvalue(loVelmera.gcBranchcode) + "'";
                         }
                     }
                 }
@@ -253,8 +263,8 @@ namespace Poatoobligation
                         var parameterPrate = new OracleParameter("abalancecbu", OracleDbType.Double);
 
                         lcSqlQuery = "declare temp number(10, 0) := 0; begin " +
-                                  "Update Ploa8_temp set processflag = :ecptcptr , processstatus = :algot_flag,a114balance = :a114_flag  " +
-                                  "where searchn_sub7pkg = :abalancecbu ";
+                                  "Update Ploa8_temp set processflag = :algot_flag , processstatus = :a114_flag,a114balance = :abalancecbu  " +
+                                  "where searchn_sub7pkg = :ecptcptr ";
                         lcSqlQuery = lcSqlQuery + ";end;";
 
                         loOraCmd.CommandText = lcSqlQuery;
@@ -633,12 +643,12 @@ namespace Poatoobligation
                     lcSqlQuery = lcSqlQuery + ",c.ames_wallet_balance walletbalance,0 fnseller ";
                     lcSqlQuery = lcSqlQuery + ",c.df6,0 promoteradjustmentqty ";
                     lcSqlQuery = lcSqlQuery + ",a.sessionid,a.processflag,a.processstatus ";
+                    lcSqlQuery = lcSqlQuery + ",a.fcbenefchequeno,a.fcbenefchequedate,a.fcbenefaccount ";
+                    lcSqlQuery = lcSqlQuery + ",a.searchtext,a.searchcode,a.exchcode,'' fcrow,c.jn9_pff ";
                     if (tnProductpickup == 1)
                     {
                         lcSqlQuery = lcSqlQuery + ",max(a.fcproduct) fcproduct ";
                     }
-                    lcSqlQuery = lcSqlQuery + ",a.fcbenefchequeno,a.fcbenefchequedate,a.fcbenefaccount ";
-                    lcSqlQuery = lcSqlQuery + ",a.searchtext,a.searchcode,a.exchcode,'' fcrow,c.jn9_pff ";
                     lcSqlQuery = lcSqlQuery + " from Poa8_private a ";
                     lcSqlQuery = lcSqlQuery + ",address_details c ";
                     lcSqlQuery = lcSqlQuery + ",wt_revenue_alloweddb d ";
@@ -684,6 +694,10 @@ namespace Poatoobligation
                     lcSqlQuery = lcSqlQuery + ",c.df6,0 promoteradjustmentqty,a.sessionid,a.processflag,a.processstatus ";
                     lcSqlQuery = lcSqlQuery + ",a.fcbenefchequeno,a.fcbenefchequedate,a.fcbenefaccount ";
                     lcSqlQuery = lcSqlQuery + ",a.searchtext,a.searchcode,a.exchcode,'' fcrow,c.jn9_pff ";
+                    if (tnProductpickup == 1)
+                    {
+                        lcSqlQuery = lcSqlQuery + ",max(a.fcproduct) fcproduct ";
+                    }
                     lcSqlQuery = lcSqlQuery + " from Poa8_private a,address_details c,wt_revenue_alloweddb d ";
                     lcSqlQuery = lcSqlQuery + " where symleft_frm_rfk = nvl(a.fcdpid,'-') and nvl(a.fcdpclientid,'-') = nvl(c.p739,'-') and a.fcdpclientid = d.p739 ";
                     lcSqlQuery = lcSqlQuery + " and p72 not in ('N','D') and fstatusnsdl = '30' ";
@@ -723,6 +737,10 @@ namespace Poatoobligation
                     lcSqlQuery = lcSqlQuery + ",a.sessionid,a.processflag,a.processstatus ";
                     lcSqlQuery = lcSqlQuery + ",a.fcbenefchequeno,a.fcbenefchequedate,a.fcbenefaccount ";
                     lcSqlQuery = lcSqlQuery + ",a.searchtext,a.searchcode,a.exchcode,'' fcrow,c.jn9_pff ";
+                    if (tnProductpickup == 1)
+                    {
+                        lcSqlQuery = lcSqlQuery + ",max(a.fcproduct) fcproduct ";
+                    }
                     lcSqlQuery = lcSqlQuery + " from Poa8_private a,address_details c,wt_revenue_alloweddb d ";
                     lcSqlQuery = lcSqlQuery + " where symleft_frm_rfk = nvl(a.fcdpid,'-') and p72 not in ('N','D') and fstatusnsdl = '20' ";
                     lcSqlQuery = lcSqlQuery + " and blsessioncreatednsdl = 'Y' and p205 = 'Y' ";
@@ -772,17 +790,10 @@ namespace Poatoobligation
                     lcSqlQuery = lcSqlQuery + ",a.sessionid,a.processflag,a.processstatus ";
                     lcSqlQuery = lcSqlQuery + ",a.fcbenefchequeno,a.fcbenefchequedate,a.fcbenefaccount ";
                     lcSqlQuery = lcSqlQuery + ",a.searchtext,a.searchcode,a.exchcode,'' fcrow,c.jn9_pff ";
-                    lcSqlQuery = lcSqlQuery + ",a.fcsettlementno ";
                     if (tnProductpickup == 1)
                     {
                         lcSqlQuery = lcSqlQuery + ",max(a.fcproduct) fcproduct ";
                     }
-                    lcSqlQuery = lcSqlQuery + ",nvl(a.fnbankaccount,0) fnbankaccount ";
-                    lcSqlQuery = lcSqlQuery + ",a.fdbooklockingdate ";
-                    lcSqlQuery = lcSqlQuery + ",a.transactiontime ";
-                    lcSqlQuery = lcSqlQuery + ",a.fcbranch ";
-                    lcSqlQuery = lcSqlQuery + ",'' fcrow ";
-                    lcSqlQuery = lcSqlQuery + ",a.fcdpclientid ";
                     lcSqlQuery = lcSqlQuery + " from Poa8_private a,address_details c,wt_revenue_alloweddb d ";
                     if (tnProductpickup == 1)
                     {
@@ -861,6 +872,10 @@ namespace Poatoobligation
                     lcSqlQuery = lcSqlQuery + ",a.exchcode ";
                     lcSqlQuery = lcSqlQuery + ",'' fcrow ";
                     lcSqlQuery = lcSqlQuery + ",c.jn9_pff ";
+                    if (tnProductpickup == 1)
+                    {
+                        lcSqlQuery = lcSqlQuery + ",max(a.fcproduct) fcproduct ";
+                    }
                     lcSqlQuery = lcSqlQuery + " from Ploa8_temp a ";
                     lcSqlQuery = lcSqlQuery + ",address_details c,wt_revenue_alloweddb d ";
                     lcSqlQuery = lcSqlQuery + " ,shares_held_by_unoff_ent_dbs c10 ";
@@ -1259,7 +1274,7 @@ namespace Poatoobligation
                 {
                     if (Regex.Match(loException.StackTrace, ":line [0-9]+").Index > 0)
                     {
-                        lnLineno = Convert.ToInt32(loException.StackTrace.Substring(loException.StackTrace.IndexOf(":line", 0) + 6));
+                        lnLineno = Convert.ToInt32(Regex.Match(loException.StackTrace, ":line ([0-9]+)").Groups[1].Value);
                     }
                 }
                 loVelmera.gcErrormessage = "Error : " + loException.Message + Environment.NewLine + "Method : " + MethodBase.GetCurrentMethod().Name + " Line : " + lnLineno;
