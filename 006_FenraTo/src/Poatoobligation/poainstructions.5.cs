@@ -77,7 +77,7 @@ namespace Poatoobligation
 
 
                 var loDbPoa = new DataTable();
-                lcQuery = "select to_number(cTable73.gen_value)  as client_group ";
+                lcQuery = "select to_number(vw_cTable73.gen_value)  as client_group ";
                 lcQuery += " from vw_master_main inner join vw_cTable73 ";
                 lcQuery += " on to_number(vw_master_main.time_value) = to_number(vw_cTable73.gen_code) ";
                 lcQuery += " and to_number(vw_cTable73.gen_flag) = 0 ";
@@ -133,7 +133,7 @@ namespace Poatoobligation
                     {
                         // Fields are caret-separated, so their order is the contract for whoever
                         // reads this text. nFine_Share is formatted with the current culture.
-                        loDbPoaOriginalData.Rows[lnCount1]["PoaSMS"] = "GALLANTPOA^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["lCClient_code"]) + "^" + lcPoaType + Convert.ToDouble(loDbPoaOriginalData.Rows[lnCount1]["nFine_Share"]).ToString().Trim() + "^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["QTY"]).Trim() + "^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["BO_ID"]).Trim() + "^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["CLIENT_CODE"]).Trim() + "^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["POA_DATE"]).Trim() + "^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["POA_TIME"]).Trim() + lcPoaType;
+                        loDbPoaOriginalData.Rows[lnCount1]["PoaSMS"] = "GALLANTPOA^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["lCClient_code"]) + "^" + lcPoaType + "^" + Convert.ToDouble(loDbPoaOriginalData.Rows[lnCount1]["nFine_Share"]).ToString().Trim() + "^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["QTY"]).Trim() + "^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["BO_ID"]).Trim() + "^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["CLIENT_CODE"]).Trim() + "^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["POA_DATE"]).Trim() + "^" + Convert.ToString(loDbPoaOriginalData.Rows[lnCount1]["POA_TIME"]).Trim() + "^" + lcPoaType;
                     }
                 }
 
@@ -154,7 +154,7 @@ namespace Poatoobligation
                 if (System.Text.RegularExpressions.Regex.IsMatch(exc.StackTrace, @":line \d+$") == true)
                 {
                     if (System.Text.RegularExpressions.Regex.Match(exc.StackTrace, @":line \d+$").Index > 0)
-                        nRow = Convert.ToInt32(exc.StackTrace.Substring(exc.StackTrace.IndexOf(":line", 0) + 6));
+                        nRow = Convert.ToInt32(exc.StackTrace.Substring(exc.StackTrace.LastIndexOf(":line") + 6));
                 }
 
                 loVelmera.gcErrormessage = "Error:" + exc.Message + Environment.NewLine + "Source:" + System.Reflection.MethodBase.GetCurrentMethod().Name + "." + "Line No:" + nRow;
@@ -366,7 +366,7 @@ namespace Poatoobligation
                 if (System.Text.RegularExpressions.Regex.IsMatch(exc.StackTrace, @":line \d+$") == true)
                 {
                     if (System.Text.RegularExpressions.Regex.Match(exc.StackTrace, @":line \d+$").Index > 0)
-                        nRow = Convert.ToInt32(exc.StackTrace.Substring(exc.StackTrace.IndexOf(":line", 0) + 6));
+                        nRow = Convert.ToInt32(exc.StackTrace.Substring(exc.StackTrace.LastIndexOf(":line") + 6));
                 }
 
                 loVelmera.gcErrormessage = "Error:" + exc.Message + Environment.NewLine + "Source:" + System.Reflection.MethodBase.GetCurrentMethod().Name + "." + "Line No:" + nRow;
