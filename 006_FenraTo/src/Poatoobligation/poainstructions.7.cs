@@ -364,10 +364,10 @@ namespace Poatoobligation
                     {
                         DataTable loDatatable1 = new DataTable();
                         lcSqlcommand = string.Empty;
-                        // This loop runs over every row in the file, not only the rows marked
-                        // "Hold". The balances it reads become the PRE_BALANCE and BALANCE values
+                        // This loop runs over the collected "Hold" rows only, one per holding.
+                        // The balances it reads become the PRE_BALANCE and BALANCE values
                         // of the history inserts.
-                        for (lnCount = 0; lnCount < dtfile.Rows.Count; ++lnCount)
+                        for (lnCount = 0; lnCount < lcDpid.Count; ++lnCount)
                         {
                             loDatatable1.Clear();
                             lcSqlcommand = " SELECT NVL(CUST_WITCL,0) AS CUST_WITCL,NVL(CUST_WITNOTCL,0) AS CUST_WITNOTCL FROM CUSTMAST ";
@@ -519,6 +519,10 @@ namespace Poatoobligation
                     // nothing is written and the method still returns the success text.
                     OraTran.Commit();
                 }
+                else
+                {
+                    OraTran.Rollback();
+                }
 
                 // Callers tell success from failure by the return value: this text on success, and
                 // null with gcErrormessage set on every failure path.
@@ -532,7 +536,7 @@ namespace Poatoobligation
                 {
 
                     if (Regex.Match(ex.StackTrace, "line").Index > 0)
-                        lnLineno = Convert.ToInt32((ex.StackTrace).Substring((ex.StackTrace).IndexOf("line", 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace, @"line (\d+)").Groups[1].Value, out lnLineno);
 
                 }
 
