@@ -163,11 +163,18 @@ namespace Poatoobligation
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcFamilycond1 = lcFamilycond1 + ")";
+                                    lcGroupcond = lcGroupcond + ")";
+                                    lcAsclientcond = lcAsclientcond + ")";
+                                    lcAsclientcond1 = lcAsclientcond1 + ")";
+                                }
                             }
                             if ((loVelmera.gnFamilyfilter == 1) || (loVelmera.gnSubFamilyfilter == 1) || (loVelmera.gnDealerfilter == 1) || (loVelmera.gnTeamleaderfilter == 1) || (loVelmera.gnIntroducerfilter == 1) || (loVelmera.gnRelationshipfilter == 1) || (loVelmera.gnCurDealerfilter == 1))
                             {
                                 i = 0;
-                                lcFamilycond = lcFamilycond + " and (A.CCODE In (" + "''";
+                                lcFamilycond = lcFamilycond + " and (A.CCODE In (" + "'')";
                                 for (i = 0; i <= loVelmera.gaSubbranchcode.Length - 1; i++)
                                 {
                                     if (loVelmera.gnFamilyfilter == 1)
@@ -202,13 +209,17 @@ namespace Poatoobligation
                                     {
                                         if (loVelmera.gaSubbranchcode[i + 1].Trim() != string.Empty)
                                         {
-                                            lcFamilycond = lcFamilycond + ",";
+                                            lcFamilycond = lcFamilycond + " ";
                                         }
                                         else
                                         {
                                             lcFamilycond = lcFamilycond + ")";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcFamilycond = lcFamilycond + ")";
                                     }
                                 }
                             }
@@ -1027,7 +1038,7 @@ namespace Poatoobligation
                 if (System.Text.RegularExpressions.Regex.IsMatch(loErr.StackTrace, "brirorex"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loErr.StackTrace, "brirorex").Index > 0)
-                        lnErrorlinenumber = Convert.ToInt32(loErr.StackTrace.Substring((loErr.StackTrace.IndexOf("brirorex", 0) + 6)));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(loErr.StackTrace, "brirorex" + "\\s*(\\d+)").Groups[1].Value, out lnErrorlinenumber);
                 }
                 loVelmera.gcErrormessage = "ER - " + loErr.Message + Environment.NewLine + " - " + System.Reflection.MethodBase.GetCurrentMethod().Name + " - " + lnErrorlinenumber;
                 loVelmera.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, loErr.StackTrace, loVelmera.gcErrormessage, loVelmera.gcFirmnumber, loVelmera.gcUserid, lcSqlstatement);
