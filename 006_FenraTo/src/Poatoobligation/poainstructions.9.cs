@@ -150,9 +150,8 @@ public partial class poainstructions
             if (loVelmera.gcBranchid.Substring(0,1) == "1") {    
                 if (!(loVelmera.gcBranchid == "10000")) {
                     // With gnSubho set, the branch list is built from gaSubbranchho and ends at
-                    // the first blank entry. The closing parenthesis is added only when a blank
-                    // entry follows; if the array has no blank entry after the first, no ")" is
-                    // appended.
+                    // the first blank entry. The closing parenthesis is added when a blank entry
+                    // follows or after the last entry of the array.
                     if (loVelmera.gnSubho == 1) {  
                         tnLimit = 1;
                         lcBranchonly = " and Branch_Cd in (";
@@ -166,13 +165,15 @@ public partial class poainstructions
                                     lcBranchonly = lcBranchonly + " ) ";
                                     break;
                                 }   
-                            }   
+                            } else {
+                                lcBranchonly = lcBranchonly + " ) ";
+                            }
                         }   
                         // The first filter flag that is set, in the order tested inside the loop,
                         // decides which column each code is compared against.
                         if ((loVelmera.gnFamilyfilter == 1) || (loVelmera.gnSubFamilyfilter == 1) || (loVelmera.gnDealerfilter == 1) || (loVelmera.gnTeamleaderfilter == 1) || (loVelmera.gnIntroducerfilter == 1) || (loVelmera.gnRelationshipfilter == 1) || (loVelmera.gnCurDealerfilter == 1)) {  
                             tnLimit = 0;
-                            lcSubbranchonly = lcSubbranchonly + " and Branch_Cd in (";
+                            lcSubbranchonly = lcSubbranchonly + " and (";
                             tnLimit = 0;
                             for (tnLimit = 0; tnLimit <= loVelmera.gaSubbranchcode.Length - 1; tnLimit++) { 
                                 if (loVelmera.gnFamilyfilter == 1) {
@@ -192,12 +193,14 @@ public partial class poainstructions
                                 }   
                                 if (tnLimit+1 <= loVelmera.gaSubbranchcode.Length -1) {
                                     if (loVelmera.gaSubbranchcode[tnLimit+1].Trim() != String.Empty) {
-                                        lcSubbranchonly = lcSubbranchonly + ",";
+                                        lcSubbranchonly = lcSubbranchonly + " or ";
                                     } else {
                                         lcSubbranchonly = lcSubbranchonly + " ) ";
                                         break;
                                     }   
-                                }   
+                                } else {
+                                    lcSubbranchonly = lcSubbranchonly + " ) ";
+                                }
                             }   
                         }
                     } else { 
@@ -292,7 +295,7 @@ public partial class poainstructions
             for (tnLimit = 0; tnLimit <= loDatatable.Rows.Count - 1; tnLimit++) { 
                 if (!String.IsNullOrEmpty(Convert.ToString(loDatatable.Rows[tnLimit]["Tm_Tmcode"]))) {
                     loDatatable.Rows[tnLimit]["fm_ins_i4"] = "Name of Bank " + Convert.ToString(loDatatable.Rows[tnLimit]["tm_tmcode"]) + " - "
-                                                    + lcTransactionname + Convert.ToString(Convert.ToDouble(loDatatable.Rows[tnLimit]["ss_shortname"])).Trim() + " Addr: "
+                                                    + lcTransactionname + Convert.ToString(loDatatable.Rows[tnLimit]["ss_shortname"]).Trim() + " Addr: "
                                                     + Convert.ToString(loDatatable.Rows[tnLimit]["tm_tmname"]).Trim() + " " + Convert.ToString(loDatatable.Rows[tnLimit]["shrt_name"]).Trim() + " - "
                                                     + Convert.ToString(loDatatable.Rows[tnLimit]["fm_ependino"]).Trim() + " " + Convert.ToString(loDatatable.Rows[tnLimit]["cpr_name"]).Trim() + " - "
                                                     + Convert.ToString(loDatatable.Rows[tnLimit]["sl_dp_name"]).Trim() + lcTransactionname;                                                                                 
@@ -307,12 +310,11 @@ public partial class poainstructions
         } catch (Exception ex) {
             int tnLineNumber = 0;
             // The line number is taken from the stack trace only when it ends in ":line n", which
-            // happens only when debug symbols are present; otherwise it stays 0. IndexOf finds the
-            // first ":line ", so a trace with several frames yields a parse failure inside the
-            // catch.
+            // happens only when debug symbols are present; otherwise it stays 0. LastIndexOf finds
+            // the last ":line ", so the number of the final frame is read.
             if (Regex.IsMatch(ex.StackTrace, @":line \d+$")) {
                 if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0) {
-                    tnLineNumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6) );
+                    tnLineNumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.LastIndexOf(":line ") + 6) );
                 }
             }
             loVelmera.gcErrormessage = "Module: " + ex.Message + Environment.NewLine  + "Method Name: " + System.Reflection.MethodBase.GetCurrentMethod().Name + "[" + tnLineNumber;
