@@ -274,10 +274,10 @@ namespace Shortage
 
                         if (Convert.ToInt32(lodtconfirmationexport.Rows[lnCnt4]["CONTRACTNUMBER"]).ToString().Length <= 3)
                         {
-                            // In this loop the short number is right-padded with spaces before the
-                            // zero padding, so 7 gives "7  " rather than "007". For longer numbers
-                            // the Substring is taken on the padded text using the unpadded length.
-                            rspad = Convert.ToInt32(lodtconfirmationexport.Rows[lnCnt4]["CONTRACTNUMBER"]).ToString().PadRight(3, ' ');
+                            // In this loop the short number is left-padded with zeros, so 7 gives
+                            // "007". For longer numbers the Substring is taken on the padded text
+                            // using the unpadded length.
+                            rspad = Convert.ToInt32(lodtconfirmationexport.Rows[lnCnt4]["CONTRACTNUMBER"]).ToString().PadLeft(3, '0');
                         }
                         else
                         {
@@ -313,10 +313,8 @@ namespace Shortage
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+").Index > 0)
                     {
-                        // Takes everything after ":line " in the stack trace. If more frames
-                        // follow, the text is not a bare number and Convert.ToInt32 throws inside
-                        // the catch.
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring((ex.StackTrace.IndexOf(":line ", 0) + 6)));
+                        // Takes the digits after the first ":line " in the stack trace.
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value);
                     }
                 }
 
