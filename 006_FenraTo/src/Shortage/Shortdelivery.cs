@@ -74,7 +74,7 @@ namespace Shortage
                 string lcFileWithExtension = lcFileName + "_" + DateTime.Today.ToString("MMddyyyy") + ".txt";
                 lcLawpath = lcOutputpath + "\\" + lcFileWithExtension;
                 writer = new StreamWriter(lcLawpath);
-                for (int lnLoop = 0; lnLoop < dtable.Rows.Count - 1; lnLoop++)
+                for (int lnLoop = 0; lnLoop < dtable.Rows.Count; lnLoop++)
                 {
                     // Rows with zero or negative shortage are left out. A null or non-numeric
                     // Qtyshrt throws, and the outer catch turns it into an error.
@@ -96,7 +96,7 @@ namespace Shortage
                 if (System.Text.RegularExpressions.Regex.IsMatch(loerr.StackTrace, "\\w+\\.cs:line\\s{1}\\d+$"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loerr.StackTrace, "\\w+\\.cs:line\\s{1}\\d+$").Index > 0)
-                        lnIndex = Convert.ToInt32(loerr.StackTrace.Substring(loerr.StackTrace.IndexOf(@"\", 0) + 6));
+                        lnIndex = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loerr.StackTrace, "\\d+$").Value);
                 }
                 // lnIndex stays 0 unless the stack trace matches the pattern.
                 loVelmera.gcErrormessage = "Error: " + loerr.Message + Environment.NewLine + "Method Name: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " at/line # " + lnIndex;
