@@ -43,6 +43,14 @@ namespace Stockacrosscategories
                 string lcPerstring = string.Empty;
                 string lcExchangeString = string.Empty;
 
+                tcExchangecode = EscapeSqlLiteral(tcExchangecode);
+                tcBendpcode = EscapeSqlLiteral(tcBendpcode);
+                tcBendpid = EscapeSqlLiteral(tcBendpid);
+                tcStartcode = EscapeSqlLiteral(tcStartcode);
+                tcEndcode = EscapeSqlLiteral(tcEndcode);
+                tcStartscripcode = EscapeSqlLiteral(tcStartscripcode);
+                tcEndscripcode = EscapeSqlLiteral(tcEndscripcode);
+
                 //1
                 if (tnEntireexchange == 1 && tnEntiredp == 1 && tnEntiredate == 0)
                 {
@@ -70,7 +78,7 @@ namespace Stockacrosscategories
                                 lcExchangeString = lcExchangeString + string.Format(@" '{0}', ", lcExchange);
 
                             }
-                            lcExchangeString = string.Format(@" ({0}) ", lcExchangeString.Remove(lcExchangeString.Length - 2, 2));
+                            lcExchangeString = string.Format(@" AND EXCHANGECODE IN ({0}) ", lcExchangeString.Remove(lcExchangeString.Length - 2, 2));
 
 
                         }
@@ -118,7 +126,7 @@ namespace Stockacrosscategories
                                 lcExchangeString = lcExchangeString + string.Format(@" '{0}', ", lcExchange);
 
                             }
-                            lcExchangeString = string.Format(@" {0} ", lcExchangeString.Remove(lcExchangeString.Length - 2, 2));
+                            lcExchangeString = string.Format(@" AND EXCHANGECODE IN ({0}) ", lcExchangeString.Remove(lcExchangeString.Length - 2, 2));
 
                             lcDatestring = lcDatestring + string.Format(@" AND BENDPCODE = '{0}' AND BENDPID = '{1}' ", tcBendpcode, tcBendpid);
 
@@ -168,7 +176,7 @@ namespace Stockacrosscategories
                         }
 
                         
-                        lcDatestring = lcDatestring + lcExchangeString;
+                        lcDatestring = lcDatestring + " AND EXCHANGECODE IN (" + lcExchangeString + ") ";
 
                     }
                     else
@@ -217,9 +225,9 @@ namespace Stockacrosscategories
                                         lcStrPerclients = lcStrPerclients + string.Format(@" MAIN.PECODE='{0}' AND ", strOracleInString);
                                     }
                                 }
-                                lcStrMainclients = string.Format(@" {0} ", lcStrMainclients.Remove(lcStrMainclients.Length - 2, 2));
+                                lcStrMainclients = string.Format(@" AND A.CLCODE IN ({0}) ", lcStrMainclients.Remove(lcStrMainclients.Length - 2, 2));
                                 lcStrPreclients = string.Format(@" {0} ", lcStrPreclients.Remove(lcStrPreclients.Length - 2, 2));
-                                lcStrPerclients = string.Format(@" {0} ", lcStrPerclients.Remove(lcStrPerclients.Length - 2, 2));
+                                lcStrPerclients = string.Format(@" {0} ", lcStrPerclients.Remove(lcStrPerclients.Length - 4, 4));
 
                                 lcDatestring = lcDatestring + lcStrMainclients;
                                 lcPrevioustring = lcPrevioustring + lcStrPreclients;
@@ -257,12 +265,12 @@ namespace Stockacrosscategories
                                     {
                                         lcStrMainscrips = lcStrMainscrips + string.Format(@"'{0}', ", strOracleInString);
                                         lcStrPrescrips = lcStrPrescrips + string.Format(@"'{0}' AS ACODE, ", strOracleInString);
-                                        lcStrScrips = lcStrScrips + string.Format(@" MAIN.PECODE='{0}' AND ", strOracleInString);
+                                        lcStrScrips = lcStrScrips + string.Format(@" MAIN.ACODE='{0}' AND ", strOracleInString);
                                     }
                                 }
-                                lcStrMainscrips = string.Format(@" {0} ", lcStrMainscrips.Remove(lcStrMainscrips.Length - 2, 2));
+                                lcStrMainscrips = string.Format(@" AND A.ACODE IN ({0}) ", lcStrMainscrips.Remove(lcStrMainscrips.Length - 2, 2));
                                 lcStrPrescrips = string.Format(@" {0} ", lcStrPrescrips.Remove(lcStrPrescrips.Length - 2, 2));
-                                lcStrScrips = string.Format(@" {0} ", lcStrScrips.Remove(lcStrScrips.Length - 2, 2));
+                                lcStrScrips = string.Format(@" {0} ", lcStrScrips.Remove(lcStrScrips.Length - 4, 4));
 
                                 lcDatestring = lcDatestring + lcStrMainscrips;
                                 lcPrevioustring = lcPrevioustring + lcStrPrescrips;
@@ -315,9 +323,9 @@ namespace Stockacrosscategories
                                         lcStrPerclients = lcStrPerclients + string.Format(@" MAIN.PECODE='{0}' AND ", strOracleInString);
                                     }
                                 }
-                                lcStrMainclients = string.Format(@" {0} ", lcStrMainclients.Remove(lcStrMainclients.Length - 2, 2));
+                                lcStrMainclients = string.Format(@" AND A.CLCODE IN ({0}) ", lcStrMainclients.Remove(lcStrMainclients.Length - 2, 2));
                                 lcStrPreclients = string.Format(@" {0} ", lcStrPreclients.Remove(lcStrPreclients.Length - 2, 2));
-                                lcStrPerclients = string.Format(@" {0} ", lcStrPerclients.Remove(lcStrPerclients.Length - 2, 2));
+                                lcStrPerclients = string.Format(@" {0} ", lcStrPerclients.Remove(lcStrPerclients.Length - 4, 4));
 
                                 lcDatestring = lcDatestring + lcStrMainclients;
                                 lcPrevioustring = lcPrevioustring + lcStrPreclients;
@@ -353,12 +361,12 @@ namespace Stockacrosscategories
                                     {
                                         lcStrMainscrips = lcStrMainscrips + string.Format(@"'{0}', ", strOracleInString);
                                         lcStrPrescrips = lcStrPrescrips + string.Format(@"'{0}' AS ACODE, ", strOracleInString);
-                                        lcStrScrips = lcStrScrips + string.Format(@" MAIN.PECODE='{0}' AND ", strOracleInString);
+                                        lcStrScrips = lcStrScrips + string.Format(@" MAIN.ACODE='{0}' AND ", strOracleInString);
                                     }
                                 }
-                                lcStrMainscrips = string.Format(@" {0} ", lcStrMainscrips.Remove(lcStrMainscrips.Length - 2, 2));
+                                lcStrMainscrips = string.Format(@" AND A.ACODE IN ({0}) ", lcStrMainscrips.Remove(lcStrMainscrips.Length - 2, 2));
                                 lcStrPrescrips = string.Format(@" {0} ", lcStrPrescrips.Remove(lcStrPrescrips.Length - 2, 2));
-                                lcStrScrips = string.Format(@" {0} ", lcStrScrips.Remove(lcStrScrips.Length - 2, 2));
+                                lcStrScrips = string.Format(@" {0} ", lcStrScrips.Remove(lcStrScrips.Length - 4, 4));
 
                                 lcDatestring = lcDatestring + lcStrMainscrips;
                                 lcPrevioustring = lcPrevioustring + lcStrPrescrips;
@@ -423,13 +431,19 @@ namespace Stockacrosscategories
                                     }
                                     else
                                     {
-                                        lclcHo = lclcHo + " 'FF') ";
+                                        lclcHo = lclcHo + " , 'FF') ";
 
-                                        lcExeHo = lcExeHo + " 'FF') ";
+                                        lcExeHo = lcExeHo + " , 'FF') ";
 
                                         break;
                                     }
 
+                                }
+                                else
+                                {
+                                    lclcHo = lclcHo + " ) ";
+
+                                    lcExeHo = lcExeHo + " ) ";
                                 }
 
 
@@ -437,7 +451,7 @@ namespace Stockacrosscategories
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
                             {
                                 int intescape = 0;
-                                lclcHo = lclcHo + " AND BRANCHCODE IN (";
+                                lclcHo = lclcHo + " AND (";
                                 while (intescape <= loVelmera.gaSubbranchcode.Length - 1)
                                 {
                                     if (loVelmera.gnFamilyfilter == 1) { lclcHo = lclcHo + " HUID ='" + loVelmera.gaSubbranchcode[intescape].ToString() + "'"; }
@@ -455,15 +469,19 @@ namespace Stockacrosscategories
                                     {
                                         if (loVelmera.gaSubbranchcode[(intescape + 1)].Trim() != string.Empty)
                                         {
-                                            lclcHo = lclcHo + " , ";
+                                            lclcHo = lclcHo + " OR ";
 
                                         }
                                         else
                                         {
-                                            lclcHo = lclcHo + " 'FF') ";
+                                            lclcHo = lclcHo + " ) ";
                                             break;
                                         }
 
+                                    }
+                                    else
+                                    {
+                                        lclcHo = lclcHo + " ) ";
                                     }
                                     intescape = intescape + 1;
                                 }
@@ -640,6 +658,11 @@ namespace Stockacrosscategories
                 return null;
             }
 
+        }
+
+        private static string EscapeSqlLiteral(string tcValue)
+        {
+            return tcValue == null ? null : tcValue.Replace("'", "''");
         }
 
         public DataTable getStockLimitDetails(DateTime tdTransactionDate, Velmera.ldclasslibrary loVelmera, LdAddon.ldclasslibrary loLdAddon, Ldmasters.ldclasslibrary loLdmasters)
