@@ -170,13 +170,11 @@ namespace Velmera
             catch (Exception ex)
             {
                 int r = 0;
-                // The trailing number after "line " in the stack trace is taken as the failing
-                // line. Substring runs to the end of the trace, so Convert succeeds only when
-                // nothing follows that number; otherwise the conversion throws from inside the
-                // catch block.
+                // The number after the first "line " in the stack trace is taken as the failing
+                // line.
                 if (Regex.IsMatch(ex.StackTrace, "line \\d+"))
                     if (Regex.Match(ex.StackTrace, "line \\d+").Index > 0)
-                        r = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line ", 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace, "line (\\d+)").Groups[1].Value, out r);
                 gcErrormessage = "ASPX Catch Error: " + ex.Message + System.Environment.NewLine + " in Method: " + MethodBase.GetCurrentMethod().Name + " Line: " + r;
                 return null;
             }
