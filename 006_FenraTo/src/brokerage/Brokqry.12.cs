@@ -79,6 +79,11 @@ namespace brokerage
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcBranchArr += " ) ";
+                                    lcIdno += " ) ";
+                                }
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter ==1 || loVelmera.gnCrossdealerfilter == 1 )
@@ -131,6 +136,10 @@ namespace brokerage
                                             break;
                                         }
                                     }
+                                    else
+                                    {
+                                        lcHierarchyfilter += " ) ";
+                                    }
                                 }
                             }
 
@@ -138,8 +147,8 @@ namespace brokerage
                         }
                         else
                         {
-                            lcBranchArr = "and Z.Hoflag='Y' and ( Z.Branchno = '" + loVelmera.gcBranchcode + "' ";
-                            lcIdno = "and I.Campuscode in (select distinct Branchno from Ho_idno where idnoaccess =1 and ( (branchno='" + loVelmera.gcBranchcode + "' ";
+                            lcBranchArr = "and Z.Hoflag='Y' and ( Z.Branchno = '" + loVelmera.gcBranchcode + "' ) ";
+                            lcIdno = "and I.Campuscode in (select distinct Branchno from Ho_idno where idnoaccess =1 and ( (branchno='" + loVelmera.gcBranchcode + "' ) ) ) ";
                         }
                     }
                 }
@@ -218,8 +227,8 @@ namespace brokerage
                 if (tnEntirebranch == 0)
                 {
                     lcBranchArrShow = "and Z.Hoflag <> 'Y' ";
-                    lcBranchArr = lcBranchArr + " or Z.Branchname In (" + tcBranchfilter.Replace("|", "','") + ") ";
-                    lcIdno = lcIdno + " or I.Campusname In (" + tcBranchfilter.Replace("|", "','") + ") ";
+                    lcBranchArr = (lcBranchArr == string.Empty ? "and ( " : "and ( ( 1=1 " + lcBranchArr + " ) or ") + "Z.Branchname In (" + tcBranchfilter.Replace("|", "','") + ") ) ";
+                    lcIdno = (lcIdno == string.Empty ? "and ( " : "and ( ( 1=1 " + lcIdno + " ) or ") + "I.Campusname In (" + tcBranchfilter.Replace("|", "','") + ") ) ";
                 }
 
                 switch (tnAngleselection)
@@ -227,8 +236,8 @@ namespace brokerage
                     case 1:
                     case 1001:
                         lcSqlcmd = lcSqlcmd + 
-                " Select date '" + "01/01/9999" + "' as  Firmsortorder,to_number('0') as Sublevel1_OrderID,to_number('0') as Sublevel2_OrderID ,";
-                        lcSqlcmd = lcSqlcmd + " 'A' as FirmSortfield, '" + "Exchangewise" + lcBranchArrShow + "" + "' as Firmname,";
+                " Select date '" + "9999-01-01" + "' as  Firmsortorder,to_number('0') as Sublevel1_OrderID,to_number('0') as Sublevel2_OrderID ,";
+                        lcSqlcmd = lcSqlcmd + " 'A' as FirmSortfield, '" + "Exchangewise" + lcBranchArrShow.Replace("'", "''") + "" + "' as Firmname,";
                         lcSqlcmd = lcSqlcmd + "A.Exchange as sublevel1, A.Booktype as Sublevel2, decode(instswisebrokflag,'N',to_char(a.brokamt*turnovermulti),'Y',to_char(a.newbrokamt*turnovermulti)) as SortField3,";
                         lcSqlcmd = lcSqlcmd + "0 as sortfield4";
                         lcSqlcmd = lcSqlcmd + "       ,to_char(A.firmnumber) as Firmnumber ,'" + loVelmera.gcFirmnumber + "' ";
@@ -303,10 +312,10 @@ namespace brokerage
                         lcSqlcmd = lcSqlcmd + "\n		        A.bargaintype,                                                               ";
                         lcSqlcmd = lcSqlcmd + "\n		        A.Scripname,                                                                 ";
                         lcSqlcmd = lcSqlcmd + "\n		        Z.Branchname as Branchname,                                                  ";
-                        lcSqlcmd = lcSqlcmd + "\n		        O.BROKPERCENT BROKREL,CASE WHEN NVL(C.BACKOFFICEID, '') = '' THEN CAST(C.CUSTOMERCODE AS CHAR(20)) ELSE C.BACKOFFICEID END CUSTOMERCODE, NVL(STT_FLAG, 'N') AS STT_FLAG , ";
-                        lcSqlcmd = lcSqlcmd + "\n		        CASE WHEN NVL(C.TRADEAS, '') = '' THEN 'Principal' END TRADEAS, ";
+                        lcSqlcmd = lcSqlcmd + "\n		        O.BROKPERCENT BROKREL,CASE WHEN C.BACKOFFICEID IS NULL THEN CAST(C.CUSTOMERCODE AS CHAR(20)) ELSE C.BACKOFFICEID END CUSTOMERCODE, NVL(STT_FLAG, 'N') AS STT_FLAG , ";
+                        lcSqlcmd = lcSqlcmd + "\n		        CASE WHEN C.TRADEAS IS NULL THEN 'Principal' ELSE C.TRADEAS END TRADEAS, ";
                         lcSqlcmd = lcSqlcmd + "\n		        C.ST_No, Case WHEN NVL(C.LFIRSTNAME, '') = '' THEN C.Firstname Else C.LFIRSTNAME END LFIRSTNAME,nvl(M.nritax,0) nritax, CASE WHEN NVL(C.SFIRSTNAME, '') = '' THEN C.Firstname Else C.SFIRSTNAME END SFIRSTNAME,";
-                        lcSqlcmd = lcSqlcmd + "\n		        C.Suffix, C.Occupation, CAST(C.Maritalstatus AS NVARCHAR2(20)) Maritalstatus, CASE WHEN NVL(C.Nationality,'') = '' THEN 'Indian' END Nationality, CASE WHEN NVL(C.BirthDate,'') = '' Then to_char(C.REGTIMESTAMP, 'dd/mm/yyyy') Else to_char(C.BirthDate, 'dd/mm/yyyy') END BirthDate, ";
+                        lcSqlcmd = lcSqlcmd + "\n		        C.Suffix, C.Occupation, CAST(C.Maritalstatus AS NVARCHAR2(20)) Maritalstatus, CASE WHEN C.Nationality IS NULL THEN 'Indian' ELSE C.Nationality END Nationality, CASE WHEN NVL(C.BirthDate,'') = '' Then to_char(C.REGTIMESTAMP, 'dd/mm/yyyy') Else to_char(C.BirthDate, 'dd/mm/yyyy') END BirthDate, ";
                         lcSqlcmd = lcSqlcmd + "\n		        C.RegTimeStamp, C.Settlementdate,C.customergroup,C.clientagentsubbrokerid, C.deliverypercentage,C.deliverybrokerage";
                         lcSqlcmd = lcSqlcmd + "\n		        , CASE WHEN NVL(C.LADDRESS1,'') = '' THEN CASE WHEN NVL(C.LADDRESS2,'') = '' THEN C.LADDRESS3 ELSE C.LADDRESS2 END ELSE C.LADDRESS1 END LADDRESS1";
                         lcSqlcmd = lcSqlcmd + "\n		        , case when C.laddress2 = '' then C.laddress3 else C.laddress2 end laddress2";
@@ -393,8 +402,8 @@ namespace brokerage
                     case 2:
                     case 1002:
                         lcSqlcmd = lcSqlcmd + 
-                " Select date '" + "01/01/9999" + "' as  Firmsortorder,to_number('0') as Sublevel1_OrderID,to_number('0') as Sublevel2_OrderID ,";
-                        lcSqlcmd = lcSqlcmd + " 'A' as FirmSortfield, '" + "Exchangewise" + lcBranchArrShow + "" + "' as Firmname,";
+                " Select date '" + "9999-01-01" + "' as  Firmsortorder,to_number('0') as Sublevel1_OrderID,to_number('0') as Sublevel2_OrderID ,";
+                        lcSqlcmd = lcSqlcmd + " 'A' as FirmSortfield, '" + "Exchangewise" + lcBranchArrShow.Replace("'", "''") + "" + "' as Firmname,";
                         lcSqlcmd = lcSqlcmd + "A.Exchange as sublevel1, A.Booktype as Sublevel2, decode(instswisebrokflag,'N',to_char(a.brokamt*turnovermulti),'Y',to_char(a.newbrokamt*turnovermulti)) as SortField3,";
                         lcSqlcmd = lcSqlcmd + "0 as sortfield4";
                         lcSqlcmd = lcSqlcmd + "       ,to_char(A.firmnumber) as Firmnumber ,'" + loVelmera.gcFirmnumber + "' ";
@@ -469,10 +478,10 @@ namespace brokerage
                         lcSqlcmd = lcSqlcmd + "\n		        A.bargaintype,                                                               ";
                         lcSqlcmd = lcSqlcmd + "\n		        A.Scripname,                                                                 ";
                         lcSqlcmd = lcSqlcmd + "\n		        Z.Branchname as Branchname,                                                  ";
-                        lcSqlcmd = lcSqlcmd + "\n		        O.BROKPERCENT BROKREL,CASE WHEN NVL(C.BACKOFFICEID, '') = '' THEN CAST(C.CUSTOMERCODE AS CHAR(20)) ELSE C.BACKOFFICEID END CUSTOMERCODE, NVL(STT_FLAG, 'N') AS STT_FLAG , ";
-                        lcSqlcmd = lcSqlcmd + "\n		        CASE WHEN NVL(C.TRADEAS, '') = '' THEN 'Principal' END TRADEAS, ";
+                        lcSqlcmd = lcSqlcmd + "\n		        O.BROKPERCENT BROKREL,CASE WHEN C.BACKOFFICEID IS NULL THEN CAST(C.CUSTOMERCODE AS CHAR(20)) ELSE C.BACKOFFICEID END CUSTOMERCODE, NVL(STT_FLAG, 'N') AS STT_FLAG , ";
+                        lcSqlcmd = lcSqlcmd + "\n		        CASE WHEN C.TRADEAS IS NULL THEN 'Principal' ELSE C.TRADEAS END TRADEAS, ";
                         lcSqlcmd = lcSqlcmd + "\n		        C.ST_No, Case WHEN NVL(C.LFIRSTNAME, '') = '' THEN C.Firstname Else C.LFIRSTNAME END LFIRSTNAME,nvl(M.nritax,0) nritax, CASE WHEN NVL(C.SFIRSTNAME, '') = '' THEN C.Firstname Else C.SFIRSTNAME END SFIRSTNAME,";
-                        lcSqlcmd = lcSqlcmd + "\n		        C.Suffix, C.Occupation, CAST(C.Maritalstatus AS NVARCHAR2(20)) Maritalstatus, CASE WHEN NVL(C.Nationality,'') = '' THEN 'Indian' END Nationality, CASE WHEN NVL(C.BirthDate,'') = '' Then to_char(C.REGTIMESTAMP, 'dd/mm/yyyy') Else to_char(C.BirthDate, 'dd/mm/yyyy') END BirthDate, ";
+                        lcSqlcmd = lcSqlcmd + "\n		        C.Suffix, C.Occupation, CAST(C.Maritalstatus AS NVARCHAR2(20)) Maritalstatus, CASE WHEN C.Nationality IS NULL THEN 'Indian' ELSE C.Nationality END Nationality, CASE WHEN NVL(C.BirthDate,'') = '' Then to_char(C.REGTIMESTAMP, 'dd/mm/yyyy') Else to_char(C.BirthDate, 'dd/mm/yyyy') END BirthDate, ";
                         lcSqlcmd = lcSqlcmd + "\n		        C.RegTimeStamp, C.Settlementdate,C.customergroup,C.clientagentsubbrokerid, C.deliverypercentage,C.deliverybrokerage";
                         lcSqlcmd = lcSqlcmd + "\n		        , CASE WHEN NVL(C.LADDRESS1,'') = '' THEN CASE WHEN NVL(C.LADDRESS2,'') = '' THEN C.LADDRESS3 ELSE C.LADDRESS2 END ELSE C.LADDRESS1 END LADDRESS1";
                         lcSqlcmd = lcSqlcmd + "\n		        ,C.laddress2 ";

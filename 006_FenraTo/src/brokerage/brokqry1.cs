@@ -201,6 +201,13 @@ namespace brokerage
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcbrBy += @")";
+                                    lcbr1By += @")";
+                                    lcbr2By += @")";
+                                    lcbr3By += @")";
+                                }
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 ||
@@ -255,6 +262,10 @@ namespace brokerage
                                             break;
 
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcqyh += @")";
                                     }
 
                                 }
