@@ -76,7 +76,8 @@ namespace brokerage
                 strBuilder = string.Empty;
                 dtResponsefile = new DataTable();
                 strBuilder += "Select ";
-                strBuilder += " ord_Ordno,";
+                strBuilder += " ord_Ordno ORD_ORDERNO,";
+                strBuilder += " ord_editedon EDITEDON,";
                 strBuilder += " ord_Error,";
                 strBuilder += " ord_Ordstatus ";
                 strBuilder += " from " + loVelmera.gcOrdertable;
@@ -131,8 +132,8 @@ namespace brokerage
                                     }
                                     loDr["ORD_ORDSTATUS"] = strlinearray[7];
                                     loDr["ORD_ERROR"] = strlinearray[6];
-                                    // EDITEDON is not one of the three selected columns, so
-                                    // setting it depends on the order table supplying that column.
+                                    // EDITEDON is selected with the other columns, so the row
+                                    // accepts it.
                                     loDr["EDITEDON"] = strlinearray[9];
 
                                     if (tlContract)
@@ -290,7 +291,7 @@ namespace brokerage
                 {
                     DataTable dtattaval = new DataTable();
                     // A second transaction is opened because the first was already committed; it
-                    // is only committed when the marking update runs.
+                    // is committed whether or not the marking update runs.
                     loOraTransaction = loVelmera.gcConn.BeginTransaction();
                     loCommand.Transaction = loOraTransaction;
                     strBuilder = "SELECT nvl(count(*),0) trancnt ";
@@ -326,6 +327,8 @@ namespace brokerage
                         if (loOraTransaction != null)
                             loOraTransaction.Commit();
                     }
+                    else if (loOraTransaction != null)
+                        loOraTransaction.Commit();
 
                 }
                 #endregion
