@@ -932,7 +932,11 @@ namespace brokerage
 
                 if (tnEntireexchange == 0 && tnEntirebooktype == 0)
                 {
-                    if (tnStartsettlement == tnEndSettlement)
+                    if (tnStartsettlement == 0 && tnEndSettlement == 0)
+                    {
+                        lcsettlement = "";
+                    }
+                    else if (tnStartsettlement == tnEndSettlement)
                     {
                         lcsettlement = StringTable.Get(223379) + tnStartsettlement + StringTable.Get(6724);
                     }

@@ -862,7 +862,11 @@ namespace brokerage
                 tcSettlementstring = "";
                 if (tnEntireexchange == 0 && tnEntirebooktype == 0)
                 {
-                    if (tnStartsettlement == tnEndSettlement)
+                    if (tnStartsettlement == 0 && tnEndSettlement == 0)
+                    {
+                        tcSettlementstring = "";
+                    }
+                    else if (tnStartsettlement == tnEndSettlement)
                     {
                         tcSettlementstring = GetText(223379) + tnStartsettlement + GetText(6724);
                     }
