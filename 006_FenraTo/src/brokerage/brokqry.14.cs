@@ -54,6 +54,8 @@ namespace brokerage
                                         //---Else array is empty shouldnnot loop
                                     }
                                 }
+                                else
+                                    lcscheme += ") \r\n";
                             }
                             if (loVelmera.gnFamilyfilter == 1 ||
                                  loVelmera.gnSubFamilyfilter == 1 ||
@@ -65,34 +67,34 @@ namespace brokerage
                                  loVelmera.gnCrossdealerfilter == 1)
                             {
                                 lnI = 0;
-                                lcSchemedel += "AND BR.FIRMNO IN  (";
+                                lcSchemedel += "AND (";
 
                                 for (lnI = 0; lnI <= loVelmera.gaSubbranchcode.Length - 1; lnI++)
                                 {
                                     string lcCode = (loVelmera.gaSubbranchcode[lnI] ?? string.Empty).Replace("'", "''");
                                     if (loVelmera.gnFamilyfilter == 1)
-                                        lcSchemedel += "	AND BR.FAMILY  = \'" + lcCode + "\' ";
+                                        lcSchemedel += "	BR.FAMILY  = \'" + lcCode + "\' ";
                                     else if (loVelmera.gnSubFamilyfilter == 1)
-                                        lcSchemedel += "	AND BR.SUBFAMILY  = \'" + lcCode + "\' ";
+                                        lcSchemedel += "	BR.SUBFAMILY  = \'" + lcCode + "\' ";
                                     else if (loVelmera.gnDealerfilter == 1)
-                                        lcSchemedel += "	AND BR.DEALERCODE  = \'" + lcCode + "\' ";
+                                        lcSchemedel += "	BR.DEALERCODE  = \'" + lcCode + "\' ";
                                     else if (loVelmera.gnCurDealerfilter == 1)
-                                        lcSchemedel += "	AND BR.CUR = \'" + lcCode + "\' ";
+                                        lcSchemedel += "	BR.CUR = \'" + lcCode + "\' ";
                                     else if (loVelmera.gnCrossdealerfilter == 1)
-                                        lcSchemedel += "	AND BR.DEALERCODE  = \'" + lcCode + "\' " +
+                                        lcSchemedel += "	BR.DEALERCODE  = \'" + lcCode + "\' " +
                                                             "	AND BR.CROSSDEALER = \'" + lcCode + "\' ";
                                     else if (loVelmera.gnTeamleaderfilter == 1)
-                                        lcSchemedel += "	AND BR.TEAMLEAD  = \'" + lcCode + "\' ";
+                                        lcSchemedel += "	BR.TEAMLEAD  = \'" + lcCode + "\' ";
                                     else if (loVelmera.gnIntroducerfilter == 1)
-                                        lcSchemedel += "	AND BR.INTRODUCEDBY  = \'" + lcCode + "\' ";
+                                        lcSchemedel += "	BR.INTRODUCEDBY  = \'" + lcCode + "\' ";
                                     else
-                                        lcSchemedel += "	AND BR.RELATION  = \'" + lcCode + "\' ";
+                                        lcSchemedel += "	BR.RELATION  = \'" + lcCode + "\' ";
 
                                     if (lnI + 1 <= loVelmera.gaSubbranchcode.Length - 1) //---Value if the array has more value
                                     {
                                         //---Check If next index has value 
                                         if (loVelmera.gaSubbranchcode[lnI + 1].Trim() != string.Empty)
-                                            lcSchemedel += ",";
+                                            lcSchemedel += " OR ";
                                         else
                                         {
                                             lcSchemedel += ") \r\n" +
@@ -101,6 +103,8 @@ namespace brokerage
                                             //---Else array is empty shouldnnot loop
                                         }
                                     }
+                                    else
+                                        lcSchemedel += ") \r\n";
                                 }
                             }
                         }
