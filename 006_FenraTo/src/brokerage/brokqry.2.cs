@@ -54,11 +54,11 @@ namespace brokerage
                 lnTemp2 = new DataTable();
                 if (!string.IsNullOrWhiteSpace(tcExchangecode))
                 {
-                    lcCalcmarket = tnEntireexchange == 0 ? "Curnetstatement.EXCHANGECODE IN (" + tcExchangecode.Replace("'", "''") + ") AND " : "";
+                    lcCalcmarket = tnEntireexchange == 0 ? "Curnetstatement.EXCHANGECODE IN (" + tcExchangecode + ") AND " : "";
                 }
                 if (!string.IsNullOrWhiteSpace(tcBooktypecode))
                 {
-                    lcMarketfilter = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "Curnetstatement.BOOKTYPECODE IN (" + tcBooktypecode.Replace("'", "''") + ") AND " : "";
+                    lcMarketfilter = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "Curnetstatement.BOOKTYPECODE IN (" + tcBooktypecode + ") AND " : "";
                 }
                 lcPanoutfilter = "";
                 if (tnEntireexchange == 0 && tnEntirebooktype == 0 && tnAngleselection != 11)
@@ -85,7 +85,7 @@ namespace brokerage
                             lcDatefilter = "Curnetstatement.SAUDA_DATE >= to_date('" + tdStartdate.ToString("MM/dd/yyyy") + "','MM/dd/yyyy') AND Curnetstatement.SAUDA_DATE <= to_date('" + tdEnddate.ToString("MM/dd/yyyy") + "','MM/dd/yyyy') AND ";
                     }
                 }
-                lcCalcfirm = tnIgnorefirmnumber == 0 ? "AND Curnetstatement.FIRMNO = " + loVelmera.gcFirmnumber + "" : "AND Curnetstatement.FIRMNO IN (" + tcFirmFilter.Replace("'", "''") + ")";
+                lcCalcfirm = tnIgnorefirmnumber == 0 ? "AND Curnetstatement.FIRMNO = " + loVelmera.gcFirmnumber + "" : "AND Curnetstatement.FIRMNO IN (" + tcFirmFilter + ")";
                 lcZonefilter = "";
                 lcRegionfilter = "";
                 lcBranchlistfilter = "";
@@ -115,6 +115,10 @@ namespace brokerage
                                         lcBranchfilter += " ) ";
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    lcBranchfilter += " ) ";
                                 }
                             }
                             if ((loVelmera.gnFamilyfilter == 1) || (loVelmera.gnSubFamilyfilter == 1) || (loVelmera.gnDealerfilter == 1) || (loVelmera.gnTeamleaderfilter == 1) ||
@@ -168,6 +172,10 @@ namespace brokerage
                                             break;
                                         }
                                     }
+                                    else
+                                    {
+                                        lcFirmfilter += " ) ";
+                                    }
                                 }
                             }
                         }
@@ -179,7 +187,7 @@ namespace brokerage
                 }
                 lcProductfilter = "";
                 if (tnEntireproduct == 0)
-                    lcProductfilter += "AND Curnetstatement.PRODUCTCODE IN (" + tcProductfilter.Replace("'", "''") + ")";
+                    lcProductfilter += "AND Curnetstatement.PRODUCTCODE IN (" + tcProductfilter + ")";
                 lcPreviousyearselect = string.Empty;
                 if (tnPreviousyear == 1)
                 {
@@ -667,11 +675,11 @@ namespace brokerage
                 if (llLocationfilter)
                 {
                     if (tnEntireZone == 0)
-                        lcZonefilter = "AND zonecd.ZONECODE IN (" + tcZonefilter.Replace("'", "''") + ") ";
+                        lcZonefilter = "AND zonecd.ZONECODE IN (" + tcZonefilter + ") ";
                     if (tnEntireregion == 0)
-                        lcRegionfilter = "AND regioncd.REGIONCODE IN (" + tcRegionfilter.Replace("'", "''") + ") ";
+                        lcRegionfilter = "AND regioncd.REGIONCODE IN (" + tcRegionfilter + ") ";
                     if (tnEntirebranch == 0)
-                        lcBranchlistfilter = lcBranchlistfilter + "AND Curnetstatement.BRANCH_CD IN (" + tcBranchfilter.Replace("'", "''") + ") ";
+                        lcBranchlistfilter = lcBranchlistfilter + "AND Curnetstatement.BRANCH_CD IN (" + tcBranchfilter + ") ";
                 }
 
                 switch (lnAngle)
@@ -748,7 +756,7 @@ namespace brokerage
                             Item = "" + lcClisheetreadselect + "";
                             Item = Item + "" + lcPreviousyearselect + "" + lcTables + "" + lcDatefilter;
                             Item = Item + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
-                            Item = Item + lcJoins + "" + lcZonefilter + "" + lcRegionfilter + "" + lcBranchlistfilter;
+                            Item = Item + lcJoins + "" + lcZonefilter + "" + lcRegionfilter + "" + lcBranchlistfilter + lcBranchfilter;
                             Item = Item + "" + lcProductfilter;
                             Item = Item + "" + lcConsolgroup;
                             break;
