@@ -112,7 +112,7 @@ namespace brokerage
                                 lcSublimitsselectque = "and ifnull(hobranchcode,'') in (";
                                 for (lcTesting2 = 0; lcTesting2 <= loVelmera.gaSubbranchho.Length - 1; lcTesting2++)
                                 {
-                                    lcSublimitsselectque = lcSublimitsselectque + "'" + loVelmera.gaSubbranchho[lcTesting2] + "'" + ",";
+                                    lcSublimitsselectque = lcSublimitsselectque + "'" + loVelmera.gaSubbranchho[lcTesting2] + "'";
                                     if (lcTesting2 + 1 <= loVelmera.gaSubbranchho.Length - 1)
                                     {
                                         if (loVelmera.gaSubbranchho[lcTesting2 + 1].Trim() != string.Empty)
@@ -121,9 +121,13 @@ namespace brokerage
                                         }
                                         else
                                         {
-                                            lcSublimitsselectque += "'')";
+                                            lcSublimitsselectque += ",'')";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcSublimitsselectque += ")";
                                     }
                                 }
                             }
@@ -179,13 +183,17 @@ namespace brokerage
                                     {
                                         if (loVelmera.gaSubbranchcode[lcTesting2 + 1].Trim() != string.Empty)
                                         {
-                                            lcBranchleft += ",";
+                                            continue;
                                         }
                                         else
                                         {
                                             lcBranchleft += "'')";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchleft += "'')";
                                     }
                                 }
                             }
@@ -332,7 +340,7 @@ namespace brokerage
 
                 if (tcExchangecode != null && tcExchangecode.Trim() != string.Empty)
                 {
-                    lcExchangestring = tnEntireexchange == 0 ? "fxc.exchangecode in(" + tcExchangecode.Replace("~", "','") + ")" : "";
+                    lcExchangestring = tnEntireexchange == 0 ? " and fxc.exchangecode in(" + tcExchangecode.Replace("~", "','") + ")" : "";
                 }
                 if (tcBooktypecode != null && tcBooktypecode.Trim() != string.Empty)
                 {
@@ -386,7 +394,7 @@ namespace brokerage
                                 lcSublimitsselectque = "and ifnull(hobranchcode,'') in (";
                                 for (i = 0; i <= loVelmera.gaSubbranchho.Length - 1; i++)
                                 {
-                                    lcSublimitsselectque = lcSublimitsselectque + "'" + loVelmera.gaSubbranchho[i] + "'" + ",";
+                                    lcSublimitsselectque = lcSublimitsselectque + "'" + loVelmera.gaSubbranchho[i] + "'";
                                     if (i + 1 <= loVelmera.gaSubbranchho.Length - 1)
                                     {
                                         if (loVelmera.gaSubbranchho[i + 1].Trim() != string.Empty)
@@ -395,9 +403,13 @@ namespace brokerage
                                         }
                                         else
                                         {
-                                            lcSublimitsselectque += "'')";
+                                            lcSublimitsselectque += ",'')";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcSublimitsselectque += ")";
                                     }
                                 }
                             }
@@ -454,13 +466,17 @@ namespace brokerage
                                     {
                                         if (loVelmera.gaSubbranchcode[i + 1].Trim() != string.Empty)
                                         {
-                                            lcBranchleft += ",";
+                                            continue;
                                         }
                                         else
                                         {
                                             lcBranchleft += "'')";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchleft += "'')";
                                     }
                                 }
                             }
@@ -598,7 +614,7 @@ namespace brokerage
 
                 if (tcExchangecode != null && tcExchangecode.Trim() != string.Empty)
                 {
-                    lcExchangestring = tnEntireexchange == 0 ? "fxc.exchangecode in(" + tcExchangecode.Replace("~", "','") + ")" : "";
+                    lcExchangestring = tnEntireexchange == 0 ? " and fxc.exchangecode in(" + tcExchangecode.Replace("~", "','") + ")" : "";
                 }
                 if (tcBooktypecode != null && tcBooktypecode.Trim() != string.Empty)
                 {
@@ -677,7 +693,7 @@ namespace brokerage
                                 lcSublimitsselectque = "and ifnull(hobranchcode,'') in (";
                                 for (i = 0; i <= loVelmera.gaSubbranchho.Length - 1; i++)
                                 {
-                                    lcSublimitsselectque = lcSublimitsselectque + "'" + loVelmera.gaSubbranchho[i] + "'" + ",";
+                                    lcSublimitsselectque = lcSublimitsselectque + "'" + loVelmera.gaSubbranchho[i] + "'";
                                     if (i + 1 <= loVelmera.gaSubbranchho.Length - 1)
                                     {
                                         if (loVelmera.gaSubbranchho[i + 1].Trim() != string.Empty)
@@ -686,9 +702,13 @@ namespace brokerage
                                         }
                                         else
                                         {
-                                            lcSublimitsselectque += "'')";
+                                            lcSublimitsselectque += ",'')";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcSublimitsselectque += ")";
                                     }
                                 }
                             }
@@ -744,13 +764,17 @@ namespace brokerage
                                     {
                                         if (loVelmera.gaSubbranchcode[i + 1].Trim() != string.Empty)
                                         {
-                                            lcBranchleft += ",";
+                                            continue;
                                         }
                                         else
                                         {
                                             lcBranchleft += "'')";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchleft += "'')";
                                     }
                                 }
                             }
@@ -1393,7 +1417,7 @@ namespace brokerage
                 {
                     if (Regex.Match(err.StackTrace, @"\.cs:line").Index > 0)
                     {
-                        ExLinenum = Convert.ToInt32(err.StackTrace.Substring(err.StackTrace.IndexOf(".cs:line", 0) + 6));
+                        int.TryParse(Regex.Match(err.StackTrace, @"\.cs:line\s*(\d+)").Groups[1].Value, out ExLinenum);
                     }
                 }
 
