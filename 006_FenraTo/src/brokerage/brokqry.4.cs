@@ -53,6 +53,8 @@ namespace brokerage
                                         break;
                                     }
                                 }
+                                else
+                                    lcVal = lcVal + ") ";
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 ||
@@ -60,7 +62,7 @@ namespace brokerage
                                 loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 ||
                                 loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
                             {
-                                lcVal = lcVal + " AND branch_code IN ( ";
+                                lcVal = lcVal + " AND ( 1 = 2 ";
 
                                 for (int nArrLlp = 0; nArrLlp <= loVelmera.gaSubbranchcode.Length - 1; nArrLlp++)
                                 {
@@ -100,13 +102,15 @@ namespace brokerage
                                     if ((nArrLlp + 1) <= (loVelmera.gaSubbranchcode.Length - 1))
                                     {
                                         if (loVelmera.gaSubbranchcode[nArrLlp + 1].Trim() != string.Empty)
-                                            lcVal = lcVal + ",";
+                                            lcVal = lcVal + " ";
                                         else
                                         {
                                             lcVal = lcVal + ") ";
                                             break;
                                         }
                                     }
+                                    else
+                                        lcVal = lcVal + ") ";
                                 }
                             }
                         }
@@ -152,7 +156,7 @@ namespace brokerage
 
                 if (tnEntirebooktype == 0 && tcBooktypecode == "BRDELV")
                 {
-                    lcFirmstring = (tnIgnorefirmnumber == 0) ? (" AND firm_number ='" + lcBooktype + "' ") : "";
+                    lcFirmstring = (tnIgnorefirmnumber == 0) ? (" AND firm_number ='" + loVelmera.gcFirmnumber + "' AND booktype IN (" + lcBooktype + ") ") : "";
                 }
                 else
                 {
@@ -197,8 +201,9 @@ namespace brokerage
                     lcSconfdate = "company_wise_fresh_temp_tables a WHERE 1 = 1";
                     lcSconperf = " AND a.firm_number IS NOT NULL";
                     lcSconperf += " AND a.exchange IS NOT NULL";
-                    lcConVariable = " AND a.trade_date BETWEEN TO_DATE('" + tdPrevstartdate.ToString("dd/MM/yyyy") + "','DD/MM/YYYY')";
+                    lcConVariable = " AND (a.trade_date BETWEEN TO_DATE('" + tdPrevstartdate.ToString("dd/MM/yyyy") + "','DD/MM/YYYY')";
                     lcConVariable = lcConVariable + " AND TO_DATE('" + tdPrevenddate.ToString("dd/MM/yyyy") + "','DD/MM/YYYY')";
+                    lcConVariable = lcConVariable + " OR a.trade_date BETWEEN :tdStartdate AND :tdEnddate)";
                 }
                 else
                 {
@@ -208,8 +213,9 @@ namespace brokerage
                     lcSconperf += " AND a.exchange IS NOT NULL";
                     lcSconperf += " AND a.contract_no IS NOT NULL";
                     lcSconperf += " AND a.sett_type IS NOT NULL";
-                    lcConVariable = " AND a.sauda_date BETWEEN TO_DATE('" + tdPrevstartdate.ToString("dd/MM/yyyy") + "','DD/MM/YYYY')";
+                    lcConVariable = " AND (a.sauda_date BETWEEN TO_DATE('" + tdPrevstartdate.ToString("dd/MM/yyyy") + "','DD/MM/YYYY')";
                     lcConVariable = lcConVariable + " AND TO_DATE('" + tdPrevenddate.ToString("dd/MM/yyyy") + "','DD/MM/YYYY')";
+                    lcConVariable = lcConVariable + " OR a.sauda_date BETWEEN :tdStartdate AND :tdEnddate)";
                 }
 
                 lcSqueryy = ") THEN brkrage ELSE 0 END) brkrage,";
@@ -296,6 +302,8 @@ namespace brokerage
                 lcSqlstring = lcSqlstring + lcSaudatstring + lcVal + lcGroupby;
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlstring, loVelmera.gcConn);
+                loVelmera.moDataadapter.SelectCommand.Parameters.Add("tdStartdate", tdStartdate.Date);
+                loVelmera.moDataadapter.SelectCommand.Parameters.Add("tdEnddate", tdEnddate.Date);
 
                 if (tnPreviousyear == 1)
                 {
@@ -318,7 +326,7 @@ namespace brokerage
                 {
                     if (Conversion.Val(Regex.Match(loError.StackTrace, @":line\b").Index) > 0)
                     {
-                        lnRow = Convert.ToInt32(loError.StackTrace.Substring(loError.StackTrace.IndexOf(":line", 0) + 6));
+                        int.TryParse(Regex.Match(loError.StackTrace, @":line\s*(\d+)").Groups[1].Value, out lnRow);
                     }
                 }
 
