@@ -884,7 +884,7 @@ namespace brokerage
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line (\d+)$").Index > 0)
                     {
-                        lnLineNumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        lnLineNumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value);
                     }
                 }
                 loVelmera.gcErrormessage = "Error Message: " + ex.Message + Environment.NewLine + "Procedure Name: " + MethodBase.GetCurrentMethod().Name + "() and exception line No is :" + lnLineNumber;

@@ -153,7 +153,7 @@ namespace brokerage
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loEx.StackTrace, "line").Index > 0)
                     {
-                        lnError = Convert.ToInt32(loEx.StackTrace.Substring((loEx.StackTrace.IndexOf("line", 0) + 6)));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(loEx.StackTrace, @"line (\d+)").Groups[1].Value, out lnError);
                     }
                 }
                 loVelmera.gcErrormessage = "Error: " + loEx.Message + Environment.NewLine + "Error No:" + System.Reflection.MethodBase.GetCurrentMethod().Name +

@@ -312,9 +312,8 @@ namespace brokerage
                 {
                     if (System.Text.RegularExpressions.Regex.Match(myException.StackTrace, "line").Index > 0)
                     {
-                        // Takes the text 6 characters past the first "line" up to the end of the
-                        // trace. This only converts when that text is purely digits.
-                        lnErrorinesno = System.Convert.ToInt32(myException.StackTrace.Substring(myException.StackTrace.IndexOf("line", 0) + 6));
+                        // Takes the digits after the first "line ".
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(myException.StackTrace, @"line (\d+)").Groups[1].Value, out lnErrorinesno);
                     }
                 }
 

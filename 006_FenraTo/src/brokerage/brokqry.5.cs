@@ -24,7 +24,7 @@ namespace brokerage
 			for (int lnIndex = 0; lnIndex < laValues.Length; lnIndex++)
 			{
 				laNames[lnIndex] = ":" + tcPrefix + lnIndex;
-				laBinds.Add(new OracleParameter(tcPrefix + lnIndex, laValues[lnIndex]));
+				laBinds.Add(new OracleParameter(tcPrefix + lnIndex, laValues[lnIndex].Trim().Trim('\'')));
 			}
 			return string.Join(", ", laNames);
 		}
@@ -85,6 +85,10 @@ namespace brokerage
 										break;
 									}
 								}
+								else
+								{
+									lcBranchDetail = lcBranchDetail + ")";
+								}
 								lnSubbranchCount++;
 							}
 							
@@ -139,6 +143,10 @@ namespace brokerage
 											break;
 										}
 									}
+									else
+									{
+										lcBranchDetail = lcBranchDetail + ")";
+									}
 									lnSubbranchCount++;
 								}
 							}
@@ -183,9 +191,9 @@ namespace brokerage
 //Filtering For firm part wise
 				lcFirmFilter = string.Empty;
 				
-				if (tnEntirebooktype == 0 && tcBooktypecode == "'BFU'")
+				if (tnEntirebooktype == 0 && tcBooktypecode != null && tcBooktypecode.Replace("'", "").Trim() == "BFU")
 				{
-					lcFirmFilter = (tnIgnorefirmnumber == 0) ?  " AND (ledger.firmnumber LIKE '%" + lcRegulationFilter + ";%') " : "";
+					lcFirmFilter = (tnIgnorefirmnumber == 0) ?  " AND (ledger.firmnumber LIKE '%" + loVelmera.gcFirmnumber + ";%') " + lcRegulationFilter : "";
 				}
 				else
 				{
@@ -244,7 +252,7 @@ namespace brokerage
 							lcSumcolumns = lcSumcolumns + ", ROUND(SUM(ledger.billamountot+ledger.auctionpart),2) Bill";
 							
 							lcGroupby = " GROUP BY ledger.branchcode, ledger.partycode, ledger.billdate";
-							lcGroupby = lcGroupby + ", T.branchname, T.branchcode";
+							lcGroupby = lcGroupby + ", T.branchname, T.branchcode" + ((Math.Abs(tnAngleselection) ==1) ? "" : ", P.party_name, P.partycode");
 							lcGroupby = lcGroupby + " Having round(sum(ledger.billamountot+ledger.billamountst+ledger.billamountstt+ledger.billamountsbc+ledger.billamountkkc+ledger.auctionpart),0)!=0";
 							lcGroupby = lcGroupby + " ORDER BY 1";
 							
@@ -319,7 +327,7 @@ namespace brokerage
 				{
 					if (Microsoft.VisualBasic.Conversion.Val(Regex.Match(err.StackTrace, "(?:\\:line\\s[0-9]+)").Index)>0)
 					{
-						lnLineNo =(int) System.Convert.ToInt32(err.StackTrace.Substring(System.Convert.ToInt32(err.StackTrace.IndexOf("line", 0) + 6)));
+						lnLineNo =(int) System.Convert.ToInt32(Regex.Match(err.StackTrace, "\\:line\\s([0-9]+)").Groups[1].Value);
 					}
 				}
 				loVelmera.gcErrormessage ="Error Description : " + err.Message + Environment.NewLine +"Error Location : " +MethodBase.GetCurrentMethod().Name +"(Line No:" + lnLineNo;

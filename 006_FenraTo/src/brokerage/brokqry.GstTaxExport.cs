@@ -194,14 +194,13 @@ namespace brokerage
                 int lncolon = 0;
 
                 // Takes the line number from the stack trace text; it stays 0 when the trace has
-                // no ":line " (for example, with no PDB). Everything after the first ":line " is
-                // parsed, so a multi-frame trace makes Convert.ToInt32 throw inside the catch
-                // block.
+                // no ":line " (for example, with no PDB). The digits after the first ":line " are
+                // read.
                 if (Regex.IsMatch(ex.StackTrace, ":line "))
                 {
                     if (Regex.Match(ex.StackTrace, ":line ").Index > 0)
                     {
-                        lncolon = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lncolon);
                     }
                 }
 

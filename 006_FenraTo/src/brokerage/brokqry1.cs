@@ -569,7 +569,7 @@ namespace brokerage
                 {
                     if (Regex.Match(ex.StackTrace, "(:line [0-9])").Index > 0)
                     {
-                        lnlineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        lnlineno = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value);
                     }
                 }
                 loVelmera.gcErrormessage = "From (CATCH Block): From (System.Data.DataTable getClientscripbrok)" + ex.Message + Environment.NewLine +
