@@ -33,6 +33,8 @@ namespace brokerage
                                         lcFilter = lcFilter + ") ";
                                         break;
                                     }
+                                } else {
+                                    lcFilter = lcFilter + ") ";
                                 }
                             }
                             if (loVelmera.gnFamilyfilter == 1 
@@ -60,7 +62,7 @@ namespace brokerage
                                                     lcFilter = lcFilter + " a.curbranchcode='" + loVelmera.gaSubbranchcode[i] + "'";
                                                 } else {
                                                     if (loVelmera.gnCrossdealerfilter == 1) {
-                                                        lcFilter = lcFilter + " a.branchcode='" + loVelmera.gaSubbranchcode[i] + "' or " + " z.curbranchcode='" + loVelmera.gaSubbranchcode[i] + "'";
+                                                        lcFilter = lcFilter + " a.branchcode='" + loVelmera.gaSubbranchcode[i] + "' or " + " a.curbranchcode='" + loVelmera.gaSubbranchcode[i] + "'";
                                                     } else {
                                                         if (loVelmera.gnTeamleaderfilter == 1) {
                                                             lcFilter = lcFilter + " a.teamleader='" + loVelmera.gaSubbranchcode[i] + "'";
@@ -84,6 +86,8 @@ namespace brokerage
                                             lcFilter = lcFilter + ") ";
                                             break;
                                         }
+                                    } else {
+                                        lcFilter = lcFilter + ") ";
                                     }
                                 }
                             }
@@ -112,7 +116,7 @@ namespace brokerage
                 string lcLoodcodeFilter = " and ( (a.exch != 'SEGZA' and a.loodcode like '****')  or a.exch = 'SEGZA' )";
                 string lcFirmnumberstr = string.Empty;
                 if(tnEntirebooktype == 0 && tcBooktypecode == "102") {
-                    lcFirmnumberstr = tnIgnorefirmnumber == 0 ? " and a.firmnumber = '" + lcLoodcodeFilter + "'" : "";
+                    lcFirmnumberstr = tnIgnorefirmnumber == 0 ? " and a.firmnumber = '" + loVelmera.gcFirmnumber + "'" : "";
                 } else {
                     lcFirmnumberstr = tnIgnorefirmnumber == 0 ? " and a.firmnumber = '" + loVelmera.gcFirmnumber + "'" : " and a.exch || a.firmnumber in(" + tcFirmFilter.Replace(",", "','") + ") ";
                 }
@@ -342,7 +346,7 @@ namespace brokerage
                     lcQuerystr += " and a.exch = 'SEGZA' ";
                     lcQuerystr += " and a.loodcode like '**' ";
                     lcQuerystr += " ) a where 1=1 ";
-                    lcQuerystr = lcQuerystr + " and a.rate is not null " + lcAngleselection + lcDatestring;
+                    lcQuerystr = lcQuerystr + " and a.rate is not null " + lcDatestring;
                     lcQuerystr += " and a.angle is not null ";
                     lcQuerystr = lcQuerystr + lcCurdatrestriction + lcExchangefilter + lcExchangestr + angleRestriction + lcFirmnumberstr;
                     lcQuerystr = lcQuerystr + tcMainstring + tcSubstring + saudatypestr + lcFilter + deductsubbrokerfilter;
@@ -368,7 +372,7 @@ namespace brokerage
                 {
                     if (Conversion.Val(myRegex.Match(ex.StackTrace).Index) > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        long.TryParse(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line\s*(\d+)").Groups[1].Value, out lnLinenumber);
                     }
                 }
                 if (loVelmera.gcConn.State == System.Data.ConnectionState.Open) {
