@@ -77,6 +77,12 @@ namespace brokerage
                       break;
                     }
                   }
+                  else
+                  {
+                    lcSubbrcodecross += ")";
+                    lcSubchocodecross += ")";
+                    lcSubhodealercodecross += ")";
+                  }
                 }
 
                 if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 ||
@@ -157,11 +163,11 @@ namespace brokerage
             }
             else
             {
-              lcFirmfiltershare += " and t2.firmnumber = :firmfilter";
-              lcFirmfiltersharecomm += " and t1.firmnumber = :firmfilter";
+              lcFirmfiltershare += " and t2.firmnumber like :firmfilter";
+              lcFirmfiltersharecomm += " and t1.firmnumber like :firmfilter";
 
-              lcFirmfilterclient += " and t9.TransactionFirmNumber = :firmfilter";
-              lcFirmfilter += " and t2.firmnumber = :firmfilter";
+              lcFirmfilterclient += " and t9.TransactionFirmNumber like :firmfilter";
+              lcFirmfilter += " and t2.firmnumber like :firmfilter";
               loParameters.Add(new OracleParameter("firmfilter", tcFirmfilter.Replace("*", "%")));
             }
           }
@@ -233,7 +239,8 @@ namespace brokerage
           lcQuery += "from hotrades t0, tbsfuturesinfo t10, mhakdbfprod.mh_booktype_hatsview t2, mhakdbfprod.mh_accbal_hatsview t11, mhakdbfprod.mh_subbranch_hatsview a "
                    + "where t0.futureoptcode = t10.futureoptcode and t0.booktype = t2.booktype and t0.remisiercontactnumber = t11.accode and a.subbranchcode = t11.subbranchcode ";
           lcQuery = lcQuery + "and t2.bookview in ('" + lcBookviewY + "','" + lcBookviewN + "')";
-          lcQuery = lcQuery + " and " + lcSubchocodecross;
+          if (lcSubchocodecross != "")
+            lcQuery = lcQuery + " and " + lcSubchocodecross;
           lcQuery = lcQuery + " and t0.ORDERSOURCE <> '" + lcOrdersourcex + "'";
           lcQuery = lcQuery + " and t0.ORDERSOURCE <> '" + lcOrdersourcec + "'" + lcFirmfilter;
           lcQuery += " and t0.tradetype not in ('PIM','SIM','PN','SN','PT','DP','DU','JD','EX')";
@@ -262,7 +269,8 @@ namespace brokerage
           lcQuery += "from mhakdbfprod.mh_tier_generaltrade_view t3, mhakdbfprod.mh_booktype_hatsview t4, mhakdbfprod.mh_accbal_hatsview t11, mhakdbfprod.mh_subbranch_hatsview t2 "
                    + "where t3.booktype = t4.booktype and t3.accode = t11.accode and t2.subbranchcode = t11.subbranchcode ";
           lcQuery = lcQuery + "and t4.bookview in ('" + lcBookviewY + "','" + lcBookviewN + "')";
-          lcQuery = lcQuery + " and " + lcSubbrcodecross;
+          if (lcSubbrcodecross != "")
+            lcQuery = lcQuery + " and " + lcSubbrcodecross;
           lcQuery = lcQuery + " and nvl(t3.ordersource, ' ') <> '" + lcOrdersourcex + "'";
           lcQuery = lcQuery + " and nvl(t3.ordersource, ' ') <> '" + lcOrdersourcec + "'" + lcFirmfiltershare;
           lcQuery = lcQuery + " and t3.autoid is not null" + lcBranchpfdemutrades;
@@ -275,7 +283,7 @@ namespace brokerage
           lcQuery += "from mhakdbfprod.mh_CM_tier_generaltrade_view t0, mhakdbfprod.mh_tier_cm_generalallocationcommission_view t1, "
                    + "mhakdbfprod.mh_booktype_hatsview t4, mhakdbfprod.mh_subbranch_hatsview b "
                    + "where t0.confirmationid = t1.confirmationid and t0.booktype = t4.booktype and b.subbranchcode = t1.subbranchcode ";
-          lcQuery = lcQuery + lcFirmfiltersharecomm + lcSubhodealercodecross;
+          lcQuery = lcQuery + lcFirmfiltersharecomm + (lcSubhodealercodecross != "" ? " and " + lcSubhodealercodecross : "");
           lcQuery += " group by t0.underlyingcode, t0.instrumentcode, t0.accode, t4.bookname ";
 
           //client trades
