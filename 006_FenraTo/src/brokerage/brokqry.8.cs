@@ -87,8 +87,8 @@ namespace brokerage
                             // blank and everything after it are ignored.
                             for (lnArrayIndex = 0; lnArrayIndex <= loVelmera.gaSubbranchho.Length - 1; lnArrayIndex++)
                             {
-                                lcBranch1 = lcBranch1 + " bpartner_id in('" + loVelmera.gaSubbranchho[lnArrayIndex] + "'";
-                                lcBranch2 = lcBranch2 + " client_code in('" + loVelmera.gaSubbranchho[lnArrayIndex] + "'";
+                                lcBranch1 = lcBranch1 + (lnArrayIndex == 0 ? " bpartner_id in(" : "") + "'" + loVelmera.gaSubbranchho[lnArrayIndex] + "'";
+                                lcBranch2 = lcBranch2 + (lnArrayIndex == 0 ? " client_code in(" : "") + "'" + loVelmera.gaSubbranchho[lnArrayIndex] + "'";
                                 if ((lnArrayIndex + 1 <= loVelmera.gaSubbranchho.Length - 1))
                                 {
                                     if (!(loVelmera.gaSubbranchho[lnArrayIndex + 1].Trim() == string.Empty))
@@ -103,6 +103,11 @@ namespace brokerage
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcBranch1 = lcBranch1 + ")";
+                                    lcBranch2 = lcBranch2 + ")";
+                                }
                             }
                             // Only one hierarchy column is used, picked in this priority: family,
                             // sub-family, dealer, current dealer, cross dealer, team leader,
@@ -112,60 +117,61 @@ namespace brokerage
                                 lnArrayIndex = 0;
                                 lcScriptstring += " and ";
                                 lnArrayIndex = 0;
+                                string lcCodelist = string.Empty;
                                 for (lnArrayIndex = 0; lnArrayIndex <= loVelmera.gaSubbranchcode.Length - 1; lnArrayIndex++)
                                 {
-                                    if (loVelmera.gnFamilyfilter == 1)
-                                    {
-                                        lcScriptstring = lcScriptstring + " AUFAMILY  in('" + loVelmera.gaSubbranchcode[lnArrayIndex] + "'";
-                                    }
-                                    else if (loVelmera.gnSubFamilyfilter == 1)
-                                    {
-                                        lcScriptstring = lcScriptstring + " AUBROID  in('" + loVelmera.gaSubbranchcode[lnArrayIndex] + "'";
-                                    }
-                                    else if (loVelmera.gnDealerfilter == 1)
-                                    {
-                                        lcScriptstring = lcScriptstring + " aural5  in('" + loVelmera.gaSubbranchcode[lnArrayIndex] + "'";
-                                    }
-                                    else if (loVelmera.gnCurDealerfilter == 1)
-                                    {
-                                        lcScriptstring = lcScriptstring + " AUREL5  in('" + loVelmera.gaSubbranchcode[lnArrayIndex] + "'";
-                                    }
-                                    else if (loVelmera.gnCrossdealerfilter == 1)
-                                    {
-                                        lcScriptstring = lcScriptstring + " aural5  in('" + loVelmera.gaSubbranchcode[lnArrayIndex] + "' or AUREL5  in('" + loVelmera.gaSubbranchcode[lnArrayIndex] + "'";
-                                    }
-                                    else if (loVelmera.gnTeamleaderfilter == 1)
-                                    {
-                                        lcScriptstring = lcScriptstring + " AUDLR  in('" + loVelmera.gaSubbranchcode[lnArrayIndex] + "'";
-                                    }
-                                    else if (loVelmera.gnIntroducerfilter == 1)
-                                    {
-                                        lcScriptstring = lcScriptstring + " aurel2  in('" + loVelmera.gaSubbranchcode[lnArrayIndex] + "'";
-                                    }
-                                    else
-                                    {
-                                        lcScriptstring = lcScriptstring + " AURELATIONSHIPMGR  in('" + loVelmera.gaSubbranchcode[lnArrayIndex] + "'";
-                                    }
+                                    lcCodelist = lcCodelist + "'" + loVelmera.gaSubbranchcode[lnArrayIndex] + "'";
                                     if ((lnArrayIndex + 1 <= loVelmera.gaSubbranchcode.Length - 1))
                                     {
                                         if (!(loVelmera.gaSubbranchcode[lnArrayIndex + 1].Trim() == string.Empty))
                                         {
-                                            lcScriptstring = lcScriptstring + ",";
+                                            lcCodelist = lcCodelist + ",";
                                         }
                                         else
                                         {
-                                            lcScriptstring = lcScriptstring + ")";
                                             break;
                                         }
                                     }
+                                }
+                                if (loVelmera.gnFamilyfilter == 1)
+                                {
+                                    lcScriptstring = lcScriptstring + " AUFAMILY  in(" + lcCodelist + ")";
+                                }
+                                else if (loVelmera.gnSubFamilyfilter == 1)
+                                {
+                                    lcScriptstring = lcScriptstring + " AUBROID  in(" + lcCodelist + ")";
+                                }
+                                else if (loVelmera.gnDealerfilter == 1)
+                                {
+                                    lcScriptstring = lcScriptstring + " aural5  in(" + lcCodelist + ")";
+                                }
+                                else if (loVelmera.gnCurDealerfilter == 1)
+                                {
+                                    lcScriptstring = lcScriptstring + " AUREL5  in(" + lcCodelist + ")";
+                                }
+                                else if (loVelmera.gnCrossdealerfilter == 1)
+                                {
+                                    lcScriptstring = lcScriptstring + " (aural5  in(" + lcCodelist + ") or AUREL5  in(" + lcCodelist + "))";
+                                }
+                                else if (loVelmera.gnTeamleaderfilter == 1)
+                                {
+                                    lcScriptstring = lcScriptstring + " AUDLR  in(" + lcCodelist + ")";
+                                }
+                                else if (loVelmera.gnIntroducerfilter == 1)
+                                {
+                                    lcScriptstring = lcScriptstring + " aurel2  in(" + lcCodelist + ")";
+                                }
+                                else
+                                {
+                                    lcScriptstring = lcScriptstring + " AURELATIONSHIPMGR  in(" + lcCodelist + ")";
                                 }
                             }
                         }
                         else
                         {
                             // Users who are not sub-HO are restricted to their own gcBranchcode.
-                            lcBranch1 = " and bpartner_id in('" + loVelmera.gcBranchcode + "'";
-                            lcBranch2 = " and client_code in('" + loVelmera.gcBranchcode + "'";
+                            lcBranch1 = " and bpartner_id in('" + loVelmera.gcBranchcode + "')";
+                            lcBranch2 = " and client_code in('" + loVelmera.gcBranchcode + "')";
                         }
                     }
                 }
@@ -248,10 +254,10 @@ namespace brokerage
                 orqst += " from dt_client_access,st_client_main cl,dt_setup,dt_prodtype where dt_client_access.client_code=cl.cm_cd and dt_client_access.prod_code=dt_setup.prod_code  and dt_setup.prod_code=dt_prodtype.prod_code and  cl.bpartner_id=dt_client_access.bpartner_id and client_code <>cB_invid ";
                 // Second-half clients whose CGROUP2 or CGROUP5 starts with X or Z after trimming
                 // are left out, whatever the transaction type.
-                orqst += " and SUBSTRING(TRIM(CL.CGROUP2 || ''),1,1) !='X' ";
-                orqst += " and SUBSTRING(TRIM(CL.CGROUP5 || ''),1,1) !='X' ";
-                orqst += " and SUBSTRING(TRIM(CL.CGROUP2 || ''),1,1) !='Z' ";
-                orqst += " and SUBSTRING(TRIM(CL.CGROUP5 || ''),1,1) !='Z' ";
+                orqst += " and SUBSTR(TRIM(CL.CGROUP2 || ''),1,1) !='X' ";
+                orqst += " and SUBSTR(TRIM(CL.CGROUP5 || ''),1,1) !='X' ";
+                orqst += " and SUBSTR(TRIM(CL.CGROUP2 || ''),1,1) !='Z' ";
+                orqst += " and SUBSTR(TRIM(CL.CGROUP5 || ''),1,1) !='Z' ";
                 orqst = orqst + " and (select count(*) from cl_TRANSACTIONS where trunc(SETTLEMENTdate) >= '" + tdStartdate.ToString("dd-MMM-yyyy") + "' ";
                 orqst += " and  cl_TRANSACTIONS.prod_code=dt_client_access.prod_code and  cl_TRANSACTIONS.BPARTNER_iD=DT_CLIENT_ACCESS.BPARTNER_iD and cl_TRANSACTIONS.client_code=dt_client_access.client_code and qty<0 and trn_type ='VR' and nvl(va_Rrate,0)<0)>=0 ";
                 orqst = orqst + " and (select count(*) from dt_main where clm_code=client_code and to_date(trndate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy") + "') ";
