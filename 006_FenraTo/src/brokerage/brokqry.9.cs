@@ -208,7 +208,7 @@ namespace brokerage
                     // These four sums are the report figures. Every other selected column is a
                     // grouping key.
                     lcLnqry += ",sum(month_amt) pit_amount,sum(month_exciseduty_tax) excise_duty_tax,sum(month_tax_amount) Amount,sum(month_brk_charge) commissionamount ";
-                    lcLnqry += "from broketllr_v17 ";
+                    lcLnqry += "from broketllr_v17 a ";
                     // The dates go into the text as dd/MMM/yyyy, and the month abbreviation
                     // follows the current thread culture. trunc drops the time part, so the end
                     // date is inclusive for the whole day. For example, an entry at 15:30 on the
@@ -221,7 +221,7 @@ namespace brokerage
                     // Oracle requires every non-aggregated select expression to appear here
                     // unchanged. A decode that differs from its select form fails the query with a
                     // group by error.
-                    lcLnqry += "group by decode(exchange_code,null,'COP',exchange_code),decode(concern_broker,null,'ZZZZ',concern_broker)";
+                    lcLnqry += " group by decode(exchange_code,null,'COP',exchange_code),decode(concern_broker,null,'ZZZZ',concern_broker)";
                     lcLnqry += ",decode(region,null,'ZZZZ',region),decode(branch_code,null,'ZZZZ',branch_code),decode(party_code,null,'DELETED',party_code)";
                     lcLnqry += ",decode(name_of_party,null,'DELETED',name_of_party),decode(party_class,null,'Not Specified',party_class),decode(party_state,null,'Not Specified',party_state),decode(party_pan,null,'DELETED',party_pan)";
                     lcLnqry += ",decode(party_gstin,null,'DELETED',party_gstin),decode(dealer_code,null,'DELETED',dealer_code),decode(name_of_dealer,null,'DELETED',name_of_dealer)";
@@ -239,7 +239,7 @@ namespace brokerage
                     lcLnqry += ",decode(sub_family_name,null,'DELETED',sub_family_name),emp_code,emp_name,tag_no,job_type,grp,emp_designation,emp_dept,emp_type";
                     // The sort is ascending on the summed amount, so the smallest pit_amount comes
                     // first.
-                    lcLnqry += "order by sum(month_amt)";
+                    lcLnqry += " order by sum(month_amt)";
                 }
                 else
                 {
@@ -277,13 +277,13 @@ namespace brokerage
                     lcLnqry = lcLnqry + " and exchangemaster.firm_number=:firm_number";
                     // The exchange code is grouped without decode, to match its select expression
                     // above.
-                    lcLnqry += "group by a.exchange_code,decode(region,null,'ZZZZ',region)";
+                    lcLnqry += " group by a.exchange_code,decode(region,null,'ZZZZ',region)";
                     lcLnqry += ",decode(branch_code,null,'ZZZZ',branch_code),decode(concern_broker,null,'ZZZZ',concern_broker),decode(party_code,null,'DELETED',party_code),decode(name_of_party,null,'DELETED',name_of_party)";
                     lcLnqry += ",decode(party_class,null,'Not Specified',party_class),decode(party_state,null,'Not Specified',party_state)";
                     lcLnqry += ",decode(party_pan,null,'DELETED',party_pan),decode(party_gstin,null,'DELETED',party_gstin),decode(dealer_code,null,'DELETED',dealer_code),decode(name_of_dealer,null,'DELETED',name_of_dealer),decode(sub_broker_help,null,'DELETED',sub_broker_help)";
                     lcLnqry += ",a5.dear_name,decode(remiser_code,null,'DELETED',remiser_code),decode(remiser_name,null,'DELETED',remiser_name)";
                     lcLnqry += ",nvl(remiser_export_type,'Not Specified'),decode(broker_tag,null,'Not Specified',broker_tag),decode(introducer_code,null,'DELETED',introducer_code)";
-                    lcLnqry += ",a6.dear_name,decode(state_code,null,'DELETED',state_code),decode(state_name,null,'DELETED',state_name)";
+                    lcLnqry += ",decode(introducer_name,null,'DELETED',introducer_name),decode(state_code,null,'DELETED',state_code),decode(state_name,null,'DELETED',state_name)";
                     lcLnqry += ",decode(introducer_state_code,null,'DELETED',introducer_state_code),decode(introducer_state_name,null,'DELETED',introducer_state_name)";
                     lcLnqry += ",decode(team_leader,null,'DELETED',team_leader),decode(tl_name,null,'DELETED',tl_name)";
                     lcLnqry += ",decode(relationship_mgr,null,'DELETED',relationship_mgr),decode(rm_name,null,'DELETED',rm_name),decode(cur_dealer_code,null,'DELETED',cur_dealer_code)";
@@ -293,7 +293,7 @@ namespace brokerage
                     lcLnqry += ",decode(fhead_name,null,'DELETED',fhead_name),all_family_code";
                     lcLnqry += ",decode(family_code,null,'DELETED',family_code),decode(family_name,null,'DELETED',family_name),decode(sub_family_code,null,'DELETED',sub_family_code)";
                     lcLnqry += ",decode(sub_family_name,null,'DELETED',sub_family_name),emp_code,emp_name,tag_no,job_type,grp,emp_designation,emp_dept,emp_type";
-                    lcLnqry += "order by sum(month_amt)";
+                    lcLnqry += " order by sum(month_amt)";
                 }
                 // The query text holds bind placeholders for the exchange and firm values, so
                 // those two values never become part of the SQL string.
