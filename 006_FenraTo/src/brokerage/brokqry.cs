@@ -1004,7 +1004,7 @@ namespace brokerage
                             lcSqlstring += "";
                             lcSqlstring = lcSqlstring + "" + lcExchangecode + lcBooktypecode;
                             lcSqlstring = lcSqlstring + lcSettlement + lcFirmfilter + lcSubbranch + lcproductFilter
-                                + tcMainstring + tcSubstring + " " + lcAdjustrefund;
+                                + tcMainstring + tcSubstring + lcZoneFilter + lcRegionFilter + lcBranchFilter + " " + lcAdjustrefund;
                             break;
                         }
                     case 25:
@@ -1035,7 +1035,7 @@ namespace brokerage
                             lcSqlstring = lcSqlstring + "" + lcBackendfilter;
                             lcSqlstring = lcSqlstring + lcExchangecode + lcBooktypecode;
                             lcSqlstring = lcSqlstring + lcSettlement + lcFirmfilter + tcMainstring + lcproductFilter;
-                            lcSqlstring = lcSqlstring + tcSubstring + lcSubbranch + " " + lcAdjustrefund;
+                            lcSqlstring = lcSqlstring + tcSubstring + lcSubbranch + lcZoneFilter + lcRegionFilter + lcBranchFilter + " " + lcAdjustrefund;
                             break;
                         }
                     case 113:
@@ -1054,7 +1054,7 @@ namespace brokerage
                             lcSqlstring = lcSqlstring + "" + lcBackendfilter;
                             lcSqlstring = lcSqlstring + "" + lcBackendfilter + lcExchangecode + lcBooktypecode;
                             lcSqlstring = lcSqlstring + lcSettlement + lcFirmfilter + tcMainstring + lcproductFilter
-                                + tcSubstring + lcSubbranch + " " + lcAdjustrefund;
+                                + tcSubstring + lcSubbranch + lcZoneFilter + lcRegionFilter + lcBranchFilter + " " + lcAdjustrefund;
                             break;
                         }
                     case 35:
@@ -1074,7 +1074,7 @@ namespace brokerage
                             lcSqlstring = lcSqlstring + "" + lcBackendfilter;
                             lcSqlstring = lcSqlstring + "" + lcBackendfilter + lcExchangecode + lcBooktypecode;
                             lcSqlstring = lcSqlstring + lcSettlement + lcFirmfilter + lcproductFilter + tcMainstring
-                                + tcSubstring + lcSubbranch + " " + lcAdjustrefund;
+                                + tcSubstring + lcSubbranch + lcZoneFilter + lcRegionFilter + lcBranchFilter + " " + lcAdjustrefund;
                             break;
                         }
                     case 47:
@@ -1114,7 +1114,7 @@ namespace brokerage
                             lcSqlstring = lcSqlstring + "" + lcBackendfilter;
                             lcSqlstring = lcSqlstring + "" + lcBackendfilter + lcExchangecode + lcBooktypecode;
                             lcSqlstring = lcSqlstring + lcSettlement + lcFirmfilter + tcMainstring + lcproductFilter
-                                + tcSubstring + lcSubbranch + " " + lcAdjustrefund;
+                                + tcSubstring + lcSubbranch + lcZoneFilter + lcRegionFilter + lcBranchFilter + " " + lcAdjustrefund;
                             break;
                         }
                     case 445:
@@ -1263,7 +1263,7 @@ namespace brokerage
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loExp.StackTrace, @"(?:\:line\s)(\d+)").Index > 0)
                     {
-                        lnLine = Convert.ToInt32(loExp.StackTrace.Substring(loExp.StackTrace.IndexOf(":line", 0) + 6));
+                        lnLine = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loExp.StackTrace, @"(?:\:line\s)(\d+)").Groups[1].Value);
                     }
 
                 }
