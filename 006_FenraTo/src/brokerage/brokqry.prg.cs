@@ -9,6 +9,16 @@ namespace brokerage
             return (tcValue ?? string.Empty).Replace("'", "''");
         }
 
+        private static string Quotelist(string tcValue)
+        {
+            string[] laItems = (tcValue ?? string.Empty).Split(';');
+            for (int i = 0; i < laItems.Length; i++)
+            {
+                laItems[i] = Escapequote(laItems[i].Trim('\''));
+            }
+            return "'" + string.Join("','", laItems) + "'";
+        }
+
         public System.Data.DataTable Levelbrok(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype
             , string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, System.DateTime tdStartdate
             , System.DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid
@@ -87,11 +97,12 @@ namespace brokerage
                                         }
                                     }
                                 }
+                                if (!lcBranchdetail.EndsWith(")", StringComparison.Ordinal)) lcBranchdetail += ")";
                                 if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1
                                     || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1
                                     || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
                                 {
-                                    lcSubfilter += " and a.source_boid in (";
+                                    lcSubfilter += " and (1=0 or (1=1";
                                     for (int i = 0; i <= loVelmera.gaSubbranchcode.Length - 1; i++)
                                     {
                                         if (loVelmera.gnFamilyfilter == 1)
@@ -134,14 +145,15 @@ namespace brokerage
                                         {
                                             if (loVelmera.gaSubbranchcode[i + 1].Trim() != string.Empty)
                                             {
-                                                lcSubfilter += ",";
+                                                lcSubfilter += ") or (1=1";
                                             }
                                             else {
-                                                lcSubfilter += ")";
+                                                lcSubfilter += "))";
                                                 break;
                                             }
                                         }
                                     }
+                                    if (!lcSubfilter.EndsWith("))", StringComparison.Ordinal)) lcSubfilter += "))";
                                 }
 
                             }
@@ -155,11 +167,11 @@ namespace brokerage
 
                 if (!string.IsNullOrWhiteSpace(tcExchangecode))
                 {
-                    lcExchange = " and a.exchange_code in (" + tcExchangecode.Replace(";", "','") + ")";
+                    lcExchange = " and a.exchange_code in (" + Quotelist(tcExchangecode) + ")";
                 }
                 if (!string.IsNullOrWhiteSpace(tcBooktypecode))
                 {
-                    lcBooktype = (tnEntireexchange == 0 && tnEntirebooktype == 0) ? " and a.book_type in (" + tcBooktypecode.Replace(";", "','") + ")" : "";
+                    lcBooktype = (tnEntireexchange == 0 && tnEntirebooktype == 0) ? " and a.book_type in (" + Quotelist(tcBooktypecode) + ")" : "";
                 }
 
                 lcSettlementtype = "";
@@ -195,31 +207,31 @@ namespace brokerage
                 string lcSubfilterconso = string.Empty;
                 if (tnEntireZone == 0)
                 {
-                    lcBranchnumberfilterconso = Environment.NewLine + " and a.source_boid in (" + tcZonefilter.Replace(";", "','") + ")";
+                    lcBranchnumberfilterconso = Environment.NewLine + " and a.source_boid in (" + Quotelist(tcZonefilter) + ")";
                 }
 
                 if (tnEntireregion == 0)
                 {
                     if (tnEntireZone == 0)
                     {
-                        lcSubfilterconso = Environment.NewLine + " and b.region_code in (" + tcRegionfilter.Replace(";", "','") + ")";
+                        lcSubfilterconso = Environment.NewLine + " and b.region_code in (" + Quotelist(tcRegionfilter) + ")";
                     }
                     else
                     {
-                        lcSubfilterconso = Environment.NewLine + " and b.region_code in (" + tcRegionfilter.Replace(";", "','") + ")";
+                        lcSubfilterconso = Environment.NewLine + " and b.region_code in (" + Quotelist(tcRegionfilter) + ")";
                     }
 
                 }
 
                 if (tnEntirebranch == 0)
                 {
-                    lcBranchdetail = lcBranchdetail + Environment.NewLine + " and a.source_boid in (" + tcBranchfilter.Replace(";", "','") + ")";
+                    lcBranchdetail = lcBranchdetail + Environment.NewLine + " and a.source_boid in (" + Quotelist(tcBranchfilter) + ")";
                 }
                 lcSqlstr = string.Empty;
 
                 lcSqlstr += "select firm_number, settlement_id, client_code, source_boid, dp_id," + Environment.NewLine;
 
-                lcSqlstr += "       action_for_boid, action_for, client_name, isin, security_name,";
+                lcSqlstr += "       action_taken_for_boid action_for_boid, action_taken_for action_for, client_name, isin, security_name,";
 
                 lcSqlstr += "       primary_units,";
 
@@ -302,7 +314,7 @@ namespace brokerage
                 }
                 else {
                     lcSqlstr += "                DomBranch,'' as subfamilycode,'' as subfamilyname,'' as subresearchvendorname,'' as subresearchvendorcode, getRCDOM_NAME(current_dealer_code) current_dealer_name, fnGetFieldNameForCode(current_dealer_code) current_dealerName, teamleader_code, teamleader_name,introducer_code,introducer_name, DOM_RC_BROK dom_rcbrok" + Environment.NewLine;
-                    lcSqlstr += "from getclientmaster_brok_gstateballl" + Environment.NewLine;
+                    lcSqlstr += "from getclientmaster_brok_gstatebal b" + Environment.NewLine;
                     lcSqlstr += " where firmnumber  in (" + loVelmera.gcFirmnumber + "," + loVelmera.gcFirmnumber.Substring(1) + ")" + lcSubfilter + Environment.NewLine;
                 }
                 
@@ -319,7 +331,7 @@ namespace brokerage
                     else {
                         lcSqlstr += "               DomBranch,'' as subfamilycode,'' as subfamilyname,'' as subresearchvendorname,'' as subresearchvendorcode," + Environment.NewLine;
                         lcSqlstr += "                getRCDOM_NAME(current_dealer_code) current_dealer_name, fnGetFieldNameForCode(current_dealer_code) current_dealerName, teamleader_code, teamleader_name,introducer_code,introducer_name, DOM_RC_BROK dom_rcbrok" + Environment.NewLine;
-                        lcSqlstr += "         from getclientmaster_brok_gstatebal" + Environment.NewLine;
+                        lcSqlstr += "         from getclientmaster_brok_gstatebal b" + Environment.NewLine;
                         lcSqlstr += " where firmnumber in (" + loVelmera.gcFirmnumber + "," + loVelmera.gcFirmnumber.Substring(1) + ")" + lcSubfilter + Environment.NewLine;
                     }
                     
@@ -338,7 +350,7 @@ namespace brokerage
                     else {
                         lcSqlstr += "                DomBranch,'' as subfamilycode,'' as subfamilyname,'' as subresearchvendorname,'' as subresearchvendorcode," + Environment.NewLine;
                         lcSqlstr += "                getRCDOM_NAME(current_dealer_code) current_dealer_name, fnGetFieldNameForCode(current_dealer_code) current_dealerName, teamleader_code, teamleader_name,introducer_code,introducer_name, DOM_RC_BROK dom_rcbrok" + Environment.NewLine;
-                        lcSqlstr += "          from getclientmaster_brok_gstatebal" + Environment.NewLine;
+                        lcSqlstr += "          from getclientmaster_brok_gstatebal b" + Environment.NewLine;
                         lcSqlstr += " where firmnumber in (" + loVelmera.gcFirmnumber + "," + loVelmera.gcFirmnumber.Substring(1) + ")" + lcSubfilter + Environment.NewLine;
                     }
                     
@@ -404,11 +416,11 @@ namespace brokerage
 
                 lcSqlstr += "" + Environment.NewLine;
 
-                lcSqlstr += "UNION ALL" + Environment.NewLine;
+                lcSqlstr += ")" + Environment.NewLine + "UNION ALL" + Environment.NewLine;
 
                 lcSqlstr += "SELECT firm_number, settlement_id, client_code, source_boid, dp_id, " + Environment.NewLine;
 
-                lcSqlstr += "       action_for_boid, action_for, client_name, isin, security_name," + Environment.NewLine;
+                lcSqlstr += "       action_taken_for_boid action_for_boid, action_taken_for action_for, client_name, isin, security_name," + Environment.NewLine;
 
                 lcSqlstr += "       primary_units," + Environment.NewLine;
 
@@ -494,7 +506,7 @@ namespace brokerage
                 else{
                     lcSqlstr += "                DomBranch,'' as subfamilycode,'' as subfamilyname,'' as subresearchvendorname,'' as subresearchvendorcode," + Environment.NewLine;
                     lcSqlstr += "                getRCDOM_NAME(current_dealer_code) current_dealer_name, fnGetFieldNameForCode(current_dealer_code) current_dealerName, teamleader_code, teamleader_name,introducer_code,introducer_name, DOM_RC_BROK dom_rcbrok" + Environment.NewLine;
-                    lcSqlstr += "          from getclientmaster_brok_gstatebal" + Environment.NewLine;
+                    lcSqlstr += "          from getclientmaster_brok_gstatebal b" + Environment.NewLine;
                     lcSqlstr += " where firmnumber in (" + loVelmera.gcFirmnumber + "," + loVelmera.gcFirmnumber.Substring(1) + ")" + lcSubfilter + Environment.NewLine;
                 }
                 
@@ -514,7 +526,7 @@ namespace brokerage
                     {
                         lcSqlstr += "               DomBranch,'' as subfamilycode,'' as subfamilyname,'' as subresearchvendorname,'' as subresearchvendorcode," + Environment.NewLine;
                         lcSqlstr += "                getRCDOM_NAME(current_dealer_code) current_dealer_name, fnGetFieldNameForCode(current_dealer_code) current_dealerName, teamleader_code, teamleader_name,introducer_code,introducer_name, DOM_RC_BROK dom_rcbrok" + Environment.NewLine;
-                        lcSqlstr += "         from getclientmaster_brok_gstatebal" + Environment.NewLine;
+                        lcSqlstr += "         from getclientmaster_brok_gstatebal b" + Environment.NewLine;
                         lcSqlstr += " where firmnumber in (" + loVelmera.gcFirmnumber + "," + loVelmera.gcFirmnumber.Substring(1) + ")" + lcSubfilter + Environment.NewLine;
                     }
                     
@@ -536,7 +548,7 @@ namespace brokerage
                     {
                         lcSqlstr += "                DomBranch,'' as subfamilycode,'' as subfamilyname,'' as subresearchvendorname,'' as subresearchvendorcode," + Environment.NewLine;
                         lcSqlstr += "                getRCDOM_NAME(current_dealer_code) current_dealer_name, fnGetFieldNameForCode(current_dealer_code) current_dealerName, teamleader_code, teamleader_name,introducer_code,introducer_name, DOM_RC_BROK dom_rcbrok" + Environment.NewLine;
-                        lcSqlstr += "          from getclientmaster_brok_gstatebal" + Environment.NewLine;
+                        lcSqlstr += "          from getclientmaster_brok_gstatebal b" + Environment.NewLine;
                         lcSqlstr += " where firmnumber in (" + loVelmera.gcFirmnumber + "," + loVelmera.gcFirmnumber.Substring(1) + ")" + lcSubfilter + Environment.NewLine;
                     }
                     
@@ -602,11 +614,11 @@ namespace brokerage
                 lcSqlstr += lcSettlementtype + Environment.NewLine + lcFirmnumber + Environment.NewLine + lcBranchdetail;
 
                 lcSqlstr += "" + Environment.NewLine;
-                lcSqlstr += "UNION ALL" + Environment.NewLine;
+                lcSqlstr += ")" + Environment.NewLine + "UNION ALL" + Environment.NewLine;
 
                 lcSqlstr += "SELECT firm_number, settlement_id, client_code, source_boid, dp_id, " + Environment.NewLine;
 
-                lcSqlstr += "       action_for_boid, action_for, client_name, isin, security_name," + Environment.NewLine;
+                lcSqlstr += "       action_taken_for_boid action_for_boid, action_taken_for action_for, client_name, isin, security_name," + Environment.NewLine;
 
                 lcSqlstr += "       primary_units," + Environment.NewLine;
 
@@ -694,7 +706,7 @@ namespace brokerage
                 {
                     lcSqlstr += "                DomBranch,'' as subfamilycode,'' as subfamilyname,'' as subresearchvendorname,'' as subresearchvendorcode," + Environment.NewLine;
                     lcSqlstr += "                getRCDOM_NAME(current_dealer_code) current_dealer_name, fnGetFieldNameForCode(current_dealer_code) current_dealerName, teamleader_code, teamleader_name,introducer_code,introducer_name, DOM_RC_BROK dom_rcbrok" + Environment.NewLine;
-                    lcSqlstr += "          from getclientmaster_brok_gstatebal" + Environment.NewLine;
+                    lcSqlstr += "          from getclientmaster_brok_gstatebal b" + Environment.NewLine;
                     lcSqlstr += " where firmnumber in (" + loVelmera.gcFirmnumber + "," + loVelmera.gcFirmnumber.Substring(1) + ")" + lcSubfilter + Environment.NewLine;
                 }
                 
@@ -714,7 +726,7 @@ namespace brokerage
                         lcSqlstr += "               DomBranch,'' as subfamilycode,'' as subfamilyname,'' as subresearchvendorname,'' as subresearchvendorcode," + Environment.NewLine;
                         lcSqlstr += "                getRCDOM_NAME(current_dealer_code) current_dealer_name, fnGetFieldNameForCode(current_dealer_code) current_dealerName, teamleader_code, teamleader_name,introducer_code,introducer_name, DOM_RC_BROK dom_rcbrok" + Environment.NewLine;
 
-                        lcSqlstr += "         from getclientmaster_brok_gstatebal" + Environment.NewLine;
+                        lcSqlstr += "         from getclientmaster_brok_gstatebal b" + Environment.NewLine;
                         lcSqlstr += " where firmnumber in (" + loVelmera.gcFirmnumber + "," + loVelmera.gcFirmnumber.Substring(1) + ")" + lcSubfilter + Environment.NewLine;
                     }
                     
@@ -736,7 +748,7 @@ namespace brokerage
                     {
                         lcSqlstr += "                DomBranch,'' as subfamilycode,'' as subfamilyname,'' as subresearchvendorname,'' as subresearchvendorcode," + Environment.NewLine;
                         lcSqlstr += "                getRCDOM_NAME(current_dealer_code) current_dealer_name, fnGetFieldNameForCode(current_dealer_code) current_dealerName, teamleader_code, teamleader_name,introducer_code,introducer_name, DOM_RC_BROK dom_rcbrok" + Environment.NewLine;
-                        lcSqlstr += "          from getclientmaster_brok_gstatebal" + Environment.NewLine;
+                        lcSqlstr += "          from getclientmaster_brok_gstatebal b" + Environment.NewLine;
                         lcSqlstr += " where firmnumber in (" + loVelmera.gcFirmnumber + "," + loVelmera.gcFirmnumber.Substring(1) + ")" + lcSubfilter + Environment.NewLine;
                     }
                     
@@ -799,7 +811,7 @@ namespace brokerage
 
                 lcSqlstr += lcSettlementtype + Environment.NewLine + lcFirmnumber + Environment.NewLine + lcBranchdetail;
 
-                lcSqlstr += ") a " + Environment.NewLine + lctransactiontype + Environment.NewLine + lcExchange + Environment.NewLine + lcBooktype + Environment.NewLine;
+                lcSqlstr += ") a " + Environment.NewLine;
 
                 lcSqlstr += " where nvl(dom_client_name,'') not like '%Suspense Angle%'" + Environment.NewLine;
 
@@ -817,7 +829,7 @@ namespace brokerage
                 if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, @":line\s\d+$"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line\s\d+$").Index > 0)
-                        lnError = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        lnError = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line\s(\d+)").Groups[1].Value);
                 }
 
                 loVelmera.gcErrormessage = "Error Message: " + ex.Message + Environment.NewLine + "at " + System.Reflection.MethodBase.GetCurrentMethod().Name + ".line: " + lnError;
