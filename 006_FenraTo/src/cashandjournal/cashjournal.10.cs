@@ -112,7 +112,7 @@ namespace cashandjournal
                 switch (Convert.ToString(loSeriesdatatable.Rows[0]["SERLOCK"]).Trim())
                 {
                     case "1M":
-                        if (Convert.ToInt32(loSeriesdatatable.Rows[0]["SERMONTH"]) != Convert.ToInt32(tdTransactiondate.Month.ToString("MM"))) { loVelmera.gcErrormessage = "Invalid Transactiondate, series 1M locked for month."; if (loVelmera.gcConn.State == ConnectionState.Open) { loVelmera.gcConn.Close(); } return null; }
+                        if (Convert.ToInt32(loSeriesdatatable.Rows[0]["SERMONTH"]) != Convert.ToInt32(tdTransactiondate.ToString("MM"))) { loVelmera.gcErrormessage = "Invalid Transactiondate, series 1M locked for month."; if (loVelmera.gcConn.State == ConnectionState.Open) { loVelmera.gcConn.Close(); } return null; }
                         break;
                     case "1D":
                         if (Convert.ToDateTime(loSeriesdatatable.Rows[0]["SERDATE"]) != tdTransactiondate) { loVelmera.gcErrormessage = "Invalid Transactiondate, series 1D locked for date."; if (loVelmera.gcConn.State == ConnectionState.Open) { loVelmera.gcConn.Close(); } return null; }
@@ -178,6 +178,11 @@ namespace cashandjournal
                                             lcSubcondition += @")";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchcondition += @")";
+                                        lcSubcondition += @")";
                                     }
                                 }
                                 //***END branch and subbrnach code
@@ -247,6 +252,10 @@ namespace cashandjournal
                                                     lcFilters += @")";
                                                     break;
                                                 }
+                                            }
+                                            else
+                                            {
+                                                lcFilters += @")";
                                             }
                                         }
                                     }
@@ -322,6 +331,7 @@ namespace cashandjournal
                 double ldCrditv = 0;
                 double ldDebitv = 0;
                 int i = 0;
+                int lnVoucherstep = 0;
                 while (i <= loDatatable.Rows.Count - 1)
                 {
                     // The query groups by CLIENT_CD, so every row is a new client. Each row closes
@@ -371,7 +381,7 @@ namespace cashandjournal
                         {
                             // LAST_NO comes back already increased by one, and a missing counter
                             // is read as 0, so the first voucher in an empty series is 1.
-                            int ViewVchr = Convert.ToInt32(loSeriesdatatable.Rows[0]["LAST_NO"]);
+                            int ViewVchr = Convert.ToInt32(loSeriesdatatable.Rows[0]["LAST_NO"]) + lnVoucherstep++;
                             string ldVchr = ViewVchr.ToString().Trim();
                             // The voucher number is "WWW", then the series code padded on the
                             // right to 5 characters, then the counter padded with zeros to 7
@@ -396,7 +406,7 @@ namespace cashandjournal
                             }
                             else
                             {
-                                ViewVchr = Convert.ToInt32(loSeriesdatatable.Rows[0]["LAST_NO"]);
+                                ViewVchr = Convert.ToInt32(loSeriesdatatable.Rows[0]["LAST_NO"]) + lnVoucherstep++;
                                 ldVchr = ViewVchr.ToString().Trim();
                                 lcDebitvoucherno = "WWW" + tcSeriescode.PadRight(5, ' ') + ldVchr.PadLeft(7, '0');
                             }
