@@ -157,7 +157,7 @@ namespace cashandjournal
                                 lnCount = 0;
                                 for (lnCount = 0; lnCount <= loVelmera.gaSubbranchho.Length - 1; lnCount++)
                                 {
-                                    lcSbcondition = lcSbcondition + ":sb" + lnCount.ToString() + ",";
+                                    lcSbcondition = lcSbcondition + ":sb" + lnCount.ToString();
                                     Oracle.ManagedDataAccess.Client.OracleParameter loSbparam = new Oracle.ManagedDataAccess.Client.OracleParameter(":sb" + lnCount.ToString(), Oracle.ManagedDataAccess.Client.OracleDbType.Varchar2);
                                     loSbparam.Value = loVelmera.gaSubbranchho[lnCount];
                                     loSbparams.Add(loSbparam);
@@ -167,13 +167,17 @@ namespace cashandjournal
                                     {
                                         if (loVelmera.gaSubbranchho[lnCount + 1].Trim() != string.Empty)
                                         {
-                                            lcSbcondition += " ";
+                                            lcSbcondition += ",";
                                         }
                                         else
                                         {
                                             lcSbcondition += " )";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcSbcondition += " )";
                                     }
                                 }
                             }
@@ -325,10 +329,10 @@ namespace cashandjournal
                                   + "|" + Convert.ToString(loGlJournal.Rows[lnIndex - 1]["GOODWILL"])
                                   + "|" + tcOffsetaccount + ""
                                   + "|" + ldTempsum.ToString()
-                                  + "||" + ccol1 + ""
-                                  + "|" + ccol2 + ""
-                                  + "|" + ccol3 + ""
-                                  + "|" + ccol4 + ""
+                                  + "||" + Convert.ToString(loGlJournal.Rows[lnIndex - 1]["COL1"]) + ""
+                                  + "|" + Convert.ToString(loGlJournal.Rows[lnIndex - 1]["COL2"]) + ""
+                                  + "|" + Convert.ToString(loGlJournal.Rows[lnIndex - 1]["COL3"]) + ""
+                                  + "|" + Convert.ToString(loGlJournal.Rows[lnIndex - 1]["COL4"]) + ""
                                   + "|" + Convert.ToString(loGlJournal.Rows[lnIndex - 1]["TRAN_STATUS"])
                                   + "|" + Convert.ToString(loGlJournal.Rows[lnIndex - 1]["FIRM_NUMBER"])
                                   + "|");
@@ -426,6 +430,8 @@ namespace cashandjournal
                 lcUpdate += " and file_name=:branch_code";
                 lcUpdate += " and line_number=:orderby";
                 lcUpdate = lcUpdate + " and financial_year=:financial_year";
+                loTran = loVelmera.gcConn.BeginTransaction();
+                loCmd.Transaction = loTran;
 
                 loCmd.CommandText = lcUpdate;
                 loCmd.CommandType = System.Data.CommandType.Text;
@@ -467,7 +473,7 @@ namespace cashandjournal
                 loCmd.Parameters.Add(param4);
                 loCmd.Parameters.Add(paramFirm);
                 loCmd.Parameters.Add(paramYear);
-                int lnrecupd = loCmd.ExecuteNonQuery();
+                int lnrecupd = lcSeriescode.Count > 0 ? loCmd.ExecuteNonQuery() : 0;
 
                 lcUpdate = string.Empty;
                 lcUpdate = "update verification set transferred='Y',transferreddate=sysdate,transfertoaccount=:cvalue1";
@@ -496,7 +502,7 @@ namespace cashandjournal
                 loCmd.Parameters.Add(paramFirm);
                 loCmd.Parameters.Add(paramYear);
 
-                lnrecupd = loCmd.ExecuteNonQuery();
+                lnrecupd = lcSeriescode.Count > 0 ? loCmd.ExecuteNonQuery() : 0;
 
                 lcUpdate = string.Empty;
                 lcUpdate = "update unregistered_subbroker set transferred='Y',transferreddate=sysdate,transfertoaccount=:cvalue1";
@@ -526,7 +532,7 @@ namespace cashandjournal
                 loCmd.Parameters.Add(paramFirm);
                 loCmd.Parameters.Add(paramYear);
 
-                lnrecupd = loCmd.ExecuteNonQuery();
+                lnrecupd = lcSeriescode.Count > 0 ? loCmd.ExecuteNonQuery() : 0;
                 if (loTran != null)
                 {
                     loTran.Commit();
