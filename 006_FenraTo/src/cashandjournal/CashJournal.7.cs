@@ -270,7 +270,7 @@ namespace cashandjournal
                 int liErrorLine;
                 if (Regex.IsMatch(loEx.StackTrace, @":(?=line)"))
                     if (Regex.Match(loEx.StackTrace, @":(?=line)").Index > 0)
-                        liErrorLine = Convert.ToInt32(loEx.StackTrace.Substring(loEx.StackTrace.IndexOf(@":line", 0) + 6));
+                        int.TryParse(Regex.Match(loEx.StackTrace, @":line (\d+)").Groups[1].Value, out liErrorLine);
                     else
                         liErrorLine = 0;
                 else

@@ -208,7 +208,7 @@ namespace cashandjournal
                 if (Regex.IsMatch(ex.StackTrace, "line"))
                 {
                     if (Regex.Match(ex.StackTrace, "line").Index > 0)
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnLinenumber);
                 }
 
                 loVelmera.gcErrormessage = "Error message : " + ex.Message + Environment.NewLine +

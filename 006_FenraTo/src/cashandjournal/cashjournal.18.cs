@@ -498,9 +498,9 @@ namespace cashandjournal
                 {
                     if (Regex.Match(loError.StackTrace, @":line (\d+)$").Index > 0)
                     {
-                        // The number is taken from the text that follows the first occurrence of
-                        // "line" in the stack trace.
-                        lnErrpos = Convert.ToInt32((loError.StackTrace.Substring(loError.StackTrace.IndexOf("line", 0) + 6)));
+                        // The number is taken from the digits that follow the first ":line " in
+                        // the stack trace.
+                        int.TryParse(Regex.Match(loError.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrpos);
                     }
                 }
 

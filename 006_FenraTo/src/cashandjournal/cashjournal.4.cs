@@ -701,7 +701,7 @@ namespace cashandjournal
                 {
                     if (Conversion.Val(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, "line ").Index) > 0)
                     {
-                        lnErrlno = Convert.ToInt32(loe.StackTrace.Substring(loe.StackTrace.IndexOf("line ", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrlno);
                     }
                 }
 

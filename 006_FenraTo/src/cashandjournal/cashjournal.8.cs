@@ -495,7 +495,7 @@ namespace cashandjournal
                 {
                     if (Microsoft.VisualBasic.Conversion.Val(System.Text.RegularExpressions.Regex.Match(loException.StackTrace, @"\:line (\d+)$").Index) > 0)
                     {
-                        lnLine = Convert.ToInt32(loException.StackTrace.Substring(loException.StackTrace.IndexOf(":line", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(loException.StackTrace, @":line (\d+)").Groups[1].Value, out lnLine);
                     }
                 }
                 loVelmera.gcErrormessage = "Error - " + loException.Message + Environment.NewLine + "Funtion-" + System.Reflection.MethodBase.GetCurrentMethod().Name + "\r\n" + lnLine;

@@ -174,11 +174,10 @@ namespace cashandjournal
                         // present. Without them lnLinenumber stays 0.
                         if (Regex.IsMatch(ex.StackTrace, "line .+? in"))
                         {
-                            // The number is read from 6 characters past the first "line", i.e.
-                            // after "line " and one more character, to the end of the trace, so
-                            // Convert.ToInt32 can throw here inside the catch block itself.
+                            // The number is read from the digits after the first ":line " in
+                            // the trace; it stays 0 when there are none.
                             if (Regex.Match(ex.StackTrace, "line .+? in").Index > 0)
-                                lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                                int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnLinenumber);
                         }
                         loVelmera.gcErrormessage = Conversions.ToString(loVelmera.Getlanguageconstant(720, loVelmera.gclanguage, loVelmera.gnFirmnum)) + ex.Message + Environment.NewLine + Conversions.ToString(loVelmera.Getlanguageconstant(767, loVelmera.gclanguage, loVelmera.gnFirmnum)) + MethodBase.GetCurrentMethod().Name + Conversions.ToString(loVelmera.Getlanguageconstant(786, loVelmera.gclanguage, loVelmera.gnFirmnum)) + Conversions.ToString(lnLinenumber);
                         // lcQuery holds whichever query was built last, so the log records the

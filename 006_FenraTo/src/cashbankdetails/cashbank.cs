@@ -102,9 +102,9 @@ namespace cashbankdetails
 				
 				if ((Regex.IsMatch(ex.StackTrace, @":line") == true)) {
 					if ((Regex.Match(ex.StackTrace, @":line").Index) > 0) {
-						// Takes the text after ":line " (":line" plus one space is six characters)
-						// as the line number reported in the error message.
-						lnErrorline = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+						// Takes the digits after the first ":line " as the line number reported
+						// in the error message.
+						int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrorline);
 					}
 				}
 				
@@ -466,7 +466,7 @@ namespace cashbankdetails
 					// Conversion.Val converts the match index to a double so it can be compared
 					// against 0.0.
 					if ((Conversion.Val((Regex.Match(ex.StackTrace, @":line")).Index) > 0.0)) {
-						lnErrorline = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+						int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrorline);
 					}
 				}
 
@@ -865,7 +865,7 @@ namespace cashbankdetails
 				int lnErrorline = 0;
 				if ((Regex.IsMatch(ex.StackTrace, @":line") == true)) {
 					if ((Conversion.Val((Regex.Match(ex.StackTrace, @":line")).Index) > 0.0)) {
-						lnErrorline = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+						int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrorline);
 					}
 				}
 				loVelmera.gcErrormessage = "Error :" + ex.Message + Environment.NewLine + "Function : " + System.Reflection.MethodBase.GetCurrentMethod().Name + ".ERROR AT LINE NUMBER : " + lnErrorline;

@@ -261,14 +261,14 @@ namespace commonregister
             }
             catch (Exception loErr)
             {
-                // The line number is taken from the ":line N" suffix of the stack trace. It stays
-                // 0 when the trace carries no line information.
+                // The line number is the first ":line N" of the stack trace, read when the trace
+                // ends with one. It stays 0 when the trace carries no line information.
                 var lnLineNumber2 = 0;
                 if (Regex.IsMatch(loErr.StackTrace, @":line (\d+)$"))
                 {
                     if (Convert.ToInt32(Regex.Match(loErr.StackTrace, @":line (\d+)$").Index) > 0)
                     {
-                        lnLineNumber2 = Convert.ToInt32(loErr.StackTrace.Substring(loErr.StackTrace.IndexOf(":line", 0) + 6));
+                        int.TryParse(Regex.Match(loErr.StackTrace, @":line (\d+)").Groups[1].Value, out lnLineNumber2);
                     }
                 }
                 loVelmera.gcErrormessage =

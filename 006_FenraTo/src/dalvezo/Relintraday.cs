@@ -113,14 +113,14 @@ namespace dalvezo
             catch (Exception ex)
             {
                 lnErrorLineno = 0;
-                // The error message carries a line number taken from the text after the first
-                // "line" in the stack trace. It stays 0 when none is found.
+                // The error message carries the line number read from the digits after the
+                // first ":line " in the stack trace. It stays 0 when none is found.
                 if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, "line"))
                 {
                     var matcher = System.Text.RegularExpressions.Regex.Match(ex.StackTrace, "line");
                     if (matcher.Index > 0)
                     {
-                        lnErrorLineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrorLineno);
                     }
                 }
                 loVelmera.gcErrormessage = "0-" + ex.Message + System.Environment.NewLine + "In function: " + MethodBase.GetCurrentMethod().Name + ", Line No: " + lnErrorLineno;
@@ -221,7 +221,7 @@ namespace dalvezo
                     var matcher = System.Text.RegularExpressions.Regex.Match(ex.StackTrace, "line");
                     if (matcher.Index > 0)
                     {
-                        lnErrorLineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrorLineno);
                     }
                 }
                 loVelmera.gcErrormessage = "0-" + ex.Message + System.Environment.NewLine + "In function: " + MethodBase.GetCurrentMethod().Name + ", Line No: " + lnErrorLineno;
@@ -538,7 +538,7 @@ namespace dalvezo
                     var matcher = System.Text.RegularExpressions.Regex.Match(ex.StackTrace, "line");
                     if (matcher.Index > 0)
                     {
-                        lnErrorLineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrorLineno);
                     }
                 }
                 loVelmera.gcErrormessage = "0-" + ex.Message + System.Environment.NewLine + "In function: " + MethodBase.GetCurrentMethod().Name + ", Line No: " + lnErrorLineno;
@@ -1087,7 +1087,7 @@ namespace dalvezo
                     var matcher = System.Text.RegularExpressions.Regex.Match(ex.StackTrace, "line");
                     if (matcher.Index > 0)
                     {
-                        lnErrorLineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrorLineno);
                     }
                 }
                 loVelmera.gcErrormessage = "0-" + ex.Message + System.Environment.NewLine + "In function: " + MethodBase.GetCurrentMethod().Name + ", Line No: " + lnErrorLineno;

@@ -249,7 +249,7 @@ namespace financialsummary
                 {
                     if (Conversion.Val((System.Text.RegularExpressions.Regex.Match(e.StackTrace, lcfsubrstring).Index)) > 0)
                     {
-                        lnerrorline = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(lcfilename, 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line (\d+)").Groups[1].Value, out lnerrorline);
                     }
                 }
 

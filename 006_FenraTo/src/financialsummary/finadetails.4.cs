@@ -302,7 +302,7 @@ namespace financialsummary
 				{
 					if (Regex.Match(loEx.StackTrace, "b:line ").Index > 0)
 					{
-						lnLinenumber = Convert.ToInt32(loEx.StackTrace.Substring(loEx.StackTrace.IndexOf("b:line", 0) + 6));
+						int.TryParse(Regex.Match(loEx.StackTrace, @":line (\d+)").Groups[1].Value, out lnLinenumber);
 					}
 				}
 				

@@ -299,7 +299,7 @@ namespace financialsummary
                 if (System.Text.RegularExpressions.Regex.IsMatch(err.StackTrace, @".cs:line \d+"))
                 {
                     if (Conversion.Val(System.Text.RegularExpressions.Regex.Match(err.StackTrace, @".cs:line \d+").Index) > 0)
-                        errorLineNo = Convert.ToInt32(err.StackTrace.Substring(err.StackTrace.IndexOf(":line", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(err.StackTrace, @":line (\d+)").Groups[1].Value, out errorLineNo);
                 }
                 loVelmera.gcErrormessage = "Error : " + err.Message + ".cs at function " + System.Reflection.MethodBase.GetCurrentMethod().Name + ": Error on Line " + errorLineNo;
 

@@ -329,7 +329,7 @@ namespace financialsummary
                 {
                     if (Microsoft.VisualBasic.Conversion.Val(Regex.Match(loException.StackTrace, ".cs").Index) > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(loException.StackTrace.Substring(loException.StackTrace.IndexOf("cs", 0) + 6));
+                        int.TryParse(Regex.Match(loException.StackTrace, @":line (\d+)").Groups[1].Value, out lnLinenumber);
                     }
                 }
 

@@ -396,7 +396,7 @@ namespace financialsummary
                 {
                     if (Convert.ToDouble(Regex.Match(ex.StackTrace, "at line").Index) > 0)
                     {
-                        via = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("at line", 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out via);
                     }
                 }
                 loVelmera.gcErrormessage = "Error :" + ex.Message + Environment.NewLine + "Method Name:" + System.Reflection.MethodBase.GetCurrentMethod().Name + ", line no. " + via;

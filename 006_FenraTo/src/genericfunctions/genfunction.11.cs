@@ -201,7 +201,7 @@ namespace genericfunctions
                 {
                     if (Regex.Match(loError.StackTrace, @":line \d+").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(loError.StackTrace.Substring(loError.StackTrace.IndexOf(":line", 0) + 6));
+                        int.TryParse(Regex.Match(loError.StackTrace, @":line (\d+)").Groups[1].Value, out lnLinenumber);
                     }
                 }
 

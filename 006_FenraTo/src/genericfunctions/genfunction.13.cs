@@ -61,10 +61,10 @@ namespace genericfunctions
                 {
                     if (Regex.Match(err.StackTrace, @":line \d", RegexOptions.IgnoreCase).Index > 0)
                     {
-                        // The line number is the text after the first ":line" in the stack trace.
+                        // The line number is read from the digits after the first ":line" in the stack trace.
                         // For example, "...:line 45" yields 45, and the value stays 0 when no line
                         // information is present.
-                        lcLinenum = Convert.ToInt32(err.StackTrace.Substring(err.StackTrace.IndexOf(":line")).Replace(":line", ""));
+                        int.TryParse(Regex.Match(err.StackTrace, @":line (\d+)").Groups[1].Value, out lcLinenum);
                     }
                 }
                 loVelmera.gcErrormessage = "Error : " + err.Message + Environment.NewLine + "Method Name : " + MethodBase.GetCurrentMethod().Name + ", Error on Line Number : " + lcLinenum;
@@ -147,7 +147,7 @@ namespace genericfunctions
                 {
                     if (Regex.Match(err.StackTrace, @":line \d", RegexOptions.IgnoreCase).Index > 0)
                     {
-                        lcLinenum = Convert.ToInt32(err.StackTrace.Substring(err.StackTrace.IndexOf(":line")).Replace(":line", ""));
+                        int.TryParse(Regex.Match(err.StackTrace, @":line (\d+)").Groups[1].Value, out lcLinenum);
                     }
                 }
                 loVelmera.gcErrormessage = "Error : " + err.Message + Environment.NewLine + "Method Name : " + MethodBase.GetCurrentMethod().Name + ", Error on Line Number : " + lcLinenum;
@@ -205,7 +205,7 @@ namespace genericfunctions
                 {
                     if (Regex.Match(err.StackTrace, @":line \d", RegexOptions.IgnoreCase).Index > 0)
                     {
-                        lcLinenum = Convert.ToInt32(err.StackTrace.Substring(err.StackTrace.IndexOf(":line")).Replace(":line", ""));
+                        int.TryParse(Regex.Match(err.StackTrace, @":line (\d+)").Groups[1].Value, out lcLinenum);
                     }
                 }
                 loVelmera.gcErrormessage = "Error : " + err.Message + Environment.NewLine + "Method Name : " + MethodBase.GetCurrentMethod().Name + ", Error on Line Number : " + lcLinenum;
@@ -290,7 +290,7 @@ namespace genericfunctions
                 {
                     if (Regex.Match(err.StackTrace, @":line \d", RegexOptions.IgnoreCase).Index > 0)
                     {
-                        lcLinenum = Convert.ToInt32(err.StackTrace.Substring(err.StackTrace.IndexOf(":line")).Replace(":line", ""));
+                        int.TryParse(Regex.Match(err.StackTrace, @":line (\d+)").Groups[1].Value, out lcLinenum);
                     }
                 }
                 loVelmera.gcErrormessage = "Error : " + err.Message + Environment.NewLine + "Method Name : " + MethodBase.GetCurrentMethod().Name + ", Error on Line Number : " + lcLinenum;

@@ -125,9 +125,9 @@ namespace genericfunctions
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loException.StackTrace, @"\d+$").Index > 0)
                     {
-                        // The start index skips the six characters of ":line" plus the following
-                        // space. For example "...:line 81" gives "81".
-                        lnErrorLine = Convert.ToInt32(loException.StackTrace.Substring((loException.StackTrace.IndexOf(":line", 0) + 6)));
+                        // The number after the first ":line " is taken. For example "...:line 81"
+                        // gives 81.
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(loException.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrorLine);
                     }
                 }
 
@@ -231,7 +231,7 @@ namespace genericfunctions
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loException.StackTrace, @"\d+$").Index > 0)
                     {
-                        lnErrorLine = Convert.ToInt32(loException.StackTrace.Substring((loException.StackTrace.IndexOf(":line", 0) + 6)));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(loException.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrorLine);
                     }
                 }
 

@@ -187,7 +187,7 @@ namespace genericfunctions
                 {
                     if (Regex.Match(ex.StackTrace, @"(?<=:line )[^;^$]+$").Index > 0)
                     {
-                        lnlinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnlinenumber);
                     }
                 }
                 loVelmera.gcErrormessage = "Error: " + ex.Message + System.Environment.NewLine + "MethodName: " + MethodBase.GetCurrentMethod().Name + " Linenumber: " + lnlinenumber;

@@ -511,7 +511,7 @@ namespace genericfunctions
 				{
 					if (Microsoft.VisualBasic.Conversion.Val(Regex.Match(exception.StackTrace, "line").Index.ToString()) > 0)
 					{
-						lnErrorlinenumber = Convert.ToInt32(exception.StackTrace.Substring(exception.StackTrace.IndexOf("line", 0) + 6));
+						int.TryParse(Regex.Match(exception.StackTrace, "line (\\d+)").Groups[1].Value, out lnErrorlinenumber);
 					}
 				}
 				loVelmera.gcErrormessage = "Error: " + exception.Message + Environment.NewLine + "Location: " + System.Reflection.MethodInfo.GetCurrentMethod().Name + "Linenumber: " + lnErrorlinenumber;

@@ -190,7 +190,7 @@ namespace genericfunctions
                 {
                     if (Regex.Match(loe.StackTrace, @":line \d+").Index > 0)
                     {
-                        lnlineno = Convert.ToInt32(loe.StackTrace.Substring(loe.StackTrace.IndexOf(":line") + 6));
+                        int.TryParse(Regex.Match(loe.StackTrace, @":line (\d+)").Groups[1].Value, out lnlineno);
                     }
                 }
 

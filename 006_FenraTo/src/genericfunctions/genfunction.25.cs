@@ -116,10 +116,7 @@ namespace genericfunctions
                 {
                     if (Regex.Match(exp.StackTrace, @":line ").Index > 0)
                     {
-                        // The text after ":line " is converted whole, so this only parses when the
-                        // first line number is the last thing in the stack trace; otherwise the
-                        // conversion throws inside this catch.
-                        liLineNumber = Convert.ToInt32(exp.StackTrace.Substring(exp.StackTrace.IndexOf(@":line ", 0) + 6));
+                        int.TryParse(Regex.Match(exp.StackTrace, @":line (\d+)").Groups[1].Value, out liLineNumber);
                     }
                 }
                 // Fields are joined with "~" so the caller can split the message into parts.

@@ -198,7 +198,7 @@ namespace genericfunctions
                     var match = Regex.Match(loException.StackTrace, @":line (\d+)$");
                     if (match.Index > 0)
                     {
-                        lnCodeline = Convert.ToInt32(loException.StackTrace.Substring(loException.StackTrace.IndexOf("line", 0) + 6) );
+                        int.TryParse(Regex.Match(loException.StackTrace, @":line (\d+)").Groups[1].Value, out lnCodeline);
                     }
                 }
                 loVelmera.gcErrormessage = "Error!" + System.Environment.NewLine + loException.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + ", Code Line " + lnCodeline;

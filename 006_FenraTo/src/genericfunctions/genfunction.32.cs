@@ -323,7 +323,7 @@ namespace genericfunctions
                 {
                     if (Microsoft.VisualBasic.Conversion.Val(Regex.Match(e.StackTrace, @":line (\d)+$").Index) > 0)
                     {
-                        lnErrNo = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(":line", 0) + 6));
+                        int.TryParse(Regex.Match(e.StackTrace, @":line (\d+)").Groups[1].Value, out lnErrNo);
                     }
                 }
                 loVelmera.gcErrormessage = "Error :" + e.Message + Environment.NewLine + "Function : " + MethodInfo.GetCurrentMethod().Name + ", Line No. " + lnErrNo;

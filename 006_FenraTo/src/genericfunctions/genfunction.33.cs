@@ -230,7 +230,7 @@ namespace genericfunctions
                     {
                         // The number is read from the text after the first ":line " in the trace,
                         // which is the innermost frame.
-                        lnLine = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnLine);
                     }
                 }
 

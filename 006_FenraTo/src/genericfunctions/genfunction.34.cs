@@ -256,10 +256,8 @@ namespace genericfunctions
                 {
                     if (Regex.Match(ex.StackTrace, ":line").Index > 0)
                     {
-                        // Takes everything after ":line " to the end of the trace and parses it as
-                        // the line number. This assumes the first frame with a line number is also
-                        // the last text in the trace.
-                        a = Convert.ToInt32(ex.StackTrace.Substring((ex.StackTrace.IndexOf(":line", 0) + 6)));
+                        // Takes the number after the first ":line " in the trace as the line number.
+                        int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out a);
                     }
                 }
                 // The message is built as " Error: " followed by the exception text, then the

@@ -309,7 +309,7 @@ namespace genericfunctions
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loException.StackTrace, "line \\d+").Index > 0)
                     {
-                        InTrancount = Convert.ToInt32(loException.StackTrace.Substring(loException.StackTrace.IndexOf("line #", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(loException.StackTrace, "line (\\d+)").Groups[1].Value, out InTrancount);
                     }
                 }
 
@@ -449,10 +449,7 @@ namespace genericfunctions
                     if (Convert.ToDouble(System.Text.RegularExpressions.Regex.Match(
                                 loException.StackTrace, "line \\d+").Index) > 0)
                     {
-                        lnLine =
-                            Convert.ToInt32(loException.StackTrace.Substring(loException.StackTrace.IndexOf(
-                                "line #",
-                                0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(loException.StackTrace, "line (\\d+)").Groups[1].Value, out lnLine);
                     }
                 }
                 loVelmera.gcErrormessage = "Error Occured System Message" + loException.Message + Environment.NewLine +

@@ -285,7 +285,7 @@ namespace genericfunctions
                 {
                     if (Regex.Match(loe.StackTrace, @":line (\d+)$").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(loe.StackTrace.Substring(loe.StackTrace.IndexOf(@":line ", 0) + 6));
+                        int.TryParse(Regex.Match(loe.StackTrace, @":line (\d+)").Groups[1].Value, out lnLinenumber);
                     }
                 }
                 loVelmera.gcErrormessage = "Error: " + loe.Message + Environment.NewLine + "Method Name :" + MethodBase.GetCurrentMethod().Name + ", Linenumber: " + lnLinenumber;

@@ -199,14 +199,13 @@ namespace genericfunctions
             catch (Exception loErr)
             {
                 var lnLineNo = 0;
-                // The line number is parsed from the text after the first ":line" in the stack
-                // trace. Convert.ToInt32 fails if more frames follow, and an exception thrown here
-                // would escape the catch block.
+                // The line number is parsed from the digits after the first ":line" in the stack
+                // trace.
                 if (Regex.IsMatch(loErr.StackTrace, @":line"))
                 {
                     if (Regex.Match(loErr.StackTrace, @":line").Index > 0)
                     {
-                        lnLineNo = Convert.ToInt32(loErr.StackTrace.Substring(loErr.StackTrace.IndexOf(@":line", 0) + 6));
+                        int.TryParse(Regex.Match(loErr.StackTrace, @":line (\d+)").Groups[1].Value, out lnLineNo);
                     }
                 }
                 loVelmera.gcErrormessage = "Error While retrieving File : " + loErr.Message + System.Environment.NewLine + "Error Method: " + System.Reflection.MethodBase.GetCurrentMethod().Name + "Line no " + lnLineNo;

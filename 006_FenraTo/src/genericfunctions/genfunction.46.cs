@@ -155,7 +155,7 @@ namespace genericfunctions
 
                 if (System.Text.RegularExpressions.Regex.IsMatch(err_msg1.StackTrace, "line") == true)
                     if (System.Text.RegularExpressions.Regex.Match(err_msg1.StackTrace, "line").Index > 0)
-                        lnError1 = Convert.ToInt32(err_msg1.StackTrace.Substring(err_msg1.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(err_msg1.StackTrace, "line (\\d+)").Groups[1].Value, out lnError1);
 
                 loVelmera.gcErrormessage = "##!! " + err_msg1.Message + Environment.NewLine
                                                      + "METHOD          :" + MethodBase.GetCurrentMethod().Name + Environment.NewLine
@@ -468,7 +468,7 @@ namespace genericfunctions
 
                 if (System.Text.RegularExpressions.Regex.IsMatch(err_msg.StackTrace, "line") == true)
                     if (System.Text.RegularExpressions.Regex.Match(err_msg.StackTrace, "line").Index > 0) 
-                        lnError = Convert.ToInt32(err_msg.StackTrace.Substring(err_msg.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(err_msg.StackTrace, "line (\\d+)").Groups[1].Value, out lnError);
 
                 loldclasslibrary.gcErrormessage = "##!! " + err_msg.Message + "" + Environment.NewLine
                                                           + "METHOD          :" + MethodBase.GetCurrentMethod().Name + Environment.NewLine

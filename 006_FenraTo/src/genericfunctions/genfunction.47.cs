@@ -305,7 +305,7 @@ OracleParameter("LNCONVRATE", OracleDbType.Double, System.Data.ParameterDirectio
                 {
                     if (Regex.Match(loerror.StackTrace, "line").Index > 0)
                     {
-                        lnLineNo = Convert.ToInt32(loerror.StackTrace.Substring(loerror.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(Regex.Match(loerror.StackTrace, "line (\\d+)").Groups[1].Value, out lnLineNo);
                     }
                 }
 

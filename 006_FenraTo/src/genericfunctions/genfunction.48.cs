@@ -166,9 +166,9 @@ namespace genericfunctions
 
                 if ((Regex.IsMatch(ex.StackTrace, "line")))
                 {
-                    // Takes the text after the first "line" in the stack trace as the line number.
+                    // Takes the number after the first "line " in the stack trace as the line number.
                     // It stays 0 when the trace has no "line".
-                    if (Regex.Match(ex.StackTrace, "line").Index > 0) iErrorLine = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                    if (Regex.Match(ex.StackTrace, "line").Index > 0) int.TryParse(Regex.Match(ex.StackTrace, "line (\\d+)").Groups[1].Value, out iErrorLine);
                 }
                 loldclasslibrary.gcErrormessage = "Error  : " + ex.Message + System.Environment.NewLine +
                                                   "Method ; " + System.Reflection.MethodBase.GetCurrentMethod().Name +
@@ -352,7 +352,7 @@ namespace genericfunctions
                 if (Regex.IsMatch(ex.StackTrace, "line"))
                 {
                     if (Conversion.Val(Regex.Match(ex.StackTrace, "line").Index) > 0)
-                        iErrorLine = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace, "line (\\d+)").Groups[1].Value, out iErrorLine);
                 }
                 loVelmera.gcErrormessage = "Error = " + ex.Message + System.Environment.NewLine +
                                             "Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name +

@@ -255,7 +255,7 @@ namespace genericfunctions
                 {
                     if (VB.Conversion.Val(Regex.Match(exc.StackTrace, "line").Index) > 0)
                     {
-                        lnStackLineNo = System.Convert.ToInt32(exc.StackTrace.Substring((exc.StackTrace.IndexOf("line", 0)) + 6));
+                        int.TryParse(Regex.Match(exc.StackTrace, "line (\\d+)").Groups[1].Value, out lnStackLineNo);
                     }
                 }
 

@@ -440,9 +440,8 @@ namespace tranpluspos
 
                 int PnLine = 0;
 
-                // This takes the line number from the end of the stack trace. It is found only
-                // when symbols are present, and stays 0 otherwise. IndexOf finds the first ":line"
-                // in the trace, which may not be the one the regex matched.
+                // This takes the first line number in the stack trace, read only when the trace
+                // ends with one (symbols present); it stays 0 otherwise.
                 if (Regex.IsMatch(loEx.StackTrace, @":line (?<line>\d+)$") == true)
                 {
 
@@ -450,7 +449,7 @@ namespace tranpluspos
 
                     if (match.Index > 0)
                     {
-                        PnLine = Convert.ToInt32(loEx.StackTrace.Substring(loEx.StackTrace.IndexOf(":line", 0) + 6));
+                        int.TryParse(Regex.Match(loEx.StackTrace, @":line (\d+)").Groups[1].Value, out PnLine);
                     }
                 }
 
