@@ -139,14 +139,14 @@ namespace cashandjournal
 							if (loVelmera.gaSubbranchho.Length <= 75 || loVelmera.gnIndividuallogin == 1)
 							{
 								lcBranchsubbroelimsql = " and (vouchermst.branchid='BR') ";
-								lcBranchsubbroelimsql2 = " and (vouchermst.branchid='BR') ";
+								lcBranchsubbroelimsql2 = " and (vch.branchid='BR') ";
 								// The loop stops at the first blank sub-branch entry. For
 								// {"B1","B2"," ","B3"} only BR, B1 and B2 are allowed, and B3 is
 								// ignored.
 								for (NumVar = 0; NumVar <= loVelmera.gaSubbranchho.Length - 1; NumVar++)
 								{
 									lcBranchsubbroelimsql = lcBranchsubbroelimsql + " or (vouchermst.branchid='" + Sqltext(loVelmera.gaSubbranchho[NumVar]) + "') ";
-									lcBranchsubbroelimsql2 = lcBranchsubbroelimsql2 + " or (vouchermst.branchid='" + Sqltext(loVelmera.gaSubbranchho[NumVar]) + "') ";
+									lcBranchsubbroelimsql2 = lcBranchsubbroelimsql2 + " or (vch.branchid='" + Sqltext(loVelmera.gaSubbranchho[NumVar]) + "') ";
 									if (NumVar + 1 <= loVelmera.gaSubbranchho.Length - 1)
 									{
 										if (loVelmera.gaSubbranchho[NumVar + 1].Trim() != string.Empty)
@@ -228,8 +228,8 @@ namespace cashandjournal
 							}
 							else
 							{
-								lcBranchsubbroelimsql2 = "  and (vouchermst.branchid='BR' ";
-								lcBranchsubbroelimsql2 = lcBranchsubbroelimsql2 + " and vouchermst.firmnumber='" + Sqltext(loVelmera.gcFirmnumber) + "' and vouchermst.createdby='" + Sqltext(loVelmera.gcUserid) + "') ";
+								lcBranchsubbroelimsql2 = "  and (vch.branchid='BR' ";
+								lcBranchsubbroelimsql2 = lcBranchsubbroelimsql2 + " and vch.firmnumber='" + Sqltext(loVelmera.gcFirmnumber) + "' and vch.createdby='" + Sqltext(loVelmera.gcUserid) + "') ";
 								lcBranchsubbroelimsql2 += ") ";
 								lcBranchsubbroelimsql = " and (vouchermst.branchid='BR' ";
 								lcBranchsubbroelimsql = lcBranchsubbroelimsql + " and vouchermst.firmnumber='" + Sqltext(loVelmera.gcFirmnumber) + "' and vouchermst.createdby='" + Sqltext(loVelmera.gcUserid) + "') ";
@@ -241,7 +241,7 @@ namespace cashandjournal
 							// A user without sub-branch rights sees only vouchers of their own
 							// branch code.
 							lcBranchsubbroelimsql = " and (vouchermst.branchid='" + Sqltext(loVelmera.gcBranchcode) + "') ";
-							lcBranchsubbroelimsql2 = " and (vouchermst.branchid='" + Sqltext(loVelmera.gcBranchcode) + "') ";
+							lcBranchsubbroelimsql2 = " and (vch.branchid='" + Sqltext(loVelmera.gcBranchcode) + "') ";
 						}
 					}
 				}
@@ -264,16 +264,16 @@ namespace cashandjournal
 					lcSqlstring += " JOIN eventsmst ON eventsmst.eventid        = serchg.refrowslno AND eventsmst.companyid       = serchg.companyid join accountmst on vch.accode=accountmst.acctcode and vch.companyid=accountmst.companyid";
 					lcSqlstring = lcSqlstring + " WHERE (vch.firmnumber='" + Sqltext(loVelmera.gcFirmnumber) + "') ";
 					lcSqlstring = lcSqlstring + " and vch.isgsttaxadjustmentvoucher = 'N' " + lcBranchsubbroelimsql2;
-					// Dates go in as dd-MMM-yyyy text, and to_date is called without a format
-					// mask. The Oracle session's date format and language must therefore accept
-					// that form, and the month abbreviation follows the current .NET culture.
+					// Dates go in as dd-MMM-yyyy text with the matching DD-MON-YYYY mask. The
+					// Oracle session's date language must therefore accept the English month
+					// abbreviation of the invariant culture.
 					// BETWEEN includes both ends.
-					lcSqlstring = lcSqlstring + " and  to_date(vch.vouchdate)  between to_date('" + tdStartdate.ToString("dd-MMM-yyyy") + "')";
-					lcSqlstring = lcSqlstring + " and to_date('" + tdEnddate.ToString("dd-MMM-yyyy") + "') ";
+					lcSqlstring = lcSqlstring + " and  to_date(vch.vouchdate)  between to_date('" + tdStartdate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY')";
+					lcSqlstring = lcSqlstring + " and to_date('" + tdEnddate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
 					lcSqlstring = lcSqlstring + " AND vch.financialyear    = " + loVelmera.gnFinancialyear + "";
 					// rownum<=1 keeps at most one voucher row from this part.
 					lcSqlstring += " AND rownum<=1";
-					lcSqlstring += ") tcse JOIN tally_gl tgl ON tcse.vouchernumber=MAX(tgl.VOUCHERNUMBER) AND tcse.firmnumber=tgl.firmnumber";
+					lcSqlstring += ") tcse JOIN tally_gl tgl ON tcse.vouchernumber=tgl.VOUCHERNUMBER AND tcse.firmnumber=tgl.firmnumber";
 				}
 				else
 				{
@@ -290,15 +290,15 @@ namespace cashandjournal
 					lcSqlstring += " JOIN eventsmst ON eventsmst.eventid        = serchg.refrowslno AND eventsmst.companyid       = serchg.companyid join accountmst on vch.accode=accountmst.acctcode and vch.companyid=accountmst.companyid";
 					lcSqlstring = lcSqlstring + " WHERE (vch.firmnumber='" + Sqltext(loVelmera.gcFirmnumber) + "') ";
 					lcSqlstring = lcSqlstring + " and vch.isgsttaxadjustmentvoucher = 'N' " + lcBranchsubbroelimsql2;
-					lcSqlstring = lcSqlstring + " and  to_date(vch.vouchdate)  between to_date('" + tdStartdate.ToString("dd-MMM-yyyy") + "')";
-					lcSqlstring = lcSqlstring + " and to_date('" + tdEnddate.ToString("dd-MMM-yyyy") + "') ";
+					lcSqlstring = lcSqlstring + " and  to_date(vch.vouchdate)  between to_date('" + tdStartdate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY')";
+					lcSqlstring = lcSqlstring + " and to_date('" + tdEnddate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
 					lcSqlstring = lcSqlstring + " AND vch.financialyear    = " + loVelmera.gnFinancialyear + "";
 					lcSqlstring += " AND rownum<=1) tcse JOIN tally_gl tgl ON tcse.vouchernumber=tgl.VOUCHERNUMBER AND tcse.firmnumber=tgl.firmnumber";
 				}
 				// UNION ALL keeps duplicate rows and matches the two parts by column position, not
 				// by name.
 				lcSqlstring += " UNION all";
-				lcSqlstring += " select trim(refno) as saleid,'0' as firmnumber,trim(meminfo.memberid) as acctcode,trim('000'||refno) as vouchernumber,trim('N') as bookid,inv.accode as fileid, trim(refno) as saleid,'' as dispid,";
+				lcSqlstring += " select '0' as firmnumber,trim(meminfo.memberid) as acctcode,accountmst.description as description,trim('000'||refno) as vouchernumber,trim('N') as bookid,inv.accode as fileid, trim(refno) as saleid,'' as dispid,";
 				lcSqlstring += "trim('Cheque Bounce Charge-' || to_char(cb.bounced_date,'dd/mm/rrrr')) as DETAILS,";
 				// The bank name is shown only for bank codes 1 to 9, and never when it reads NONE.
 				lcSqlstring += "'BANK A/C.No. '|| customers.accno|| ', '|| CASE WHEN UPPER(TRIM(BANKBRANDET.BANKCODE)) IN ('1','2','3','4','5','6','7','8','9')";
