@@ -180,7 +180,7 @@ namespace cashandjournal
                 // the XML to share a voucher.
                 for (lnSlno = 0; lnSlno <= loTable.Rows.Count - 1; lnSlno++)
                 {
-                    lcNarration = !string.IsNullOrEmpty(lcNarration) && !string.IsNullOrWhiteSpace(lcNarration) ? "~" : lcNarration;
+                    lcNarration = string.IsNullOrEmpty(lcNarration) || string.IsNullOrWhiteSpace(lcNarration) ? "~" : lcNarration;
                     if (lcNarration.ToString() != Convert.ToString(loTable.Rows[lnSlno]["chqbouncecharge_narration"]))
                     {
                         // Before a new journal number is taken, the previous group is closed off.
@@ -269,9 +269,9 @@ namespace cashandjournal
                         }
 
                         // Within one run, each group asks the database again. Nothing here inserts
-                        // into zjoumf, so successive groups in one file can receive the same
-                        // tranno.
-                        lnTranno = Convert.ToInt32(loJournalaccount.Rows[0]["tranno"]);
+                        // into zjoumf, so each group takes at least one more than the previous
+                        // group's tranno.
+                        lnTranno = Math.Max(Convert.ToInt32(loJournalaccount.Rows[0]["tranno"]), lnTranno + 1);
                         lcTranno = lnTranno.ToString().Trim();
 
                         // Example: series "AB" with tranno 42 gives "CNGAB   0000042". The series
