@@ -101,9 +101,9 @@ namespace cashandjournal
 
 
                                 // The list opens with an empty literal so that every entry can be
-                                // appended with a leading comma. The closing bracket is added only
+                                // appended with a leading comma. The closing bracket is added
                                 // when the next entry is blank, so a blank entry marks the end of
-                                // the list.
+                                // the list, or else after the last entry.
                                 lcDealerfilterpro = " in(''";
                                 lcSubbrokerfilter = " in(''";
                                 lnLoop = 0;
@@ -133,6 +133,12 @@ namespace cashandjournal
                                             break;
                                         }
                                     }
+                                }
+
+                                if (!lcSubbrokerfilter.EndsWith(")"))
+                                {
+                                    lcDealerfilterpro += ")";
+                                    lcSubbrokerfilter += ")";
                                 }
 
                                 // The charge-code prefix comes from the first set flag in the
