@@ -133,20 +133,24 @@ namespace cashandjournal
                 if (loDt_xml.Rows.Count > 0)
                 {
                     lcQuery = String.Empty;
-                    lcQuery = lcQuery + "select trim( booktype ) || lpad(trim(billnono)\\,7 \\,'0') as refno,";
-                    lcQuery = lcQuery + "chargecode,sum(rate) as amount, sum(SGSTAMT) as sgstamount,sum(CGSTAMT) as cgstamount,sum(IGSTAMT) as amount,sum(ugstamt) as ugstamount ,sum(hsnamt) as hsnamt,";
+                    lcQuery = lcQuery + "select trim( booktype ) || lpad(trim(billnono),7 ,'0') as refno,";
+                    lcQuery = lcQuery + "chargecode,sum(rate) as amount, sum(SGSTAMT) as sgstamount,sum(CGSTAMT) as cgstamount,sum(IGSTAMT) as igstamount,sum(ugstamt) as ugstamount ,sum(hsnamt) as hsnamt,";
                     lcQuery = lcQuery + "banlkappdate as linedate, booktype as branchcode,banlkappdate as trandate,banlkappdate as survdate,accountname   as accountname, accountname  as accno,accountfound,ledgerfound as ledgerfound,";
                     lcQuery = lcQuery + "firmfound  as firmfound,branchfound  as branchfound,serialnofound as serialnofound, 0 as chqnoalign,ptinfound as ptinfound,";
-                    lcQuery = lcQuery + "0 as vouno,yearmonth, 0 as drcr, 0 as recdpay, 0 as penalintamt,0 as recpenalintamt, branchcode, 1 as availablebalance,0 as employeeid ";
+                    lcQuery = lcQuery + "0 as vouno,yearmonth, to_char(0) as drcr, 0 as recdpay, 0 as penalintamt,0 as recpenalintamt, branchcode, 1 as availablebalance,0 as employeeid ";
                     lcQuery = lcQuery + "from " + loldclasslibrary.gcFirmnumber + "_observedb.aobucashxmlformat  ";
-                    lcQuery = lcQuery + "group by trim( booktype ) || lpad(trim(billnono)\\,7 \\,'0') , belnno,ledgerfound,firmfound,branchfound,CHANDALLOW,OCCUPATIONPRICE, ";
+                    lcQuery = lcQuery + "group by trim( booktype ) || lpad(trim(billnono),7 ,'0') , belnno,ledgerfound,firmfound,branchfound,CHANDALLOW,OCCUPATIONPRICE, ";
                     lcQuery = lcQuery + "chargecode , yearmonth, accountname  ,booktype  ,serialnofound, banlkappdate ,accountfound ,banlkappdate, accountname  ,banlkappdate ,ptinfound, ";
-                    lcQuery = lcQuery + "ledgerfound ,firmfound ,branchfound ,0 ,yearmonth  , branchcode, branchcode,bankcode;";
+                    lcQuery = lcQuery + "ledgerfound ,firmfound ,branchfound ,0 ,yearmonth  , branchcode, branchcode,bankcode";
                     loldclasslibrary.moDataadapter = new OracleDataAdapter(lcQuery, loldclasslibrary.gcConn);
-                    // This fill gives loDt_working its columns, so every NewRow below can set
-                    // refno, amount, drcr and the other fields. Any rows the query returns stay in
+                    // This fill gives loDt_working most of its columns; the rest are added just
+                    // after it. Any rows the query returns stay in
                     // the table and are returned together with the generated lines.
                     int lnFillrec2 = loldclasslibrary.moDataadapter.Fill(loDt_working);
+                    foreach (string lcColname in new string[] { "booktype", "exchcode", "narration", "narration2", "narration3", "narration4", "narration5", "modifiedcount" })
+                    {
+                        if (loDt_working.Columns.Contains(lcColname) == false) { loDt_working.Columns.Add(lcColname); }
+                    }
                     // The loop runs once per XML row, and the serial number is looked up again for
                     // each row. Rows processed in the same run can therefore receive the same
                     // reference if the serial master does not change between reads.
@@ -155,6 +159,7 @@ namespace cashandjournal
                         // Cleared on every pass so that Rows[0] below comes from this iteration's
                         // query and not from rows kept by an earlier fill.
                         loDt_srlno.Clear();
+                        loldclasslibrary.gcErrormessage = "OK";
 
                         // The serial master lives in a schema named after the firm number and the
                         // financial year. Only rows with follows='N' for the requested series are
@@ -173,9 +178,9 @@ namespace cashandjournal
                         // serial row matches, the index throws and the catch reports the error.
                         lcNary = "JV" + tcJvseriescode.PadRight(5, ' ').Substring(0, 5) + Convert.ToString(loDt_srlno.Rows[0]["serialno"]).ToString().PadLeft(7, '0');
 
-                        // The status message must begin with "OK" for processing to continue.
-                        // Substring(0, 2) needs at least two characters; a shorter message raises
-                        // an exception, which the catch turns into an error result.
+                        // The status message must begin with "OK" for processing to continue. It is
+                        // set to "OK" at the top of each pass, so a stale or null message left by an
+                        // earlier call does not stop the run.
                         if (loldclasslibrary.gcErrormessage.Substring(0, 2) != "OK")
                         {
                             loldclasslibrary.gcErrormessage = loldclasslibrary.gcErrormessage + " - Problem with journal serial no settings, pls check";
