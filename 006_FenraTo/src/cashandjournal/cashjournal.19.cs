@@ -92,6 +92,10 @@ namespace cashandjournal
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcFilter += ")";
+                                }
                             }
 
                            // If any hierarchy flag is set, a second parenthesised group is ANDed
@@ -146,7 +150,7 @@ namespace cashandjournal
                                     }
                                     else//-- RSM CODE
                                     {
-                                        lcFilter = lcFilter + " EMT_RSMEMP=" + AddChqBounceBind(loParams, loVelmera.gaSubbranchcode[i]) + " ";
+                                        lcFilter = lcFilter + " EMM_RSMEMP=" + AddChqBounceBind(loParams, loVelmera.gaSubbranchcode[i]) + " ";
 
                                     }
 
@@ -163,6 +167,10 @@ namespace cashandjournal
                                             lcFilter += ")";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcFilter += ")";
                                     }
                                 }
                             }
