@@ -196,6 +196,11 @@ namespace cashandjournal
                                 }
                             }
 
+                            if (!lcFilterbranchhos.EndsWith(" ) "))
+                            {
+                                lcFilterbranchhos = lcFilterbranchhos + " ) ";
+                            }
+
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
                             {
                                 k = 0;
@@ -252,6 +257,11 @@ namespace cashandjournal
                                             break;
                                         }
                                     }
+                                }
+
+                                if (!lcFilterbranchcode.EndsWith(" ) "))
+                                {
+                                    lcFilterbranchcode = lcFilterbranchcode + " ) ";
                                 }
 
                             }
