@@ -64,14 +64,14 @@ public partial class cashjournal
                                     // bound one by one. Larger lists use the access-table query in
                                     // the else branch instead.
                                     if (loVelmera.gaSubbranchho.Length <= 75 || loVelmera.gnIndividuallogin == 1) {
-                                        lcWhere_clause = "' " + "BRANCH" + "','" + "HEAD OFFICE" + "','" + "LOGIN1" + "','" + "LOGIN2" + "','" + "LOGIN3" + "','LOGIN4'";
+                                        lcWhere_clause = "' " + "BRANCH" + "','" + "HEAD OFFICE" + "','" + "LOGIN1" + "','" + "LOGIN2" + "','" + "LOGIN3" + "','LOGIN4',";
                                         ln_i = 0;
                                         // Placeholders are numbered by index (:sbh0, :sbh1, ...).
                                         // Each one is bound as its own Varchar2 parameter, so
                                         // branch codes never enter the SQL text.
                                         for (ln_i = 0; ln_i <= loVelmera.gaSubbranchho.Length - 1; ln_i++) {
                                             loParameters.Add(Bindvalue("sbh" + ln_i, loVelmera.gaSubbranchho[ln_i]));
-                                            lcWhere_clause = lcWhere_clause + "," + ":sbh" + ln_i;
+                                            lcWhere_clause = lcWhere_clause + ":sbh" + ln_i;
                                             // The list ends at the first blank entry after the
                                             // current one, and the current entry is still bound.
                                             // For example, {"A","B"," "} yields ",:sbh0,:sbh1 "
@@ -91,28 +91,28 @@ public partial class cashjournal
                                         // rule as the first list.
                                         if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1) {
                                             ln_i = 0;
-                                            lcWhere_clause2 += "' " + "BRANCH" + "','" + "HEAD OFFICE" + "','" + "LOGIN1" + "','" + "LOGIN2" + "','" + "LOGIN3" + "','LOGIN4'";
+                                            lcWhere_clause2 += "' " + "BRANCH" + "','" + "HEAD OFFICE" + "','" + "LOGIN1" + "','" + "LOGIN2" + "','" + "LOGIN3" + "','LOGIN4',";
                                             for (ln_i = 0; ln_i <= loVelmera.gaSubbranchcode.Length - 1; ln_i++) {
                                                 loParameters.Add(Bindvalue("sbc" + ln_i, loVelmera.gaSubbranchcode[ln_i]));
                                                 if (loVelmera.gnFamilyfilter == 1) {
-                                                    lcWhere_clause2 = lcWhere_clause2 + "," + ":sbc" + ln_i;
+                                                    lcWhere_clause2 = lcWhere_clause2 + ":sbc" + ln_i;
                                                 } else if (loVelmera.gnSubFamilyfilter == 1) {
-                                                    lcWhere_clause2 = lcWhere_clause2 + "," + ":sbc" + ln_i;
+                                                    lcWhere_clause2 = lcWhere_clause2 + ":sbc" + ln_i;
                                                 } else if (loVelmera.gnDealerfilter == 1) {
-                                                    lcWhere_clause2 = lcWhere_clause2 + "," + ":sbc" + ln_i;
+                                                    lcWhere_clause2 = lcWhere_clause2 + ":sbc" + ln_i;
                                                 } else if (loVelmera.gnCurDealerfilter == 1) {
-                                                    lcWhere_clause2 = lcWhere_clause2 + "," + ":sbc" + ln_i;
+                                                    lcWhere_clause2 = lcWhere_clause2 + ":sbc" + ln_i;
                                                 } else if (loVelmera.gnCrossdealerfilter == 1) {
                                                     // The same placeholder appears twice here. That
                                                     // works only because BindByName is true, so both
                                                     // occurrences take the single sbc parameter.
-                                                    lcWhere_clause2 = lcWhere_clause2 + "," + ":sbc" + ln_i + "," + ":sbc" + ln_i;
+                                                    lcWhere_clause2 = lcWhere_clause2 + ":sbc" + ln_i + "," + ":sbc" + ln_i;
                                                 } else if (loVelmera.gnTeamleaderfilter == 1) {
-                                                    lcWhere_clause2 = lcWhere_clause2 + "," + ":sbc" + ln_i;
+                                                    lcWhere_clause2 = lcWhere_clause2 + ":sbc" + ln_i;
                                                 } else if (loVelmera.gnIntroducerfilter == 1) {
-                                                    lcWhere_clause2 = lcWhere_clause2 + "," + ":sbc" + ln_i;
+                                                    lcWhere_clause2 = lcWhere_clause2 + ":sbc" + ln_i;
                                                 } else {
-                                                    lcWhere_clause2 = lcWhere_clause2 + "," + ":sbc" + ln_i;
+                                                    lcWhere_clause2 = lcWhere_clause2 + ":sbc" + ln_i;
                                                 }
                                                 if (ln_i + 1 <= loVelmera.gaSubbranchcode.Length - 1) {
                                                     if (loVelmera.gaSubbranchcode[ln_i + 1].Trim() != string.Empty) {
