@@ -380,6 +380,8 @@ namespace cashbankdetails
 											lcCashbank += ")";
 											break;
 										}
+									} else {
+										lcCashbank += ")";
 									}
 								}
 								if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1) {
@@ -550,8 +552,12 @@ namespace cashbankdetails
 						lcbranchfilter += "inner join wdbranch z on z.branchcode= a.branchcode ";
 						lccompanyfilter += "Inner Join company c  ";
 						lccompanyfilter += "on cast(c.firmcode as varchar)||";
+						lccompanyfilter += "cast(c.branchcode as varchar) = ";
+						lccompanyfilter += "cast(a.firmcode as varchar)||cast(a.branchcode as varchar) ";
 						lccompanyfilter1 += "Left Outer Join company c  ";
 						lccompanyfilter1 += "on cast(c.firmcode as varchar)||";
+						lccompanyfilter1 += "cast(c.branchcode as varchar) = ";
+						lccompanyfilter1 += "cast(a.firmcode as varchar)||cast(a.branchcode as varchar) ";
 						lcregionfilter = "and c.branchregion IN  " + BuildInList(tcRegionfilter, "regionfilter", loFilterparams) + " ";
 					}
 				}
@@ -560,7 +566,13 @@ namespace cashbankdetails
 					if ((tnEntireZone == 1 && tnEntireregion == 1)) {
 						lcbranchfilter += "inner join wdbranch z on z.branchcode= a.branchcode ";
 						lccompanyfilter += "Inner Join company c  ";
+						lccompanyfilter += "on cast(c.firmcode as varchar)||";
+						lccompanyfilter += "cast(c.branchcode as varchar) = ";
+						lccompanyfilter += "cast(a.firmcode as varchar)||cast(a.branchcode as varchar) ";
 						lccompanyfilter1 += "Left Outer Join company c  ";
+						lccompanyfilter1 += "on cast(c.firmcode as varchar)||";
+						lccompanyfilter1 += "cast(c.branchcode as varchar) = ";
+						lccompanyfilter1 += "cast(a.firmcode as varchar)||cast(a.branchcode as varchar) ";
 					}
 					// This assignment replaces any region condition built above, so a branch
 					// selection takes precedence over a region selection.
@@ -590,6 +602,9 @@ namespace cashbankdetails
 										lcSubbranch += ")";
 										break;
 									}
+								} else {
+									lcSubbranchho += ")";
+									lcSubbranch += ")";
 								}
 							}
 							if ((loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)) {
@@ -620,6 +635,8 @@ namespace cashbankdetails
 											lcSubbranchho += ")";
 											break;
 										}
+									} else {
+										lcSubbranchho += ")";
 									}
 								}
 							}
@@ -633,10 +650,9 @@ namespace cashbankdetails
 					}
 				}
 				lcDatefilter = string.Empty;
-				// Both ends of the range are inclusive, and the dates are inlined as MM/dd/yyyy
-				// literals.
-				lcDatefilter = "and a.trandate between '" + tdStartdate.ToString("MM/dd/yyyy") + "' ";
-				lcDatefilter = lcDatefilter + "and '" + tdEnddate.ToString("MM/dd/yyyy") + "' ";
+				// Both ends of the range are inclusive, and the dates are bound as parameters.
+				lcDatefilter = "and a.trandate between :startdate ";
+				lcDatefilter = lcDatefilter + "and :enddate ";
 				
 				// Two variants exist because the main select filters through alias c and the
 				// subquery through alias x.
@@ -675,7 +691,7 @@ namespace cashbankdetails
 						lcSqlStatement += ") ";
 						// A strict "<" keeps the opening part apart from the range, whose start
 						// date is inclusive.
-						lcSqlStatement = lcSqlStatement + "and a.trandate < '" + tdStartdate.ToString("MM/dd/yyyy") + "' ";
+						lcSqlStatement = lcSqlStatement + "and a.trandate < :startdate ";
 						lcSqlStatement += "union all ";
 						lcSqlStatement += "Select  ROW_NUMBER() OVER (ORDER BY a.tran_cd) AS rowpos, ";
 						lcSqlStatement += "a.tran_cd,a.dramount as dr_amount,a.cramount as cr_amount,cast(a.narration as varchar(50)) as narration,cast(a.invno as varchar(50)) as invno, ";
@@ -707,6 +723,7 @@ namespace cashbankdetails
 						lcSqlStatement = lcSqlStatement + "'" + tdStartdate.ToString("MM/dd/yyyy") + "' as openingdate, ";
 						lcSqlStatement = lcSqlStatement + "'" + tdStartdate.ToString("MM/dd/yyyy") + "' as balancedate ";
 						lcSqlStatement += "from ( ";
+						lcSqlStatement += "Select  ROW_NUMBER() OVER (ORDER BY a.tran_cd) AS rowpos, ";
 						lcSqlStatement += "a.tran_cd,a.dramount as dr_amount,a.cramount as cr_amount,cast(a.narration as varchar(50)) as narration,cast(a.invno as varchar(50)) as invno, ";
 						lcSqlStatement += "a.trandate as voucherdate,p.ac_code as ac_code ";
 						lcSqlStatement = lcSqlStatement + "From voucher_details a " + lcbranchfilter;
@@ -721,11 +738,11 @@ namespace cashbankdetails
 						lcSqlStatement += ") ";
 						// In cases 2 and 4 the opening part uses "<=", so rows dated on the start
 						// date fall in both halves.
-						lcSqlStatement = lcSqlStatement + "and a.trandate <= '" + tdStartdate.ToString("MM/dd/yyyy") + "' ";
-						lcSqlStatement += "union all ";
+						lcSqlStatement = lcSqlStatement + "and a.trandate <= :startdate ";
 						if ((tnParticularexchange == 1)) {
 							lcSqlStatement = lcSqlStatement + "and a.ref_date= :exchangecode ";
 						}
+						lcSqlStatement += "union all ";
 						lcSqlStatement += "Select  ROW_NUMBER() OVER (ORDER BY a.tran_cd) AS rowpos, ";
 						lcSqlStatement += "a.tran_cd,a.dramount as dr_amount,a.cramount as cr_amount,cast(a.narration as varchar(50)) as narration,cast(a.invno as varchar(50)) as invno, ";
 						lcSqlStatement = lcSqlStatement + "'" + tdStartdate.ToString("MM/dd/yyyy") + "' as voucherdate, ";
@@ -767,7 +784,7 @@ namespace cashbankdetails
 						lcSqlStatement = lcSqlStatement + "and a.tran_cd in (select a.tran_cd from voucher_details a " + lccompanyfilter1;
 						lcSqlStatement = lcSqlStatement + lcZonefilter + lcregionfilter.Replace("c.", "x.") + lcSubbranch + lcfilter2;
 						lcSqlStatement += ") ";
-						lcSqlStatement = lcSqlStatement + "and a.trandate < '" + tdStartdate.ToString("MM/dd/yyyy") + "' ";
+						lcSqlStatement = lcSqlStatement + "and a.trandate < :startdate ";
 						// Case 3 groups each half by tran_cd.
 						lcSqlStatement += "group by a.tran_cd ";
 						lcSqlStatement += "union all ";
@@ -793,6 +810,7 @@ namespace cashbankdetails
 						lcSqlStatement = lcSqlStatement + "'" + tdStartdate.ToString("MM/dd/yyyy") + "' as openingdate, ";
 						lcSqlStatement = lcSqlStatement + "'" + tdStartdate.ToString("MM/dd/yyyy") + "' as balancedate ";
 						lcSqlStatement += "from ( ";
+						lcSqlStatement += "Select  ROW_NUMBER() OVER (ORDER BY a.tran_cd) AS rowpos, ";
 						lcSqlStatement += "a.tran_cd,a.dramount as dr_amount,a.cramount as cr_amount,cast(a.narration as varchar(50)) as narration,cast(a.invno as varchar(50)) as invno, ";
 						lcSqlStatement += "a.trandate as voucherdate,p.ac_code as ac_code ";
 						lcSqlStatement = lcSqlStatement + "From voucher_details a " + lcbranchfilter;
@@ -802,26 +820,27 @@ namespace cashbankdetails
 						lcSqlStatement = lcSqlStatement + "and a.tran_cd in (select a.tran_cd from voucher_details a " + lccompanyfilter1;
 						lcSqlStatement = lcSqlStatement + lcZonefilter + lcregionfilter.Replace("c.", "x.") + lcSubbranch + lcfilter2;
 						lcSqlStatement += ") ";
-						lcSqlStatement = lcSqlStatement + "and a.trandate <= '" + tdStartdate.ToString("MM/dd/yyyy") + "' ";
-						lcSqlStatement += "group by a.tran_cd ";
+						lcSqlStatement = lcSqlStatement + "and a.trandate <= :startdate ";
 						if ((tnParticularexchange == 1)) {
 							lcSqlStatement = lcSqlStatement + "and a.ref_date= :exchangecode ";
 						}
+						lcSqlStatement += "group by a.tran_cd ";
+						lcSqlStatement += "union all ";
 						lcSqlStatement += "Select  ROW_NUMBER() OVER (ORDER BY a.tran_cd) AS rowpos, ";
+						lcSqlStatement += "a.tran_cd,sum(a.dramount) as dr_amount,sum(a.cramount) as cr_amount, ";
 						lcSqlStatement = lcSqlStatement + "'" + tdStartdate.ToString("MM/dd/yyyy") + "' as voucherdate, ";
 						lcSqlStatement += "p.ac_code as ac_code,a.basic_value as billvalue,a.chq_no as inst_no,a.namount as inst_date,'' as weekdays, ";
 						lcSqlStatement += "case when a.drccheck='1' then 'Cleared' when a.chqcheck='1' then 'Cleared' else 'In Process' end as markstatus,a.additional2 as lastdate,a.chq_no as tag,'' as mode, ";
-						lcSqlStatement += "a.tran_cd,sum(a.dramount) as dr_amount,sum(a.cramount) as cr_amount ";
 						lcSqlStatement += "'' as proccount,'0' as posreverse,(a.dramount-a.cramount) as drcr, loginname as users,a.chq_no as instrument_no, 0.0 as acctbalance,a.dramount as dramount,a.cramount as cramount ";
 						lcSqlStatement = lcSqlStatement + "From voucher_details a " + lcbranchfilter;
 						lcSqlStatement = lcSqlStatement + "join ledger_firm" + loVelmera.gcFirmnumber + " p on p.ac_code = a.ac_code ";
 						lcSqlStatement = lcSqlStatement + lccompanyfilter + lcDatefilter + lcZonefilter + lcregionfilter + lcSubbranchho + lcProductcode;
 						lcSqlStatement = lcSqlStatement + "and a.finid= " + loVelmera.gnFinancialyear + " ";
 						lcSqlStatement += "and p.opgroup_cd in ('WBAC036','WBAC032') ";
-						lcSqlStatement += "group by a.tran_cd ";
 						if ((tnParticularexchange == 1)) {
 							lcSqlStatement = lcSqlStatement + "and a.ref_date= :exchangecode ";
 						}
+						lcSqlStatement += "group by a.tran_cd ";
 						lcSqlStatement += ") WS ";
 						lcSqlStatement += "order by rowpos";
 						break;
@@ -840,6 +859,12 @@ namespace cashbankdetails
 					// The exchange code gets the same quote replacement, and it is added only when
 					// tnParticularexchange put its placeholder in the text.
 					loCommand.Parameters.Add(new OracleParameter("exchangecode", tcExchangecode.Replace(@"'", @"""")));
+				}
+				if (lcSqlStatement.Contains(":startdate")) {
+					loCommand.Parameters.Add(new OracleParameter("startdate", tdStartdate.Date));
+				}
+				if (lcSqlStatement.Contains(":enddate")) {
+					loCommand.Parameters.Add(new OracleParameter("enddate", tdEnddate.Date));
 				}
 				foreach (OracleParameter loFilterparam in loFilterparams) {
 					// The \b stops ":branchfilter1" from matching inside ":branchfilter10", so
