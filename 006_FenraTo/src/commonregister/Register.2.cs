@@ -73,6 +73,11 @@ namespace commonregister
                                 }
                             }
 
+                            if (!gsBranchfilter.EndsWith(") "))
+                            {
+                                gsBranchfilter = gsBranchfilter + ") ";
+                            }
+
                             //+++ Dealer Cross / Open : used by Broker to view customer's accounts under various subbrokers
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1
@@ -101,7 +106,7 @@ namespace commonregister
                                     }
                                     else if (loVelmera.gnCrossdealerfilter == 1)
                                     {
-                                        gsClientfilter = gsClientfilter + " ,'" + lsSubbranchcode + "' or cp.crossdealer = '" + lsSubbranchcode + "' ";
+                                        gsClientfilter = gsClientfilter + " ,'" + lsSubbranchcode + "' ";
                                     }
                                     else if (loVelmera.gnTeamleaderfilter == 1)
                                     {
@@ -127,6 +132,11 @@ namespace commonregister
                                             break;
                                         }
                                     }
+                                }
+
+                                if (!gsClientfilter.EndsWith(") "))
+                                {
+                                    gsClientfilter = gsClientfilter + ") ";
                                 }
                             }
                         }
@@ -244,7 +254,7 @@ namespace commonregister
                             lsSql += " IssReceiptBalance.TRANQTY,                           ";
                             lsSql += " NVL(IssReceiptBalance.SESSION_NO, 0) AS SESSION_NO, IssReceiptBalance.SERIAL_NO,";
                             lsSql += " IssReceiptBalance.MCX_QTY,IssReceiptBalance.NSE_QTY,IssReceiptBalance.BSE_QTY,IssReceiptBalance.TTLANGLE,IssReceiptBalance.TRANNO,";
-                            lsSql += " IssReceiptBalance.SETTLEMENTNO";
+                            lsSql += " IssReceiptBalance.SETTLEMENTNO, IssReceiptBalance.SETTLEMENTTYPE, IssReceiptBalance.BUSTRANTYPE";
                             lsSql += " FROM Iss_reip_ddno_credit_view IssReceiptBalance";
 
                             //--- 11/Nov/2011 : Added isreceipt
@@ -288,7 +298,7 @@ namespace commonregister
                             lsSql += " NVL(IssReceiptBalance.SESSION_NO, 0) AS SESSION_NO, IssReceiptBalance.SERIAL_NO,";
                             lsSql += " IssReceiptBalance.MCX_QTY,IssReceiptBalance.NSE_QTY,IssReceiptBalance.BSE_QTY,IssReceiptBalance.TTLANGLE,IssReceiptBalance.TRANNO,";
                             lsSql += " 1 as ISRECEIPT, ";
-                            lsSql += " IssReceiptBalance.SETTLEMENTNO";
+                            lsSql += " IssReceiptBalance.SETTLEMENTNO, IssReceiptBalance.SETTLEMENTTYPE";
                             lsSql += " FROM Iss_reip_ddno_credit_view IssReceiptBalance";
 
                             //--- 11/Nov/2011 : Added isreceipt
