@@ -149,7 +149,7 @@ namespace commonregister
                     lcInserttaketransactionregister = lcInserttaketransactionregister + "  '" + lcFirmnumber + "' , ";
                     // TRANSACTION_ID and TRANSID both take the first 20 characters of transid.
                     // TRANSACTIONRECORDID is always '0'.
-                    lcInserttaketransactionregister = lcInserttaketransactionregister + "  substr(:transid,1,20) , '0', to_date('" + tdTransactiondate.ToString("MM/dd/yyyy") + "'), " ;
+                    lcInserttaketransactionregister = lcInserttaketransactionregister + "  substr(:transid,1,20) , '0', to_date('" + tdTransactiondate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','MM/DD/YYYY'), " ;
                     lcInserttaketransactionregister = lcInserttaketransactionregister + "  :app , :lender, :rgorpo , ";
                     // TRANSCODE is always null and BALANCE always starts at 0.
                     lcInserttaketransactionregister = lcInserttaketransactionregister + "  null, :debitamount, :creditamount, 0, ";
@@ -223,13 +223,13 @@ namespace commonregister
                     lcInserttaketransactionregister = lcInserttaketransactionregister + "  FROM fi_trans f ";
                     // Only fi_trans rows whose FileNbr equals the firm number and whose Entrydate
                     // equals the transaction date are selected.
-                    lcInserttaketransactionregister = lcInserttaketransactionregister + "  WHERE f.FileNbr = '" + lcFirmnumber + "' and f.Entrydate = to_date('" + tdTransactiondate.ToString("MM/dd/yyyy") + "') ";
+                    lcInserttaketransactionregister = lcInserttaketransactionregister + "  WHERE f.FileNbr = '" + lcFirmnumber + "' and f.Entrydate = to_date('" + tdTransactiondate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','MM/DD/YYYY') ";
                     // Rows whose thekey already exists in fi_tran_hist for this firm and date are
                     // skipped, so running again on the same day copies only rows not yet copied.
                     // Every fi_trans row for the firm and date is copied, not just the ones
                     // uploaded here.
                     lcInserttaketransactionregister = lcInserttaketransactionregister + "  and thekey not in (select thekey from fi_tran_hist ";
-                    lcInserttaketransactionregister = lcInserttaketransactionregister + "                     WHERE FileNbr = '" + lcFirmnumber + "' and Entrydate = to_date('" + tdTransactiondate.ToString("MM/dd/yyyy") + "')) ";
+                    lcInserttaketransactionregister = lcInserttaketransactionregister + "                     WHERE FileNbr = '" + lcFirmnumber + "' and Entrydate = to_date('" + tdTransactiondate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','MM/DD/YYYY')) ";
 
                     loCommand.Parameters.Clear();
                     // Reset to 0 so that the history insert below runs as a single statement and
