@@ -58,6 +58,8 @@ public partial class Register
 										break;
 									}
 								}
+								else
+								{ lcSub = lcSub + ")"; }
 							}
 
                            if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
@@ -144,7 +146,7 @@ public partial class Register
                         case "OPEN":
                         case "CLOSE":
                         case "OTHER":
-							lcFilter += " and closetype in ('OPEN','CLOSE','OTHER')";
+							lcFilter += " and closetype = :recordtype";
 							break;
 					}
 
@@ -295,7 +297,7 @@ public partial class Register
                         case "OPEN":
                         case "CLOSE":
                         case "OTHER":
-							lcFilter += " and contract_tag in ('OPEN','CLOSE','OTHER')";
+							lcFilter += " and contract_tag = :recordtype";
 							break;
 					}
 
@@ -437,6 +439,8 @@ public partial class Register
 				}
 
 				loVelmera.moDataadapter = new oraDB.OracleDataAdapter(lcSelsql, loVelmera.gcConn);
+				if (lcSelsql.Contains(":recordtype"))
+					loVelmera.moDataadapter.SelectCommand.Parameters.Add(new oraDB.OracleParameter("recordtype", tcRecordtype.Trim().ToUpper()));
 				loVelmera.moDataadapter.Fill(loTable);
 				if (loVelmera.gcConn.State == ConnectionState.Open)
 					loVelmera.gcConn.Close();
