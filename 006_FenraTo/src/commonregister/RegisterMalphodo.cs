@@ -192,14 +192,15 @@ namespace commonregister
                                                 {
                                                    // The instruction number is padded to 7 characters,
                                                    // e.g. 1 becomes "1" followed by six spaces. It is
-                                                   // never incremented in this loop, so every line
-                                                   // carries the same number.
+                                                   // incremented after each line, so the lines are
+                                                   // numbered in sequence.
                                                    moSw4.WriteLine("Complete" +
                                                    Convert.ToString(lnOrderinstructionno).PadRight(7, ' ') +
                                                    "for disk" + Convert.ToString(lrSourceDatatable.Rows[i]["ACC_NUMBER"]) + "," +
                                                     "sort code" + Convert.ToString(lrSourceDatatable.Rows[i]["ACC_SORT"]) + "," +
                                                     "amount ccc" + Convert.ToString(lrSourceDatatable.Rows[i]["PREMIUM"]) + "," +
                                                     "for disk" + Convert.ToString(lrSourceDatatable.Rows[i]["NI"]));
+                                                   lnOrderinstructionno++;
                                                 }
                                             }
                                     }
@@ -280,6 +281,7 @@ namespace commonregister
                                                     Convert.ToString(lrSourceDatatable.Rows[j]["ACC_SORT"]) + "," + 
                                                     Convert.ToString(lrSourceDatatable.Rows[j]["PREMIUM"]) + "," + 
                                                     Convert.ToString(lrSourceDatatable.Rows[j]["NI"]));
+                                                    lnOrderinstructionno++;
                                                 }
                                             }
                                     }
