@@ -45,7 +45,7 @@ namespace dalvezo
                 lcSQLString = lcSQLString + " from OWNER.MMDIRLACTLCB, RMSACCESS.MMDIRLLEDGER, dalvezoview.mbbranch where LOBTYPE = 'CMB' " ;
                 lcSQLString = lcSQLString + " and MBBRANCH.BRANCHCODE = MMDIRLACTLCB.BRANCHCODE AND MBBRANCH.FIRM = MMDIRLACTLCB.FIRMNUMBER  and MMDIRLLEDGER.CLIENTCODE = MMDIRLACTLCB.CLIENTCODE and MMDIRLACTLCB.FIRMNUMBER = :gcFirmnumber and  MMDIRLLEDGER.FIRMNUMBER = :gcFirmnumber " + tcMainstring + " ";
                 lcSQLString += loVelmera.Loginoperatorfilter("MMDIRLACTLCB", "BRANCHPERMISSIONLIST", 1, true);
-                lcSQLString += " order by clientcode";
+                lcSQLString += " order by MMDIRLACTLCB.clientcode";
                 
                 Oracle.ManagedDataAccess.Client.OracleDataAdapter loDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSQLString, (Oracle.ManagedDataAccess.Client.OracleConnection)loVelmera.gcConn);
                 loDataadapter.SelectCommand.BindByName = true;
@@ -364,7 +364,7 @@ namespace dalvezo
             try
             {
                 lcSQLString = "";
-                lcSQLString = lcSQLString + "select clientcode," +
+                lcSQLString = lcSQLString + "select * from (select clientcode," +
                                 "segment," +
                                 "CASE " +
                                 "when " +
@@ -385,9 +385,9 @@ namespace dalvezo
                                 "  WHERE CLIENTCODE = :tcClientcode and FIRMNUMBER = :gcFirmnumber " +
                                 " and brokerage.trantype = 'EQ' " +
                                 " and brokerage.firmnumber = mexch.firmnumber (+) and brokerage.exchseg = mexch.exch " +
-                                " Order By decode(brokerage.Exchseg,'NBFC','NBE',Brokerage.exchseg)";
+                                " Order By decode(brokerage.Exchseg,'NBFC','NBE',Brokerage.exchseg))";
 
-                lcSQLString = lcSQLString + " UNION " +
+                lcSQLString = lcSQLString + " UNION select * from (" +
 
                                 " select " +
                                 "clientcode," +
@@ -414,9 +414,9 @@ namespace dalvezo
                                 " and brokerage.trantype = 'FO' " +
                                 "and " +
                                 "Brokerage.Exchseg = 'NFO'" +
-                                " Order By decode(brokerage.Segment, 'CASH', 1, 'FUTURE', 2, 'OPTION', 3, 4), nvl(exposurefrom,0)";
+                                " Order By decode(brokerage.Segment, 'CASH', 1, 'FUTURE', 2, 'OPTION', 3, 4), nvl(exposurefrom,0))";
 
-                lcSQLString = lcSQLString + " UNION " +
+                lcSQLString = lcSQLString + " UNION select * from (" +
 
                                 " select " +
                                 "clientcode," +
@@ -443,7 +443,7 @@ namespace dalvezo
                                 " and brokerage.trantype = 'FO' " +
                                 "and " +
                                 "Brokerage.Exchseg = 'BFO'" +
-                                " Order By decode(brokerage.Segment, 'CASH', 1, 'FUTURE', 2, 'OPTION', 3, 4), nvl(exposurefrom,0)";
+                                " Order By decode(brokerage.Segment, 'CASH', 1, 'FUTURE', 2, 'OPTION', 3, 4), nvl(exposurefrom,0))";
 
                 Oracle.ManagedDataAccess.Client.OracleDataAdapter loDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSQLString, (Oracle.ManagedDataAccess.Client.OracleConnection)loVelmera.gcConn);
                 loDataadapter.SelectCommand.BindByName = true;
