@@ -127,13 +127,13 @@ namespace dalvezo
                 loVelmera.moDataadapter.Fill(loDtRes);
                 if (loDtRes.Rows.Count > 0)
                 {
-                    loDtRes.Columns["col2"].Expression = "IIF(CONVERT(col3, 'System.Int32')>0,(CONVERT(col3, 'System.Int32')), 0) ";
+                    loDtRes.Columns["col2"].Expression = "IIF(CONVERT(col3, 'System.Double')>0,(CONVERT(col3, 'System.Double')), 0) ";
 
-                    // col3 becomes minus the absolute amount: amount -1250.5 gives "1250.5" * -1 =
-                    // -1250.5, and amount 300 gives -300. Col2's expression reads col3, so it
+                    // col3 becomes minus the absolute amount: amount -1250.5 gives -1250.5, and
+                    // amount 300 gives -300. Col2's expression reads col3, so it
                     // follows this value rather than the value loaded from the database.
-                    loDtRes.Columns["col3"].Expression = "replace(amount, '-', '')*-1";
-                    loDtRes.Columns["col3"].Expression = "replace(amount, '-', '')*-1";
+                    loDtRes.Columns["col3"].Expression = "IIF(CONVERT(amount, 'System.Double')<0,CONVERT(amount, 'System.Double'),0-CONVERT(amount, 'System.Double'))";
+                    loDtRes.Columns["col3"].Expression = "IIF(CONVERT(amount, 'System.Double')<0,CONVERT(amount, 'System.Double'),0-CONVERT(amount, 'System.Double'))";
                     DataRow[] drMOSTHEAVY = null;
                     // Only negative amounts are kept. Sorting col3 descending puts the least
                     // negative value first. For example, amounts -10 and -500 come out as -10,
@@ -363,7 +363,7 @@ namespace dalvezo
                 lcSql = lcSql + loVelmera.Loginoperatorfilter("clicode", "exchmemfilter", 2, true);
                 // The outer filter applies to every branch. Ordering by col1 keeps the fixed
                 // display sequence 0 to 35 set in each branch.
-                lcSql = lcSql + ") s1 where s1.amount<0 order by col1";
+                lcSql = lcSql + ") s1 where s1.amount>0 order by col1";
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSql, gcConn);
                 loVelmera.moDataadapter.Fill(loDtRes);
@@ -372,7 +372,7 @@ namespace dalvezo
                     // Col2 takes the branch number from col1 as an integer, or 0 when it is not
                     // positive.
                     loDtRes.Columns["col2"].Expression = "IIF(CONVERT(col1, 'System.Int32')>0,(CONVERT(col1, 'System.Int32')), 0) ";
-                    loDtRes.Columns["col3"].Expression = "IIF(CONVERT(col5, 'System.Double')<0,SUBSTRING(col5, 2,LEN(col5)) ";
+                    loDtRes.Columns["col3"].Expression = "IIF(CONVERT(amount, 'System.Double')<0,0-CONVERT(amount, 'System.Double'),CONVERT(amount, 'System.Double')) ";
 
                     loVelmera.gcErrormessage = "Rows Count :" + loDtRes.Rows.Count.ToString();
                 }
@@ -531,11 +531,11 @@ namespace dalvezo
                 // is the same either way.
                 if (tnAngleselection == 1)
                 {
-                    lcSql = lcSql + " select round(sum(Netamount),2) totalnet,client_code as col1,CLIREGTYPE as col2,cliregcode as col3,sum(cshvalue) as col4,sum(fovalue) as col5 from ((select round(sum(a.NETAMOUNT),2) Netamount, contract_code as client_Code, decode(cliregtype, null, 'Not Mapped', cliregtype) as clireg_type, cliregcode as cliregcode,'CSH' as segment,sum(a.NETAMOUNT) as cshvalue,0 as FOValue from contract_reg_clicode a, cli b where b.clicode = a.contract_code and trade_flag = 'CSH' ";
+                    lcSql = lcSql + " select round(sum(Netamount),2) totalnet,client_code as col1,clireg_type as col2,cliregcode as col3,sum(cshvalue) as col4,sum(fovalue) as col5 from ((select round(sum(a.NETAMOUNT),2) Netamount, contract_code as client_Code, decode(cliregtype, null, 'Not Mapped', cliregtype) as clireg_type, cliregcode as cliregcode,'CSH' as segment,sum(a.NETAMOUNT) as cshvalue,0 as FOValue from contract_reg_clicode a, cli b where b.clicode = a.contract_code and trade_flag = 'CSH' ";
                 }
                 else
                 {
-                    lcSql = lcSql + " select round(sum(Netamount),2) totalnet,client_code as col1,CLIREGTYPE as col2,cliregcode as col3,sum(cshvalue) as col4,sum(fovalue) as col5 from ((select round(sum(a.NETAMOUNT),2) Netamount, contract_code as client_Code, decode(cliregtype, null, 'Not Mapped', cliregtype) as clireg_type, cliregcode as cliregcode,'CSH' as segment,0  as cshvalue,sum(a.netamount) AS FOValue from contract_reg_clicode a, cli b where b.clicode = a.contract_code and trade_flag = 'CSH'  ";
+                    lcSql = lcSql + " select round(sum(Netamount),2) totalnet,client_code as col1,clireg_type as col2,cliregcode as col3,sum(cshvalue) as col4,sum(fovalue) as col5 from ((select round(sum(a.NETAMOUNT),2) Netamount, contract_code as client_Code, decode(cliregtype, null, 'Not Mapped', cliregtype) as clireg_type, cliregcode as cliregcode,'CSH' as segment,0  as cshvalue,sum(a.netamount) AS FOValue from contract_reg_clicode a, cli b where b.clicode = a.contract_code and trade_flag = 'CSH'  ";
                 }
 
                 lcSql = lcSql + loVelmera.Loginoperatorfilter("exchmem", "exchmemfilter", 2, true);
@@ -550,7 +550,7 @@ namespace dalvezo
                 lcSql = lcSql + "group by cliid, regtypename, cliregcode";
                 // The outer grouping merges the cash and FO legs per client, so each client gets
                 // one row with both segment totals.
-                lcSql = lcSql + " ) a ) GROUP BY client_CODE,cliregtype,cliregcode";
+                lcSql = lcSql + " ) a ) GROUP BY client_CODE,clireg_type,cliregcode";
 
                 loVelmera.moDataadapter =
                     new OracleDataAdapter(lcSql, gcConn);
@@ -694,7 +694,7 @@ namespace dalvezo
                 lcSql = lcSql + " group by regcode,regname ";
 
                 // Ordering by col2 descending sorts by segment label text.
-                lcSql = lcSql + ") s1 group by (col1, col2)  order by col2 desc";
+                lcSql = lcSql + ") s1 group by group1, group3  order by col2 desc";
 
                 loVelmera.moDataadapter =
                     new OracleDataAdapter(lcSql, gcConn);
