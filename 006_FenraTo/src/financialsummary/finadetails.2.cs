@@ -89,6 +89,10 @@ namespace financialsummary
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcBranchfilter = lcBranchfilter + ")";
+                                }
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
@@ -141,6 +145,10 @@ namespace financialsummary
                                             lcSubbranchfilter = lcSubbranchfilter + ")";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcSubbranchfilter = lcSubbranchfilter + ")";
                                     }
                                 }
                             }
@@ -215,10 +223,10 @@ namespace financialsummary
                         lcSql = lcSql + " Sum(CASE WHEN stat_ut ='2' THEN coalesce(a.amount,0) ELSE 0 END) AS ext2,";
                         lcSql = lcSql + " Sum(CASE WHEN stat_ut ='3' THEN coalesce(a.amount,0) ELSE 0 END) AS ext3,";
                         lcSql = lcSql + " Sum(CASE WHEN stat_ut ='4' THEN coalesce(a.amount,0) ELSE 0 END) AS ext4,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='1' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt1,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='2' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt2,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='3' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt3,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='4' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt4,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='1' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt1,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='2' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt2,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='3' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt3,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='4' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt4,";
                         lcSql = lcSql + " 0 AS ext1_per,";
                         lcSql = lcSql + " 0 AS ext2_per,";
                         lcSql = lcSql + " 0 AS ext3_per,";
@@ -243,10 +251,10 @@ namespace financialsummary
                         lcSql = lcSql + " Sum(CASE WHEN stat_ut ='2' THEN coalesce(a.amount,0) ELSE 0 END) AS ext2,";
                         lcSql = lcSql + " Sum(CASE WHEN stat_ut ='3' THEN coalesce(a.amount,0) ELSE 0 END) AS ext3,";
                         lcSql = lcSql + " Sum(CASE WHEN stat_ut ='4' THEN coalesce(a.amount,0) ELSE 0 END) AS ext4,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='1' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt1,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='2' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt2,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='3' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt3,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='4' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt4,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='1' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt1,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='2' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt2,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='3' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt3,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='4' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt4,";
                         lcSql = lcSql + " 0 AS ext1_per,";
                         lcSql = lcSql + " 0 AS ext2_per,";
                         lcSql = lcSql + " 0 AS ext3_per,";
@@ -255,7 +263,7 @@ namespace financialsummary
                         lcSql = lcSql + " WHERE a.dateof BETWEEN date '" + tdStartdate.ToString("yyyy-MM-dd") + "'";
                         lcSql = lcSql + " AND date '" + tdEnddate.ToString("yyyy-MM-dd") + "' ";
                         lcSql = lcSql + " and coalesce(a.is_opbl,0)=0";
-                        lcSql = lcSql + lcProductfilter + lcFirmfilter + lcBranchfilter + tcMainstring + tcSubstring;
+                        lcSql = lcSql + lcProductfilter + lcFirmfilter + lcBranchfilter + lcSubbranchfilter + tcMainstring + tcSubstring;
                         lcSql = lcSql + " and a.y_year=" + loVelmera.gnFinancialyear + " ";
                         lcSql = lcSql + "  GROUP BY a.city_id,d.firm_name,d.firm_id,e.city_name,e.city_code";
                         lcSql = lcSql + " ORDER BY d.firm_name,e.city_name";
@@ -266,10 +274,10 @@ namespace financialsummary
                         lcSql = lcSql + " Sum(CASE WHEN stat_ut ='2' THEN coalesce(a.amount,0) ELSE 0 END) AS ext2,";
                         lcSql = lcSql + " Sum(CASE WHEN stat_ut ='3' THEN coalesce(a.amount,0) ELSE 0 END) AS ext3,";
                         lcSql = lcSql + " Sum(CASE WHEN stat_ut ='4' THEN coalesce(a.amount,0) ELSE 0 END) AS ext4,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='1' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt1,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='2' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt2,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='3' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt3,";
-                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='4' THEN coalesce(a.amount,0) ELSE 0 END) AS cnt4,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='1' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt1,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='2' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt2,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='3' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt3,";
+                        lcSql = lcSql + " Count(CASE WHEN stat_ut ='4' THEN coalesce(a.amount,0) ELSE NULL END) AS cnt4,";
                         lcSql = lcSql + " 0 AS ext1_per,";
                         lcSql = lcSql + " 0 AS ext2_per,";
                         lcSql = lcSql + " 0 AS ext3_per,";
