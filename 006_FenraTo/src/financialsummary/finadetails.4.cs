@@ -72,28 +72,32 @@ namespace financialsummary
 										break;
 										}
 								}
+								else
+								{
+									lcBranch = lcBranch + ")" ;
+								}
 							}
 							if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
 							{
 								lnCnt = 0;
-								lcDealerclause = lcDealerclause + " (" ;
+								lcDealerclause = lcDealerclause + " and (" ;
 								for (lnCnt = 0; lnCnt <= loVelmera.gaSubbranchcode.Length - 1; lnCnt++)
 								{
 									if (loVelmera.gnFamilyfilter == 1)
 									{
-										lcDealerclause = lcDealerclause + " (trim(nvl(grp_code,'XX')) in ( '" + loVelmera.gaSubbranchcode[lnCnt] + "'";
+										lcDealerclause = lcDealerclause + " (trim(nvl(grp_code,'XX')) in ( '" + loVelmera.gaSubbranchcode[lnCnt] + "' )";
 									}
 									else if (loVelmera.gnSubFamilyfilter == 1)
 									{
-										lcDealerclause = lcDealerclause + " ( trim(nvl(grp_subcode_one,'XX'))  in ('" + loVelmera.gaSubbranchcode[lnCnt] + "'";
+										lcDealerclause = lcDealerclause + " ( trim(nvl(grp_subcode_one,'XX'))  in ('" + loVelmera.gaSubbranchcode[lnCnt] + "' )";
 									}
 									else if (loVelmera.gnDealerfilter == 1)
 									{
-										lcDealerclause = lcDealerclause + " ( trim(nvl(dealercode,'XX')) in ( '" + loVelmera.gaSubbranchcode[lnCnt] + "'";
+										lcDealerclause = lcDealerclause + " ( trim(nvl(dealercode,'XX')) in ( '" + loVelmera.gaSubbranchcode[lnCnt] + "' )";
 									}
 									else if (loVelmera.gnCurDealerfilter == 1)
 									{
-										lcDealerclause = lcDealerclause + " ( trim(nvl(custdealercd,'XX')) in ( '" + loVelmera.gaSubbranchcode[lnCnt] + "'";
+										lcDealerclause = lcDealerclause + " ( trim(nvl(custdealercd,'XX')) in ( '" + loVelmera.gaSubbranchcode[lnCnt] + "' )";
 									}
 									else if (loVelmera.gnCrossdealerfilter == 1)
 									{
@@ -109,7 +113,7 @@ namespace financialsummary
 									}
 									else
 									{
-										lcDealerclause = lcDealerclause + " ( trim(nvl(relationship_mgr,'XX')) in ( '" + loVelmera.gaSubbranchcode[lnCnt] + "'";
+										lcDealerclause = lcDealerclause + " ( trim(nvl(relationship_mgr,'XX')) in ( '" + loVelmera.gaSubbranchcode[lnCnt] + "' )";
 									}
 									
 									if (lnCnt + 1 <= loVelmera.gaSubbranchcode.Length - 1)
@@ -123,6 +127,10 @@ namespace financialsummary
 											lcDealerclause = lcDealerclause + " ))" ;
 											break;
 										}
+									}
+									else
+									{
+										lcDealerclause = lcDealerclause + " ))" ;
 									}
 								}
 							}
@@ -146,7 +154,7 @@ namespace financialsummary
 				}
                 if (System.Math.Abs(tnAngleselection) == 3)
                 {
-                    lcSegmentfilter += " and len(trim(substr(branch_cd,1,1))) = 3 ";
+                    lcSegmentfilter += " and length(trim(branch_cd)) = 3 ";
                 }
 				
 				tdEnddate = tdEnddate.AddDays(Convert.ToDouble(1));
