@@ -79,6 +79,10 @@ namespace financialsummary
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcBranchhofilter = lcBranchhofilter + " ) ";
+                                }
                             }
                             if ((loVelmera.gnClientfilter == 1))
                             {
@@ -98,6 +102,10 @@ namespace financialsummary
                                             lcBranchhofilter = lcBranchhofilter + " ) ";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchhofilter = lcBranchhofilter + " ) ";
                                     }
                                 }
                             }
@@ -123,8 +131,8 @@ namespace financialsummary
                     lcZonefilter = " zones.code=regions.zonecode and zones.regioncode=regions.code ";
                     lcRegionfilter = " clients.zonecode=zones.code ";
                     lcFilterstring = " and clients.firmid = firms.firmid and clients.backup=0 and clients.clienttype in ('IC','BR') ";
-                    lcFilterstring = lcFilterstring + " and clients.firmid = subbrokers.firmid";
-                    lcFilterstring = lcFilterstring + " and clients.subbroker = subbrokers.subbroker";
+                    lcFilterstring = lcFilterstring + " and clients.firmid = subbroker.firmid";
+                    lcFilterstring = lcFilterstring + " and clients.subbroker = subbroker.subbroker";
                     lcFilterstring = lcFilterstring + " and clients.backup=0 and clients.clienttype in ('IC','BR') ";
                     lcZonefilterstring = " and clients.zonecode in ('" + tcZonefilter.Replace("'", "''").Replace("|", "','") + "') ";
                 }
@@ -133,7 +141,7 @@ namespace financialsummary
                     lcZonefilter = " zones.code=regions.zonecode and zones.regioncode=regions.code ";
                     lcRegionfilter = " clients.zonecode=zones.code ";
                     lcFilterstring = " and clients.firmid = firms.firmid and clients.backup=0 and clients.clienttype in ('IC','BR') ";
-                    lcFilterstring = lcFilterstring + " and clients.firmid = subbrokers.firmid";
+                    lcFilterstring = lcFilterstring + " and clients.firmid = subbroker.firmid";
                     lcRegionfilterstring = " and regioncode in ('" + tcRegionfilter.Replace("'", "''").Replace("|", "','") + "') ";
                 }
                 else
@@ -141,14 +149,14 @@ namespace financialsummary
                     lcZonefilter = " zones.code=regions.zonecode and zones.regioncode=regions.code ";
                     lcRegionfilter = " clients.zonecode=zones.code ";
                     lcFilterstring = " and clients.firmid = firms.firmid and clients.backup=0 and clients.clienttype in ('IC','BR') ";
-                    lcFilterstring = lcFilterstring + " and clients.firmid = subbrokers.firmid";
-                    lcFilterstring = lcFilterstring + " and clients.subbroker = subbrokers.subbroker";
+                    lcFilterstring = lcFilterstring + " and clients.firmid = subbroker.firmid";
+                    lcFilterstring = lcFilterstring + " and clients.subbroker = subbroker.subbroker";
                     lcFilterstring = lcFilterstring + " and clients.backup=0 and clients.clienttype in ('IC','BR') ";
                     lcZonefilterstring = " and clients.zonecode in ('" + tcZonefilter.Replace("'", "''").Replace("|", "','") + "') ";
                     lcRegionfilterstring = " and regioncode in ('" + tcRegionfilter.Replace("'", "''").Replace("|", "','") + "') ";
                 }
                 bcDataTable = new System.Data.DataTable();
-                csqlstring = "  SELECT firms.firmid as firmnumber ,firms.name||' ' , " + lcZonefilter;
+                csqlstring = "  SELECT firms.firmid as firmnumber ,firms.name||' ' , a.* ";
                 csqlstring = csqlstring + "  FROM ";
                 csqlstring = csqlstring + "  clients,";
                 csqlstring = csqlstring + "  subbrokers subbroker,";
@@ -158,7 +166,7 @@ namespace financialsummary
                 csqlstring = csqlstring + "  regions,";
                 csqlstring = csqlstring + "  zones,";
                 csqlstring = csqlstring + "  firms,";
-                csqlstring = csqlstring + "  (select tradedate, firmid, BoardType,trim(segmentcode) as segmentcode, participantcode, clientcode,subbroker,branchcode,exchcd as branchexchcd,basebranch,basebranchsubbroker, ";
+                csqlstring = csqlstring + "  (select tradedate, firmid, financialyear, BoardType,trim(segmentcode) as segmentcode, participantcode, clientcode,subbroker,branchcode,exchcd as branchexchcd,basebranch,basebranchsubbroker, ";
                 csqlstring = csqlstring + " (";
                 csqlstring = csqlstring + "select NVL(sum(" + lcAngleselectionfilter + "),0)";
                 csqlstring = csqlstring + " from finreports f2 where f2.tradedate < to_date('" + tdStartdate.ToString("dd-MMM-yy") + "','dd-mon-yy') ";
@@ -219,7 +227,7 @@ namespace financialsummary
                 csqlstring = csqlstring + " cashbilled,";
                 csqlstring = csqlstring + " (";
                 csqlstring = csqlstring + "select NVL(sum(contract2.Marketvalue + contract2.bycod + contract2.buysttcharges + contract2.buystampchrg + contract2.cgstonbrkamt + contract2.sgstonbrkamt + contract2.igstonbrkamt),0)";
-                csqlstring = csqlstring + " from clearingdb.dbf_cash_contracts contract2 where contract2.tradedate <= to_date('" + tdEnddate.ToString("dd-MMM-yy") + "','dd-mon-yy') ";
+                csqlstring = csqlstring + " from clearingdb.dbf_fo_contracts contract2 where contract2.tradedate <= to_date('" + tdEnddate.ToString("dd-MMM-yy") + "','dd-mon-yy') ";
                 csqlstring = csqlstring + " and not exists (select 1 from clearingdb.dbf_cash_bills bills where bills.tradedate > to_date('" + tdEnddate.ToString("dd-MMM-yy") + "','dd-mon-yy')";
                 csqlstring = csqlstring + " and bills.tradedate <= to_date('" + tdCashBilldate.ToString("dd-MMM-yy") + "','dd-mon-yy')";
                 csqlstring = csqlstring + " and bills.firmid=contract2.firmid and bills.clientcode=contract2.clientcode)";
@@ -233,10 +241,10 @@ namespace financialsummary
                 csqlstring = csqlstring + " (select NVL(sum(contract2.Marketvalue + contract2.bycod + contract2.buysttcharges + contract2.buystampchrg + contract2.cgstonbrkamt + contract2.sgstonbrkamt + contract2.igstonbrkamt),0)";
                 csqlstring = csqlstring + " from clearingdb.dbf_fo_contracts contract2 where contract2.tradedate <= to_date('" + tdEnddate.ToString("dd-MMM-yy") + "','dd-mon-yy') ";
                 csqlstring = csqlstring + " and exists (select 1 from clearingdb.dbf_fo_bills bills where bills.tradedate > to_date('" + tdEnddate.ToString("dd-MMM-yy") + "','dd-mon-yy')";
-                csqlstring = csqlstring + " and bills.tradedate <= to_date('" + tdCashBilldate.ToString("dd-MMM-yy") + "','dd-mon-yy')";
+                csqlstring = csqlstring + " and bills.tradedate <= to_date('" + tdFoBilldate.ToString("dd-MMM-yy") + "','dd-mon-yy')";
                 csqlstring = csqlstring + " and bills.firmid=contract2.firmid and bills.clientcode=contract2.clientcode and bills.fo=contract2.fo)";
                 csqlstring = csqlstring + " and exists (select 1 from clearingdb.dbf_cash_bills bills where bills.tradedate > to_date('" + tdEnddate.ToString("dd-MMM-yy") + "','dd-mon-yy')";
-                csqlstring = csqlstring + " and bills.tradedate <= to_date('" + tdFoBilldate.ToString("dd-MMM-yy") + "','dd-mon-yy')";
+                csqlstring = csqlstring + " and bills.tradedate <= to_date('" + tdCashBilldate.ToString("dd-MMM-yy") + "','dd-mon-yy')";
                 csqlstring = csqlstring + " and bills.firmid=contract2.firmid and bills.clientcode=contract2.clientcode) ";
                 csqlstring = csqlstring + " and contract2.firmid=finreports.firmid";
                 csqlstring = csqlstring + " and contract2.exchcd=finreports.exchcd";
@@ -269,7 +277,7 @@ namespace financialsummary
                 csqlstring = csqlstring + " and f2.firmid=finreports.firmid ";
                 csqlstring = csqlstring + " and f2.clientcode=finreports.clientcode)";
                 csqlstring = csqlstring + " foafterbill from finreports) a ";
-                csqlstring = csqlstring + "  where " + lcRegionfilter;
+                csqlstring = csqlstring + "  where " + lcZonefilter + " and " + lcRegionfilter;
                 csqlstring = csqlstring + " and " + lcConstring + lcFirmfilterstring;
                 csqlstring = csqlstring + lcBranchhofilter + tcMainstring + tcSubstring + " " + lcFilterstring;
                 csqlstring = csqlstring + " and clients.firmid=a.firmid and clients.clientcode=a.clientcode and clients.participantcode=a.participantcode";
