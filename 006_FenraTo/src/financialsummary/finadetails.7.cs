@@ -78,7 +78,7 @@ namespace financialsummary
                             subbranchfilter = " and (( A.REGION_ID in (";
                             for (pksubho = 0; pksubho <= loVelmera.gaSubbranchho.Length - 1; pksubho++)
                             {
-                                subbranchfilter = subbranchfilter + "'" + loVelmera.gaSubbranchho[pksubho] + "'" + ",";
+                                subbranchfilter = subbranchfilter + "'" + loVelmera.gaSubbranchho[pksubho] + "'";
                                 if (pksubho + 1 <= loVelmera.gaSubbranchho.Length - 1)
                                 {
                                     if (loVelmera.gaSubbranchho[pksubho + 1].Trim() != string.Empty)
@@ -87,9 +87,13 @@ namespace financialsummary
                                     }
                                     else
                                     {
-                                        subbranchfilter += ")";
+                                        subbranchfilter += ")))";
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    subbranchfilter += ")))";
                                 }
                             }
 
@@ -101,22 +105,22 @@ namespace financialsummary
                                 for (pksubho = 0; pksubho <= loVelmera.gaSubbranchcode.Length - 1; pksubho++)
                                 {
                                     if (loVelmera.gnFamilyfilter == 1)
-                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ,"; }
+                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' "; }
                                     else if (loVelmera.gnSubFamilyfilter == 1)
-                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ,"; }
+                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' "; }
                                     else if (loVelmera.gnDealerfilter == 1)
-                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ,"; }
+                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' "; }
                                     else if (loVelmera.gnCurDealerfilter == 1)
-                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ,"; }
+                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' "; }
                                     else if (loVelmera.gnCrossdealerfilter == 1)
-                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ,"; subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ,"; }
+                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ,"; subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' "; }
                                     else if (loVelmera.gnTeamleaderfilter == 1)
-                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ,"; }
+                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' "; }
                                     else if (loVelmera.gnIntroducerfilter == 1)
-                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ,"; }
+                                    { subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' "; }
                                     else
                                     {
-                                        subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ,";
+                                        subbranchfilter = subbranchfilter + " '" + loVelmera.gaSubbranchcode[pksubho] + "' ";
                                     }
 
                                     if (pksubho + 1 <= loVelmera.gaSubbranchcode.Length - 1)
@@ -131,13 +135,17 @@ namespace financialsummary
                                             break;
                                         }
                                     }
+                                    else
+                                    {
+                                        subbranchfilter += ")))";
+                                    }
                                 }
                             }
                         }
                         else
                         {
                             // Other head-office users see only their own branch.
-                            subbranchfilter = subbranchfilter + " and ( A.branch_code = '" + loVelmera.gcBranchcode + "' ";
+                            subbranchfilter = subbranchfilter + " and ( A.branch_code = '" + loVelmera.gcBranchcode + "' )";
                         }
                     }
                 }
@@ -162,18 +170,18 @@ namespace financialsummary
                 // takes rows from 2015 up to, but not including, tdStartdate.
                 lcString += "(Select sum(idbi_contribute_amt) from FINANCIAL_PRODUCTWISE where region_code in(Select region_id from FINANCIAL_BRANCH_REGION where branch_code = A.branch_code)";
                 lcString += " and year(insertiondate)>=2015";
-                lcString = lcString + " and insertiondate<'" + tdStartdate.ToString("yyyy-MMM-dd") + "' and _file_insert≠'D'";
+                lcString = lcString + " and insertiondate<'" + tdStartdate.ToString("yyyy-MMM-dd") + "' and _file_insert<>'D'";
                 lcString += ") as YTD_PREVIOUS, ";
                 // CMTD_CURRENT takes everything from tdStartdate on, with no year floor.
                 lcString += "(Select sum(idbi_contribute_amt) from financial_productwise where region_code in(Select region_id from FINANCIAL_BRANCH_REGION where branch_code = A.branch_code)";
                 lcString = lcString + " and insertiondate>='" + tdStartdate.ToString("yyyy-MMM-dd") + "'";
-                lcString += " and _file_insert≠'D') as CMTD_CURRENT";
+                lcString += " and _file_insert<>'D') as CMTD_CURRENT";
                 lcString += ", ";
                 // Same window as CMTD_CURRENT, but only positive amounts and only rows from 2015
                 // on.
                 lcString = lcString + "(Select sum(idbi_contribute_amt) from FINANCIAL_PRODUCTWISE where region_code in(Select region_id from FINANCIAL_BRANCH_REGION where branch_code = A.branch_code) and insertiondate>='" + tdStartdate.ToString("yyyy-MMM-dd") + "' and year(insertiondate) >= 2015";
                 lcString += " and idbi_contribute_amt>0";
-                lcString += " and _file_insert≠'D'";
+                lcString += " and _file_insert<>'D'";
                 lcString += ")";
                 lcString += " as CMTD_PREVIOUS";
                 lcString += ", ";
@@ -182,7 +190,7 @@ namespace financialsummary
                 lcString += "(Select sum(idbi_contribute_amt) from FINANCIAL_SUMMARY where region_code in(Select region_id from FINANCIAL_BRANCH_REGION where branch_code = A.branch_code)";
                 lcString = lcString + " and insertiondate>='" + tdStartdate.ToString("yyyy-MMM-dd") + "' and year(insertiondate) >= 2015";
                 lcString += " and version_no = A.time_period";
-                lcString += " and _file_insert≠'D'";
+                lcString += " and _file_insert<>'D'";
                 lcString += ")";
                 lcString += " as YTD_SUMMARY";
                 lcString += ", ";
@@ -191,10 +199,10 @@ namespace financialsummary
                 lcString += "(Select sum(idbi_contribute_amt) from FINANCIAL_SUMMARY where region_code in(Select region_id from FINANCIAL_BRANCH_REGION where branch_code = A.branch_code)";
                 lcString = lcString + " and insertiondate<'" + tdStartdate.ToString("yyyy-MMM-dd") + "' and year(insertiondate) >= 2015";
                 lcString += " and version_no <> A.time_period";
-                lcString += " and _file_insert≠'D'";
+                lcString += " and _file_insert<>'D'";
                 lcString += ")";
                 lcString += " as PREVIOUS_SUMMARY";
-                lcString += " from ( SELECT branch_code,branch_name,region_id,time_period,firmnumber FROM (SELECT distinct A.branch_code, A.branch_name, A.REGION_ID, version_no as time_period, firmnumber from financial_productwise A Where idbi_contribute_amt>0";
+                lcString += " from ( SELECT branch_code,branch_name,region_id,time_period,firmnumber FROM (SELECT distinct A.branch_code, A.branch_name, A.REGION_ID, version_no as time_period, firmnumber, exchange_flag from financial_productwise A Where idbi_contribute_amt>0";
 
                 // With no firm list, rows must belong to the user's own firm; a null firm number
                 // is treated as 1.
@@ -204,10 +212,10 @@ namespace financialsummary
                 }
                 else
                 {
-                    lcString = lcString + " And nvl(tbl_a1.firmnumber,1) in (" + BindInList(tcFirmfilter, "firmfa", laParameters) + ")";
+                    lcString = lcString + " And nvl(firmnumber,1) in (" + BindInList(tcFirmfilter, "firmfa", laParameters) + ")";
                 }
 
-                lcString = lcString + " and _file_insert≠'D'" + subbranchfilter;
+                lcString = lcString + " and _file_insert<>'D'" + subbranchfilter;
                 lcString = lcString + " " + productfilter;
                 // Only rows from the user's financial year form the branch list.
                 lcString = lcString + " and year(insertiondate)=" + loVelmera.gnFinancialyear + " ";
@@ -224,12 +232,12 @@ namespace financialsummary
                 // duplicate rows.
                 lcString += " UNION ";
                 lcString += " SELECT distinct branch_code,branch_name,region_id,time_period,firmnumber FROM (";
-                lcString += "Select branch_code,branch_name,REGION_ID,time_period,firmnumber from FINANCIAL_SUMMARY where idbi_contribute_amt>0";
-                lcString = lcString + " and insertiondate>='" + tdStartdate.ToString("yyyy-MMM-dd") + "' and _file_insert≠'D'";
+                lcString += "Select branch_code,branch_name,REGION_ID,time_period,firmnumber,insertiondate,_file_insert from FINANCIAL_SUMMARY where idbi_contribute_amt>0";
+                lcString = lcString + " and insertiondate>='" + tdStartdate.ToString("yyyy-MMM-dd") + "' and _file_insert<>'D'";
                 lcString += ") subquery ";
                 lcString += " where";
                 lcString = lcString + " insertiondate>='" + tdStartdate.ToString("yyyy-MMM-dd") + "'";
-                lcString += " and _file_insert≠'D' ";
+                lcString += " and _file_insert<>'D' ";
                 lcString += ") )";
                 lcString += " WHERE";
                 lcString += " time_period>=NVL((Select DISTINCT Case when MONTH(To_Date(decode(upper('7/12/2016'),upper('REPLAY'),to_char(sysdate,'dd-Mon-yyyy')";
@@ -257,7 +265,7 @@ namespace financialsummary
                 // their amount columns come back null. The nvl with 'NA' lets rows with a null
                 // period match each other.
                 lcString += ") subquery right outer join (";
-                lcString = lcString + "(SELECT distinct branch_code,branch_name,region_id,time_period FROM FINANCIAL_SUMMARY WHERE _file_insert≠'D' " + zonelvlfilter + rogionlvlfilter;
+                lcString = lcString + "(SELECT distinct branch_code,branch_name,region_id,time_period FROM FINANCIAL_SUMMARY WHERE _file_insert<>'D' " + zonelvlfilter + rogionlvlfilter;
                 // This lower bound must stay identical to the one in the first half of the query
                 // so both sides of the join start at the same period. When the CASE yields null
                 // the bound falls back to '2014-2015'.
@@ -288,7 +296,7 @@ namespace financialsummary
                 lcString += " idbi_contribute_amt";
                 lcString += " else 0 end)";
                 lcString += " as SECOND_HALF_TOTAL";
-                lcString += " from FINANCIAL_SUMMARY where _file_insert≠'D'";
+                lcString += " from FINANCIAL_SUMMARY where _file_insert<>'D'";
                 lcString += " group by branch_code,time_period)";
                 lcString += " ";
                 lcString += "D1 ON C.branch_code = D1.branch_code";
@@ -309,7 +317,7 @@ namespace financialsummary
                 lcString += " as HALF_AMT";
                 // Unlike D1, the month test is also in the WHERE, so FIRST_HALF_CNT counts
                 // first-half rows only.
-                lcString += " from FINANCIAL_SUMMARY where _file_insert≠'D' and run_month<8";
+                lcString += " from FINANCIAL_SUMMARY where _file_insert<>'D' and run_month<8";
                 lcString += " group by branch_code,time_period)";
                 lcString += " ";
                 lcString += "D2 ON C.branch_code = D2.branch_code";
@@ -322,14 +330,14 @@ namespace financialsummary
                 lcString += " (Select branch_code,time_period,";
                 // The sums skip rows marked 'D', but CONVERSION_CNT still counts them because this
                 // subquery has no WHERE.
-                lcString += " sum(case when _file_insert≠'D'";
+                lcString += " sum(case when _file_insert<>'D'";
                 lcString += " then";
                 lcString += " contri_conversation_amt";
                 lcString += " else 0 end)";
                 lcString += " as CONVERSION_AMT";
                 lcString += ", count(*) as CONVERSION_CNT";
                 lcString += ",";
-                lcString += " sum(case when _file_insert≠'D'";
+                lcString += " sum(case when _file_insert<>'D'";
                 lcString += " then";
                 lcString += " idbi_contribute_amt";
                 lcString += " else 0 end)";
@@ -354,7 +362,7 @@ namespace financialsummary
                 lcString += " then idbi_contribute_amt";
                 lcString += " else 0 end)";
                 lcString += " as EXCHANGE_TOTAL";
-                lcString += " from FINANCIAL_SUMMARY where _file_insert≠'D'";
+                lcString += " from FINANCIAL_SUMMARY where _file_insert<>'D'";
                 lcString += " group by branch_code,time_period)";
                 lcString += " D4";
                 lcString += " ON C.branch_code = D4.branch_code";
