@@ -72,9 +72,9 @@ namespace genericfunctions
 
                             lcBranchcondition = "and Branchmaster.Branchcode In (";
 
-                            // The list ends at the first blank entry. The ")" is added only when a
-                            // blank entry follows a filled one, so the array is expected to be
-                            // padded with blank strings after the real codes.
+                            // The list ends at the first blank entry, or at the last entry when the
+                            // array is full. The ")" is added at that point, so the array need not
+                            // be padded with blank strings after the real codes.
                             for (i = 0; i <= loVelmera.gaSubbranchho.Length - 1; i++)
                             {
                                 lcBranchcondition = lcBranchcondition + "'" + loVelmera.gaSubbranchho[i] + "'";
@@ -90,6 +90,10 @@ namespace genericfunctions
                                         lcBranchcondition = lcBranchcondition + ")";
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    lcBranchcondition = lcBranchcondition + ")";
                                 }
                             }
 
@@ -143,6 +147,10 @@ namespace genericfunctions
                                             lcBranchcondition = lcBranchcondition + ")";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchcondition = lcBranchcondition + ")";
                                     }
                                 }
 
@@ -248,6 +256,11 @@ namespace genericfunctions
                 lcSqlstring = lcSqlstring + " And Sett_mst.Instrument<>'FUTSTK'";
 
                 lcSqlstring = lcSqlstring + " And Clientmaster.Firmnumber = '" + loVelmera.gcFirmnumber + "'";
+
+                if (!String.IsNullOrWhiteSpace(tcClientcode))
+                {
+                    lcSqlstring = lcSqlstring + " And Trim(Clientmaster.Clientcode) = :pcClientcode";
+                }
                
                 lcSqlstring = lcSqlstring + " and ( Bsedetails.fromdate >= '" + tdStartdate.ToString("dd/MMM/yyyy") + "' Or Bsedetails.fromdate is null)";
                 lcSqlstring = lcSqlstring + " and ( Bsedetails.todate <= '" + tdEnddate.ToString("dd/MMM/yyyy") + "' Or Bsedetails.todate is null)";
@@ -284,6 +297,10 @@ namespace genericfunctions
                 lcSqlstring = lcSqlstring + " Order By Account_code,Scrip_cd,Order_no,Trade_no";
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlstring, loVelmera.gcConn);
+                if (!String.IsNullOrWhiteSpace(tcClientcode))
+                {
+                    loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("pcClientcode", tcClientcode.Trim()));
+                }
                 int mnResult = loVelmera.moDataadapter.Fill(loDSimplybuysell);
 
 
