@@ -70,6 +70,14 @@ namespace genericfunctions
 
                                 }
                             }
+                            if (lcWherecondition == "AND (")
+                            {
+                                lcWherecondition = lcWherecondition + "1=0";
+                            }
+                            if (!lcWherecondition.EndsWith(")"))
+                            {
+                                lcWherecondition = lcWherecondition + " )";
+                            }
 
                         }
                         else
@@ -79,11 +87,11 @@ namespace genericfunctions
                     }
                 }
 
-                mcCommand = "SELECT  a.master_statement_group_head COLLATE utf8_unicode_ci AS 'Group',";
-                mcCommand = mcCommand + "a.statement_group_head COLLATE utf8_unicode_ci 'Main',";
-                mcCommand = mcCommand + "a.display_head COLLATE utf8_unicode_ci 'Overhead',";
-                mcCommand = mcCommand + "d.firm_code_head COLLATE utf8_unicode_ci 'Division',";
-                mcCommand = mcCommand + "Ifnull(b.firm_name,'') COLLATE utf8_unicode_ci AS 'Branch',";
+                mcCommand = "SELECT  a.master_statement_group_head AS \"Group\",";
+                mcCommand = mcCommand + "a.statement_group_head \"Main\",";
+                mcCommand = mcCommand + "a.display_head \"Overhead\",";
+                mcCommand = mcCommand + "d.firm_code_head \"Division\",";
+                mcCommand = mcCommand + "nvl(b.firm_name,'') AS \"Branch\",";
                 mcCommand = mcCommand + "a.amount AS Amount,";
                 mcCommand = mcCommand + "a.lcy_amount AS Amount,";
                 mcCommand = mcCommand + "a.fymonthnum,";
@@ -131,16 +139,16 @@ namespace genericfunctions
                 mcCommand = mcCommand + " AND a.transaction_date <= '" + tdEnddate.ToString("dd-MMM-yyyy") + "'";
                 mcCommand = mcCommand + " " + lcWherecondition + "";
                 mcCommand = mcCommand + " AND a. financial_year = " + loVelmera.gnFinancialyear + "";
-                mcCommand = mcCommand + " AND nvl(b.ifrs,0) <> 1 ) AS a";
+                mcCommand = mcCommand + " AND nvl(b.ifrs,0) <> 1 ) a";
                 mcCommand = mcCommand + "  LEFT OUTER JOIN processed_data_auditing_ctry_pbl1 b";
                 mcCommand = mcCommand + "             ON b.statement_mapping_id = a.statement_mapping_id";
                 mcCommand = mcCommand + "                AND b.financial_year = a.financial_year";
                 mcCommand = mcCommand + "                AND b.fymonthnum = a.fymonthnum";
                 mcCommand = mcCommand + "  LEFT OUTER JOIN lookupdata d";
-                mcCommand = mcCommand + "               ON d.code = a.department_head_code COLLATE utf8_unicode_ci";
+                mcCommand = mcCommand + "               ON d.code = a.department_head_code";
                 mcCommand = mcCommand + "                  AND d.primarylookupdataid = 13";
                 mcCommand = mcCommand + "  LEFT OUTER JOIN lookupdata e";
-                mcCommand = mcCommand + "               ON e.code = a.product_line_code COLLATE utf8_unicode_ci";
+                mcCommand = mcCommand + "               ON e.code = a.product_line_code";
                 mcCommand = mcCommand + "                  AND e.primarylookupdataid = 52";
                 mcCommand = mcCommand + "  LEFT OUTER JOIN (select distinct business_start_date,firm_status,department_code from business_control) f";
                 mcCommand = mcCommand + "               ON d.code = f.department_code";
@@ -162,8 +170,8 @@ namespace genericfunctions
                 mcCommand = mcCommand + "     FROM branches";
                 mcCommand = mcCommand + "     WHERE nvl(master_ho, 0) != 1";
                 mcCommand = mcCommand + "     and nvl(Ho,0) !=1";
-                mcCommand = mcCommand + "     and isnull(firm_number,'')!=''";
-                mcCommand = mcCommand + "     and isnull(integrationid,'')!=''";
+                mcCommand = mcCommand + "     and firm_number is not null";
+                mcCommand = mcCommand + "     and integrationid is not null";
                 mcCommand = mcCommand + "     )  RD";
                 mcCommand = mcCommand + "    ON (RD.integrationid=LD.master_ho OR RD.firm_number= '100010000')";
 
