@@ -55,18 +55,17 @@ namespace genericfunctions
                     if (loVelmera.gcBranchid != ldbrancodes.ho)
                     {
                         // A gnSubho of 1 lists every sub-branch from gaSubbranchho. Any other
-                        // value uses only gcBranchcode, and this step appends no closing ")" for
-                        // it.
+                        // value uses only gcBranchcode, and this step closes that list with ")".
                         if (loVelmera.gnSubho == 1)
                         {
                             lnLinen = 0;
                             lcAngles = ldmessages.lcInlocationno;
                             // Joins the sub-branch codes as quoted, comma-separated values after
                             // the lcInlocationno prefix. The list stops at the first blank entry
-                            // after the current one, and only that blank closes it with ")". For
+                            // after the current one, and that blank closes it with ")". For
                             // example, {"B1","B2",""} gives lcInlocationno + "'B1','B2')". An
                             // empty array leaves just the prefix. An array with no blank entry
-                            // after the last code ends with no ")" at all.
+                            // is closed with ")" after the last code.
                             for (lnLinen = 0; lnLinen <= loVelmera.gaSubbranchho.Length - 1; lnLinen++)
                             {
                                 lcAngles = lcAngles + "'" + loVelmera.gaSubbranchho[lnLinen] + "'";
@@ -77,10 +76,12 @@ namespace genericfunctions
                                     else
                                     { lcAngles = lcAngles + ")"; break; }
                                 }
+                                else
+                                { lcAngles = lcAngles + ")"; }
                             }
                         }
                         else
-                        { lcAngles = ldmessages.lcInlocationno + "'" + loVelmera.gcBranchcode + "'"; }
+                        { lcAngles = ldmessages.lcInlocationno + "'" + loVelmera.gcBranchcode + "')"; }
                     }
                 }
 
