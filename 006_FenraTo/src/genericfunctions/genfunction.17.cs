@@ -102,14 +102,15 @@ namespace genericfunctions
                         if ((loVelmera.gnSubho == 1))
                         {
                             lnJ = 0;
-                            lcWhere = " And    (";
-                            lcMlmWhere = " And    (";
+                            lcWhere = loVelmera.gaSubbranchho.Length > 0 ? " And    (" : " And    1=0 ";
+                            lcMlmWhere = loVelmera.gaSubbranchho.Length > 0 ? " And    (" : " And    1=0 ";
 
                             // Each entry adds Vc_Refranc6 = :pcSubhoN to both fragments, joined by
-                            // OR. The closing parenthesis is added only when the next entry is
-                            // blank, and the loop then stops, so entries after the first blank are
-                            // never bound. Entries "B1", "B2", "" give ( A.Vc_Refranc6 = :pcSubho0
-                            // OR A.Vc_Refranc6 = :pcSubho1 ).
+                            // OR. The closing parenthesis is added after the last entry, or when the
+                            // next entry is blank, and the loop then stops, so entries after the
+                            // first blank are never bound. Entries "B1", "B2", "" give
+                            // ( A.Vc_Refranc6 = :pcSubho0 OR A.Vc_Refranc6 = :pcSubho1 ); an empty
+                            // list gives And 1=0, which lets no row through.
                             for (lnJ = 0; lnJ <= loVelmera.gaSubbranchho.Length - 1; lnJ++)
                             {
                                 lcWhere = lcWhere + "    A.Vc_Refranc6 = :pcSubho" + lnJ.ToString() + " ";
@@ -129,6 +130,10 @@ namespace genericfunctions
                                         break;
                                     }
                                 }
+                                else {
+                                    lcWhere = lcWhere + " )     ";
+                                    lcMlmWhere = lcMlmWhere + " )     ";
+                                }
                             }
 
                             // Grouping filters go only into lcWhere, so they narrow only the
@@ -142,7 +147,7 @@ namespace genericfunctions
                                 || loVelmera.gnCurDealerfilter == 1)
                             {
                                 lnJ = 0;
-                                lcWhere = lcWhere + " And    (";
+                                lcWhere = lcWhere + (loVelmera.gaSubbranchcode.Length > 0 ? " And    (" : " And    1=0 ");
 
                                 for (lnJ = 0; lnJ <= loVelmera.gaSubbranchcode.Length - 1; lnJ++)
                                 {
@@ -179,7 +184,7 @@ namespace genericfunctions
                                     laParameters.Add(new OracleParameter("pcSubcode" + lnJ.ToString(), loVelmera.gaSubbranchcode[lnJ]));
 
                                     // This uses the same closing rule as the sub-branch loop: the
-                                    // group closes only before a blank entry.
+                                    // group closes after the last entry or before a blank entry.
                                     if (lnJ + 1 <= loVelmera.gaSubbranchcode.Length - 1)
                                     {
                                         if ((string)(loVelmera.gaSubbranchcode[lnJ + 1].Trim()) != string.Empty)
@@ -190,6 +195,9 @@ namespace genericfunctions
                                             lcWhere = lcWhere + " )     ";
                                             break;
                                         }
+                                    }
+                                    else {
+                                        lcWhere = lcWhere + " )     ";
                                     }
                                 }
                             }
@@ -233,10 +241,10 @@ namespace genericfunctions
                     lcCommand += "                                                             And     J.Vc_Jobnumber = L.Iv_Jobnumber ";
                     lcCommand += "                                                             And     J.Vc_Yearmonth = L.Dt_Busdate ";
                     lcCommand += "                                                             ) ";
-                    // The claim join adds no selected or filtered column. A log row whose job
-                    // matches several claim rows is repeated once per match, and every Sum counts
-                    // it again; the distinct job count is unaffected.
-                    lcCommand += " Left Outer Join Prh_Financialclaim P On(   J.Vc_Branchid = P.Vc_Branchid ";
+                    // The claim join adds no selected or filtered column. It reads distinct claim
+                    // keys, so a log row matches at most one claim row and every Sum counts it
+                    // once.
+                    lcCommand += " Left Outer Join (Select Distinct Vc_Branchid, Iv_Jobnumber, Dt_Busdate From Prh_Financialclaim) P On(   J.Vc_Branchid = P.Vc_Branchid ";
                     lcCommand += "                                       And  J.Vc_Jobnumber =  P.Iv_Jobnumber ";
                     lcCommand += "                                       And  J.Vc_Yearmonth =  P.Dt_Busdate ";
                     lcCommand += "                                       ) ";
@@ -278,7 +286,7 @@ namespace genericfunctions
                     lcCommand += "                                                             And     J.Vc_Jobnumber = L.Iv_Jobnumber ";
                     lcCommand += "                                                             And     J.Dt_Holdingperiodfrom = L.Dt_Busdate ";
                     lcCommand += "                                                             ) ";
-                    lcCommand += " Left Outer Join Prh_Financialclaim P On(   J.Vc_Branchid = P.Vc_Branchid ";
+                    lcCommand += " Left Outer Join (Select Distinct Vc_Branchid, Iv_Jobnumber, Dt_Busdate From Prh_Financialclaim) P On(   J.Vc_Branchid = P.Vc_Branchid ";
                     lcCommand += "                                       And  J.Vc_Jobnumber =  P.Iv_Jobnumber ";
                     lcCommand += "                                       And  J.Dt_Holdingperiodfrom =  P.Dt_Busdate ";
                     lcCommand += "                                       ) ";
@@ -308,7 +316,7 @@ namespace genericfunctions
                     lcCommand += "                                                             And     J.Vc_Jobnumber = L.Iv_Jobnumber ";
                     lcCommand += "                                                             And     J.Dt_Vehregdatetime = L.Dt_Busdate ";
                     lcCommand += "                                                             ) ";
-                    lcCommand += " Left Outer Join Prh_Financialclaim P On(   J.Vc_Branchid = P.Vc_Branchid ";
+                    lcCommand += " Left Outer Join (Select Distinct Vc_Branchid, Iv_Jobnumber, Dt_Busdate From Prh_Financialclaim) P On(   J.Vc_Branchid = P.Vc_Branchid ";
                     lcCommand += "                                       And  J.Vc_Jobnumber =  P.Iv_Jobnumber ";
                     lcCommand += "                                       And  J.Dt_Vehregdatetime =  P.Dt_Busdate ";
                     lcCommand += "                                       ) ";
@@ -342,7 +350,7 @@ namespace genericfunctions
                     lcCommand += "                                                             And     J.Vc_Jobnumber = L.Iv_Jobnumber ";
                     lcCommand += "                                                             And     J.Vc_Yearmonth = L.Dt_Busdate ";
                     lcCommand += "                                                             ) ";
-                    lcCommand += " Left Outer Join Prh_Financialclaim P On(   J.Vc_Branchid = P.Vc_Branchid ";
+                    lcCommand += " Left Outer Join (Select Distinct Vc_Branchid, Iv_Jobnumber, Dt_Busdate From Prh_Financialclaim) P On(   J.Vc_Branchid = P.Vc_Branchid ";
                     lcCommand += "                                       And  J.Vc_Jobnumber =  P.Iv_Jobnumber ";
                     lcCommand += "                                       And  J.Vc_Yearmonth =  P.Dt_Busdate ";
                     lcCommand += "                                       ) ";
@@ -372,7 +380,7 @@ namespace genericfunctions
                     lcCommand += "                                                             And     J.Vc_Jobnumber = L.Iv_Jobnumber ";
                     lcCommand += "                                                             And     J.Dt_Holdingperiodfrom = L.Dt_Busdate ";
                     lcCommand += "                                                             ) ";
-                    lcCommand += " Left Outer Join Prh_Financialclaim P On(   J.Vc_Branchid = P.Vc_Branchid ";
+                    lcCommand += " Left Outer Join (Select Distinct Vc_Branchid, Iv_Jobnumber, Dt_Busdate From Prh_Financialclaim) P On(   J.Vc_Branchid = P.Vc_Branchid ";
                     lcCommand += "                                       And  J.Vc_Jobnumber =  P.Iv_Jobnumber ";
                     lcCommand += "                                       And  J.Dt_Holdingperiodfrom =  P.Dt_Busdate ";
                     lcCommand += "                                       ) ";
@@ -402,7 +410,7 @@ namespace genericfunctions
                     lcCommand += "                                                             And     J.Vc_Jobnumber = L.Iv_Jobnumber ";
                     lcCommand += "                                                             And     J.Dt_Vehregdatetime = L.Dt_Busdate ";
                     lcCommand += "                                                             ) ";
-                    lcCommand += " Left Outer Join Prh_Financialclaim P On(   J.Vc_Branchid = P.Vc_Branchid ";
+                    lcCommand += " Left Outer Join (Select Distinct Vc_Branchid, Iv_Jobnumber, Dt_Busdate From Prh_Financialclaim) P On(   J.Vc_Branchid = P.Vc_Branchid ";
                     lcCommand += "                                       And  J.Vc_Jobnumber =  P.Iv_Jobnumber ";
                     lcCommand += "                                       And  J.Dt_Vehregdatetime =  P.Dt_Busdate ";
                     lcCommand += "                                       ) ";
