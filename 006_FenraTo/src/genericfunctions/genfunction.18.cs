@@ -87,6 +87,12 @@ namespace genericfunctions
                                         break;                                                
                                     }
                                 }
+                                else
+                                {
+                                    tcWhereclause = tcWhereclause + Get_Message(1475);
+                                    lcBranchid = lcBranchid + Get_Message(1475);
+                                    lcBranchcode = lcBranchcode + Get_Message(1475);
+                                }
 
                             }
 
@@ -143,6 +149,10 @@ namespace genericfunctions
                                                 break;
                                     }
                                     }
+                                    else
+                                    {
+                                        tcWhereclause = tcWhereclause + Get_Message(1475);
+                                    }
                                 }
 
                             }
@@ -164,18 +174,18 @@ namespace genericfunctions
                 string lcBranchfilter = string.Empty;
                 if (tnEntirebranch == 0)
                 {
-                    lcBranchfilter = Get_Message(647327) + tcBranchfilter.Replace(Get_Message(6772), Get_Message(647370)) + Get_Message(1779092);
+                    lcBranchfilter = Get_Message(647327) + tcBranchfilter.Replace("'", "''").Replace(Get_Message(6772), Get_Message(647370)) + Get_Message(1779092);
                 }
 
                 string lcRegionfilter = string.Empty;
                 if (tnEntireregion == 0)
                 {
-                    lcRegionfilter = Get_Message(1779097) + tcRegionfilter.Replace(Get_Message(6772), Get_Message(1779142)) + Get_Message(1779092);
+                    lcRegionfilter = Get_Message(1779097) + tcRegionfilter.Replace("'", "''").Replace(Get_Message(6772), Get_Message(1779142)) + Get_Message(1779092);
                 }
                 string lcZonefilter = string.Empty;
                 if (tnEntirezone == 0)
                 {
-                    lcZonefilter = Get_Message(1779185) + tcZonefilter.Replace(Get_Message(6772), Get_Message(1779248)) + Get_Message(1779092);
+                    lcZonefilter = Get_Message(1779185) + tcZonefilter.Replace("'", "''").Replace(Get_Message(6772), Get_Message(1779248)) + Get_Message(1779092);
 
                 }
 
