@@ -71,12 +71,12 @@ namespace genericfunctions
                         {
                             int i = 0;
 
-                            lcWhereclause = "and v.branchid in(";
-                            lcCategorycode = "and v.branchid in(";
+                            lcWhereclause = " and c.branchid in(";
+                            lcCategorycode = "and c.branchid in(";
                             lcSubcategorycode = "and v.branchid in(";
 
-                            // The id list ends at the first blank entry after the current one,
-                            // which writes the closing parenthesis and stops the loop. Empty or
+                            // The id list ends at the first blank entry after the current one, or
+                            // at the last entry, which writes the closing parenthesis. Empty or
                             // null entries before that are written as '' literals.
                             for (i = 0; i <= loVelmera.gaSubbranchho.Length - 1; i++)
                             {
@@ -102,6 +102,12 @@ namespace genericfunctions
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcWhereclause += ")";
+                                    lcCategorycode += ")";
+                                    lcSubcategorycode += ")";
+                                }
                             }
 
                             // When any family, dealer, team, introducer, relationship or
@@ -119,7 +125,7 @@ namespace genericfunctions
                                 )
                             {
                                 i = 0;
-                                lcWhereclause += "and v.branchid in(";
+                                lcWhereclause += " and c.branchid in(";
 
                                 for (i = 0; i <= loVelmera.gaSubbranchcode.Length - 1; i++)
                                 {
@@ -165,6 +171,10 @@ namespace genericfunctions
                                             break;
                                         }
                                     }
+                                    else
+                                    {
+                                        lcWhereclause += ")";
+                                    }
                                 }
                             }
                         }
@@ -174,9 +184,9 @@ namespace genericfunctions
                             // A non-sub-HO head-office user is narrowed by its own gcBranchcode:
                             // divisionhoid in the main clause and categorycode in the two category
                             // clauses.
-                            lcWhereclause = " and v.divisionhoid in('" + (loVelmera.gcBranchcode ?? string.Empty).Replace("'", "''") + "'";
-                            lcCategorycode = " and v.categorycode in('" + (loVelmera.gcBranchcode ?? string.Empty).Replace("'", "''") + "'";
-                            lcSubcategorycode = " and v.categorycode in('" + (loVelmera.gcBranchcode ?? string.Empty).Replace("'", "''") + "'";
+                            lcWhereclause = " and c.divisionhoid in('" + (loVelmera.gcBranchcode ?? string.Empty).Replace("'", "''") + "')";
+                            lcCategorycode = " and c.categorycode in('" + (loVelmera.gcBranchcode ?? string.Empty).Replace("'", "''") + "')";
+                            lcSubcategorycode = " and v.categorycode in('" + (loVelmera.gcBranchcode ?? string.Empty).Replace("'", "''") + "')";
                         }
                     }
                 }
@@ -219,7 +229,7 @@ namespace genericfunctions
                     // The transaction date is written into the SQL as "MMM dd yyyy" text, and
                     // Oracle converts it when comparing it with the TRUNC'd date.
                     lcSql = lcSql + "  and TRUNC(c.reopendate) <=  '" + tdTransactiondate.ToString("MMM dd yyyy") + "'";
-                    lcSql = lcSql + "  " + lcCategorycode + lccategorycodeswhereclause;
+                    lcSql = lcSql + "  " + lcCategorycode + " and c.categorycode in " + lccategorycodeswhereclause;
                     // The abs() makes the window symmetric. With tnTotaldays = 90, activity 100
                     // days before or 100 days after the transaction date both qualify, and 90 days
                     // exactly does not. A null tdtrantime falls back to reopendate.
@@ -231,7 +241,7 @@ namespace genericfunctions
                     lcSql += "  from voucherchild v";
                     lcSql += "  where V.firmnumber = :firmnumber";
                     lcSql = lcSql + "  and TRUNC(v.transactiondate) <= '" + tdTransactiondate.ToString("MMM dd yyyy") + "'";
-                    lcSql = lcSql + "  " + lcSubcategorycode + lceasycategorycodeswhereclause;
+                    lcSql = lcSql + "  " + lcSubcategorycode + " and v.categorycode in " + lceasycategorycodeswhereclause;
                     lcSql = lcSql + "  and abs(trunc(v.transactiondate -'" + tdTransactiondate.ToString("MMM dd yyyy") + "')) >" + tnTotaldays + ")";
                 }
                 else
@@ -242,14 +252,14 @@ namespace genericfunctions
                     lcSql += "  from voucherchild c";
                     lcSql += "  where c.firmnumber = :firmnumber";
                     lcSql = lcSql + "  and TRUNC(c.reopendate) <=  '" + tdTransactiondate.ToString("MMM dd yyyy") + "'";
-                    lcSql = lcSql + "  " + lcCategorycode + lccategorycodeswhereclause;
+                    lcSql = lcSql + "  " + lcCategorycode + " and c.categorycode in " + lccategorycodeswhereclause;
                     lcSql += "  union";
                     lcSql += "  select c.divisionhoid,c.divisionho,c.customertranno,c.refcustomertranno as customertranno2,";
                     lcSql += "  c.customername,c.tdtrantime as tdtrantime,c.reopendate as reopendate,cast(null as varchar2(4000)) as errmsg";
                     lcSql += "  from voucherchild c";
                     lcSql += "  where c.firmnumber = :firmnumber";
                     lcSql = lcSql + "  and TRUNC(c.reopendate) <=  '" + tdTransactiondate.ToString("MMM dd yyyy") + "'";
-                    lcSql = lcSql + "  " + lcCategorycode + lccategorycodeswhereclause;
+                    lcSql = lcSql + "  " + lcCategorycode + " and c.categorycode in " + lccategorycodeswhereclause;
                     // When categorymaster has no active rows, this condition becomes "1 = 0" and
                     // this half of the union adds nothing. The first half of the union is not
                     // gated, so its rows are still returned.
@@ -262,14 +272,14 @@ namespace genericfunctions
                     lcSql += "  from voucherchild v";
                     lcSql += "  where V.firmnumber = :firmnumber";
                     lcSql = lcSql + "  and TRUNC(v.transactiondate) <= '" + tdTransactiondate.ToString("MMM dd yyyy") + "'";
-                    lcSql = lcSql + "  " + lcSubcategorycode + lceasycategorycodeswhereclause;
+                    lcSql = lcSql + "  " + lcSubcategorycode + " and v.categorycode in " + lceasycategorycodeswhereclause;
                     lcSql += "  union";
                     lcSql += "  select v.divisionhoid,v.divisionho,v.customertranno2 as customertranno,v.customertranno as customertranno2,";
                     lcSql += "  v.customername,(ms_max_date) as tdtrantime,v.transactiondate as reopendate,cast(null as varchar2(4000)) as errmsg";
                     lcSql += "  from voucherchild v";
                     lcSql += "  where V.firmnumber = :firmnumber";
                     lcSql = lcSql + "  and TRUNC(v.transactiondate) <= '" + tdTransactiondate.ToString("MMM dd yyyy") + "'";
-                    lcSql = lcSql + "  " + lcSubcategorycode + lceasycategorycodeswhereclause;
+                    lcSql = lcSql + "  " + lcSubcategorycode + " and v.categorycode in " + lceasycategorycodeswhereclause;
                     // Same gate as above for the "easy" category branch: with no active category
                     // master rows, only the ungated first half contributes.
                     lcSql = lcSql + "  and 1 = " + (lbNocategorymaster ? 0 : 1);
@@ -287,13 +297,13 @@ namespace genericfunctions
                 // listed twice from exmaster.
                 lcSql += " and customertranno not in (";
                 lcSql += " select * from(";
-                lcSql = lcSql + " (select customertranno from voucherchild c where 1 = 1 " + lcCategorycode + lccategorycodeswhereclause;
+                lcSql = lcSql + " (select customertranno from voucherchild c where 1 = 1 " + lcCategorycode + " and c.categorycode in " + lccategorycodeswhereclause;
                 lcSql += " )";
                 lcSql += "  Union all";
                 lcSql += "  (select customertranno2 from voucherchild v";
                 lcSql += "  where V.firmnumber = :firmnumber";
                 lcSql = lcSql + "  and TRUNC(v.transactiondate) <= '" + tdTransactiondate.ToString("MMM dd yyyy") + "'";
-                lcSql = lcSql + "  " + lcSubcategorycode + lceasycategorycodeswhereclause;
+                lcSql = lcSql + "  " + lcSubcategorycode + " and v.categorycode in " + lceasycategorycodeswhereclause;
                 lcSql += " )";
                 lcSql += "  Union all";
                 lcSql += "  (select customertranno2 from voucherchild v";
@@ -454,16 +464,14 @@ namespace genericfunctions
                         }
                         else
                         {
-                            // The template's placeholder words are replaced in this order: tndays,
-                            // customername, customerid, customertranno, tndaysLastActivedate,
-                            // errmsg. A later token that contains an earlier one has already been
-                            // rewritten by the time its own Replace runs, so reordering these
-                            // calls changes the output.
-                            string lcErrmsg = Convert.ToString(lcCustomerlastactivedatecursor.Rows[0]["errmsg"]).Replace("tndays", Convert.ToString(tndays));
+                            // The template's placeholder words are replaced in this order:
+                            // tndaysLastActivedate, tndays, customername, customerid,
+                            // customertranno, errmsg. A token that contains another is replaced
+                            // before it, so reordering these calls changes the output.
+                            string lcErrmsg = Convert.ToString(lcCustomerlastactivedatecursor.Rows[0]["errmsg"]).Replace("tndaysLastActivedate", Convert.ToString(tndaysLastActivedate)).Replace("tndays", Convert.ToString(tndays));
                             lcErrmsg = lcErrmsg.Replace("customername", Convert.ToString(lcCursor.Rows[lnRow]["customername"]));
                             lcErrmsg = lcErrmsg.Replace("customerid", Convert.ToString(lcCursor.Rows[lnRow]["CUSTOMERTRANNO"]));
                             lcErrmsg = lcErrmsg.Replace("customertranno", Convert.ToString(lcCursor.Rows[lnRow]["CUSTOMERTRANNO"]).Trim());
-                            lcErrmsg = lcErrmsg.Replace("tndaysLastActivedate", Convert.ToString(tndaysLastActivedate));
                             lcErrmsg = lcErrmsg.Replace("errmsg", Convert.ToString(lcCursor.Rows[lnRow]["customername"]));
 
                             // Quote pairs left by empty substitutions are collapsed to a single
