@@ -109,6 +109,10 @@ namespace genericfunctions
 										break;
 									}
 								}
+								else
+								{
+									lcClientwhere += " ) ";
+								}
 							}
 
 
@@ -163,6 +167,10 @@ namespace genericfunctions
 											lcClientwhere += " ) ";
 											break;
 										}
+									}
+									else
+									{
+										lcClientwhere += " ) ";
 									}
 								}
 							}
@@ -249,7 +257,7 @@ namespace genericfunctions
 					lcsqlcmd = lcsqlcmd + " ,RELATIONS.FIELD2 RELATIONSHIP ";
 					// Each part is joined with '-'. A null mob_ilfo_no becomes 00000, and 42
 					// becomes 00042. form2no is padded to 25 characters the same way.
-					lcsqlcmd = lcsqlcmd + " ,to_number(to_char(dscdetails.procdate,'YYYYMMDD')||'-'||to_char(dscdetails.amcdetails,'YYYYMMDD')||'-'||dscdetails.pnpsano||'-'||lpad(nvl(dscdetails.mob_ilfo_no,0),5,0)||'-'||lpad(nvl(to_char(dscdetails.form2no),0),25,0))  dscdetails# ";
+					lcsqlcmd = lcsqlcmd + " ,to_char(to_char(dscdetails.procdate,'YYYYMMDD')||'-'||to_char(dscdetails.amcdetails,'YYYYMMDD')||'-'||dscdetails.pnpsano||'-'||lpad(nvl(dscdetails.mob_ilfo_no,0),5,0)||'-'||lpad(nvl(to_char(dscdetails.form2no),0),25,0))  dscdetails# ";
 					lcsqlcmd = lcsqlcmd + " ,SIGNMST.VCRREGNO KARVYSC ";
 					lcsqlcmd = lcsqlcmd + " from dscdetails";
 					//-- Join with from table
@@ -309,7 +317,7 @@ namespace genericfunctions
 					// filter applies.
 					lcsqlcmd = lcsqlcmd + " " + lcAllopenstatus + lcClientwhere + " ";
 					// Applicant age query
-					lcsqlcmd = lcsqlcmd + " ORDER BY SEARCHGROUP";
+					lcsqlcmd = lcsqlcmd + " ORDER BY dscdetails.CLTAGEGRP";
 				}
 				else
 				{
