@@ -67,6 +67,10 @@ namespace genericfunctions
                                     break;
                                 }
                             }
+                            else
+                            {
+                                lcBranchfilterho += ")";
+                            }
                         }
                         // This second IN list is joined with AND, so a row must match both the
                         // sub-branch list and this code list.
@@ -119,6 +123,10 @@ namespace genericfunctions
                                         lcBranchfilterho += ")";
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    lcBranchfilterho += ")";
                                 }
                             }
                         }
@@ -195,7 +203,7 @@ namespace genericfunctions
                 lcQuery += @"Sinsurance.sprem_chg,                                                                                        ";
                 lcQuery += @"Sinsurance.sbilling,                                                                                         ";
                 lcQuery += @"Sinsurance.sgrendoso,                                                                                        ";
-                lcQuery += @"Sinsurance.ssic, as ssic1                                                                                    ";
+                lcQuery += @"Sinsurance.ssic as ssic1,                                                                                    ";
                 lcQuery += @"Spholdate.sinstallbranch,                                                                                    ";
                 lcQuery += @"Spholdate.orishopdeal,                                                                                       ";
                 lcQuery += @"Sagents.scode,                                                                                               ";
@@ -210,7 +218,7 @@ namespace genericfunctions
                 lcQuery += @"Setype.slien_file_no,                                                                                        ";
                 lcQuery += @"Sagents.sdealernumber AS new_dealership_number,                                                              ";
                 lcQuery += @"TBL_COLLFOLLOWVIABACK_main.stplnumber,                                                                       ";
-                lcQuery += @" ,Sinsurance.ssic AS SSIC_NBR,                                                                               ";
+                lcQuery += @" Sinsurance.ssic AS SSIC_NBR,                                                                                ";
                 // Oracle assigns ROWNUM before ORDER BY is applied, so ROWNUMBER__ does not follow
                 // the entereddate order of the result.
                 lcQuery += @"ROWNUM ROWNUMBER__                                                                                           ";
@@ -244,10 +252,12 @@ namespace genericfunctions
                 lcQuery = lcsqlquery + "" + lcBranchfilterho + lcBranchfilter + lcRegionfilter + lcZonefilter;
                 if (tnEntiredates == 0)
                 {
-                    // Both bounds are inclusive. The dd-MMM-yyyy month abbreviation comes from the
-                    // current thread culture, because no format provider is passed.
-                    lcQuery = lcQuery + @"AND TRIM(Spholdate.entereddate)>='" + tdStartdate.ToString("dd-MMM-yyyy") + @"' ";
-                    lcQuery = lcQuery + @"AND TRIM(Spholdate.entereddate)<='" + tdEnddate.ToString("dd-MMM-yyyy") + @"' ";
+                    // Both bounds are inclusive. The dates are bound as parameters and compared
+                    // by day.
+                    lcQuery = lcQuery + @"AND TRUNC(Spholdate.entereddate)>= :pstartdate ";
+                    lcQuery = lcQuery + @"AND TRUNC(Spholdate.entereddate)<= :penddate ";
+                    loParameters.Add(new OracleParameter("pstartdate", OracleDbType.Date, tdStartdate.Date, ParameterDirection.Input));
+                    loParameters.Add(new OracleParameter("penddate", OracleDbType.Date, tdEnddate.Date, ParameterDirection.Input));
                 }
                 lcQuery = lcQuery + @"                                                                                                    ";
                 lcQuery = lcQuery + @"ORDER BY Spholdate.entereddate asc                                                                  ";
