@@ -56,7 +56,8 @@ namespace genericfunctions
                         lnLoop = 0L;
                         lcBranch = " Accounts.ACR_BRANCH IN (";
                         // UBound is the highest index, so the loop is inclusive. The list closes
-                        // at the first blank entry after the current one, so {"A","B"," "} gives "
+                        // at the first blank entry after the current one, or at the last entry,
+                        // so {"A","B"," "} gives "
                         // Accounts.ACR_BRANCH IN ( 'A' , 'B' )".
                         for (lnLoop = 0L; lnLoop <= Information.UBound(loVelmera.gaSubbranchho, 1); lnLoop += 1L)
                         {
@@ -71,6 +72,10 @@ namespace genericfunctions
                                 lcBranch = lcBranch + ")";
                                 break;
                             }
+                            else
+                            {
+                                lcBranch = lcBranch + ")";
+                            }
                         }
                         // Any one of these filter flags appends a second IN list built from
                         // gaSubbranchcode. Every arm of the chain below appends the same text, so
@@ -78,7 +83,7 @@ namespace genericfunctions
                         if (((((loVelmera.gnFamilyfilter == 1) || (loVelmera.gnSubFamilyfilter == 1)) || (loVelmera.gnDealerfilter == 1)) || (loVelmera.gnTeamleaderfilter == 1)) || (loVelmera.gnIntroducerfilter == 1) || (loVelmera.gnRelationshipfilter == 1) || (loVelmera.gnCurDealerfilter == 1))
                         {
                             lnLoop = 0L;
-                            lcBranch = lcBranch + " Accounts.ACR_BRANCH IN (";
+                            lcBranch = lcBranch + " AND Accounts.ACR_BRANCH IN (";
                             for (lnLoop = 0L; lnLoop <= Information.UBound(loVelmera.gaSubbranchcode, 1); lnLoop += 1L)
                             {
                                 if (loVelmera.gnFamilyfilter == 1)
@@ -118,6 +123,10 @@ namespace genericfunctions
                                     }
                                     lcBranch = lcBranch + ")";
                                     break;
+                                }
+                                else
+                                {
+                                    lcBranch = lcBranch + ")";
                                 }
                             }
                         }
@@ -161,6 +170,10 @@ namespace genericfunctions
                 lcSql = lcSql + "   AND ICD_USERDATE >= '" + tdStartdate.ToString("dd-MMM-yyyy") + "' ";
                 lcSql = lcSql + "   AND ICD_USERDATE <= '" + tdEnddate.ToString("dd-MMM-yyyy") + "' ";
                 lcSql = lcSql + " AND  amc_firmnumber=INVOICE_DETAILS.ACC_FIRMNUMBER AND Invoice_Details.ICD_COMPLTDREPAYSCH='N' AND Invoice_Details.ACC_FIRMNUMBER=CARD1.ACC_FIRMNUMBER AND ACCOUNT_CYCLE.ACC_FIRMNUMBER=ACCOUNTS.ACC_FIRMNUMBER ";
+                if (lcBranch != string.Empty)
+                {
+                    lcSql = lcSql + " AND " + lcBranch + " ";
+                }
                 lcSql = lcSql + " GROUP BY R.CARD_CODE,ACR_CUSTOMERNO,ACR_ACCOUNTNO,ADN_FIRSTNAME,R.ADN_SURNAME,R.ADN_ADDRESS1,R.ADN_ADDRESS2 ,R.ADN_ADDRESS3, R.ADN_ADDRESS4,R.ADN_PINCODE ,ACR_BRANCH,CARD_NAME, CARDTYPE_NAME,Accounts.ACR_MONTHLYRENT,Accounts.ACR_ADVANCE,ACR_TOPAYNO,ACC_NAME,ADN_FAMILYID  ";
                 lcSql = lcSql + " ORDER BY cardcode,ACR_BRANCH,ACR_CUSTOMERNO ";
                 OracleCommand loCommand = new OracleCommand(lcSql, loVelmera.gcConn);
