@@ -61,17 +61,8 @@ namespace genericfunctions
                                 lcSubbranchesagent = lcSubbranchesagent + " ,'" + loVelmera.gaSubbranchho[bis] + "'";
                                 if (bis + 1 <= loVelmera.gaSubbranchho.Length - 1)
                                 {
-                                    if (loVelmera.gaSubbranchho[bis + 1].Trim() != string.Empty)
+                                    if (loVelmera.gaSubbranchho[bis + 1].Trim() == string.Empty)
                                     {
-                                        lcSubbranches = lcSubbranches + " or ";
-                                        lcSubbranchesdealer = lcSubbranchesdealer + " or ";
-                                        lcSubbranchesagent = lcSubbranchesagent + " or ";
-                                    }
-                                    else
-                                    {
-                                        lcSubbranches = lcSubbranches + " ) ";
-                                        lcSubbranchesdealer = lcSubbranchesdealer + " ) ";
-                                        lcSubbranchesagent = lcSubbranchesagent + " ) ";
                                         break;
                                     }
 
@@ -165,7 +156,7 @@ namespace genericfunctions
                 lcSql = lcSql + " select clmastr.cusnumber as cusnumber, sum(case when clmastr.calltype='A' then clmastr.amount end ) as tc ,sum(case when clmastr.calltype='R' then clmastr.amount end ) as basicpackrate ,sum(case when clmastr.calltype='S' then clmastr.amount end ) as servicepackrate  "; //new 
                 lcSql = lcSql + " from clmastr where clmastr.subbrachno='ROOT'  ";
 
-                lcSql = lcSql + " and clmastr.firmcode='" + loVelmera.gcFirmnumber + "'" + lcSubbranchesdealer;
+                lcSql = lcSql + " and clmastr.firmcode='" + loVelmera.gcFirmnumber + "'" + (lcSubbranchesdealer != string.Empty ? " and clmastr.bch_cd in (" + lcSubbranchesdealer + ") " : string.Empty);
 
                 //for last month billed subscriber
 
@@ -177,13 +168,13 @@ namespace genericfunctions
 
                 lcSql = lcSql + " select clmastr.cusnumber as cusnumber from clmastr where clmastr.subbrachno='ROOT'  ";
 
-                lcSql = lcSql + " and clmastr.firmcode='" + loVelmera.gcFirmnumber + "'" + lcSubbranchesagent;
+                lcSql = lcSql + " and clmastr.firmcode='" + loVelmera.gcFirmnumber + "'" + (lcSubbranchesagent != string.Empty ? " and clmastr.bch_cd in (" + lcSubbranchesagent + ") " : string.Empty);
 
                 //for last month billed subscriber
 
                 lcSql = lcSql + " and clmastr.creationmonth = TO_CHAR(ADD_MONTHS(CURRENT_DATE,-1),'MON-YYYY') and trim(clmastr.calltype) IN ('R')";
 
-                lcSql = lcSql + lcSubbranches + lcSubbranchesrelationship + lcSubbranchladd + lcSubbranchesintroducer;
+                lcSql = lcSql + (lcSubbranches != string.Empty ? " and clmastr.bch_cd in (" + lcSubbranches + ") " : string.Empty) + lcSubbranchesrelationship + lcSubbranchladd + lcSubbranchesintroducer;
                 lcSql = lcSql + ")";
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSql, loVelmera.gcConn);
