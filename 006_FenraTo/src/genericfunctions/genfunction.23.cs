@@ -72,6 +72,8 @@ namespace genericfunctions
                                     { lcFinyear = lcFinyear + ")"; break; }
                                 }
                             }
+                            if (!lcFinyear.EndsWith(")"))
+                            { lcFinyear = lcFinyear + ")"; }
                         }
                         else
                         {
@@ -81,7 +83,7 @@ namespace genericfunctions
                 }
                 strSQL = string.Empty;
                 strSQL += " SELECT distinct '' as SlipNo,";
-                strSQL += " BANK_CODE + '-' + BANK_NAME as Bank,";              
+                strSQL += " BANK_CODE || '-' || BANK_NAME as Bank,";              
                 strSQL += " BANK_CODE as GRPBank,";
                 strSQL += " BCHBRANCH_CODE as BranchCode,";
                 strSQL += " BCHBRANCH_NAME as Branch,";
@@ -160,8 +162,9 @@ namespace genericfunctions
                 strSQL += " and ltm_bank_mst.bank_code not like '999' and ltm_bank_mst.bank_code <> 'IRESS' and nvl(BNK_CHQ_HDR.is_cancelled, 'N') = 'N'";
                 strSQL += " and trim(BCH_LEDGER_CODE) = '0730' and BNK_CHQ_HDR.BCH_WHEREUSED like '%IRL%' and trim(BCH_PAYMENT_TYPE) in ('31', 'CS')";
                 strSQL += " and trim(BCH_BAL_STATUS) = 0 and (BCHLEG_LEDGER_CODE = 'V213' or BCHLEG_LEDGER_CODE = 'V214')";
+                strSQL += lcFinyear;
                 strSQL += " group by BANK_CODE, BANK_NAME, bch_instrumentno, payee_name, BCH_DATE, trim(BCH_BAL_STATUS), trim(BCH_PAYMENT_TYPE), BCHLEG_LEDGER_CODE,";
-                strSQL += " BCH_DATEdd, BCH_INS_TRANSDATE, ltm_bank_mst.BCHBRANCH_CODE, BCHBRANCH_NAME, BCH_AMOUNT,  BCH_TDSAMT, bank_id, ltm_bank_mst.bchbranch_id,a.BalanceAmount";
+                strSQL += " BCH_DATEdd, BCH_INS_TRANSDATE, ltm_bank_mst.BCHBRANCH_CODE, BCHBRANCH_NAME, BCH_AMOUNT,  BCH_TDSAMT, ltm_bank_mst.bank_id, ltm_bank_mst.bchbranch_id,a.BalanceAmount";
                 // Without an ORDER BY, which 50 rows come back is left to the database.
                 strSQL = strSQL + " FETCH FIRST 50 ROWS ONLY";
 
