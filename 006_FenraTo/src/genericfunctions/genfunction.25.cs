@@ -93,11 +93,11 @@ namespace genericfunctions
                     // deletes and blank values are skipped.
                     if (Convert.ToString(loDt.Rows[row]["ADD_EDIT_DELETE"]).Trim() == "ADD")
                     {
-                        if (Convert.ToInt64(loDt.Rows[row]["EXEMPTION_RATE"]) > 0)
+                        if (Convert.ToDouble(loDt.Rows[row]["EXEMPTION_RATE"]) > 0)
                             loSw.WriteLine(Convert.ToString(loDt.Rows[row]["AS_ENTERED"]) + ",," + Convert.ToString(loDt.Rows[row]["AS_ENTERED"]) + ",," + Convert.ToString(loDt.Rows[row]["AS_NAME"]) + ",," + Convert.ToString(loDt.Rows[row]["EXEMPTION_CODE"]) + ",GLOBAL_EXEMPTION_RATE," + Convert.ToDouble(loDt.Rows[row]["EXEMPTION_RATE"]) + ",,EXEMPTION_RATE_2," + Convert.ToDouble(loDt.Rows[row]["EXEMPTION_RATE_2"]) + ",," + tdTransactiondate.ToString("dd-MMM-yyyy"));
                         // A row with both a nonzero rate and a nonzero reverse rate yields two
                         // lines, one per rate, sharing the same entered value, name and code.
-                        if (Convert.ToInt64(loDt.Rows[row]["REVERSE_EXEMPT_RATE"]) > 0)
+                        if (Convert.ToDouble(loDt.Rows[row]["REVERSE_EXEMPT_RATE"]) > 0)
                             loSw.WriteLine(Convert.ToString(loDt.Rows[row]["AS_ENTERED"]) + ",," + Convert.ToString(loDt.Rows[row]["AS_ENTERED"]) + ",," + Convert.ToString(loDt.Rows[row]["AS_NAME"]) + ",," + Convert.ToString(loDt.Rows[row]["EXEMPTION_CODE"]) + ",GLOBAL_EXEMPTION_RATE," + Convert.ToDouble(loDt.Rows[row]["REVERSE_EXEMPT_RATE"]) + ",,EXEMPTION_RATE_2," + Convert.ToDouble(loDt.Rows[row]["REVERSE_EXEMPT_RATE_2"]) + ",," + tdTransactiondate.ToString("dd-MMM-yyyy"));
 
                     }
