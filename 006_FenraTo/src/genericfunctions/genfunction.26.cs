@@ -70,12 +70,12 @@ namespace genericfunctions
                     if (loVelmera.gcBranchid != "A000")
                     {
 
-                        // The closing parenthesis is only added when the next entry is blank, so
-                        // gaSubbranchho must end with a blank entry. For {"A01","A02",""} the
-                        // result is " and ( c.SUBSBRCD = 'A01' or  c.SUBSBRCD = 'A02')".
+                        // The closing parenthesis is added at the first blank entry or after the
+                        // last entry. For {"A01","A02",""} or {"A01","A02"} the result is
+                        // " and ( c.SUBSBRCD = 'A01' or  c.SUBSBRCD = 'A02')".
                         if (loVelmera.gnSubho == 1)
                         {
-                            { int round = 0; grstrlist = " and ("; for (round = 0; round <= loVelmera.gaSubbranchho.Length - 1; round++) { grstrlist = grstrlist + " c.SUBSBRCD = '" + SqlLiteral(loVelmera.gaSubbranchho[round]) + "'";  if (round + 1 <= loVelmera.gaSubbranchho.Length - 1)  {      if (loVelmera.gaSubbranchho[round + 1].Trim() != string.Empty)      {      grstrlist += " or ";     }      else      {      grstrlist += ")"; break;     }  }} }
+                            { int round = 0; grstrlist = " and ("; for (round = 0; round <= loVelmera.gaSubbranchho.Length - 1; round++) { grstrlist = grstrlist + " c.SUBSBRCD = '" + SqlLiteral(loVelmera.gaSubbranchho[round]) + "'";  if (round + 1 <= loVelmera.gaSubbranchho.Length - 1)  {      if (loVelmera.gaSubbranchho[round + 1].Trim() != string.Empty)      {      grstrlist += " or ";     }      else      {      grstrlist += ")"; break;     }  } else { grstrlist += ")"; }} }
 
                             // This second OR group is ANDed with the sub-branch group above and
                             // follows the same blank-terminator rule. When several flags are set,
@@ -111,7 +111,7 @@ namespace genericfunctions
                                     // Reached only when gnRelationshipfilter is the one flag set.
                                     grstrlist = grstrlist + " c.Subbrcd = '" + SqlLiteral(loVelmera.gaSubbranchcode[round]) + "'";
                                     }
-                                    if (round + 1 <= loVelmera.gaSubbranchcode.Length - 1)  {      if (loVelmera.gaSubbranchcode[round + 1].Trim() != string.Empty)      {      grstrlist += " or ";     }      else      {      grstrlist += ")"; break;     }  }} }
+                                    if (round + 1 <= loVelmera.gaSubbranchcode.Length - 1)  {      if (loVelmera.gaSubbranchcode[round + 1].Trim() != string.Empty)      {      grstrlist += " or ";     }      else      {      grstrlist += ")"; break;     }  } else { grstrlist += ")"; }} }
                             }
 
                         }
