@@ -64,6 +64,10 @@ namespace genericfunctions
                                     break; 
                                 }
                             }
+                            else
+                            {
+                                lcBranchCriteria = lcBranchCriteria + ") ";
+                            }
                         }
 
                         // If several filter flags are set, the first one in the chain below
@@ -117,6 +121,10 @@ namespace genericfunctions
                                         lcBranchCriteria = lcBranchCriteria + ") ";
                                         break; 
                                     }
+                                }
+                                else
+                                {
+                                    lcBranchCriteria = lcBranchCriteria + ") ";
                                 }
                             }
                         }
