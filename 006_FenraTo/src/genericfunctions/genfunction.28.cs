@@ -97,6 +97,10 @@ namespace genericfunctions
                                           break;
                                       }
                                   }
+                                  else
+                                  {
+                                      lcFilter = lcFilter + " )";
+                                  }
                               }
 
 
@@ -151,7 +155,15 @@ namespace genericfunctions
                                                  break;
                                               }
                                           }  
+                                          else
+                                          {
+                                              lcFilter = lcFilter + " )";
+                                          }
                                     }
+                                  if (loVelmera.gaSubbranchcode.Length == 0)
+                                  {
+                                      lcFilter = lcFilter + BindValue(loBirthdaycmd, null) + " )";
+                                  }
                               }
                           }
                           else
