@@ -69,6 +69,8 @@ namespace genericfunctions
                     break;
                   }
                 }
+                else
+                  lcWhere = lcWhere + ")";
               }
 
               // Only the first flag found set picks the column, in the order tested below, where
@@ -108,6 +110,8 @@ namespace genericfunctions
                       break;
                     }
                   }
+                  else
+                    lcWhere1 = lcWhere1 + ")";
                 }
               }
             }
@@ -138,8 +142,10 @@ namespace genericfunctions
             return null;
           }
 
-          lcExtrafilterstr = "and FublaReqr.ReqDate >= '" + tdStartdate.ToString("MM/dd/yyyy") + "' ";
-          lcExtrafilterstr = lcExtrafilterstr + "and FublaReqr.ReqDate <= '" + tdEnddate.ToString("MM/dd/yyyy") + "'";
+          lcExtrafilterstr = "and FublaReqr.ReqDate >= :pStartdate ";
+          lcExtrafilterstr = lcExtrafilterstr + "and FublaReqr.ReqDate <= :pEnddate";
+          loCommand.Parameters.Add("pStartdate", tdStartdate.Date);
+          loCommand.Parameters.Add("pEnddate", tdEnddate.Date);
         }
 
         // Get EFTMaxCount and EFTDisableDays from ClientGeneralConfig
