@@ -160,7 +160,7 @@ namespace genericfunctions
                                     {
                                         if (loVelmera.gaSubbranchcode[lnFor + 1].Trim() != String.Empty)
                                         {
-                                            lcGetDealer += ",";
+                                            lcGetDealer += "";
                                         }
                                         else
                                         {
