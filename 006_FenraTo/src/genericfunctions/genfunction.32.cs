@@ -56,13 +56,12 @@ namespace genericfunctions
                         {
                             case 1:
                                 lnErrNoPart = 0;
-                                lzBranchcond = " AND u2.zbranchho IN( ";
+                                lzBranchcond = " AND (u2.zbranchho IN( ";
                                 lnErrNoPart = 0; //For Branchho
                                 // With gaSubbranchho = {"A", "B", ""} the loop yields " AND
-                                // u2.zbranchho IN( :bho0) OR u2.zbranchho IN(:bho1) )" and binds
+                                // (u2.zbranchho IN( :bho0) OR u2.zbranchho IN(:bho1) )" and binds
                                 // bho0 = "A", bho1 = "B". A blank entry ends the list, so entries
-                                // after it are ignored. When the last entry is not blank, no
-                                // closing " )" is appended.
+                                // after it are ignored. The closing " )" is appended after the loop.
                                 for (lnErrNoPart = 0; lnErrNoPart <= loVelmera.gaSubbranchho.Length - 1; lnErrNoPart++)
                                 {
                                     lzBranchcond = lzBranchcond + ":bho" + lnErrNoPart + ")";
@@ -73,9 +72,10 @@ namespace genericfunctions
                                         {
                                             lzBranchcond += " OR u2.zbranchho IN(";
                                         }
-                                        else { lzBranchcond += " )"; break; }
+                                        else { break; }
                                     }
                                 }
+                                lzBranchcond += " )";
 
                                 if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1
                                     || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1)
@@ -85,7 +85,7 @@ namespace genericfunctions
                                     // tests the same column, u2.zbranchho. It is built with the
                                     // same lookahead rule, and the prefix is joined in C# so the
                                     // database only sees a bound value.
-                                    lzBranchcond += " AND u2.zbranchho IN( ";
+                                    lzBranchcond += " AND (u2.zbranchho IN( ";
                                     for (lnErrNoPart = 0; lnErrNoPart <= loVelmera.gaSubbranchcode.Length - 1; lnErrNoPart++)
                                     {
                                         string lzSourcecode;
@@ -131,16 +131,17 @@ namespace genericfunctions
                                             {
                                                 lzBranchcond += " OR u2.zbranchho IN(";
                                             }
-                                            else { lzBranchcond += " )"; break; }
+                                            else { break; }
                                         }
                                     }
+                                    lzBranchcond += " )";
                                 }
                                 break;
                             default:
                                 // Without sub-ho selection the report is limited to the single
                                 // gcBranchcode. A null code binds DBNull, and since a comparison
                                 // with NULL is never true, no rows match then.
-                                lzBranchcond = " AND u2.zbranchho = :branchcode)";
+                                lzBranchcond = " AND u2.zbranchho = :branchcode";
                                 loParams.Add(new OracleParameter("branchcode", (object)loVelmera.gcBranchcode ?? DBNull.Value));
                                 break;
                         }
@@ -151,6 +152,8 @@ namespace genericfunctions
                 #region Article
 
                 lzQuery = string.Empty;
+                loParams.Add(new OracleParameter("startdate", tdStartdate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
+                loParams.Add(new OracleParameter("enddate", tdEnddate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
                 // Both branches build the same query apart from spacing and bracketing, so a
                 // change to one has to be made in the other as well.
                 if (tnAngleselection == 2)
@@ -173,6 +176,7 @@ namespace genericfunctions
                     // u2.zbranchho. Parameter names stay the same, so every arm that carries the
                     // condition shares its bound values.
                     lzQuery = lzQuery + lzBranchcond.Replace("u2.zbranchho","a.staffbranchcode");
+                    lzQuery = lzQuery + " AND(a.rcptdate BETWEEN to_date(:startdate, 'MM/dd/yyyy') AND to_date(:enddate, 'MM/dd/yyyy')) ";
                     lzQuery = lzQuery + " UNION ALL ";
                     lzQuery = lzQuery + "SELECT DISTINCT pack2no AS packno, packprodtype2 AS prodtypecode, packprodtype2desc AS prodtypedesc, pack2prodgroupcode AS prodgroupcode, pack2prodgroupdesc AS prodgroupdesc, ";
                     lzQuery = lzQuery + "USER_EXPORTWEB2.pack2prodcode AS prodcode, USER_EXPORTWEB2.pack2prodabbreviation AS modelabbreviation, USER_EXPORTWEB2.pack2brandcode AS brand, USER_EXPORTWEB2.pack2brandcode AS agent, ";
@@ -216,6 +220,7 @@ namespace genericfunctions
                     lzQuery = lzQuery + "AND (USER_EXPORTWEB2.incashstaffstatuscode = u1.staffstatuscode)  ";
                     lzQuery = lzQuery + "AND ((a.custinvnumber = g.custinvnumber) AND (a.firmcode = g.firmcode)) ";
                     lzQuery = lzQuery + "AND(a.firmcode = :firmcode) ";
+                    lzQuery = lzQuery + lzBranchcond;
                     lzQuery = lzQuery + " AND (a.rcptdate BETWEEN to_date('" + tdStartdate.ToString("MM/dd/yyyy") + "', 'MM/dd/yyyy') AND to_date('" + tdEnddate.ToString("MM/dd/yyyy") + "', 'MM/dd/yyyy')) ";
                     lzQuery = lzQuery + " UNION ALL ";
                     lzQuery = lzQuery + "SELECT DISTINCT pack5no AS packno, packprodtype5 AS prodtypecode, packprodtype5desc AS prodtypedesc, pack5prodgroupcode AS prodgroupcode, pack5prodgroupdesc AS prodgroupdesc, ";
@@ -227,6 +232,8 @@ namespace genericfunctions
                     lzQuery = lzQuery + "AND  (USER_EXPORTWEB2.incashstaffstatuscode = u1.staffstatuscode) ";
                     lzQuery = lzQuery + "AND  ((a.custinvnumber = g.custinvnumber) AND  (a.firmcode = g.firmcode))";
                     lzQuery = lzQuery + "AND  (a.firmcode = :firmcode) ";
+                    lzQuery = lzQuery + lzBranchcond.Replace("u2.zbranchho", "a.staffbranchcode");
+                    lzQuery = lzQuery + " AND(a.rcptdate BETWEEN to_date(:startdate, 'MM/dd/yyyy') AND to_date(:enddate, 'MM/dd/yyyy')) ";
                     // The outer query sums the arm rows per pack and product. Grouping also uses
                     // effectdate, which is not selected, so one product gets a separate row for
                     // each distinct receipt date, and rows come out newest date first. The outer
@@ -246,6 +253,7 @@ namespace genericfunctions
                     lzQuery = lzQuery + "AND  (a.custinvnumber = g.custinvnumber) AND (a.firmcode = g.firmcode)";
                     lzQuery = lzQuery + "AND  (a.firmcode = :firmcode) ";
                     lzQuery = lzQuery + lzBranchcond.Replace("u2.zbranchho", "a.staffbranchcode");
+                    lzQuery = lzQuery + " AND(a.rcptdate BETWEEN to_date(:startdate, 'MM/dd/yyyy') AND to_date(:enddate, 'MM/dd/yyyy')) ";
                     lzQuery = lzQuery + " UNION ALL ";
                     lzQuery = lzQuery + "SELECT DISTINCT pack2no AS packno, packprodtype2 AS prodtypecode, packprodtype2desc AS prodtypedesc, pack2prodgroupcode AS prodgroupcode, pack2prodgroupdesc AS prodgroupdesc, ";
                     lzQuery = lzQuery + "USER_EXPORTWEB2.pack2prodcode AS prodcode, USER_EXPORTWEB2.pack2prodabbreviation AS modelabbreviation, USER_EXPORTWEB2.pack2brandcode AS brand, USER_EXPORTWEB2.pack2brandcode AS agent, ";
@@ -280,6 +288,7 @@ namespace genericfunctions
                     lzQuery = lzQuery + "AND (USER_EXPORTWEB2.incashstaffstatuscode = u1.staffstatuscode)  ";
                     lzQuery = lzQuery + "AND ((a.custinvnumber = g.custinvnumber) AND (a.firmcode = g.firmcode)) ";
                     lzQuery = lzQuery + "AND(a.firmcode = :firmcode) ";
+                    lzQuery = lzQuery + lzBranchcond;
                     lzQuery = lzQuery + " AND (a.rcptdate BETWEEN to_date('" + tdStartdate.ToString("MM/dd/yyyy") + "', 'MM/dd/yyyy') AND to_date('" + tdEnddate.ToString("MM/dd/yyyy") + "', 'MM/dd/yyyy')) ";
                     lzQuery = lzQuery + " UNION ALL ";
                     lzQuery = lzQuery + "SELECT DISTINCT pack5no AS packno, packprodtype5 AS prodtypecode, packprodtype5desc AS prodtypedesc, pack5prodgroupcode AS prodgroupcode, pack5prodgroupdesc AS prodgroupdesc, ";
@@ -291,6 +300,8 @@ namespace genericfunctions
                     lzQuery = lzQuery + "AND  (USER_EXPORTWEB2.incashstaffstatuscode = u1.staffstatuscode) ";
                     lzQuery = lzQuery + "AND  ((a.custinvnumber = g.custinvnumber) AND  (a.firmcode = g.firmcode))";
                     lzQuery = lzQuery + "AND  (a.firmcode = :firmcode) ";
+                    lzQuery = lzQuery + lzBranchcond.Replace("u2.zbranchho", "a.staffbranchcode");
+                    lzQuery = lzQuery + " AND(a.rcptdate BETWEEN to_date(:startdate, 'MM/dd/yyyy') AND to_date(:enddate, 'MM/dd/yyyy')) ";
                     lzQuery = lzQuery + ") WHERE (firmcode = :firmcode) group by packno, prodtypecode,prodtypedesc,prodgroupcode,prodgroupdesc,prodcode,modelabbreviation,brand,agent,firmcode,effectdate ORDER BY effectdate DESC"; //Article
                 }
                 #endregion
