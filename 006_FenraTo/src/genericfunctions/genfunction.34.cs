@@ -128,11 +128,11 @@ namespace genericfunctions
 
                 msql = "SELECT DISTINCT C1, E1, PHONE_H, C3, CONTRACT, QUANTITY, TRANS_TYPE,JUSTNAME FROM (";
                 msql += "SELECT CASE WHEN CNTRLYR >= EXTRACT(YEAR FROM modify_date) THEN LAST_VALUE(u_name) OVER(PARTITION BY u_name ORDER BY  u_name ASC ) ELSE LAST_VALUE(u_name) OVER(PARTITION BY u_name ORDER BY  u_name ASC ) END AS C1,";
-                msql += " LAST_VALUE(E1_VALUE) OVER(PARTITION BY E1_VALUE ORDER BY u_name ASC) AS E1, LAST_VALUE(PHONE_H) OVER(PARTITION BY PHONE_H ORDER BY u_name ASC) AS PHONE_H, C3,";
-                msql += " CONTRACT,QUANTITY,TRANS_TYPE,JUSTNAME";
+                msql += " LAST_VALUE(E1_VALUE) OVER(PARTITION BY E1_VALUE ORDER BY u_name ASC) AS E1, LAST_VALUE(PHONE_H) OVER(PARTITION BY PHONE_H ORDER BY u_name ASC) AS PHONE_H, JUSTNAME AS C3,";
+                msql += " CONTRACT,QUANTITY,TRANS_TYPE,JUSTNAME,FIRMNUMBER";
                 msql += " FROM (SELECT UPPER(fname) || ' ' || UPPER(mname) || ' ' || UPPER(lname) AS u_name, E1 as E1_VALUE,";
-                msql += " PHONE_H, CNTRLYR,modify_date,CONTRACT,QUANTITY,TRANS_TYPE,JUSTNAME";
-                msql += " FROM (SELECT INITCAP(FNAME) FNAME, INITCAP(MNAME) MNAME, INITCAP(LNAME) LNAME, FIRMID as E1, PHONE_H,ACCOUNTS.CNTRLYR,accounts.modify_date,ld.CONTRACT,ld.QUANTITY,ld.TRANS_TYPE,ld.JUSTNAME FROM ACCOUNTS JOIN LD ON ACCOUNTS.ACCOUNTID=LD.ACCOUNTID AND((FNAME||MNAME||LNAME) NOT IN ('')  AND FIRMID IS NOT NULL) WHERE ld.sacode='100012981' and  ld.ctclstatus!='NO LOGIN' AND  ld.quantity>0  AND ld.setlprc!=0 AND ld.ctclstatus NOT IN ('TRANSMITTED','NO LOGIN') ";
+                msql += " PHONE_H, CNTRLYR,modify_date,CONTRACT,QUANTITY,TRANS_TYPE,JUSTNAME,FIRMNUMBER";
+                msql += " FROM (SELECT INITCAP(FNAME) FNAME, INITCAP(MNAME) MNAME, INITCAP(LNAME) LNAME, FIRMID as E1, PHONE_H,ACCOUNTS.CNTRLYR,accounts.modify_date,ld.CONTRACT,ld.QUANTITY,ld.TRANS_TYPE,ld.JUSTNAME,ld.FIRMNUMBER FROM ACCOUNTS JOIN LD ON ACCOUNTS.ACCOUNTID=LD.ACCOUNTID AND((FNAME||MNAME||LNAME) IS NOT NULL  AND FIRMID IS NOT NULL) WHERE ld.sacode='100012981' and  ld.ctclstatus!='NO LOGIN' AND  ld.quantity>0  AND ld.setlprc!=0 AND ld.ctclstatus NOT IN ('TRANSMITTED','NO LOGIN') ";
                 // Rows are matched on one joined key of contract, exchange, settlement price and
                 // suffix, separated by underscores. Contract ABC, exchange X, price 10 and suffix
                 // A give ABC_X_10_A. A null suffix leaves the key ending in an underscore.
@@ -148,7 +148,7 @@ namespace genericfunctions
                 msql += " AND (suffix IS NOT NULL OR SUFFIX = ' ')";
                 msql += " AND Trans_type = 'DELIVERY') DT WHERE A.SETLPRC=DT.SETLPRC AND A.EXCHNAME=DT.EXCHNAME";
                 msql += " AND A.CONTRACT=DT.CONTRACT AND a.jap=1 AND A.SUFFIX=DT.SUFFIX";
-                msql += ")) x) g WHERE g.quantity>0 and g.trans_type in('ALLOCATION','EXERCISE','ASSIGNMENT','EXPIRY','TENDER') AND FIRMNUMBER = :firmnumber";
+                msql += "))) x) y) g WHERE g.quantity>0 and g.trans_type in('ALLOCATION','EXERCISE','ASSIGNMENT','EXPIRY','TENDER') AND FIRMNUMBER = :firmnumber";
 
                 loVelmera.moDataadapter = new OracleDataAdapter(msql, loVelmera.gcConn);
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("firmnumber", loVelmera.gcFirmnumber));
@@ -170,7 +170,7 @@ namespace genericfunctions
                 for (int i = 0; i <= lotable1.Rows.Count - 1; i++)
                 {
                     Column1.Add(Convert.ToString(lotable1.Rows[i]["C1"]));
-                    Column2.Add(Convert.ToString(lotable1.Rows[i]["E1"]));
+                    Column2.Add(Convert.ToString(lotable1.Rows[i]["C2"]));
                     Column3.Add(Convert.ToString(lotable1.Rows[i]["C3"]));
                 }
 
