@@ -55,11 +55,11 @@ namespace cashandjournal
                             {
                                 if (tnAngleselection == 4)
                                 {
-                                    lcCommstring = lcCommstring + "'" + loVelmera.gaSubbranchho[lnRowindex] + "'" + ", ";
+                                    lcCommstring = lcCommstring + "'" + loVelmera.gaSubbranchho[lnRowindex] + "'";
                                 }
                                 else
                                 {
-                                    lcCommstring = lcCommstring + "'" + loVelmera.gaSubbranchho[lnRowindex] + "'" + ", ";
+                                    lcCommstring = lcCommstring + "'" + loVelmera.gaSubbranchho[lnRowindex] + "'";
                                 }
                                 if (lnRowindex + 1 <= (loVelmera.gaSubbranchho.Length - 1))
                                 {
@@ -69,9 +69,13 @@ namespace cashandjournal
                                     }
                                     else
                                     {
-                                        lcCommstring = lcCommstring + ")";
+                                        lcCommstring = lcCommstring + "))";
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    lcCommstring = lcCommstring + "))";
                                 }
                             }
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
@@ -117,13 +121,17 @@ namespace cashandjournal
                                     {
                                         if (loVelmera.gaSubbranchcode[lnRowindex + 1].Trim() != string.Empty)
                                         {
-                                            lcCommstring = lcCommstring + "," + "" + "";
+                                            lcCommstring = lcCommstring + " or " + "" + "";
                                         }
                                         else
                                         {
                                             lcCommstring = lcCommstring + ")";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcCommstring = lcCommstring + ")";
                                     }
                                 }
                             }
@@ -180,7 +188,7 @@ namespace cashandjournal
                         lcFiltercriteria = lcFiltercriteria + " and (instr(nvl(a.item_number,'1'),'73') = 0)";
                         break;
                     case "Client Account Closure (Cashbook Comment Keyword)":
-                        lcFiltercriteria = lcFiltercriteria + " (instr(nvl(a.item_number,'1'),'70') = 0)";
+                        lcFiltercriteria = lcFiltercriteria + " and (instr(nvl(a.item_number,'1'),'70') = 0)";
                         break;
                     case "ISA J5K Applications":
                         lcFiltercriteria = lcFiltercriteria + " and (nvl(a.isa_invest_amount,0.00) > 0.00 and nvl(a.isa_invest_amount,0.00) < 250.00)";
@@ -234,7 +242,7 @@ namespace cashandjournal
                     }
                     else
                     {
-                        lcFirmfilter = "a.firm_number =" + loVelmera.gcFirmnumber + "";
+                        lcFirmfilter = "a.firm_number =" + "'" + loVelmera.gcFirmnumber + "'" + "";
                     }
                 }
                 else if (Math.Abs(tnAngleselection) == 2 || Math.Abs(tnAngleselection) == 3 || Math.Abs(tnAngleselection) == 1 || Math.Abs(tnAngleselection) == 5)
@@ -262,7 +270,7 @@ namespace cashandjournal
                     }
                     else
                     {
-                        lcFirmfilter = "a.firm_number =" + loVelmera.gcFirmnumber + "";
+                        lcFirmfilter = "a.firm_number =" + "'" + loVelmera.gcFirmnumber + "'" + "";
                     }
                     lcFirmfilter = lcFirmfilter + " and (supplieracc.acc_sub_type <> 653) ";
                 }
@@ -565,7 +573,7 @@ namespace cashandjournal
                         tcCommstring = tcCommstring + "where a.unit <> 0 and fa.sjournalcode = sui3.client_id and prov.userid = a.provider_id and decode(a.sender,null,'a3a5',a.sender) =nvl(z1.dealer_z_code(+),'a3a5') " + lcsession;
                         tcCommstring = tcCommstring + " and " + lcBranchcriteria;
                         tcCommstring = tcCommstring + lcFirmfilter + tcMainstring + tcSubstring + lcJobnumber + lcCommstring;
-                        tcCommstring = tcCommstring + lcCommstring + lcSubbranchcode + lcadrlength + lcqueue + lccollected + lcRegionfilter;
+                        tcCommstring = tcCommstring + lcCommstring + lcSubbranchcode + lcadrlength + lcqueue + lccollected + lcRegionfilter + lcFiltercriteria;
                         tcCommstring = tcCommstring + " and (a.accounttype = " + loVelmera.gnFinancialyear + ") ";
                         tcCommstring = tcCommstring + "and a.item_number = b.item_number AND a.jvno = b.jvno and a.jobnumber = b.jobnumber ";
                         tcCommstring = tcCommstring + "and (a.client_id=fa.client_id) and upper(ltrim(rtrim(a.item_number)))=upper(fa.item_number) ";
@@ -592,7 +600,7 @@ namespace cashandjournal
                         tcCommstring = tcCommstring + "where a.unit <> 0 and decode(a.sender,null,'a3a5',a.sender) =nvl(z1.dealer_z_code(+),'a3a5') ";
                         tcCommstring = tcCommstring + "and a.item_number = b.item_number AND a.jvno = b.jvno and a.jobnumber = b.jobnumber " + lcsession;
                         tcCommstring = tcCommstring + " and " + lcBranchcriteria + lcFirmfilter + tcMainstring + tcSubstring + lcJobnumber + lcCommstring;
-                        tcCommstring = tcCommstring + lcCommstring + lcSubbranchcode + lcadrlength + " " + lcqueue + lccollected + lcRegionfilter;
+                        tcCommstring = tcCommstring + lcCommstring + lcSubbranchcode + lcadrlength + " " + lcqueue + lccollected + lcRegionfilter + lcFiltercriteria + " ";
                         tcCommstring = tcCommstring + "and (a.client_id=fa.client_id) and ls.firm_number=a.firm_number ";
                         tcCommstring = tcCommstring + "and fa.subupdatesession = supplierb.sessionid(+) and fa.item_number = supplierb.item_number(+) and upper(rtrim(ltrim(a.stock_number))) = upper(supplieracc.account_exchange(+)) ";
                         tcCommstring = tcCommstring + " and (a.accounttype = " + loVelmera.gnFinancialyear + ") ";
@@ -638,7 +646,7 @@ namespace cashandjournal
                         tcCommstring = tcCommstring + "financial_advisor_client_info fa ";
                         tcCommstring = tcCommstring + "where a.item_number = b.item_number AND a.jvno = b.jvno and a.jobnumber = b.jobnumber and (a.client_id=fa.client_id) and ls.firm_number=a.firm_number ";
                         tcCommstring = tcCommstring + " and " + lcBranchcriteria + lcFirmfilter + lcCommstring;
-                        tcCommstring = tcCommstring + tcMainstring + tcSubstring + lcJobnumber + lcCommstring + lcSubbranchcode + lcadrlength;
+                        tcCommstring = tcCommstring + tcMainstring + tcSubstring + lcJobnumber + lcCommstring + lcSubbranchcode + lcadrlength + lcFiltercriteria + " ";
                         tcCommstring = tcCommstring + "and fa.subupdatesession = supplierb.sessionid(+) and fa.item_number = supplierb.item_number(+) ";
                         tcCommstring = tcCommstring + "and upper(rtrim(ltrim(a.stock_number))) = upper(supplieracc.account_exchange(+)) ";
                         tcCommstring = tcCommstring + " and (a.accounttype = " + loVelmera.gnFinancialyear + ") ";
@@ -652,7 +660,7 @@ namespace cashandjournal
                 for (lnTotalrowcount = 0; lnTotalrowcount <= loJournalvoucherdatatable.Rows.Count - 1; lnTotalrowcount++)
                 {
                     
-                    if (Convert.ToInt32(loJournalvoucherdatatable.Rows[lnTotalrowcount]["is_london_flag"]) == 1)
+                    if (Convert.ToString(loJournalvoucherdatatable.Rows[lnTotalrowcount]["is_london_flag"]).Trim() == "1")
                     {
 
                         lccomments1 = getDecodedstring(loJournalvoucherdatatable.Rows[lnTotalrowcount]["comments1"].ToString(), tnDatasessionid, loVelmera);
@@ -675,7 +683,7 @@ namespace cashandjournal
 
                     }
 
-                    if (tnAngleselection == 1 || tnAngleselection == 3)
+                    if (Math.Abs(tnAngleselection) == 1 || Math.Abs(tnAngleselection) == 3)
                     {
                         loJournalvoucherdatatable.Rows[lnTotalrowcount]["comments1"] = lccomments1.Trim();
 
