@@ -64,12 +64,12 @@ namespace cashandjournal
                                 if ((tnAngleselection == 1) || (tnAngleselection == 2) || (tnAngleselection == 4))
                                 {
 
-                                    lcBranchfilter = lcBranchfilter + " and A.ANGLEBRANCHID = '" + loVelmera.gaSubbranchho[lnCounter] + "'  ";
+                                    lcBranchfilter = lcBranchfilter + " A.ANGLEBRANCHID = '" + loVelmera.gaSubbranchho[lnCounter] + "'  ";
 
                                 }
                                 else
                                 {
-                                    lcBranchfilter = lcBranchfilter + " and D.ANGLEBRANCHID = '" + loVelmera.gaSubbranchho[lnCounter] + "'  ";
+                                    lcBranchfilter = lcBranchfilter + " D.ANGLEBRANCHID = '" + loVelmera.gaSubbranchho[lnCounter] + "'  ";
                                 }
 
                                 if (((lnCounter + 1) <= (loVelmera.gaSubbranchho.Length - 1)))
@@ -87,6 +87,11 @@ namespace cashandjournal
 
                             }
 
+                            if (!lcBranchfilter.EndsWith(")"))
+                            {
+                                lcBranchfilter += @")";
+                            }
+
                             if ((((((((loVelmera.gnFamilyfilter == 1) || (loVelmera.gnSubFamilyfilter == 1)) || (loVelmera.gnDealerfilter == 1)) || (loVelmera.gnTeamleaderfilter == 1)) || (loVelmera.gnIntroducerfilter == 1)) || (loVelmera.gnRelationshipfilter == 1)) || (loVelmera.gnCurDealerfilter == 1)) || (loVelmera.gnCrossdealerfilter == 1))
                             {
                                 lcBranchfilter += " and (";
@@ -95,46 +100,46 @@ namespace cashandjournal
 
                                     if ((loVelmera.gnFamilyfilter == 1))
                                     {
-                                        lcBranchfilter = lcBranchfilter + " and D.FAMILYCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
+                                        lcBranchfilter = lcBranchfilter + " D.FAMILYCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
 
                                     }
 
                                     else if ((loVelmera.gnSubFamilyfilter == 1))
                                     {
-                                        lcBranchfilter = lcBranchfilter + " and D.SUBFAMILYCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
+                                        lcBranchfilter = lcBranchfilter + " D.SUBFAMILYCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
 
                                     }
                                     else if ((loVelmera.gnDealerfilter == 1))
                                     {
-                                        lcBranchfilter = lcBranchfilter + " and D.DEALERCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
+                                        lcBranchfilter = lcBranchfilter + " D.DEALERCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
 
                                     }
 
                                     else if ((loVelmera.gnCurDealerfilter == 1))
                                     {
-                                        lcBranchfilter = lcBranchfilter + " and QC.DEALERCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
+                                        lcBranchfilter = lcBranchfilter + " D.DEALERCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
 
                                     }
 
                                     else if ((loVelmera.gnCrossdealerfilter == 1))
                                     {
-                                        lcBranchfilter = lcBranchfilter + " and D.DEALERCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  OR D.CROSSDEALER='" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
+                                        lcBranchfilter = lcBranchfilter + " D.DEALERCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  OR D.CROSSDEALER='" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
 
                                     }
                                     else if ((loVelmera.gnTeamleaderfilter == 1))
                                     {
-                                        lcBranchfilter = lcBranchfilter + " and E.TEAMLEADERCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
+                                        lcBranchfilter = lcBranchfilter + " D.TEAMLEADERCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
 
                                     }
                                     else if ((loVelmera.gnIntroducerfilter == 1))
                                     {
-                                        lcBranchfilter = lcBranchfilter + " and H.INTRODUCERCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
+                                        lcBranchfilter = lcBranchfilter + " D.INTRODUCERCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
 
                                     }
 
                                     else
                                     {
-                                        lcBranchfilter = lcBranchfilter + " and I.RELATIONSHIPCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
+                                        lcBranchfilter = lcBranchfilter + " D.RELATIONSHIPCODE = '" + loVelmera.gaSubbranchcode[lnCounter] + "'  ";
                                     }
 
 
@@ -150,6 +155,11 @@ namespace cashandjournal
                                             break;
                                         }
                                     }
+                                }
+
+                                if (!lcBranchfilter.EndsWith(")"))
+                                {
+                                    lcBranchfilter += @")";
                                 }
                             }
 
