@@ -250,7 +250,7 @@ namespace dalvezo
             System.Collections.Generic.List<string> intrdaydeliveryget, EqExchangeCode, EqPay_In_ID, intradayreceiptqty, Eqscrip_name;
             System.Collections.Generic.List<double> intradaydeliveryqty;
             System.Collections.Generic.List<string> scrip_desc;
-            System.Collections.Generic.List<DateTime> createdate;
+            System.Collections.Generic.List<DateTime> createdate, dercreatedate;
 
             try
             {
@@ -315,7 +315,7 @@ namespace dalvezo
                 int rowsaffected1 = loVelmera.moDataadapter.Fill(dtmax);
                 if (dtmax.Rows.Count > 0 && dtmax.Rows[0][0] != DBNull.Value)
                 {
-                    largestBatchNo = Convert.ToInt32(dtmax.Rows[0][0]);
+                    largestBatchNo = Convert.ToInt32(dtmax.Rows[0][0]) + 1;
                 }
                 ucc = new System.Collections.Generic.List<int>();
                 intrdaddelqty = new System.Collections.Generic.List<int>();
@@ -336,6 +336,7 @@ namespace dalvezo
                 intradaydeliveryqty = new System.Collections.Generic.List<double>();
                 scrip_desc = new System.Collections.Generic.List<string>();
                 createdate = new System.Collections.Generic.List<DateTime>();
+                dercreatedate = new System.Collections.Generic.List<DateTime>();
 
                 moTrans = loVelmera.gcConn.BeginTransaction();
                 moCommand.Transaction = moTrans;
@@ -383,6 +384,7 @@ namespace dalvezo
                         party_code.Add(Convert.ToString(dtIntraDay.Rows[i]["party_code"]));
                         scrip_code.Add(Convert.ToString(dtIntraDay.Rows[i]["scrip_code"]));
                         scrip_desc.Add(Convert.ToString(dtIntraDay.Rows[i]["scrip_desc"]));
+                        dercreatedate.Add(Convert.ToDateTime(dtIntraDay.Rows[i]["createdate"]));
                     }
                     else
                     {
@@ -453,7 +455,7 @@ namespace dalvezo
                     moCommand.Parameters.Add(scrip_codeparam).Value = scrip_code.ToArray();
                     moCommand.Parameters.Add(uccparam).Value = intrdaddelqty.ToArray();
                     moCommand.Parameters.Add(scrip_descparam).Value = scrip_desc.ToArray();
-                    moCommand.Parameters.Add(createdateparam).Value = createdate.ToArray();
+                    moCommand.Parameters.Add(createdateparam).Value = dercreatedate.ToArray();
                     // Every bound parameter needs as many elements as ArrayBindCount, so the
                     // single firm number is repeated once per row.
                     moCommand.Parameters.Add(firmnoparam).Value = Enumerable.Repeat(loVelmera.gcFirmnumber, intrdaddelqty.Count()).ToArray();
@@ -469,8 +471,8 @@ namespace dalvezo
 
                     query += " insert into Ld_IntraDaysMain(batchno,ucc,firmno,Exchange_Code,pay_in_id,party_code,scrip_code,scrip_desc,the_date,bankaccountno,";
                     query += " IntraDayDeliveryQty,IntrDayDeliveryGet,createdate)";
-                    // The batch number is the current maximum in Ld_IntraDaysMain, or 0 when the
-                    // table is empty. The same value is returned through tnBatchno.
+                    // The batch number is one more than the current maximum in Ld_IntraDaysMain,
+                    // or 0 when the table is empty. The same value is returned through tnBatchno.
                     query = query + " select " + largestBatchNo;
                     query += " ,:ucc,:firmno,:Exchange_Code,:pay_in_id,:party_code,:scrip_code,:scrip_desc,:the_date,:bankaccountno,";
                     query += " :IntradayDeliveryQty,:IntrDayDeliveryGet,:createdate from dual";
@@ -883,6 +885,15 @@ namespace dalvezo
                             ifsc = Convert.ToString(dr[0]["ifsc"]);
                             micrcode = Convert.ToString(dr[0]["micrcode"]);
                         }
+                        else if (Convert.ToString(dr[0]["paymode"]).Trim() == "RTGS")
+                        {
+                            accountno = Convert.ToString(dtNeftRtgsFile.Rows[1]["Accountno"]);
+                            currentBookcode = Convert.ToString(dtNeftRtgsFile.Rows[1]["Bookcode"]);
+                            serialno = RtgsLastNo;
+                            RtgsLastNo++;
+                            ifsc = Convert.ToString(dr[0]["ifsc"]);
+                            micrcode = Convert.ToString(dr[0]["micrcode"]);
+                        }
                         else
                         {
                             accountno = Convert.ToString(dr[0]["accountno"]);
@@ -896,13 +907,17 @@ namespace dalvezo
                                 serialno = Convert.ToInt32(drarr[0]["Currentno"]);
                                 drarr[0]["Currentno"] = Convert.ToInt64(drarr[0]["Currentno"]) + 1;
                             }
+                            else
+                            {
+                                serialno = TrfLastNo;
+                            }
                             ifsc = Convert.ToString(dr[0]["ifsc"]);
                             micrcode = Convert.ToString(dr[0]["micrcode"]);
                         }
 
                         if (string.IsNullOrEmpty(currentBookcode))
                         {
-                            currentBookcode = Bookcode;
+                            currentBookcode = Convert.ToString(dtTrfFile.Rows[0]["Bookcode"]);
                         }
 
                         query = " select getvoucherno(:firmno";
@@ -965,8 +980,8 @@ namespace dalvezo
                         {
                             Bookcode = Convert.ToString(dtNeftRtgsFile.Rows[0]["Bookcode"]);
                             accountno = Convert.ToString(dtNeftRtgsFile.Rows[0]["Accountno"]);
-                            serialno = NeftLastNo;
-                            NeftLastNo++;
+                            serialno = Convert.ToInt32(dtNeftRtgsFile.Rows[0]["Lastno"]);
+                            dtNeftRtgsFile.Rows[0]["Lastno"] = Convert.ToInt64(dtNeftRtgsFile.Rows[0]["Lastno"]) + 1;
                         }
 
                         query = " select getvoucherno(:firmno";
