@@ -127,7 +127,7 @@ namespace financialsummary
                     // The financial year is concatenated as a number rather than bound; every
                     // branch filters on the same year this way.
                     lcSqlStatement = lcSqlStatement + " and year(vchdate) = " + loVelmera.gnFinancialyear + " ";
-                    lcSqlStatement = lcSqlStatement + " and client_code = :clientcode";
+                    lcSqlStatement = lcSqlStatement + " and client_code = :clientcode and BTCLTADJ IN ('BC','BA')";
                     lcSqlStatement = lcSqlStatement + " GROUP  BY vchnum,RefNo,vchdate,drcr, brokapp";
                     lcSqlStatement = lcSqlStatement + " \n";
                     lcSqlStatement = lcSqlStatement + "union all \n ";
@@ -143,7 +143,7 @@ namespace financialsummary
                     lcSqlStatement = lcSqlStatement + " WHERE ";
                     lcSqlStatement = lcSqlStatement + "trim(firm_id)= :firmnumber";
                     lcSqlStatement = lcSqlStatement + " and year(vchdate) = " + loVelmera.gnFinancialyear + " ";
-                    lcSqlStatement = lcSqlStatement + " and client_code = :clientcode";
+                    lcSqlStatement = lcSqlStatement + " and client_code = :clientcode and BTCLTADJ IN ('RC','RA')";
                     lcSqlStatement = lcSqlStatement + " GROUP  BY vchnum,RefNo,vchdate,drcr, brokapp";
                     lcSqlStatement = lcSqlStatement + "\n";
                     // Only mode 1 sorts, by section first so payments ('1') come before receipts
