@@ -76,6 +76,7 @@ namespace genericfunctions
                                     { loBranchFilter += ","; }
                                     else { loBranchFilter += ")"; break; }
                                 }
+                                else { loBranchFilter += ")"; }
 
                             }
 
@@ -124,6 +125,7 @@ namespace genericfunctions
                                         { loBranchFilter += ","; }
                                         else { loBranchFilter += ")"; break; }
                                     }
+                                    else { loBranchFilter += ")"; }
 
                                 }
                             }
@@ -172,7 +174,7 @@ namespace genericfunctions
                 loSql = loSql + "AND map_cashledger.ldg_companycode = 1 \n";
                 loSql = loSql + "AND map_cashledger.ldg_rowtype >= 0 \n";
                 loSql += loBranchFilter;
-                loSql = loSql + "\n" + lcScripmasterExchangeFilter + "\n" + lcBranchFilterIPO + "\n" + lcProduct;
+                loSql = loSql + "\n" + lcExchangeFilter + "\n" + lcBranchFilter + "\n" + lcProduct;
 
                 // UNION ALL takes its column names from the first SELECT, so booked-profit sums
                 // come back under cbvalue. Both parts must keep the same 13 columns in the same
@@ -198,6 +200,7 @@ namespace genericfunctions
                 loSql += " LEFT OUTER JOIN mst_clientmaster ON map_businesstransactions.clm_slice_code = mst_clientmaster.clm_sliceinternalcode";
                 loSql = loSql + " WHERE substr(map_businesstransactions.financialvaluecode,1,2) = substr('" + EscapeSql(loVelmera.gcFirmnumber) + "'";
                 loSql += ",1,2) ";
+                loSql += loBranchFilter;
                 loSql = loSql + "\n" + lcExchangeFilter + "\n" + lcBranchFilter + "\n" + lcProduct;
                 loSql += " GROUP BY SUBSTR (TRIM (mst_clientmaster.clm_exchange), 1, 4)";
                 loSql += " , SUBSTR (TRIM (mst_clientmaster.clm_branch), 1, 8)";
