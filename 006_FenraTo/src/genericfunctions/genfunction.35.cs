@@ -127,6 +127,7 @@ namespace genericfunctions
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lsSQLStatement, loVelmera.gcConn);
                 loVelmera.moDataadapter.Fill(tblScripissue);
+                tblScripissue.Columns.Add("UPDFLAG", typeof(string));
 
                 lioScripfile = File.OpenText(tcSebiMtffile);
 
@@ -259,13 +260,13 @@ namespace genericfunctions
                     lsSQLStatement = lsSQLStatement + " LDR_NEROLIFT_IMP_SEBI_MTF (" + "'" + (loVelmera.gcFirmnumber ?? string.Empty).Replace("'", "''") + "'," + "'" + (tcExchange ?? string.Empty).Replace("'", "''") + "',";
                     lsSQLStatement += ":1,";
                     lsSQLStatement += ":2,";
-                    lsSQLStatement += ":3,";
+                    lsSQLStatement += ":3";
                     lsSQLStatement += ");";
                     lsSQLStatement += " End; ";
 
                     loCommand.CommandText = lsSQLStatement;
                     loCommand.CommandType = CommandType.Text;
-                    loCommand.BindByName = true;
+                    loCommand.BindByName = false;
                     // The statement runs once per list element. Convert.ToInt16 throws
                     // OverflowException above 32767 matches, which lands in the catch block and
                     // fails the whole import.
@@ -407,13 +408,13 @@ namespace genericfunctions
                     // trunc drops the time part, so every entry on the end date is included. For
                     // example, 10:30 on the end date still matches.
                     lcSqlstrq = lcSqlstrq + " and ( trunc(FeD.TrnDt) between to_date('" + tdStartdate.ToString("dd/MMM/yyyy") + "','DD/Mon/YYYY') ";
-                    lcSqlstrq = lcSqlstrq + " and to_date('" + tdEnddate.ToString("dd/MMM/yyyy") + "','DD/Mon/YYYY') ";
+                    lcSqlstrq = lcSqlstrq + " and to_date('" + tdEnddate.ToString("dd/MMM/yyyy") + "','DD/Mon/YYYY')) ";
                 }
                 else
                 {
                     lcSqlstrq = lcSqlstrq + " and ( trunc(FEH.FileDt) between to_date('"
                                 + tdStartdate.ToString("dd/MMM/yyyy") + "','DD/Mon/YYYY') ";
-                    lcSqlstrq = lcSqlstrq + " and to_date('" + tdEnddate.ToString("dd/MMM/yyyy") + "','DD/Mon/YYYY') ";
+                    lcSqlstrq = lcSqlstrq + " and to_date('" + tdEnddate.ToString("dd/MMM/yyyy") + "','DD/Mon/YYYY')) ";
                 }
 
                 lcSqlstrq += " order by  FEH.FileName ";
