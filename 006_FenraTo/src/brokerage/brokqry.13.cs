@@ -142,6 +142,10 @@ namespace brokerage
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcSubho += StringTable.Get(1475);
+                                }
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
@@ -198,6 +202,10 @@ namespace brokerage
                                             lcrelationfilter += StringTable.Get(1475);
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcrelationfilter += StringTable.Get(1475);
                                     }
 
 
@@ -446,6 +454,10 @@ namespace brokerage
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcSubho1 += StringTable.Get(1475);
+                                }
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
@@ -500,6 +512,10 @@ namespace brokerage
                                             lcrelationfilter += StringTable.Get(1475);
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcrelationfilter += StringTable.Get(1475);
                                     }
                                 }
                             }
@@ -781,6 +797,10 @@ namespace brokerage
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcSubho2 += StringTable.Get(1475);
+                                }
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
@@ -835,6 +855,10 @@ namespace brokerage
                                             lcrelationfilter += StringTable.Get(1475);
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcrelationfilter += StringTable.Get(1475);
                                     }
                                 }
                             }
@@ -975,6 +999,10 @@ namespace brokerage
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcSubho2 += StringTable.Get(1475);
+                                }
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
@@ -1029,6 +1057,10 @@ namespace brokerage
                                             lcrelationfilter += StringTable.Get(1475);
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcrelationfilter += StringTable.Get(1475);
                                     }
                                 }
                             }
