@@ -58,7 +58,7 @@ namespace brokerage
                         {
                             int i = 1; lcZwhere = " where (";
                             // Sub-branch codes are OR-joined in array order. Reading stops at the
-                            // first blank entry after the current one, and only that stop appends
+                            // first blank entry after the current one; that stop, or the last entry, appends
                             // the closing parenthesis.
                             for (i = 0; i <= loVelmera.gaSubbranchho.Length - 1; i++)
                             {
@@ -74,6 +74,10 @@ namespace brokerage
                                         lcZwhere = lcZwhere + ")";
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    lcZwhere = lcZwhere + ")";
                                 }
                             }
 
@@ -135,6 +139,10 @@ namespace brokerage
                                             lcZwhere1 = lcZwhere1 + ")";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcZwhere1 = lcZwhere1 + ")";
                                     }
                                 }
                             }
