@@ -928,6 +928,10 @@ namespace brokerage
                                             break;
                                         }
                                     }
+                                    else
+                                    {
+                                        lcSublimitsselectque += "'')";
+                                    }
                                 }
                             }
                             else
@@ -987,6 +991,10 @@ namespace brokerage
                                             lcBranchleft += "'')";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchleft += "'')";
                                     }
                                 }
                             }
