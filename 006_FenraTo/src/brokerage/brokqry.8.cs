@@ -203,7 +203,7 @@ namespace brokerage
                 // depends on the session's date format accepting that form.
                 orqst = orqst + " and (select count(*) from cl_TRANSACTIONS where trunc(SETTLEMENTdate) >= '" + tdStartdate.ToString("dd-MMM-yyyy") + "' ";
                 orqst += " and  cl_TRANSACTIONS.prod_code=dt_client_access.prod_code and  cl_TRANSACTIONS.BPARTNER_iD=DT_CLIENT_ACCESS.BPARTNER_iD AND cl_TRANSACTIONS.CLIENT_CODE=DT_CLIENT_ACCESS.CLIENT_CODE and QTY!=0)>0 ";
-                orqst = orqst + " and (select count(*) from dt_main where clm_code=client_code and to_date(trndate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy") + "') ";
+                orqst = orqst + " and (select count(*) from dt_main where clm_code=client_code and to_date(trndate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
                 // "O" selects VR transactions; any other value selects CB.
                 if (tcTransactiontype != "O")
                 {
@@ -225,10 +225,10 @@ namespace brokerage
                 orqst = orqst + " " + lcProductFilter;
                 orqst = orqst + " and st_client.Firm_Number in " + lcFirmfilter;
                 orqst = orqst + " " + lcBranch2 + branchFilterMain;
-                orqst = orqst + " and(dt_setup.crterdate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy") + "') ";
-                orqst = orqst + " and(dt_setup.crterdate) <=to_date('" + tdEnddate.ToString("dd-MMM-yyyy") + "') ";
-                orqst = orqst + " and (dt_client_access.crterdate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy") + "') ";
-                orqst = orqst + " and(dt_client_access.crterdate) <=to_date('" + tdEnddate.ToString("dd-MMM-yyyy") + "') ";
+                orqst = orqst + " and(dt_setup.crterdate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
+                orqst = orqst + " and(dt_setup.crterdate) <=to_date('" + tdEnddate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
+                orqst = orqst + " and (dt_client_access.crterdate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
+                orqst = orqst + " and(dt_client_access.crterdate) <=to_date('" + tdEnddate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
                 if (tcTransactiontype.Trim() == "O")
                 {
                     orqst += " and (select count(*) from dt_main where clm_code=client_code and upper(trim(dt_main.trn_type))='VR')>0 ";
@@ -241,7 +241,7 @@ namespace brokerage
                 // wildcard.
                 orqst = orqst + " and BROKSETUPID like '" + loVelmera.gcFinancialyear + "'";
                 orqst = orqst + zoneFilterMain + regionFilterMain + branchFilterMain;
-                orqst = orqst + " and (select count(*) from dt_main where clm_code=client_code and to_date(trndate) <= to_date('" + tdEnddate.ToString("dd-MMM-yyyy") + "') )>0 ";
+                orqst = orqst + " and (select count(*) from dt_main where clm_code=client_code and to_date(trndate) <= to_date('" + tdEnddate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') )>0 ";
                 orqst = orqst + " and (select count(*) from cl_TRANSACTIONS where cl_TRANSACTIONS.CLIENT_CODE=DT_CLIENT_ACCESS.CLIENT_CODE and trunc(SETTLEMENTdate) <= '" + tdEnddate.ToString("dd-MMM-yyyy") + "' ";
                 orqst = orqst + " and QTY!=0 and trunc(SETTLEMENTdate) <= '" + tdEnddate.ToString("dd-MMM-yyyy") + "' )>0 ";
                 orqst = orqst + " and (select count(*) from cl_TRANSACTIONS where cl_TRANSACTIONS.CLIENT_CODE=DT_CLIENT_ACCESS.CLIENT_CODE and trunc(SETTLEMENTdate) <= '" + tdEnddate.ToString("dd-MMM-yyyy") + "' ";
@@ -260,7 +260,7 @@ namespace brokerage
                 orqst += " and SUBSTR(TRIM(CL.CGROUP5 || ''),1,1) !='Z' ";
                 orqst = orqst + " and (select count(*) from cl_TRANSACTIONS where trunc(SETTLEMENTdate) >= '" + tdStartdate.ToString("dd-MMM-yyyy") + "' ";
                 orqst += " and  cl_TRANSACTIONS.prod_code=dt_client_access.prod_code and  cl_TRANSACTIONS.BPARTNER_iD=DT_CLIENT_ACCESS.BPARTNER_iD and cl_TRANSACTIONS.client_code=dt_client_access.client_code and qty<0 and trn_type ='VR' and nvl(va_Rrate,0)<0)>=0 ";
-                orqst = orqst + " and (select count(*) from dt_main where clm_code=client_code and to_date(trndate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy") + "') ";
+                orqst = orqst + " and (select count(*) from dt_main where clm_code=client_code and to_date(trndate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
                 if (tcTransactiontype.Trim() != "O")
                 {
                     orqst += " and upper(trim(dt_main.trn_type))='CB')>0 ";
@@ -300,10 +300,10 @@ namespace brokerage
                 // first half gets lcBranch2, which tests client_code, while this half gets
                 // lcBranch1, which tests bpartner_id.
                 orqst = orqst + " " + lcBranch1 + lcScriptstring;
-                orqst = orqst + " and(dt_setup.crterdate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy") + "') ";
-                orqst = orqst + " and(dt_setup.crterdate) <=to_date('" + tdEnddate.ToString("dd-MMM-yyyy") + "') ";
-                orqst = orqst + " and (dt_client_access.crterdate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy") + "') ";
-                orqst = orqst + " and(dt_client_access.crterdate) <=to_date('" + tdEnddate.ToString("dd-MMM-yyyy") + "') ";
+                orqst = orqst + " and(dt_setup.crterdate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
+                orqst = orqst + " and(dt_setup.crterdate) <=to_date('" + tdEnddate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
+                orqst = orqst + " and (dt_client_access.crterdate) >= to_date('" + tdStartdate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
+                orqst = orqst + " and(dt_client_access.crterdate) <=to_date('" + tdEnddate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') ";
                 if (tcTransactiontype == "O")
                 {
                     // For VR the client must have a non-blank CGROUP5, and for CB a non-blank
@@ -317,7 +317,7 @@ namespace brokerage
                 }
                 orqst = orqst + " and BROKSETUPID like '" + loVelmera.gcFinancialyear + "'";
                 orqst = orqst + zoneFilterMain + regionFilterMain + branchFilterSub;
-                orqst = orqst + " and (select count(*) from dt_main where clm_code=client_code and to_date(trndate) <= to_date('" + tdEnddate.ToString("dd-MMM-yyyy") + "') )>0 ";
+                orqst = orqst + " and (select count(*) from dt_main where clm_code=client_code and to_date(trndate) <= to_date('" + tdEnddate.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD-MON-YYYY') )>0 ";
                 orqst = orqst + " and (select count(*) from cl_TRANSACTIONS where cl_TRANSACTIONS.CLIENT_CODE=DT_CLIENT_ACCESS.CLIENT_CODE and trunc(SETTLEMENTdate) <= '" + tdEnddate.ToString("dd-MMM-yyyy") + "' ";
                 orqst = orqst + " and QTY!=0 and trunc(SETTLEMENTdate) <= '" + tdEnddate.ToString("dd-MMM-yyyy") + "' )>0 ";
                 orqst = orqst + " and (select count(*) from cl_TRANSACTIONS where cl_TRANSACTIONS.CLIENT_CODE=DT_CLIENT_ACCESS.CLIENT_CODE and trunc(SETTLEMENTdate) <= '" + tdEnddate.ToString("dd-MMM-yyyy") + "' ";
