@@ -61,9 +61,8 @@ namespace tranpluspos
                     if(loVelmera.gcBranchid!="10")
                     { 
                     // This builds the list "AND nvl(syrec.N_FLOOR, 1) in (a , b ...)" from the
-                    // sub-branch codes. The closing parenthesis is added only when a later empty
-                    // entry is reached. If no later entry is blank, the list is left unclosed and
-                    // the query fails.
+                    // sub-branch codes. The closing parenthesis is added when a later empty
+                    // entry is reached or after the last entry.
                     if (loVelmera.gnSubho == 1)
                     {
                         lcloccode = lcloccode + " AND nvl(syrec.N_FLOOR, 1) in (";
@@ -81,6 +80,10 @@ namespace tranpluspos
                                     lcloccode = lcloccode + ") ";
                                     break;
                                 }
+                            }
+                            else
+                            {
+                                lcloccode = lcloccode + ") ";
                             }
                         }
                     }
