@@ -88,6 +88,11 @@ namespace commonregister
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcBranchfilter1 += StringTable.Get(1475);
+                                    lcBranchfilter2 += StringTable.Get(1475);
+                                }
                             }
                         }
                         else
@@ -152,6 +157,10 @@ namespace commonregister
                                         lcSubfilter += StringTable.Get(1475);
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    lcSubfilter += StringTable.Get(1475);
                                 }
                             }
                         }
