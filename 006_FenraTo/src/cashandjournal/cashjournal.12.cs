@@ -71,6 +71,10 @@ namespace cashandjournal
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcBranchstring = lcBranchstring + ProductVersion.cMessage(1475);
+                                }
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
@@ -121,6 +125,10 @@ namespace cashandjournal
                                             lcBranchstring = lcBranchstring + ProductVersion.cMessage(1475);
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchstring = lcBranchstring + ProductVersion.cMessage(1475);
                                     }
                                 }
                             }
