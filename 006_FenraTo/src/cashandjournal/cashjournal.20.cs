@@ -64,6 +64,10 @@ namespace cashandjournal
                                     break;
                                 }
                             }
+                            else
+                            {
+                                lcBranchcodeList = lcBranchcodeList + loVelmera.myResourceManager.GetString("gsSoft_022625");
+                            }
                         }
 
                         if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 ||
@@ -123,6 +127,10 @@ namespace cashandjournal
                                         lcBranchcodeList = lcBranchcodeList + loVelmera.myResourceManager.GetString("gsSoft_022625");
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    lcBranchcodeList = lcBranchcodeList + loVelmera.myResourceManager.GetString("gsSoft_022625");
                                 }
                             }
                         }
