@@ -70,6 +70,10 @@ namespace financialsummary
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcBranchcodefiter = lcBranchcodefiter + " ) ";
+                                }
                             }
                             if (loVelmera.gnClientfilter == 1)
                             {
@@ -90,6 +94,10 @@ namespace financialsummary
                                             lcBranchcodefiter = lcBranchcodefiter + " ) ";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchcodefiter = lcBranchcodefiter + " ) ";
                                     }
                                 }
                             }
