@@ -86,6 +86,10 @@ namespace genericfunctions
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcBranchcode = lcBranchcode + ")";
+                                }
                             }
 
                         }
