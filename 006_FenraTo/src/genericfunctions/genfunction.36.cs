@@ -65,6 +65,8 @@ namespace genericfunctions
                                         break;
                                     }
                                 }
+                                else
+                                    branchOrHOFilter = branchOrHOFilter + IN.String(1475);
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1)
@@ -99,6 +101,8 @@ namespace genericfunctions
                                             break;
                                         }
                                     }
+                                    else
+                                        branchOrHOFilter = branchOrHOFilter + IN.String(1475);
                                 }
                             }
                         }
