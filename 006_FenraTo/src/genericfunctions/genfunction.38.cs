@@ -163,7 +163,7 @@ namespace genericfunctions
                             lcbranchnos = " and ( ";
                             // Each sub-branch becomes a named bind variable subho0, subho1 and so
                             // on, ORed inside one bracket; three codes give "and ( msubsp_branch1
-                            // = :subho0 or msubsp_branch1 = :subho1 or msubsp_branch1 = :subho2".
+                            // = :subho0 or msubsp_branch1 = :subho1 or msubsp_branch1 = :subho2 )".
                             for (n = 0; n <= loVelmera.gaSubbranchho.Length - 1; n++)
                             {
                                 lcbranchnos = lcbranchnos + "msubsp_branch1 = :subho" + n + " ";
@@ -182,6 +182,10 @@ namespace genericfunctions
                                         lcbranchnos += ") ";
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    lcbranchnos += ") ";
                                 }
                             }
                             // Only one column is used for every code, picked in this order:
@@ -236,6 +240,10 @@ namespace genericfunctions
                                             lcbranchnos += ") ";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcbranchnos += ") ";
                                     }
                                 }
                             }
