@@ -103,8 +103,8 @@ namespace genericfunctions
                                 // entry adds lcClosebracketsingleacute and ends the loop. So a
                                 // blank entry marks the end of the list and is never added itself.
                                 // For {"A","B",""} the result is lcSubbranchhoxx, then A, the
-                                // separator, B and the closing text. With no blank entry, nothing
-                                // is added after the last element. An empty array leaves only
+                                // separator, B and the closing text. With no blank entry, the closing
+                                // text is added after the last element. An empty array leaves only
                                 // lcSubbranchhoxx.
                                 lcBranchwhere = lcBranchwhere + Resources.MessageResource.lcAnd + loVelmera.gaSubbranchho[lnI] + Resources.MessageResource.lcInsingle;
                                 if ((lnI + 1) <= loVelmera.gaSubbranchho.Length - 1)
@@ -118,6 +118,10 @@ namespace genericfunctions
                                         lcBranchwhere = lcBranchwhere + Resources.MessageResource.lcClosebracketsingleacute;
                                         break;
                                     }
+                                }
+                                else
+                                {
+                                    lcBranchwhere = lcBranchwhere + Resources.MessageResource.lcClosebracketsingleacute;
                                 }
                             }
                             // Codes in gaSubbranchcode become a filter only when at least one of
@@ -165,7 +169,7 @@ namespace genericfunctions
                                     }
                                     // Same terminator rule as the sub-branch list: a blank
                                     // following code closes the clause and stops the loop, and the
-                                    // last code in the array gets nothing after it.
+                                    // last code in the array gets the closing text after it.
                                     if ((lnI + 1) <= loVelmera.gaSubbranchcode.Length - 1)
                                     {
                                         if (loVelmera.gaSubbranchcode[lnI + 1].Trim() != string.Empty)
@@ -177,6 +181,10 @@ namespace genericfunctions
                                             lcBranchidwhere = lcBranchidwhere + Resources.MessageResource.lcClosebracketsingleacute;
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranchidwhere = lcBranchidwhere + Resources.MessageResource.lcClosebracketsingleacute;
                                     }
                                 }
                             }
