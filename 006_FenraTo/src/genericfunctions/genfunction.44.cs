@@ -75,6 +75,12 @@ namespace genericfunctions
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcBranch = lcBranch + ")";
+                                    lcBranchcode = lcBranchcode + ")";
+                                    lcSubbranchcode = lcSubbranchcode + ")";
+                                }
                             }
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1)
                             {
@@ -121,6 +127,10 @@ namespace genericfunctions
                                             lcBranch = lcBranch + ")";
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcBranch = lcBranch + ")";
                                     }
                                 }
                             }
