@@ -58,6 +58,10 @@ namespace genericfunctions
                                         break;
                                     }
                                 }
+                                else
+                                {
+                                    lcfilterbranch = lcfilterbranch + Cryptography.Decode(1475);
+                                }
                             }
 
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 ||
@@ -108,6 +112,10 @@ namespace genericfunctions
                                             lcfilterbranch = lcfilterbranch + Cryptography.Decode(1475);
                                             break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        lcfilterbranch = lcfilterbranch + Cryptography.Decode(1475);
                                     }
                                 }
                             }                            
