@@ -106,6 +106,9 @@ namespace genericfunctions
 										
 									}
 									
+								} else {
+									lcbgroupidsl = lcbgroupidsl + ")";
+									lcbgroupsl = lcbgroupsl + ")";
 								}
 								
 							}
@@ -165,6 +168,8 @@ namespace genericfunctions
 											
 										}
 										
+									} else {
+										lcbgroup = lcbgroup + ")";
 									}
 									
 								}
