@@ -96,6 +96,8 @@ namespace genericfunctions
                                         break;
                                     }
                                 }
+                                else
+                                    lcBranchStr = lcBranchStr + ")";
 
                             }
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1)
@@ -135,6 +137,8 @@ namespace genericfunctions
                                             break;
                                         }
                                     }
+                                    else
+                                        lcBranchStr = lcBranchStr + ")";
 
                                 }
                             }
