@@ -280,9 +280,10 @@ namespace genericfunctions
                 lcSqlcommand = "SELECT logindiary.message as msg";
                 lcSqlcommand = lcSqlcommand + " FROM  logindiary";
                 lcSqlcommand = lcSqlcommand + " WHERE logindiary.firm_num='" + loVelmera.gcFirmnumber + "'";
-                lcSqlcommand = lcSqlcommand + " AND TO_date(logindiary.login_date,'YYYY-MM-DD') between 'YYYY-MM-DD') AND TO_date('" + tdLogindate.ToString("yyyy-MM-dd") + "', 'YYYY-MM-DD')";
+                lcSqlcommand = lcSqlcommand + " AND TO_date(logindiary.login_date,'YYYY-MM-DD') between TO_date(:logindate, 'YYYY-MM-DD') AND TO_date('" + tdLogindate.ToString("yyyy-MM-dd") + "', 'YYYY-MM-DD')";
                 lcSqlcommand = lcSqlcommand + " AND TO_date('" + tdLogindate.ToString("yyyy-MM-dd") + "', 'YYYY-MM-DD') between startdate AND enddate";
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlcommand, loVelmera.gcConn);
+                loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("logindate", tdLogindate.ToString("yyyy-MM-dd")));
                 loVelmera.moDataadapter.Fill(oDatatable);
                 if (oDatatable.Rows.Count > 0)
                 {
