@@ -200,8 +200,8 @@ namespace genericfunctions
                 }
 
                 loDatatableisfamilypower = new DataTable();
-                // These three fragments form the family-power probe. Only its row count is used,
-                // never its values.
+                // These three fragments form the family-power probe. Its single aggregate value is
+                // read to set the flag.
                 lcSqlstatement = Resources.MessageResource.lcSelectnvlsum;
                 lcSqlstatement = lcSqlstatement + Resources.MessageResource.lcIsfamilypower;
                 lcSqlstatement = lcSqlstatement + Resources.MessageResource.lcSelectfirmfeatures;
@@ -210,10 +210,9 @@ namespace genericfunctions
                 // report adapter.
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlstatement, loVelmera.gcConn);
                 loVelmera.moDataadapter.Fill(loDatatableisfamilypower);
-                // The flag is true when the firm-features query returns no rows at all. It does
-                // not come from any value the query returns. Below it is written into the SQL as 1
-                // or 0.
-                llIsfamilypower = loDatatableisfamilypower.Rows.Count==0 ? true : false;
+                // The flag is true when the firm-features query returns a value above zero. Below
+                // it is written into the SQL as 1 or 0.
+                llIsfamilypower = Convert.ToDecimal(loDatatableisfamilypower.Rows[0][0]) > 0 ? true : false;
                 // The segment value is always lcOrigmktseg. tnAcrosssegment changes the query
                 // layout, not this value.
                 lcAcrosssegmentstr = Resources.MessageResource.lcOrigmktseg;
