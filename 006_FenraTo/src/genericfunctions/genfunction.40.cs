@@ -89,10 +89,10 @@ namespace genericfunctions
           }
         }
         lcQuery = string.Empty;
-        // Keeps only the digits of the stored reference number, so lookups against this table
-        // compare digit strings. Rows are limited to the current firm's parties that have a
+        // Keeps the PAN number of the loan parties, so lookups against this table compare PANs.
+        // Rows are limited to the current firm's parties that have a
         // matching PAN record.
-        lcQuery = "select distinct REGEXP_REPLACE(arm_loan_application_parties.ckycreferenceno,'[^0-9]','') pan ";
+        lcQuery = "select distinct ARM_LOAN_APPLICATION_PARTIES.pan_number pan ";
         lcQuery += "from ARM_LOAN_APPLICATION_PARTIES,Arm_Cust_Pan_Dtls where ";
         lcQuery = lcQuery + "Arm_Cust_Pan_Dtls.Firm_No = :FIRM_NO" +
                   " and ARM_LOAN_APPLICATION_PARTIES.firm_no=Arm_Cust_Pan_Dtls.Firm_No " +
@@ -115,6 +115,7 @@ namespace genericfunctions
         // Keyed on pan so that added rows must be unique; existing rows come from records whose
         // file flag is still '0'.
         lcExceptionTable.PrimaryKey = new DataColumn[] { lcExceptionTable.Columns["pan"] };
+        lcExceptionTable.Columns.Add("LAP_PAN_NUMBER", typeof(string));
 
         List<string> llErrLoanNo = new List<string>();
         List<string> llErrMessage = new List<string>();
@@ -159,8 +160,8 @@ namespace genericfunctions
                     {
                       continue;
                     }
-                    // The lookup compares against digits stripped out of the loan-party reference
-                    // number, padded to 10 characters. The PAN is concatenated into the filter
+                    // The lookup compares against the loan-party PAN numbers, padded to
+                    // 10 characters. The PAN is concatenated into the filter
                     // string, so a quote in the input breaks the Select expression.
                     var lcRecord = lbTable.Select("pan = '" + fields[3].Trim().PadRight(10, ' ') + "'");
                     if (lcRecord != null)
@@ -168,16 +169,14 @@ namespace genericfunctions
                       if (lcRecord.Count() > 0)
                       {
                         // The pattern is any alphanumerics followed by at least six digits and at
-                        // most one trailing alphanumeric. It is applied to the PAN field, although
-                        // the error text below refers to the reference number.
+                        // most one trailing alphanumeric. It is applied to the reference number,
+                        // which must also parse as a 64-bit number.
                         System.Text.RegularExpressions.Regex rNum = new System.Text.RegularExpressions.Regex("^[a-zA-Z0-9]*[0-9]{6}[a-zA-Z0-9]?$");
-                        if (rNum.IsMatch(fields[3]))
+                        Int64 lnCkycRef;
+                        if (rNum.IsMatch(fields[4].Trim()) && Int64.TryParse(fields[4], out lnCkycRef))
                         {
                           llPAN.Add(fields[3]);
-                          // Convert.ToInt64 throws on a non-numeric or overflowing reference, and
-                          // that aborts the whole file. The regex above only checks the PAN field,
-                          // not this one.
-                          llcCkycRef.Add(Convert.ToInt64(fields[4]));
+                          llcCkycRef.Add(lnCkycRef);
                         }
                         else
                         {
@@ -217,11 +216,10 @@ namespace genericfunctions
                       if (lcRecord.Count() > 0)
                       {
                         Regex r1 = new Regex("^[a-zA-Z0-9]*[0-9]{6}[a-zA-Z0-9]?$");
-                        if (r1.IsMatch(fields[0]))
+                        if (r1.IsMatch(fields[1]))
                         {
-                          // LAP_PAN_NUMBER is not among the columns selected from the exception
-                          // table, so this assignment only works if such a column exists on
-                          // lcExceptionTable.
+                          // LAP_PAN_NUMBER is added to the exception table after loading, so rows
+                          // read from the database leave it empty.
                           lr["LAP_PAN_NUMBER"] = fields[0]; //72253
                           // In the two-field format the second field goes into the "pan" column,
                           // which is the primary key. A repeated second field makes Rows.Add
@@ -292,11 +290,16 @@ namespace genericfunctions
                 String lcText = fields[8];
                 if (lcText.All(char.IsNumber))
                 {
+                  if (ldCkycData.Rows.Find(fields[7]) != null)
+                  {
+                    llErrLoanNo.Add("");
+                    llErrMessage.Add(fields[7] + "Duplicate PAN number of record.");
+                    continue;
+                  }
                   ldNewRecord["pan"] = fields[7];
                   ldNewRecord["ckyccode"] = fields[8];
-                  // Rows.Add enforces the primary key on pan, so a PAN repeated in the response
-                  // file, or one already loaded with flag 4, throws and sends the whole run to the
-                  // catch block.
+                  // Rows.Add enforces the primary key on pan; a PAN repeated in the response
+                  // file, or one already loaded with flag 4, is reported above as an error.
                   ldCkycData.Rows.Add(ldNewRecord);
                   continue;
                 }
