@@ -1,6 +1,7 @@
 using System;
 using Microsoft.VisualBasic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -64,6 +65,10 @@ namespace genericfunctions
           break;
          }
         }
+        else
+        {
+         lcBranchPrefixes += ") ";
+        }
        }
        // When several flags are set, the first match in the chain below wins, with the family
        // filter first.
@@ -105,7 +110,7 @@ namespace genericfunctions
          {
           if ( loVelmera.gaSubbranchcode[(i + 1)].Trim() != string.Empty )
            {
-            lcBranchPrefixes += ",";
+            lcBranchPrefixes += " OR ";
            }
           else
           {
@@ -113,8 +118,13 @@ namespace genericfunctions
            break;
           }
          }
+         else
+         {
+          lcBranchPrefixes += ") ";
+         }
         }
        }
+       lcBranchPrefixes += ") ";
       }
       else
        lcBranchPrefixes = " AND G.BranchCode = " + ("'" + (loVelmera.gcBranchcode + "'") ) ;
@@ -128,9 +138,10 @@ namespace genericfunctions
     lcQueryString += "and G.POLICY_NO = '";
     lcQueryString += loVelmera.gcFirmnumber;
     lcQueryString += "'";
+    lcQueryString += lcBranchPrefixes;
     if ( !string.IsNullOrWhiteSpace(tcClientCode) )
      {
-      lcQueryString += " and P.RUN_DATE= :tcClientCode   " ;
+      lcQueryString += " and FA.FA_CODE= :tcClientCode   " ;
      }
     if ( !string.IsNullOrWhiteSpace(tcStatus) )
      {
@@ -141,8 +152,8 @@ namespace genericfunctions
      }
     // The CASE yields NULL for Sunday run dates, so both range comparisons fail and Sunday rows
     // are dropped without a separate weekday condition.
-    lcQueryString += " AND ( CASE WHEN  TO_CHAR(P.RUN_DATE , 'DY') NOT IN ('SUN') THEN P.RUN_DATE END ) >= '" +   tdStartDate.ToString( "MM/dd/yyyy" ) +  "' " ;
-    lcQueryString += " AND ( CASE WHEN TO_CHAR(P.RUN_DATE , 'DY') NOT IN ('SUN') THEN P.RUN_DATE END ) <= '" +  tdEndDate.ToString( "MM/dd/yyyy" ) +  "' " ;
+    lcQueryString += " AND ( CASE WHEN  TO_CHAR(P.RUN_DATE , 'DY') NOT IN ('SUN') THEN P.RUN_DATE END ) >= TO_DATE('" +   tdStartDate.ToString( "MM/dd/yyyy", CultureInfo.InvariantCulture ) +  "', 'MM/DD/YYYY') " ;
+    lcQueryString += " AND ( CASE WHEN TO_CHAR(P.RUN_DATE , 'DY') NOT IN ('SUN') THEN P.RUN_DATE END ) <= TO_DATE('" +  tdEndDate.ToString( "MM/dd/yyyy", CultureInfo.InvariantCulture ) +  "', 'MM/DD/YYYY') " ;
     lcQueryString += " ORDER BY P.RUN_DATE " ;
     loVelmera.moDataadapter = new OracleDataAdapter(lcQueryString, loVelmera.gcConn);
     OracleCommand loSelectCommand = ((OracleDataAdapter)loVelmera.moDataadapter).SelectCommand;
