@@ -41,7 +41,7 @@ namespace genericfunctions
                 lcSQL = "UPDATE CDSLKYCIPVDETAILS";
                 lcSQL = lcSQL + " SET FLD_CHECKERNAME = :CHECKERNAME" + ",";
                 lcSQL = lcSQL + " FLD_CHECKERREMARKS = :CHECKERREMARKS" + ",";
-                lcSQL = lcSQL + " FLD_CHECKERDATE = :CHECKERDATE" + ",";
+                lcSQL = lcSQL + " FLD_CHECKERDATE = TO_DATE(:CHECKERDATE, 'MM/DD/YYYY')" + ",";
                 lcSQL = lcSQL + " FLD_CHECKERIPADDRESS = :CHECKERIPADDRESS" + ",";
                 lcSQL = lcSQL + " FLD_STATUSFLAG = :STATUSFLAG";
                 lcSQL = lcSQL + " WHERE FLD_I_FIRMCODE = :FIRMCODE" + " AND FLD_I_CLIENTCODE = :CLIENTCODE";
@@ -56,8 +56,8 @@ namespace genericfunctions
                 loOracleCommand.Parameters.Clear();
                 loOracleCommand.Parameters.Add("CHECKERNAME", tcCheckerName);
                 loOracleCommand.Parameters.Add("CHECKERREMARKS", tcCheckerRemarks);
-                // Passed as text with no TO_DATE, unlike DATEOFRECEIPT, so any conversion to a
-                // date is left to the database. DECLARATION_DT below is handled the same way.
+                // Passed as MM/dd/yyyy text and parsed with the matching mask, like
+                // DATEOFRECEIPT. DECLARATION_DT below is handled the same way.
                 loOracleCommand.Parameters.Add("CHECKERDATE", tdCheckerDate.ToString("MM/dd/yyyy"));
                 loOracleCommand.Parameters.Add("CHECKERIPADDRESS", tcCheckerIpAddress);
                 loOracleCommand.Parameters.Add("STATUSFLAG", tcStatus);
@@ -154,7 +154,7 @@ namespace genericfunctions
                             lcSQL += " FLD_RISKCATEGORY = :RISKCATEGORY,";
                             lcSQL += " FLD_CROSSADDRESSFLAG = :CROSSADDRESSFLAG,";
                             lcSQL += " FLD_CORRESSADDRESSFLAG = :CORRESSADDRESSFLAG,";
-                            lcSQL += " FLD_DECLARATION_DT = :DECLARATION_DT,";
+                            lcSQL += " FLD_DECLARATION_DT = TO_DATE(:DECLARATION_DT, 'MM/DD/YYYY'),";
                             lcSQL += " FLD_DECLARATION_PLACE = :DECLARATION_PLACE,";
                             lcSQL += " FLD_FHCKYCRESPONSEREFNO = :FHCKYCRESPONSEREFNO";
                             lcSQL += " WHERE FLD_I_CLIENTCODE = :CLIENTCODE";
@@ -237,7 +237,7 @@ namespace genericfunctions
                             lcSQL += " FLD_CROSSADDRESSFLAG = :CROSSADDRESSFLAG,";
                             lcSQL += " FLD_RISKCATEGORY = :RISKCATEGORY,";
                             lcSQL += " FLD_DECLARATION_PLACE = :DECLARATION_PLACE,";
-                            lcSQL += " FLD_DECLARATION_DT = :DECLARATION_DT,";
+                            lcSQL += " FLD_DECLARATION_DT = TO_DATE(:DECLARATION_DT, 'MM/DD/YYYY'),";
                             lcSQL += " FLD_FHCKYCRESPONSEREFNO = :FHCKYCRESPONSEREFNO";
                             lcSQL += " WHERE FLD_I_CLIENTCODE = :CLIENTCODE";
                             lcSQL += " AND FLD_I_FIRMCODE = :FIRMCODE";
