@@ -239,7 +239,7 @@ namespace genericfunctions
                             {
 
                                 i = 0;
-                                tcCommand = tcCommand + " SUBBROKER IN (";
+                                tcCommand = tcCommand + " AND SUBBROKER IN (";
 
                                 for (i = 0; i <= (loldclasslibrary.gaSubbranchcode.Length - 1); i++)
                                 {
@@ -272,7 +272,7 @@ namespace genericfunctions
 
                                     // The list stops at the first blank code after the current
                                     // one. With codes {"A","B",""} and the family filter, this
-                                    // yields " SUBBROKER IN (:pSubbroker0,:pSubbroker1)" with
+                                    // yields " AND SUBBROKER IN (:pSubbroker0,:pSubbroker1)" with
                                     // values "DDA" and "DDB".
                                     if ((i + 1) <= (loldclasslibrary.gaSubbranchcode.Length - 1))
                                     {
@@ -285,6 +285,8 @@ namespace genericfunctions
                                             break;
                                         }
                                     }
+                                    else
+                                    { tcCommand = tcCommand + ")"; }
                                 }
                             }
                         }
