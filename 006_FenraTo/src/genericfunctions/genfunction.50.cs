@@ -144,6 +144,17 @@ namespace genericfunctions
                                 loAmtcluster.Add(Convert.ToDouble(loDatatable_1.Rows[i]["Amt"]) * -1);
                             }
                         }
+                        else
+                        {
+                            if (Convert.ToString(loDatatable_1.Rows[i]["DC"]) == "D")
+                            {
+                                loAmtcluster[jOccuracc] += Convert.ToDouble(loDatatable_1.Rows[i]["Amt"]);
+                            }
+                            else
+                            {
+                                loAmtcluster[jOccuracc] -= Convert.ToDouble(loDatatable_1.Rows[i]["Amt"]);
+                            }
+                        }
                     }
                 }
                 if (!lbValidnarration)
@@ -178,7 +189,7 @@ namespace genericfunctions
                     loCommand.CommandText = "PROCEDURE_GENERALCHARGE_CLUSTERACC";
                     loCommand.Parameters.Clear();
                     loCommand.ArrayBindCount = 0;
-                    loCommand.CommandType = CommandType.Text;
+                    loCommand.CommandType = CommandType.StoredProcedure;
                     int LNCLUSTERPROC = loCommand.ExecuteNonQuery();
                 }
 
