@@ -29,7 +29,7 @@ namespace genericfunctions
 
                 if (Environment.Is64BitOperatingSystem == true && Environment.Is64BitProcess == false)
                 {
-                    loVelmera.gcErrormessage = "This Job should be executed in 32 bit mode";
+                    loVelmera.gcErrormessage = "This Job should be executed in 64 bit mode";
                     if (loVelmera.gcConn.State == ConnectionState.Open)
                         loVelmera.gcConn.Close();
                     return null;
