@@ -207,9 +207,8 @@ namespace genericfunctions
                     // added in.
                     moCommand.BindByName = true;
                     // ArrayBindCount makes one ExecuteNonQuery run the statement once per list
-                    // element. Convert.ToInt16 throws OverflowException above 32767 rows, which
-                    // lands in the catch and returns null.
-                    moCommand.ArrayBindCount = Convert.ToInt16(carticles.ToArray().Count());
+                    // element.
+                    moCommand.ArrayBindCount = carticles.Count;
 
                     // Both arrays come from the same rows in the same order, so element i of the
                     // article array always pairs with element i of the value array.
