@@ -100,6 +100,7 @@ namespace genericfunctions
                                     lcBranchStr = lcBranchStr + ")";
 
                             }
+                            lcBranchStr = lcBranchStr + ")";
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1)
                             {
                                 lcBranchStr = lcBranchStr + " and (";
@@ -141,6 +142,7 @@ namespace genericfunctions
                                         lcBranchStr = lcBranchStr + ")";
 
                                 }
+                                lcBranchStr = lcBranchStr + ")";
                             }
                         }
                         else
