@@ -91,7 +91,9 @@ namespace spanmargin
 
                 // ReadXml infers the schema from the file. The rows need MARGIN, BROKERCODE and
                 // PACODE columns for the loop below.
-                XmlReadMode read = dtred.ReadXml(tcXmlfile);
+                DataSet dsred = new DataSet();
+                XmlReadMode read = dsred.ReadXml(tcXmlfile);
+                dtred = dsred.Tables.Count > 0 ? dsred.Tables[0] : new DataTable();
                 if (dtred.Rows.Count == 0)
                 {
                     loVelmera.gcErrormessage = "No margin transactions found";
@@ -115,6 +117,7 @@ namespace spanmargin
                 string vserialno = string.Empty;
                 int ln_Serialno;
                 int ln_count;
+                int ln_Vchno = 0;
                 for (int ln_i = 0; ln_i <= dtred.Rows.Count - 1; ln_i++)
                 {
                     
@@ -149,11 +152,13 @@ namespace spanmargin
                             }
                             return null;
                         }
-                        // The voucher number is the stored Serialno minus one, with the series
+                        // The voucher number is the stored Serialno minus one plus the count of
+                        // vouchers already written, with the series
                         // code padded right to 5 characters and the number padded left to 7
-                        // digits. For example, series "JV" with Serialno 125 gives "JV   0000124".
+                        // digits. For example, series "JV" with Serialno 125 gives "JV   0000124"
+                        // for the first voucher.
                         ln_Serialno = Convert.ToInt32(dt_Serialno.Rows[0]["Serialno"]);
-                        ln_count = (ln_Serialno - 1);
+                        ln_count = (ln_Serialno - 1) + ln_Vchno++;
                         vserialno = ln_count.ToString().Trim();
                         vserialno = tcSeriescode.PadRight(5, ' ') + vserialno.PadLeft(7, '0');
                         lcAcccode = Convert.ToString(dtred.Rows[ln_i]["BROKERCODE"]);
@@ -165,8 +170,8 @@ namespace spanmargin
                         srjv.WriteLine(vserialno + "^" + tdJournaldate.ToString("dd/MM/yyyy") + "^" + tcExchcode + "^" + lcBranch + "^" + tcSpecialjv + "^" + tcOffsetaccount + "^" + Math.Round(Convert.ToDouble(dtred.Rows[ln_i]["MARGIN"]), 2) + "^" + tcNarrationline1 + "^" + tcNarrationline2 + "^" + tcNarrationline3 + "^" + tcNarrationline4 + "^Am^" + ln_Lineno + "^88a^");
                         dt_Serialno.Clear();
                         // The same query runs again for the reversal pair. Nothing in this method
-                        // updates the series between the two reads, so the reversal number depends
-                        // only on what the table holds at this moment.
+                        // updates the series between the two reads, so the reversal number is the
+                        // stored value offset by the count of vouchers already written.
                         lcStr = " Select Serialno FROM " + loVelmera.gcFirmnumber + "." + loVelmera.gcFinancialyear + "_Vchmain WHERE Fld_access in('22','01','12') and Vchseries = :pSeries and Vouchertag = :pTag ";
                         loVelmera.moDataadapter = new OracleDataAdapter(lcStr, loVelmera.gcConn);
                         loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("pSeries", tcSeriescode));
@@ -190,7 +195,7 @@ namespace spanmargin
                             return null;
                         }
                         ln_Serialno = Convert.ToInt32(dt_Serialno.Rows[0]["Serialno"]);
-                        ln_count = (ln_Serialno - 1);
+                        ln_count = (ln_Serialno - 1) + ln_Vchno++;
                         vserialno = ln_count.ToString().Trim();
                         vserialno = tcSeriescode.PadRight(5, ' ') + vserialno.PadLeft(7, '0');
                         // The reversing pair repeats the journal pair's accounts and amount on the
