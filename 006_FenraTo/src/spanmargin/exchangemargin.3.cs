@@ -237,7 +237,7 @@ namespace spanmargin
                 //--------------------------GET THE EXCHSPAN PDATETABLE ONTO THE TABLE
                 lcCmdtxt = "Select UserId As FIRMNUMBER,ExchCode As EXCHANGE";
                 lcCmdtxt = lcCmdtxt + ",CustodianCode As CUSTODIANCODE,UploadDate As TRANSDATETIME,";
-                lcCmdtxt = lcCmdtxt + "AmountLimit As SPANMARGIN From  Mg17spanexchangemargin";
+                lcCmdtxt = lcCmdtxt + "AmountLimit As SPANMARGIN,VALLAN From  Mg17spanexchangemargin";
                 lcCmdtxt = lcCmdtxt + "  Where Userid = :USERID And  ";
                 lcCmdtxt = lcCmdtxt + "ExchCode = :EXCHCODE And                                                     ";
                 lcCmdtxt = lcCmdtxt + "uploaddate = :UPLOADDATE";
@@ -286,7 +286,7 @@ namespace spanmargin
                     // check if any data exists
 
                     lcCmdtxt = "";
-                    lcCmdtxt += "SELECT      VALLAN";
+                    lcCmdtxt += "SELECT      Mg17spanexchangemargin.*, AMOUNTLIMIT AS SPANMARGIN";
                     lcCmdtxt += "  FROM        Mg17spanexchangemargin";
                     lcCmdtxt += "  WHERE       USERID = :USERID";
                     lcCmdtxt += "      AND     EXCHCODE = :EXCHCODE";
@@ -357,6 +357,7 @@ namespace spanmargin
                         if (double.TryParse(tnvalue, out lnValue) == true)
                         {
                             ldr["AMOUNTLIMIT"] = Convert.ToDouble(tnvalue);
+                            ldr["SPANMARGIN"] = Convert.ToDouble(tnvalue);
                         }
                         else
                         {
