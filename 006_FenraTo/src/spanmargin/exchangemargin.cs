@@ -63,7 +63,7 @@ namespace spanmargin
                 }
                 System.Data.DataTable tblmvmcdmt = new System.Data.DataTable();
                 lcSqlCmd = string.Empty;
-                lcSqlCmd = "select a.account_actcode,a.account_name,a.account_sp_xmlname,a.operation,b.centreid, 0 as reqmvmamt";
+                lcSqlCmd = "select a.account_actcode,a.account_name,a.account_sp_xmlname,a.operation,rtrim(b.centreid) as centreid, 0 as reqmvmamt";
                 lcSqlCmd = lcSqlCmd + " from account a, broktrdactset b";
                 lcSqlCmd = lcSqlCmd + " where 1=1";
                 lcSqlCmd = lcSqlCmd + " and rtrim(a.firmnumber) = '" + SqlQuote(loVelmeRa.gcFirmnumber) + "'";
