@@ -359,9 +359,7 @@ namespace tranpluspos
 
                 loCbj.Connection = loldclasslibrary.gcConn;
 
-                // The transaction is begun but neither committed nor rolled back on the success
-                // path; its outcome depends on what the caller does with the connection
-                // afterwards.
+                // The transaction is begun here and committed once the procedure has run.
                 iloSqlTran = loldclasslibrary.gcConn.BeginTransaction();
 
                 //assign transaction object for a pending local transaction
@@ -409,6 +407,7 @@ namespace tranpluspos
                 loCbj.Parameters.Add(parparentbroker);
 
                 loCbj.ExecuteNonQuery();
+                iloSqlTran.Commit();
 
 
                 loldclasslibrary.gcErrormessage = "Shipment File Sent to Server";
