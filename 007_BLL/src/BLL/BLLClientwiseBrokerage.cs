@@ -275,11 +275,11 @@ namespace BLL
                              Refund = loDataTable.Columns.Contains("nRefund") ? FormatNumber(bllBase.Double(dr["nRefund"]), 2) : 0,
                              BalanceBrok = loDataTable.Columns.Contains("nBalbrok") ? FormatNumber(bllBase.Double(dr["nBalbrok"]), 2) : 0,
                              InclTax = loDataTable.Columns.Contains("ninclTax") ? FormatNumber(bllBase.Double(dr["ninclTax"]), 2) : 0,
-                             FamilyCode = bllBase.String(dr["CDEALERCODE"]),
+                             FamilyCode = bllBase.String(dr["cFamily"]),
                              SubCode = bllBase.String(dr["CSUBFAMILY"]),
                              SubFamily = bllBase.String(dr["CGROUPCODE"]),
                              CtermCode = bllBase.String(dr["cTermCode"]),
-                             CDealerCode = bllBase.String(dr["cFamily"]),
+                             CDealerCode = bllBase.String(dr["CDEALERCODE"]),
                              Teamleadercode = bllBase.String(dr["CTEAMLEADER"]),
                              IntroCode = bllBase.String(dr["CINTRODUCERCODE"]),
                              RelationshipCode = bllBase.String(dr["CRELATIONSHIPCODE"]),
@@ -455,11 +455,9 @@ namespace BLL
                          InclTax = loDataTable.Columns.Contains("ninclTax") ? FormatNumber(bllBase.Double(dr["ninclTax"]), 2) : 0,
 
                      }).ToList();
-            // The list is re-ordered by terminal ascending after it is built. Whatever sort the
-            // caller set on the view, the returned order is always by terminal. OrderBy is stable,
-            // so rows with the same terminal keep the view's order, such as brokerage order, among
-            // themselves.
-            return items.OrderBy(DN => DN.STerminal).ToList();
+            // The list keeps the row order of the table it was built from, so the sort the caller
+            // set on the view is what the returned order follows.
+            return items;
         }
 
         /// <summary>
