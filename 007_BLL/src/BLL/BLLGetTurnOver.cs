@@ -760,7 +760,7 @@ namespace BLL
             else if (tnReportOutput == "TRANS SLIP TRAN DATE,NONE,NONE,NONE,NONE")
                 loDataTable.DefaultView.Sort = "ctrnslipno,dttran_date";
             else if (tnReportOutput == "TRANDATE CLIENTNAME,NONE,NONE,NONE,NONE")
-                loDataTable.DefaultView.Sort = "dttran_dateuufullname";
+                loDataTable.DefaultView.Sort = "dttran_date,uufullname";
             else if (tnReportOutput == "EXCHANGEWISE FLOOR AVERAGE,NONE,NONE,NONE,NONE")
                 loDataTable.DefaultView.Sort = "cexchange";
             else if (tnReportOutput == "GROUPING,NONE,NONE,NONE,NONE")
