@@ -96,7 +96,7 @@ namespace BLL
 
                 string tabelName = "Tabel";
                 int tabelNumber = 0;
-                while (vDbDataReader.HasRows)
+                while (!vDbDataReader.IsClosed && vDbDataReader.HasRows)
                 {
                     DataTable dataTable = new DataTable(tabelName + tabelNumber);
                     // DataTable.Load moves the reader on to the next result set when it finishes.
@@ -104,7 +104,6 @@ namespace BLL
                     // empty result set even if later sets have rows.
                     dataTable.Load(vDbDataReader);
                     ds.Tables.Add(dataTable);
-                    var succeded = vDbDataReader.NextResult();
                     tabelNumber++;
                 }
             }
