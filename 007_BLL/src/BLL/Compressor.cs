@@ -230,6 +230,15 @@ namespace BLL
                                 mDB = mZipFileFinal;
                             }
                         }
+
+                        if (File.Exists(mTmpFileName))
+                        {
+                            File.Delete(mTmpFileName);
+                        }
+                        if (File.Exists(mZipFile))
+                        {
+                            File.Delete(mZipFile);
+                        }
  
 
                         return mDB;
