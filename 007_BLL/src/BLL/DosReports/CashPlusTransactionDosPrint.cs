@@ -209,7 +209,7 @@ namespace BLL.DosReports
                                 var _listTransactionExchBook = _listClientEntity.Where(DN => DN.CEXCHCODE.Equals(exchBook.CEXCHCODE) & DN.CBOOKTYPE.Equals(exchBook.CBOOKTYPE) & DN.NVALLAN.Equals(exchBook.NVALLAN)).ToList();
                                 var _lcTotalAmnt = "";
 
-                                if (_objNotionalPrfLossFilterCriteria.OptionType == "Cash" || _objNotionalPrfLossFilterCriteria.OptionType == "Scrip" || _objNotionalPrfLossFilterCriteria.OptionType == "Both")
+                                if (_objNotionalPrfLossFilterCriteria.OptionType == "Cash" || _objNotionalPrfLossFilterCriteria.OptionType == "Scrip" || _objNotionalPrfLossFilterCriteria.OptionType == "Both" || _objNotionalPrfLossFilterCriteria.OptionType == "Derivative")
                                 {
                                     if (_objNotionalPrfLossFilterCriteria.OptionType == "Scrip")
                                     {
@@ -333,6 +333,9 @@ namespace BLL.DosReports
                             if (_objNotionalPrfLossFilterCriteria.PageSkipPerClient == 1)
                             {
                                 this.GetUserHeading();
+                                this.lnPageno = this.lnPageno + 1;
+                                this.GetHeadingByClient(_objNotionalPrfLossFilterCriteria);
+                                this.lnPlineno = 17;
                             }
                         }
                     }
@@ -401,13 +404,13 @@ namespace BLL.DosReports
                                 this.WritetoFile(this.lnSameLine, _lcTotalAmnt);
                                 this.lnPlineno = this.lnPlineno + 2;
 
-                                var _listExchBookCode = _listExchBooks.GroupBy(DN => new { DN.CCLIENTNAME, DN.NSTRIKEPRICE, DN.OPTIONTYPE }).Select(DN => DN.Key);
-                                var _listScripExchBook = _listExchBooks.GroupBy(DN => new { DN.CCLIENTNAME, DN.NSTRIKEPRICE, DN.OPTIONTYPE }).Select(DN => DN.Key);
+                                var _listExchBookCode = _listExchBooks.GroupBy(DN => new { DN.CCLIENTCODE, DN.CCLIENTNAME, DN.NSTRIKEPRICE, DN.OPTIONTYPE }).Select(DN => DN.Key);
+                                var _listScripExchBook = _listExchBooks.GroupBy(DN => new { DN.CCLIENTCODE, DN.CCLIENTNAME, DN.NSTRIKEPRICE, DN.OPTIONTYPE }).Select(DN => DN.Key);
                                 this.TotalScripPerClient = _listScripExchBook.Select(DN => DN).Count();
 
                                 foreach (var client in _listExchBookCode)
                                 {
-                                    var _listTransactions = _listExchBooks.Where(DN => DN.CCLIENTNAME.Equals(client.CCLIENTNAME) & DN.NSTRIKEPRICE.Equals(client.NSTRIKEPRICE) & DN.OPTIONTYPE.Equals(client.OPTIONTYPE)).ToList();
+                                    var _listTransactions = _listExchBooks.Where(DN => DN.CCLIENTCODE.Equals(client.CCLIENTCODE) & DN.CCLIENTNAME.Equals(client.CCLIENTNAME) & DN.NSTRIKEPRICE.Equals(client.NSTRIKEPRICE) & DN.OPTIONTYPE.Equals(client.OPTIONTYPE)).ToList();
 
                                     foreach (var DN in _listTransactions)
                                     {
@@ -475,6 +478,9 @@ namespace BLL.DosReports
                             if (_objNotionalPrfLossFilterCriteria.PageSkipPerClient == 1)
                             {
                                 GetUserHeading();
+                                this.lnPageno = this.lnPageno + 1;
+                                this.GetHeadingByClient(_objNotionalPrfLossFilterCriteria);
+                                this.lnPlineno = 17;
                             }
                         }
                     }
