@@ -161,7 +161,7 @@ namespace BLL.DosReports
                     + Convert.ToString((Convert.ToDouble(objData.StrikePrice).ToString("0.00", CultureInfo.InvariantCulture) == "0.00") ? "" : Convert.ToDouble(objData.StrikePrice).ToString("0.00", CultureInfo.InvariantCulture)).PadLeft(10)
                     + Convert.ToString("").PadLeft(2)
                     + Convert.ToString(objData.Optiontype).PadRight(3).Substring(0, 3)
-                    + Convert.ToString(objData.ExpiryDate.ToString("dd/MM/yyyy")).Replace("01", "").Trim().PadRight(5).Substring(0, 5)
+                    + Convert.ToString(objData.ExpiryDate == DateTime.MinValue ? "" : objData.ExpiryDate.ToString("dd/MM/yyyy")).Trim().PadRight(5).Substring(0, 5)
                     + Convert.ToString("").PadLeft(2)
                     + Convert.ToString((Convert.ToDouble(objData.PurchaseQty).ToString("0.00", CultureInfo.InvariantCulture) == "0.00") ? "" : Convert.ToDouble(objData.PurchaseQty).ToString("0.00", CultureInfo.InvariantCulture)).PadLeft(12)
                     + Convert.ToString((Convert.ToDouble(objData.PurchaseValue).ToString("0.00", CultureInfo.InvariantCulture) == "0.00") ? "" : Convert.ToDouble(objData.PurchaseValue).ToString("0.00", CultureInfo.InvariantCulture)).PadLeft(14)
