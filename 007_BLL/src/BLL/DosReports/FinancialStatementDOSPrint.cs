@@ -20,6 +20,7 @@ namespace BLL.DosReports
             private List<Model.ClientEntity> _objClientMaster;
             private Model.modUser _CurrUserObj;
             private bool _PageSkipChecked = false;
+            private bool _PageBreakTotal = false;
             /// <summary>
             /// The client list, grid filter and criteria are kept by reference and never copied.
             /// PrintBody appends to the grid filter's strMain, so that filter object changes after
@@ -83,12 +84,12 @@ namespace BLL.DosReports
                         }
                     }
 
-                    // Removing 2 characters from "... OR " leaves a trailing space and drops "OR",
-                    // which closes the OR list. strMain is reassigned each copy, so with several
+                    // Removing 4 characters from "... OR " drops the trailing " OR ", which closes
+                    // the OR list. strMain is reassigned each copy, so with several
                     // copies the same clause is ANDed on again. This is harmless for the result
                     // but makes the filter longer.
                     if (lcClient.Length > 0)
-                        _objFinancialGridFilter.strMain = string.Format(" {0} AND ({1})", _objFinancialGridFilter.strMain, lcClient.Remove(lcClient.Length - 2, 2));//Selected clients in Panel1
+                        _objFinancialGridFilter.strMain = string.Format(" {0} AND ({1})", _objFinancialGridFilter.strMain, lcClient.Remove(lcClient.Length - 4, 4));//Selected clients in Panel1
                     // When "All Transactions" is chosen as the exchange, the exchange filter is
                     // forced off (1 = ignore, 0 = no particular exchange), whatever the filter
                     // object held.
@@ -351,12 +352,14 @@ namespace BLL.DosReports
                                         // shown as brought forward with no totals line. The date
                                         // comes from lstFinanceclients[i], which indexes the full
                                         // result set, not this client's rows.
-                                        Reporttotal(lstFinanceorders1, ldbBalamt, lstFinanceclients[i].EntryDate, _objFinancialGridFilter.StartDate, _objFinancialGridFilter.EndDate, _objFinancialGridFilter.tnOnlyactiveclients, _objFinanceFilterCriteria.PrintWithoutTxn, false, true);
+                                        _PageBreakTotal = true;
+                                        Reporttotal(lstFinanceorders1, ldbBalamt, lstFinanceclients[i].EntryDate, _objFinancialGridFilter.StartDate, _objFinancialGridFilter.EndDate, _objFinancialGridFilter.tnOnlyactiveclients, _objFinanceFilterCriteria.PrintWithoutTxn, true, true);
+                                        _PageBreakTotal = false;
                                         WritetoFile(1, new string('-', 155) + '\f');
                                         lnPageno = lnPageno + 1;
                                         Prheadrecord(objClientEntity);
                                         lnPlineno = 12;
-                                        Reporttotal(lstFinanceorders1, ldbBalamt, lstFinanceclients[i].EntryDate, _objFinancialGridFilter.StartDate, _objFinancialGridFilter.EndDate, _objFinancialGridFilter.tnOnlyactiveclients, _objFinanceFilterCriteria.PrintWithoutTxn, true, false);
+                                        Reporttotal(lstFinanceorders1, ldbBalamt, lstFinanceclients[i].EntryDate, _objFinancialGridFilter.StartDate, _objFinancialGridFilter.EndDate, _objFinancialGridFilter.tnOnlyactiveclients, _objFinanceFilterCriteria.PrintWithoutTxn, false, false);
                                     }
                                 }
                                 // The closing line and totals for the client cover all of its
@@ -523,7 +526,7 @@ Date    Trn.Type    Cheque-No    Cheque-Name    Voucher       Narration         
             /// <summary>
             /// Prints the balance line and, if PrintReportTotals is true, the Dr/Cr totals.
             /// pagenochange switches the wording to "Carry Fwd." and, with FinConfirmation, adds
-            /// the confirmation block and ends the page.
+            /// the confirmation block and ends the page, except at a page break inside a statement.
             /// </summary>
             private void Reporttotal(List<Model.FinancialStatementEntity> lstFinance, double ldbBalamt, DateTime EntryDate, DateTime StartDate, DateTime EndDate, int onlyactiveCient, int ltbPrintWithoutTxn, bool pagenochange = false, bool PrintReportTotals = true)
             {
@@ -556,7 +559,7 @@ Date    Trn.Type    Cheque-No    Cheque-Name    Voucher       Narration         
 
                 // The bitwise & evaluates both sides. The result is the same as && here because
                 // the operands are bools with no side effects.
-                if (pagenochange & _objFinanceFilterCriteria.FinConfirmation == 1)
+                if (pagenochange & !_PageBreakTotal & _objFinanceFilterCriteria.FinConfirmation == 1)
                 {
                     string lcClientMobilenos = "";
                     // Looks up the client by the first row's ClientCode. This needs a non-empty
