@@ -208,7 +208,7 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.GlobalReports
                                                     objuse.ScripName.Trim().PadRight(21).Substring(0, 21) +
                                                     Convert.ToString(objuse.OpeningQty == 0
                                                         ? ""
-                                                        : Convert.ToString(string.Format(ConfigAppValue.ThreeDecFormat,objuse.OpeningQty))).Trim().PadLeft(10).Substring(0, 9) +
+                                                        : Convert.ToString(string.Format(ConfigAppValue.ThreeDecFormat,objuse.OpeningQty))).Trim().PadLeft(9).Substring(0, 9) +
                                                     Convert.ToString(objuse.PurchaseQty == 0
                                                         ? ""
                                                         : Convert.ToString(string.Format(ConfigAppValue.ThreeDecFormat,objuse.PurchaseQty))).Trim().PadLeft(12).Substring(0, 12) +
@@ -243,7 +243,7 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.GlobalReports
                                                      Convert.ToString(objuse.NetStockVal == 0
                                                          ? ""
                                                          : Convert.ToString(string.Format(ConfigAppValue.ThreeDecFormat,
-                                                             objuse.NetStockBVal))).Trim().PadLeft(15).Substring(0, 15);
+                                                             objuse.NetStockVal))).Trim().PadLeft(15).Substring(0, 15);
                                 plnPrline1 = plnPrline1 + ReportConst.lcStEmpty;
                                 WritetoFile(lnSameLine, plnPrline1);
                                 lnPlineno = lnPlineno + 1;
@@ -262,6 +262,7 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.GlobalReports
                             // page check that follows stops the total from starting past the
                             // limit.
                             WritetoFile(lnSameLine, ReportConst.lcStEmpty);
+                            lnPlineno = lnPlineno + 1;
                             if (lnPlineno >= lnPgbreak)
                             {
                                 GetReportPageBreak();
@@ -369,7 +370,7 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.GlobalReports
                                                     objuse.ClientName.Trim().PadRight(21).Substring(0, 21) +
                                                     Convert.ToString(objuse.OpeningQty == 0
                                                         ? ""
-                                                        : Convert.ToString(objuse.OpeningQty)).Trim().PadLeft(10).Substring(0, 9) +
+                                                        : Convert.ToString(objuse.OpeningQty)).Trim().PadLeft(9).Substring(0, 9) +
                                                     Convert.ToString(objuse.PurchaseQty == 0
                                                         ? ""
                                                         : Convert.ToString(objuse.PurchaseQty)).Trim().PadLeft(12).Substring(0, 12) +
@@ -411,6 +412,7 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.GlobalReports
                             }
 
                             WritetoFile(lnSameLine, ReportConst.lcStEmpty);
+                            lnPlineno = lnPlineno + 1;
                             if (lnPlineno >= lnPgbreak)
                             {
                                 GetReportPageBreak();
@@ -426,8 +428,8 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.GlobalReports
                                 GetReportPageBreak();
                         }
 
-                        // Checked once more after the summary, because the summary lines are not
-                        // all counted against the page limit.
+                        // Checked once more after the summary, because the summary lines are also
+                        // counted against the page limit.
                         if (lnPlineno >= lnPgbreak)
                         {
                             GetReportPageBreak();
@@ -462,8 +464,8 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.GlobalReports
                 string plnPrtotaline1 = string.Empty;
 
                 WritetoFile(1, new string('-', 178));
-                // Only the first rule advances the line counter here. Callers check for a page
-                // break before calling this method, not after it.
+                // WritetoFile counts each rule, and the step below counts the total line. Callers
+                // check for a page break before calling this method, not after it.
                 lnPlineno = lnPlineno + 1;
                 plnPrtotaline1 = plnPrtotaline1 + lcDoubstrikestart + ReportConst.stTotal;
                 // The total is right-aligned within 165 columns after the total label, so it ends
