@@ -110,7 +110,7 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.Transactions
                             {
                                 var _listTransactionEntity_Scrip = (from p in _listTransactionEntity_Bal where p.ExchangeName.Equals(BookGrp.ExchangeName) && p.BookType.Equals(BookGrp.BookType) && p.Settlement.Equals(BookGrp.Settlement) select p).ToList();
                                 string lcHeading = "";
-                                if (_objNotionalPrfLossFilterCriteria.FormType == FormTypeName.ReportGenerator)
+                                if (_objNotionalPrfLossFilterCriteria.FormType == FormTypeName.ReportGenerator || _objNotionalPrfLossFilterCriteria.FormType == FormTypeName.TNPProfitandLoss)
                                     lcHeading = $"CLIENT :  {_listTransactionEntity_Bal[0].ClientCode} - {_listTransactionEntity_Bal[0].ClientName,-24} {BookGrp.ExchangeName,-3} {BookGrp.BookType,-3} {BookGrp.Settlement,-9}{ lcDoubstrikeend} ";
                                 else if (_objNotionalPrfLossFilterCriteria.FormType == FormTypeName.UnderlyingReport)
                                     lcHeading = $"CLIENT :  {_listTransactionEntity_Bal[0].ClientCode} - {_listTransactionEntity_Bal[0].ClientName,-17} {BookGrp.ExchangeName,-3} {BookGrp.BookType,-3} {BookGrp.Settlement,-9}{lcDoubstrikeend} ";
@@ -294,14 +294,14 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.Transactions
                                 WritetoFile(lnSameLine, lcDoubstrikestart);
                                 lnPlineno += 2;
 
-                                // Inside the scrip view, lines are grouped by client name plus
-                                // strike and option type. Two clients with the same name are
-                                // merged into one group.
-                                var _listTransactionEntity_ScripGrp = (from p in _listTransactionEntity_Scrip group p by new { ClientName = p.ClientName, StrikePrice = p.StrikePrice, Optiontype = p.Optiontype } into scrip select scrip.Key);
-                                TotalScripPerClient = (from p in _listTransactionEntity_Scrip group p by new { ClientName = p.ClientName, StrikePrice = p.StrikePrice, Optiontype = p.Optiontype } into scrip select scrip.Key).Count();
+                                // Inside the scrip view, lines are grouped by client code and
+                                // name plus strike and option type. Two clients with the same
+                                // name stay in separate groups.
+                                var _listTransactionEntity_ScripGrp = (from p in _listTransactionEntity_Scrip group p by new { ClientCode = p.ClientCode, ClientName = p.ClientName, StrikePrice = p.StrikePrice, Optiontype = p.Optiontype } into scrip select scrip.Key);
+                                TotalScripPerClient = (from p in _listTransactionEntity_Scrip group p by new { ClientCode = p.ClientCode, ClientName = p.ClientName, StrikePrice = p.StrikePrice, Optiontype = p.Optiontype } into scrip select scrip.Key).Count();
                                 foreach (var ScripGrp in _listTransactionEntity_ScripGrp)
                                 {
-                                    var _listTransactionEntity_Print = (from p in _listTransactionEntity_Scrip where p.ClientName.Equals(ScripGrp.ClientName) && p.StrikePrice.Equals(ScripGrp.StrikePrice) && p.Optiontype.Equals(ScripGrp.Optiontype) select p).ToList();
+                                    var _listTransactionEntity_Print = (from p in _listTransactionEntity_Scrip where p.ClientCode.Equals(ScripGrp.ClientCode) && p.ClientName.Equals(ScripGrp.ClientName) && p.StrikePrice.Equals(ScripGrp.StrikePrice) && p.Optiontype.Equals(ScripGrp.Optiontype) select p).ToList();
 
                                     foreach (var itemPrint in _listTransactionEntity_Print)
                                     {
