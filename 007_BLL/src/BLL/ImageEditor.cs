@@ -16,11 +16,13 @@ namespace BLL
         public static byte[] getResizeImageInBytes(byte[] oImage, int Width, int Height)
         {
             
-            Image oOriginalImg = byteArrayToImage(oImage);
-            Image ReSizeImg = getResizeImage(oOriginalImg, Width, Height);
-            byte[] ReSizeImage = imageToByteArray(ReSizeImg);
+            using (Image oOriginalImg = byteArrayToImage(oImage))
+            using (Image ReSizeImg = getResizeImage(oOriginalImg, Width, Height))
+            {
+                byte[] ReSizeImage = imageToByteArray(ReSizeImg);
             
-            return ReSizeImage;
+                return ReSizeImage;
+            }
         }
 
         /// <summary>
