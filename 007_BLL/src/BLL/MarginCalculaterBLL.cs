@@ -104,7 +104,7 @@ namespace BLL
                            Symbol = bllBase.String(x["scripcode"]),
                            Span = bllBase.Double(x["spanmrgn"]),
                            MVM = bllBase.Double(x["mvm"]),
-                           TotalSpan = bllBase.Double(x["SPANTOTAL"]) == 0d ? bllBase.Double(x["spanmrgn"]) + bllBase.Double(x["mvm"]) : 0d,
+                           TotalSpan = bllBase.Double(x["SPANTOTAL"]) == 0d ? bllBase.Double(x["spanmrgn"]) + bllBase.Double(x["mvm"]) : bllBase.Double(x["SPANTOTAL"]),
                            Type = type
                        };
 
