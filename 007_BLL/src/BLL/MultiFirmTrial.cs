@@ -29,10 +29,11 @@ namespace BLL
                 LoadRunDateTime(CurrUserObj);
                 for (int i = 0; i <= tnTotcopies - 1; i++)
                 {
-                    // Only totOpBal and grandOpBal go back to zero per copy; every other tot* and
-                    // grand* field keeps adding across copies, so with two copies the second
-                    // copy's totals for those columns come out doubled.
+                    // Every tot* and grand* field goes back to zero per copy, so each copy
+                    // prints the same totals.
                     lnPlineno = 0; totOpBal = 0; grandOpBal = 0; lnPageno = 1; tnPageskip = 0;
+                    totOpBalBD = grandOpBalBD = totDbAmt = grandDbAmt = totDbAmtBD = grandDbAmtBD = totCrAmt = grandCrAmt = totCrAmtBD = grandCrAmtBD = 0;
+                    totAdjAmt = grandAdjAmt = totAdjAmtBD = grandAdjAmtBD = totClBal = grandClBal = totClBalBD = grandClBalBD = totBalBD = grandBalBD = totBal = grandBal = 0;
                     headerwriting(tcClientcode, tcClientName, tcBrCode);
                     if (tnPageskip == 1) { lnPlineno = 0; lnPageno = 1; }
                     string lcPrintLine = string.Empty, Bal = string.Empty, cPrintLine = string.Empty;
