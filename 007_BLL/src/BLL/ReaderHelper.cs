@@ -80,11 +80,10 @@ namespace BLL
             else
             {
                 var vDateTime = Convert.ToString(vDbDataRecord[vColumnName]);
-                // Empty text or "00000000" gives default(DateTime) before the cast runs. Otherwise
-                // the value must already be a DateTime, or the direct cast throws
-                // InvalidCastException; for DBNull, Convert.ToString returns "", so that case is
-                // caught by the blank check.
-                return ((string.IsNullOrWhiteSpace(vDateTime)) || (vDateTime == "00000000")) ? default(DateTime) : ModelConverters.DateTime((DateTime)vDbDataRecord[vColumnName]);
+                // Empty text or "00000000" gives default(DateTime) before conversion runs. Otherwise
+                // the value goes through the object converter; for DBNull, Convert.ToString
+                // returns "", so that case is caught by the blank check.
+                return ((string.IsNullOrWhiteSpace(vDateTime)) || (vDateTime == "00000000")) ? default(DateTime) : ModelConverters.DateTime(vDbDataRecord[vColumnName]);
             }
         }
 
@@ -95,9 +94,8 @@ namespace BLL
         /// <returns>A DateTime value</returns>
         public static DateTime GetDateTime(this DbDataRecord vDbDataRecord, int vColumnName)
         {
-            // Unlike the name-based overload, a non-string value goes through the object
-            // converter, so DBNull and values that can't be converted give default(DateTime)
-            // without throwing.
+            // A non-string value goes through the object converter, so DBNull and values that
+            // can't be converted give default(DateTime) without throwing.
             if (vDbDataRecord[vColumnName].GetType() == typeof(String))
             {
                 return ModelConverters.DateTime(Convert.ToString(vDbDataRecord[vColumnName]));
@@ -278,10 +276,8 @@ namespace BLL
 
         public static string GetStringWithoutTrim(this DbDataRecord vDbDataRecord, int vColumnName)
         {
-            // This calls the DbDataRecord's own GetString(int), not the extension method. That
-            // call can throw on DBNull or on a value that isn't a string, unlike the name-based
-            // overload.
-            return ModelConverters.StringWithoutTrim(vDbDataRecord.GetString(vColumnName));
+            // The raw value is passed to the converter, like the name-based overload.
+            return ModelConverters.StringWithoutTrim(vDbDataRecord[vColumnName]);
         }
 
         public static string GetStringWithoutTrim(this DbDataRecord vDbDataRecord, string vColumnName)
