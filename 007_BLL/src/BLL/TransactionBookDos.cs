@@ -237,11 +237,11 @@ namespace BLL
                     tnPageskip = 0;
 
                     // The starting group is taken from the first row by column position. An empty
-                    // table throws here. These positions must match the exchange, book type and
+                    // table leaves the group blank. These positions must match the exchange, book type and
                     // settlement columns of the query.
-                    tcExchangecode = loDataTable.Columns[lcExchangecode].Table.Rows[0].ItemArray[22].ToString().Trim();
-                    tcBooktypecode = loDataTable.Columns[lcBooktype].Table.Rows[0].ItemArray[23].ToString().Trim();
-                    tcSettlementNo = loDataTable.Columns[lcSettlementid].Table.Rows[0].ItemArray[24].ToString().Trim();
+                    tcExchangecode = loDataTable.Rows.Count > 0 ? loDataTable.Columns[lcExchangecode].Table.Rows[0].ItemArray[22].ToString().Trim() : string.Empty;
+                    tcBooktypecode = loDataTable.Rows.Count > 0 ? loDataTable.Columns[lcBooktype].Table.Rows[0].ItemArray[23].ToString().Trim() : string.Empty;
+                    tcSettlementNo = loDataTable.Rows.Count > 0 ? loDataTable.Columns[lcSettlementid].Table.Rows[0].ItemArray[24].ToString().Trim() : string.Empty;
 
                     PrintPageHeader(string.Empty, string.Empty, string.Empty);
 
