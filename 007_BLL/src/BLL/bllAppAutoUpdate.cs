@@ -81,8 +81,8 @@ namespace BLL
                         clsZipFile cz = Compressor.createZip(vVersionZipName, Files);
 
                         vVersionZipName = cz.ZipName;
-                        // Reports 6 files in the zip no matter how many files were packed.
-                        vNoOfFilesInZip = 6;
+                        // Reports the number of files packed into the zip.
+                        vNoOfFilesInZip = Files.Length;
                     }
                 }
             }
