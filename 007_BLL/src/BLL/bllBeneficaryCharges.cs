@@ -459,7 +459,7 @@ namespace BLL
             string Header = string.Empty;
             string HeadType = string.Empty;
             string HeadLength = string.Empty;
-            if (fileName.Substring(0, 9) == "Client")
+            if (fileName.Substring(0, 6) == "Client")
             {
 
                 Header = "S.NO,SEGMENT,FAMILYCODE,CLIENTCODE,SDRCLIENTNAME,CHARGETYPE,CHARGEBASIS,QUANTITY,VALUE,CHARGEVALUE";
