@@ -117,13 +117,11 @@ namespace BLL
             string lcBase = bllBase.getDownloadPath() ?? string.Empty;
             // An empty base resolves against the current directory.
             string lcRoot = Path.GetFullPath(lcBase.Length == 0 ? "." : lcBase);
-            // The trailing separator is added only when the base itself names a directory;
-            // otherwise the base acts as a file-name prefix and the root check compares against
-            // the bare prefix.
-            bool lbDirBase = lcBase.Length == 0 || lcBase.EndsWith(Path.DirectorySeparatorChar.ToString()) || lcBase.EndsWith(Path.AltDirectorySeparatorChar.ToString());
-            if (lbDirBase && !lcRoot.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            // The base always names a directory; the root gets a trailing separator so the root
+            // check cannot match a sibling folder sharing the base's name prefix.
+            if (!lcRoot.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 lcRoot += Path.DirectorySeparatorChar;
-            string lcFull = Path.GetFullPath(lcBase + (lcFileName ?? string.Empty));
+            string lcFull = Path.GetFullPath(lcRoot + (lcFileName ?? string.Empty));
             // Case-insensitive because Windows paths are; "C:\Down\..\Other\a" resolves to
             // "C:\Other\a" and fails this check.
             if (!lcFull.StartsWith(lcRoot, StringComparison.OrdinalIgnoreCase))
