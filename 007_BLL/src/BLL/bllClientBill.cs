@@ -98,22 +98,28 @@ namespace BLL
                 CurrUserObj.Password ="NOTHING";
 				 
             }
-            tbGetClientBill = new DAL.dalClientBill(CurrUserObj).getClientBill(tnEntireexchange, tcExchangecode, tnEntirebooktype,tcBooktypecode,
-                tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter,
-               tnEntireDates, tdStartDate, tdEndDate,tlBrowsedata);
-            // The angle selection here is always 1, whatever tnAngleselection was passed in.
-            System.Data.DataTable tbGetexchangemaster = new DAL.dalLDClassLibrary(CurrUserObj).getExchangeparameter(1, tnDatasessionid, string.Empty, string.Empty, "EXCHANGE");
-            lstSebiRegino = FillExchangemaster(tbGetexchangemaster);         
-            System.Data.DataTable tbsetupparameters = new DAL.dalLDClassLibrary(CurrUserObj).getsetupparameters(0, 1);
-
-            // Restores the branch, user name and password saved above. This must run after all
-            // three DAL calls, because they read the user object while it is in its switched
-            // state.
-            if (!string.IsNullOrWhiteSpace(tcPANNo))
+            System.Data.DataTable tbsetupparameters = null;
+            try
             {
-                CurrUserObj.BranchID = branchcode;
-                CurrUserObj.UserName = lclogInuser;
-                CurrUserObj.Password = lcloggedInPassword;
+                tbGetClientBill = new DAL.dalClientBill(CurrUserObj).getClientBill(tnEntireexchange, tcExchangecode, tnEntirebooktype,tcBooktypecode,
+                    tnStartsettlement, tnEndSettlement, tnIgnorefirmnumber, tnAngleselection, tnDatasessionid, tcClientcode, tcClientFilter, tcStartclientname, tcEndclientname, tlStockexchange, tcDbillCashsettlementfilter, tcDbillFosettlementfilter, tcCbillCashsettlementfilter, tcCbillFosettlementfilter,
+                   tnEntireDates, tdStartDate, tdEndDate,tlBrowsedata);
+                // The angle selection here is always 1, whatever tnAngleselection was passed in.
+                System.Data.DataTable tbGetexchangemaster = new DAL.dalLDClassLibrary(CurrUserObj).getExchangeparameter(1, tnDatasessionid, string.Empty, string.Empty, "EXCHANGE");
+                lstSebiRegino = FillExchangemaster(tbGetexchangemaster);         
+                tbsetupparameters = new DAL.dalLDClassLibrary(CurrUserObj).getsetupparameters(0, 1);
+            }
+            finally
+            {
+                // Restores the branch, user name and password saved above, also when one of the
+                // three DAL calls throws. It must run after all three, because they read the user
+                // object while it is in its switched state.
+                if (!string.IsNullOrWhiteSpace(tcPANNo))
+                {
+                    CurrUserObj.BranchID = branchcode;
+                    CurrUserObj.UserName = lclogInuser;
+                    CurrUserObj.Password = lcloggedInPassword;
+                }
             }
 
             if (tbsetupparameters != null && tbsetupparameters.Rows.Count > 0)
