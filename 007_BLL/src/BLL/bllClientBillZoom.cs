@@ -37,11 +37,11 @@ namespace BLL
 
             if (BillZoomTotalNetAmount > 0)
             {
-                BillZoomTotalNet = BillZoomTotalNetAmount.ToString("0.00") + " Cr";
+                BillZoomTotalNet = BillZoomTotalNetAmount.ToString("0.00") + " Dr";
             }
             else if (BillZoomTotalNetAmount < 0)
             {
-                BillZoomTotalNet = BillZoomTotalNetAmount.ToString("0.00").Replace("-","") + " Dr";
+                BillZoomTotalNet = BillZoomTotalNetAmount.ToString("0.00").Replace("-","") + " Cr";
             }
 
             clsZipFile objClsZipFile = Compressor.Execute(objBillZoomList);
