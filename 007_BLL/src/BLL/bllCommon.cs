@@ -325,11 +325,9 @@ namespace BLL
                         for (int y = 0; y < iColCount0; y++)
                         {
 
-                            // The null test reads column y of the row by position, but the value
-                            // that gets written is read through PosArr[y]. When the positions are
-                            // not 0..n-1, a null in column y skips a different column's value, and
-                            // the cell is written as empty.
-                            if (!Convert.IsDBNull(dr[y]))
+                            // The null test reads the same column, through PosArr[y], as the value
+                            // that gets written. A null there leaves the cell empty.
+                            if (!Convert.IsDBNull(ColFormat == "int" ? dr[Convert.ToInt32(PosArr[y])] : dr[Convert.ToString(PosArr[y])]))
                             {
                                 // Declared as dynamic so that dr[lvalPos] binds at run time. It
                                 // uses the DataRow indexer by ordinal when ColFormat is "int", and
@@ -344,7 +342,7 @@ namespace BLL
                                     lvalPos = Convert.ToString(PosArr[y]);
                                 }
                                 // Format codes: 0 writes the value trimmed, 2 as it is, 3 as the
-                                // first 10 characters, 4 with commas turned into spaces, and 5
+                                // short date only, 4 with commas turned into spaces, and 5
                                 // re-formatted as dd/MM/yyyy. Any other code writes nothing, and
                                 // only the separator follows. The parse goes through Int16, so
                                 // codes above 32767 throw.
@@ -362,10 +360,9 @@ namespace BLL
                                     // call into an error string.
                                     if (dr[lvalPos].ToString().Trim() != "" && Convert.ToDateTime(dr[lvalPos]) != null)
                                     {
-                                        // This takes the first 10 characters of the value's
-                                        // ToString, which depends on the current culture's date
-                                        // format. A string shorter than 10 characters throws.
-                                        sw.Write(dr[lvalPos].ToString().Substring(0, 10));
+                                        // This writes the date part only, in the current
+                                        // culture's short date format.
+                                        sw.Write(Convert.ToDateTime(dr[lvalPos]).ToShortDateString());
                                     }
                                     else
                                     {
