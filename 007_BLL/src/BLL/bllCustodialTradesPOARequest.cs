@@ -67,7 +67,9 @@ namespace BLL
             // An empty base path falls back to the current directory, with a trailing separator,
             // so the prefix check below still has a full path to compare against.
             string cFullBase = Path.GetFullPath(string.IsNullOrEmpty(cBasePath) ? "." + Path.DirectorySeparatorChar : cBasePath);
-            string cFullPath = Path.GetFullPath(cBasePath + tcFileName);
+            if (!cFullBase.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                cFullBase += Path.DirectorySeparatorChar;
+            string cFullPath = Path.GetFullPath(cFullBase + tcFileName);
             // The equal-length check rejects a name that resolves to the base folder itself, such
             // as an empty name. A name like "..\x.xml" resolves above the base and fails the
             // prefix test.
@@ -102,7 +104,7 @@ namespace BLL
                     int left = DateTime.Compare(Convert.ToDateTime(dt.Rows[1][0]), Convert.ToDateTime(dt.Rows[0][0]));
                     // A positive result means the second row's date is later than the first.
                     if (left > 0)
-                        return Convert.ToString(dt.Rows[1][2]);
+                        return Convert.ToDateTime(dt.Rows[1][0]).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                 }
             }
             // Last fallback is the latest valuation date. It is used only when its text differs
