@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using LDCrypto;
 
@@ -35,8 +36,9 @@ namespace BLL
             List<Model.ListContainer> collectClientLC = new List<Model.ListContainer>();
             List<Model.ClientEntity> collectClientEntity = new List<Model.ClientEntity>();
 
-            lcSQL = "b.OOWNCODE in (select cClientCode from CLIENTbkupupdate Where cTablename ='CLIENT6' and updateddate> = CONVERT(DATETIME,'" +
-                    (tcClientCode ?? string.Empty).Replace("'", "''") + @"')) and b.OOWNCODE like 'Z%'";
+            lcSQL = "b.OOWNCODE in (select cClientCode from CLIENTbkupupdate Where cTablename ='CLIENT6' and cClientCode = '" +
+                    (tcClientCode ?? string.Empty).Replace("'", "''") + "' and updateddate> = CONVERT(DATETIME,'" +
+                    StartDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + @"',120)) and b.OOWNCODE like 'Z%'";
             
             loClientObj = new DAL.dalDigitalContract(CurrUserObj).getDigitalContractClient(StartDate,
                                                                                             EndDate,
@@ -119,12 +121,17 @@ namespace BLL
         public Model.clsZipFile getDigitalContractClient(DateTime StartDate, DateTime EndDate)
         {
             DataTable loClientObj = new DAL.dalDigitalContract(CurrUserObj).getDigitalContractClient(StartDate, EndDate, String.Empty, "");
-            DataTable loContObj = new DAL.dalDigitalContract(CurrUserObj).getDigitalContract(Convert.ToString(loClientObj.Rows[0][0]), StartDate, EndDate);
+            List<Model.DigitalContract> loContracts = new List<Model.DigitalContract>();
+            foreach (DataRow loClientRow in loClientObj.Rows)
+            {
+                DataTable loContObj = new DAL.dalDigitalContract(CurrUserObj).getDigitalContract(Convert.ToString(loClientRow[0]), StartDate, EndDate);
+                loContracts.AddRange(getDigitalContractDetails(loContObj));
+            }
 
             List<Model.ListContainer> collection = new List<Model.ListContainer>();
 
             collection = Compressor.AddCollection(Compressor.ExeByte(getClientDetails(loClientObj)),
-                                       Compressor.ExeByte(getDigitalContractDetails(loContObj)));
+                                       Compressor.ExeByte(loContracts));
             return Compressor.Execute(collection);
         }
         #endregion
