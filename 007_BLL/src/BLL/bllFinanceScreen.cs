@@ -541,6 +541,11 @@ namespace BLL
                         lstds = new dalFinanceScreen(CurrUserObj).getFinalSumAccCriteria(addtionalString);
                     }
                 }
+                else
+                {
+                    addtionalString += string.Format(A.QW.NN(67501), _ClientCode);
+                    lstds = new dalFinanceScreen(CurrUserObj).getFinalSumAccCriteria(addtionalString);
+                }
             }
             else
             {
