@@ -34,7 +34,7 @@ namespace BLL
             var settlementmaster = new dalLDClassLibrary(this.CurrUserObj).getSettlementmaster(0, tnAngleSelection, tcExchangecode, tcBooktypecode, tnSettlement, tdTranDate, true);
             List<SettlementMasterEntity> SettlementmasterDetails = bllCommon.FillSettlementMasterSC(settlementmaster);
             // Option names are matched case-sensitively, so "Havala" or "nodelivery" reach the
-            // default branch and leave the filtered list null.
+            // default branch, which keeps the whole settlement list.
             switch (lcOptionName)
             {
                 case "NoDelivery":
@@ -56,17 +56,18 @@ namespace BLL
                         loFilteredDetails = SettlementmasterDetails.Where(tlo => tlo.CVOLATILITYFILE.Equals("3")).ToList();
                     break;
                 default:
+                    loFilteredDetails = SettlementmasterDetails;
                     break;
             }
-            // For HAVALA only, rows are further cut to those with SEGMENTPERMITTED "Y". This runs
-            // even when the fill returned null, in which case it throws.
-            if (lcOptionName.Equals("HAVALA"))
+            // For HAVALA only, rows are further cut to those with SEGMENTPERMITTED "Y". This is
+            // skipped when there is no list to cut.
+            if (lcOptionName.Equals("HAVALA") && loFilteredDetails != null)
             {
-                SettlementmasterDetails = SettlementmasterDetails.Where(tlo => tlo.SEGMENTPERMITTED.Equals("Y")).ToList();
+                loFilteredDetails = loFilteredDetails.Where(tlo => tlo.SEGMENTPERMITTED.Equals("Y")).ToList();
             }
-            // The list returned here is the full settlement list after any HAVALA cut, not the
-            // per-option filtered list built above.
-            return Compressor.Execute(SettlementmasterDetails);
+            // The list returned here is the per-option filtered list built above (the whole list
+            // for any other name), after any HAVALA cut.
+            return Compressor.Execute(loFilteredDetails);
         }
         // settlement filter data formatting as per option selected
         public clsZipFile NoDelGridData(string Settlementfilter, int Angleselection, string lcOptionName)
