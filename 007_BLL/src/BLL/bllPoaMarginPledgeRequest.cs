@@ -82,18 +82,24 @@ namespace BLL
             }
             // The data-access object is built after the branch swap, so the query runs under
             // tcBranchCode when a PAN is given.
-            dalPoaMArginPledgeRequest objDn = new dalPoaMArginPledgeRequest(CurrUserObj);
-            DataTable GetPoatoMarginPledgeTable = objDn.getPoatoMarginPledge(tdPoadate, tcScripfilter, tcClientfilter, tdMarketdate, tcPledgeedpcode, tcPledgeedpid, tnAngleselection, tcPanNumber);
-           
-            // The same check is repeated so that only the branch that was changed is restored. A
-            // throw in the query skips the restore and leaves the swapped branch on the user
-            // object.
-            lcisPanNumberNull = String.IsNullOrWhiteSpace(tcPanNumber);
-            if (!lcisPanNumberNull)
+            DataTable GetPoatoMarginPledgeTable;
+            try
             {
-                CurrUserObj.BranchID = lcBranchCode;
-                CurrUserObj.UserName = lcUserName;
-                CurrUserObj.Password = lcPassword;
+                dalPoaMArginPledgeRequest objDn = new dalPoaMArginPledgeRequest(CurrUserObj);
+                GetPoatoMarginPledgeTable = objDn.getPoatoMarginPledge(tdPoadate, tcScripfilter, tcClientfilter, tdMarketdate, tcPledgeedpcode, tcPledgeedpid, tnAngleselection, tcPanNumber);
+            }
+            finally
+            {
+                // The same check is repeated so that only the branch that was changed is restored. The
+                // restore runs even when the query throws, so the swapped branch does not stay on the
+                // user object.
+                lcisPanNumberNull = String.IsNullOrWhiteSpace(tcPanNumber);
+                if (!lcisPanNumberNull)
+                {
+                    CurrUserObj.BranchID = lcBranchCode;
+                    CurrUserObj.UserName = lcUserName;
+                    CurrUserObj.Password = lcPassword;
+                }
             }
 
            
