@@ -426,16 +426,16 @@ namespace BLL
             }
             // An Aadhaar value is masked only for the two listed firms, and only when the
             // description is exactly "AADHAAR" after trimming.
-            if ((FirmNumber == "00114451" || FirmNumber == "00000011") && !string.IsNullOrWhiteSpace(objStatus.ClientProofDesc) && objStatus.ClientProofDesc.Trim() == "AADHAAR")
+            if ((FirmNumber == "00114451" || FirmNumber == "00000011") && !string.IsNullOrWhiteSpace(objStatus.PerProofDesc) && objStatus.PerProofDesc.Trim() == "AADHAAR")
             {
                 // This length guard keeps the Substring calls below in range. IDs shorter than 12
                 // characters are returned unmasked.
-                if (objStatus.ClientProofID.Length < 12)
+                if (objStatus.PerProofID.Length < 12)
                     return objStatus;
 
                 // Keeps the first 2 and the last 4 of 12 characters. For example, "123456789012"
                 // becomes "12******9012". Characters after position 12 are dropped.
-                objStatus.ClientProofID = objStatus.ClientProofID.Substring(0, 2).PadRight(8, '*') + objStatus.ClientProofID.Substring(8, 4);
+                objStatus.PerProofID = objStatus.PerProofID.Substring(0, 2).PadRight(8, '*') + objStatus.PerProofID.Substring(8, 4);
             }
 
 
@@ -476,14 +476,14 @@ namespace BLL
 
             // The Aadhaar masking rule is the same as for the permanent proof: two firms, an exact
             // "AADHAAR" description, and IDs of at least 12 characters.
-            if ((FirmNumber == "00114451" || FirmNumber == "00000011") && !string.IsNullOrWhiteSpace(objStatus.CorrosProofDesc) && objStatus.CorrosProofDesc.Trim() == "AADHAAR")
+            if ((FirmNumber == "00114451" || FirmNumber == "00000011") && !string.IsNullOrWhiteSpace(objStatus.CorrProofDesc) && objStatus.CorrProofDesc.Trim() == "AADHAAR")
             {
-                if (objStatus.CorrosProofID.Length < 12)
+                if (objStatus.CorrProofID.Length < 12)
                     return objStatus;
 
                 // The result is 2 visible characters, then 6 asterisks, then characters 8 to 11.
                 // For example, "123456789012" becomes "12******9012".
-                objStatus.CorrosProofID = objStatus.CorrosProofID.Substring(0, 2).PadRight(8, '*') + objStatus.CorrosProofID.Substring(8, 4);
+                objStatus.CorrProofID = objStatus.CorrProofID.Substring(0, 2).PadRight(8, '*') + objStatus.CorrProofID.Substring(8, 4);
             }
 
             return objStatus;
