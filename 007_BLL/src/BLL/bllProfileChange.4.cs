@@ -224,7 +224,7 @@ namespace BLL
             if (modsavebankdetails.Count > 0)
             {
                 fileContents = string.Empty;
-                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
 
                 lswStreamWriter = new System.IO.StreamWriter(lfsFileStream);
                 foreach (var item in modsavebankdetails)
@@ -250,7 +250,7 @@ namespace BLL
             {
                 fileContents = string.Empty;
                 fileContents += "$";
-                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
                 lswStreamWriter = new System.IO.StreamWriter(lfsFileStream);
                 lswStreamWriter.WriteLine(fileContents);
                 lswStreamWriter.Close();
@@ -268,7 +268,7 @@ namespace BLL
             if (modprofilesefmentdetail.Count > 0)
             {
                 fileContents = string.Empty;
-                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
 
                 lswStreamWriter = new System.IO.StreamWriter(lfsFileStream);
 
@@ -283,7 +283,7 @@ namespace BLL
             {
                 fileContents = string.Empty;
                 fileContents += "$";
-                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
                 lswStreamWriter = new System.IO.StreamWriter(lfsFileStream);
                 lswStreamWriter.WriteLine(fileContents);
                 lswStreamWriter.Close();
@@ -302,7 +302,7 @@ namespace BLL
             if (modaddetails.Count > 0)
             {
                 fileContents = string.Empty;
-                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
 
                 lswStreamWriter = new System.IO.StreamWriter(lfsFileStream);
 
@@ -325,7 +325,7 @@ namespace BLL
             {
                 fileContents = string.Empty;
                 fileContents += "$";
-                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
                 lswStreamWriter = new System.IO.StreamWriter(lfsFileStream);
                 lswStreamWriter.WriteLine(fileContents);
                 lswStreamWriter.Close();
@@ -342,7 +342,7 @@ namespace BLL
             if (moddpdetails.Count > 0)
             {
                 fileContents = string.Empty;
-                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
 
                 lswStreamWriter = new System.IO.StreamWriter(lfsFileStream);
 
@@ -357,7 +357,7 @@ namespace BLL
             {
                 fileContents = string.Empty;
                 fileContents += "$";
-                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
                 lswStreamWriter = new System.IO.StreamWriter(lfsFileStream);
                 lswStreamWriter.WriteLine(fileContents);
                 lswStreamWriter.Close();
@@ -374,7 +374,7 @@ namespace BLL
             if (modprofilepoaactivation.Count > 0)
             {
                 fileContents = string.Empty;
-                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
 
                 lswStreamWriter = new System.IO.StreamWriter(lfsFileStream);
 
@@ -390,7 +390,7 @@ namespace BLL
             {
                 fileContents = string.Empty;
                 fileContents += "$";
-                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                lfsFileStream = new System.IO.FileStream(bllBase.getDownloadPath() + cclientcfilepath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
                 lswStreamWriter = new System.IO.StreamWriter(lfsFileStream);
                 lswStreamWriter.WriteLine(fileContents);
                 lswStreamWriter.Close();
@@ -590,11 +590,11 @@ namespace BLL
                                     CFormNumber = r["CFormNumber"].ToString(),
                                     CTRANDATE = r["CTRANDATE"].ToString(),
                                     CUploadedDocName = r["CUploadedDocName"] == null ? "" : r["CUploadedDocName"].ToString(),
-                                    IsFormView = r["IsFormView"] == null ? true : Convert.ToBoolean(r["IsFormView"]),
-                                    NCOMMONCLIENTNUMBER = r["NCOMMONCLIENTNUMBER"] == null ? 0 : Convert.ToInt32(r["NCOMMONCLIENTNUMBER"]),
-                                    NDOCUMENTTYPE = r["NDOCUMENTTYPE"] == null ? 0 : Convert.ToInt32(r["NDOCUMENTTYPE"]),
-                                    NOPTIONNO = r["NOPTIONNO"] == null ? 0 : Convert.ToInt32(r["NOPTIONNO"]),
-                                    NTRANNUMBER = r["NTRANNUMBER"] == null ? 0 : Convert.ToInt32(r["NTRANNUMBER"])
+                                    IsFormView = r.IsNull("IsFormView") ? true : Convert.ToBoolean(r["IsFormView"]),
+                                    NCOMMONCLIENTNUMBER = r.IsNull("NCOMMONCLIENTNUMBER") ? 0 : Convert.ToInt32(r["NCOMMONCLIENTNUMBER"]),
+                                    NDOCUMENTTYPE = r.IsNull("NDOCUMENTTYPE") ? 0 : Convert.ToInt32(r["NDOCUMENTTYPE"]),
+                                    NOPTIONNO = r.IsNull("NOPTIONNO") ? 0 : Convert.ToInt32(r["NOPTIONNO"]),
+                                    NTRANNUMBER = r.IsNull("NTRANNUMBER") ? 0 : Convert.ToInt32(r["NTRANNUMBER"])
                                 }).ToList<modUploadedDataParam>();
 
             return lsttempPOAIDMast;
