@@ -205,8 +205,8 @@ namespace BLL
                         dt.Clear();
 
                         dt = new dalProfileChange(CurrentUser).ProfileContactView(ccmclientlist, CrudState);
-                        // IsRecord here still holds the DP nomination row check, not a check on
-                        // the contact rows just loaded.
+                        // IsRecord is recomputed from the contact rows just loaded.
+                        IsRecord = dt.Rows.Count > 0 ? true : false;
                         profileContactChange = ConverToContactModel(dt, IsRecord, CrudState);
                         profilecontactchangePer = ConvertToContactPerModel(dt, IsRecord, CrudState);
                         profilecontactchangeCorr = ConvertToContactCorrModel(dt, IsRecord, CrudState);
