@@ -63,13 +63,13 @@ namespace BLL
                 DataTable ldt = lds.Tables[0];
                 string lcmobileno = lds.Tables[1].Rows[0][0].ToString();
                 int SMSproviderId = Convert.ToInt32(lds.Tables[2].Rows[0][A.QW.NN(45416)].ToString());
-                if (lcmobileno == null && lcmobileno == "")
+                if (lcmobileno == null || lcmobileno == "")
                 {
                     ErrorMsg = A.QW.NN(45441);
                     DAL.DALException.SendMessage(ErrorMsg);
                 }
 
-                if (ldt == null && ldt.Rows.Count < 0)
+                if (ldt == null || ldt.Rows.Count == 0)
                 {
 
                     ErrorMsg = A.QW.NN(45536);
@@ -97,10 +97,10 @@ namespace BLL
                         // method stops, and no log file is written or uploaded.
                         llstSMSSend.ForEach(sms =>
                         {
-                            string lcSMSRequestUrl = lcSMSUrl.Replace(A.QW.NN(3728), sms.CMOBILE);
+                            string lcSMSRequestUrl = lcSMSUrl.Replace(A.QW.NN(3728), Uri.EscapeDataString(sms.CMOBILE ?? string.Empty));
                             // A character in the message is swapped before it goes into the URL,
-                            // so the text is not otherwise encoded here.
-                            lcSMSRequestUrl = lcSMSRequestUrl.Replace(A.QW.NN(109385), sms.CMESSAGE.Replace(A.QW.NN(45858), A.QW.NN(2753)));
+                            // and the text is then escaped for the query.
+                            lcSMSRequestUrl = lcSMSRequestUrl.Replace(A.QW.NN(109385), Uri.EscapeDataString(sms.CMESSAGE.Replace(A.QW.NN(45858), A.QW.NN(2753))));
 
                             var request = (HttpWebRequest)WebRequest.Create(lcSMSRequestUrl);
                             var response = (HttpWebResponse)request.GetResponse();
@@ -221,9 +221,12 @@ namespace BLL
                                     {
                                         // Only the first 32 characters of the response are kept in
                                         // the message, but the full response is converted to the
-                                        // numeric code.
+                                        // numeric code, or 1 when it is not a number.
                                         lcResponsemsg = A.QW.NN(109444) + (lcResponse.Length < 32 ? lcResponse : lcResponse.Substring(0, 32));
-                                        lnResponsecode = Convert.ToInt32(lcResponse);
+                                        if (!int.TryParse(lcResponse, out lnResponsecode))
+                                        {
+                                            lnResponsecode = 1;
+                                        }
                                     }
                                     break;
                             }
