@@ -241,13 +241,14 @@ namespace BLL
         /// <summary>
         /// Returns a copy of the rows ordered by two key columns, chosen by _OrderBy as "1" to "4".
         /// Any other value, including null, returns a new DataTable with no columns and no rows, so
-        /// the caller ends up with an empty list. CopyToDataTable throws InvalidOperationException
-        /// when the source has no rows, so an empty shortage result fails for every known sort
-        /// code.
+        /// the caller ends up with an empty list. When the source has no rows, an empty table with
+        /// the same columns is returned for every sort code, so an empty shortage result gives an
+        /// empty report.
         /// </summary>
         public DataTable SortDataTable(DataTable dt, string _OrderBy)
         {
             
+             if (dt.Rows.Count == 0) return dt.Clone();
              DataTable returntable = new DataTable();
                 switch (_OrderBy)
                 {
