@@ -649,9 +649,12 @@ namespace BLL
             string lcCommand = "";
             lcCommand += "SELECT DISTINCT c.cTermCode+c.fIbsAcct+c.cType oOwnCode,c.fIbsAcct,c.DEMAT,c.CITY,c.STATE,c.COUNTRY,d.CATEGORY FROM MASTERS.compMast c,MASTERS.clientReg R,MASTERS.DemogMast D";
             lcCommand +=  " WHERE c.cTermCode='"+EscapeSql(CurrUserObj.FirmNumber)+ "' AND c.cType='C' AND c.fIbsAcct=r.fIbsAcct and c.fIbsAcct=d.fIbsAcct";
-            // The account filter is always added. A blank search string therefore matches only
-            // accounts whose code equals that blank value.
-            lcCommand += " AND C.fIbsAcct='" + EscapeSql(lcSearchstring) + "' ";
+            // The account filter is added only when a search string is given, so a blank search
+            // returns all accounts.
+            if (!string.IsNullOrWhiteSpace(lcSearchstring))
+            {
+                lcCommand += " AND C.fIbsAcct='" + EscapeSql(lcSearchstring) + "' ";
+            }
             // The record type restriction is added only when the search string is null, empty or
             // whitespace.
             if (string.IsNullOrWhiteSpace(lcSearchstring))
