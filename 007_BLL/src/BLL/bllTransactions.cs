@@ -20,6 +20,7 @@ namespace BLL
         private List<TransactionEntity> lstTransactions = new List<TransactionEntity>();
         private List<ConfirmStatementEntity> lstConfirmation = new List<ConfirmStatementEntity>();
         private object tempLock = new object();
+        private Exception loadError;
         public bllTransactions(modUser vCurrUserObj)
         {
             _CurrUserObj = vCurrUserObj;
@@ -51,10 +52,11 @@ namespace BLL
                         objNotionalPrfLossFilterCriteria.tcStartclientname, objNotionalPrfLossFilterCriteria.tcEndclientname, tlBrowsedata);
                     lstTransactions = FillTransactions(dt, true);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // Signals completion after a failure so getConfirmation is not left waiting.
-                    // The exception itself is dropped here.
+                    // The exception is kept for getConfirmation to raise.
+                    loadError = ex;
                     readerDone[0].Set();
                 }
             }
@@ -74,10 +76,11 @@ namespace BLL
                          objNotionalPrfLossFilterCriteria.FoString, objNotionalPrfLossFilterCriteria.tlBrowsedata);
                     lstNotionalPrfLoss = new bllNotionalProfitLossDer(CurrUserObj).FillNotionalPrtLoss(dt);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // Signals completion after a failure so getConfirmation is not left waiting.
-                    // The exception itself is dropped here.
+                    // The exception is kept for getConfirmation to raise.
+                    loadError = ex;
                     readerDone[1].Set();
                 }
             }
@@ -120,6 +123,7 @@ namespace BLL
             // The event array must exist before either thread starts, because each loader indexes
             // into it when it finishes. Slot 0 is created before the first Start, and slot 1
             // before the second.
+            loadError = null;
             readerDone = new ManualResetEvent[2];
             readerDone[0] = new ManualResetEvent(false);
             tr.Start(0);
@@ -130,16 +134,19 @@ namespace BLL
 
             // Blocks until both loader threads have set their events. Each loader sets its event
             // after a failure as well as after success, so this wait ends even when a query
-            // throws; the list from a failed load then keeps its previous contents.
+            // throws; the failure is then raised to the caller.
             bool bDone = WaitHandle.WaitAll(readerDone);
+            if (loadError != null)
+                throw new InvalidOperationException("Loading the confirmation data failed.", loadError);
+            lstConfirmation = new List<ConfirmStatementEntity>();
 
             // Builds one confirmation per distinct client code found in the transactions. A client
             // that has notional rows but no transactions gets no entry.
             var lstclientCode = (from x in lstTransactions group x by new { x.ClientCode } into g select g.Key).ToList();
             lstclientCode.ForEach(clientCode =>
             {
-                // Appends to the field lstConfirmation rather than to a local list, so entries
-                // from an earlier call on the same instance stay in the returned list.
+                // Appends to the field lstConfirmation, which is replaced with a new list on
+                // each call.
                 lstConfirmation.Add(new ConfirmStatementEntity
                 {
                     ClientCode = clientCode.ClientCode,
@@ -241,7 +248,7 @@ namespace BLL
                                       SQuantity = dt.Columns.Contains("quantity") ? ((bllBase.Double(row["quantity"]) < 0) ? bllBase.Double(row["quantity"]) * -1 : 0) : 0,
                                       SNetRate = dt.Columns.Contains("netrate") ? ((bllBase.Double(row["quantity"]) < 0) ? bllBase.Double(row["netrate"]) : 0) : 0,
                                       SAmount = dt.Columns.Contains("amount") ? ((bllBase.Double(row["amount"]) < 0) ? bllBase.Double(row["amount"]) * -1 : 0) : 0,
-                                      BuySell = bllBase.Double(row["quantity"]) < 0 ? "BUY" : "SELL",
+                                      BuySell = bllBase.Double(row["quantity"]) < 0 ? "SELL" : "BUY",
 
                                       Cregioncode = dt.Columns.Contains("cregioncode") ? (bllBase.String(row["cregioncode"]) ?? "NA") : "NA",
                                       Cregionname = dt.Columns.Contains("cregionname") ? (bllBase.String(row["cregionname"]) ?? "NA") : "NA",
