@@ -220,8 +220,8 @@ namespace BLL
                                 llBottomconfirmation = false;
                                 var haircut = Math.Round(get.NHAIRCUT, 2);
                                 var collValue = Math.Round(get.NTOTCOLLVAL, 2);
-                                // A null Ccollateral throws here, because .ToString() is called on
-                                // it directly. The haircut, market rate and collateral value are
+                                // A null Ccollateral prints as an empty column. The haircut,
+                                // market rate and collateral value are
                                 // printed with the default ToString format, so how many decimals
                                 // show depends on the value.
                                 var NWning = ("|" + "" + get.DColRecDate.ToString("dd/MM/yyyy").PadRight(12) + "" + "|" + "" +
@@ -230,7 +230,7 @@ namespace BLL
                                      "" + (Convert.ToString(get.CSCRIPCODE).Trim()).PadRight(10) + "" + "|" + "" +
                                      (Convert.ToString(get.CSCRIPNAME).Trim()).PadRight(17).Substring(0, 17) + "" + "|" + "" +
                                       get.NQUANTITY.ToString().PadLeft(7) + "" + "|" + "" + haircut.ToString().PadLeft(9) + "" + "|" + "" +
-                                       get.DExpiryDate.ToString("dd/MM/yyyy").PadRight(11) + "" + "|" + "" + get.NMKTRATE.ToString().PadLeft(11) + "" + "|" + "" + (collValue).ToString().PadLeft(9) + "" + "|" + "" + get.Ccollateral.ToString().PadRight(9) + @"" + "|");
+                                       get.DExpiryDate.ToString("dd/MM/yyyy").PadRight(11) + "" + "|" + "" + get.NMKTRATE.ToString().PadLeft(11) + "" + "|" + "" + (collValue).ToString().PadLeft(9) + "" + "|" + "" + (get.Ccollateral ?? string.Empty).PadRight(9) + @"" + "|");
 
                                 // Only entries expiring after today count. The total is not reset
                                 // between groups, so it builds up across all groups within one
