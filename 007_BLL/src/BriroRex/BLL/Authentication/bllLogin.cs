@@ -57,7 +57,7 @@ namespace BriroRex.BLL.Authentication
         private string GetCallConnectionHttpURL(string NewDomain, string UserName, string Password, string NewUserID)
         {
             LDException.WriteErrorLog("GetCallConnectionHttpURL Call");
-            string strRakshakURL = "{0}?NewDomain={1}&UserName={2}&Passwroad={3}&NewUserID={4}";
+            string strRakshakURL = "?NewDomain={0}&UserName={1}&Passwroad={2}&NewUserID={3}";
             string URL = string.Format(strRakshakURL, NewDomain, WebUtility.UrlEncode(UserName), WebUtility.UrlEncode(Password), WebUtility.UrlEncode(NewUserID));  
             LDException.WriteErrorLog("GetCallConnectionHttpURL End");
             return URL;
@@ -69,7 +69,7 @@ namespace BriroRex.BLL.Authentication
             LDException.WriteErrorLog("CallConnectionHttp call");
             try
             {
-                string responseFromServer = GetCallConnectionHttpURL(NewDomain, UserName, Password, NewUserID);
+                string responseFromServer = webrefaddress + GetCallConnectionHttpURL(NewDomain, UserName, Password, NewUserID);
                 LDException.WriteErrorLog("CallConnectionHttp:Decrypting Password,");
                 return responseFromServer;
             }
@@ -107,7 +107,7 @@ namespace BriroRex.BLL.Authentication
             FenraTo.LDException.WriteErrorLog("decrypted key:");
             string actualStingToDecrypt = EncryptDecrypt.M_DecryptData(Key, strNew);
             FenraTo.LDException.WriteErrorLog("actual string to decrept:" + actualStingToDecrypt);
-            bool flag = Convert.ToBoolean(actualStingToDecrypt);
+            bool flag = actualStingToDecrypt.ToUpperInvariant() == strUseObjectFlag.ToUpperInvariant();
             if (actualStingToDecrypt.ToUpperInvariant() != strUseObjectFlag.ToUpperInvariant())
             {
                 FenraTo.LDException.WriteErrorLog("invalid string=str:" + flag);
