@@ -72,6 +72,7 @@ public class ClientBifurcation
                 lnPlineno = 0;
                 HK = 0;
                 YK = 0;
+                KK = CK = MK = SK = UK = AK = WK = ZK = VK = QK = WL = ZL = BK = EK = JK = OK = IK = XK = DC = NC = FC = PC = TC = LC = GC = HC = YC = KC = CC = MC = SC = UC = AC = WC = 0;
                 lnPageno = 1;
 
                 tnPageskip = 0;
@@ -400,6 +401,7 @@ public class ClientBifurcation
                 VK = 0;
                 WL = 0;
                 BK = 0;
+                JK = 0; DC = 0; TC = 0; YC = 0; SC = 0;
             }
             // The heading occupies 12 lines plus any extra lines, so body rows start counting from
             // there toward lnPgbreak.
