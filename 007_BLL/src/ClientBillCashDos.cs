@@ -105,9 +105,9 @@ public class ClientBillCashDos
 
                                 foreach (var itemTndcat in ListExchBook)
                                 {
-                                    // When a new page is wanted per client, every group after page
-                                    // 1 gets the client header again.
-                                    if (objClientBillFilterCriteria.PageSkipPerClient == 1 && lnPageno != 1)
+                                    // When a new page is wanted per client, the first group of each
+                                    // client after page 1 gets the client header again.
+                                    if (objClientBillFilterCriteria.PageSkipPerClient == 1 && lnPageno != 1 && itemTndcat.Equals(ListExchBook.First()))
                                     {
                                         PrintingHeaderPerClient(objClientBillFilterCriteria, _listGetClientBill, _listGetClientBill_PerClient[0].CCLIENTCODE);
                                     }
