@@ -42,9 +42,9 @@ public partial class ClientBillDerivatives
             for (int i = 0; i <= tnTotcopies - 1; i++)
             {
                 lnPlineno = 0; lnPageno = 1; tnPageskip = 0;
-                // This needs at least one row with book type code "DD". Otherwise FirstOrDefault
-                // returns null and reading CCLIENTCODE throws before anything is printed.
-                GetPrintHeaderData(objClientBillFilterCriteria, _listGetClientBill, _listGetClientBill.Where(DN => DN.CBOOKTYPECODE == "DD").FirstOrDefault().CCLIENTCODE);
+                // The client code comes from the first row with book type code "DD". If there is
+                // none, the code is null and the header prints without a client name.
+                GetPrintHeaderData(objClientBillFilterCriteria, _listGetClientBill, _listGetClientBill.Where(DN => DN.CBOOKTYPECODE == "DD").Select(DN => DN.CCLIENTCODE).FirstOrDefault());
                 var oClients = _listGetClientBill.GroupBy(DN => new { DN.CCLIENTCODE, DN.CCLIENTNAME }).Select(DN => DN.Key);
                 List<GetClientBill> oListGetClBi;
                 List<GetClientBill> oListClBiTradeEx;
@@ -79,9 +79,10 @@ public partial class ClientBillDerivatives
 
                         foreach (var oBookTypNS in oBookTypNSeries)
                         {
-                            // With one page per client, the header is reprinted before each
-                            // exchange, book type and settlement group once past the first page.
-                            if (objClientBillFilterCriteria.PageSkipPerClient == 1 && lnPageno != 1)
+                            // With one page per client, the header is reprinted before the first
+                            // exchange, book type and settlement group of each client once past the
+                            // first page.
+                            if (objClientBillFilterCriteria.PageSkipPerClient == 1 && lnPageno != 1 && oBookTypNS.Equals(oBookTypNSeries.First()))
                             {
                                 GetPrintHeaderData(objClientBillFilterCriteria, _listGetClientBill, oListGetClBi[0].CCLIENTCODE);
                                 lnPlineno = 16;
@@ -272,7 +273,7 @@ public partial class ClientBillDerivatives
                 lcNetAmt = lcNetCrNetAmt - lcNetDrNetAmt;
 
                 // This sum covers rows with a strike price of zero.
-                List<GetClientBill> lstOptionData = _listClBi.Where(DN => DN.NSTRIKPRICE.Equals(0d) && (DN.DEXPIRYDATE.Value.ToString("dd/MM/yyyy") != "/" || DN.DEXPIRYDATE.Value.ToString("yyyy") != "1900")).ToList();
+                List<GetClientBill> lstOptionData = _listClBi.Where(DN => DN.NSTRIKPRICE.Equals(0d) && (DN.DEXPIRYDATE.Value.ToString("dd/MM/yyyy") != "/" && DN.DEXPIRYDATE.Value.ToString("yyyy") != "1900")).ToList();
                 lcOptionCrAmt = (double)lstOptionData.Sum(DN => DN.NCRAMOUNT);
                 lcOptionDrAmt = (double)lstOptionData.Sum(DN => DN.NDRAMOUNT);
                 // The credit sum is shown when it is positive. Otherwise the debit sum is shown,
