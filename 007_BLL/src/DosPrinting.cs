@@ -1198,6 +1198,8 @@ BLL.bllBase.NN(20854),BLL.bllBase.NN(20867)};
 
         if (paise.Length > 2)
             paise = paise.Substring(0, 2);
+        else if (paise.Length == 1)
+            paise = paise.PadRight(2, '0');
 
         // Each group is two digits or fewer, so Convert.ToInt16 cannot overflow here. Groups equal
         // to zero add no words.
