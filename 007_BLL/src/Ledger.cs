@@ -133,7 +133,7 @@ public class ClientBrok
 						if (lcReportNo == "DateWiseLedger" && drr["Header"] != null)
 						{
 							DateTime obj3 = Convert.ToDateTime(drr["Header"].ToString());
-							lcStart = obj3.ToString("dd-MMM-yyyy").Trim().PadRight(10).Substring(0, 10);
+							lcStart = obj3.ToString("dd-MMM-yyyy").Trim().PadRight(11).Substring(0, 11);
 						}
 						else
 						{
