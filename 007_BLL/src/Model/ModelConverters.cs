@@ -311,8 +311,8 @@ namespace Model
             if (System.DateTime.TryParse(String(vColumnname), out vDate))
             {
                 // A date equal to 30 December 1899 is treated as "no date" and returns null. The
-                // literal itself is parsed month-first under the current culture.
-                if (vDate == Convert.ToDateTime("12/30/1899"))
+                // comparison date is built directly, independent of the current culture.
+                if (vDate == new System.DateTime(1899, 12, 30))
                 {
                     return null;
                 }
@@ -424,7 +424,7 @@ namespace Model
                 // date both return null.
                 if (System.DateTime.TryParse(ModelConverters.String(vValue), out vDate))
                 {
-                    if (vDate == Convert.ToDateTime("12/30/1899"))
+                    if (vDate == new System.DateTime(1899, 12, 30))
                     {
                         return null;
                     }
