@@ -58,8 +58,8 @@ namespace BriroRex.DAL.Authentication
                     else
                     {
                         bool blncount1 = clsDALLdap.IsAuthenticated(modUser.UserName, modUser.Password, ConfigurationManager.AppSettings["LDAPServerLocation"], ConfigurationManager.AppSettings["LDAPFilterString"], Gmaillogin, vVersionFolderName, out vUserName, out vPassword, out BranchID, out vEmailId, out vMasterLogin);
-                        if ((!blncount1) && string.IsNullOrWhiteSpace(vUserName)) { throw new Exception("Invalid UserId or Password."); }
-                        else if (((!blncount1) && !(string.IsNullOrWhiteSpace(vUserName))) && !(string.IsNullOrWhiteSpace(vPassword)))
+                        if (!blncount1) { throw new Exception("Invalid UserId or Password."); }
+                        else if ((blncount1 && !(string.IsNullOrWhiteSpace(vUserName))) && !(string.IsNullOrWhiteSpace(vPassword)))
                         {
                             LDException.WriteErrorLog(string.Concat("LDAP server validated =>", Convert.ToString(blncount1), Convert.ToString(vUserName)));
                             modUser.Password = vPassword;
@@ -137,8 +137,8 @@ namespace BriroRex.DAL.Authentication
                     dbMaster.AddInParameter(dbCommand, "P_FINANCIALYEAR", DbType.String, Financialyear);
                     returnDataSetList = dbMaster.ExecuteDataSet(dbCommand);
 
-                    _modUser.FinancialYear = returnDataSetList.Tables[0].Rows[0][4].ToString();
-                    modUser.FinancialYear = returnDataSetList.Tables[0].Rows[0][4].ToString();
+                    _modUser.FinancialYear = returnDataSetList.Tables[0].Rows.Count > 0 ? returnDataSetList.Tables[0].Rows[0][4].ToString() : Financialyear;
+                    modUser.FinancialYear = _modUser.FinancialYear;
                     LDException.WriteErrorLog(string.Format("Financial Year set to {0} and {1}", _modUser.FinancialYear, modUser.FinancialYear));
                 }
                 else
