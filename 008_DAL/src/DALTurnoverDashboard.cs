@@ -51,14 +51,14 @@ namespace DAL
                                                                     , string.Empty, ref errorMsg);
 
                 // The error is checked twice. Any text that passes HasError, or does not begin
-                // with the no-data marker, goes to SendException, so an empty message also takes
-                // the second branch.
+                // with the no-data marker, goes to SendException; an empty message takes
+                // neither branch.
                 if (ErrorHelper.HasError(errorMsg))
                 {
                     DALException.SendException("Server", errorMsg);
                 }
 
-                if (!errorMsg.StartsWith(ErrorHelper._NODATAFOUND))
+                if (!string.IsNullOrEmpty(errorMsg) && !errorMsg.StartsWith(ErrorHelper._NODATAFOUND))
                 {
                     bool Msg = LDException.WriteErrorLog("ClientSnapShot" + errorMsg);
                     DALException.SendException("Server", errorMsg);
