@@ -114,15 +114,22 @@ namespace DAL
 
 
         /// <summary>
-        /// Prepares ldcon and returns the MTM-loss rows. The connection is not released here.
+        /// Prepares ldcon and returns the MTM-loss rows. The connection is released before returning.
         /// </summary>
         public DataTable getDashBoardRecord(string UserID, string Pass, string DatString, bool IsTradeClient)
         {
             DataTable dTable = null;
             ldcon = new ldclasslibrary();
-            string LDConnection = DBConnection.Initconnection(_CurrenetUser, ldcon, true, "");
-            dTable = getMtmLossDashboard(UserID, Pass, DatString, IsTradeClient);
-            string Exception = ldcon.gcErrormessage;
+            try
+            {
+                string LDConnection = DBConnection.Initconnection(_CurrenetUser, ldcon, true, "");
+                dTable = getMtmLossDashboard(UserID, Pass, DatString, IsTradeClient);
+                string Exception = ldcon.gcErrormessage;
+            }
+            finally
+            {
+                DBConnection.Kill(ldcon);
+            }
             return dTable;
         }
 
@@ -560,6 +567,7 @@ namespace DAL
                                     }
                                 }
                             }
+                            lcsubStr = lcsubStr + ")";
                         }
                     }
                 }
