@@ -42,7 +42,8 @@ namespace DAL
             sbQuery.AppendFormat(@" AND CRN in (select ACLCODE from CLMAST where Firmnumber='{0}')", con.gcFirmnumber);
             sbQuery.Append(@" and firmnumber=:FIRMNUMBER ");
             sbQuery.AppendFormat(@" {0}", con.Loginoperatorfilter("CM_BRANCH_EMP", "CM_EMP", 1, true));
-            DataTable dt = new dalLDClassLibrary(CurrUser).LD_DataTable(sbQuery.ToString());
+            DataTable dt = con.Ld_Datatable(sbQuery.ToString(), new OracleParameter("FIRMNUMBER", con.gcFirmnumber));
+            if (dt == null) DALException.SendMessage(con.gcErrormessage);
             return dt;
         }
         public DataTable getClientCode(int CurrentRecord)
@@ -70,7 +71,7 @@ namespace DAL
 
                 sb.Append("select * from ");
                 sb.Append("(");
-                sb.Append("select row_number() over (PARTITION BY ACLCODE ORDER BY ACLCODE)Row, ACLCODE from DPAppMast");
+                sb.Append("select row_number() over (ORDER BY ACLCODE)Row, ACLCODE from DPAppMast");
                 sb.Append(" where ACLCODE in (select CRN from clmast where active in('Y','E')");
                 sb.AppendFormat("  and firmnumber=:FIRMNUMBER ");
                 sb.AppendFormat(" and CliInternalCode IS NOT NULL ");
@@ -80,6 +81,7 @@ namespace DAL
                 sb.AppendFormat("  where DP.Row={0}", CurrentRecord);
 
                 con.moDataadapter = new OracleDataAdapter(sb.ToString(), con.gcConn);
+                con.moDataadapter.SelectCommand.Parameters.Add("FIRMNUMBER", con.gcFirmnumber);
                 int count = con.moDataadapter.Fill(dtdetails);
 
                 con.gcErrormessage = " Total rows fetched : " + dtdetails.Rows.Count.ToString();
