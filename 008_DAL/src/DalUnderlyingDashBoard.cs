@@ -32,9 +32,11 @@ namespace DAL
 
                 string remoteaddress = "192.168.2.96";
                 new dalLDClassLibrary(_CurrentUser).OptionHistoryRK("getUnderlyingDashBoard", remoteaddress,_CurrentUser.LocalMacIp);
-                // A message that does not begin with the no-data marker is raised; the data set is
+                // An empty message, the success code "0;", the library's "Rows Count :" report and
+                // the no-data marker are not raised; any other message is, and the data set is
                 // returned only if SendException returns.
-                if (!l.gcErrormessage.StartsWith(ErrorHelper._NODATAFOUND))
+                string lcMessage = l.gcErrormessage;
+                if (!string.IsNullOrEmpty(lcMessage) && !lcMessage.StartsWith("0;") && !lcMessage.StartsWith("Rows Count :") && !lcMessage.StartsWith(ErrorHelper._NODATAFOUND))
                     DALException.SendException("Server", l.gcErrormessage);
                 return ds;
             }
