@@ -169,14 +169,13 @@ namespace DAL
                 DataSet ds = new DataSet();
                 currentDatabase = DBConnection.GetDatabase(UserName, Password, DataString);
 
-                // The date is written with ToShortDateString, so its text follows the current
-                // culture, unlike the yyyy/MM/dd format used by the expiry, strike and lot lookups
-                // below.
+                // The date is written as yyyyMMdd with the invariant culture, so its text does not
+                // follow the current culture.
                 string sqlComm = string.Format("SELECT SPAN_Var, ExpScripMargin,ExpTotalLongValue, ExpectedMarginIndexFut,"
                                                     + "ExpectedTotalShortValueSTKOPT AS expstkopttotshort,ExpectedMarginIndexOpt,"
                                                     + "ExpectedMarginIndFut1 ,TurnOver,IM_Var FROM tbl_Masters"
                                                     + " WHERE TempScripId = '{0}' AND ExchangeCode = '{1}' AND TransactionDate = '{2}'",
-                                                    SqlValue(ScripCOde), SqlValue(ExchangeCode), Tranate.ToShortDateString());
+                                                    SqlValue(ScripCOde), SqlValue(ExchangeCode), Tranate.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture));
 
                 dbCommand = currentDatabase.GetSqlStringCommand(sqlComm);
                 ds = currentDatabase.ExecuteDataSet(dbCommand);
@@ -220,7 +219,7 @@ namespace DAL
 
             // yyyy/MM/dd is written with literal slashes, so the text is 2024/03/28 style for the
             // date, for example, whatever the current culture.
-            sqlQry.AppendFormat(" AND TransactionDate = '{0}' ", vTransactionDate.ToString("yyyy/MM/dd"));
+            sqlQry.AppendFormat(" AND TransactionDate = '{0}' ", vTransactionDate.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture));
 
             sqlQry.AppendFormat(" AND UltimateName = '{0}' ", SqlValue(vScripCode));
 
@@ -257,9 +256,9 @@ namespace DAL
 
             sqlQry.AppendFormat(" WHERE ExchangeCode = '{0}' ", SqlValue(vExchangeCode));
 
-            sqlQry.AppendFormat(" AND TransactionDate = '{0}' AND UltimateName='{1}' ", vTransactionDate.ToString("yyyy/MM/dd"), SqlValue(vScripCode));
+            sqlQry.AppendFormat(" AND TransactionDate = '{0}' AND UltimateName='{1}' ", vTransactionDate.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture), SqlValue(vScripCode));
 
-            sqlQry.AppendFormat(" AND ExpiryDate='{0}' AND OptionType='{1}' ", vExpiryDate.ToString("yyyy/MM/dd"), SqlValue(vOptionType));
+            sqlQry.AppendFormat(" AND ExpiryDate='{0}' AND OptionType='{1}' ", vExpiryDate.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture), SqlValue(vOptionType));
 
             sqlQry.Append(" ORDER BY STRIKEPRICE; ");
 
@@ -296,7 +295,7 @@ namespace DAL
 
             sqlQry.AppendFormat(" AND UltimateName='{0}' ", SqlValue(vScripCode));
 
-            sqlQry.AppendFormat(" AND ExpiryDate='{0}' ", vExpiryDate.ToString("yyyy/MM/dd"));
+            sqlQry.AppendFormat(" AND ExpiryDate='{0}' ", vExpiryDate.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture));
 
             dbCommand = currentDatabase.GetSqlStringCommand(sqlQry.ToString());
             ds = currentDatabase.ExecuteDataSet(dbCommand);
@@ -360,7 +359,7 @@ namespace DAL
                 dsUpdated.Columns.Add("AvailableMargin", typeof(decimal));
                 dsUpdated.Columns.Add("CashMargin", typeof(string));
                 dsUpdated.Columns.Add("ScripCode", typeof(string));
-                dsUpdated.Columns.Add("Side", typeof(decimal));
+                dsUpdated.Columns.Add("Side", typeof(string));
                 dsUpdated.Columns.Add("Qty", typeof(decimal));
                 dsUpdated.Columns.Add("Buy_Value", typeof(decimal));
                 dsUpdated.Columns.Add("Added_Margin", typeof(decimal));
@@ -387,7 +386,7 @@ namespace DAL
                 dsUncommited.Columns.Add("AvailableMargin", typeof(decimal));
                 dsUncommited.Columns.Add("CashMargin", typeof(string));
                 dsUncommited.Columns.Add("ScripCode", typeof(string));
-                dsUncommited.Columns.Add("Side", typeof(decimal));
+                dsUncommited.Columns.Add("Side", typeof(string));
                 dsUncommited.Columns.Add("Qty", typeof(decimal));
                 dsUncommited.Columns.Add("Buy_Value", typeof(decimal));
                 dsUncommited.Columns.Add("Added_Margin", typeof(decimal));
@@ -456,7 +455,7 @@ namespace DAL
                                 // The min() aggregates make the query return exactly one row even
                                 // when nothing matches. IsOptIndex then falls back to 'N' and
                                 // Enable_ExpandedContractValue is null.
-                                string SQLComm1 = String.Format("SELECT  isnull(min(IsOptIndex),'N') as IsOptIndex, min(Enable_ExpandedContractValue) as Enable_ExpandedContractValue from tbl_masters where ltrim(rtrim(temp_scripId))='{0}' and ltrim(rtrim(isnull(Strikeprice,'')))='{1}' and ExchangeCode <> '^' ", SqlValue(scrip[strIn]), SqlValue(series[strIn]), SqlValue(p_Exchange));
+                                string SQLComm1 = String.Format("SELECT  isnull(min(IsOptIndex),'N') as IsOptIndex, min(Enable_ExpandedContractValue) as Enable_ExpandedContractValue, min(MaxExposureMargin) as MaxExposureMargin, min(MaxExposureMargin_check) as MaxExposureMargin_check, min(Diff_Margin) as Diff_Margin from tbl_masters where ltrim(rtrim(temp_scripId))='{0}' and ltrim(rtrim(isnull(Strikeprice,'')))='{1}' and ExchangeCode <> '^' ", SqlValue(scrip[strIn]), SqlValue(series[strIn]), SqlValue(p_Exchange));
                                 DataSet DsGetScrip1 = GetDataSet(p_UserId, p_UserPass, p_DataString, SQLComm1);
                                 if (DsGetScrip1 != null && DsGetScrip1.Tables.Count > 0)
                                 { DtbltempIsOptExchTym = DsGetScrip1.Tables[0]; }
@@ -479,7 +478,7 @@ namespace DAL
                                     {
                                         if (DtbltempIsOptExchTym.Rows.Count > 0)
                                         {
-                                            string SQLcommand1 = string.Format("select lotsize from tbl_Masters where Temp_ScripId='{0}' and ExchangeCode<>'^' ", Rate, DtbltempIsOptExchTym.Rows[0]["IsOptIndex"], DtbltempIsOptExchTym.Rows[0]["Enable_ExpandedContractValue"], DtbltempIsOptExchTym.Rows[0]["SegmentIndicator"]);
+                                            string SQLcommand1 = string.Format("select lotsize from tbl_Masters where Temp_ScripId='{0}' and ExchangeCode<>'^' ", SqlValue(scrip[strIn]));
 
                                             DataSet ds = GetDataSet(p_UserId, p_UserPass, p_DataString, SQLcommand1);
                                             if (ds != null && ds.Tables.Count > 0)
@@ -516,7 +515,6 @@ namespace DAL
                                 // the same layout, so a change to one must be copied to the
                                 // others.
                                 Margin = Margin + "'|'";
-                                Margin = Margin + "Order cannot be placed without Strike Price";
                                 if (scrip[strIn].ToString().Trim() == "UNREGISTERED")
                                 {
                                     // PadRight(10) makes the marker exactly 10 characters,
@@ -570,7 +568,7 @@ namespace DAL
                             {
                                 BuyValue[strIn] = Rate;
                                 DataTable DtbltempIsOptExchTym = new DataTable();
-                                string SQLComm1 = String.Format("SELECT  isnull(min(IsOptIndex),'N') as IsOptIndex, min(Enable_ExpandedContractValue) as Enable_ExpandedContractValue from tbl_masters where ltrim(rtrim(temp_scripId))='{0}' and ltrim(rtrim(isnull(Strikeprice,'')))='{1}' and ExchangeCode <> '^' ", SqlValue(scrip[strIn]), SqlValue(series[strIn]), SqlValue(p_Exchange));
+                                string SQLComm1 = String.Format("SELECT  isnull(min(IsOptIndex),'N') as IsOptIndex, min(Enable_ExpandedContractValue) as Enable_ExpandedContractValue, min(MaxExposureMargin) as MaxExposureMargin, min(MaxExposureMargin_check) as MaxExposureMargin_check, min(Diff_Margin) as Diff_Margin from tbl_masters where ltrim(rtrim(temp_scripId))='{0}' and ltrim(rtrim(isnull(Strikeprice,'')))='{1}' and ExchangeCode <> '^' ", SqlValue(scrip[strIn]), SqlValue(series[strIn]), SqlValue(p_Exchange));
                                 DataSet DsGetScrip1 = GetDataSet(p_UserId, p_UserPass, p_DataString, SQLComm1);
                                 if (DsGetScrip1 != null && DsGetScrip1.Tables.Count > 0)
                                 { DtbltempIsOptExchTym = DsGetScrip1.Tables[0]; }
@@ -588,7 +586,7 @@ namespace DAL
                                     {
                                         if (DtbltempIsOptExchTym.Rows.Count > 0)
                                         {
-                                            string SQLcommand1 = string.Format("select lotsize from tbl_Masters where Temp_ScripId='{0}' and ExchangeCode<>'^' ", Rate, DtbltempIsOptExchTym.Rows[0]["IsOptIndex"], DtbltempIsOptExchTym.Rows[0]["Enable_ExpandedContractValue"], DtbltempIsOptExchTym.Rows[0]["SegmentIndicator"]);
+                                            string SQLcommand1 = string.Format("select lotsize from tbl_Masters where Temp_ScripId='{0}' and ExchangeCode<>'^' ", SqlValue(scrip[strIn]));
 
                                             DataSet ds = GetDataSet(p_UserId, p_UserPass, p_DataString, SQLcommand1);
                                             if (ds != null && ds.Tables.Count > 0)
@@ -611,7 +609,6 @@ namespace DAL
                             if (!string.IsNullOrEmpty(series[strIn].Trim()) | qty[strIn] != 0 | BuyValue[strIn] != 0)
                             {
                                 Margin = Margin + "'|'";
-                                Margin = Margin + "Order cannot be placed without Strike Price";
                                 if (scrip[strIn].ToString().Trim() == "UNREGISTERED")
                                 {
                                     Margin = Margin + "'" + "UNREGISTERED".PadRight(10) + "'";
@@ -661,7 +658,7 @@ namespace DAL
                             {
                                 BuyValue[strIn] = Rate;
                                 DataTable DtbltempIsOptExchTym = new DataTable();
-                                string SQLComm1 = String.Format("SELECT  isnull(min(IsOptIndex),'N') as IsOptIndex, min(Enable_ExpandedContractValue) as Enable_ExpandedContractValue from tbl_masters where ltrim(rtrim(temp_scripId))='{0}' and ltrim(rtrim(isnull(Strikeprice,'')))='{1}' and ExchangeCode <> '^' ", SqlValue(scrip[strIn]), SqlValue(series[strIn]), SqlValue(p_Exchange));
+                                string SQLComm1 = String.Format("SELECT  isnull(min(IsOptIndex),'N') as IsOptIndex, min(Enable_ExpandedContractValue) as Enable_ExpandedContractValue, min(MaxExposureMargin) as MaxExposureMargin, min(MaxExposureMargin_check) as MaxExposureMargin_check, min(Diff_Margin) as Diff_Margin from tbl_masters where ltrim(rtrim(temp_scripId))='{0}' and ltrim(rtrim(isnull(Strikeprice,'')))='{1}' and ExchangeCode <> '^' ", SqlValue(scrip[strIn]), SqlValue(series[strIn]), SqlValue(p_Exchange));
                                 DataSet DsGetScrip1 = GetDataSet(p_UserId, p_UserPass, p_DataString, SQLComm1);
                                 if (DsGetScrip1 != null && DsGetScrip1.Tables.Count > 0)
                                 { DtbltempIsOptExchTym = DsGetScrip1.Tables[0]; }
@@ -679,7 +676,7 @@ namespace DAL
                                     {
                                         if (DtbltempIsOptExchTym.Rows.Count > 0)
                                         {
-                                            string SQLcommand1 = string.Format("select lotsize from tbl_Masters where Temp_ScripId='{0}' and ExchangeCode<>'^' ", Rate, DtbltempIsOptExchTym.Rows[0]["IsOptIndex"], DtbltempIsOptExchTym.Rows[0]["Enable_ExpandedContractValue"], DtbltempIsOptExchTym.Rows[0]["SegmentIndicator"]);
+                                            string SQLcommand1 = string.Format("select lotsize from tbl_Masters where Temp_ScripId='{0}' and ExchangeCode<>'^' ", SqlValue(scrip[strIn]));
 
                                             DataSet ds = GetDataSet(p_UserId, p_UserPass, p_DataString, SQLcommand1);
                                             if (ds != null && ds.Tables.Count > 0)
@@ -700,7 +697,6 @@ namespace DAL
                             if (!string.IsNullOrEmpty(series[strIn].Trim()) | qty[strIn] != 0 | BuyValue[strIn] != 0)
                             {
                                 Margin = Margin + "'|'";
-                                Margin = Margin + "Order cannot be placed without Strike Price";
                                 if (scrip[strIn].ToString().Trim() == "UNREGISTERED")
                                 {
                                     Margin = Margin + "'" + "UNREGISTERED".PadRight(10) + "'";
@@ -781,7 +777,7 @@ namespace DAL
                 // the table was built.
                 for (int IP = 0; IP <= DtblExecute.Rows.Count - 1; IP++)
                 {
-                    DataRow[] selectedRow = dsUpdated.Select(String.Format("TempScripID = '{0}'", DtblExecute.Rows[IP]["Exchange"]));
+                    DataRow[] selectedRow = dsUpdated.Select(String.Format("TempScripID = '{0}'", DtblExecute.Rows[IP]["TempScripID"]));
                     if (selectedRow.Length > 0)
                     {
                         int index = dsUpdated.Rows.IndexOf(selectedRow[0]);
@@ -877,7 +873,7 @@ namespace DAL
                                 if (ConsideredComQty)
                                 {
                                     DataTable DtbltempIsOptExchTym = new DataTable();
-                                    string SQLComm1 = String.Format("SELECT  isnull(min(IsOptIndex),'N') as IsOptIndex, min(Enable_ExpandedContractValue) as Enable_ExpandedContractValue from tbl_masters where ltrim(rtrim(temp_scripId))='{0}' and ltrim(rtrim(isnull(Strikeprice,'')))='{1}' and ExchangeCode <> '^' ", SqlValue(ScripCode), SqlValue(Series), SqlValue(p_Exchange));
+                                    string SQLComm1 = String.Format("SELECT  isnull(min(IsOptIndex),'N') as IsOptIndex, min(Enable_ExpandedContractValue) as Enable_ExpandedContractValue, min(MaxExposureMargin) as MaxExposureMargin, min(MaxExposureMargin_check) as MaxExposureMargin_check, min(Diff_Margin) as Diff_Margin from tbl_masters where ltrim(rtrim(temp_scripId))='{0}' and ltrim(rtrim(isnull(Strikeprice,'')))='{1}' and ExchangeCode <> '^' ", SqlValue(ScripCode), SqlValue(Series), SqlValue(p_Exchange));
                                     DataSet DsGetScrip1 = GetDataSet(p_UserId, p_UserPass, p_DataString, SQLComm1);
                                     if (DsGetScrip1 != null && DsGetScrip1.Tables.Count > 0)
                                     { DtbltempIsOptExchTym = DsGetScrip1.Tables[0]; }
@@ -894,7 +890,7 @@ namespace DAL
                                         {
                                             if (DtbltempIsOptExchTym.Rows.Count > 0)
                                             {
-                                                string SQLcommand1 = string.Format("select lotsize from tbl_Masters where Temp_ScripId='{0}' and ExchangeCode<>'^' ", Rate, DtbltempIsOptExchTym.Rows[0]["IsOptIndex"], DtbltempIsOptExchTym.Rows[0]["Enable_ExpandedContractValue"], DtbltempIsOptExchTym.Rows[0]["SegmentIndicator"]);
+                                                string SQLcommand1 = string.Format("select lotsize from tbl_Masters where Temp_ScripId='{0}' and ExchangeCode<>'^' ", SqlValue(ScripCode));
 
                                                 DataSet ds = GetDataSet(p_UserId, p_UserPass, p_DataString, SQLcommand1);
                                                 if (ds != null && ds.Tables.Count > 0)
@@ -989,7 +985,7 @@ namespace DAL
 
                     for (int IP = 0; IP <= DtblExecute.Rows.Count - 1; IP++)
                     {
-                        DataRow[] selectedRow = dsUncommited.Select(String.Format("TempScripID = '{0}'", DtblExecute.Rows[IP]["Exchange"]));
+                        DataRow[] selectedRow = dsUncommited.Select(String.Format("TempScripID = '{0}'", DtblExecute.Rows[IP]["TempScripID"]));
                         if (selectedRow.Length > 0)
                         {
                             int index = dsUncommited.Rows.IndexOf(selectedRow[0]);
