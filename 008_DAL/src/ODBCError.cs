@@ -506,15 +506,14 @@ namespace DAL
             {
                 str = A.XW.NN(240752);
             }
-            // Keeps only the second line of the message and then rewrites parts of it. This
-            // assumes the text has at least one '\n'. With no newline, lines[1] is out of range
-            // and throws IndexOutOfRangeException.
+            // Keeps only the second line of the message and then rewrites parts of it. With no
+            // '\n' in the text, the single line is used instead.
             if (str.Contains(A.XW.NN(241014)))
             {
                 string[] lines = str.Split('\n');
                 // Two replacements are chained on that line, and the one below then runs on their
                 // result, so the order of the three Replace calls matters.
-                str = lines[1].Replace(A.XW.NN(241033), A.XW.NN(241078)).Replace(A.XW.NN(241123), "");
+                str = lines[lines.Length > 1 ? 1 : 0].Replace(A.XW.NN(241033), A.XW.NN(241078)).Replace(A.XW.NN(241123), "");
                 str = str.Replace(A.XW.NN(241146), A.XW.NN(241159));
             }
             // The next two phrases give the same message.
@@ -1182,9 +1181,9 @@ namespace DAL
                 if (str.Contains(A.XW.NN(267758)))
                 {
                     // The start is 5 past the found marker, and the length is the total length
-                    // minus 10. Both depend on the input's layout, and Substring throws
-                    // ArgumentOutOfRangeException if start plus length exceeds the string.
-                    str = str.Substring(str.IndexOf(A.XW.NN(267775)) + 5, str.Length - 10);
+                    // minus 10, capped at what remains after the start. Both depend on the
+                    // input's layout.
+                    str = str.Substring(str.IndexOf(A.XW.NN(267775)) + 5, Math.Min(str.Length - 10, str.Length - (str.IndexOf(A.XW.NN(267775)) + 5)));
                 }
                 else
                 {
