@@ -30,7 +30,7 @@ namespace DAL
                 
                 sqlCste = "Select PR_DATASTRING as Email,SuperDataString,AppPath,Cm_company as Company from " + _CurrentUser.UserName + ".Pw_Companymaster where PR_FIRM_NUMBER =:FirmNumber";
                  
-                connStrG = "DATA SOURCE=" + _CurrentUser.DataString + ";" + "PASSWORD=" + _CurrentUser.UserName + ";PERSIST SECURITY INFO=True;USER ID=" + _CurrentUser.Password + ";";
+                connStrG = "DATA SOURCE=" + _CurrentUser.DataString + ";" + "PASSWORD=" + _CurrentUser.Password + ";PERSIST SECURITY INFO=True;USER ID=" + _CurrentUser.UserName + ";";
                 
                 OracleConnection connG = new OracleConnection(connStrG);
                 connG.Open();
@@ -65,7 +65,7 @@ namespace DAL
                 {
                     if (_EmailParam.ToAddress.Contains(';'))
                     {
-                        StrSpliteMail = _EmailParam.ToAddress.Split(';');
+                        StrSpliteMail = _EmailParam.ToAddress.Split(';').Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
                         foreach (string Mail in StrSpliteMail)
                         {
                             emailMsg.To.Add(new MailAddress(Mail));
@@ -80,7 +80,7 @@ namespace DAL
                 {
                     if (_EmailParam.CcAddress.Contains(';'))
                     {
-                        StrSpliteCcMail = _EmailParam.CcAddress.Split(';');
+                        StrSpliteCcMail = _EmailParam.CcAddress.Split(';').Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
                         foreach (string Mail in StrSpliteCcMail)
                         {
                             emailMsg.CC.Add(new MailAddress(Mail));
@@ -96,7 +96,7 @@ namespace DAL
                 {
                     if (_EmailParam.BccAddress.Contains(';'))
                     {
-                        StrSpliteAttachment = _EmailParam.BccAddress.Split(';');
+                        StrSpliteAttachment = _EmailParam.BccAddress.Split(';').Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
                         foreach (string Attachment in StrSpliteAttachment)
                         {
                             emailMsg.Bcc.Add(new MailAddress(Attachment));
