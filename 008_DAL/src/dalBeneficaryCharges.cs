@@ -158,14 +158,14 @@ namespace DAL
                    {
                        _mResult = fnExecuteProcedure(tcOutputfile, OptionType);
 
-                       if (_mResult.Substring(0, 2) != Constants.OK)
+                       if (_mResult.Substring(0, 2) == Constants.OK)
                        {
                            tempDT = getOkmessageDatatable();
                        }
 
                        lcResultmsg = fnExecuteProcedure(JvOutputfile, OptionType);
 
-                       if (lcResultmsg.Substring(0, 2) != Constants.OK)
+                       if (lcResultmsg.Substring(0, 2) == Constants.OK)
                        {
                            tempDT1 = getOkmessageDatatable();
                        }
@@ -202,7 +202,7 @@ namespace DAL
 
                            _mResult = fnExecuteProcedure(JvOutputfile, OptionType);
 
-                           if (_mResult.Substring(0, 2) != Constants.OK)
+                           if (_mResult.Substring(0, 2) == Constants.OK)
                            {
                                tempDT = getOkmessageDatatable();
                            }
