@@ -190,22 +190,29 @@ namespace DAL
                 new dalLDClassLibrary(_CurrentUser).OptionHistory("Bill Summary", _option, _opno);
             }
 
-            LdAddon.ldclasslibrary _GTran = new LdAddon.ldclasslibrary();
+            try
+            {
+                LdAddon.ldclasslibrary _GTran = new LdAddon.ldclasslibrary();
           
-            DataTable _Result = new DataTable();
+                DataTable _Result = new DataTable();
 
-            int _Angleselection = 12;
+                int _Angleselection = 12;
 
-            _Result = _GTran.getBillsummaryInformation(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartvallan, tnEndvallan,
-             _Angleselection, 0, _CurrentUser.FirmNumber, string.Empty, MainString, LD,tdStartDate,tdEndDate);
+                _Result = _GTran.getBillsummaryInformation(tnEntireexchange, tcExchangecode, tnEntirebooktype, tcBooktypecode, tnStartvallan, tnEndvallan,
+                 _Angleselection, 0, _CurrentUser.FirmNumber, string.Empty, MainString, LD,tdStartDate,tdEndDate);
 
 
-            string ErrorMessage = LD.gcErrormessage;
+                string ErrorMessage = LD.gcErrormessage;
 
-            if (ErrorHelper.HasError(ErrorMessage))
-                throw new Exception(ErrorMessage);
+                if (ErrorHelper.HasError(ErrorMessage))
+                    throw new Exception(ErrorMessage);
 
-            return _Result;
+                return _Result;
+            }
+            finally
+            {
+                DBConnection.Kill(LD);
+            }
 
         }
 
