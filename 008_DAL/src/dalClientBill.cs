@@ -114,8 +114,9 @@ namespace DAL
                 Billdetails.clientbill _objbilldetials = new Billdetails.clientbill();
 
 
-                // Unlike getBranchAddress, no reconnect happens here; the session must still be
-                // open from the constructor or an earlier reinitialisation.
+                // Reopened here because each method kills the session in its finally block.
+                string cConnstr = DBConnection.Initconnection(CurrUserObj, _Local);
+
                 m_Data = _objbilldetials.getClientlisttable(_Angleselection, 0,  "", _Ordercriteria, tcBillfilter, "", _Local,
 
                                                                   tcStartclientcode, tcEndclientcode, tcStartclientname, tcEndclientname,
@@ -180,6 +181,9 @@ namespace DAL
 
                 }
                 
+                // Reopened here because each method kills the session in its finally block.
+                string cConnstr = DBConnection.Initconnection(CurrUserObj, _Local);
+
                 tbBilldata = _lBillData.getBilldata(tnEntireexchange,tcExchangecode,tnEntirebooktype,tcBooktypecode,
 
                                         tnStartsettlement,tnEndSettlement,tnIgnorefirmnumber,tnAngleselection,tnDatasessionid,
