@@ -52,9 +52,11 @@ namespace DAL
                 string remoteaddress = "192.168.2.197";
                 new dalLDClassLibrary(_CurrentUser).OptionHistoryRK("getClientSnapShot", remoteaddress, _CurrentUser.LocalMacIp);
 
-                // Any message that does not begin with the no-data marker is raised to the caller,
-                // so a no-data result still returns the data set.
-                if (!objCls.ClientSnapShotErrorMessage.StartsWith(ErrorHelper._NODATAFOUND))
+                // Any message that is not empty, not the success code "0;" and does not begin with
+                // the no-data marker is raised to the caller, so a no-data result still returns the
+                // data set.
+                string lcMessage = objCls.ClientSnapShotErrorMessage;
+                if (!string.IsNullOrEmpty(lcMessage) && !lcMessage.StartsWith("0;") && !lcMessage.StartsWith(ErrorHelper._NODATAFOUND))
                 {
                     bool Msg = LDException.WriteErrorLog("ClientSnapShot" + objCls.ClientSnapShotErrorMessage);
 
