@@ -37,9 +37,9 @@ namespace DAL
                 StringBuilder sb = new StringBuilder();
                 string strQuery = string.Empty;
                 string ContractInformation = string.Empty;
-                // Built but never appended to the query, so the firm number does not filter the
-                // result.
-                string Filter=string.Format(" FIRM_NUMBER={0}",lcFirmNumber);
+                // Restricts the result to the requested firm; the firm number is bound as
+                // P_FIRM_NUMBER when the query runs.
+                string Filter=" F.FIRM_NUMBER=TO_NUMBER(:P_FIRM_NUMBER)";
                 // Joins domain and firm name, then address parts 4 to 6 (each only if non-empty,
                 // led by '-'), phone and email (each led by ", "), and the PAN, using '|' between
                 // the three groups.
@@ -51,12 +51,13 @@ namespace DAL
                 // Single quotes are doubled so the year stays one SQL literal; null becomes an
                 // empty year.
                 sb.Append(string.Format(" AND YEAR_ID = '{0}' ", (lcFinancialYear ?? string.Empty).Replace("'", "''")));
+                sb.Append(" AND " + Filter + " ");
                 // Sorting by numeric firm number makes row zero the lowest firm, e.g. 2 comes
                 // before 10.
                 sb.Append(" ORDER BY TO_NUMBER(F.FIRM_NUMBER) ");
                 strQuery = sb.ToString();
 
-                DataTable vDataTable = new dalLDClassLibrary(_vCurrUser).LD_DataTable(strQuery);
+                DataTable vDataTable = vCommLib.Ld_Datatable(strQuery, new Oracle.ManagedDataAccess.Client.OracleParameter("P_FIRM_NUMBER", lcFirmNumber));
                 // Errors come back through the shared library's message field rather than as
                 // exceptions; "0;" or blank means success.
                 MsgString = vCommLib.gcErrormessage;
