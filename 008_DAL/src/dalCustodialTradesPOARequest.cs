@@ -52,8 +52,9 @@ namespace DAL
            
              if (OptionName == "Offer For Buy" && !string.IsNullOrWhiteSpace(cCutOffTime) && cCutOffTime != "Nill")
              {
-                 TimeSpan heureservertime;
-                 bool isServerTimeConverted = TimeSpan.TryParse(GetServerTime(), out heureservertime);
+                 DateTime serverDateTime;
+                 bool isServerTimeConverted = DateTime.TryParse(GetServerTime(), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out serverDateTime);
+                 TimeSpan heureservertime = serverDateTime.TimeOfDay;
 
                  TimeSpan cfgcutofftime;
                  TimeSpan.TryParse(cCutOffTime,out cfgcutofftime);
