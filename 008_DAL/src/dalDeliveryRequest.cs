@@ -102,7 +102,7 @@ namespace DAL
                 //connect to database
                 db = DBHelper.GetDatabase(_CurrentUser);
 
-                query.Append("SELECT ad.address1 ");
+                query.Append("SELECT ad.address1, ad.address4, ad.address5 ");
                 query.Append("FROM   dmat_mst_taddress ad ");
                 query.Append(String.Format("WHERE  ad.firmnumber = '{0}' ", (_CurrentUser.FirmNumber ?? string.Empty).Replace("'", "''")));
                 query.Append(String.Format("AND    ad.clientcode = '{0}' ", (tcClientcode ?? string.Empty).Replace("'", "''")));
@@ -264,7 +264,7 @@ namespace DAL
                 //query string
 
                 query.AppendLine(@"SELECT db.dpid dp_code, 
-       db.clientacno acc_no, 
+       db.clientacno acc_no 
 FROM   dmat_mst_tdp ds 
        INNER JOIN dmat_mst_tbanks db ON db.dpid = ds.dpid 
 WHERE  db.activeflag = 0 
