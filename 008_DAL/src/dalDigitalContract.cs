@@ -144,6 +144,7 @@ namespace DAL
 
 
                 ContSB.Append(@" FROM CONTVIEW_BASE C1,client2 where Client2.FIRMNO='" + CurrUserObj.FirmNumber + "'"+tcMainstring);
+                ContSB.Append(" AND C1.CLIENTCODE=Client2.CLIENTCODE ");
 
                 ContSB.Append(@" AND C1.contract_date >= '" + StartDate.ToString("dd-MMM-yyyy") + @"'");
                 ContSB.Append(@" AND C1.contract_date <= '" + EndDate.ToString("dd-MMM-yyyy") + @"'");
