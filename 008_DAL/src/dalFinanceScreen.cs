@@ -131,9 +131,9 @@ namespace DAL
                                              string tcPreFinYear,int tnShowLedgerDetails = 0)
         {
 
+            string ls_finYear = _CurrentUser.FinancialYear;
             try
             {
-                string ls_finYear = _CurrentUser.FinancialYear;
                 if (!string.IsNullOrWhiteSpace(tcPreFinYear))
                 {
                     if (tcPreFinYear != _CurrentUser.FinancialYear)
@@ -184,6 +184,8 @@ namespace DAL
             }
             finally
             {
+                velmeraclass.gcFinancialyear = ls_finYear;
+                _CurrentUser.FinancialYear = ls_finYear;
                 DBConnection.Kill(velmeraclass);
             }
         }
