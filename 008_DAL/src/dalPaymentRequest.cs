@@ -62,7 +62,7 @@ namespace DAL
                 lcAplmfmap.AppendLine("Select nvl(a.bankcode, '') pbank_Code,");
                 lcAplmfmap.AppendLine("a.bank_Account_Number pbank_Account_Number,''mobilenumber,");
                 lcAplmfmap.AppendLine("''Branchcode,''instrumentdate,''instrumentamt,''instrumentno,''Grouptype,");
-                lcAplmfmap.AppendLine("''Format null end reference_no");
+                lcAplmfmap.AppendLine("''Format,null reference_no");
                 lcAplmfmap.AppendLine("From reliance.BANK_ACCOUNT_PAYENT a");
                 lcAplmfmap.AppendLine(string.Format("Where a.firmnumber = {0}", rmUser.FirmNumber));
                 lcAplmfmap.AppendLine(string.Format("And a.clicode = '{0}'", QuoteLiteral(tcClientcode)));
@@ -158,6 +158,8 @@ namespace DAL
             }
             finally
             {
+                if (objldclasslibrary != null)
+                    DBConnection.Kill(objldclasslibrary);
                 DBConnection.Kill(lcl);
             }
         }
@@ -355,9 +357,11 @@ namespace DAL
                         if (lcl.gcErrormessage.Substring(0, 2) != clsLogging.SUCCESS)
                         {
                             command.Dispose();
-                            transaction.Rollback();
+                            if (transaction != null)
+                                transaction.Rollback();
                             command = null;
                             ErrorHelper.HasError(lcl.gcErrormessage, out ErrMsg);
+                            return ErrMsg;
                         }
 
 
@@ -370,15 +374,23 @@ namespace DAL
                             // Runs only when the client query above returned no rows; a client
                             // that already exists returns "Client Already Exist" and nothing is
                             // inserted.
+                            // The table lock is held until commit or rollback, so a second save
+                            // waits here until the first one is done and then reads the new maximum.
+                            transaction = conn.BeginTransaction();
+                            command.Transaction = transaction;
+                            command.CommandText = " Lock Table reliance.Paymentrequest In Exclusive Mode ";
+                            command.ExecuteNonQuery();
                             rcQuery.AppendLine(" Select max(ENTIREREFNO)+1 from reliance.Paymentrequest ");
                             dt = new dalLDClassLibrary(rmUser).LD_DataTable(rcQuery.ToString());
                             ErrReturn = lcl.gcErrormessage;
                             if (lcl.gcErrormessage.Substring(0, 2) != clsLogging.SUCCESS)
                             {
                                 command.Dispose();
-                                transaction.Rollback();
+                                if (transaction != null)
+                                    transaction.Rollback();
                                 command = null;
                                 ErrorHelper.HasError(lcl.gcErrormessage, out ErrMsg);
+                                return ErrMsg;
                             }
                             if (dt.Rows[0][0] != null && dt.Rows[0][0] != DBNull.Value)
                                 Entirefno = Convert.ToInt32(dt.Rows[0][0]);
@@ -389,8 +401,8 @@ namespace DAL
                             rcQuery.AppendLine("  receiveddate, departmentpricing, transactionid, splcode, Servicetype,");
                             rcQuery.AppendLine("  Appliedby, Remark, Status)");
                             rcQuery.AppendLine("  Values ");
-                            // Entirefno is max(ENTIREREFNO)+1, read before the transaction begins,
-                            // so two saves running at once can read the same number. If the table
+                            // Entirefno is max(ENTIREREFNO)+1, read while the table lock is held,
+                            // so two saves running at once cannot read the same number. If the table
                             // is empty, max returns null and Entirefno stays 0.
                             rcQuery.AppendLine(" ( " + rmUser.FirmNumber + ", " + Entirefno + ", 0, sysdate, :pcClientcode, Sysdate, 0, :pnReceivedamt,");
                             rcQuery.AppendLine("  sysdate, 0,");
@@ -404,10 +416,8 @@ namespace DAL
                             AddParameter(command, "pcAppliedby", rmUser.FromEmailAddress);
                             AddParameter(command, "pcRemark", PayReq.Remark);
                             AddParameter(command, "pcStatus", PayReq.Status);
-                            // The transaction starts only here, after the lookups, so the two
-                            // inserts below are committed or rolled back together, but the reads
-                            // above are outside it.
-                            transaction = conn.BeginTransaction();
+                            // The transaction was started before the number was read, so the two
+                            // inserts below are committed or rolled back together.
                             command.Transaction = transaction;
                             // BindByName is needed because ODP.NET binds by position by default,
                             // and these statements use named placeholders in an order that differs
@@ -540,9 +550,9 @@ namespace DAL
                     rcQuery.AppendLine(" And nvl(Clientcode, '') = :pcClientcode");
                     // Matches on the day only: trunc removes the time that sysdate stored when the
                     // request was inserted. The date is sent as a "yyyyMMdd" string, for example
-                    // 2024-03-05 becomes "20240305", and Oracle has to convert it to a date using
-                    // the session's date format.
-                    rcQuery.AppendLine(" And trunc(Paymentrequestdate) = :pcRequesteddate");
+                    // 2024-03-05 becomes "20240305", and to_date converts it back to a date with
+                    // that same format.
+                    rcQuery.AppendLine(" And trunc(Paymentrequestdate) = to_date(:pcRequesteddate, 'YYYYMMDD')");
                     command.CommandText = Convert.ToString(rcQuery);
                     command.Parameters.Clear();
                     AddParameter(command, "pnToken", PayReq.Token);
@@ -583,7 +593,7 @@ namespace DAL
                         rcQuery.AppendLine(" Where Firmnumber =  " + rmUser.FirmNumber + " ");
                         rcQuery.AppendLine(" And Token =  :pnToken ");
                         rcQuery.AppendLine(" And nvl(Bcode, '') = :pcClientcode");
-                        rcQuery.AppendLine(" And trunc(Receiveddate) = :pcRequesteddate");
+                        rcQuery.AppendLine(" And trunc(Receiveddate) = to_date(:pcRequesteddate, 'YYYYMMDD')");
                         command.CommandText = Convert.ToString(rcQuery);
                         command.Parameters.Clear();
                         AddParameter(command, "pnToken", PayReq.Token);
@@ -664,6 +674,7 @@ namespace DAL
             {
                 //--kill Propertys--//
                 DBConnection.Kill(lcl);
+                conn.Dispose();
             }
         }
     }
