@@ -84,7 +84,7 @@ namespace DAL
 
             int lnYear = int.Parse(_CurrentUser.FinancialYear.Substring(0, 4));
             string lcQuery = "";
-            if ((!string.IsNullOrEmpty(lcSearchstring)) || (lcSearchstring != "Like"))
+            if ((string.IsNullOrEmpty(lcSearchstring)) || (lcSearchstring != "Like"))
             {
                 lcQuery += "   select BSECODE, CMP_NAME, CMP_HEADER_A, CMP_DETAIL_A, NSECODE,ISINCODE,PHYSICAL,DEMATBSE,DEMATNSE ";
                 lcQuery += "   from ";
@@ -99,20 +99,28 @@ namespace DAL
                 lcQuery = lcQuery + "     CD.PHYSICAL,CD.DEMATBSE, CD.DEMATNSE from " + _CurrentUser.FirmNumber + "master.COMPANY_MASTER_View CD ";
                 lcQuery += "     WHERE (Nvl(CD.NSECODE, ' '))<>' ' ";
                 lcQuery += "     GROUP BY CD.BSECODE, CD.CMP_NAME, CD.CMP_HEADER_A, CD.CMP_DETAIL_A,Nvl(CD.NSECODE, ' '),CD.ISINCODE, ";
-                lcQuery += "     CD.PHYSICAL,CD.DEMATBSE,CD.DEMATNSE ) where ";
+                lcQuery += "     CD.PHYSICAL,CD.DEMATBSE,CD.DEMATNSE ) ";
                 if (!string.IsNullOrWhiteSpace(lcSubString))
-                    lcQuery += lcSubString.Replace("Rec.", "");
+                    lcQuery += " where " + lcSubString.Replace("Rec.", "");
                 lcQuery += "  ORDER BY CMP_NAME ";
             }
             else
             {
                 lcQuery += "select CD.BSECODE, CD.CMP_NAME, CD.CMP_HEADER_A, CD.CMP_DETAIL_A,CD.NSECODE,CD.ISINCODE, ";
                 lcQuery += "CD.PHYSICAL,CD.DEMATBSE,CD.DEMATNSE ";
-                lcQuery = lcQuery + "from " + _CurrentUser.FirmNumber + "master.COMPANY_MASTER_VIEW CD  where ";
-                lcQuery += lcSubString;
+                lcQuery = lcQuery + "from " + _CurrentUser.FirmNumber + "master.COMPANY_MASTER_VIEW CD  ";
+                if (!string.IsNullOrWhiteSpace(lcSubString))
+                    lcQuery += " where " + lcSubString;
                 lcQuery += "  ORDER BY CMP_NAME ";
             }
-            dt = new dalLDClassLibrary(_CurrentUser).LD_DataTable(lcQuery);
+            try
+            {
+                dt = new dalLDClassLibrary(_CurrentUser).LD_DataTable(lcQuery);
+            }
+            finally
+            {
+                DBConnection.Kill(clsLDC);
+            }
             return dt;
         }
 
@@ -184,19 +192,26 @@ namespace DAL
             string lcRetVal=string.Empty;
             string lcMessage = string.Empty;
 
-            string _SqlString = "getPoatoMarginPledge : Update Margin Pledge";
+            try
+            {
+                string _SqlString = "getPoatoMarginPledge : Update Margin Pledge";
 
-            const int vOptionID = 2883;
-            new dalLDClassLibrary(_CurrentUser).OptionHistory("Margin Pledge", _SqlString, vOptionID);
+                const int vOptionID = 2883;
+                new dalLDClassLibrary(_CurrentUser).OptionHistory("Margin Pledge", _SqlString, vOptionID);
 
-            poainstructions objPoInstruction = new poainstructions();
-            lcRetVal = objPoInstruction.UpdatePoatoMarginPledge(clsLDC, tcPledgeeDpcode, tcPledgeeDpid, tcMarginreqfile,tcMachinIP, tcEntryDoneAt, false, tdExecutiondate);
-            lcMessage = clsLDC.gcErrormessage;
+                poainstructions objPoInstruction = new poainstructions();
+                lcRetVal = objPoInstruction.UpdatePoatoMarginPledge(clsLDC, tcPledgeeDpcode, tcPledgeeDpid, tcMarginreqfile,tcMachinIP, tcEntryDoneAt, false, tdExecutiondate);
+                lcMessage = clsLDC.gcErrormessage;
 
-            if (ErrorHelper.HasError(lcMessage, out lcMessage))
-                DALException.SendException("POA To Margin Pledge Fetch : ", lcMessage);
+                if (ErrorHelper.HasError(lcMessage, out lcMessage))
+                    DALException.SendException("POA To Margin Pledge Fetch : ", lcMessage);
             
-            return lcRetVal;
+                return lcRetVal;
+            }
+            finally
+            {
+                DBConnection.Kill(clsLDC);
+            }
         }
 
         
