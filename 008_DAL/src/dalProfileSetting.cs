@@ -170,7 +170,7 @@ namespace DAL
                 ls_ProfileSettingQuery = ls_ProfileSettingQuery + @" VALUES( 'Standard', 'Economic Trade Confirmation and day Book',";
                 ls_ProfileSettingQuery = ls_ProfileSettingQuery + @" 0,0,";
                 ls_ProfileSettingQuery = ls_ProfileSettingQuery + @" 0,0, 0, '" + CurrUserObj.FirmNumber + @"', '" + CurrUserObj.UserName + @"', 'all', 'all', 'all', 'all', 'all', 'all', 'all',";
-                ls_ProfileSettingQuery = ls_ProfileSettingQuery + @" 'all', 'all', 'all', 'docufile', 'staffparty',";
+                ls_ProfileSettingQuery = ls_ProfileSettingQuery + @" 'all', 'all', 'all',";
                 ls_ProfileSettingQuery = ls_ProfileSettingQuery + @" 0, 0, 0,'')";
                 oraDB = DBHelper.GetDatabase(CurrUserObj);
                 objDbCommand = oraDB.GetSqlStringCommand(ls_ProfileSettingQuery);
