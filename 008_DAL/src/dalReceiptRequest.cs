@@ -117,7 +117,7 @@ namespace DAL
                 // The result columns are read by position, so the order of the select list must be
                 // kept in step with these indexes.
                 if (tables.Tables[0].Rows[0][1].ToString() == "C") ErrorHelper.HasError("Client is not allowed for demat request. Kindly Contact Head Office.");
-                if (tables.Tables[0].Rows[0][2].ToString() == "X") ErrorHelper.HasError("Client's PAN Details Do Not Match With KYC Form");
+                if (tables.Tables[0].Rows[0][4].ToString() == "X") ErrorHelper.HasError("Client's PAN Details Do Not Match With KYC Form");
 
                 PANno = tables.Tables[0].Rows[0][0].ToString().Trim();
 
@@ -125,12 +125,13 @@ namespace DAL
                 if (string.IsNullOrWhiteSpace(PANno)) ErrorHelper.HasError("PAN NOT PRESENT IN CLIENT MASTER " + Which_Query + " REQUEST NOT POSSIBLE");
 
                 ClientName = tables.Tables[0].Rows[0][3].ToString().Trim();
-                BRCODE = tables.Tables[0].Rows[0][4].ToString().Trim();
+                BRCODE = tables.Tables[0].Rows[0][2].ToString().Trim();
             }
             finally
             {
                 if (cmd != null)
                     cmd.Dispose();
+                DBConnection.Kill(ldclasslibrary);
             }
             return PANno;
         }
@@ -144,6 +145,7 @@ namespace DAL
         public DataSet GetBankAccount(string ClientCode, out string PanNo)
         {
             DbCommand cmd = null;
+            Velmera.ldclasslibrary ldclasslibrary = null;
             try
             {
                 PanNo = string.Empty;
@@ -151,7 +153,7 @@ namespace DAL
                 Database db = DBConnection.GetDatabase(DN);
                 string query = null;
                 string strSqlCond;
-                Velmera.ldclasslibrary ldclasslibrary = new Velmera.ldclasslibrary();
+                ldclasslibrary = new Velmera.ldclasslibrary();
 
                 string lcPan_Connection = DBConnection.Initconnection(DN, ldclasslibrary, true, "");
                 strSqlCond = @"Select LD_PANNO,company_code,LD_CLIENT_CODE from LDCLIENTMASTER";
@@ -174,7 +176,7 @@ namespace DAL
                 if (dt == null || dt.Rows.Count == 0)
                 {
                     StringBuilder _ltemp = new StringBuilder();
-                    _ltemp.Append(@"select clb.ACCOUNTNUMBER, pan_status from ldclientbnkrel clb, ldclientmaster clm 
+                    _ltemp.Append(@"select clb.ACCOUNTNUMBER, clm.company_code, pan_status from ldclientbnkrel clb, ldclientmaster clm 
                         where clb.STATUS = 'Y' 
                         and (clb.FIRM_BANK_CODE is null or clb.FIRM_BANK_CODE = ' ') 
                         and clb.LD_CLIENT_CODE = clm.LD_CLIENT_CODE and 
@@ -221,6 +223,7 @@ namespace DAL
             {
                 if (cmd != null)
                     cmd.Dispose();
+                DBConnection.Kill(ldclasslibrary);
             }
         }
 
@@ -562,9 +565,12 @@ Select '2' as SRNO,RMS.Code as Code,RMS.Ename as Ename FROM RIS_LibraryMaster RM
             }
             finally
             {
-                FTPLogData = FTPLogData + "Url : " + response.ResponseUri.OriginalString + "\r\nStatus Code : " + response.StatusCode + "\r\n" + response.StatusDescription + System.Environment.NewLine;
-                File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + @"\log.txt", FTPLogData);
-                response.Close();
+                if (response != null)
+                {
+                    FTPLogData = FTPLogData + "Url : " + response.ResponseUri.OriginalString + "\r\nStatus Code : " + response.StatusCode + "\r\n" + response.StatusDescription + System.Environment.NewLine;
+                    File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + @"\log.txt", FTPLogData);
+                    response.Close();
+                }
                 response = null;
                 requestFTPUpload = null;
             }
@@ -735,7 +741,8 @@ Select '2' as SRNO,RMS.Code as Code,RMS.Ename as Ename FROM RIS_LibraryMaster RM
                 // The token comes from the output parameter, not from the entity's Tokennumber
                 // sent in. A new request can therefore pass any placeholder there.
                 int ltokenNumber = Convert.ToInt32(DALHelper.GetResultParameters(db, cmd, "Token_Number"));
-                cmd = db.GetSqlStringCommand("DAL_S_ENTRYDATE");
+                cmd = db.GetStoredProcCommand("DAL_S_ENTRYDATE");
+                DALHelper.AddCursor(db, cmd, "cursor_1");
                 DataSet _lts = db.ExecuteDataSet(cmd);
                 if (_lts != null && _lts.Tables[0].Rows.Count > 0) EntryDate = _lts.Tables[0].Rows[0][0].ToString();
                 // Upload failures inside uploadFile are not rethrown, so the saved request and its
