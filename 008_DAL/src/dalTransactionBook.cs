@@ -308,12 +308,12 @@ namespace DAL
                 {
                         sqlstr = @" Select scrip1.scrip_cd, scrip1.long_name, '' ssn_id, '' subbr_cl, '' subbr_dp from scrip1 where scrip_cd = '" + tcSearchCode.Trim().Replace("'", "''") + "'";
                 }
-                GetClientScripName = velmeraclass.Ld_Datatable(sqlstr);
-                ls_ErrorMessage = velmeraclass.gcErrormessage;
+                GetClientScripName = ldfilterclass.Ld_Datatable(sqlstr);
+                ls_ErrorMessage = ldfilterclass.gcErrormessage;
                 if (ErrorHelper.HasError(ls_ErrorMessage)) throw new Exception(ls_ErrorMessage);
                 return GetClientScripName;
             }
-            finally { DBConnection.Kill(velmeraclass); }
+            finally { DBConnection.Kill(velmeraclass); DBConnection.Kill(ldfilterclass); }
         }
 
         /// <summary>
