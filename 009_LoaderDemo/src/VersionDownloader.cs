@@ -222,17 +222,20 @@ namespace LoaderDemo
 
                 var View_OpenZip = Array.Find( methodInfos, item => item.Name == "OpenZip" );
 
-                View_OpenZip.Invoke( instance, new object[] { vFilePath } );
+                if( !(bool)View_OpenZip.Invoke( instance, new object[] { vFilePath } ) )
+                    vStatus = false;
 
                 if( !string.IsNullOrWhiteSpace( vSelectiveFile ) )
                 {
                     var ViewUnzipMatching = Array.Find( methodInfos, item => item.Name == "UnzipMatching" );
-                    ViewUnzipMatching.Invoke( instance, new object[] { Path.GetDirectoryName( vFilePath ), vSelectiveFile, true } );
+                    if( Convert.ToInt32( ViewUnzipMatching.Invoke( instance, new object[] { Path.GetDirectoryName( vFilePath ), vSelectiveFile, true } ) ) < 0 )
+                        vStatus = false;
                 }
                 else
                 {
                     var ViewUnzip = Array.Find( methodInfos, item => item.Name == "Unzip" );
-                    ViewUnzip.Invoke( instance, new object[] { Path.GetDirectoryName( vFilePath ) } );
+                    if( Convert.ToInt32( ViewUnzip.Invoke( instance, new object[] { Path.GetDirectoryName( vFilePath ) } ) ) < 0 )
+                        vStatus = false;
                 }
 
                 var View_CloseZip = Array.Find( methodInfos, item => item.Name == "CloseZip" );
