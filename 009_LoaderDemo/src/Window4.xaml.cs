@@ -168,12 +168,14 @@ namespace LoaderDemo
 
             #region File Downloader
 
+            if( mUrl == null )
+                return;
+
             _WebClient = new WebClient();
 
             if( mUrl.ToLower().Contains( "https" ) )
             {
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                    | SecurityProtocolType.Tls
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                     | SecurityProtocolType.Tls11
                     | SecurityProtocolType.Tls12;
             }
@@ -199,6 +201,12 @@ namespace LoaderDemo
         {
             _WebClient.DownloadFileCompleted -= _WebClient_DownloadFileCompleted;
             _WebClient.DownloadProgressChanged -= _WebClient_DownloadProgressChanged;
+
+            if( e.Error != null || e.Cancelled )
+            {
+                MessageBox.Show( e.Error != null ? e.Error.Message : "Download cancelled" );
+                return;
+            }
 
             TxtDownloadtext.Text = "Please wait Installing updates . . .";
             Thread.Sleep( 100 );
