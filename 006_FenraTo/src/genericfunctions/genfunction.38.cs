@@ -75,21 +75,21 @@ namespace genericfunctions
                 // the erfasset value is returned without any date comparison.
                 if (loData.Rows[0][0].ToString().Trim() != string.Empty)
                 {
-                    // The comparison takes the first column of the second row against the first
-                    // column of the first row, and returns the execution column when the second
-                    // row is later, otherwise the erfasset column.
-                    if (Convert.ToDateTime(loData.Rows[1][0]) > Convert.ToDateTime(loData.Rows[0][0]))
+                    // The comparison takes the second column of the single row against its first
+                    // column, and returns the execution column when the second column is later,
+                    // otherwise the erfasset column.
+                    if (Convert.ToDateTime(loData.Rows[0][1]) > Convert.ToDateTime(loData.Rows[0][0]))
                     {
-                        lcExecdate = loData.Rows[1]["execution"].ToString();
+                        lcExecdate = loData.Rows[0]["execution"].ToString();
                     }
                     else
                     {
-                        lcExecdate = loData.Rows[1]["erfasset"].ToString();
+                        lcExecdate = loData.Rows[0]["erfasset"].ToString();
                     }
                 }
                 else
                 {
-                    lcExecdate = loData.Rows[1]["erfasset"].ToString();
+                    lcExecdate = loData.Rows[0]["erfasset"].ToString();
                 }
                 return lcExecdate;
 
@@ -102,7 +102,7 @@ namespace genericfunctions
                 {
                     if (Regex.Match(exc.StackTrace, "In line: number (.+?)").Index > 0)
                     {
-                        lnLineno = Convert.ToInt32(exc.StackTrace.Substring(exc.StackTrace.IndexOf("In line: number ", 0) + 6));
+                        int.TryParse(Regex.Match(exc.StackTrace, @"In line: number (\d+)").Groups[1].Value, out lnLineno);
                     }
                 }
                 loVelmera.gcErrormessage = "Error -  " + exc.Message + Environment.NewLine + "Method - " + MethodBase.GetCurrentMethod().Name + " , Line no : " + lnLineno;
@@ -331,7 +331,7 @@ namespace genericfunctions
                 {
                     if (Regex.Match(exc.StackTrace, "In line: number (.+?)").Index > 0)
                     {
-                        lnLineno = Convert.ToInt32(exc.StackTrace.Substring(exc.StackTrace.IndexOf("In line: number ", 0) + 6));
+                        int.TryParse(Regex.Match(exc.StackTrace, @"In line: number (\d+)").Groups[1].Value, out lnLineno);
                     }
                 }
                 loVelmera.gcErrormessage = "Error -  " + exc.Message + Environment.NewLine + "Method - " + MethodBase.GetCurrentMethod().Name + " , Line no : " + lnLineno;
