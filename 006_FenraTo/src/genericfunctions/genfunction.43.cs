@@ -104,9 +104,8 @@ namespace genericfunctions
                 lyByteArray = null;
                 // The file is opened, and so created, before the column is checked. A missing
                 // document therefore still leaves a file on disk, while its name is blanked in the
-                // result. OpenOrCreate does not truncate, so a shorter blob written over an older,
-                // longer file keeps the old tail bytes.
-                lob = new FileStream(GetDocumentPath(tcFilepath, tcClientcode, tcProof1filename), FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                // result. Create truncates an existing file, so no bytes of an older file remain.
+                lob = new FileStream(GetDocumentPath(tcFilepath, tcClientcode, tcProof1filename), FileMode.Create, FileAccess.ReadWrite);
                 // A DBNull value converts to an empty string, which marks the document as missing
                 // here. The check runs before the byte[] cast, which would fail on DBNull.
                 if (string.IsNullOrWhiteSpace(Convert.ToString(ldt_Data1.Rows[0]["IPVDOCFILE1"])))
@@ -124,7 +123,7 @@ namespace genericfunctions
                 lob.Close();
                 lob = null;
                 lyByteArray = null;
-                lob = new FileStream(GetDocumentPath(tcFilepath, tcClientcode, tcProof2filename), FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                lob = new FileStream(GetDocumentPath(tcFilepath, tcClientcode, tcProof2filename), FileMode.Create, FileAccess.ReadWrite);
                 if (string.IsNullOrWhiteSpace(Convert.ToString(ldt_Data1.Rows[0]["IPVDOCFILE2"])))
                 {
                     filename2 = "";
@@ -142,7 +141,7 @@ namespace genericfunctions
                 lyByteArray = null;
                 // Files are written in the order proof 1, proof 2, photo, ID copy, video. This
                 // differs from the order of the returned names.
-                lob = new FileStream(GetDocumentPath(tcFilepath, tcClientcode, tPhotocopyfilename), FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                lob = new FileStream(GetDocumentPath(tcFilepath, tcClientcode, tPhotocopyfilename), FileMode.Create, FileAccess.ReadWrite);
                 if (string.IsNullOrWhiteSpace(Convert.ToString(ldt_Data1.Rows[0]["IPVPHOTOFILE"])))
                 {
                     filename4 = "";
@@ -158,7 +157,7 @@ namespace genericfunctions
                 lob.Close();
                 lob = null;
                 lyByteArray = null;
-                lob = new FileStream(GetDocumentPath(tcFilepath, tcClientcode, tcPancopyfilename), FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                lob = new FileStream(GetDocumentPath(tcFilepath, tcClientcode, tcPancopyfilename), FileMode.Create, FileAccess.ReadWrite);
                 if (string.IsNullOrWhiteSpace(Convert.ToString(ldt_Data1.Rows[0]["IPVPANFILE"])))
                 {
                     filename3 = "";
@@ -174,7 +173,7 @@ namespace genericfunctions
                 lob.Close();
                 lob = null;
                 lyByteArray = null;
-                lob = new FileStream(GetDocumentPath(tcFilepath, tcClientcode, tcVideoclipfilename), FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                lob = new FileStream(GetDocumentPath(tcFilepath, tcClientcode, tcVideoclipfilename), FileMode.Create, FileAccess.ReadWrite);
                 if (string.IsNullOrWhiteSpace(Convert.ToString(ldt_Data1.Rows[0]["IPVVIDEOFILE"])))
                 {
                     filename5 = "";
