@@ -196,9 +196,9 @@ namespace genericfunctions
 				lcGroupswhere = lcbgroup.Replace("deal.branch_code=", "fh.branch_code=");
 				
 				
-				lcHousename = ", case when ld_user\\'s name is null then fh1.firm_name else ld_user\\'s name end as name";
+				lcHousename = EscapeSqlValue(", case when ld_user\\'s name is null then fh1.firm_name else ld_user\\'s name end as name");
 				lcPriceheading = "Price";
-				lcSelecthousename = ",' Out@' || t.price as out_price,' in @' || t.price as in_price,cust.branch_code,cust.sl_branch_id,fh.firm_name,'' as interest_type";
+				lcSelecthousename = EscapeSqlValue(",' Out@' || t.price as out_price,' in @' || t.price as in_price,cust.branch_code,cust.sl_branch_id,fh.firm_name,'' as interest_type");
 				
 				// The firm number is escaped once here and then reused as a literal in every
 				// select.
