@@ -85,42 +85,42 @@ namespace genericfunctions
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1)
                             {
                                 i = 0;
-                                lcBranch = lcBranch + "(";
+                                lcBranch = lcBranch + " AND (1 = 0";
                                 for (i = 0; i <= loVelmera.gaSubbranchcode.Length - 1; i++)
                                 {
                                     if (loVelmera.gnFamilyfilter == 1)
                                     {
-                                        lcBranch = lcBranch + " OR (loanmaster.familyaccountcode = '" + loVelmera.gaSubbranchcode[i] + "'";
+                                        lcBranch = lcBranch + " OR (lan.familyaccountcode = '" + loVelmera.gaSubbranchcode[i] + "')";
                                     }
                                     else if (loVelmera.gnSubFamilyfilter == 1)
                                     {
-                                        lcBranch = lcBranch + " OR (loanmaster.subfamilyaccountcode = '" + loVelmera.gaSubbranchcode[i] + "'";
+                                        lcBranch = lcBranch + " OR (lan.subfamilyaccountcode = '" + loVelmera.gaSubbranchcode[i] + "')";
                                     }
                                     else if (loVelmera.gnDealerfilter == 1)
                                     {
-                                        lcBranch = lcBranch + " OR (loanmaster.dealercode = '" + loVelmera.gaSubbranchcode[i] + "'";
+                                        lcBranch = lcBranch + " OR (lan.dealercode = '" + loVelmera.gaSubbranchcode[i] + "')";
                                     }
                                     else if (loVelmera.gnCurDealerfilter == 1)
                                     {
-                                        lcBranch = lcBranch + " OR (loanmaster.curdealer_code = '" + loVelmera.gaSubbranchcode[i] + "'";
+                                        lcBranch = lcBranch + " OR (lan.curdealer_code = '" + loVelmera.gaSubbranchcode[i] + "')";
                                     }
                                     else if (loVelmera.gnTeamleaderfilter == 1)
                                     {
-                                        lcBranch = lcBranch + " OR (loanmaster.tldcode = '" + loVelmera.gaSubbranchcode[i] + "'";
+                                        lcBranch = lcBranch + " OR (lan.tldcode = '" + loVelmera.gaSubbranchcode[i] + "')";
                                     }
                                     else if (loVelmera.gnIntroducerfilter == 1)
                                     {
-                                        lcBranch = lcBranch + " OR (loanmaster.introducercode = '" + loVelmera.gaSubbranchcode[i] + "'";
+                                        lcBranch = lcBranch + " OR (lan.introducercode = '" + loVelmera.gaSubbranchcode[i] + "')";
                                     }
                                     else
                                     {
-                                        lcBranch = lcBranch + " OR (loanmaster.relashipofficercode = '" + loVelmera.gaSubbranchcode[i] + "'";
+                                        lcBranch = lcBranch + " OR (lan.relashipofficercode = '" + loVelmera.gaSubbranchcode[i] + "')";
                                     }
                                     if (i + 1 <= loVelmera.gaSubbranchcode.Length - 1)
                                     {
                                         if (loVelmera.gaSubbranchcode[i + 1].Trim() != string.Empty)
                                         {
-                                            lcBranch = lcBranch + ",";
+                                            lcBranch = lcBranch + " ";
                                         }
                                         else
                                         {
@@ -137,9 +137,9 @@ namespace genericfunctions
                         }
                         else
                         {
-                            lcBranch = "('" + loVelmera.gcBranchcode + "'";
-                            lcBranchcode = "('" + loVelmera.gcBranchcode + "'";
-                            lcSubbranchcode = "('" + loVelmera.gcBranchcode + "'";
+                            lcBranch = "('" + loVelmera.gcBranchcode + "')";
+                            lcBranchcode = "('" + loVelmera.gcBranchcode + "')";
+                            lcSubbranchcode = "('" + loVelmera.gcBranchcode + "')";
                         }
                     }
                 }
@@ -365,10 +365,10 @@ namespace genericfunctions
                 lcSqlcommand = lcSqlcommand + "    commongateway.valrecoverydate          AS valrecoverydate, commongateway.valucnacode AS valucnacode, commongateway.valsettlementcode AS valsettlementcode, commongateway.valzoneugrindicator AS valzoneugrindicator" + Environment.NewLine;
                 lcSqlcommand = lcSqlcommand + "FROM commongateway commongateway, loanmaster lan" + Environment.NewLine;
                 lcSqlcommand = lcSqlcommand + " WHERE " + Environment.NewLine;
-                lcSqlcommand = lcSqlcommand + "     (commongateway.firmnumber = '" + loVelmera.gcFirmnumber + "'" + lcBranch;
+                lcSqlcommand = lcSqlcommand + "     (commongateway.firmnumber = '" + loVelmera.gcFirmnumber + "'" + (lcBranch != string.Empty ? " AND commongateway.msgbranchcode IN " + lcBranch : string.Empty);
                 lcSqlcommand = lcSqlcommand + ") AND " + Environment.NewLine;
                 lcSqlcommand = lcSqlcommand + "     (commongateway.firmnumber = lan.firmnumber) AND " + Environment.NewLine;
-                lcSqlcommand = lcSqlcommand + "     (lan.firmnumber = '" + loVelmera.gcFirmnumber + "'" + lcBranch;
+                lcSqlcommand = lcSqlcommand + "     (lan.firmnumber = '" + loVelmera.gcFirmnumber + "'" + (lcBranch != string.Empty ? " AND lan.msgbranchcode IN " + lcBranch : string.Empty);
                 lcSqlcommand = lcSqlcommand + ") AND " + Environment.NewLine;
                 lcSqlcommand = lcSqlcommand + "     (lan.cusagrtno = commongateway.cusagrtno) AND " + Environment.NewLine;
                 lcSqlcommand = lcSqlcommand + "     (lan.msgbranchcode = commongateway.msgbranchcode) AND " + Environment.NewLine;
@@ -376,8 +376,8 @@ namespace genericfunctions
                 lcSqlcommand = lcSqlcommand + "     (commongateway.releaseused = 'Y') AND " + Environment.NewLine;
                 lcSqlcommand = lcSqlcommand + "     (commongateway.msgsent = 'Y') AND " + Environment.NewLine;
                 lcSqlcommand = lcSqlcommand + "     (commongateway.transindicator = 'I') AND " + Environment.NewLine;
-                lcSqlcommand = lcSqlcommand + "     (commongateway.firmnumber = firmdb.firmnumber) AND " + Environment.NewLine;
-                lcSqlcommand = lcSqlcommand + "     (firmdb.firmnumber = '" + loVelmera.gcFirmnumber + "'";
+                lcSqlcommand = lcSqlcommand + "     (commongateway.firmnumber = lan.firmnumber) AND " + Environment.NewLine;
+                lcSqlcommand = lcSqlcommand + "     (lan.firmnumber = '" + loVelmera.gcFirmnumber + "'";
                 lcSqlcommand = lcSqlcommand + ")" + Environment.NewLine;
                 lcSqlcommand = lcSqlcommand + "ORDER BY commongateway.senddatetime, commongateway.msgbranchcode, commongateway.cusagrtno" + Environment.NewLine;
 
