@@ -126,8 +126,8 @@ namespace genericfunctions
                     tnRatederp.Add(Convert.ToDouble(dt.Rows[chkrow]["ratederp"]));
                     tcMemonumber.Add(Convert.ToInt32(dt.Rows[chkrow]["memonumber"]));
                     tcWebcustcode.Add(Convert.ToString(dt.Rows[chkrow]["webcustcode"]));
-                    // The amount passes through Int32 before widening to double.
-                    tnAmount.Add((double)Convert.ToInt32(dt.Rows[chkrow]["amount"]));
+                    // The amount is read as a double.
+                    tnAmount.Add(Convert.ToDouble(dt.Rows[chkrow]["amount"]));
                     tnAmountinlc.Add(Convert.ToDouble(dt.Rows[chkrow]["amountinlc"]));
                     tnConvrate.Add(Convert.ToDouble(dt.Rows[chkrow]["convrate"]));
 
@@ -193,11 +193,19 @@ OracleParameter("LNCONVRATE", OracleDbType.Double, System.Data.ParameterDirectio
                         lcCmd.ArrayBindCount = tcItemcode.Count();
 
                         lcCmd.Parameters.Add("LCITEMCODE",tcItemcode.ToArray());
-                        lcCmd.Parameters.Add("LCPARENTWH",tcSize.ToArray());
-                        lcCmd.Parameters.Add("LDTRANSACTIONDATE",tdMemodate.ToArray());
-                        lcCmd.Parameters.Add("LCORDERNO",tcStyle.ToArray());
-                        lcCmd.Parameters.Add("LCMEMONUMBER",tcOrderno.ToArray());
-                        lcCmd.Parameters.Add("LDMEMODATE",tcHsnno.ToArray());
+                        lcCmd.Parameters.Add("LNTRANSACTIONVER",tnTransactionver.ToArray());
+                        lcCmd.Parameters.Add("LCPARENTWH",tcParentwh.ToArray());
+                        lcCmd.Parameters.Add("LDTRANSACTIONDATE",Enumerable.Repeat(tdTransactiondate, tcItemcode.Count).ToArray());
+                        lcCmd.Parameters.Add("LCORDERNO",tcOrderno.ToArray());
+                        lcCmd.Parameters.Add("LCMEMONUMBER",tcMemonumber.ToArray());
+                        lcCmd.Parameters.Add("LDMEMODATE",tdMemodate.ToArray());
+                        lcCmd.Parameters.Add("LNMEMOQTY",tnMemoqty.ToArray());
+                        lcCmd.Parameters.Add("LNRATEDERP",tnRatederp.ToArray());
+                        lcCmd.Parameters.Add("LCWEBCUSTCODE",tcWebcustcode.ToArray());
+                        lcCmd.Parameters.Add("LNAMT",tnAmount.ToArray());
+                        lcCmd.Parameters.Add("LAMOUNTINLC",tnAmountinlc.ToArray());
+                        lcCmd.Parameters.Add("LNCONVRATE",tnConvrate.ToArray());
+                        lcCmd.Parameters.Add("LNNPSTOCKTRANSVER",tnTransactionver.ToArray());
 
                         int lnRsarr5 = lcCmd.ExecuteNonQuery();
 
@@ -213,7 +221,7 @@ OracleParameter("LNCONVRATE", OracleDbType.Double, System.Data.ParameterDirectio
                         lcQuery += "W.nffmyknitinclose = :LCNKINCLOSE,     ";
                         lcQuery += "W.grenhsnno = :LCHSNNO,     ";
                         lcQuery += "W.nffmyknitouttest = :LCNKOUTTEST,     ";
-                        lcQuery += "W.nffmyknitoutclose = :LCNKOUTCLOSE";
+                        lcQuery += "W.nffmyknitoutclose = :LCNKOUTCLOSE ";
                         lcQuery += "Where (Trim(w.nffmyknitinclose) = '' OR W.nffmyknitinclose is  NULL) OR (Trim(w.nffmyknitouttest) = '' OR W.nffmyknitouttest is NULL) OR (Trim(w.nffmyknitoutclose) = '' OR W.nffmyknitoutclose is NULL)";
                     }
                     else
@@ -225,7 +233,7 @@ OracleParameter("LNCONVRATE", OracleDbType.Double, System.Data.ParameterDirectio
                         // Each row gets the next version for its item code, or 1 when the item has
                         // none. For example, an existing max of 4 gives 5.
                         lcQuery += "VALUES (:LCITEMCODE,NVL((select max(transactionver) + 1 from " + loldclasslibrary.gcFirmnumber + ".porcdlupdate WHERE ";
-                        lcQuery += "itemcode = :LCITEMCODE_1 AND updpocdl = 0),1),0,:LDTRANSACTIONDATE,";
+                        lcQuery += "itemcode = :LCITEMCODE_1 AND updporcdl = 0),1),0,:LDTRANSACTIONDATE,";
                         lcQuery += ":LCPARENTWH,:LCORDERNO,'A',:LCMEMONUMBER,:LDMEMODATE,:LNMEMOQTY,";
                         lcQuery += ":LNRATEDERP,:LCWEBCUSTCODE,:LNAMT,:LAMOUNTINLC,:LNCONVRATE)";
 
@@ -236,11 +244,18 @@ OracleParameter("LNCONVRATE", OracleDbType.Double, System.Data.ParameterDirectio
                         lcCmd.ArrayBindCount = tcItemcode.Count();
 
                         lcCmd.Parameters.Add("LCITEMCODE",tcItemcode.ToArray());
-                        lcCmd.Parameters.Add("LCPARENTWH",tcSize.ToArray());
-                        lcCmd.Parameters.Add("LDTRANSACTIONDATE",tdMemodate.ToArray());
-                        lcCmd.Parameters.Add("LCORDERNO",tcStyle.ToArray());
-                        lcCmd.Parameters.Add("LCMEMONUMBER",tcOrderno.ToArray());
-                        lcCmd.Parameters.Add("LDMEMODATE",tcHsnno.ToArray());
+                        lcCmd.Parameters.Add("LCITEMCODE_1",tcItemcode.ToArray());
+                        lcCmd.Parameters.Add("LCPARENTWH",tcParentwh.ToArray());
+                        lcCmd.Parameters.Add("LDTRANSACTIONDATE",Enumerable.Repeat(tdTransactiondate, tcItemcode.Count).ToArray());
+                        lcCmd.Parameters.Add("LCORDERNO",tcOrderno.ToArray());
+                        lcCmd.Parameters.Add("LCMEMONUMBER",tcMemonumber.ToArray());
+                        lcCmd.Parameters.Add("LDMEMODATE",tdMemodate.ToArray());
+                        lcCmd.Parameters.Add("LNMEMOQTY",tnMemoqty.ToArray());
+                        lcCmd.Parameters.Add("LNRATEDERP",tnRatederp.ToArray());
+                        lcCmd.Parameters.Add("LCWEBCUSTCODE",tcWebcustcode.ToArray());
+                        lcCmd.Parameters.Add("LNAMT",tnAmount.ToArray());
+                        lcCmd.Parameters.Add("LAMOUNTINLC",tnAmountinlc.ToArray());
+                        lcCmd.Parameters.Add("LNCONVRATE",tnConvrate.ToArray());
 
                         int lnRsarr3 = lcCmd.ExecuteNonQuery();
 
@@ -254,7 +269,7 @@ OracleParameter("LNCONVRATE", OracleDbType.Double, System.Data.ParameterDirectio
                         lcQuery += "W.gnffmyknitinclose = :LCNKINCLOSE,     ";
                         lcQuery += "W.actualhsnno = :LCHSNNO,     ";
                         lcQuery += "W.gnffmyknitouttest = :LCNKOUTTEST,     ";
-                        lcQuery += "W.gnffmyknitoutclose = :LCNKOUTCLOSE";
+                        lcQuery += "W.gnffmyknitoutclose = :LCNKOUTCLOSE ";
                         lcQuery += "Where (Trim(w.gnffmyknitinclose) = '' OR W.gnffmyknitinclose is  NULL) OR (Trim(w.gnffmyknitouttest) = '' OR W.gnffmyknitouttest is NULL) OR (Trim(w.gnffmyknitoutclose) = '' OR W.gnffmyknitoutclose is NULL)";
                     }
 
