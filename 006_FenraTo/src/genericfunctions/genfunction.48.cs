@@ -121,8 +121,8 @@ namespace genericfunctions
                     // matches on firm, trimmed cmcode, date, segment FU and type SPAN.
                     lcStatement += " On (a.firmnumber=:tclfirmnumber And trim(a.cmcode)= z.lcmcode And a.transactiondate=to_date(z.ldate,'mm/dd/yyyy') And a.segmentcode='FU' And ";
                     lcStatement += "a.type='SPAN') When Matched Then Update set a.qan_pdir_df_fu=z.lqan_pdir_df_fu,a.qan_pccir_df_fu=z.lqan_pccir_df_fu ";
-                    lcStatement += "When Not Matched Then Insert (trim(a.cmcode),a.firmnumber,a.type,a.transactiondate,a.segmentcode,a.qan_pdir_df_fu,a.qan_pccir_df_fu)";
-                    lcStatement += " VALUES(z.lcmcode,:tclfirmnumber,'SPAN',z.ldate,'FU',z.lqan_pdir_df_fu,z.lqan_pccir_df_fu)";
+                    lcStatement += "When Not Matched Then Insert (a.cmcode,a.firmnumber,a.type,a.transactiondate,a.segmentcode,a.qan_pdir_df_fu,a.qan_pccir_df_fu)";
+                    lcStatement += " VALUES(z.lcmcode,:tclfirmnumber,'SPAN',to_date(z.ldate,'mm/dd/yyyy'),'FU',z.lqan_pdir_df_fu,z.lqan_pccir_df_fu)";
 
                     objCmd.Parameters.Clear();
                     objCmd.CommandType = CommandType.Text;
