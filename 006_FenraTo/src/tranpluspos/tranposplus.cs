@@ -385,7 +385,7 @@ namespace tranpluspos
 
                     if (lnBrokageAmt == 1)
                     {
-                        loDatevalue = Convert.ToDateTime(loBDatatable.Rows[lnCnt2]["settdate"]).ToString("yyyyMMdd");
+                        loDatevalue = Convert.ToString(loBDatatable.Rows[lnCnt2]["settdate"]).Trim();
                         Buy = "";
 
                         // A zero segment rate writes two spaces in the buy/sell field instead of
