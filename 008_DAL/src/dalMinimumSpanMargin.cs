@@ -68,9 +68,9 @@ namespace DAL
                 string remoteaddress = "192.168.2.197";
                 // Recorded under the name "getClientSnapShot".
                 new dalLDClassLibrary(_CurrentUser).OptionHistoryRK("getClientSnapShot", remoteaddress,_CurrentUser.LocalMacIp);
-                // Any message not beginning with the no-data marker is raised, so an empty result
-                // still returns the table.
-                if (!objCls.MinimumSpanErrorMessage.StartsWith(ErrorHelper._NODATAFOUND))
+                // A non-empty message not beginning with the no-data marker is raised; an empty
+                // message (success) or the marker (an empty result) returns the table.
+                if (!string.IsNullOrEmpty(objCls.MinimumSpanErrorMessage) && !objCls.MinimumSpanErrorMessage.StartsWith(ErrorHelper._NODATAFOUND))
                 {
                     DALException.SendException("Server", objCls.MinimumSpanErrorMessage);
                 }
