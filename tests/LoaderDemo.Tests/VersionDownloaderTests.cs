@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using LoaderDemo;
 using Xunit;
 
@@ -64,8 +65,9 @@ namespace LoaderDemo.Tests
             AppDomain.Unload( domain );
 
             Assert.Equal( "version 2.0.0", File.ReadAllText( Path.Combine( baseDir, "update-note.txt" ) ) );
-            // The download folder is removed; the folder that keeps replaced files stays, and is empty.
-            Assert.Empty( Directory.GetFileSystemEntries( Assert.Single( Directory.GetDirectories( baseDir, "TestApp*" ) ) ) );
+            // The update stops at the failed unzip: the download folder keeps the zip, and no folder for
+            // replaced files is made.
+            Assert.Equal( new[] { "new version.zip" }, Directory.GetFileSystemEntries( Assert.Single( Directory.GetDirectories( baseDir, "TestApp*" ) ) ).Select( Path.GetFileName ) );
         }
 
         static void RunUpdate()
