@@ -33,6 +33,23 @@ namespace BLL.Tests
         }
 
         [Fact]
+        public void ZipResultLeavesNoTempOrZipFileBehind()
+        {
+            string appPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            AppDomain.CurrentDomain.SetData(".appPath", appPath);
+            foreach (string name in new[] { "SharpZipLib.Silverlight4.dll", "SharpZipLib.Silverlight4_x64.dll" })
+                File.Copy(appPath + name, appPath + @"bin\" + name, true);
+
+            clsZipFile zip = Compressor.ZipResult(new byte[] { 1, 2, 3 });
+
+            // The temp file is named by ZipName (a GUID and .tmp), the archive by the same GUID and .zip.
+            string drive = AppDomain.CurrentDomain.BaseDirectory + @"bin\ClassFactoryItems\";
+            Assert.NotEmpty(zip.ZipStream);
+            Assert.False(File.Exists(drive + zip.ZipName));
+            Assert.False(File.Exists(drive + Path.ChangeExtension(zip.ZipName, ".zip")));
+        }
+
+        [Fact]
         public void SplitIntoChunksKeepsOrderAndRejectsZeroSize()
         {
             var chunks = Compressor.SplitIntoChunks(Enumerable.Range(1, 10).ToList(), 4);
