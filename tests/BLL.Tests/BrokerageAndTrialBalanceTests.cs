@@ -37,6 +37,18 @@ namespace BLL.Tests
         }
 
         [Fact]
+        public void ClientWiseBrokerageMapsFamilyAndDealerCodesToTheirOwnFields()
+        {
+            DataTable table = HierarchyColumns();
+            table.Rows.Add("D1", "S1", "G1", "T1", "F1", "TL", "IN", "RM", "B01");
+
+            var row = BLLClientwiseBrokerage.FillClientWiseBrok(table)[0];
+
+            Assert.Equal("F1", row.FamilyCode);
+            Assert.Equal("D1", row.CDealerCode);
+        }
+
+        [Fact]
         public void TrialBalanceJoinsTheNetFiguresAndNeedsTheBaseColumns()
         {
             var table = new DataTable();
