@@ -26,5 +26,21 @@ namespace BLL.Tests
             // A column the table lacks gives the empty default.
             Assert.All(clients, c => Assert.Equal("", c.BRCODE));
         }
+
+        [Fact]
+        public void TransactionsWithPositiveQuantityAreBuysAndWithNegativeQuantitySells()
+        {
+            var table = new DataTable();
+            table.Columns.Add("quantity", typeof(double));
+            table.Rows.Add(100d);
+            table.Rows.Add(-40d);
+
+            var rows = new bllTransactions(new Model.modUser()).FillTransactions(table);
+
+            // BuySell agrees with the buy and sell quantity columns of the same row.
+            Assert.Equal(new[] { "BUY", "SELL" }, rows.Select(r => r.BuySell));
+            Assert.Equal(new[] { 100d, 0d }, rows.Select(r => r.BQuantity));
+            Assert.Equal(new[] { 0d, 40d }, rows.Select(r => r.SQuantity));
+        }
     }
 }
