@@ -54,7 +54,7 @@ namespace cashandjournal
                     // work.
                     if (System.Environment.Is64BitProcess != true)
                     {
-                        loVelmera.gcErrormessage = "System is 64 bit and Backoffice is 32 bit. Run the application in 32 bit mode (in project settings ,1 hyphen build,1 hyphen x6 button no to prefer 64 hyphen bit,other x6 button yes)";
+                        loVelmera.gcErrormessage = "System is 64 bit and Backoffice is 32 bit. Run the application in 64 bit mode (in project settings ,1 hyphen build,1 hyphen x6 button no to prefer 64 hyphen bit,other x6 button yes)";
                         if (((System.Data.Common.DbConnection)loVelmera.gcConn).State == System.Data.ConnectionState.Open)
                         {
                             ((System.Data.Common.DbConnection)loVelmera.gcConn).Close();
