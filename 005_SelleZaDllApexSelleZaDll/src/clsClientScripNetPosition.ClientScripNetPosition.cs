@@ -87,7 +87,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					QueryString = QueryString + Text(480429);
 				QueryString = QueryString + databasePrefix.Replace(Text(77725), Text(282465));
 				QueryString = QueryString + sourceClause;
-				QueryString = QueryString + string.Format(Text(480548), (object)TransactionDate);
+				QueryString = QueryString + string.Format(Text(480548), TransactionDate);
 				QueryString = QueryString + string.Format(Text(480728), branchCodeVar);
 				if ((EntireExchange ? 1 : 0) == Number(10732))
 					QueryString = QueryString + string.Format(Text(480853), SqlText(ExchangeCode));
@@ -171,7 +171,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					QueryString = QueryString + Text(505740);
 				QueryString = QueryString + databasePrefix.Replace(Text(77725), Text(155229));
 				QueryString = QueryString + sourceClause;
-				QueryString = QueryString + string.Format(Text(505855), (object)TransactionDate);
+				QueryString = QueryString + string.Format(Text(505855), TransactionDate);
 				QueryString = QueryString + string.Format(Text(506031), branchCodeVar);
 				if ((EntireExchange ? 1 : 0) == Number(10896))
 					QueryString = QueryString + string.Format(Text(506152), SqlText(ExchangeCode));
@@ -219,7 +219,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					QueryString = AppendTexts(QueryString, 508083, 482597, 482692, 482787, 482882, 482979, 508946);
 
 				QueryString = AppendTexts(QueryString, 509035, 509082);
-				QueryString = QueryString + string.Format(Text(509274), (object)TransactionDate);
+				QueryString = QueryString + string.Format(Text(509274), TransactionDate);
 				if (Matches(Strings.Trim(QuerySelection), 462204, 11004, 11008) | Matches(Strings.Trim(QuerySelection), 471462, 11012, 11016))
 					QueryString = QueryString + Text(509472);
 				QueryString = AppendTexts(QueryString, 509513, 509653);
