@@ -68,7 +68,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 }
                 l_Step = 2;
-                l_RecordCount = (int)l_Command.ExecuteNonQuery();
+                l_RecordCount = l_Command.ExecuteNonQuery();
                 Debug.Print(l_RecordCount.ToString());
                 l_Step = 3;
                 l_Connection.Close();
@@ -77,9 +77,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (Exception l_Ex)
             {
-                Exception ex = default(Exception);
-                ex = l_Ex;
-                p_ErrorMessage = string.Format("Error while Saving the Data:{0}, Data String:{1},\r\n Procedure Name:{2}", ex.Message, l_Step, p_SQL);
+                p_ErrorMessage = string.Format("Error while Saving the Data:{0}, Data String:{1},\r\n Procedure Name:{2}", l_Ex.Message, l_Step, p_SQL);
                 if (l_Connection != null)
                 {
                     l_Connection.Dispose();
