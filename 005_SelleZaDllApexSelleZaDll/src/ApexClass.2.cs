@@ -164,9 +164,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (Exception ex)
             {
-                Core.StaticHolder89.Invoke(ex);
+                Core.ProjectErrorSetter.Invoke(ex);
                 retVal = Core.StaticHolder18.Invoke(Core.ResourceStrings.Get(38219), Core.ExceptionMessageFormatter.Invoke(ex));
-                Core.StaticHolder47.Invoke();
+                Core.ProjectErrorClearer.Invoke();
             }
             return retVal;
         }

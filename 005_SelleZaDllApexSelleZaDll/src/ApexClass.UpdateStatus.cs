@@ -96,9 +96,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 // The exception is recorded, passed into errorMessage and handled here, so it
                 // never reaches the caller.
-                StaticHolder89.Invoke(err);
+                ProjectErrorSetter.Invoke(err);
                 errorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1036), ExceptionMessageFormatter.Call(err));
-                StaticHolder47.Invoke();
+                ProjectErrorClearer.Invoke();
             }
 
         }

@@ -398,16 +398,16 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (Exception ex)
             {
-                StaticHolder89.Invoke(ex);
+                ProjectErrorSetter.Invoke(ex);
                 report = "";
                 string[] parts = StringArrayFactory.Create(BlobReader.ReadInt32(1636));
                 parts[BlobReader.ReadInt32(1640)] = ResourceStrings.Get(1036);
                 parts[BlobReader.ReadInt32(1644)] = ExceptionMessageFormatter.Apply(ex);
                 parts[BlobReader.ReadInt32(1648)] = StaticHolder23.Invoke();
-                parts[BlobReader.ReadInt32(1652)] = StaticHolder35.Invoke(StaticHolder73.Invoke());
+                parts[BlobReader.ReadInt32(1652)] = StaticHolder35.Invoke(ErrorLineNumber.Invoke());
                 parts[BlobReader.ReadInt32(1656)] = StaticHolder23.Invoke();
                 errorMessage = StringJoiner.Invoke(parts);
-                StaticHolder47.Invoke();
+                ProjectErrorClearer.Invoke();
             }
             finally
             {

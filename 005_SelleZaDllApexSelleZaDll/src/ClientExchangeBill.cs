@@ -178,9 +178,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
             catch (Exception ex)
             {
-                Core.StaticHolder89.Invoke(ex);
+                Core.ProjectErrorSetter.Invoke(ex);
                 this.ClientExchBillErrorMessage = Core.ResourceStrings.Get(1036) + Core.ExceptionMessageFormatter.Format(ex);
-                Core.StaticHolder47.Invoke();
+                Core.ProjectErrorClearer.Invoke();
                 return null;
             }
         }

@@ -16,11 +16,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 // Any exception from the resource lookup lands here, so the message field is
                 // always assigned, either the stored text or the formatted error text.
-                StaticHolder89.c0b0dcec2dffaf4ca19663fe17f4ff89c(ex);
+                ProjectErrorSetter.c0b0dcec2dffaf4ca19663fe17f4ff89c(ex);
                 Exception ex2 = ex;
                 ce6bdb9285464dfe705e6d0f09ee90e70 = ErrorFormatter.c018402cc86b74228e2d0d7e787af5a2e(ex2);
                 // Runs after the error text is stored, clearing the recorded error state.
-                StaticHolder47.c0b0dcec2dffaf4ca19663fe17f4ff89c();
+                ProjectErrorClearer.c0b0dcec2dffaf4ca19663fe17f4ff89c();
             }
         }
     }

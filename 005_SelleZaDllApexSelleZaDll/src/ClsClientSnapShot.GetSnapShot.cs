@@ -49,13 +49,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
             catch (Exception exception)
             {
-                StaticHolder89.WriteExceptionLog(exception);
+                ProjectErrorSetter.WriteExceptionLog(exception);
                 Exception e = exception;
                 // On failure p_result carries the formatted error instead of the result message.
                 p_result = StaticHolder18.GetLastException(ResourceStrings.Get(1036), 
                     ExceptionMessageFormatter.MakeFormattedMessage(e));
 
-                StaticHolder47.Run();
+                ProjectErrorClearer.Run();
             }
 
             // Returns whatever the calculation left in snapShotTable; when an exception is caught

@@ -840,9 +840,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (Exception ex)
             {
-                StaticHolder89.Invoke(ex);
+                ProjectErrorSetter.Invoke(ex);
                 resultMessage = ErrorFormatter.Call(ex);
-                StaticHolder47.Invoke();
+                ProjectErrorClearer.Invoke();
             }
         }
     }

@@ -202,9 +202,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (Exception ex)
             {
-                StaticHolder89.Invoke(ex);
+                ProjectErrorSetter.Invoke(ex);
                 this.ClientTrunOverErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(690282), ErrorFormatter.Apply(ex));
-                StaticHolder47.Invoke();
+                ProjectErrorClearer.Invoke();
                 return;
             }
         }

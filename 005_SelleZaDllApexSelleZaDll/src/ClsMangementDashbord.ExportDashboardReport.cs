@@ -152,9 +152,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             catch (Exception ex)
             {
                 Exception exc = ex;
-                StaticHolder89.SetError(ex);
+                ProjectErrorSetter.SetError(ex);
                 statusMessage = StaticHolder18.Concat(ResourceStrings.Get(703024), ErrorFormatter.Format(exc));
-                StaticHolder47.ClearError();
+                ProjectErrorClearer.ClearError();
             }
         }
     }

@@ -155,9 +155,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			}
 			catch (Exception ex)
 			{
-				StaticHolder89.SetError(ex);
+				ProjectErrorSetter.SetError(ex);
 				lastErrorMessage = StaticHolder63.Concat(ResourceStrings.Get(710779), ErrorFormatter.Message(ex));
-				StaticHolder47.ClearError();
+				ProjectErrorClearer.ClearError();
 			}
 		}
 

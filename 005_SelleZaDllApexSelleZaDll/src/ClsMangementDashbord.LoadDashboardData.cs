@@ -211,10 +211,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (System.Exception ex)
             {
-                Core.StaticHolder89.Invoke(ex);
+                Core.ProjectErrorSetter.Invoke(ex);
                 error = ex;
                 errorMessage = Core.StaticHolder18.Invoke(Core.ResourceStrings.Get(710521), Core.ErrorFormatter.Apply(error));
-                Core.StaticHolder47.Invoke();
+                Core.ProjectErrorClearer.Invoke();
             }
         }
     }

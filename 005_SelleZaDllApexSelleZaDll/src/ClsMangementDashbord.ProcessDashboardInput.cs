@@ -217,9 +217,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (Exception ex)
             {
-                StaticHolder89.SetError(ex);
+                ProjectErrorSetter.SetError(ex);
                 ScripsTrunOverErrorMessage = StaticHolder18.Concat(ResourceStrings.Get(694594), ErrorFormatter.GetMessage(ex));
-                StaticHolder47.ClearError();
+                ProjectErrorClearer.ClearError();
             }
         }
     }

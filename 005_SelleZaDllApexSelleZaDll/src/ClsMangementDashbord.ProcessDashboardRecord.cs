@@ -149,11 +149,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (System.Exception ee)
             {
-                StaticHolder89.Invoke(ee);
+                ProjectErrorSetter.Invoke(ee);
                 System.Exception ex;
                 ex = ee;
                 statusMessage = StaticHolder18.Invoke(ResourceStrings.GetString(703403), ErrorFormatter.Call(ex));
-                StaticHolder47.Invoke();
+                ProjectErrorClearer.Invoke();
             }
         }
     }

@@ -99,9 +99,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
                 catch (Exception ex)
                 {
-                    StaticHolder89.Invoke(ex);
+                    ProjectErrorSetter.Invoke(ex);
                     PremiumErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1114906), ErrorFormatter.Call(ex));
-                    StaticHolder47.Invoke();
+                    ProjectErrorClearer.Invoke();
                 }
             }
         }

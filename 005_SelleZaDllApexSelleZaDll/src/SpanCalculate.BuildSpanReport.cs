@@ -271,9 +271,9 @@ public abstract partial class SpanCalculate : ApexClass
 			}
 			catch (Exception ex)
 			{
-				StaticHolder89.Invoke(ex);
+				ProjectErrorSetter.Invoke(ex);
 				PreviousSpanErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210049), ErrorFormatter.Call(ex));
-				StaticHolder47.Invoke();
+				ProjectErrorClearer.Invoke();
 			}
 			finally
 			{

@@ -396,9 +396,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			}
 			catch (Exception ex)
 			{
-				Core.StaticHolder89.Invoke(ex);
+				Core.ProjectErrorSetter.Invoke(ex);
 				MtmForSquareOffWErrorMessage = Core.StaticHolder18.Invoke(Core.ResourceStrings.Get(574995), Core.ErrorFormatter.Apply(ex));
-				Core.StaticHolder47.Invoke();
+				Core.ProjectErrorClearer.Invoke();
 			}
 		}
 	}

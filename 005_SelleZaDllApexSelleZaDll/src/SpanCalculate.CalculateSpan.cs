@@ -590,16 +590,16 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                StaticHolder89.Invoke(ex);
+                ProjectErrorSetter.Invoke(ex);
                 SpanErrorMessage = StringFormatter.Invoke(ResourceStrings.GetString(1151510), ExceptionMessageFormatter.Call(ex), ResourceStrings.GetString(1151543), ErrorFormatter.Call(ex));
-                StaticHolder47.Invoke();
+                ProjectErrorClearer.Invoke();
                 return;
             }
             catch (System.Exception ex3)
             {
-                StaticHolder89.Invoke(ex3);
+                ProjectErrorSetter.Invoke(ex3);
                 SpanErrorMessage = StringFormatter.Invoke(ResourceStrings.GetString(1151491), ExceptionMessageFormatter.Call(ex3), ResourceStrings.GetString(1151543), ErrorFormatter.Call(ex3));
-                StaticHolder47.Invoke();
+                ProjectErrorClearer.Invoke();
                 return;
             }
         }

@@ -440,7 +440,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (Exception ex)
             {
-                StaticHolder89.Invoke(ex);
+                ProjectErrorSetter.Invoke(ex);
                 StackTrace trace = StackTraces.Invoke(ex, BlobReader.ReadInt32(58288) != 0);
                 int lineNumber = StaticHolder103.Get(FrameReader.Get(trace, checked(FrameIndexes.Get(trace) - BlobReader.ReadInt32(58292))));
                 string[] messageParts = StringArrayFactory.Create(BlobReader.ReadInt32(58296));
@@ -451,7 +451,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 messageParts[BlobReader.ReadInt32(58316)] = ResourceStrings.Lookup(36906);
                 messageParts[BlobReader.ReadInt32(58320)] = StaticHolder35.Invoke(lineNumber);
                 this.pendingNoticeI = StringJoiner.Invoke(messageParts);
-                StaticHolder47.Invoke();
+                ProjectErrorClearer.Invoke();
             }
         }
     }

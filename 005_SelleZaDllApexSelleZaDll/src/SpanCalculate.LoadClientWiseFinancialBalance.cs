@@ -352,9 +352,9 @@ public abstract partial class SpanCalculate : ApexClass
 		}
 		catch (Exception ex)
 		{
-			StaticHolder89.Invoke(ex);
+			ProjectErrorSetter.Invoke(ex);
 			this.FinancialErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210291), ErrorFormatter.Call(ex));
-			StaticHolder47.Invoke();
+			ProjectErrorClearer.Invoke();
 		}
 	}
 }

@@ -450,7 +450,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             }
             catch (System.Exception ex)
             {
-                StaticHolder89.Invoke(ex);
+                ProjectErrorSetter.Invoke(ex);
                 System.Diagnostics.StackTrace trace = StackTraces.Invoke(ex, BlobReader.ReadInt32(59368) != 0);
                 int lineNumber = StaticHolder103.Call(FrameReader.Call(trace, checked(FrameIndexes.Call(trace) - BlobReader.ReadInt32(59372))));
                 string[] parts = StringArrayFactory.Create(BlobReader.ReadInt32(59376));
@@ -461,7 +461,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 parts[BlobReader.ReadInt32(59396)] = ResourceStrings.Get(36906);
                 parts[BlobReader.ReadInt32(59400)] = StaticHolder35.Invoke(lineNumber);
                 this.pendingNoticeJ = StringJoiner.Invoke(parts);
-                StaticHolder47.Invoke();
+                ProjectErrorClearer.Invoke();
             }
         }
     }

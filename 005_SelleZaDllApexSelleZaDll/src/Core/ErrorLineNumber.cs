@@ -6,7 +6,7 @@ namespace Core
 	/// The line number of the VB runtime's current error.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder73
+	internal static class ErrorLineNumber
 	{
 		internal static int Invoke() { return Information.Erl(); }
 	}

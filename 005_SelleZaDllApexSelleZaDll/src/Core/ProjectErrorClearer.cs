@@ -6,7 +6,7 @@ namespace Core
 	/// Clears the VB runtime's recorded error at the end of a handler.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder47
+	internal static class ProjectErrorClearer
 	{
 		internal static void Invoke() { ProjectData.ClearProjectError(); }
 		internal static void ClearError() { ProjectData.ClearProjectError(); }

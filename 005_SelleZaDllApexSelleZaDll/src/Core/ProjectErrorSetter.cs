@@ -7,7 +7,7 @@ namespace Core
 	/// Records an exception as the VB runtime's current error at the start of a handler.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder89
+	internal static class ProjectErrorSetter
 	{
 		internal static void Invoke(Exception ex) { ProjectData.SetProjectError(ex); }
 		internal static void SetError(Exception ex) { ProjectData.SetProjectError(ex); }
