@@ -103,7 +103,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 {
                     // The decrypted text is transformed before it is split, so the fields are
                     // taken from the transformed text, not from the raw decrypted text.
-                    content = Core.StaticHolder93.Invoke(content, Core.BlobReader.ReadInt32(2400));
+                    content = Core.StringMid.Invoke(content, Core.BlobReader.ReadInt32(2400));
 
                     char[] delimiters = Core.CharArrays.Create(Core.BlobReader.ReadInt32(2404));
                     delimiters[Core.BlobReader.ReadInt32(2408)] = (char)Core.BlobReader.ReadInt32(2412);

@@ -64,7 +64,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     if (bMatch)
                         StartDate = DateConverter.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2552)), ResourceStrings.Get(39092))); else
                     {
-                        StartDate = StaticHolder90.Invoke(DateFormatter.Invoke(ref CheckedAt, ResourceStrings.Get(400)));
+                        StartDate = TextToDate.Invoke(DateFormatter.Invoke(ref CheckedAt, ResourceStrings.Get(400)));
                         EndDate = DateConverter.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2556)), ResourceStrings.Get(39092)));
                     }
 
@@ -78,7 +78,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         if (bFlag)
                             EndDate = DateConverter.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2576)), ResourceStrings.Get(39092))); else
                         {
-                            EndDate = StaticHolder90.Invoke(DateFormatter.Invoke(ref CheckedAt, ResourceStrings.Get(400)));
+                            EndDate = TextToDate.Invoke(DateFormatter.Invoke(ref CheckedAt, ResourceStrings.Get(400)));
                         }
                     }
 
@@ -87,8 +87,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 {
                     // With no logged runs, both dates collapse to the first-run date, so the cycle
                     // has zero length.
-                    StartDate = StaticHolder90.Invoke(DateFormatter.Invoke(ref CheckedAt, ResourceStrings.Get(400)));
-                    EndDate = StaticHolder90.Invoke(DateFormatter.Invoke(ref CheckedAt, ResourceStrings.Get(400)));
+                    StartDate = TextToDate.Invoke(DateFormatter.Invoke(ref CheckedAt, ResourceStrings.Get(400)));
+                    EndDate = TextToDate.Invoke(DateFormatter.Invoke(ref CheckedAt, ResourceStrings.Get(400)));
                 }
 
             }

@@ -354,7 +354,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         valueList = StaticHolder18.Invoke(valueList, StaticHolder63.Invoke(ResourceStrings.Get(34335), StringSlicer.Apply(CellValueReader.Apply(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), row), ResourceStrings.Get(32872))), BlobReader.ReadInt32(1580), BlobReader.ReadInt32(1584))));
                     }
                     valueList = TextTrimmer.Apply(valueList);
-                    valueList = StringSlicer.Apply(valueList, BlobReader.ReadInt32(1592), checked(StaticHolder45.Apply(valueList) - BlobReader.ReadInt32(1596)));
+                    valueList = StringSlicer.Apply(valueList, BlobReader.ReadInt32(1592), checked(StringLength.Apply(valueList) - BlobReader.ReadInt32(1596)));
                     valueList = StaticHolder18.Invoke(valueList, ResourceStrings.Get(34348));
                     valueList = StaticHolder18.Invoke(ResourceStrings.Get(34353), valueList);
                     valueSummary = valueList;
@@ -403,9 +403,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 string[] parts = StringArrayFactory.Create(BlobReader.ReadInt32(1636));
                 parts[BlobReader.ReadInt32(1640)] = ResourceStrings.Get(1036);
                 parts[BlobReader.ReadInt32(1644)] = ExceptionMessageFormatter.Apply(ex);
-                parts[BlobReader.ReadInt32(1648)] = StaticHolder23.Invoke();
-                parts[BlobReader.ReadInt32(1652)] = StaticHolder35.Invoke(ErrorLineNumber.Invoke());
-                parts[BlobReader.ReadInt32(1656)] = StaticHolder23.Invoke();
+                parts[BlobReader.ReadInt32(1648)] = NowText.Invoke();
+                parts[BlobReader.ReadInt32(1652)] = IntToString.Invoke(ErrorLineNumber.Invoke());
+                parts[BlobReader.ReadInt32(1656)] = NowText.Invoke();
                 errorMessage = StringJoiner.Invoke(parts);
                 ProjectErrorClearer.Invoke();
             }

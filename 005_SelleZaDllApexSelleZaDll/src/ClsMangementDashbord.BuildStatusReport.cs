@@ -31,7 +31,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sCriteria = StaticHolder30.Apply(iCriteria, separators);
                 dtData = TableFactory.Invoke();
 
-                blnPresence = StaticHolder97.Invoke(sCriteria[number(19628)]);
+                blnPresence = TextToBoolean.Invoke(sCriteria[number(19628)]);
 
                 Action<int[]> appendTexts = ids =>
                 {
@@ -40,8 +40,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         msSelectQry = StaticHolder18.Invoke(msSelectQry, text(id));
                     }
                 };
-                Func<int, string> numericCriterion = index => ValueToString.Invoke(TextNormalizer.Invoke(sCriteria[number(index)]));
-                Func<int, int, bool> criterionEquals = (index, valueId) => TextNormalizer.Invoke(sCriteria[number(index)]) == BlobReader.ReadDouble(valueId);
+                Func<int, string> numericCriterion = index => ValueToString.Invoke(TextToDouble.Invoke(sCriteria[number(index)]));
+                Func<int, int, bool> criterionEquals = (index, valueId) => TextToDouble.Invoke(sCriteria[number(index)]) == BlobReader.ReadDouble(valueId);
                 Func<int, int, int, int, bool> criterionFilled = (index, modeId, resultId, expectedId) =>
                     (Core.StringComparer.Invoke(TextTrimmer.Apply(sCriteria[number(index)]), "", number(modeId) != 0) == number(resultId) ? 1 : 0) == number(expectedId);
 

@@ -18,10 +18,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 string sbComponent = "";
 
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700004), TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20844)])));
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700168), TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20848)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700004), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20844)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700168), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20848)])));
                 sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(694949));
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(695000), TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20852)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(695000), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20852)])));
                 sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700318));
                 sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700448));
                 sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700636));
@@ -83,9 +83,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702737));
                 sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699427));
                 sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699476));
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702782), TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20904)])));
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702903), TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20908)])));
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699743), TextNormalizer.Normalize(strArray[BlobReader.ReadInt32(20912)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702782), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20904)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702903), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20908)])));
+                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699743), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20912)])));
                 sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699830));
 
                 QueryText = DataRowQueries.BuildQuery(ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);

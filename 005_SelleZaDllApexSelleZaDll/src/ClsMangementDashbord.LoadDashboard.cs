@@ -60,9 +60,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				arrplanId = StaticHolder30.Split(planIdStr, separators);
 				GraphTable = TableFactory.Create();
 
-				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(705792), TextNormalizer.Normalize(arrplanId[BlobReader.ReadInt32(21864)])));
+				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(705792), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21864)])));
 				sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(705950));
-				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(706031), TextNormalizer.Normalize(arrplanId[BlobReader.ReadInt32(21868)])));
+				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(706031), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21868)])));
 				sSql = AppendResources(sSql, LeadQueryIds);
 				sSql = AppendResources(sSql, BodyQueryIds);
 				sSql = AppendResources(sSql, SummaryTailIds);
@@ -90,8 +90,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(709917));
 				sSql = AppendResources(sSql, BodyQueryIds);
 				sSql = AppendResources(sSql, UnionTailIds);
-				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(710239), TextNormalizer.Normalize(arrplanId[BlobReader.ReadInt32(21908)])));
-				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(710377), TextNormalizer.Normalize(arrplanId[BlobReader.ReadInt32(21912)])));
+				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(710239), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21908)])));
+				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(710377), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21912)])));
 				sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(710482));
 
 				QueryText = DataRowQueries.Compose(ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);

@@ -18,9 +18,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 separators[Core.BlobReader.ReadInt32(21668)] = (char)Core.BlobReader.ReadInt32(21672);
                 fields = Core.StaticHolder30.Apply(input, separators);
                 table = Core.TableFactory.Invoke();
-                query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(705792), Core.TextNormalizer.Invoke(fields[Core.BlobReader.ReadInt32(21676)])));
+                query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(705792), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21676)])));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(705950));
-                query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(706031), Core.TextNormalizer.Invoke(fields[Core.BlobReader.ReadInt32(21680)])));
+                query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(706031), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21680)])));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(706161));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(706256));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(706345));
@@ -107,8 +107,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(707347));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(710032));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(710168));
-                query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(710239), Core.TextNormalizer.Invoke(fields[Core.BlobReader.ReadInt32(21720)])));
-                query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(710377), Core.TextNormalizer.Invoke(fields[Core.BlobReader.ReadInt32(21724)])));
+                query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(710239), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21720)])));
+                query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(710377), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21724)])));
                 query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(710482));
                 QueryText = Core.DataRowQueries.Invoke(Core.ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);
                 reader = Core.StaticHolder99.Invoke(Core.RowValueReader.Invoke(query, QueryText));

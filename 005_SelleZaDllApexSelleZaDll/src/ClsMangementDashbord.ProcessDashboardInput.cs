@@ -20,14 +20,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 char[] separators = CharArrays.Create(BlobReader.ReadInt32(19932));
                 separators[BlobReader.ReadInt32(19936)] = (char)BlobReader.ReadInt32(19940);
                 fields = StaticHolder30.Split(inputText, separators);
-                isFlagSet = StaticHolder97.ToBoolean(fields[BlobReader.ReadInt32(19944)]);
+                isFlagSet = TextToBoolean.ToBoolean(fields[BlobReader.ReadInt32(19944)]);
                 resultTable = TableFactory.Create();
 
                 query = "";
-                query = StringFormatter.Concat(query, ResourceStrings.Get(684081), ValueToString.ToText(TextNormalizer.Normalize(fields[BlobReader.ReadInt32(19948)])), ResourceStrings.Get(690317));
-                query = StringFormatter.Concat(query, ResourceStrings.Get(690418), ValueToString.ToText(TextNormalizer.Normalize(fields[BlobReader.ReadInt32(19952)])), ResourceStrings.Get(690465));
+                query = StringFormatter.Concat(query, ResourceStrings.Get(684081), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(19948)])), ResourceStrings.Get(690317));
+                query = StringFormatter.Concat(query, ResourceStrings.Get(690418), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(19952)])), ResourceStrings.Get(690465));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(684409));
-                query = StringFormatter.Concat(query, ResourceStrings.Get(684549), ValueToString.ToText(TextNormalizer.Normalize(fields[BlobReader.ReadInt32(19956)])), ResourceStrings.Get(684594));
+                query = StringFormatter.Concat(query, ResourceStrings.Get(684549), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(19956)])), ResourceStrings.Get(684594));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(690564));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(690772));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(691062));
@@ -58,13 +58,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(691923));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(692107));
 
-                matches = TextNormalizer.Normalize(fields[BlobReader.ReadInt32(19964)]) == BlobReader.ReadDouble(19968);
+                matches = TextToDouble.Normalize(fields[BlobReader.ReadInt32(19964)]) == BlobReader.ReadDouble(19968);
                 if (matches)
                 {
                     query = StaticHolder18.Concat(query, ResourceStrings.Get(677004));
                 }
 
-                matches = TextNormalizer.Normalize(fields[BlobReader.ReadInt32(19976)]) == BlobReader.ReadDouble(19980);
+                matches = TextToDouble.Normalize(fields[BlobReader.ReadInt32(19976)]) == BlobReader.ReadDouble(19980);
                 if (matches)
                 {
                     query = StaticHolder18.Concat(query, ResourceStrings.Get(692287));
@@ -113,13 +113,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(688861));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(689041));
 
-                matches = TextNormalizer.Normalize(fields[BlobReader.ReadInt32(20016)]) == BlobReader.ReadDouble(20020);
+                matches = TextToDouble.Normalize(fields[BlobReader.ReadInt32(20016)]) == BlobReader.ReadDouble(20020);
                 if (matches)
                 {
                     query = StaticHolder18.Concat(query, ResourceStrings.Get(693721));
                 }
 
-                matches = TextNormalizer.Normalize(fields[BlobReader.ReadInt32(20028)]) == BlobReader.ReadDouble(20032);
+                matches = TextToDouble.Normalize(fields[BlobReader.ReadInt32(20028)]) == BlobReader.ReadDouble(20032);
                 if (matches)
                 {
                     query = StaticHolder18.Concat(query, ResourceStrings.Get(692287));
@@ -142,9 +142,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(694269));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(694342));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(689847));
-                query = StringFormatter.Concat(query, ResourceStrings.Get(689926), ValueToString.ToText(TextNormalizer.Normalize(fields[BlobReader.ReadInt32(20064)])), ResourceStrings.Get(694409));
-                query = StringFormatter.Concat(query, ResourceStrings.Get(684549), ValueToString.ToText(TextNormalizer.Normalize(fields[BlobReader.ReadInt32(20068)])), ResourceStrings.Get(694482));
-                query = StringFormatter.Concat(query, ResourceStrings.Get(690064), ValueToString.ToText(TextNormalizer.Normalize(fields[BlobReader.ReadInt32(20072)])), ResourceStrings.Get(690202));
+                query = StringFormatter.Concat(query, ResourceStrings.Get(689926), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(20064)])), ResourceStrings.Get(694409));
+                query = StringFormatter.Concat(query, ResourceStrings.Get(684549), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(20068)])), ResourceStrings.Get(694482));
+                query = StringFormatter.Concat(query, ResourceStrings.Get(690064), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(20072)])), ResourceStrings.Get(690202));
                 query = StaticHolder18.Concat(query, ResourceStrings.Get(694553));
 
                 queryParts = StringArrayFactory.Create(BlobReader.ReadInt32(20076));

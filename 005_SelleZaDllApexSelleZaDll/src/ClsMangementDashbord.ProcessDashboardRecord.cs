@@ -24,10 +24,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 statusMessage = "";
                 query = "";
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(700004), TextNormalizer.Invoke(parts[BlobReader.ReadInt32(21052)])));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(700168), TextNormalizer.Invoke(parts[BlobReader.ReadInt32(21056)])));
+                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(700004), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21052)])));
+                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(700168), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21056)])));
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(694949));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(695000), TextNormalizer.Invoke(parts[BlobReader.ReadInt32(21060)])));
+                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(695000), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21060)])));
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(700318));
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(700448));
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(700636));
@@ -85,9 +85,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(702737));
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(699427));
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(699476));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(702782), TextNormalizer.Invoke(parts[BlobReader.ReadInt32(21112)])));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(702903), TextNormalizer.Invoke(parts[BlobReader.ReadInt32(21116)])));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(699743), TextNormalizer.Invoke(parts[BlobReader.ReadInt32(21120)])));
+                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(702782), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21112)])));
+                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(702903), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21116)])));
+                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(699743), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21120)])));
                 query = StaticHolder18.Invoke(query, ResourceStrings.GetString(699830));
                 QueryText = DataRowQueries.Invoke(ResourceStrings.GetString(674394), ProcedureName, FilterKey, FilterValue);
                 object provider = StaticHolder99.Invoke(RowValueReader.Invoke(query, QueryText));

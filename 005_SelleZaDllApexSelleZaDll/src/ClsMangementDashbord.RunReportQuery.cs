@@ -29,10 +29,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 cMessage = "";
                 lSelect = "";
-                lSelect = lSelect + ResourceStrings.Get(694627) + TextNormalizer.Normalize(lParameters[BlobReader.ReadInt32(20544)]);
-                lSelect = lSelect + ResourceStrings.Get(694795) + TextNormalizer.Normalize(lParameters[BlobReader.ReadInt32(20548)]);
+                lSelect = lSelect + ResourceStrings.Get(694627) + TextToDouble.Normalize(lParameters[BlobReader.ReadInt32(20544)]);
+                lSelect = lSelect + ResourceStrings.Get(694795) + TextToDouble.Normalize(lParameters[BlobReader.ReadInt32(20548)]);
                 lSelect = lSelect + ResourceStrings.Get(694949);
-                lSelect = lSelect + ResourceStrings.Get(695000) + TextNormalizer.Normalize(lParameters[BlobReader.ReadInt32(20552)]);
+                lSelect = lSelect + ResourceStrings.Get(695000) + TextToDouble.Normalize(lParameters[BlobReader.ReadInt32(20552)]);
                 lSelect = lSelect + ResourceStrings.Get(695117);
                 lSelect = lSelect + ResourceStrings.Get(695251);
                 lSelect = lSelect + ResourceStrings.Get(695405);
@@ -68,7 +68,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 lSelect = lSelect + ResourceStrings.Get(698422);
                 lSelect = lSelect + ResourceStrings.Get(698554);
                 lSelect = lSelect + ResourceStrings.Get(698686);
-                if (StaticHolder97.IsSet(cDetailMode))
+                if (TextToBoolean.IsSet(cDetailMode))
                 {
                     lSelect = lSelect + ResourceStrings.Get(698822);
                 }
@@ -86,9 +86,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 lSelect = lSelect + ResourceStrings.Get(699356);
                 lSelect = lSelect + ResourceStrings.Get(699427);
                 lSelect = lSelect + ResourceStrings.Get(699476);
-                lSelect = lSelect + ResourceStrings.Get(699497) + TextNormalizer.Normalize(lParameters[BlobReader.ReadInt32(20604)]);
-                lSelect = lSelect + ResourceStrings.Get(699620) + TextNormalizer.Normalize(lParameters[BlobReader.ReadInt32(20608)]);
-                lSelect = lSelect + ResourceStrings.Get(699743) + TextNormalizer.Normalize(lParameters[BlobReader.ReadInt32(20612)]);
+                lSelect = lSelect + ResourceStrings.Get(699497) + TextToDouble.Normalize(lParameters[BlobReader.ReadInt32(20604)]);
+                lSelect = lSelect + ResourceStrings.Get(699620) + TextToDouble.Normalize(lParameters[BlobReader.ReadInt32(20608)]);
+                lSelect = lSelect + ResourceStrings.Get(699743) + TextToDouble.Normalize(lParameters[BlobReader.ReadInt32(20612)]);
                 lSelect = lSelect + ResourceStrings.Get(699830);
 
                 // Run the query
@@ -105,7 +105,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
 
                 // Keep the result for the selected segment
-                if (StaticHolder97.IsSet(cDetailMode))
+                if (TextToBoolean.IsSet(cDetailMode))
                 {
                     string lSegment = TextTrimmer.Trim(lParameters[BlobReader.ReadInt32(20648)]);
                     if (Operators.CompareString(lSegment, ResourceStrings.Get(577), BlobReader.ReadInt32(20652) != 0) == BlobReader.ReadInt32(20656))

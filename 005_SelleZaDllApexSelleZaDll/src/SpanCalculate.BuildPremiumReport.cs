@@ -74,7 +74,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     dtrate = StaticHolder64.Call(this, WhereClause, firstPart, secondPart, thirdPart, ref queryError);
                     if (MatchesText(StringSlicer.Call(queryError, ReadConstant(60668), ReadConstant(60672)), ResourceStrings.Get(1031), 60676))
                     {
-                        PremiumErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1114906), StaticHolder93.Call(queryError, ReadConstant(60688)));
+                        PremiumErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1114906), StringMid.Call(queryError, ReadConstant(60688)));
                         return;
                     }
 
@@ -147,7 +147,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 if (index % ReadConstant(firstId + 44) == ReadConstant(firstId + 48))
                 {
-                    chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, ReadConstant(firstId + 52), StaticHolder45.Call(chunk) - ReadConstant(firstId + 56)), ResourceStrings.Get(32944));
+                    chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, ReadConstant(firstId + 52), StringLength.Call(chunk) - ReadConstant(firstId + 56)), ResourceStrings.Get(32944));
                     WhereClause = Concatenator.Invoke(WhereClause, head, chunk);
                     head = ResourceStrings.Get(nextHeadId);
                     chunk = ByteEncoder.Invoke(StringConverter.Invoke(Base64Codec.Call(SplitPackedValue(codeList, firstId + 60), index - ReadConstant(firstId + 72)), ResourceStrings.Get(394)));
@@ -157,7 +157,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     chunk = ByteEncoder.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(Base64Codec.Call(SplitPackedValue(codeList, firstId + 76), index - ReadConstant(firstId + 88)), ResourceStrings.Get(394))));
                 }
             }
-            chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, ReadConstant(firstId + 96), StaticHolder45.Call(chunk) - ReadConstant(firstId + 100)), ResourceStrings.Get(574308));
+            chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, ReadConstant(firstId + 96), StringLength.Call(chunk) - ReadConstant(firstId + 100)), ResourceStrings.Get(574308));
             return Concatenator.Invoke(WhereClause, head, chunk);
         }
     }

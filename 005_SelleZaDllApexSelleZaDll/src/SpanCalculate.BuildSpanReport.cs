@@ -89,7 +89,7 @@ public abstract partial class SpanCalculate : ApexClass
 							{
 								if (index % BlobReader.ReadInt32(60980) == BlobReader.ReadInt32(60984))
 								{
-									chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(60988), checked(StaticHolder45.Call(chunk) - BlobReader.ReadInt32(60992))), ResourceStrings.Get(32944));
+									chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(60988), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(60992))), ResourceStrings.Get(32944));
 									query = Concatenator.Invoke(query, clause, chunk);
 									clause = ResourceStrings.Get(1208884);
 									separators = CharArrays.Create(BlobReader.ReadInt32(60996));
@@ -103,7 +103,7 @@ public abstract partial class SpanCalculate : ApexClass
 									chunk = ByteEncoder.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(Base64Codec.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61024))), ResourceStrings.Get(394))));
 								}
 							}
-							chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61032), checked(StaticHolder45.Call(chunk) - BlobReader.ReadInt32(61036))), ResourceStrings.Get(574308));
+							chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61032), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61036))), ResourceStrings.Get(574308));
 							query = Concatenator.Invoke(query, clause, chunk);
 						}
 						else
@@ -153,7 +153,7 @@ public abstract partial class SpanCalculate : ApexClass
 							{
 								if (index % BlobReader.ReadInt32(61108) == BlobReader.ReadInt32(61112))
 								{
-									chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61116), checked(StaticHolder45.Call(chunk) - BlobReader.ReadInt32(61120))), ResourceStrings.Get(32944));
+									chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61116), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61120))), ResourceStrings.Get(32944));
 									query = Concatenator.Invoke(query, clause, chunk);
 									clause = ResourceStrings.Get(1208884);
 									separators = CharArrays.Create(BlobReader.ReadInt32(61124));
@@ -167,7 +167,7 @@ public abstract partial class SpanCalculate : ApexClass
 									chunk = ByteEncoder.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(Base64Codec.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61152))), ResourceStrings.Get(394))));
 								}
 							}
-							chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61160), checked(StaticHolder45.Call(chunk) - BlobReader.ReadInt32(61164))), ResourceStrings.Get(574308));
+							chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61160), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61164))), ResourceStrings.Get(574308));
 							query = Concatenator.Invoke(query, clause, chunk);
 						}
 						else
@@ -214,7 +214,7 @@ public abstract partial class SpanCalculate : ApexClass
 							{
 								if (index % BlobReader.ReadInt32(61236) == BlobReader.ReadInt32(61240))
 								{
-									chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61244), checked(StaticHolder45.Call(chunk) - BlobReader.ReadInt32(61248))), ResourceStrings.Get(32944));
+									chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61244), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61248))), ResourceStrings.Get(32944));
 									query = Concatenator.Invoke(query, clause, chunk);
 									clause = ResourceStrings.Get(1208884);
 									separators = CharArrays.Create(BlobReader.ReadInt32(61252));
@@ -228,7 +228,7 @@ public abstract partial class SpanCalculate : ApexClass
 									chunk = ByteEncoder.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(Base64Codec.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61280))), ResourceStrings.Get(394))));
 								}
 							}
-							chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61288), checked(StaticHolder45.Call(chunk) - BlobReader.ReadInt32(61292))), ResourceStrings.Get(574308));
+							chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61288), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61292))), ResourceStrings.Get(574308));
 							query = Concatenator.Invoke(query, clause, chunk);
 						}
 						else
@@ -242,7 +242,7 @@ public abstract partial class SpanCalculate : ApexClass
 				dataTable = StaticHolder64.Call(this, query, userName, password, serverName, ref message);
 				if ((Core.StringComparer.Invoke(StringSlicer.Call(message, BlobReader.ReadInt32(61296), BlobReader.ReadInt32(61300)), ResourceStrings.Get(1031), BlobReader.ReadInt32(61304) != 0) == BlobReader.ReadInt32(61308) ? 1 : 0) == BlobReader.ReadInt32(61312))
 				{
-					PreviousSpanErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210049), StaticHolder93.Call(message, BlobReader.ReadInt32(61316)));
+					PreviousSpanErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210049), StringMid.Call(message, BlobReader.ReadInt32(61316)));
 					return;
 				}
 				ClientWisePreviousSpan = TableFactory.Invoke();

@@ -115,7 +115,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 							{
 								if (position % Core.BlobReader.ReadInt32(59568) == Core.BlobReader.ReadInt32(59572))
 								{
-									chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59576), checked(Core.StaticHolder45.Apply(chunk) - Core.BlobReader.ReadInt32(59580))), Core.ResourceStrings.Get(32944));
+									chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59576), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59580))), Core.ResourceStrings.Get(32944));
 									query = Core.Concatenator.Invoke(query, prefix, chunk);
 									prefix = Core.ResourceStrings.Get(574225);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59584));
@@ -129,7 +129,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									chunk = Core.ByteEncoder.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.Base64Codec.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59612))), Core.ResourceStrings.Get(394))));
 								}
 							}
-							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59620), checked(Core.StaticHolder45.Apply(chunk) - Core.BlobReader.ReadInt32(59624))), Core.ResourceStrings.Get(574308));
+							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59620), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59624))), Core.ResourceStrings.Get(574308));
 							query = Core.Concatenator.Invoke(query, prefix, chunk);
 						}
 						else
@@ -189,7 +189,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 							{
 								if (position % Core.BlobReader.ReadInt32(59696) == Core.BlobReader.ReadInt32(59700))
 								{
-									chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59704), checked(Core.StaticHolder45.Apply(chunk) - Core.BlobReader.ReadInt32(59708))), Core.ResourceStrings.Get(32944));
+									chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59704), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59708))), Core.ResourceStrings.Get(32944));
 									query = Core.Concatenator.Invoke(query, prefix, chunk);
 									prefix = Core.ResourceStrings.Get(1202458);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59712));
@@ -203,7 +203,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									chunk = Core.ByteEncoder.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.Base64Codec.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59740))), Core.ResourceStrings.Get(394))));
 								}
 							}
-							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59748), checked(Core.StaticHolder45.Apply(chunk) - Core.BlobReader.ReadInt32(59752))), Core.ResourceStrings.Get(574308));
+							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59748), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59752))), Core.ResourceStrings.Get(574308));
 							query = Core.Concatenator.Invoke(query, prefix, chunk);
 						}
 						else
@@ -271,7 +271,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 							{
 								if (position % Core.BlobReader.ReadInt32(59824) == Core.BlobReader.ReadInt32(59828))
 								{
-									chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59832), checked(Core.StaticHolder45.Apply(chunk) - Core.BlobReader.ReadInt32(59836))), Core.ResourceStrings.Get(32944));
+									chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59832), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59836))), Core.ResourceStrings.Get(32944));
 									query = Core.Concatenator.Invoke(query, prefix, chunk);
 									prefix = Core.ResourceStrings.Get(1202458);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59840));
@@ -285,7 +285,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									chunk = Core.ByteEncoder.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.Base64Codec.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59868))), Core.ResourceStrings.Get(394))));
 								}
 							}
-							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59876), checked(Core.StaticHolder45.Apply(chunk) - Core.BlobReader.ReadInt32(59880))), Core.ResourceStrings.Get(574308));
+							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59876), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59880))), Core.ResourceStrings.Get(574308));
 							query = Core.Concatenator.Invoke(query, prefix, chunk);
 						}
 						else
@@ -300,7 +300,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				resultTable = Core.StaticHolder64.Apply(this, query, firstArgument, secondArgument, thirdArgument, ref errorText);
 				if ((Core.StringComparer.Invoke(Core.StringSlicer.Apply(errorText, Core.BlobReader.ReadInt32(59884), Core.BlobReader.ReadInt32(59888)), Core.ResourceStrings.Get(1031), Core.BlobReader.ReadInt32(59892) != 0) == Core.BlobReader.ReadInt32(59896) ? 1 : 0) == Core.BlobReader.ReadInt32(59900))
 				{
-					MtmForSquareOffWErrorMessage = Core.StaticHolder18.Invoke(Core.ResourceStrings.Get(574995), Core.StaticHolder93.Apply(errorText, Core.BlobReader.ReadInt32(59904)));
+					MtmForSquareOffWErrorMessage = Core.StaticHolder18.Invoke(Core.ResourceStrings.Get(574995), Core.StringMid.Apply(errorText, Core.BlobReader.ReadInt32(59904)));
 					return;
 				}
 				string currentKey = Core.BlankStringFactory.Invoke(Core.BlobReader.ReadInt32(59908));

@@ -147,8 +147,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 // Text is trimmed from the end only when filterList is longer than the threshold.
                 // An empty list is therefore never sliced to a negative length.
-                if (StaticHolder45.Call(filterList) > BlobReader.ReadInt32(38688))
-                    filterList = StringSlicer.Call(filterList, BlobReader.ReadInt32(38692), checked(StaticHolder45.Call(filterList) - BlobReader.ReadInt32(38696)));
+                if (StringLength.Call(filterList) > BlobReader.ReadInt32(38688))
+                    filterList = StringSlicer.Call(filterList, BlobReader.ReadInt32(38692), checked(StringLength.Call(filterList) - BlobReader.ReadInt32(38696)));
                 // Threads are named before any of them starts. Setting a name after start is
                 // allowed once, but this keeps every thread identifiable from its first
                 // instruction.
@@ -341,7 +341,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         // An unrecognised segment option ends the run with a message that includes
                         // the offending value. No worker has been started at this point, so the
                         // wait loop is never reached.
-                        SpanErrorMessage = StringFormatter.Invoke(ResourceStrings.GetString(1151412), StaticHolder23.Invoke(), ResourceStrings.GetString(1151453), pendingNoticeN);
+                        SpanErrorMessage = StringFormatter.Invoke(ResourceStrings.GetString(1151412), NowText.Invoke(), ResourceStrings.GetString(1151453), pendingNoticeN);
                         return;
                     }
                 }

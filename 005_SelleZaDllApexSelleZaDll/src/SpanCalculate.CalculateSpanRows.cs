@@ -87,7 +87,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (index % BlobReader.ReadInt32(57388) == BlobReader.ReadInt32(57392))
                                 {
-                                    chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57396), checked(StaticHolder45.Get(chunk) - BlobReader.ReadInt32(57400))), ResourceStrings.Lookup(32944));
+                                    chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57396), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57400))), ResourceStrings.Lookup(32944));
                                     query = Concatenator.Invoke(query, prefix, chunk);
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57404));
@@ -102,7 +102,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(Base64Codec.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57432))), ResourceStrings.Lookup(394))));
                                 }
                             }
-                            chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57440), checked(StaticHolder45.Get(chunk) - BlobReader.ReadInt32(57444))), ResourceStrings.Lookup(574308));
+                            chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57440), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57444))), ResourceStrings.Lookup(574308));
                             query = Concatenator.Invoke(query, prefix, chunk);
                         }
                         else
@@ -163,7 +163,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (index % BlobReader.ReadInt32(57524) == BlobReader.ReadInt32(57528))
                                 {
-                                    chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57532), checked(StaticHolder45.Get(chunk) - BlobReader.ReadInt32(57536))), ResourceStrings.Lookup(32944));
+                                    chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57532), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57536))), ResourceStrings.Lookup(32944));
                                     query = Concatenator.Invoke(query, prefix, chunk);
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57540));
@@ -178,7 +178,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(Base64Codec.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57568))), ResourceStrings.Lookup(394))));
                                 }
                             }
-                            chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57576), checked(StaticHolder45.Get(chunk) - BlobReader.ReadInt32(57580))), ResourceStrings.Lookup(574308));
+                            chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57576), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57580))), ResourceStrings.Lookup(574308));
                             query = Concatenator.Invoke(query, prefix, chunk);
                         }
                         else
@@ -235,7 +235,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (index % BlobReader.ReadInt32(57660) == BlobReader.ReadInt32(57664))
                                 {
-                                    chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57668), checked(StaticHolder45.Get(chunk) - BlobReader.ReadInt32(57672))), ResourceStrings.Lookup(32944));
+                                    chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57668), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57672))), ResourceStrings.Lookup(32944));
                                     query = Concatenator.Invoke(query, prefix, chunk);
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57676));
@@ -250,7 +250,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(Base64Codec.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57704))), ResourceStrings.Lookup(394))));
                                 }
                             }
-                            chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57712), checked(StaticHolder45.Get(chunk) - BlobReader.ReadInt32(57716))), ResourceStrings.Lookup(574308));
+                            chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57712), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57716))), ResourceStrings.Lookup(574308));
                             query = Concatenator.Invoke(query, prefix, chunk);
                         }
                         else
@@ -449,7 +449,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 messageParts[BlobReader.ReadInt32(58308)] = ResourceStrings.Lookup(36883);
                 messageParts[BlobReader.ReadInt32(58312)] = TimeStamps.Get(DateTimes.Invoke());
                 messageParts[BlobReader.ReadInt32(58316)] = ResourceStrings.Lookup(36906);
-                messageParts[BlobReader.ReadInt32(58320)] = StaticHolder35.Invoke(lineNumber);
+                messageParts[BlobReader.ReadInt32(58320)] = IntToString.Invoke(lineNumber);
                 this.pendingNoticeI = StringJoiner.Invoke(messageParts);
                 ProjectErrorClearer.Invoke();
             }

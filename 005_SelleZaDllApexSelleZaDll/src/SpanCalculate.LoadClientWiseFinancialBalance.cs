@@ -42,7 +42,7 @@ public abstract partial class SpanCalculate : ApexClass
 			dataTable = StaticHolder64.Call(this, text, pendingNoticeA, pendingNoticeB, pendingNoticeC, ref text2);
 			if ((Core.StringComparer.Invoke(StringSlicer.Call(text2, BlobReader.ReadInt32(61436), BlobReader.ReadInt32(61440)), ResourceStrings.Get(1031), BlobReader.ReadInt32(61444) != 0) == BlobReader.ReadInt32(61448) ? 1 : 0) == BlobReader.ReadInt32(61452))
 			{
-				this.FinancialErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210291), StaticHolder93.Call(text2, BlobReader.ReadInt32(61456)));
+				this.FinancialErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210291), StringMid.Call(text2, BlobReader.ReadInt32(61456)));
 				return;
 			}
 			if ((Core.StringComparer.Invoke(this.pendingNoticeL, ResourceStrings.Get(1152284), BlobReader.ReadInt32(61460) != 0) == BlobReader.ReadInt32(61464) ? 1 : 0) == BlobReader.ReadInt32(61468))
@@ -132,7 +132,7 @@ public abstract partial class SpanCalculate : ApexClass
 						{
 							if (num2 % BlobReader.ReadInt32(61700) == BlobReader.ReadInt32(61704))
 							{
-								text4 = StaticHolder18.Invoke(StringSlicer.Call(text4, BlobReader.ReadInt32(61708), checked(StaticHolder45.Call(text4) - BlobReader.ReadInt32(61712))), ResourceStrings.Get(32944));
+								text4 = StaticHolder18.Invoke(StringSlicer.Call(text4, BlobReader.ReadInt32(61708), checked(StringLength.Call(text4) - BlobReader.ReadInt32(61712))), ResourceStrings.Get(32944));
 								text = Concatenator.Invoke(text, text3, text4);
 								text3 = ResourceStrings.Get(1212425);
 								separators = CharArrays.Create(BlobReader.ReadInt32(61716));
@@ -147,7 +147,7 @@ public abstract partial class SpanCalculate : ApexClass
 							}
 							num2 = checked(num2 + BlobReader.ReadInt32(61748));
 						}
-						text4 = StaticHolder18.Invoke(StringSlicer.Call(text4, BlobReader.ReadInt32(61752), checked(StaticHolder45.Call(text4) - BlobReader.ReadInt32(61756))), ResourceStrings.Get(574308));
+						text4 = StaticHolder18.Invoke(StringSlicer.Call(text4, BlobReader.ReadInt32(61752), checked(StringLength.Call(text4) - BlobReader.ReadInt32(61756))), ResourceStrings.Get(574308));
 						text = Concatenator.Invoke(text, text3, text4);
 					}
 					else
@@ -244,7 +244,7 @@ public abstract partial class SpanCalculate : ApexClass
 						{
 							if (num3 % BlobReader.ReadInt32(61988) == BlobReader.ReadInt32(61992))
 							{
-								text6 = StaticHolder18.Invoke(StringSlicer.Call(text6, BlobReader.ReadInt32(61996), checked(StaticHolder45.Call(text6) - BlobReader.ReadInt32(62000))), ResourceStrings.Get(32944));
+								text6 = StaticHolder18.Invoke(StringSlicer.Call(text6, BlobReader.ReadInt32(61996), checked(StringLength.Call(text6) - BlobReader.ReadInt32(62000))), ResourceStrings.Get(32944));
 								text = Concatenator.Invoke(text, text5, text6);
 								text5 = ResourceStrings.Get(1212425);
 								separators = CharArrays.Create(BlobReader.ReadInt32(62004));
@@ -259,7 +259,7 @@ public abstract partial class SpanCalculate : ApexClass
 							}
 							num3 = checked(num3 + BlobReader.ReadInt32(62036));
 						}
-						text6 = StaticHolder18.Invoke(StringSlicer.Call(text6, BlobReader.ReadInt32(62040), checked(StaticHolder45.Call(text6) - BlobReader.ReadInt32(62044))), ResourceStrings.Get(574308));
+						text6 = StaticHolder18.Invoke(StringSlicer.Call(text6, BlobReader.ReadInt32(62040), checked(StringLength.Call(text6) - BlobReader.ReadInt32(62044))), ResourceStrings.Get(574308));
 						text = Concatenator.Invoke(text, text5, text6);
 					}
 					else
@@ -314,7 +314,7 @@ public abstract partial class SpanCalculate : ApexClass
 						{
 							if (num4 % BlobReader.ReadInt32(62156) == BlobReader.ReadInt32(62160))
 							{
-								text8 = StaticHolder18.Invoke(StringSlicer.Call(text8, BlobReader.ReadInt32(62164), checked(StaticHolder45.Call(text8) - BlobReader.ReadInt32(62168))), ResourceStrings.Get(32944));
+								text8 = StaticHolder18.Invoke(StringSlicer.Call(text8, BlobReader.ReadInt32(62164), checked(StringLength.Call(text8) - BlobReader.ReadInt32(62168))), ResourceStrings.Get(32944));
 								text = Concatenator.Invoke(text, text7, text8);
 								text7 = ResourceStrings.Get(1212425);
 								separators = CharArrays.Create(BlobReader.ReadInt32(62172));
@@ -329,7 +329,7 @@ public abstract partial class SpanCalculate : ApexClass
 							}
 							num4 = checked(num4 + BlobReader.ReadInt32(62204));
 						}
-						text8 = StaticHolder18.Invoke(StringSlicer.Call(text8, BlobReader.ReadInt32(62208), checked(StaticHolder45.Call(text8) - BlobReader.ReadInt32(62212))), ResourceStrings.Get(574308));
+						text8 = StaticHolder18.Invoke(StringSlicer.Call(text8, BlobReader.ReadInt32(62208), checked(StringLength.Call(text8) - BlobReader.ReadInt32(62212))), ResourceStrings.Get(574308));
 						text = Concatenator.Invoke(text, text7, text8);
 					}
 					else
@@ -343,7 +343,7 @@ public abstract partial class SpanCalculate : ApexClass
 			dataTable2 = StaticHolder64.Call(this, text, pendingNoticeA, pendingNoticeB, pendingNoticeC, ref text9);
 			if ((Core.StringComparer.Invoke(StringSlicer.Call(text9, BlobReader.ReadInt32(62216), BlobReader.ReadInt32(62220)), ResourceStrings.Get(1031), BlobReader.ReadInt32(62224) != 0) == BlobReader.ReadInt32(62228) ? 1 : 0) == BlobReader.ReadInt32(62232))
 			{
-				this.FinancialErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210291), StaticHolder93.Call(text9, BlobReader.ReadInt32(62236)));
+				this.FinancialErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210291), StringMid.Call(text9, BlobReader.ReadInt32(62236)));
 			}
 			else
 			{

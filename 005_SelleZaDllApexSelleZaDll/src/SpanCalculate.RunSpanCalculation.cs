@@ -98,7 +98,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (position % BlobReader.ReadInt32(58452) == BlobReader.ReadInt32(58456))
                                 {
-                                    listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58460), checked(StaticHolder45.Call(listText) - BlobReader.ReadInt32(58464))), ResourceStrings.Get(32944));
+                                    listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58460), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58464))), ResourceStrings.Get(32944));
                                     sql = Concatenator.Invoke(sql, separator, listText);
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58468));
@@ -116,7 +116,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 position = checked(position + BlobReader.ReadInt32(58500));
                             }
 
-                            listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58504), checked(StaticHolder45.Call(listText) - BlobReader.ReadInt32(58508))), ResourceStrings.Get(574308));
+                            listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58504), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58508))), ResourceStrings.Get(574308));
                             sql = Concatenator.Invoke(sql, separator, listText);
                         }
                         else
@@ -176,7 +176,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (position % BlobReader.ReadInt32(58588) == BlobReader.ReadInt32(58592))
                                 {
-                                    listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58596), checked(StaticHolder45.Call(listText) - BlobReader.ReadInt32(58600))), ResourceStrings.Get(32944));
+                                    listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58596), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58600))), ResourceStrings.Get(32944));
                                     sql = Concatenator.Invoke(sql, separator, listText);
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58604));
@@ -194,7 +194,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 position = checked(position + BlobReader.ReadInt32(58636));
                             }
 
-                            listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58640), checked(StaticHolder45.Call(listText) - BlobReader.ReadInt32(58644))), ResourceStrings.Get(574308));
+                            listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58640), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58644))), ResourceStrings.Get(574308));
                             sql = Concatenator.Invoke(sql, separator, listText);
                         }
                         else
@@ -249,7 +249,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (position % BlobReader.ReadInt32(58724) == BlobReader.ReadInt32(58728))
                                 {
-                                    listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58732), checked(StaticHolder45.Call(listText) - BlobReader.ReadInt32(58736))), ResourceStrings.Get(32944));
+                                    listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58732), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58736))), ResourceStrings.Get(32944));
                                     sql = Concatenator.Invoke(sql, separator, listText);
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58740));
@@ -267,7 +267,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 position = checked(position + BlobReader.ReadInt32(58772));
                             }
 
-                            listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58776), checked(StaticHolder45.Call(listText) - BlobReader.ReadInt32(58780))), ResourceStrings.Get(574308));
+                            listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58776), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58780))), ResourceStrings.Get(574308));
                             sql = Concatenator.Invoke(sql, separator, listText);
                         }
                         else
@@ -459,7 +459,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 parts[BlobReader.ReadInt32(59388)] = ResourceStrings.Get(36883);
                 parts[BlobReader.ReadInt32(59392)] = TimeStamps.Call(DateTimes.Invoke());
                 parts[BlobReader.ReadInt32(59396)] = ResourceStrings.Get(36906);
-                parts[BlobReader.ReadInt32(59400)] = StaticHolder35.Invoke(lineNumber);
+                parts[BlobReader.ReadInt32(59400)] = IntToString.Invoke(lineNumber);
                 this.pendingNoticeJ = StringJoiner.Invoke(parts);
                 ProjectErrorClearer.Invoke();
             }

@@ -22,7 +22,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			text = Core.ResourceStrings.GetText(1368);
 			string hoursPrefix = text;
 			// Hours, minutes and seconds are each padded by Core.NumberPadder with the same format
-			// string, while milliseconds go through Core.StaticHolder35 instead.
+			// string, while milliseconds go through Core.IntToString instead.
 			int part = Core.TimeSpanHours.Invoke(ref elapsed);
 			text = Core.StaticHolder18.Invoke(hoursPrefix, Core.NumberPadder.Invoke(ref part, Core.ResourceStrings.GetString(528)));
 			text = Core.StaticHolder18.Invoke(text, Core.ResourceStrings.GetString(533));
@@ -34,7 +34,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			part = Core.TimeSpanSeconds.Invoke(ref elapsed);
 			text = Core.StaticHolder18.Invoke(secondsPrefix, Core.NumberPadder.Invoke(ref part, Core.ResourceStrings.GetString(528)));
 			text = Core.StaticHolder18.Invoke(text, Core.ResourceStrings.GetString(533));
-			text = Core.StaticHolder18.Invoke(text, Core.StaticHolder35.Invoke(Core.TimeSpanMilliseconds.Invoke(ref elapsed)));
+			text = Core.StaticHolder18.Invoke(text, Core.IntToString.Invoke(Core.TimeSpanMilliseconds.Invoke(ref elapsed)));
 			return text;
 		}
 

@@ -279,7 +279,7 @@ public sealed class TranObligationScripClientWiseZoom : ApexClass
 			dtbl = GetDataTable( SQL, this.LoginId, PWD, XMLstring, ref strErrMsg );
 			if ( StringSlicer.Slice( strErrMsg, BlobReader.ReadInt32( 63208 ), BlobReader.ReadInt32( 63212 ) ) != ResourceStrings.Get( 1031 ) )
 			{
-				TranObligationScripClientWiseZoomErrorMessage = StaticHolder93.Slice( strErrMsg, BlobReader.ReadInt32( 63228 ) );
+				TranObligationScripClientWiseZoomErrorMessage = StringMid.Slice( strErrMsg, BlobReader.ReadInt32( 63228 ) );
 				return null;
 			}
 		}

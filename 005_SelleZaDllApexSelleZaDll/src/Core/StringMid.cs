@@ -6,7 +6,7 @@ namespace Core
 	/// The rest of a string from a 1-based start (VB Mid).
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder93
+	internal static class StringMid
 	{
 		internal static string Apply(string text, int start) { return Strings.Mid(text, start); }
 		internal static string Call(string text, int start) { return Strings.Mid(text, start); }

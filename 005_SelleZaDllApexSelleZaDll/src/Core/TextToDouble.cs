@@ -6,7 +6,7 @@ namespace Core
 	/// A text read as a number.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class TextNormalizer
+	internal static class TextToDouble
 	{
 		internal static double Invoke(string text) { return Conversions.ToDouble(text); }
 		internal static double Normalize(string text) { return Conversions.ToDouble(text); }

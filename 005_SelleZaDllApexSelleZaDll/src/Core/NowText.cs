@@ -6,7 +6,7 @@ namespace Core
 	/// The current local time written as text, for error messages.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder23
+	internal static class NowText
 	{
 		internal static string Invoke() { return DateTime.Now.ToString(); }
 	}

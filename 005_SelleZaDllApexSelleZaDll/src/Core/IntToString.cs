@@ -6,7 +6,7 @@ namespace Core
 	/// A whole number written as text.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder35
+	internal static class IntToString
 	{
 		internal static string Invoke(int value) { return Conversions.ToString(value); }
 	}
