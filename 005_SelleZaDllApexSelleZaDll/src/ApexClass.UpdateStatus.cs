@@ -25,7 +25,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sError = string.Empty;
                 // The query reports failure through sError and not by throwing, so sError is
                 // cleared first and tested right after the call.
-                oTable = StaticHolder64.Call(this, sSql, serverName, databaseName, userName, ref sError);
+                oTable = ReportQueryRunner.Call(this, sSql, serverName, databaseName, userName, ref sError);
                 bool bFlag = (ComparisonHelper.Invoke(StringSlicer.Call(sError, BlobReader.ReadInt32(2488), BlobReader.ReadInt32(2492)), ResourceStrings.Get(1031), BlobReader.ReadInt32(2496) != 0) == BlobReader.ReadInt32(2500) ? 1 : 0) == BlobReader.ReadInt32(2504);
                 if (bFlag)
                 {
@@ -47,7 +47,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sSql = StaticHolder18.Invoke(sSql, ResourceStrings.Get(38905));
                 sSql = StaticHolder18.Invoke(sSql, ResourceStrings.Get(38986));
                 sError = string.Empty;
-                oTable = StaticHolder64.Call(this, sSql, serverName, databaseName, userName, ref sError);
+                oTable = ReportQueryRunner.Call(this, sSql, serverName, databaseName, userName, ref sError);
                 bFlag = (ComparisonHelper.Invoke(StringSlicer.Call(sError, BlobReader.ReadInt32(2516), BlobReader.ReadInt32(2520)), ResourceStrings.Get(1031), BlobReader.ReadInt32(2524) != 0) == BlobReader.ReadInt32(2528) ? 1 : 0) == BlobReader.ReadInt32(2532);
                 if (bFlag)
                 {

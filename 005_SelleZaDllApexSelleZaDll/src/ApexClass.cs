@@ -30,7 +30,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(32279));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
                 query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                lookup = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1144), BlobReader.ReadInt32(1148)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1152) != 0) == BlobReader.ReadInt32(1156) ? 1 : 0) == BlobReader.ReadInt32(1160))
                 {
                     errorMessage = message;
@@ -48,7 +48,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(32523));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
-                lookup = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1188), BlobReader.ReadInt32(1192)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1196) != 0) == BlobReader.ReadInt32(1200) ? 1 : 0) == BlobReader.ReadInt32(1204))
                 {
                     errorMessage = message;
@@ -63,7 +63,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
                     query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(32523));
-                    result = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                    result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1212), BlobReader.ReadInt32(1216)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1220) != 0) == BlobReader.ReadInt32(1224) ? 1 : 0) == BlobReader.ReadInt32(1228))
                     {
                         errorMessage = message;
@@ -96,7 +96,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(32947));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
-                lookup = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1248), BlobReader.ReadInt32(1252)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1256) != 0) == BlobReader.ReadInt32(1260) ? 1 : 0) == BlobReader.ReadInt32(1264))
                 {
                     errorMessage = message;
@@ -111,7 +111,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
                     query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(32947));
-                    result = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                    result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1272), BlobReader.ReadInt32(1276)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1280) != 0) == BlobReader.ReadInt32(1284) ? 1 : 0) == BlobReader.ReadInt32(1288))
                     {
                         errorMessage = message;
@@ -144,7 +144,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(33152));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
-                lookup = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1308), BlobReader.ReadInt32(1312)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1316) != 0) == BlobReader.ReadInt32(1320) ? 1 : 0) == BlobReader.ReadInt32(1324))
                 {
                     errorMessage = message;
@@ -159,7 +159,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
                     query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(33152));
-                    result = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                    result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1332), BlobReader.ReadInt32(1336)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1340) != 0) == BlobReader.ReadInt32(1344) ? 1 : 0) == BlobReader.ReadInt32(1348))
                     {
                         errorMessage = message;
@@ -192,7 +192,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(33357));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
-                lookup = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1368), BlobReader.ReadInt32(1372)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1376) != 0) == BlobReader.ReadInt32(1380) ? 1 : 0) == BlobReader.ReadInt32(1384))
                 {
                     errorMessage = message;
@@ -207,7 +207,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
                     query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(33357));
-                    result = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                    result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1392), BlobReader.ReadInt32(1396)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1400) != 0) == BlobReader.ReadInt32(1404) ? 1 : 0) == BlobReader.ReadInt32(1408))
                     {
                         errorMessage = message;
@@ -240,7 +240,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(33578));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
-                lookup = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1428), BlobReader.ReadInt32(1432)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1436) != 0) == BlobReader.ReadInt32(1440) ? 1 : 0) == BlobReader.ReadInt32(1444))
                 {
                     errorMessage = message;
@@ -255,7 +255,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
                     query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(33578));
-                    result = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                    result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1452), BlobReader.ReadInt32(1456)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1460) != 0) == BlobReader.ReadInt32(1464) ? 1 : 0) == BlobReader.ReadInt32(1468))
                     {
                         errorMessage = message;
@@ -288,7 +288,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(33783));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
-                lookup = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1488), BlobReader.ReadInt32(1492)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1496) != 0) == BlobReader.ReadInt32(1500) ? 1 : 0) == BlobReader.ReadInt32(1504))
                 {
                     errorMessage = message;
@@ -303,7 +303,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
                     query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StaticHolder18.Invoke(query, ResourceStrings.Get(33783));
-                    result = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                    result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1512), BlobReader.ReadInt32(1516)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1520) != 0) == BlobReader.ReadInt32(1524) ? 1 : 0) == BlobReader.ReadInt32(1528))
                     {
                         errorMessage = message;
@@ -336,7 +336,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StaticHolder18.Invoke(query, ResourceStrings.Get(34138));
                 query = Concatenator.Invoke(query, ResourceStrings.Get(34219), filterValue);
-                result = StaticHolder64.Apply(this, query, serverName, databaseName, userName, ref message);
+                result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1548), BlobReader.ReadInt32(1552)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1556) != 0) == BlobReader.ReadInt32(1560) ? 1 : 0) == BlobReader.ReadInt32(1564))
                 {
                     errorMessage = message;

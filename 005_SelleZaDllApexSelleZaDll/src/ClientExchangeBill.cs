@@ -167,7 +167,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
 
                 string OutputResult = string.Empty;
-                ClientBillDataTable = Core.StaticHolder64.Invoke(this, OutputPathString, mLoginId, mPassword, mClientXml, ref OutputResult);
+                ClientBillDataTable = Core.ReportQueryRunner.Invoke(this, OutputPathString, mLoginId, mPassword, mClientXml, ref OutputResult);
                 if ((Core.StringComparer.Compare(Core.StringSlicer.Mid(OutputResult, CLBRowCount, CLBRowNumber), Core.ResourceStrings.Get(1031), Core.BlobReader.ReadInt32(4784) != 0) == Core.BlobReader.ReadInt32(4788) ? 1 : 0) == Core.BlobReader.ReadInt32(4792))
                 {
                     ClientExchBillErrorMessage = OutputResult;

@@ -25,10 +25,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 try
                 {
                     spareTableThree = TableFactory.Invoke();
-                    StaticHolder107.Call(ColumnsAccessor.Call(spareTableThree), ResourceStrings.Get(156541), ValueFormatter.Invoke(TypeReferences.Get()));
-                    StaticHolder107.Call(ColumnsAccessor.Call(spareTableThree), ResourceStrings.Get(156564), ValueFormatter.Invoke(TypeReferences.Get()));
-                    StaticHolder107.Call(ColumnsAccessor.Call(spareTableThree), ResourceStrings.Get(156587), ValueFormatter.Invoke(TypeReferences.Get()));
-                    StaticHolder107.Call(ColumnsAccessor.Call(spareTableThree), ResourceStrings.Get(156164), ValueFormatter.Invoke(TypeReferences2.Get()));
+                    TypedColumnAdder.Call(ColumnsAccessor.Call(spareTableThree), ResourceStrings.Get(156541), ValueFormatter.Invoke(TypeReferences.Get()));
+                    TypedColumnAdder.Call(ColumnsAccessor.Call(spareTableThree), ResourceStrings.Get(156564), ValueFormatter.Invoke(TypeReferences.Get()));
+                    TypedColumnAdder.Call(ColumnsAccessor.Call(spareTableThree), ResourceStrings.Get(156587), ValueFormatter.Invoke(TypeReferences.Get()));
+                    TypedColumnAdder.Call(ColumnsAccessor.Call(spareTableThree), ResourceStrings.Get(156164), ValueFormatter.Invoke(TypeReferences2.Get()));
                     if (MatchesText(pendingNoticeL, ResourceStrings.Get(1152284), 60272))
                     {
                         WhereClause = "";
@@ -71,7 +71,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     }
 
                     queryError = string.Empty;
-                    dtrate = StaticHolder64.Call(this, WhereClause, firstPart, secondPart, thirdPart, ref queryError);
+                    dtrate = ReportQueryRunner.Call(this, WhereClause, firstPart, secondPart, thirdPart, ref queryError);
                     if (MatchesText(StringSlicer.Call(queryError, ReadConstant(60668), ReadConstant(60672)), ResourceStrings.Get(1031), 60676))
                     {
                         PremiumErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1114906), StringMid.Call(queryError, ReadConstant(60688)));
@@ -93,7 +93,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         values[ReadConstant(60720)] = StaticHolder99.Invoke(StaticHolder124.Call(row, ResourceStrings.Get(156564)));
                         values[ReadConstant(60724)] = StaticHolder99.Invoke(StaticHolder124.Call(row, ResourceStrings.Get(156587)));
                         values[ReadConstant(60728)] = rate;
-                        StaticHolder27.Call(TableRows.Call(spareTableThree), values);
+                        RowAdder.Call(TableRows.Call(spareTableThree), values);
                     }
                     ClientWisePremium = spareTableThree;
                 }

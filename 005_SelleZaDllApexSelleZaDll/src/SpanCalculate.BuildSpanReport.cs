@@ -239,7 +239,7 @@ public abstract partial class SpanCalculate : ApexClass
 					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1210006));
 				}
 				string message = string.Empty;
-				dataTable = StaticHolder64.Call(this, query, userName, password, serverName, ref message);
+				dataTable = ReportQueryRunner.Call(this, query, userName, password, serverName, ref message);
 				if ((Core.StringComparer.Invoke(StringSlicer.Call(message, BlobReader.ReadInt32(61296), BlobReader.ReadInt32(61300)), ResourceStrings.Get(1031), BlobReader.ReadInt32(61304) != 0) == BlobReader.ReadInt32(61308) ? 1 : 0) == BlobReader.ReadInt32(61312))
 				{
 					PreviousSpanErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210049), StringMid.Call(message, BlobReader.ReadInt32(61316)));
@@ -266,7 +266,7 @@ public abstract partial class SpanCalculate : ApexClass
 					values[BlobReader.ReadInt32(61348)] = StaticHolder99.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(1210105)));
 					values[BlobReader.ReadInt32(61352)] = StaticHolder99.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(612582)));
 					values[BlobReader.ReadInt32(61356)] = StaticHolder99.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(1196896)));
-					StaticHolder27.Call(targetRows, values);
+					RowAdder.Call(targetRows, values);
 				}
 			}
 			catch (Exception ex)

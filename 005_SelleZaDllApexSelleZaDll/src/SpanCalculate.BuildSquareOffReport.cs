@@ -38,7 +38,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			Core.ColumnFactory.Apply(Core.ColumnsAccessor.Apply(ClientWiseFomtm), Core.ResourceStrings.Get(536));
 			Core.ColumnFactory.Apply(Core.ColumnsAccessor.Apply(ClientWiseFomtm), Core.ResourceStrings.Get(156196));
 			Core.ColumnFactory.Apply(Core.ColumnsAccessor.Apply(ClientWiseFomtm), Core.ResourceStrings.Get(156217));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(ClientWiseFomtm), Core.ResourceStrings.Get(571433), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(ClientWiseFomtm), Core.ResourceStrings.Get(571433), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
 			Core.ColumnFactory.Apply(Core.ColumnsAccessor.Apply(ClientWiseFomtm), Core.ResourceStrings.Get(571440));
 			SummaryWiseFomtm = Core.TableFactory.Invoke();
 			Core.ColumnFactory.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(549));
@@ -46,26 +46,26 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			Core.ColumnFactory.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571466));
 			Core.ColumnFactory.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(312658));
 			Core.ColumnFactory.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571497));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(312698), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(312698), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
 			Core.ColumnFactory.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(312677));
 			Core.ColumnFactory.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(312371));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571516), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571539), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571556), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571577), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571598), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(312721), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(312742), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571617), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571632), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571655), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571668), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571697), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571710), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571727), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571752), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571781), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
-			Core.StaticHolder107.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571808), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571516), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571539), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571556), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571577), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571598), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(312721), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(312742), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571617), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571632), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571655), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571668), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571697), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571710), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571727), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571752), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571781), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
+			Core.TypedColumnAdder.Apply(Core.ColumnsAccessor.Apply(SummaryWiseFomtm), Core.ResourceStrings.Get(571808), Core.ValueFormatter.Invoke(Core.TypeProvider.GetColumnType()));
 			try
 			{
 				if ((Core.StringComparer.Invoke(pendingNoticeL, Core.ResourceStrings.Get(1152284), Core.BlobReader.ReadInt32(59488) != 0) == Core.BlobReader.ReadInt32(59492) ? 1 : 0) == Core.BlobReader.ReadInt32(59496))
@@ -297,7 +297,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1203722));
 				}
 				string errorText = string.Empty;
-				resultTable = Core.StaticHolder64.Apply(this, query, firstArgument, secondArgument, thirdArgument, ref errorText);
+				resultTable = Core.ReportQueryRunner.Apply(this, query, firstArgument, secondArgument, thirdArgument, ref errorText);
 				if ((Core.StringComparer.Invoke(Core.StringSlicer.Apply(errorText, Core.BlobReader.ReadInt32(59884), Core.BlobReader.ReadInt32(59888)), Core.ResourceStrings.Get(1031), Core.BlobReader.ReadInt32(59892) != 0) == Core.BlobReader.ReadInt32(59896) ? 1 : 0) == Core.BlobReader.ReadInt32(59900))
 				{
 					MtmForSquareOffWErrorMessage = Core.StaticHolder18.Invoke(Core.ResourceStrings.Get(574995), Core.StringMid.Apply(errorText, Core.BlobReader.ReadInt32(59904)));
@@ -342,7 +342,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 						for (int position = Core.BlobReader.ReadInt32(59988); position < (int)Core.ArrayLengths.GetLength(matchedRows); position = checked(position + Core.BlobReader.ReadInt32(60144)))
 						{
 							DataRow matchedRow = matchedRows[position];
-							int matchIndex = Core.StaticHolder37.Apply(Core.TableRows.Apply(resultTable), matchedRow);
+							int matchIndex = Core.RowIndexReader.Apply(Core.TableRows.Apply(resultTable), matchedRow);
 							if (Core.ListSearcher.Apply(codeList, Core.StaticHolder99.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574619)))) < Core.BlobReader.ReadInt32(59992))
 							{
 								Core.ListAppender.Apply(codeList, Core.StaticHolder99.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574619))));
@@ -375,12 +375,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 							values[Core.BlobReader.ReadInt32(60132)] = Core.StaticHolder99.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574798)));
 							values[Core.BlobReader.ReadInt32(60136)] = Core.StaticHolder99.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574827)));
 							values[Core.BlobReader.ReadInt32(60140)] = Core.StaticHolder99.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574854)));
-							Core.StaticHolder27.Apply(summaryRows, values);
+							Core.RowAdder.Apply(summaryRows, values);
 						}
 						int lastCodeIndex = checked(Core.ListCounter.Apply(codeList) - Core.BlobReader.ReadInt32(60152));
 						for (int codeIndex = Core.BlobReader.ReadInt32(60148); codeIndex <= lastCodeIndex; codeIndex = checked(codeIndex + Core.BlobReader.ReadInt32(60180)))
 						{
-							netAmount = Core.DecimalAdder.Invoke(Core.StaticHolder74.Apply(DataTableExtensions.CopyToDataTable<DataRow>(matchedRows), Core.ResourceStrings.Get(574885), Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(574914), Core.StaticHolder99.Invoke(Core.ListItemReader.Apply(codeList, codeIndex)))));
+							netAmount = Core.DecimalAdder.Invoke(Core.TableCompute.Apply(DataTableExtensions.CopyToDataTable<DataRow>(matchedRows), Core.ResourceStrings.Get(574885), Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(574914), Core.StaticHolder99.Invoke(Core.ListItemReader.Apply(codeList, codeIndex)))));
 							netAmount = Core.StaticHolder113.Invoke(netAmount, decimal.MinusOne);
 							DataRowCollection clientRows = Core.TableRows.Apply(ClientWiseFomtm);
 							object[] values = Core.ObjectArrays.Create(Core.BlobReader.ReadInt32(60156));
@@ -389,7 +389,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 							values[Core.BlobReader.ReadInt32(60168)] = Core.StaticHolder99.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(574972)));
 							values[Core.BlobReader.ReadInt32(60172)] = netAmount;
 							values[Core.BlobReader.ReadInt32(60176)] = Core.StaticHolder99.Invoke(Core.ListItemReader.Apply(codeList, codeIndex));
-							Core.StaticHolder27.Apply(clientRows, values);
+							Core.RowAdder.Apply(clientRows, values);
 						}
 					}
 				}

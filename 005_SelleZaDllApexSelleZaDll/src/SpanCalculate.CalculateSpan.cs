@@ -82,7 +82,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 // The segment option goes through a late-bound member call before encoding. Its
                 // value decides whether one segment runs alone or the combined path below is
                 // taken.
-                pendingNoticeN = ByteEncoder.Invoke(LateBinder.Invoke(Base64Codec.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38540)), null, ResourceStrings.GetString(1150949), ObjectArrays.Create(BlobReader.ReadInt32(38544)), null, null, StaticHolder06.Flags));
+                pendingNoticeN = ByteEncoder.Invoke(LateBinder.Invoke(Base64Codec.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38540)), null, ResourceStrings.GetString(1150949), ObjectArrays.Create(BlobReader.ReadInt32(38544)), null, null, NoCopyBack.Flags));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38548));
                 separators[BlobReader.ReadInt32(38552)] = (char)BlobReader.ReadInt32(38556);
                 pendingNoticeF = ByteEncoder.Invoke(Base64Codec.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38560)));
@@ -116,7 +116,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 queryError = "";
                 // The query error is returned through the ref argument and is not checked here. A
                 // failed query that still returns a table just yields no filter rows.
-                dataTable = StaticHolder64.Call(this, ResourceStrings.GetString(1150958), pendingNoticeA, pendingNoticeB, pendingNoticeC, ref queryError);
+                dataTable = ReportQueryRunner.Call(this, ResourceStrings.GetString(1150958), pendingNoticeA, pendingNoticeB, pendingNoticeC, ref queryError);
                 int firstRow = BlobReader.ReadInt32(38652);
                 // The bound is computed as the row count minus an offset, so with an empty table
                 // the loop body never runs and filterList stays empty.
@@ -557,18 +557,18 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 SummaryWiseSpanMCXS = spareTableSix;
                 // Only the summary tables are cut down to the shared column set. The client-wise
                 // tables keep every column the workers produced.
-                TableFilter.Call(SummaryWiseSpanBSE, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanNSE, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanNSEF, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanMCXD, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanBSEF, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanNSEC, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanBSEC, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanMCX, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanMCXC, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanNCDX, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanBCX, StaticHolder132.Columns);
-                TableFilter.Call(SummaryWiseSpanMCXS, StaticHolder132.Columns);
+                TableFilter.Call(SummaryWiseSpanBSE, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanNSE, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanNSEF, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanMCXD, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanBSEF, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanNSEC, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanBSEC, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanMCX, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanMCXC, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanNCDX, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanBCX, EmptyPrimaryKey.Columns);
+                TableFilter.Call(SummaryWiseSpanMCXS, EmptyPrimaryKey.Columns);
                 // The error message is cleared only after publishing has succeeded, so an earlier
                 // early return leaves its own message in place.
                 SpanErrorMessage = "";

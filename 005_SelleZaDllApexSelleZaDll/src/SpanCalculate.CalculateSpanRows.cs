@@ -350,7 +350,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         double rowMtm = BlobReader.ReadDouble(57944);
                         if (contractRows.Count() > BlobReader.ReadInt32(57952))
                         {
-                            int matchIndex = StaticHolder37.Get(TableRows.Get(contractTable), contractRows[BlobReader.ReadInt32(57956)]);
+                            int matchIndex = RowIndexReader.Get(TableRows.Get(contractTable), contractRows[BlobReader.ReadInt32(57956)]);
                             if ((matchIndex < BlobReader.ReadInt32(57960) ? 1 : 0) == BlobReader.ReadInt32(57964))
                             {
                                 double netQuantity = ObjectAdder.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196716)));
@@ -365,7 +365,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 DataRow[] marginRows = DataRowSelector.Get(marginTable, ByteEncoder.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1037086), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643))), ResourceStrings.Lookup(945))));
                                 if (marginRows.Count() > BlobReader.ReadInt32(57984))
                                 {
-                                    matchIndex = StaticHolder37.Get(TableRows.Get(marginTable), marginRows[BlobReader.ReadInt32(57988)]);
+                                    matchIndex = RowIndexReader.Get(TableRows.Get(marginTable), marginRows[BlobReader.ReadInt32(57988)]);
                                     if ((matchIndex < BlobReader.ReadInt32(57992) ? 1 : 0) == BlobReader.ReadInt32(57996))
                                     {
                                         bool useFirstRate = Core.StringComparer.Invoke(CellValueReader.Get(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(settingTable), BlobReader.ReadInt32(58000)), ResourceStrings.Lookup(1196741))), ResourceStrings.Lookup(372502), BlobReader.ReadInt32(58004) != 0) == BlobReader.ReadInt32(58008)
@@ -423,7 +423,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         summaryValues[BlobReader.ReadInt32(58228)] = BlobReader.ReadInt32(58232);
                         summaryValues[BlobReader.ReadInt32(58236)] = StaticHolder99.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196856)));
                         summaryValues[BlobReader.ReadInt32(58240)] = BlobReader.ReadInt32(58244);
-                        StaticHolder27.Get(TableRows.Get(sourceSummaryWiseSpanNse), summaryValues);
+                        RowAdder.Get(TableRows.Get(sourceSummaryWiseSpanNse), summaryValues);
                     }
 
                     object[] clientValues = ObjectArrays.Create(BlobReader.ReadInt32(58252));
@@ -432,7 +432,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     clientValues[BlobReader.ReadInt32(58264)] = StaticHolder99.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196896)));
                     clientValues[BlobReader.ReadInt32(58268)] = totalMtm;
                     clientValues[BlobReader.ReadInt32(58272)] = totalMargin;
-                    StaticHolder27.Get(TableRows.Get(sourceClientWiseSpanNse), clientValues);
+                    RowAdder.Get(TableRows.Get(sourceClientWiseSpanNse), clientValues);
 
                     rowIndex = checked(rowIndex + (clientRows.Count() - BlobReader.ReadInt32(58276)));
                     rowIndex = checked(rowIndex + BlobReader.ReadInt32(58284));

@@ -27,19 +27,19 @@ public abstract partial class SpanCalculate : ApexClass
 		{
 			string text = "";
 			this.ClientWiseFinancialBalance = TableFactory.Invoke();
-			DataColumn column = StaticHolder107.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(156541), ValueFormatter.Invoke(TypeReferences.Resolve()));
-			DataColumn column2 = StaticHolder107.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(156564), ValueFormatter.Invoke(TypeReferences.Resolve()));
-			DataColumn column3 = StaticHolder107.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(156587), ValueFormatter.Invoke(TypeReferences.Resolve()));
-			DataColumn column4 = StaticHolder107.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(1210147), ValueFormatter.Invoke(TypeReferences.Resolve()));
-			DataColumn column5 = StaticHolder107.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(1210166), ValueFormatter.Invoke(ColumnTypeSource.Resolve()));
-			DataColumn column6 = StaticHolder107.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(1210191), ValueFormatter.Invoke(ColumnTypeSource.Resolve()));
+			DataColumn column = TypedColumnAdder.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(156541), ValueFormatter.Invoke(TypeReferences.Resolve()));
+			DataColumn column2 = TypedColumnAdder.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(156564), ValueFormatter.Invoke(TypeReferences.Resolve()));
+			DataColumn column3 = TypedColumnAdder.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(156587), ValueFormatter.Invoke(TypeReferences.Resolve()));
+			DataColumn column4 = TypedColumnAdder.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(1210147), ValueFormatter.Invoke(TypeReferences.Resolve()));
+			DataColumn column5 = TypedColumnAdder.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(1210166), ValueFormatter.Invoke(ColumnTypeSource.Resolve()));
+			DataColumn column6 = TypedColumnAdder.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(1210191), ValueFormatter.Invoke(ColumnTypeSource.Resolve()));
 			DataTable dataTable = TableFactory.Invoke();
 			text = "";
 			text = StaticHolder18.Invoke(text, ResourceStrings.Get(991496));
 			text = StaticHolder18.Invoke(text, ResourceStrings.Get(991644));
 			text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210206));
 			string text2 = string.Empty;
-			dataTable = StaticHolder64.Call(this, text, pendingNoticeA, pendingNoticeB, pendingNoticeC, ref text2);
+			dataTable = ReportQueryRunner.Call(this, text, pendingNoticeA, pendingNoticeB, pendingNoticeC, ref text2);
 			if ((Core.StringComparer.Invoke(StringSlicer.Call(text2, BlobReader.ReadInt32(61436), BlobReader.ReadInt32(61440)), ResourceStrings.Get(1031), BlobReader.ReadInt32(61444) != 0) == BlobReader.ReadInt32(61448) ? 1 : 0) == BlobReader.ReadInt32(61452))
 			{
 				this.FinancialErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210291), StringMid.Call(text2, BlobReader.ReadInt32(61456)));
@@ -340,7 +340,7 @@ public abstract partial class SpanCalculate : ApexClass
 			}
 			DataTable dataTable2 = TableFactory.Invoke();
 			string text9 = string.Empty;
-			dataTable2 = StaticHolder64.Call(this, text, pendingNoticeA, pendingNoticeB, pendingNoticeC, ref text9);
+			dataTable2 = ReportQueryRunner.Call(this, text, pendingNoticeA, pendingNoticeB, pendingNoticeC, ref text9);
 			if ((Core.StringComparer.Invoke(StringSlicer.Call(text9, BlobReader.ReadInt32(62216), BlobReader.ReadInt32(62220)), ResourceStrings.Get(1031), BlobReader.ReadInt32(62224) != 0) == BlobReader.ReadInt32(62228) ? 1 : 0) == BlobReader.ReadInt32(62232))
 			{
 				this.FinancialErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210291), StringMid.Call(text9, BlobReader.ReadInt32(62236)));

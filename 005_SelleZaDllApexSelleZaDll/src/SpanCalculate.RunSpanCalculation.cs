@@ -329,10 +329,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 adapter = ObjectDefaults.Value;
 
                 keyColumns = ColumnArrays.Create(BlobReader.ReadInt32(58924));
-                keyColumns[BlobReader.ReadInt32(58928)] = StaticHolder111.Call(ColumnsAccessor.Call(detailTable), ResourceStrings.Get(612643));
+                keyColumns[BlobReader.ReadInt32(58928)] = ColumnByName.Call(ColumnsAccessor.Call(detailTable), ResourceStrings.Get(612643));
                 TableFilter.Call(detailTable, keyColumns);
                 keyColumns = ColumnArrays.Create(BlobReader.ReadInt32(58932));
-                keyColumns[BlobReader.ReadInt32(58936)] = StaticHolder111.Call(ColumnsAccessor.Call(extraTable), ResourceStrings.Get(612643));
+                keyColumns[BlobReader.ReadInt32(58936)] = ColumnByName.Call(ColumnsAccessor.Call(extraTable), ResourceStrings.Get(612643));
                 TableFilter.Call(extraTable, keyColumns);
                 this.ReportStatus(ResourceStrings.Get(531320));
 
@@ -359,7 +359,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         tensionValue = BlobReader.ReadDouble(59032);
                         if (System.Linq.Enumerable.Count(detailRows) > BlobReader.ReadInt32(59040))
                         {
-                            foundIndex = StaticHolder37.Call(TableRows.Call(detailTable), detailRows[BlobReader.ReadInt32(59044)]);
+                            foundIndex = RowIndexReader.Call(TableRows.Call(detailTable), detailRows[BlobReader.ReadInt32(59044)]);
                             if ((foundIndex < BlobReader.ReadInt32(59048) ? 1 : 0) == BlobReader.ReadInt32(59052))
                             {
                                 factor = ObjectAdder.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196716)));
@@ -371,7 +371,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 extraRows = DataRowSelector.Call(extraTable, ByteEncoder.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1037086), StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643))), ResourceStrings.Get(945))));
                                 if (System.Linq.Enumerable.Count(extraRows) > BlobReader.ReadInt32(59072))
                                 {
-                                    foundIndex = StaticHolder37.Call(TableRows.Call(extraTable), extraRows[BlobReader.ReadInt32(59076)]);
+                                    foundIndex = RowIndexReader.Call(TableRows.Call(extraTable), extraRows[BlobReader.ReadInt32(59076)]);
                                     if ((foundIndex < BlobReader.ReadInt32(59080) ? 1 : 0) == BlobReader.ReadInt32(59084))
                                     {
                                         condition = RowCounter.Call(TableRows.Call(settingsTable)) > BlobReader.ReadInt32(59088)
@@ -430,7 +430,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         values[BlobReader.ReadInt32(59308)] = BlobReader.ReadInt32(59312);
                         values[BlobReader.ReadInt32(59316)] = StaticHolder99.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196856)));
                         values[BlobReader.ReadInt32(59320)] = BlobReader.ReadInt32(59324);
-                        StaticHolder27.Call(nodeResultRows, values);
+                        RowAdder.Call(nodeResultRows, values);
 
                         nodeIndex = checked(nodeIndex + BlobReader.ReadInt32(59328));
                     }
@@ -442,7 +442,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     values[BlobReader.ReadInt32(59344)] = StaticHolder99.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196896)));
                     values[BlobReader.ReadInt32(59348)] = tensionTotal;
                     values[BlobReader.ReadInt32(59352)] = momentTotal;
-                    StaticHolder27.Call(segmentResultRows, values);
+                    RowAdder.Call(segmentResultRows, values);
 
                     rowIndex = checked(rowIndex + (System.Linq.Enumerable.Count(nodeRows) - BlobReader.ReadInt32(59356)));
                     rowIndex = checked(rowIndex + BlobReader.ReadInt32(59364));

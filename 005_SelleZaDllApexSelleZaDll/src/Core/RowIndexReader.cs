@@ -6,7 +6,7 @@ namespace Core
 	/// The index of a row in a row collection.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder37
+	internal static class RowIndexReader
 	{
 		internal static int Apply(DataRowCollection rows, DataRow row) { return rows.IndexOf(row); }
 		internal static int Call(DataRowCollection rows, DataRow row) { return rows.IndexOf(row); }

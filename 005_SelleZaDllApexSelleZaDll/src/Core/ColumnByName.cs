@@ -6,7 +6,7 @@ namespace Core
 	/// A column of a collection by name.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder111
+	internal static class ColumnByName
 	{
 		internal static DataColumn Call(DataColumnCollection columns, string name) { return columns[name]; }
 	}

@@ -6,7 +6,7 @@ namespace Core
 	/// An empty key: setting it as a table's primary key removes the key.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder132
+	internal static class EmptyPrimaryKey
 	{
 		internal static readonly DataColumn[] Columns = new DataColumn[0];
 	}

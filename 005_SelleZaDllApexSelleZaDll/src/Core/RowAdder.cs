@@ -6,7 +6,7 @@ namespace Core
 	/// Adds a row made of the given values.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder27
+	internal static class RowAdder
 	{
 		internal static DataRow Apply(DataRowCollection rows, object[] values) { return rows.Add(values); }
 		internal static DataRow Call(DataRowCollection rows, object[] values) { return rows.Add(values); }

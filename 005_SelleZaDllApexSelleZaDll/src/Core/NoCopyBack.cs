@@ -4,7 +4,7 @@ namespace Core
 	/// No copy-back flags for a late-bound call.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder06
+	internal static class NoCopyBack
 	{
 		internal static readonly bool[] Flags = null;
 	}
