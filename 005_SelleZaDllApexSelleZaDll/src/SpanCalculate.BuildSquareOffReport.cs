@@ -381,7 +381,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 						for (int codeIndex = Core.BlobReader.ReadInt32(60148); codeIndex <= lastCodeIndex; codeIndex = checked(codeIndex + Core.BlobReader.ReadInt32(60180)))
 						{
 							netAmount = Core.DecimalAdder.Invoke(Core.TableCompute.Apply(DataTableExtensions.CopyToDataTable<DataRow>(matchedRows), Core.ResourceStrings.Get(574885), Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(574914), Core.StaticHolder99.Invoke(Core.ListItemReader.Apply(codeList, codeIndex)))));
-							netAmount = Core.StaticHolder113.Invoke(netAmount, decimal.MinusOne);
+							netAmount = Core.DecimalMultiplier.Invoke(netAmount, decimal.MinusOne);
 							DataRowCollection clientRows = Core.TableRows.Apply(ClientWiseFomtm);
 							object[] values = Core.ObjectArrays.Create(Core.BlobReader.ReadInt32(60156));
 							values[Core.BlobReader.ReadInt32(60160)] = currentKey;

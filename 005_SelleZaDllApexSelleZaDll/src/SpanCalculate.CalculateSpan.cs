@@ -9,21 +9,21 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             // All eleven worker threads are created before any option is read, even those that
             // will never start. The wait loop and the joins further down refer to every one of
             // them, so none can be null.
-            System.Threading.Thread primaryThread = StaticHolder32.Invoke(new System.Threading.ThreadStart(ProcessSpanPrimary));
+            System.Threading.Thread primaryThread = ThreadFactory.Invoke(new System.Threading.ThreadStart(ProcessSpanPrimary));
             System.Threading.Thread threadFive, threadThree, threadSix, threadSeven, threadTwo, tertiaryThread, threadEight;
-            System.Threading.Thread secondaryThread = StaticHolder32.Invoke(new System.Threading.ThreadStart(ProcessSpanSecondary));
+            System.Threading.Thread secondaryThread = ThreadFactory.Invoke(new System.Threading.ThreadStart(ProcessSpanSecondary));
             System.Threading.Thread threadFour;
-            System.Threading.Thread threadOne = StaticHolder54.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueOne));
-            threadTwo = StaticHolder54.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueTwo));
-            threadThree = StaticHolder54.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueThree));
-            threadFour = StaticHolder54.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueFour));
-            threadFive = StaticHolder54.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueFive));
-            threadSix = StaticHolder54.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueSix));
-            threadSeven = StaticHolder54.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueSeven));
-            threadEight = StaticHolder54.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueEight));
+            System.Threading.Thread threadOne = ParameterizedThreadFactory.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueOne));
+            threadTwo = ParameterizedThreadFactory.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueTwo));
+            threadThree = ParameterizedThreadFactory.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueThree));
+            threadFour = ParameterizedThreadFactory.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueFour));
+            threadFive = ParameterizedThreadFactory.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueFive));
+            threadSix = ParameterizedThreadFactory.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueSix));
+            threadSeven = ParameterizedThreadFactory.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueSeven));
+            threadEight = ParameterizedThreadFactory.Invoke(new System.Threading.ParameterizedThreadStart(AcceptSpanValueEight));
             // This is created after the parameterized workers but is started and joined with the
             // other two parameterless threads.
-            tertiaryThread = StaticHolder32.Invoke(new System.Threading.ThreadStart(ProcessSpanTertiary));
+            tertiaryThread = ThreadFactory.Invoke(new System.Threading.ThreadStart(ProcessSpanTertiary));
             try
             {
                 bool segmentFiveFlag, segmentSevenFlag, segmentFourFlag;

@@ -378,8 +378,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                         {
                                             marginPercent = StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), BlobReader.ReadInt32(58024)))) + StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), BlobReader.ReadInt32(58028))));
                                         }
-                                        totalMargin += StaticHolder94.Invoke(netQuantity) * marginPercent * price / BlobReader.ReadDouble(58032);
-                                        rowMargin = StaticHolder94.Invoke(netQuantity) * marginPercent * price / BlobReader.ReadDouble(58040);
+                                        totalMargin += AbsoluteValue.Invoke(netQuantity) * marginPercent * price / BlobReader.ReadDouble(58032);
+                                        rowMargin = AbsoluteValue.Invoke(netQuantity) * marginPercent * price / BlobReader.ReadDouble(58040);
                                     }
                                 }
                                 double netAmount = ObjectAdder.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612601)));
@@ -442,7 +442,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 ProjectErrorSetter.Invoke(ex);
                 StackTrace trace = StackTraces.Invoke(ex, BlobReader.ReadInt32(58288) != 0);
-                int lineNumber = StaticHolder103.Get(FrameReader.Get(trace, checked(FrameIndexes.Get(trace) - BlobReader.ReadInt32(58292))));
+                int lineNumber = FrameLineNumber.Get(FrameReader.Get(trace, checked(FrameIndexes.Get(trace) - BlobReader.ReadInt32(58292))));
                 string[] messageParts = StringArrayFactory.Create(BlobReader.ReadInt32(58296));
                 messageParts[BlobReader.ReadInt32(58300)] = ResourceStrings.Lookup(156621);
                 messageParts[BlobReader.ReadInt32(58304)] = ExceptionMessageFormatter.Get(ex);

@@ -381,8 +381,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                             attachHeight = StringTrimmer.Invoke(StaticHolder99.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), ResourceStrings.Get(1196787)))) + StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59108))));
                                         else
                                             attachHeight = StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59112)))) + StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59116))));
-                                        momentTotal += StaticHolder94.Invoke(factor) * attachHeight * spanLength / BlobReader.ReadDouble(59120);
-                                        momentValue = StaticHolder94.Invoke(factor) * attachHeight * spanLength / BlobReader.ReadDouble(59128);
+                                        momentTotal += AbsoluteValue.Invoke(factor) * attachHeight * spanLength / BlobReader.ReadDouble(59120);
+                                        momentValue = AbsoluteValue.Invoke(factor) * attachHeight * spanLength / BlobReader.ReadDouble(59128);
                                     }
                                 }
 
@@ -452,7 +452,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 ProjectErrorSetter.Invoke(ex);
                 System.Diagnostics.StackTrace trace = StackTraces.Invoke(ex, BlobReader.ReadInt32(59368) != 0);
-                int lineNumber = StaticHolder103.Call(FrameReader.Call(trace, checked(FrameIndexes.Call(trace) - BlobReader.ReadInt32(59372))));
+                int lineNumber = FrameLineNumber.Call(FrameReader.Call(trace, checked(FrameIndexes.Call(trace) - BlobReader.ReadInt32(59372))));
                 string[] parts = StringArrayFactory.Create(BlobReader.ReadInt32(59376));
                 parts[BlobReader.ReadInt32(59380)] = ResourceStrings.Get(156621);
                 parts[BlobReader.ReadInt32(59384)] = ExceptionMessageFormatter.Call(ex);

@@ -27,7 +27,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			text = Core.StaticHolder18.Invoke(hoursPrefix, Core.NumberPadder.Invoke(ref part, Core.ResourceStrings.GetString(528)));
 			text = Core.StaticHolder18.Invoke(text, Core.ResourceStrings.GetString(533));
 			string minutesPrefix = text;
-			part = Core.StaticHolder128.Invoke(ref elapsed);
+			part = Core.TimeSpanMinutes.Invoke(ref elapsed);
 			text = Core.StaticHolder18.Invoke(minutesPrefix, Core.NumberPadder.Invoke(ref part, Core.ResourceStrings.GetString(528)));
 			text = Core.StaticHolder18.Invoke(text, Core.ResourceStrings.GetString(533));
 			string secondsPrefix = text;

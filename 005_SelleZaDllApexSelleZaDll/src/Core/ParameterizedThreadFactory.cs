@@ -6,7 +6,7 @@ namespace Core
 	/// A new thread for a method that takes one argument.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder54
+	internal static class ParameterizedThreadFactory
 	{
 		internal static Thread Invoke(ParameterizedThreadStart start) { return new Thread(start); }
 	}

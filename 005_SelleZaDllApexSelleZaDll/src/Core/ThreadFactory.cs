@@ -6,7 +6,7 @@ namespace Core
 	/// A new thread for a method.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder32
+	internal static class ThreadFactory
 	{
 		internal static Thread Invoke(ThreadStart start) { return new Thread(start); }
 	}

@@ -6,7 +6,7 @@ namespace Core
 	/// The minutes part of a time span.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder128
+	internal static class TimeSpanMinutes
 	{
 		internal static int Invoke(ref TimeSpan value) { return value.Minutes; }
 	}
