@@ -374,8 +374,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     // name is skipped.
                     if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12676)]))), ResourceStrings.Get(577), BlobReader.ReadInt32(12680) != 0) == BlobReader.ReadInt32(12684))
                     {
-                        lnSegAValue1 = ObjectAdder.Invoke(StaticHolder98.Invoke(lnSegAValue1, lrSpanRow[BlobReader.ReadInt32(12688)]));
-                        lnSegAValue2 = ObjectAdder.Invoke(StaticHolder98.Invoke(lnSegAValue2, lrSpanRow[BlobReader.ReadInt32(12692)]));
+                        lnSegAValue1 = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnSegAValue1, lrSpanRow[BlobReader.ReadInt32(12688)]));
+                        lnSegAValue2 = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnSegAValue2, lrSpanRow[BlobReader.ReadInt32(12692)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12696)]))), ResourceStrings.Get(570), BlobReader.ReadInt32(12700) != 0) == BlobReader.ReadInt32(12704))
                     {
@@ -383,12 +383,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         // double accumulators. It is converted to double only when it is compared
                         // and combined below.
                         lnSegBValue1 = DecimalAdder.Invoke(StaticHolder98.Invoke(lnSegBValue1, lrSpanRow[BlobReader.ReadInt32(12708)]));
-                        lnSegBValue2 = ObjectAdder.Invoke(StaticHolder98.Invoke(lnSegBValue2, lrSpanRow[BlobReader.ReadInt32(12712)]));
+                        lnSegBValue2 = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnSegBValue2, lrSpanRow[BlobReader.ReadInt32(12712)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12716)]))), ResourceStrings.Get(531320), BlobReader.ReadInt32(12720) != 0) == BlobReader.ReadInt32(12724))
                     {
-                        lnSegCValue1 = ObjectAdder.Invoke(StaticHolder98.Invoke(lnSegCValue1, lrSpanRow[BlobReader.ReadInt32(12728)]));
-                        lnSegCValue2 = ObjectAdder.Invoke(StaticHolder98.Invoke(lnSegCValue2, lrSpanRow[BlobReader.ReadInt32(12732)]));
+                        lnSegCValue1 = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnSegCValue1, lrSpanRow[BlobReader.ReadInt32(12728)]));
+                        lnSegCValue2 = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnSegCValue2, lrSpanRow[BlobReader.ReadInt32(12732)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12736)]))), ResourceStrings.Get(593), BlobReader.ReadInt32(12740) != 0) == BlobReader.ReadInt32(12744))
                     {
@@ -401,90 +401,90 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             // this segment matches. So a segment whose summary table lacks that
                             // figure leaves the start value in place.
                             if ((lbNSEFCol1 ? 1 : 0) == BlobReader.ReadInt32(12748))
-                                lnNSEFCol1Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnNSEFCol1Total, lrSpanRow[BlobReader.ReadInt32(12752)]));
-                            lnNSEFCol2Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnNSEFCol2Total, lrSpanRow[BlobReader.ReadInt32(12756)]));
+                                lnNSEFCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSEFCol1Total, lrSpanRow[BlobReader.ReadInt32(12752)]));
+                            lnNSEFCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSEFCol2Total, lrSpanRow[BlobReader.ReadInt32(12756)]));
                         }
-                        lnNSEFTotal = ObjectAdder.Invoke(StaticHolder98.Invoke(lnNSEFTotal, lrSpanRow[BlobReader.ReadInt32(12760)]));
+                        lnNSEFTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSEFTotal, lrSpanRow[BlobReader.ReadInt32(12760)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12764)]))), ResourceStrings.Get(531329), BlobReader.ReadInt32(12768) != 0) == BlobReader.ReadInt32(12772))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbMCXDCol1 ? 1 : 0) == BlobReader.ReadInt32(12776))
-                                lnMCXDCol1Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnMCXDCol1Total, lrSpanRow[BlobReader.ReadInt32(12780)]));
-                            lnMCXDCol2Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnMCXDCol2Total, lrSpanRow[BlobReader.ReadInt32(12784)]));
+                                lnMCXDCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXDCol1Total, lrSpanRow[BlobReader.ReadInt32(12780)]));
+                            lnMCXDCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXDCol2Total, lrSpanRow[BlobReader.ReadInt32(12784)]));
                         }
-                        lnMCXDTotal = ObjectAdder.Invoke(StaticHolder98.Invoke(lnMCXDTotal, lrSpanRow[BlobReader.ReadInt32(12788)]));
+                        lnMCXDTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXDTotal, lrSpanRow[BlobReader.ReadInt32(12788)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12792)]))), ResourceStrings.Get(531338), BlobReader.ReadInt32(12796) != 0) == BlobReader.ReadInt32(12800))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbBSEFCol1 ? 1 : 0) == BlobReader.ReadInt32(12804))
-                                lnBSEFCol1Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnBSEFCol1Total, lrSpanRow[BlobReader.ReadInt32(12808)]));
-                            lnBSEFCol2Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnBSEFCol2Total, lrSpanRow[BlobReader.ReadInt32(12812)]));
+                                lnBSEFCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSEFCol1Total, lrSpanRow[BlobReader.ReadInt32(12808)]));
+                            lnBSEFCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSEFCol2Total, lrSpanRow[BlobReader.ReadInt32(12812)]));
                         }
-                        lnBSEFTotal = ObjectAdder.Invoke(StaticHolder98.Invoke(lnBSEFTotal, lrSpanRow[BlobReader.ReadInt32(12816)]));
+                        lnBSEFTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSEFTotal, lrSpanRow[BlobReader.ReadInt32(12816)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12820)]))), ResourceStrings.Get(602), BlobReader.ReadInt32(12824) != 0) == BlobReader.ReadInt32(12828))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbMCXCol1 ? 1 : 0) == BlobReader.ReadInt32(12832))
-                                lnMCXCol1Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnMCXCol1Total, lrSpanRow[BlobReader.ReadInt32(12836)]));
-                            lnMCXCol2Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnMCXCol2Total, lrSpanRow[BlobReader.ReadInt32(12840)]));
+                                lnMCXCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXCol1Total, lrSpanRow[BlobReader.ReadInt32(12836)]));
+                            lnMCXCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXCol2Total, lrSpanRow[BlobReader.ReadInt32(12840)]));
                         }
-                        lnMCXTotal = ObjectAdder.Invoke(StaticHolder98.Invoke(lnMCXTotal, lrSpanRow[BlobReader.ReadInt32(12844)]));
+                        lnMCXTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXTotal, lrSpanRow[BlobReader.ReadInt32(12844)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12848)]))), ResourceStrings.Get(609), BlobReader.ReadInt32(12852) != 0) == BlobReader.ReadInt32(12856))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbNCDXCol1 ? 1 : 0) == BlobReader.ReadInt32(12860))
-                                lnNCDXCol1Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnNCDXCol1Total, lrSpanRow[BlobReader.ReadInt32(12864)]));
-                            lnNCDXCol2Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnNCDXCol2Total, lrSpanRow[BlobReader.ReadInt32(12868)]));
+                                lnNCDXCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNCDXCol1Total, lrSpanRow[BlobReader.ReadInt32(12864)]));
+                            lnNCDXCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNCDXCol2Total, lrSpanRow[BlobReader.ReadInt32(12868)]));
                         }
-                        lnNCDXTotal = ObjectAdder.Invoke(StaticHolder98.Invoke(lnNCDXTotal, lrSpanRow[BlobReader.ReadInt32(12872)]));
+                        lnNCDXTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNCDXTotal, lrSpanRow[BlobReader.ReadInt32(12872)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12876)]))), ResourceStrings.Get(584), BlobReader.ReadInt32(12880) != 0) == BlobReader.ReadInt32(12884))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbNSECCol1 ? 1 : 0) == BlobReader.ReadInt32(12888))
-                                lnNSECCol1Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnNSECCol1Total, lrSpanRow[BlobReader.ReadInt32(12892)]));
-                            lnNSECCol2Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnNSECCol2Total, lrSpanRow[BlobReader.ReadInt32(12896)]));
+                                lnNSECCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSECCol1Total, lrSpanRow[BlobReader.ReadInt32(12892)]));
+                            lnNSECCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSECCol2Total, lrSpanRow[BlobReader.ReadInt32(12896)]));
                         }
-                        lnNSECTotal = ObjectAdder.Invoke(StaticHolder98.Invoke(lnNSECTotal, lrSpanRow[BlobReader.ReadInt32(12900)]));
+                        lnNSECTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSECTotal, lrSpanRow[BlobReader.ReadInt32(12900)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12904)]))), ResourceStrings.Get(531347), BlobReader.ReadInt32(12908) != 0) == BlobReader.ReadInt32(12912))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbBSECCol1 ? 1 : 0) == BlobReader.ReadInt32(12916))
-                                lnBSECCol1Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnBSECCol1Total, lrSpanRow[BlobReader.ReadInt32(12920)]));
-                            lnBSECCol2Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnBSECCol2Total, lrSpanRow[BlobReader.ReadInt32(12924)]));
+                                lnBSECCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSECCol1Total, lrSpanRow[BlobReader.ReadInt32(12920)]));
+                            lnBSECCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSECCol2Total, lrSpanRow[BlobReader.ReadInt32(12924)]));
                         }
-                        lnBSECTotal = ObjectAdder.Invoke(StaticHolder98.Invoke(lnBSECTotal, lrSpanRow[BlobReader.ReadInt32(12928)]));
+                        lnBSECTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSECTotal, lrSpanRow[BlobReader.ReadInt32(12928)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12932)]))), ResourceStrings.Get(618), BlobReader.ReadInt32(12936) != 0) == BlobReader.ReadInt32(12940))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbMCXCCol1 ? 1 : 0) == BlobReader.ReadInt32(12944))
-                                lnMCXCCol1Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnMCXCCol1Total, lrSpanRow[BlobReader.ReadInt32(12948)]));
-                            lnMCXCCol2Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnMCXCCol2Total, lrSpanRow[BlobReader.ReadInt32(12952)]));
+                                lnMCXCCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXCCol1Total, lrSpanRow[BlobReader.ReadInt32(12948)]));
+                            lnMCXCCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXCCol2Total, lrSpanRow[BlobReader.ReadInt32(12952)]));
                         }
-                        lnMCXCTotal = ObjectAdder.Invoke(StaticHolder98.Invoke(lnMCXCTotal, lrSpanRow[BlobReader.ReadInt32(12956)]));
+                        lnMCXCTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXCTotal, lrSpanRow[BlobReader.ReadInt32(12956)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12960)]))), ResourceStrings.Get(531356), BlobReader.ReadInt32(12964) != 0) == BlobReader.ReadInt32(12968))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbOtherCol1 ? 1 : 0) == BlobReader.ReadInt32(12972))
-                                lnOtherCol1Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnOtherCol1Total, lrSpanRow[BlobReader.ReadInt32(12976)]));
-                            lnOtherCol2Total = ObjectAdder.Invoke(StaticHolder98.Invoke(lnOtherCol2Total, lrSpanRow[BlobReader.ReadInt32(12980)]));
+                                lnOtherCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnOtherCol1Total, lrSpanRow[BlobReader.ReadInt32(12976)]));
+                            lnOtherCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnOtherCol2Total, lrSpanRow[BlobReader.ReadInt32(12980)]));
                         }
-                        lnOtherTotal = ObjectAdder.Invoke(StaticHolder98.Invoke(lnOtherTotal, lrSpanRow[BlobReader.ReadInt32(12984)]));
+                        lnOtherTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnOtherTotal, lrSpanRow[BlobReader.ReadInt32(12984)]));
                     }
                 }
 

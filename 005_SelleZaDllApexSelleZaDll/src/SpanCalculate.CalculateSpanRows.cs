@@ -92,14 +92,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57404));
                                     separators[BlobReader.ReadInt32(57408)] = (char)BlobReader.ReadInt32(57412);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(Base64Codec.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57416))), ResourceStrings.Lookup(394)));
+                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57416))), ResourceStrings.Lookup(394)));
                                 }
                                 else
                                 {
                                     string previous = chunk;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57420));
                                     separators[BlobReader.ReadInt32(57424)] = (char)BlobReader.ReadInt32(57428);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(Base64Codec.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57432))), ResourceStrings.Lookup(394))));
+                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57432))), ResourceStrings.Lookup(394))));
                                 }
                             }
                             chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57440), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57444))), ResourceStrings.Lookup(574308));
@@ -168,14 +168,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57540));
                                     separators[BlobReader.ReadInt32(57544)] = (char)BlobReader.ReadInt32(57548);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(Base64Codec.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57552))), ResourceStrings.Lookup(394)));
+                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57552))), ResourceStrings.Lookup(394)));
                                 }
                                 else
                                 {
                                     string previous = chunk;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57556));
                                     separators[BlobReader.ReadInt32(57560)] = (char)BlobReader.ReadInt32(57564);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(Base64Codec.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57568))), ResourceStrings.Lookup(394))));
+                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57568))), ResourceStrings.Lookup(394))));
                                 }
                             }
                             chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57576), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57580))), ResourceStrings.Lookup(574308));
@@ -240,14 +240,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57676));
                                     separators[BlobReader.ReadInt32(57680)] = (char)BlobReader.ReadInt32(57684);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(Base64Codec.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57688))), ResourceStrings.Lookup(394)));
+                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57688))), ResourceStrings.Lookup(394)));
                                 }
                                 else
                                 {
                                     string previous = chunk;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57692));
                                     separators[BlobReader.ReadInt32(57696)] = (char)BlobReader.ReadInt32(57700);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(Base64Codec.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57704))), ResourceStrings.Lookup(394))));
+                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57704))), ResourceStrings.Lookup(394))));
                                 }
                             }
                             chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57712), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57716))), ResourceStrings.Lookup(574308));
@@ -353,14 +353,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             int matchIndex = RowIndexReader.Get(TableRows.Get(contractTable), contractRows[BlobReader.ReadInt32(57956)]);
                             if ((matchIndex < BlobReader.ReadInt32(57960) ? 1 : 0) == BlobReader.ReadInt32(57964))
                             {
-                                double netQuantity = ObjectAdder.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196716)));
+                                double netQuantity = ObjectToDouble.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196716)));
                                 if (BoolConverter.Invoke(StaticHolder99.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(contractTable), matchIndex), BlobReader.ReadInt32(57968)))))
                                 {
                                     price = BlobReader.ReadDouble(57972);
                                 }
                                 else
                                 {
-                                    price = ObjectAdder.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(contractTable), matchIndex), BlobReader.ReadInt32(57980)));
+                                    price = ObjectToDouble.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(contractTable), matchIndex), BlobReader.ReadInt32(57980)));
                                 }
                                 DataRow[] marginRows = DataRowSelector.Get(marginTable, ByteEncoder.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1037086), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643))), ResourceStrings.Lookup(945))));
                                 if (marginRows.Count() > BlobReader.ReadInt32(57984))
@@ -382,8 +382,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                         rowMargin = AbsoluteValue.Invoke(netQuantity) * marginPercent * price / BlobReader.ReadDouble(58040);
                                     }
                                 }
-                                double netAmount = ObjectAdder.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612601)));
-                                double quantity = ObjectAdder.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196816)));
+                                double netAmount = ObjectToDouble.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612601)));
+                                double quantity = ObjectToDouble.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196816)));
                                 rowMtm = (netAmount - quantity * price) * BlobReader.ReadDouble(58056);
                                 totalMtm += rowMtm;
                             }

@@ -103,14 +103,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58468));
                                     separators[BlobReader.ReadInt32(58472)] = (char)BlobReader.ReadInt32(58476);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(Base64Codec.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58480))), ResourceStrings.Get(394)));
+                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58480))), ResourceStrings.Get(394)));
                                 }
                                 else
                                 {
                                     string previous = listText;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58484));
                                     separators[BlobReader.ReadInt32(58488)] = (char)BlobReader.ReadInt32(58492);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(Base64Codec.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58496))), ResourceStrings.Get(394))));
+                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58496))), ResourceStrings.Get(394))));
                                 }
 
                                 position = checked(position + BlobReader.ReadInt32(58500));
@@ -181,14 +181,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58604));
                                     separators[BlobReader.ReadInt32(58608)] = (char)BlobReader.ReadInt32(58612);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(Base64Codec.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58616))), ResourceStrings.Get(394)));
+                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58616))), ResourceStrings.Get(394)));
                                 }
                                 else
                                 {
                                     string previous = listText;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58620));
                                     separators[BlobReader.ReadInt32(58624)] = (char)BlobReader.ReadInt32(58628);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(Base64Codec.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58632))), ResourceStrings.Get(394))));
+                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58632))), ResourceStrings.Get(394))));
                                 }
 
                                 position = checked(position + BlobReader.ReadInt32(58636));
@@ -254,14 +254,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58740));
                                     separators[BlobReader.ReadInt32(58744)] = (char)BlobReader.ReadInt32(58748);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(Base64Codec.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58752))), ResourceStrings.Get(394)));
+                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58752))), ResourceStrings.Get(394)));
                                 }
                                 else
                                 {
                                     string previous = listText;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58756));
                                     separators[BlobReader.ReadInt32(58760)] = (char)BlobReader.ReadInt32(58764);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(Base64Codec.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58768))), ResourceStrings.Get(394))));
+                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58768))), ResourceStrings.Get(394))));
                                 }
 
                                 position = checked(position + BlobReader.ReadInt32(58772));
@@ -330,10 +330,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 keyColumns = ColumnArrays.Create(BlobReader.ReadInt32(58924));
                 keyColumns[BlobReader.ReadInt32(58928)] = ColumnByName.Call(ColumnsAccessor.Call(detailTable), ResourceStrings.Get(612643));
-                TableFilter.Call(detailTable, keyColumns);
+                PrimaryKeySetter.Call(detailTable, keyColumns);
                 keyColumns = ColumnArrays.Create(BlobReader.ReadInt32(58932));
                 keyColumns[BlobReader.ReadInt32(58936)] = ColumnByName.Call(ColumnsAccessor.Call(extraTable), ResourceStrings.Get(612643));
-                TableFilter.Call(extraTable, keyColumns);
+                PrimaryKeySetter.Call(extraTable, keyColumns);
                 this.ReportStatus(ResourceStrings.Get(531320));
 
                 int rowIndex = BlobReader.ReadInt32(58948);
@@ -362,11 +362,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             foundIndex = RowIndexReader.Call(TableRows.Call(detailTable), detailRows[BlobReader.ReadInt32(59044)]);
                             if ((foundIndex < BlobReader.ReadInt32(59048) ? 1 : 0) == BlobReader.ReadInt32(59052))
                             {
-                                factor = ObjectAdder.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196716)));
+                                factor = ObjectToDouble.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196716)));
                                 if (BoolConverter.Invoke(StaticHolder99.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(detailTable), foundIndex), BlobReader.ReadInt32(59056)))))
                                     spanLength = BlobReader.ReadDouble(59060);
                                 else
-                                    spanLength = ObjectAdder.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(detailTable), foundIndex), BlobReader.ReadInt32(59068)));
+                                    spanLength = ObjectToDouble.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(detailTable), foundIndex), BlobReader.ReadInt32(59068)));
 
                                 extraRows = DataRowSelector.Call(extraTable, ByteEncoder.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1037086), StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643))), ResourceStrings.Get(945))));
                                 if (System.Linq.Enumerable.Count(extraRows) > BlobReader.ReadInt32(59072))
@@ -386,8 +386,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     }
                                 }
 
-                                pullingTension = ObjectAdder.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(612601)));
-                                rightValue = ObjectAdder.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196816)));
+                                pullingTension = ObjectToDouble.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(612601)));
+                                rightValue = ObjectToDouble.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196816)));
                                 tensionValue = (pullingTension - rightValue * spanLength) * BlobReader.ReadDouble(59136);
                                 tensionTotal += tensionValue;
                             }

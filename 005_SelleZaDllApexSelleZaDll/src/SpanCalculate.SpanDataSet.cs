@@ -52,14 +52,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			{
 				// Every client-wise table is filtered against the same column set before any
 				// append, so all eight segments enter the combined table shaped alike.
-				Core.TableFilter.Invoke(ClientWiseSpanNSEF, Core.EmptyPrimaryKey.Columns);
-				Core.TableFilter.Invoke(ClientWiseSpanMCX, Core.EmptyPrimaryKey.Columns);
-				Core.TableFilter.Invoke(ClientWiseSpanMCXC, Core.EmptyPrimaryKey.Columns);
-				Core.TableFilter.Invoke(ClientWiseSpanNSEC, Core.EmptyPrimaryKey.Columns);
-				Core.TableFilter.Invoke(ClientWiseSpanBSEC, Core.EmptyPrimaryKey.Columns);
-				Core.TableFilter.Invoke(ClientWiseSpanNCDX, Core.EmptyPrimaryKey.Columns);
-				Core.TableFilter.Invoke(ClientWiseSpanBSEF, Core.EmptyPrimaryKey.Columns);
-				Core.TableFilter.Invoke(ClientWiseSpanMCXD, Core.EmptyPrimaryKey.Columns);
+				Core.PrimaryKeySetter.Invoke(ClientWiseSpanNSEF, Core.EmptyPrimaryKey.Columns);
+				Core.PrimaryKeySetter.Invoke(ClientWiseSpanMCX, Core.EmptyPrimaryKey.Columns);
+				Core.PrimaryKeySetter.Invoke(ClientWiseSpanMCXC, Core.EmptyPrimaryKey.Columns);
+				Core.PrimaryKeySetter.Invoke(ClientWiseSpanNSEC, Core.EmptyPrimaryKey.Columns);
+				Core.PrimaryKeySetter.Invoke(ClientWiseSpanBSEC, Core.EmptyPrimaryKey.Columns);
+				Core.PrimaryKeySetter.Invoke(ClientWiseSpanNCDX, Core.EmptyPrimaryKey.Columns);
+				Core.PrimaryKeySetter.Invoke(ClientWiseSpanBSEF, Core.EmptyPrimaryKey.Columns);
+				Core.PrimaryKeySetter.Invoke(ClientWiseSpanMCXD, Core.EmptyPrimaryKey.Columns);
 				Core.TableAppender.Invoke(clientTable, ClientWiseSpanNSEF);
 				Core.TableAppender.Invoke(clientTable, ClientWiseSpanMCX);
 				Core.TableAppender.Invoke(clientTable, ClientWiseSpanMCXC);

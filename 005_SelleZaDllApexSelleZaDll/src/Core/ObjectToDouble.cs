@@ -6,7 +6,7 @@ namespace Core
 	/// A value read as a number.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class ObjectAdder
+	internal static class ObjectToDouble
 	{
 		internal static double Invoke(object value) { return Conversions.ToDouble(value); }
 	}
