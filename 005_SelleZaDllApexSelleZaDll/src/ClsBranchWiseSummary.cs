@@ -9,7 +9,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
         {
             try
             {
-                ce6bdb9285464dfe705e6d0f09ee90e70 =
+                statusMessage =
                     ResourceStrings.c3c41aec23cbec8c911f71ffa3a241027(1031);
             }
             catch (Exception ex)
@@ -18,7 +18,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 // always assigned, either the stored text or the formatted error text.
                 ProjectErrorSetter.c0b0dcec2dffaf4ca19663fe17f4ff89c(ex);
                 Exception ex2 = ex;
-                ce6bdb9285464dfe705e6d0f09ee90e70 = ErrorFormatter.c018402cc86b74228e2d0d7e787af5a2e(ex2);
+                statusMessage = ErrorFormatter.c018402cc86b74228e2d0d7e787af5a2e(ex2);
                 // Runs after the error text is stored, clearing the recorded error state.
                 ProjectErrorClearer.c0b0dcec2dffaf4ca19663fe17f4ff89c();
             }
