@@ -16,11 +16,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 // Any exception from the resource lookup lands here, so the message field is
                 // always assigned, either the stored text or the formatted error text.
-                ProjectErrorSetter.c0b0dcec2dffaf4ca19663fe17f4ff89c(ex);
+                ProjectErrorSetter.SetError(ex);
                 Exception ex2 = ex;
-                statusMessage = ErrorFormatter.c018402cc86b74228e2d0d7e787af5a2e(ex2);
+                statusMessage = ErrorFormatter.Message(ex2);
                 // Runs after the error text is stored, clearing the recorded error state.
-                ProjectErrorClearer.c0b0dcec2dffaf4ca19663fe17f4ff89c();
+                ProjectErrorClearer.ClearError();
             }
         }
     }

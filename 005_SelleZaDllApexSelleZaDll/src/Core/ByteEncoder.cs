@@ -10,6 +10,5 @@ namespace Core
 	{
 		internal static string Invoke(object value) { return Conversions.ToString(value); }
 		internal static string GetString(object value) { return Conversions.ToString(value); }
-		internal static string c0b0dcec2dffaf4ca19663fe17f4ff89c(object value) { return Conversions.ToString(value); }
 	}
 }

@@ -14,6 +14,5 @@ namespace Core
 		internal static string Format(Exception ex) { return ex.Message; }
 		internal static string GetMessage(Exception ex) { return ex.Message; }
 		internal static string Message(Exception ex) { return ex.Message; }
-		internal static string c018402cc86b74228e2d0d7e787af5a2e(Exception ex) { return ex.Message; }
 	}
 }

@@ -11,6 +11,5 @@ namespace Core
 		internal static void Invoke() { ProjectData.ClearProjectError(); }
 		internal static void ClearError() { ProjectData.ClearProjectError(); }
 		internal static void Run() { ProjectData.ClearProjectError(); }
-		internal static void c0b0dcec2dffaf4ca19663fe17f4ff89c() { ProjectData.ClearProjectError(); }
 	}
 }

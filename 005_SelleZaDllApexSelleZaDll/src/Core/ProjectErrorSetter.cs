@@ -12,6 +12,5 @@ namespace Core
 		internal static void Invoke(Exception ex) { ProjectData.SetProjectError(ex); }
 		internal static void SetError(Exception ex) { ProjectData.SetProjectError(ex); }
 		internal static void WriteExceptionLog(Exception ex) { ProjectData.SetProjectError(ex); }
-		internal static void c0b0dcec2dffaf4ca19663fe17f4ff89c(Exception ex) { ProjectData.SetProjectError(ex); }
 	}
 }
