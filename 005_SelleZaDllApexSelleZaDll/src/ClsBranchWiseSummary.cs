@@ -17,8 +17,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 // Any exception from the resource lookup lands here, so the message field is
                 // always assigned, either the stored text or the formatted error text.
                 ProjectErrorSetter.SetError(ex);
-                Exception ex2 = ex;
-                statusMessage = ErrorFormatter.Message(ex2);
+                statusMessage = ErrorFormatter.Message(ex);
                 // Runs after the error text is stored, clearing the recorded error state.
                 ProjectErrorClearer.ClearError();
             }
