@@ -49,10 +49,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
             catch (Exception exception)
             {
-                ProjectErrorSetter.WriteExceptionLog(exception);
+                ProjectErrorSetter.SetError(exception);
                 Exception e = exception;
                 // On failure p_result carries the formatted error instead of the result message.
-                p_result = StaticHolder18.GetLastException(ResourceStrings.Get(1036), 
+                p_result = StaticHolder18.Concat(ResourceStrings.Get(1036), 
                     ExceptionMessageFormatter.MakeFormattedMessage(e));
 
                 ProjectErrorClearer.Run();

@@ -11,6 +11,5 @@ namespace Core
 	{
 		internal static void Invoke(Exception ex) { ProjectData.SetProjectError(ex); }
 		internal static void SetError(Exception ex) { ProjectData.SetProjectError(ex); }
-		internal static void WriteExceptionLog(Exception ex) { ProjectData.SetProjectError(ex); }
 	}
 }

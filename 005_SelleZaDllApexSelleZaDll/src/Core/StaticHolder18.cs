@@ -8,6 +8,5 @@ namespace Core
 	{
 		internal static string Invoke(string first, string second) { return string.Concat(first, second); }
 		internal static string Concat(string first, string second) { return string.Concat(first, second); }
-		internal static string GetLastException(string first, string second) { return string.Concat(first, second); }
 	}
 }
