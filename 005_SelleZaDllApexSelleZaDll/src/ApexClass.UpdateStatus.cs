@@ -35,7 +35,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     return;
                 }
 
-                dCurrDate = DateParser.Invoke(ByteEncoder.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2508)), BlobReader.ReadInt32(2512))), ResourceStrings.Get(507), CultureResolver.Invoke(ResourceStrings.Get(1041)));
+                dCurrDate = DateParser.Invoke(ObjectToString.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2508)), BlobReader.ReadInt32(2512))), ResourceStrings.Get(507), CultureResolver.Invoke(ResourceStrings.Get(1041)));
                 // CheckedAt must be set here, because the second query and every fallback date are
                 // built from it.
                 CheckedAt = dCurrDate;

@@ -9,11 +9,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
     {
         internal void BuildPremiumReport(string parameters)
         {
-            string firstPart = ByteEncoder.Invoke(ArrayItemReader.Call(SplitPackedValue(parameters, 60188), ReadConstant(60200)));
-            string secondPart = ByteEncoder.Invoke(ArrayItemReader.Call(SplitPackedValue(parameters, 60204), ReadConstant(60216)));
-            string thirdPart = ByteEncoder.Invoke(ArrayItemReader.Call(SplitPackedValue(parameters, 60220), ReadConstant(60232)));
-            string filterValue = ByteEncoder.Invoke(ArrayItemReader.Call(SplitPackedValue(parameters, 60236), ReadConstant(60248)));
-            string codeList = ByteEncoder.Invoke(ArrayItemReader.Call(SplitPackedValue(parameters, 60252), ReadConstant(60264)));
+            string firstPart = ObjectToString.Invoke(ArrayItemReader.Call(SplitPackedValue(parameters, 60188), ReadConstant(60200)));
+            string secondPart = ObjectToString.Invoke(ArrayItemReader.Call(SplitPackedValue(parameters, 60204), ReadConstant(60216)));
+            string thirdPart = ObjectToString.Invoke(ArrayItemReader.Call(SplitPackedValue(parameters, 60220), ReadConstant(60232)));
+            string filterValue = ObjectToString.Invoke(ArrayItemReader.Call(SplitPackedValue(parameters, 60236), ReadConstant(60248)));
+            string codeList = ObjectToString.Invoke(ArrayItemReader.Call(SplitPackedValue(parameters, 60252), ReadConstant(60264)));
             string WhereClause;
             string queryError;
             DataTable dtrate;
@@ -150,11 +150,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, ReadConstant(firstId + 52), StringLength.Call(chunk) - ReadConstant(firstId + 56)), ResourceStrings.Get(32944));
                     WhereClause = Concatenator.Invoke(WhereClause, head, chunk);
                     head = ResourceStrings.Get(nextHeadId);
-                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Call(SplitPackedValue(codeList, firstId + 60), index - ReadConstant(firstId + 72)), ResourceStrings.Get(394)));
+                    chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(SplitPackedValue(codeList, firstId + 60), index - ReadConstant(firstId + 72)), ResourceStrings.Get(394)));
                 }
                 else
                 {
-                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(SplitPackedValue(codeList, firstId + 76), index - ReadConstant(firstId + 88)), ResourceStrings.Get(394))));
+                    chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(SplitPackedValue(codeList, firstId + 76), index - ReadConstant(firstId + 88)), ResourceStrings.Get(394))));
                 }
             }
             chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, ReadConstant(firstId + 96), StringLength.Call(chunk) - ReadConstant(firstId + 100)), ResourceStrings.Get(574308));

@@ -14,19 +14,19 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
 			char[] separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59404));
 			separators[Core.BlobReader.ReadInt32(59408)] = (char)Core.BlobReader.ReadInt32(59412);
-			string firstArgument = Core.ByteEncoder.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59416)));
+			string firstArgument = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59416)));
 			separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59420));
 			separators[Core.BlobReader.ReadInt32(59424)] = (char)Core.BlobReader.ReadInt32(59428);
-			string secondArgument = Core.ByteEncoder.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59432)));
+			string secondArgument = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59432)));
 			separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59436));
 			separators[Core.BlobReader.ReadInt32(59440)] = (char)Core.BlobReader.ReadInt32(59444);
-			string thirdArgument = Core.ByteEncoder.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59448)));
+			string thirdArgument = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59448)));
 			separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59452));
 			separators[Core.BlobReader.ReadInt32(59456)] = (char)Core.BlobReader.ReadInt32(59460);
-			string reportKey = Core.ByteEncoder.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59464)));
+			string reportKey = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59464)));
 			separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59468));
 			separators[Core.BlobReader.ReadInt32(59472)] = (char)Core.BlobReader.ReadInt32(59476);
-			string clientList = Core.ByteEncoder.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59480)));
+			string clientList = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59480)));
 
 			if ((Core.StaticHolder61.Apply(this) ? 1 : 0) == Core.BlobReader.ReadInt32(59484))
 			{
@@ -120,13 +120,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									prefix = Core.ResourceStrings.Get(574225);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59584));
 									separators[Core.BlobReader.ReadInt32(59588)] = (char)Core.BlobReader.ReadInt32(59592);
-									chunk = Core.ByteEncoder.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59596))), Core.ResourceStrings.Get(394)));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59596))), Core.ResourceStrings.Get(394)));
 								}
 								else
 								{
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59600));
 									separators[Core.BlobReader.ReadInt32(59604)] = (char)Core.BlobReader.ReadInt32(59608);
-									chunk = Core.ByteEncoder.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59612))), Core.ResourceStrings.Get(394))));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59612))), Core.ResourceStrings.Get(394))));
 								}
 							}
 							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59620), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59624))), Core.ResourceStrings.Get(574308));
@@ -194,13 +194,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									prefix = Core.ResourceStrings.Get(1202458);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59712));
 									separators[Core.BlobReader.ReadInt32(59716)] = (char)Core.BlobReader.ReadInt32(59720);
-									chunk = Core.ByteEncoder.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59724))), Core.ResourceStrings.Get(394)));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59724))), Core.ResourceStrings.Get(394)));
 								}
 								else
 								{
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59728));
 									separators[Core.BlobReader.ReadInt32(59732)] = (char)Core.BlobReader.ReadInt32(59736);
-									chunk = Core.ByteEncoder.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59740))), Core.ResourceStrings.Get(394))));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59740))), Core.ResourceStrings.Get(394))));
 								}
 							}
 							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59748), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59752))), Core.ResourceStrings.Get(574308));
@@ -276,13 +276,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									prefix = Core.ResourceStrings.Get(1202458);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59840));
 									separators[Core.BlobReader.ReadInt32(59844)] = (char)Core.BlobReader.ReadInt32(59848);
-									chunk = Core.ByteEncoder.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59852))), Core.ResourceStrings.Get(394)));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59852))), Core.ResourceStrings.Get(394)));
 								}
 								else
 								{
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59856));
 									separators[Core.BlobReader.ReadInt32(59860)] = (char)Core.BlobReader.ReadInt32(59864);
-									chunk = Core.ByteEncoder.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59868))), Core.ResourceStrings.Get(394))));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59868))), Core.ResourceStrings.Get(394))));
 								}
 							}
 							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59876), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59880))), Core.ResourceStrings.Get(574308));
@@ -332,8 +332,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					{
 						break;
 					}
-					currentKey = Core.ByteEncoder.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(251913)));
-					currentName = Core.ByteEncoder.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(462129)));
+					currentKey = Core.ObjectToString.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(251913)));
+					currentName = Core.ObjectToString.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(462129)));
 					DataRow[] matchedRows = Core.DataRowSelector.Apply(resultTable, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(574584), Core.StaticHolder99.Invoke(Core.RowFieldReader.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.BlobReader.ReadInt32(59980)))));
 					Core.DecimalInitializer.Initialize(ref netAmount);
 					ArrayList codeList = Core.ListFactory.Invoke();

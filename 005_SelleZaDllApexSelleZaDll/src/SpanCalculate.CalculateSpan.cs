@@ -63,38 +63,38 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 separators[BlobReader.ReadInt32(38452)] = (char)BlobReader.ReadInt32(38456);
                 // These three values are also passed to the filter query further down, so they
                 // must be set before that query runs.
-                pendingNoticeA = ByteEncoder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38460)));
+                pendingNoticeA = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38460)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38464));
                 separators[BlobReader.ReadInt32(38468)] = (char)BlobReader.ReadInt32(38472);
-                pendingNoticeB = ByteEncoder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38476)));
+                pendingNoticeB = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38476)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38480));
                 separators[BlobReader.ReadInt32(38484)] = (char)BlobReader.ReadInt32(38488);
-                pendingNoticeC = ByteEncoder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38492)));
+                pendingNoticeC = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38492)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38496));
                 separators[BlobReader.ReadInt32(38500)] = (char)BlobReader.ReadInt32(38504);
                 // This is the only option converted to a date rather than kept as text.
                 lastRefreshTime = DateValueConverter.Invoke(StaticHolder99.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38508))));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38512));
                 separators[BlobReader.ReadInt32(38516)] = (char)BlobReader.ReadInt32(38520);
-                pendingNoticeD = ByteEncoder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38524)));
+                pendingNoticeD = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38524)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38528));
                 separators[BlobReader.ReadInt32(38532)] = (char)BlobReader.ReadInt32(38536);
                 // The segment option goes through a late-bound member call before encoding. Its
                 // value decides whether one segment runs alone or the combined path below is
                 // taken.
-                pendingNoticeN = ByteEncoder.Invoke(LateBinder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38540)), null, ResourceStrings.GetString(1150949), ObjectArrays.Create(BlobReader.ReadInt32(38544)), null, null, NoCopyBack.Flags));
+                pendingNoticeN = ObjectToString.Invoke(LateBinder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38540)), null, ResourceStrings.GetString(1150949), ObjectArrays.Create(BlobReader.ReadInt32(38544)), null, null, NoCopyBack.Flags));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38548));
                 separators[BlobReader.ReadInt32(38552)] = (char)BlobReader.ReadInt32(38556);
-                pendingNoticeF = ByteEncoder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38560)));
+                pendingNoticeF = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38560)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38564));
                 separators[BlobReader.ReadInt32(38568)] = (char)BlobReader.ReadInt32(38572);
-                pendingNoticeE = ByteEncoder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38576)));
+                pendingNoticeE = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38576)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38580));
                 separators[BlobReader.ReadInt32(38584)] = (char)BlobReader.ReadInt32(38588);
-                pendingNoticeL = ByteEncoder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38592)));
+                pendingNoticeL = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38592)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38596));
                 separators[BlobReader.ReadInt32(38600)] = (char)BlobReader.ReadInt32(38604);
-                pendingNoticeM = ByteEncoder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38608)));
+                pendingNoticeM = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38608)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38612));
                 separators[BlobReader.ReadInt32(38616)] = (char)BlobReader.ReadInt32(38620);
                 // This value is later used as the sleep interval of the polling loop, not as a row

@@ -92,14 +92,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57404));
                                     separators[BlobReader.ReadInt32(57408)] = (char)BlobReader.ReadInt32(57412);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57416))), ResourceStrings.Lookup(394)));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57416))), ResourceStrings.Lookup(394)));
                                 }
                                 else
                                 {
                                     string previous = chunk;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57420));
                                     separators[BlobReader.ReadInt32(57424)] = (char)BlobReader.ReadInt32(57428);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57432))), ResourceStrings.Lookup(394))));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57432))), ResourceStrings.Lookup(394))));
                                 }
                             }
                             chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57440), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57444))), ResourceStrings.Lookup(574308));
@@ -168,14 +168,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57540));
                                     separators[BlobReader.ReadInt32(57544)] = (char)BlobReader.ReadInt32(57548);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57552))), ResourceStrings.Lookup(394)));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57552))), ResourceStrings.Lookup(394)));
                                 }
                                 else
                                 {
                                     string previous = chunk;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57556));
                                     separators[BlobReader.ReadInt32(57560)] = (char)BlobReader.ReadInt32(57564);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57568))), ResourceStrings.Lookup(394))));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57568))), ResourceStrings.Lookup(394))));
                                 }
                             }
                             chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57576), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57580))), ResourceStrings.Lookup(574308));
@@ -240,14 +240,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57676));
                                     separators[BlobReader.ReadInt32(57680)] = (char)BlobReader.ReadInt32(57684);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57688))), ResourceStrings.Lookup(394)));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57688))), ResourceStrings.Lookup(394)));
                                 }
                                 else
                                 {
                                     string previous = chunk;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57692));
                                     separators[BlobReader.ReadInt32(57696)] = (char)BlobReader.ReadInt32(57700);
-                                    chunk = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57704))), ResourceStrings.Lookup(394))));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57704))), ResourceStrings.Lookup(394))));
                                 }
                             }
                             chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57712), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57716))), ResourceStrings.Lookup(574308));
@@ -339,11 +339,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 {
                     double totalMtm = BlobReader.ReadDouble(57900);
                     double totalMargin = BlobReader.ReadDouble(57908);
-                    DataRow[] clientRows = DataRowSelector.Get(positionTable, ByteEncoder.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1184156), StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(423891))), ResourceStrings.Lookup(945))));
+                    DataRow[] clientRows = DataRowSelector.Get(positionTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1184156), StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(423891))), ResourceStrings.Lookup(945))));
                     for (int rowPosition = BlobReader.ReadInt32(57916); rowPosition < checked((int)ArrayLengths.Length(clientRows)); rowPosition = checked(rowPosition + BlobReader.ReadInt32(58248)))
                     {
                         DataRow positionRow = clientRows[rowPosition];
-                        DataRow[] contractRows = DataRowSelector.Get(contractTable, ByteEncoder.Invoke(StringConverter.Invoke(StringConverter.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1037086), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643))), ResourceStrings.Lookup(1200943)), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1200986))), ResourceStrings.Lookup(945))));
+                        DataRow[] contractRows = DataRowSelector.Get(contractTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1037086), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643))), ResourceStrings.Lookup(1200943)), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1200986))), ResourceStrings.Lookup(945))));
                         double marginPercent = BlobReader.ReadDouble(57920);
                         double price = BlobReader.ReadDouble(57928);
                         double rowMargin = BlobReader.ReadDouble(57936);
@@ -362,7 +362,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 {
                                     price = ObjectToDouble.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(contractTable), matchIndex), BlobReader.ReadInt32(57980)));
                                 }
-                                DataRow[] marginRows = DataRowSelector.Get(marginTable, ByteEncoder.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1037086), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643))), ResourceStrings.Lookup(945))));
+                                DataRow[] marginRows = DataRowSelector.Get(marginTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1037086), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643))), ResourceStrings.Lookup(945))));
                                 if (marginRows.Count() > BlobReader.ReadInt32(57984))
                                 {
                                     matchIndex = RowIndexReader.Get(TableRows.Get(marginTable), marginRows[BlobReader.ReadInt32(57988)]);

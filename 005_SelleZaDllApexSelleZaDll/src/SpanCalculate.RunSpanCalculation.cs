@@ -103,14 +103,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58468));
                                     separators[BlobReader.ReadInt32(58472)] = (char)BlobReader.ReadInt32(58476);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58480))), ResourceStrings.Get(394)));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58480))), ResourceStrings.Get(394)));
                                 }
                                 else
                                 {
                                     string previous = listText;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58484));
                                     separators[BlobReader.ReadInt32(58488)] = (char)BlobReader.ReadInt32(58492);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58496))), ResourceStrings.Get(394))));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58496))), ResourceStrings.Get(394))));
                                 }
 
                                 position = checked(position + BlobReader.ReadInt32(58500));
@@ -181,14 +181,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58604));
                                     separators[BlobReader.ReadInt32(58608)] = (char)BlobReader.ReadInt32(58612);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58616))), ResourceStrings.Get(394)));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58616))), ResourceStrings.Get(394)));
                                 }
                                 else
                                 {
                                     string previous = listText;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58620));
                                     separators[BlobReader.ReadInt32(58624)] = (char)BlobReader.ReadInt32(58628);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58632))), ResourceStrings.Get(394))));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58632))), ResourceStrings.Get(394))));
                                 }
 
                                 position = checked(position + BlobReader.ReadInt32(58636));
@@ -254,14 +254,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58740));
                                     separators[BlobReader.ReadInt32(58744)] = (char)BlobReader.ReadInt32(58748);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58752))), ResourceStrings.Get(394)));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58752))), ResourceStrings.Get(394)));
                                 }
                                 else
                                 {
                                     string previous = listText;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58756));
                                     separators[BlobReader.ReadInt32(58760)] = (char)BlobReader.ReadInt32(58764);
-                                    listText = ByteEncoder.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58768))), ResourceStrings.Get(394))));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58768))), ResourceStrings.Get(394))));
                                 }
 
                                 position = checked(position + BlobReader.ReadInt32(58772));
@@ -340,7 +340,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 int lastRow = checked(RowCounter.Call(TableRows.Call(mainTable)) - BlobReader.ReadInt32(58952));
                 while (rowIndex <= lastRow)
                 {
-                    nodeRows = DataRowSelector.Call(mainTable, ByteEncoder.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1184156), StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(423891))), ResourceStrings.Get(945))));
+                    nodeRows = DataRowSelector.Call(mainTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1184156), StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(423891))), ResourceStrings.Get(945))));
                     attachHeight = BlobReader.ReadDouble(58956);
                     spanLength = BlobReader.ReadDouble(58964);
                     momentValue = BlobReader.ReadDouble(58972);
@@ -352,7 +352,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     while (nodeIndex < checked((int)ArrayLengths.GetLength(nodeRows)))
                     {
                         nodeRow = nodeRows[nodeIndex];
-                        detailRows = DataRowSelector.Call(detailTable, ByteEncoder.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1037086), StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643))), ResourceStrings.Get(945))));
+                        detailRows = DataRowSelector.Call(detailTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1037086), StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643))), ResourceStrings.Get(945))));
                         spanLength = BlobReader.ReadDouble(59008);
                         attachHeight = BlobReader.ReadDouble(59016);
                         momentValue = BlobReader.ReadDouble(59024);
@@ -368,7 +368,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 else
                                     spanLength = ObjectToDouble.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(detailTable), foundIndex), BlobReader.ReadInt32(59068)));
 
-                                extraRows = DataRowSelector.Call(extraTable, ByteEncoder.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1037086), StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643))), ResourceStrings.Get(945))));
+                                extraRows = DataRowSelector.Call(extraTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1037086), StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643))), ResourceStrings.Get(945))));
                                 if (System.Linq.Enumerable.Count(extraRows) > BlobReader.ReadInt32(59072))
                                 {
                                     foundIndex = RowIndexReader.Call(TableRows.Call(extraTable), extraRows[BlobReader.ReadInt32(59076)]);

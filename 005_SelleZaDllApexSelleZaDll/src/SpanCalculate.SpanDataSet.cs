@@ -124,54 +124,54 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
 		/// <summary>
 		/// These eight entry points behave the same way: each encodes its value with
-		/// Core.ByteEncoder and passes the result to ProcessSpanValue.
+		/// Core.ObjectToString and passes the result to ProcessSpanValue.
 		/// </summary>
 		[DebuggerStepThrough]
 		private void AcceptSpanValueOne(object value)
 		{
-			this.ProcessSpanValue(Core.ByteEncoder.Invoke(value));
+			this.ProcessSpanValue(Core.ObjectToString.Invoke(value));
 		}
 
 		[DebuggerStepThrough]
 		private void AcceptSpanValueTwo(object value)
 		{
-			this.ProcessSpanValue(Core.ByteEncoder.Invoke(value));
+			this.ProcessSpanValue(Core.ObjectToString.Invoke(value));
 		}
 
 		[DebuggerStepThrough]
 		private void AcceptSpanValueThree(object value)
 		{
-			this.ProcessSpanValue(Core.ByteEncoder.Invoke(value));
+			this.ProcessSpanValue(Core.ObjectToString.Invoke(value));
 		}
 
 		[DebuggerStepThrough]
 		private void AcceptSpanValueFour(object value)
 		{
-			this.ProcessSpanValue(Core.ByteEncoder.Invoke(value));
+			this.ProcessSpanValue(Core.ObjectToString.Invoke(value));
 		}
 
 		[DebuggerStepThrough]
 		private void AcceptSpanValueFive(object value)
 		{
-			this.ProcessSpanValue(Core.ByteEncoder.Invoke(value));
+			this.ProcessSpanValue(Core.ObjectToString.Invoke(value));
 		}
 
 		[DebuggerStepThrough]
 		private void AcceptSpanValueSix(object value)
 		{
-			this.ProcessSpanValue(Core.ByteEncoder.Invoke(value));
+			this.ProcessSpanValue(Core.ObjectToString.Invoke(value));
 		}
 
 		[DebuggerStepThrough]
 		private void AcceptSpanValueSeven(object value)
 		{
-			this.ProcessSpanValue(Core.ByteEncoder.Invoke(value));
+			this.ProcessSpanValue(Core.ObjectToString.Invoke(value));
 		}
 
 		[DebuggerStepThrough]
 		private void AcceptSpanValueEight(object value)
 		{
-			this.ProcessSpanValue(Core.ByteEncoder.Invoke(value));
+			this.ProcessSpanValue(Core.ObjectToString.Invoke(value));
 		}
 	}
 }

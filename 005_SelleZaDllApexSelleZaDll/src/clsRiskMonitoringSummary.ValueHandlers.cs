@@ -13,19 +13,19 @@ namespace SelleZaDll.Apex.SelleZa.Dll
         {
             // The untyped value passes through the shared conversion before reaching the setter;
             // the other two handlers differ only in which setter receives the result.
-            CalculateSpan(Core.ByteEncoder.Invoke(value));
+            CalculateSpan(Core.ObjectToString.Invoke(value));
         }
 
         [DebuggerStepThrough]
         private void ApplySecondValue(object value)
         {
-            cef65fe2596ce874ea91db6954b148a75(Core.ByteEncoder.Invoke(value));
+            cef65fe2596ce874ea91db6954b148a75(Core.ObjectToString.Invoke(value));
         }
 
         [DebuggerStepThrough]
         private void ApplyThirdValue(object value)
         {
-            c10bbf32a7d9a97ee82b6080e7c6911e3(Core.ByteEncoder.Invoke(value));
+            c10bbf32a7d9a97ee82b6080e7c6911e3(Core.ObjectToString.Invoke(value));
         }
     }
 }
