@@ -3,7 +3,7 @@ using System;
 namespace OracleErrortrap
 {
     /// <summary>
-    /// The product's Oracle error trap, written from its callers (tranposplus.2, genfunction.49):
+    /// The product's Oracle error trap, written from its callers (tranposplus.CopyTradeFiletoServer, genfunction.CopyFiletoServer):
     /// after an OracleException they hand it the exception's message and the session, and then log
     /// whatever the session's gcErrormessage holds.
     /// </summary>

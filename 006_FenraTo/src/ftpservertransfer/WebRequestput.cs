@@ -5,8 +5,8 @@ using System.Net;
 namespace ftpservertransfer
 {
     /// <summary>
-    /// The product's file transfer to the database server, written from its callers (tranposplus.2,
-    /// genfunction.49, DAL): the file is PUT by a WebRequest to tcOutputlocation (a URL or folder;
+    /// The product's file transfer to the database server, written from its callers (tranposplus.CopyTradeFiletoServer,
+    /// genfunction.CopyFiletoServer, DAL): the file is PUT by a WebRequest to tcOutputlocation (a URL or folder;
     /// when blank, the session's server directory gcOracledmpdir) under tcServerfilename, where the
     /// server-side procedures then read it. The outcome is left in the session's gcErrormessage:
     /// "OK ..." on success, "ERROR     : ..." on failure.

@@ -1,8 +1,8 @@
 namespace genericfunctions
 {
     /// <summary>
-    /// Branch codes the session's branch id is compared with (genfunction.16); the head office id is
-    /// the one genfunction.24 compares gcBranchid with.
+    /// Branch codes the session's branch id is compared with (genfunction.getMargindetails); the head office id is
+    /// the one genfunction.getBulkdealdetails compares gcBranchid with.
     /// </summary>
     public static class ldbrancodes
     {
