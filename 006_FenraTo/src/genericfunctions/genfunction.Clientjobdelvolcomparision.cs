@@ -119,7 +119,7 @@ namespace genericfunctions
 
                                 if (lnJ + 1 <= loVelmera.gaSubbranchho.Length - 1)
                                 {
-                                    if ((string)(loVelmera.gaSubbranchho[lnJ + 1].Trim()) != string.Empty)
+                                    if (loVelmera.gaSubbranchho[lnJ + 1].Trim() != string.Empty)
                                     {
                                         lcWhere = lcWhere + " OR   ";
                                         lcMlmWhere = lcMlmWhere + " OR   ";
@@ -187,7 +187,7 @@ namespace genericfunctions
                                     // group closes after the last entry or before a blank entry.
                                     if (lnJ + 1 <= loVelmera.gaSubbranchcode.Length - 1)
                                     {
-                                        if ((string)(loVelmera.gaSubbranchcode[lnJ + 1].Trim()) != string.Empty)
+                                        if (loVelmera.gaSubbranchcode[lnJ + 1].Trim() != string.Empty)
                                         {
                                             lcWhere = lcWhere + " OR   ";
                                         }
@@ -452,7 +452,7 @@ namespace genericfunctions
                 //--------------------------------------------------
                 //Fill the dataadapter results into the Datatable
                 //--------------------------------------------------
-                int loDataadapter = (int)(loVelmera.moDataadapter.Fill(loDataTable));
+                loVelmera.moDataadapter.Fill(loDataTable);
                 //--------------------------------------------------
                 loVelmera.gcErrormessage = "Rec count Info: " + loDataTable.Rows.Count.ToString();
 
@@ -482,11 +482,11 @@ namespace genericfunctions
 
                 // This takes the stack trace text after the first "line", skipping six characters.
                 // lcErrorMsg stays empty when the trace has no "line" or it sits at index 0.
-                if ((Regex.IsMatch((string)(ex.StackTrace), "line")))
+                if ((Regex.IsMatch(ex.StackTrace, "line")))
                 {
-                    if (((Regex.Match((string)(ex.StackTrace), "line")).Index > 0))
+                    if (((Regex.Match(ex.StackTrace, "line")).Index > 0))
                     {
-                        lcErrorMsg = ex.StackTrace.Substring((Regex.Match((string)(ex.StackTrace), "line")).Index + 6);
+                        lcErrorMsg = ex.StackTrace.Substring((Regex.Match(ex.StackTrace, "line")).Index + 6);
                     }
                 }
                 //------------------------------------------------

@@ -156,7 +156,7 @@ namespace genericfunctions
     lcQueryString += " AND ( CASE WHEN TO_CHAR(P.RUN_DATE , 'DY') NOT IN ('SUN') THEN P.RUN_DATE END ) <= TO_DATE('" +  tdEndDate.ToString( "MM/dd/yyyy", CultureInfo.InvariantCulture ) +  "', 'MM/DD/YYYY') " ;
     lcQueryString += " ORDER BY P.RUN_DATE " ;
     loVelmera.moDataadapter = new OracleDataAdapter(lcQueryString, loVelmera.gcConn);
-    OracleCommand loSelectCommand = ((OracleDataAdapter)loVelmera.moDataadapter).SelectCommand;
+    OracleCommand loSelectCommand = loVelmera.moDataadapter.SelectCommand;
     // Parameters are bound by name because either placeholder may be absent from the query text.
     loSelectCommand.BindByName = true;
     if ( !string.IsNullOrWhiteSpace(tcClientCode) )
