@@ -19,7 +19,6 @@ namespace Velmera
 		{
 			try
 			{
-				double functionReturnValue = 0;
 				double lnConversionvalue = 0;
 				lnConversionvalue = 0;
 				// An unmatched measurement unit under a known trading unit falls through with the
@@ -65,14 +64,13 @@ namespace Velmera
 									// Rounded to a whole number, unlike the other branches, and
 									// tnBaseunit is ignored: 100 traded gives round(17000 /
 									// 37.3242) = 455.
-									double ab = Math.Round((double)(tnQuantity * 170) / (double)37.3242, 0);
-									lnConversionvalue = ab;
+									lnConversionvalue = Math.Round((double)(tnQuantity * 170) / 37.3242, 0);
 									break;
 								}
 
 							case "IGL":
 								{
-									lnConversionvalue = Math.Round((double)(tnQuantity * 170) / (double)355.62, 0);
+									lnConversionvalue = Math.Round((double)(tnQuantity * 170) / 355.62, 0);
 									break;
 								}
 
@@ -146,8 +144,7 @@ namespace Velmera
 				}
 
 				gcErrormessage = "";
-				functionReturnValue = lnConversionvalue;
-				return functionReturnValue;
+				return lnConversionvalue;
 			}
 			catch (Exception ex)
 			{
