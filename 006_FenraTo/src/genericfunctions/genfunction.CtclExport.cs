@@ -81,8 +81,8 @@ namespace genericfunctions
                 // Check For Directory Existence
                 if (!Directory.Exists(tcFilepath1))
                 {
-                    bool test = loVelmera.Createdirectory(tcFilepath1);
-                    if (!test)
+                    bool llDirectorycreated = loVelmera.Createdirectory(tcFilepath1);
+                    if (!llDirectorycreated)
                     {
                         // If the directory cannot be created, this returns without setting a
                         // message here and leaves the connection open.
@@ -222,8 +222,8 @@ namespace genericfunctions
                 // The name holds the trimmed user id and the date as a four-digit year, a
                 // three-letter month name and a two-digit day. A second run on the same day for
                 // the same user replaces the earlier file.
-                string path7 = tcFilepath1 + "\\CTCL_" + loVelmera.gcUserid.Trim() + "_" + DateTime.Now.ToString("yyyyMMMdd") + ".dlb";
-                writer = new StreamWriter(path7);
+                string lcCtclfile = tcFilepath1 + "\\CTCL_" + loVelmera.gcUserid.Trim() + "_" + DateTime.Now.ToString("yyyyMMMdd") + ".dlb";
+                writer = new StreamWriter(lcCtclfile);
                 string details = string.Empty;
 
                 for (int k = 0; k <= lotable.Rows.Count - 1; k++)

@@ -110,8 +110,8 @@ namespace genericfunctions
                 {
                     path = tcFilepath.Trim();
                 }
-                bool Btest = loVelmera.Createdirectory(path);
-                if (Btest == false)
+                bool llDirectorycreated = loVelmera.Createdirectory(path);
+                if (llDirectorycreated == false)
                 {
                     if (loVelmera.gcConn.State == ConnectionState.Open)
                     {

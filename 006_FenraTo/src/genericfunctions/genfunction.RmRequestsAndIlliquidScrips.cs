@@ -21,7 +21,7 @@ namespace genericfunctions
         public System.Data.DataTable Rmmessagerequest(string tcStatus, Velmera.ldclasslibrary loVelmera)
         {
             var vQuery = string.Empty;
-            System.Data.DataTable volatileDatatable = default;
+            System.Data.DataTable loResulttable = default;
             string branchOrHOFilter = string.Empty;
             var cnt = default(int); var cs = default(int);
             try
@@ -41,7 +41,7 @@ namespace genericfunctions
                     loVelmera.gcErrormessage = IN.String(1);
                     return null;
                 }
-                volatileDatatable = new System.Data.DataTable();
+                loResulttable = new System.Data.DataTable();
                 branchOrHOFilter = String.Empty;
                 if (loVelmera.gcBranchid.Substring(0, 1) == IN.String(1377))
                 {
@@ -160,12 +160,12 @@ namespace genericfunctions
                 vQuery = vQuery + IN.String(3238744);
                 vQuery = vQuery + IN.String(3238867);
                 loVelmera.moDataadapter = new OracleDataAdapter(vQuery, loVelmera.gcConn);
-                cs = loVelmera.moDataadapter.Fill(volatileDatatable);
-                loVelmera.gcErrormessage = IN.String(689) + volatileDatatable.Rows.Count.ToString();
+                cs = loVelmera.moDataadapter.Fill(loResulttable);
+                loVelmera.gcErrormessage = IN.String(689) + loResulttable.Rows.Count.ToString();
 
                 if (loVelmera.gcConn.State == System.Data.ConnectionState.Open)
                     loVelmera.gcConn.Close();
-                return volatileDatatable;
+                return loResulttable;
             }
             catch (Exception ex)
             {
@@ -193,7 +193,7 @@ namespace genericfunctions
         public System.Data.DataTable IllquidScrip(System.DateTime tdStartDate, System.DateTime tdEndDate, Velmera.ldclasslibrary loVelmera)
         {
             var vQuery = "";
-            System.Data.DataTable volatileDatatable = default;
+            System.Data.DataTable loResulttable = default;
             var cnt = default(int); var cs = default(int);
             try
             {
@@ -213,7 +213,7 @@ namespace genericfunctions
                     }
                 }
 
-                volatileDatatable = new System.Data.DataTable();
+                loResulttable = new System.Data.DataTable();
                 vQuery = string.Empty;
                 vQuery += IN.String(3239013);
                 vQuery += IN.String(3239062);
@@ -315,12 +315,12 @@ namespace genericfunctions
                 vQuery = vQuery + IN.String(3245944);
                 vQuery = vQuery + IN.String(3246009);
                 loVelmera.moDataadapter = new OracleDataAdapter(vQuery, loVelmera.gcConn);
-                loVelmera.moDataadapter.Fill(volatileDatatable);
+                loVelmera.moDataadapter.Fill(loResulttable);
 
                 if (loVelmera.gcConn.State == System.Data.ConnectionState.Open)
                     loVelmera.gcConn.Close();
-                loVelmera.gcErrormessage = IN.String(689) + volatileDatatable.Rows.Count.ToString();
-                return volatileDatatable;
+                loVelmera.gcErrormessage = IN.String(689) + loResulttable.Rows.Count.ToString();
+                return loResulttable;
             }
             catch (Exception ex)
             {
