@@ -45,7 +45,7 @@ namespace genericfunctions
                 lcSparam = " Select circ_id,circ_date,circ_type,circ_act,circ_title,summary,attachment_doc,docname,length(attachment_doc) as fle_size,to_char(mod_date,'dd/MM/yyyy') from rms_circular where firm_number=" + loVelmera.gcFirmnumber + "  and status ='A' Order By mod_date desc";
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSparam, loVelmera.gcConn);
                 // The adapter is stored on loVelmera and replaced on every call.
-                int a = loVelmera.moDataadapter.Fill(loTable);
+                loVelmera.moDataadapter.Fill(loTable);
                 if (loVelmera.gcConn.State == ConnectionState.Open)
                 { loVelmera.gcConn.Close(); }
                 // On success gcErrormessage carries the row count, so callers cannot treat a
@@ -192,7 +192,7 @@ namespace genericfunctions
                 lcSparam = lcSparam + " where r.firm_number=" + loVelmera.gcFirmnumber + "  and status ='U' Order By releasedate desc";
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSparam, loVelmera.gcConn);
-                int a = loVelmera.moDataadapter.Fill(loTable);
+                loVelmera.moDataadapter.Fill(loTable);
                 if (loVelmera.gcConn.State == ConnectionState.Open)
                 { loVelmera.gcConn.Close(); }
                 loVelmera.gcErrormessage = "Total Rows in Table : " + loTable.Rows.Count.ToString();

@@ -491,7 +491,7 @@ namespace genericfunctions
                     tcCommand = tcCommand + Get_Message(3106248);
                     tcCommand = tcCommand + Get_Message(3106287);
                     loVelmera.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(tcCommand, loVelmera.gcConn);
-                    int lnRows = loVelmera.moDataadapter.Fill(moSalesitemdata);
+                    loVelmera.moDataadapter.Fill(moSalesitemdata);
                     loVelmera.gcErrormessage = Get_Message(689) + moSalesitemdata.Rows.Count.ToString();
 
                     if (loVelmera.gcConn.State == ConnectionState.Open) { loVelmera.gcConn.Close(); }

@@ -111,7 +111,7 @@ namespace genericfunctions
                     msql += " AND A.CONTRACT=DT.CONTRACT AND A.SUFFIX=DT.SUFFIX AND Trans_type = 'TENDER' AND FIRMNUMBER = :firmnumber";
                     loVelmera.moDataadapter = new OracleDataAdapter(msql, loVelmera.gcConn);
                     loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("firmnumber", loVelmera.gcFirmnumber));
-                    int lnRowsInserted = loVelmera.moDataadapter.Fill(lotable1);
+                    loVelmera.moDataadapter.Fill(lotable1);
                 }
 
                 // This check runs whatever the flag was, so a flag other than 1 always reaches
@@ -152,7 +152,7 @@ namespace genericfunctions
 
                 loVelmera.moDataadapter = new OracleDataAdapter(msql, loVelmera.gcConn);
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("firmnumber", loVelmera.gcFirmnumber));
-                int lnRowsins = loVelmera.moDataadapter.Fill(lotable);
+                loVelmera.moDataadapter.Fill(lotable);
 
 
                 if (lotable.Rows.Count == 0)

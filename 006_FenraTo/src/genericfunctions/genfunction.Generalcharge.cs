@@ -456,7 +456,7 @@ namespace genericfunctions
                 loVelmera.moDataadapter = new OracleDataAdapter(lcsql, loVelmera.gcConn);
                 DataTable loDatatable_2 = new DataTable();
 
-                int lnresult = loVelmera.moDataadapter.Fill(loDatatable_2);
+                loVelmera.moDataadapter.Fill(loDatatable_2);
                 if (loDatatable_2.Rows.Count == 0)
                 {
                     loVelmera.gcErrormessage = "No Details Found.";
@@ -521,7 +521,7 @@ namespace genericfunctions
                         lcsql = "SELECT N_DOCNUM FROM SYSVOUCHERPARAM WHERE COMPANY_CODE = " + loVelmera.gcFirmnumber + "";
                         lcsql = lcsql + " AND STARTDT <= TO_DATE('" + loVelmera.gcFinancialyear + "" + tcSeriescode + "" + tcSeriestag + "' FOR UPDATE";
                         loVelmera.moDataadapter = new OracleDataAdapter(lcsql, loVelmera.gcConn);
-                        int lnresult_1 = loVelmera.moDataadapter.Fill(tblSeriesCode);
+                        loVelmera.moDataadapter.Fill(tblSeriesCode);
                         if (tblSeriesCode.Rows.Count == 0)
                         {
                             if (loStreamwriter != null)

@@ -115,7 +115,7 @@ namespace genericfunctions
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add("tcFirmnumber", loVelmera.gcFirmnumber ?? string.Empty);
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add("tcCashsettlementfilter", tcCashsettlementfilter);
 
-                int lnCount = loVelmera.moDataadapter.Fill(loDatatable);
+                loVelmera.moDataadapter.Fill(loDatatable);
                 // On success gcErrormessage holds the row count. A non-empty message therefore
                 // does not by itself mean failure; a null return does.
                 loVelmera.gcErrormessage = "Number of rows : " + loDatatable.Rows.Count;

@@ -367,7 +367,7 @@ namespace genericfunctions
 				
 				// The adapter stays on the shared object, so it outlives this call.
 				loVelmera.moDataadapter = new OracleDataAdapter(lcsqlstatement, loVelmera.gcConn);
-				int loadadapter = loVelmera.moDataadapter.Fill(loClientinttrades);
+				loVelmera.moDataadapter.Fill(loClientinttrades);
 				
 				// The connection is closed after every run, whether it succeeds or fails. Callers
 				// must reopen it before the next query.

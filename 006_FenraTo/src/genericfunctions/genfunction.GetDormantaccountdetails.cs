@@ -212,7 +212,7 @@ namespace genericfunctions
                 lcSql += " from categorymaster m";
                 lcSql += " where nvl(m.active,0) = 1";
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSql, loVelmera.gcConn);
-                int anCategoryeffect = loVelmera.moDataadapter.Fill(lcCategorymaster);
+                loVelmera.moDataadapter.Fill(lcCategorymaster);
                 bool lbNocategorymaster = lcCategorymaster.Rows.Count == 0;
                 #endregion
 
@@ -366,7 +366,7 @@ namespace genericfunctions
                 // the firm-filtered parts return no rows.
                 loCursorcommand.Parameters.Add("firmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loVelmera.moDataadapter = new OracleDataAdapter(loCursorcommand);
-                int aEfected = loVelmera.moDataadapter.Fill(lcCursor);
+                loVelmera.moDataadapter.Fill(lcCursor);
                 #endregion
 
                 #region message template
@@ -385,7 +385,7 @@ namespace genericfunctions
                 loTemplatecommand.Parameters.Add("firmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loTemplatecommand.Parameters.Add("financialyear", (object)loVelmera.gcFinancialyear ?? DBNull.Value);
                 loVelmera.moDataadapter = new OracleDataAdapter(loTemplatecommand);
-                int astnEfect = loVelmera.moDataadapter.Fill(lcCustomerlastactivedatecursor);
+                loVelmera.moDataadapter.Fill(lcCustomerlastactivedatecursor);
 
                 // Without an active DORMANT template for this firm and financial year, the method
                 // fails as a whole, even though the loop below has a fallback for a blank template

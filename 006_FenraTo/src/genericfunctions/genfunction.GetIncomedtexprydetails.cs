@@ -165,7 +165,7 @@ namespace genericfunctions
                 lcSqlcommand = lcSqlcommand + "messageuniqueid" + Environment.NewLine;
                 lcSqlcommand = lcSqlcommand + "FROM commongatewayhistory WHERE ROWNUM = 1";
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlcommand, loVelmera.gcConn);
-                int lnValidationrows = loVelmera.moDataadapter.Fill(loValidationdata);
+                loVelmera.moDataadapter.Fill(loValidationdata);
                 llValidation = loValidationdata.Rows.Count == 0;
                 lcSqlcommand = string.Empty;
                 if (tnIncludepreviousyear == 0)
@@ -382,7 +382,7 @@ namespace genericfunctions
                 lcSqlcommand = lcSqlcommand + "ORDER BY commongateway.senddatetime, commongateway.msgbranchcode, commongateway.cusagrtno" + Environment.NewLine;
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlcommand, loVelmera.gcConn);
-                int result = loVelmera.moDataadapter.Fill(loResultdata);
+                loVelmera.moDataadapter.Fill(loResultdata);
                 loVelmera.gcErrormessage = "ACABCODE9812:" + loResultdata.Rows.Count.ToString();
                 if ((((System.Data.Common.DbConnection)loVelmera.gcConn).State == System.Data.ConnectionState.Open))
                 {

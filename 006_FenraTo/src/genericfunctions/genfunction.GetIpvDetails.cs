@@ -169,7 +169,7 @@ namespace genericfunctions
      {
       loSelectCommand.Parameters.Add("tcStatus", OracleDbType.Varchar2).Value = tcStatus;
      }
-    int ln_result = loVelmera.moDataadapter.Fill(ldtResult);
+    loVelmera.moDataadapter.Fill(ldtResult);
     // The shared connection is closed on success too, so the caller must reopen it before the next
     // call.
     if ( loVelmera.gcConn.State == ConnectionState.Open )

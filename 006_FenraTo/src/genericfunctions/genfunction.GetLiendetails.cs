@@ -272,7 +272,7 @@ namespace genericfunctions
                 {
                     loVelmera.moDataadapter.SelectCommand.Parameters.Add(loParameter);
                 }
-                int lnDataadapter = loVelmera.moDataadapter.Fill(loPronewdoc); 
+                loVelmera.moDataadapter.Fill(loPronewdoc); 
                 // On success this field holds the count with no separator, for example 12 rows
                 // gives "Number of Lien12".
                 loVelmera.gcErrormessage = "Number of Lien" + loPronewdoc.Rows.Count.ToString();

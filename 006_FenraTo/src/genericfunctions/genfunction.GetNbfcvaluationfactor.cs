@@ -55,7 +55,7 @@ public partial class genfunction
             // The parameter is bound by name to the :firmid placeholder, so only the current
             // firm's rows are loaded.
             loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("firmid", loVelmera.gcFirmnumber));
-            int i = loVelmera.moDataadapter.Fill(loSqlservertable);
+            loVelmera.moDataadapter.Fill(loSqlservertable);
             // On success the error message field holds the row count, so callers cannot treat a
             // non-empty message as failure.
             loVelmera.gcErrormessage = "Selectsql recordcount:" + loSqlservertable.Rows.Count.ToString();

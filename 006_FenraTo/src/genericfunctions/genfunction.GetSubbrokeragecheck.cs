@@ -1151,7 +1151,7 @@ namespace genericfunctions
                 // connection that is already open, so ADO.NET leaves it open afterwards; that is
                 // why the close below has to be done by hand.
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlstatement, loVelmera.gcConn);
-                int lnFill = loVelmera.moDataadapter.Fill(dataTable);
+                loVelmera.moDataadapter.Fill(dataTable);
                 // gcErrormessage carries the success text as well. For example, 12 rows give "Rows
                 // Fetched - 12".
                 loVelmera.gcErrormessage = "Rows Fetched - " + dataTable.Rows.Count.ToString();

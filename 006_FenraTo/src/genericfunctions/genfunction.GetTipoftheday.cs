@@ -50,7 +50,7 @@ namespace genericfunctions
                 lcquery = lcquery +"FETCH FIRST 1 ROWS ONLY";
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lcquery, loVelmera.gcConn);
-                int NoofrowsReturned = loVelmera.moDataadapter.Fill(loTipoftheday);
+                loVelmera.moDataadapter.Fill(loTipoftheday);
                 if (loTipoftheday.Rows.Count > 0)
                 {
                     // A DBNull value converts to an empty string.

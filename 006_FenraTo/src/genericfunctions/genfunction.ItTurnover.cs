@@ -320,7 +320,7 @@ namespace genericfunctions
                 // The adapter is kept on the shared object. Fill leaves an already open connection
                 // open, which is why it is closed explicitly afterwards.
                 loVelmera.moDataadapter = new OracleDataAdapter(loCommand);
-                int lnResult = loVelmera.moDataadapter.Fill(lotable);
+                loVelmera.moDataadapter.Fill(lotable);
                 // gcErrormessage also carries the success status, so callers read it after every
                 // call, not only when null comes back.
                 loVelmera.gcErrormessage = "Total Rows Avail : " + lotable.Rows.Count.ToString();

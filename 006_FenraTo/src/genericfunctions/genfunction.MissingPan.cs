@@ -182,7 +182,7 @@ namespace genericfunctions
                 lcQrystring += " GROUP BY BranchName, BRANCHADDRESS, IMPORTERALTNAME, BRANCH, IMPORTERNAME, CurYR, DEALERNAME, IMPADDRESS, CURRENTSTATUS, GROUPFILTER, SPONSORNAME, CUSTOMERID, IMPADDRESS, CUSTOMERADDRESS,CUSTOMERNAME, SPONSORADDRESS, COLOR, LSTYPE";
                 loVelmera.moDataadapter = new OracleDataAdapter(lcQrystring, loVelmera.gcConn);
 
-                int i = loVelmera.moDataadapter.Fill(foDset);
+                loVelmera.moDataadapter.Fill(foDset);
 
                 // The count is the number of grouped rows, not of contracts.
                 loVelmera.gcErrormessage = "Missing Pans are" + foDset.Rows.Count.ToString();

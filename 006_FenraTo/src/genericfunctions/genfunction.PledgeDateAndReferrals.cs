@@ -301,7 +301,7 @@ namespace genericfunctions
                     loCommand.Parameters.Add(loParameter);
                 }
                 loVelmera.moDataadapter = new OracleDataAdapter(loCommand);
-                int rows = loVelmera.moDataadapter.Fill(loData);
+                loVelmera.moDataadapter.Fill(loData);
                 // An empty result returns null, not an empty table, with the no-values message
                 // set; callers must check for null.
                 if (loData.Rows.Count == 0)

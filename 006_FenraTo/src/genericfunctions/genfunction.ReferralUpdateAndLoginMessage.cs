@@ -137,7 +137,7 @@ namespace genericfunctions
                 lcSqlcommand = lcSqlcommand + " WHERE FIRM_NUM = '" + loVelmera.gcFirmnumber + "'";
                 lcSqlcommand = lcSqlcommand + " GROUP BY  Mobile HAVING Mobile = '" + tcMobilenumber.Trim() + "'";
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlcommand, loVelmera.gcConn);
-                int nRow = loVelmera.moDataadapter.Fill(oDatataable);
+                loVelmera.moDataadapter.Fill(oDatataable);
                 if (oDatataable.Rows.Count > 0 && Convert.ToInt32(oDatataable.Rows[0]["Count"]) != 0)
                 {
 #if (Export)
@@ -164,7 +164,7 @@ namespace genericfunctions
                 lcSqlcommand = lcSqlcommand + "clientcode = :refclientcode";
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlcommand, loVelmera.gcConn);
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("refclientcode", (object)tcRefClientcode ?? DBNull.Value));
-                int nValidrow = loVelmera.moDataadapter.Fill(dvalid);
+                loVelmera.moDataadapter.Fill(dvalid);
                 if (dvalid.Rows.Count == 0)
                 {
 #if (Export)

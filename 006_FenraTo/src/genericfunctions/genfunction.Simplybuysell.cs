@@ -184,7 +184,7 @@ namespace genericfunctions
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlstring, loVelmera.gcConn);
 
-                int mnresult = loVelmera.moDataadapter.Fill(loDFirm);
+                loVelmera.moDataadapter.Fill(loDFirm);
 
                 // An empty firm lookup means the firm or financial year is not set up. The report
                 // stops before the trade query runs.
@@ -301,7 +301,7 @@ namespace genericfunctions
                 {
                     loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("pcClientcode", tcClientcode.Trim()));
                 }
-                int mnResult = loVelmera.moDataadapter.Fill(loDSimplybuysell);
+                loVelmera.moDataadapter.Fill(loDSimplybuysell);
 
 
                 // An empty result returns null rather than an empty table, so callers must test

@@ -190,7 +190,7 @@ namespace genericfunctions
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("pFirmnumber", loVelmera.gcFirmnumber));
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("pScripcode", tcScripcode));
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("pResearchID", tcResearchID));
-                int loRows = loVelmera.moDataadapter.Fill(loDataTable);
+                loVelmera.moDataadapter.Fill(loDataTable);
                 if (loDataTable.Rows.Count == 0)
                 {
                     loVelmera.gcErrormessage = "No Data found to download";

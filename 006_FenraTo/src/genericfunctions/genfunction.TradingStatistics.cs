@@ -659,7 +659,7 @@ namespace genericfunctions
                 // The final query text is run through a new adapter on the same shared connection.
                 // Its rows fill loDatatable in the order the ORDER BY fragments give.
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlstatement, loVelmera.gcConn);
-                int iRec = loVelmera.moDataadapter.Fill(loDatatable);
+                loVelmera.moDataadapter.Fill(loDatatable);
                 // This count is the only content of gcErrormessage on success, and callers reading
                 // the message see it in place of an error.
                 loVelmera.gcErrormessage = Resources.MessageResource.lcNoofrecords + loDatatable.Rows.Count.ToString();
