@@ -51,7 +51,7 @@ namespace dalvezo
                 loDataadapter.SelectCommand.BindByName = true;
                 loDataadapter.SelectCommand.Parameters.Add("gcFirmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loVelmera.moDataadapter = loDataadapter;
-                var lp = loVelmera.moDataadapter.Fill(laDatatable);
+                loVelmera.moDataadapter.Fill(laDatatable);
                     loVelmera.gcErrormessage = "Successfully Fetch Data: Resulting Records are " + laDatatable.Rows.Count.ToString();
                 
 
@@ -131,7 +131,7 @@ namespace dalvezo
                 loDataadapter.SelectCommand.Parameters.Add("gcFirmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loDataadapter.SelectCommand.Parameters.Add("tcClientcode", (object)tcClientcode ?? DBNull.Value);
                 loVelmera.moDataadapter = loDataadapter;
-                var lp = loVelmera.moDataadapter.Fill(laDatatable);
+                loVelmera.moDataadapter.Fill(laDatatable);
 
                 loVelmera.gcErrormessage = "Successfully Fetch Data: Resulting Records are " + laDatatable.Rows.Count.ToString();
                
@@ -182,7 +182,7 @@ namespace dalvezo
                 loDataadapter.SelectCommand.Parameters.Add("tcClientcode", (object)tcClientcode ?? DBNull.Value);
                 loDataadapter.SelectCommand.Parameters.Add("gcFirmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loVelmera.moDataadapter = loDataadapter;
-                var lp = loVelmera.moDataadapter.Fill(laDatatable);
+                loVelmera.moDataadapter.Fill(laDatatable);
                 loVelmera.gcErrormessage = "Successfully Fetch Data: Resulting Records are " + laDatatable.Rows.Count.ToString();
                 
 
@@ -232,7 +232,7 @@ namespace dalvezo
                 loDataadapter.SelectCommand.Parameters.Add("tcInternalcode", (object)tcInternalcode ?? DBNull.Value);
                 loDataadapter.SelectCommand.Parameters.Add("gcFirmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loVelmera.moDataadapter = loDataadapter;
-                var lp = loVelmera.moDataadapter.Fill(laDatatable);
+                loVelmera.moDataadapter.Fill(laDatatable);
                 loVelmera.gcErrormessage = "Successfully Fetch Data: Resulting Records are " + laDatatable.Rows.Count.ToString();                
             }
 
@@ -277,7 +277,7 @@ namespace dalvezo
                 loDataadapter.SelectCommand.Parameters.Add("tcClientcode", (object)tcClientcode ?? DBNull.Value);
                 loDataadapter.SelectCommand.Parameters.Add("gcFirmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loVelmera.moDataadapter = loDataadapter;
-                var lp = loVelmera.moDataadapter.Fill(laDatatable);
+                loVelmera.moDataadapter.Fill(laDatatable);
                 loVelmera.gcErrormessage = "Successfully Fetch Data: Resulting Records are " + laDatatable.Rows.Count.ToString();
 
 
@@ -324,7 +324,7 @@ namespace dalvezo
                 loDataadapter.SelectCommand.Parameters.Add("tcClientcode", (object)tcClientcode ?? DBNull.Value);
                 loDataadapter.SelectCommand.Parameters.Add("gcFirmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loVelmera.moDataadapter = loDataadapter;
-                var lp = loVelmera.moDataadapter.Fill(laDatatable);
+                loVelmera.moDataadapter.Fill(laDatatable);
                 loVelmera.gcErrormessage = "Successfully Fetch Data: Resulting Records are " + laDatatable.Rows.Count.ToString();
                 
 
@@ -450,7 +450,7 @@ namespace dalvezo
                 loDataadapter.SelectCommand.Parameters.Add("gcFirmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loDataadapter.SelectCommand.Parameters.Add("tcClientcode", (object)tcClientcode ?? DBNull.Value);
                 loVelmera.moDataadapter = loDataadapter;
-                var lp = loVelmera.moDataadapter.Fill(laDatatable);
+                loVelmera.moDataadapter.Fill(laDatatable);
                 loVelmera.gcErrormessage = "Successfully Fetch Data: Resulting Records are " + laDatatable.Rows.Count.ToString();
                 
 
@@ -568,7 +568,7 @@ namespace dalvezo
                 loDataadapter.SelectCommand.Parameters.Add("gcFirmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loDataadapter.SelectCommand.Parameters.Add("tcClientcode", (object)tcClientcode ?? DBNull.Value);
                 loVelmera.moDataadapter = loDataadapter;
-                var lp = loVelmera.moDataadapter.Fill(laDatatable);
+                loVelmera.moDataadapter.Fill(laDatatable);
                 loVelmera.gcErrormessage = "Successfully Fetch Data: Resulting Records are " + laDatatable.Rows.Count.ToString();
                 
 
@@ -617,7 +617,7 @@ namespace dalvezo
                 loDataadapter.SelectCommand.Parameters.Add("gcFirmnumber", (object)loVelmera.gcFirmnumber ?? DBNull.Value);
                 loDataadapter.SelectCommand.Parameters.Add("tcClientcode", (object)tcClientcode ?? DBNull.Value);
                 loVelmera.moDataadapter = loDataadapter;
-                var lp = loVelmera.moDataadapter.Fill(laDatatable);
+                loVelmera.moDataadapter.Fill(laDatatable);
                 loVelmera.gcErrormessage = "Successfully Fetch Data: Resulting Records are " + laDatatable.Rows.Count.ToString();
                 
 

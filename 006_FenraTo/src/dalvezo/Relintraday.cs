@@ -88,7 +88,7 @@ namespace dalvezo
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add("party_code", OracleDbType.Varchar2).Value = tcClientCode;
                 // The table is returned only when rows exist. Both an empty result and an error
                 // return null, and the reason goes in gcErrormessage.
-                int rowsAffected = loVelmera.moDataadapter.Fill(dt_Account);
+                loVelmera.moDataadapter.Fill(dt_Account);
 
                 if (dt_Account.Rows.Count == 0)
                 {
@@ -191,7 +191,7 @@ namespace dalvezo
                 loVelmera.moDataadapter = new OracleDataAdapter(query, loVelmera.gcConn);
                 loVelmera.moDataadapter.SelectCommand.BindByName = true;
                 loVelmera.moDataadapter.SelectCommand.Parameters.Add("firmno", OracleDbType.Varchar2).Value = loVelmera.gcFirmnumber;
-                int rowsaffected = loVelmera.moDataadapter.Fill(dt_Account);
+                loVelmera.moDataadapter.Fill(dt_Account);
 
                 if (dt_Account.Rows.Count == 0)
                 {
@@ -312,7 +312,7 @@ namespace dalvezo
                 // The maximum is read before the transaction begins.
                 query = " select max(batchno) as BatchnoOuter from Ld_IntraDaysMain";
                 loVelmera.moDataadapter = new OracleDataAdapter(query, loVelmera.gcConn);
-                int rowsaffected1 = loVelmera.moDataadapter.Fill(dtmax);
+                loVelmera.moDataadapter.Fill(dtmax);
                 if (dtmax.Rows.Count > 0 && dtmax.Rows[0][0] != DBNull.Value)
                 {
                     largestBatchNo = Convert.ToInt32(dtmax.Rows[0][0]) + 1;
