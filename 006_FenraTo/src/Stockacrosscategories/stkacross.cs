@@ -450,24 +450,24 @@ namespace Stockacrosscategories
                             }
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
                             {
-                                int intescape = 0;
+                                int lnCodeindex = 0;
                                 lclcHo = lclcHo + " AND (";
-                                while (intescape <= loVelmera.gaSubbranchcode.Length - 1)
+                                while (lnCodeindex <= loVelmera.gaSubbranchcode.Length - 1)
                                 {
-                                    if (loVelmera.gnFamilyfilter == 1) { lclcHo = lclcHo + " HUID ='" + loVelmera.gaSubbranchcode[intescape].ToString() + "'"; }
+                                    if (loVelmera.gnFamilyfilter == 1) { lclcHo = lclcHo + " HUID ='" + loVelmera.gaSubbranchcode[lnCodeindex].ToString() + "'"; }
 
-                                    else if (loVelmera.gnSubFamilyfilter == 1) { lclcHo = lclcHo + " FMCODE ='" + loVelmera.gaSubbranchcode[intescape].ToString() + "'"; }
+                                    else if (loVelmera.gnSubFamilyfilter == 1) { lclcHo = lclcHo + " FMCODE ='" + loVelmera.gaSubbranchcode[lnCodeindex].ToString() + "'"; }
 
-                                    else if (loVelmera.gnDealerfilter == 1) { lclcHo = lclcHo + " AEID ='" + loVelmera.gaSubbranchcode[intescape].ToString() + "'"; }
-                                    else if (loVelmera.gnCurDealerfilter == 1) { lclcHo = lclcHo + " TRID ='" + loVelmera.gaSubbranchcode[intescape].ToString() + "'"; }
-                                    else if (loVelmera.gnCrossdealerfilter == 1) { lclcHo = lclcHo + " AEID ='" + loVelmera.gaSubbranchcode[intescape].ToString() + "' OR SEID ='" + loVelmera.gaSubbranchcode[intescape].ToString() + "'"; }
-                                    else if (loVelmera.gnTeamleaderfilter == 1) { lclcHo = lclcHo + " OEID='" + loVelmera.gaSubbranchcode[intescape].ToString() + "'"; }
-                                    else if (loVelmera.gnIntroducerfilter == 1) { lclcHo = lclcHo + " CRID='" + loVelmera.gaSubbranchcode[intescape].ToString() + "'"; }
-                                    else { lclcHo = lclcHo + " BUSINESSID='" + loVelmera.gaSubbranchcode[intescape].ToString() + "'"; }
+                                    else if (loVelmera.gnDealerfilter == 1) { lclcHo = lclcHo + " AEID ='" + loVelmera.gaSubbranchcode[lnCodeindex].ToString() + "'"; }
+                                    else if (loVelmera.gnCurDealerfilter == 1) { lclcHo = lclcHo + " TRID ='" + loVelmera.gaSubbranchcode[lnCodeindex].ToString() + "'"; }
+                                    else if (loVelmera.gnCrossdealerfilter == 1) { lclcHo = lclcHo + " AEID ='" + loVelmera.gaSubbranchcode[lnCodeindex].ToString() + "' OR SEID ='" + loVelmera.gaSubbranchcode[lnCodeindex].ToString() + "'"; }
+                                    else if (loVelmera.gnTeamleaderfilter == 1) { lclcHo = lclcHo + " OEID='" + loVelmera.gaSubbranchcode[lnCodeindex].ToString() + "'"; }
+                                    else if (loVelmera.gnIntroducerfilter == 1) { lclcHo = lclcHo + " CRID='" + loVelmera.gaSubbranchcode[lnCodeindex].ToString() + "'"; }
+                                    else { lclcHo = lclcHo + " BUSINESSID='" + loVelmera.gaSubbranchcode[lnCodeindex].ToString() + "'"; }
 
-                                    if ((intescape + 1) <= loVelmera.gaSubbranchcode.Length - 1)
+                                    if ((lnCodeindex + 1) <= loVelmera.gaSubbranchcode.Length - 1)
                                     {
-                                        if (loVelmera.gaSubbranchcode[(intescape + 1)].Trim() != string.Empty)
+                                        if (loVelmera.gaSubbranchcode[(lnCodeindex + 1)].Trim() != string.Empty)
                                         {
                                             lclcHo = lclcHo + " OR ";
 
@@ -483,7 +483,7 @@ namespace Stockacrosscategories
                                     {
                                         lclcHo = lclcHo + " ) ";
                                     }
-                                    intescape = intescape + 1;
+                                    lnCodeindex = lnCodeindex + 1;
                                 }
                             }
 
