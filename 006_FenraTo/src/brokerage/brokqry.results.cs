@@ -3,8 +3,9 @@ using System.Data;
 namespace brokerage
 {
     /// <summary>
-    /// The result tables that brokqry's queries keep (set in brokqry, brokqry.2, .4 and .6): the
-    /// current-year and previous-year rows of the last run.
+    /// The result tables that brokqry's queries keep (set by getTurninclbrok, getTurnoverrefund,
+    /// getcashbrokdatecompare and getfobrokdatecompare): the current-year and previous-year rows of
+    /// the last run.
     /// </summary>
     public partial class brokqry
     {
