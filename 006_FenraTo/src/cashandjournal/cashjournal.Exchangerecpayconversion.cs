@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.Common;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -32,7 +31,7 @@ namespace cashandjournal
                     loVelmera.gcErrormessage = Conversions.ToString(RuntimeHelpers.GetObjectValue(loVelmera.Getlanguageconstant(205, loVelmera.gclanguage, loVelmera.gnFirmnum)));
                     if (loVelmera.gcConn.State == ConnectionState.Open)
                         loVelmera.gcConn.Close();
-                    return (DataTable)null;
+                    return null;
                 }
             }
             // Everything below needs the shared connection already open; when it is closed the
@@ -50,7 +49,7 @@ namespace cashandjournal
                         loVelmera.gcErrormessage = Conversions.ToString(RuntimeHelpers.GetObjectValue(loVelmera.Getlanguageconstant(1482098, loVelmera.gclanguage, loVelmera.gnFirmnum)));
                         if (loVelmera.gcConn.State == ConnectionState.Open)
                             loVelmera.gcConn.Close();
-                        return (DataTable)null;
+                        return null;
                     }
                     // Only exchange operation "003.2" is accepted, compared after trimming. A null
                     // tcExchangeOperation throws here and is reported through the catch block.
@@ -59,7 +58,7 @@ namespace cashandjournal
                         loVelmera.gcErrormessage = Conversions.ToString(RuntimeHelpers.GetObjectValue(loVelmera.Getlanguageconstant(1482236, loVelmera.gclanguage, loVelmera.gnFirmnum)));
                         if (loVelmera.gcConn.State == ConnectionState.Open)
                             loVelmera.gcConn.Close();
-                        return (DataTable)null;
+                        return null;
                     }
                     if (!System.IO.File.Exists(tcRecpayfile))
                     {
@@ -68,7 +67,7 @@ namespace cashandjournal
                         loVelmera.gcErrormessage = Conversions.ToString(RuntimeHelpers.GetObjectValue(loVelmera.Getlanguageconstant(1482374, loVelmera.gclanguage, loVelmera.gnFirmnum))) + tcRecpayfile + Conversions.ToString(RuntimeHelpers.GetObjectValue(loVelmera.Getlanguageconstant(1296529, loVelmera.gclanguage, loVelmera.gnFirmnum)));
                         if (loVelmera.gcConn.State == ConnectionState.Open)
                             loVelmera.gcConn.Close();
-                        return (DataTable)null;
+                        return null;
                     }
                     // The query text is held in language constants and concatenated in order; the
                     // firm number is inserted between the last two pieces, so the sequence must
@@ -85,8 +84,8 @@ namespace cashandjournal
                     lcQuery = lcQuery + Conversions.ToString(loVelmera.Getlanguageconstant(1482999, loVelmera.gclanguage, loVelmera.gnFirmnum)) + loVelmera.gcFirmnumber + Conversions.ToString(loVelmera.Getlanguageconstant(684, loVelmera.gclanguage, loVelmera.gnFirmnum));
                     // The adapter is stored on the shared object, so each Fill replaces the one
                     // before it.
-                    loVelmera.moDataadapter = new OracleDataAdapter(lcQuery, (OracleConnection)loVelmera.gcConn);
-                    ((DbDataAdapter)loVelmera.moDataadapter).Fill(loAccounttable);
+                    loVelmera.moDataadapter = new OracleDataAdapter(lcQuery, loVelmera.gcConn);
+                    loVelmera.moDataadapter.Fill(loAccounttable);
                     // This second query fills loRecpaytable, which supplies the column set that
                     // the rows built below are written into.
                     lcQuery = Conversions.ToString(loVelmera.Getlanguageconstant(1483078, loVelmera.gclanguage, loVelmera.gnFirmnum));
@@ -104,8 +103,8 @@ namespace cashandjournal
                     lcQuery += Conversions.ToString(loVelmera.Getlanguageconstant(1483806, loVelmera.gclanguage, loVelmera.gnFirmnum));
                     lcQuery += Conversions.ToString(loVelmera.Getlanguageconstant(156393, loVelmera.gclanguage, loVelmera.gnFirmnum));
                     lcQuery += Conversions.ToString(loVelmera.Getlanguageconstant(156414, loVelmera.gclanguage, loVelmera.gnFirmnum));
-                    loVelmera.moDataadapter = new OracleDataAdapter(lcQuery, (OracleConnection)loVelmera.gcConn);
-                    ((DbDataAdapter)loVelmera.moDataadapter).Fill(loRecpaytable);
+                    loVelmera.moDataadapter = new OracleDataAdapter(lcQuery, loVelmera.gcConn);
+                    loVelmera.moDataadapter.Fill(loRecpaytable);
                     // lnRownum counts each data row from 1 but is never read after it is
                     // incremented.
                     int lnRownum = 1;
@@ -124,17 +123,17 @@ namespace cashandjournal
                         // fails.
                         string[] laFields = lcLine.Split(',');
                         DataRow row = loRecpaytable.NewRow();
-                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1483867, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)laFields[0];
-                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1483896, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)laFields[1];
-                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1483921, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)laFields[2];
-                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1475556, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)laFields[3];
-                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1483954, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)laFields[4];
-                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1483983, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)laFields[5];
-                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1475002, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)laFields[6];
+                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1483867, loVelmera.gclanguage, loVelmera.gnFirmnum))] = laFields[0];
+                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1483896, loVelmera.gclanguage, loVelmera.gnFirmnum))] = laFields[1];
+                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1483921, loVelmera.gclanguage, loVelmera.gnFirmnum))] = laFields[2];
+                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1475556, loVelmera.gclanguage, loVelmera.gnFirmnum))] = laFields[3];
+                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1483954, loVelmera.gclanguage, loVelmera.gnFirmnum))] = laFields[4];
+                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1483983, loVelmera.gclanguage, loVelmera.gnFirmnum))] = laFields[5];
+                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1475002, loVelmera.gclanguage, loVelmera.gnFirmnum))] = laFields[6];
                         // Every row gets the same bank code and name passed in by the caller, not
                         // values from the file.
-                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1484008, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)tcBankcode;
-                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1484041, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)tcBankname;
+                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1484008, loVelmera.gclanguage, loVelmera.gnFirmnum))] = tcBankcode;
+                        row[Conversions.ToString(loVelmera.Getlanguageconstant(1484041, loVelmera.gclanguage, loVelmera.gnFirmnum))] = tcBankname;
                         // The third field is the lookup key into the account table. Single quotes
                         // are doubled so a value such as O'Neil does not break the Select filter
                         // expression.
@@ -147,10 +146,10 @@ namespace cashandjournal
                             row[Conversions.ToString(loVelmera.Getlanguageconstant(1484097, loVelmera.gclanguage, loVelmera.gnFirmnum))] = laMatches[0][Conversions.ToString(loVelmera.Getlanguageconstant(1484128, loVelmera.gclanguage, loVelmera.gnFirmnum))];
                             row[Conversions.ToString(loVelmera.Getlanguageconstant(1484153, loVelmera.gclanguage, loVelmera.gnFirmnum))] = laMatches[0][Conversions.ToString(loVelmera.Getlanguageconstant(1484184, loVelmera.gclanguage, loVelmera.gnFirmnum))];
                             row[Conversions.ToString(loVelmera.Getlanguageconstant(157943, loVelmera.gclanguage, loVelmera.gnFirmnum))] = laMatches[0][Conversions.ToString(loVelmera.Getlanguageconstant(157943, loVelmera.gclanguage, loVelmera.gnFirmnum))];
-                            row[Conversions.ToString(loVelmera.Getlanguageconstant(1475434, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)Conversions.ToString(loVelmera.Getlanguageconstant(1481859, loVelmera.gclanguage, loVelmera.gnFirmnum));
+                            row[Conversions.ToString(loVelmera.Getlanguageconstant(1475434, loVelmera.gclanguage, loVelmera.gnFirmnum))] = Conversions.ToString(loVelmera.Getlanguageconstant(1481859, loVelmera.gclanguage, loVelmera.gnFirmnum));
                         }
                         else
-                            row[Conversions.ToString(loVelmera.Getlanguageconstant(1475434, loVelmera.gclanguage, loVelmera.gnFirmnum))] = (object)Conversions.ToString(loVelmera.Getlanguageconstant(1482040, loVelmera.gclanguage, loVelmera.gnFirmnum));
+                            row[Conversions.ToString(loVelmera.Getlanguageconstant(1475434, loVelmera.gclanguage, loVelmera.gnFirmnum))] = Conversions.ToString(loVelmera.Getlanguageconstant(1482040, loVelmera.gclanguage, loVelmera.gnFirmnum));
                         loRecpaytable.Rows.Add(row);
                         // checked makes an overflow of the counter throw rather than wrap, which
                         // the catch block then reports.
@@ -188,14 +187,14 @@ namespace cashandjournal
                             streamReader.Close();
                         if (loVelmera.gcConn.State == ConnectionState.Open)
                             loVelmera.gcConn.Close();
-                        return (DataTable)null;
+                        return null;
                     }
                 }
             }
             else
             {
                 loVelmera.gcErrormessage = Conversions.ToString(loVelmera.Getlanguageconstant(1, loVelmera.gclanguage, loVelmera.gnFirmnum));
-                return (DataTable)null;
+                return null;
             }
         }
     }

@@ -178,7 +178,7 @@ namespace cashandjournal
                     // back and returns false.
                     lnRqhtpay.Add(Convert.ToInt16(loPaymentRequestXmlData.Rows[x]["RQH_TYPOF_PAY"]));
                     lcRQH_CHECK_ROUTING.Add(Convert.ToString(loPaymentRequestXmlData.Rows[x]["RQH_CHECK_ROUTING"])); /*RQH_CHECK_ROUTING*/
-                    lcRQH_NOT_USED_5.Add((int)Convert.ToInt16(loPaymentRequestXmlData.Rows[x]["RQḢ_NOT_USED_5"]));
+                    lcRQH_NOT_USED_5.Add(Convert.ToInt16(loPaymentRequestXmlData.Rows[x]["RQḢ_NOT_USED_5"]));
                 }
 
                 #region For CHECKCAP table insertion
