@@ -54,7 +54,7 @@ namespace brokerage
 			try
 			{
 		//Check DB Connection
-				if (((OracleConnection) loVelmera.gcConn).State != ConnectionState.Open) 
+				if (loVelmera.gcConn.State != ConnectionState.Open) 
 				{
 					loVelmera.gcErrormessage = "Transaction Aborted. Server Connection has been disconnected.";
 					return;
@@ -327,13 +327,13 @@ namespace brokerage
 				{
 					if (Microsoft.VisualBasic.Conversion.Val(Regex.Match(err.StackTrace, "(?:\\:line\\s[0-9]+)").Index)>0)
 					{
-						lnLineNo =(int) System.Convert.ToInt32(Regex.Match(err.StackTrace, "\\:line\\s([0-9]+)").Groups[1].Value);
+						lnLineNo =System.Convert.ToInt32(Regex.Match(err.StackTrace, "\\:line\\s([0-9]+)").Groups[1].Value);
 					}
 				}
 				loVelmera.gcErrormessage ="Error Description : " + err.Message + Environment.NewLine +"Error Location : " +MethodBase.GetCurrentMethod().Name +"(Line No:" + lnLineNo;
-				if (((OracleConnection) loVelmera.gcConn).State == ConnectionState.Open) 
+				if (loVelmera.gcConn.State == ConnectionState.Open) 
 				{
-					((OracleConnection) loVelmera.gcConn).Close();
+					loVelmera.gcConn.Close();
 				}
 				loVelmera.WriteToErrorLog("Processing Aborted.", err.StackTrace, loVelmera.gcErrormessage,loVelmera.gcFirmnumber,loVelmera.gcUserid + loVelmera.gcLoginipaddress, lcSql);
 				return;
