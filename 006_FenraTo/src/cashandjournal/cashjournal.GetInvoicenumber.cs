@@ -504,7 +504,7 @@ namespace cashandjournal
                 lcSqlstatement = lcSqlstatement + loVelmera.myResourceManager.GetString("gsSoft_1561973");
             }
             loVelmera.moDataadapter = new OracleDataAdapter(lcSqlstatement, loVelmera.gcConn);
-            int res = loVelmera.moDataadapter.Fill(loTable);
+            loVelmera.moDataadapter.Fill(loTable);
 
             DataTable loDigdata = new DataTable();
             lcSqlstatement = loVelmera.myResourceManager.GetString("gsSoft_167751");

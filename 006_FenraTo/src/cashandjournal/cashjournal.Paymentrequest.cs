@@ -421,7 +421,7 @@ namespace cashandjournal
                     // placeholder without a value, or a value without a placeholder.
                     loVelmera.moDataadapter.SelectCommand.Parameters.Add("CLIENTCODE", tcClientcode);
                 }
-                int rows = loVelmera.moDataadapter.Fill(dataTable);
+                loVelmera.moDataadapter.Fill(dataTable);
                 dataTable.TableName = "Payment";
                 // On success gcErrormessage holds the row count, not an error. Callers tell
                 // failure apart by the null return.
