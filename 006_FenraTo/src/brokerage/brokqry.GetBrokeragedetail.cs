@@ -98,7 +98,7 @@ namespace brokerage
 
                 string lcSublimitsselectque = "";
                 string lcBranchleft = "";
-                int lcTesting2;
+                int lnSubbranchindex;
 
                 if (loVelmera.gcBranchid.Substring(0, 1) == "1")
                 {
@@ -106,16 +106,16 @@ namespace brokerage
                     {
                         if (loVelmera.gnSubho == 1)
                         {
-                            lcTesting2 = 1;
+                            lnSubbranchindex = 1;
                             if (loVelmera.gaSubbranchho.Length <= 75 || loVelmera.gnIndividuallogin == 1)
                             {
                                 lcSublimitsselectque = "and ifnull(hobranchcode,'') in (";
-                                for (lcTesting2 = 0; lcTesting2 <= loVelmera.gaSubbranchho.Length - 1; lcTesting2++)
+                                for (lnSubbranchindex = 0; lnSubbranchindex <= loVelmera.gaSubbranchho.Length - 1; lnSubbranchindex++)
                                 {
-                                    lcSublimitsselectque = lcSublimitsselectque + "'" + loVelmera.gaSubbranchho[lcTesting2] + "'";
-                                    if (lcTesting2 + 1 <= loVelmera.gaSubbranchho.Length - 1)
+                                    lcSublimitsselectque = lcSublimitsselectque + "'" + loVelmera.gaSubbranchho[lnSubbranchindex] + "'";
+                                    if (lnSubbranchindex + 1 <= loVelmera.gaSubbranchho.Length - 1)
                                     {
-                                        if (loVelmera.gaSubbranchho[lcTesting2 + 1].Trim() != string.Empty)
+                                        if (loVelmera.gaSubbranchho[lnSubbranchindex + 1].Trim() != string.Empty)
                                         {
                                             lcSublimitsselectque += ",";
                                         }
@@ -142,46 +142,46 @@ namespace brokerage
                             if (loVelmera.gnFamilyfilter == 1 || loVelmera.gnSubFamilyfilter == 1 || loVelmera.gnDealerfilter == 1 || loVelmera.gnTeamleaderfilter == 1 || loVelmera.gnIntroducerfilter == 1 || loVelmera.gnRelationshipfilter == 1 || loVelmera.gnCurDealerfilter == 1 || loVelmera.gnCrossdealerfilter == 1)
                             {
                                 llisfilterused = true;
-                                lcTesting2 = 0;
+                                lnSubbranchindex = 0;
                                 lcBranchleft += "and ifnull(fxc.branchcode,'') in (";
-                                for (lcTesting2 = 0; lcTesting2 <= loVelmera.gaSubbranchcode.Length - 1; lcTesting2++)
+                                for (lnSubbranchindex = 0; lnSubbranchindex <= loVelmera.gaSubbranchcode.Length - 1; lnSubbranchindex++)
                                 {
                                     if (loVelmera.gnFamilyfilter == 1)
                                     {
-                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lcTesting2] + "'" + ",";
+                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lnSubbranchindex] + "'" + ",";
                                     }
                                     else if (loVelmera.gnSubFamilyfilter == 1)
                                     {
-                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lcTesting2] + "'" + ",";
+                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lnSubbranchindex] + "'" + ",";
                                     }
                                     else if (loVelmera.gnDealerfilter == 1)
                                     {
-                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lcTesting2] + "'" + ",";
+                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lnSubbranchindex] + "'" + ",";
                                     }
                                     else if (loVelmera.gnCurDealerfilter == 1)
                                     {
-                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lcTesting2] + "'" + ",";
+                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lnSubbranchindex] + "'" + ",";
                                     }
                                     else if (loVelmera.gnCrossdealerfilter == 1)
                                     {
-                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lcTesting2] + "'" + ",'" +
-                                                        loVelmera.gaSubbranchcode[lcTesting2] + "'" + ",";
+                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lnSubbranchindex] + "'" + ",'" +
+                                                        loVelmera.gaSubbranchcode[lnSubbranchindex] + "'" + ",";
                                     }
                                     else if (loVelmera.gnTeamleaderfilter == 1)
                                     {
-                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lcTesting2] + "'" + ",";
+                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lnSubbranchindex] + "'" + ",";
                                     }
                                     else if (loVelmera.gnIntroducerfilter == 1)
                                     {
-                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lcTesting2] + "'" + ",";
+                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lnSubbranchindex] + "'" + ",";
                                     }
                                     else
                                     {
-                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lcTesting2] + "'" + ",";
+                                        lcBranchleft = lcBranchleft + "'" + loVelmera.gaSubbranchcode[lnSubbranchindex] + "'" + ",";
                                     }
-                                    if (lcTesting2 + 1 <= loVelmera.gaSubbranchcode.Length - 1)
+                                    if (lnSubbranchindex + 1 <= loVelmera.gaSubbranchcode.Length - 1)
                                     {
-                                        if (loVelmera.gaSubbranchcode[lcTesting2 + 1].Trim() != string.Empty)
+                                        if (loVelmera.gaSubbranchcode[lnSubbranchindex + 1].Trim() != string.Empty)
                                         {
                                             continue;
                                         }
