@@ -21,7 +21,7 @@ namespace financialsummary
             DataTable loDatatable;
             DataTable loDatatable1;
             int lnerrorline;
-            // The stack-trace marker before a line number, as finadetails.5 reads it.
+            // The stack-trace marker before a line number, as getFinForsummary reads it.
             string lcfsubrstring = ":line";
             string lcfilename = ":line";
             List<string> laAccounts = new List<string>();
