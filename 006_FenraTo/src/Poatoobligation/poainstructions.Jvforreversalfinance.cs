@@ -326,37 +326,37 @@ namespace Poatoobligation
                     loNewrow = loReversalledger.NewRow();
 
                     loNewrow = loReversalledger.NewRow();
-                    loNewrow["REF_NUMBER"] = (object)lcReversalnumberfull;
-                    loNewrow["TRAN_DATE"] = (object)tdTransactiondate;
-                    loNewrow["EXCH_CODE"] = (object)tcExchcode;
-                    loNewrow["TRAN_MODE"] = (object)0;
-                    loNewrow["INSTR_NUMBER"] = (object)"1";
-                    loNewrow["ORG_REF_NUMBER"] = (object)Convert.ToString(loPmReversalOA.Rows[lnRow]["ORG_REF_NUMBER"]);
-                    loNewrow["TRAN_TYPE"] = (object)"JV";
-                    loNewrow["tran_code"] = (object)Convert.ToString(loPmReversalOA.Rows[lnRow]["ledgernature"]);
+                    loNewrow["REF_NUMBER"] = lcReversalnumberfull;
+                    loNewrow["TRAN_DATE"] = tdTransactiondate;
+                    loNewrow["EXCH_CODE"] = tcExchcode;
+                    loNewrow["TRAN_MODE"] = 0;
+                    loNewrow["INSTR_NUMBER"] = "1";
+                    loNewrow["ORG_REF_NUMBER"] = Convert.ToString(loPmReversalOA.Rows[lnRow]["ORG_REF_NUMBER"]);
+                    loNewrow["TRAN_TYPE"] = "JV";
+                    loNewrow["tran_code"] = Convert.ToString(loPmReversalOA.Rows[lnRow]["ledgernature"]);
                     // Lines whose transaction type is debit-natured take tran_amount and are
                     // marked "C". All others take hc_amount and are marked "D". The side letter is
                     // stored in the HC_AMOUNT column and written to the same CSV field.
                     if (Convert.ToString(loPmReversalOA.Rows[lnRow]["tran_code_flag"]) == "D")
                     {
-                        loNewrow["TRAN_AMOUNT"] = (object)Math.Abs(Convert.ToDouble(loPmReversalOA.Rows[lnRow]["tran_amount"]));
-                        loNewrow["HC_AMOUNT"] = (object)"C";
+                        loNewrow["TRAN_AMOUNT"] = Math.Abs(Convert.ToDouble(loPmReversalOA.Rows[lnRow]["tran_amount"]));
+                        loNewrow["HC_AMOUNT"] = "C";
                     }
                     else
                     {
-                        loNewrow["TRAN_AMOUNT"] = (object)Math.Abs(Convert.ToDouble(loPmReversalOA.Rows[lnRow]["hc_amount"]));
-                        loNewrow["HC_AMOUNT"] = (object)"D";
+                        loNewrow["TRAN_AMOUNT"] = Math.Abs(Convert.ToDouble(loPmReversalOA.Rows[lnRow]["hc_amount"]));
+                        loNewrow["HC_AMOUNT"] = "D";
                     }
-                    loNewrow["instr_narration"] = (object)tcNarrationline1;
-                    loNewrow["deduction_tran_type"] = (object)tcNarrationline2;
-                    loNewrow["pay_mode"] = (object)tcNarrationline3;
-                    loNewrow["PROP_CODE"] = (object)tcNarrationline4;
-                    loNewrow["chq_ref_pos"] = (object)0;
-                    loNewrow["exch_rate"] = (object)0;
-                    loNewrow["exch_hc_rate"] = (object)0;
-                    loNewrow["Tran_code_desc"] = (object)0;
-                    loNewrow[""] = (object)0;
-                    loNewrow[""] = (object)0;
+                    loNewrow["instr_narration"] = tcNarrationline1;
+                    loNewrow["deduction_tran_type"] = tcNarrationline2;
+                    loNewrow["pay_mode"] = tcNarrationline3;
+                    loNewrow["PROP_CODE"] = tcNarrationline4;
+                    loNewrow["chq_ref_pos"] = 0;
+                    loNewrow["exch_rate"] = 0;
+                    loNewrow["exch_hc_rate"] = 0;
+                    loNewrow["Tran_code_desc"] = 0;
+                    loNewrow[""] = 0;
+                    loNewrow[""] = 0;
                     loReversalledger.Rows.Add(loNewrow);
                     // Fields are joined with commas and not quoted, so a comma inside a narration
                     // adds a column. The date uses the current culture's short date pattern.

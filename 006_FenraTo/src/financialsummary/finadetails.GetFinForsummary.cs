@@ -69,7 +69,7 @@ namespace financialsummary
                                 lcBranchhofilter = lcBranchhofilter + "subbrokerho.branchcode='" + loVelmera.gaSubbranchho[lnCnt] + "'";
                                 if ((lnCnt + 1 <= loVelmera.gaSubbranchho.Length - 1))
                                 {
-                                    if ((loVelmera.gaSubbranchho[(int)(lnCnt + 1)].Trim() != string.Empty))
+                                    if ((loVelmera.gaSubbranchho[lnCnt + 1].Trim() != string.Empty))
                                     {
                                         lcBranchhofilter = lcBranchhofilter + " or ";
                                     }
@@ -93,7 +93,7 @@ namespace financialsummary
                                     lcBranchhofilter = lcBranchhofilter + "clients.branchcode='" + loVelmera.gaSubbranchclient[lnCnt] + "'";
                                     if ((lnCnt + 1 <= loVelmera.gaSubbranchclient.Length - 1))
                                     {
-                                        if ((loVelmera.gaSubbranchclient[(int)(lnCnt + 1)].Trim() != string.Empty))
+                                        if ((loVelmera.gaSubbranchclient[lnCnt + 1].Trim() != string.Empty))
                                         {
                                             lcBranchhofilter = lcBranchhofilter + " or ";
                                         }
