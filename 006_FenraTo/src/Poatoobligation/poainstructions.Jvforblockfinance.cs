@@ -271,7 +271,7 @@ namespace Poatoobligation
 							loNewRow["TABLENAME"] = "*";
 							loNewRow["CLCD"] = Convert.ToString(loVoucemaster.Rows[lnRow - 1]["CLCD"]);
 							loNewRow["BLOCKNAME"] = "BLOCK SALES,ICH";
-							loNewRow["ACC"] = Convert.ToString(tcDebitac);
+							loNewRow["ACC"] = tcDebitac;
 							// The table keeps the absolute amount, while the file lines below
 							// write lnBalance with its sign.
 							loNewRow["RATECHARGE"] = Math.Abs(Convert.ToDouble(lnBalance.ToString()));
@@ -376,7 +376,7 @@ namespace Poatoobligation
 					loNewRow["TABLENAME"] = "*";
 					loNewRow["CLCD"] = Convert.ToString(loVoucemaster.Rows[loVoucemaster.Rows.Count - 1]["CLCD"]);
 					loNewRow["BLOCKNAME"] = "BLOCK SALES,ICH";
-					loNewRow["ACC"] = Convert.ToString(tcDebitac);
+					loNewRow["ACC"] = tcDebitac;
 					loNewRow["RATECHARGE"] = Math.Abs(Convert.ToDouble(lnBalance.ToString()));
 					loNewRow["LEELAJVAC"] = "DEBIT";
 					loNewRow["NARRATIONLINE1"] = tcNarrationline1;

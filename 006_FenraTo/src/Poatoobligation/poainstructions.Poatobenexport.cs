@@ -271,7 +271,7 @@ namespace Poatoobligation
                 {
                     if (Convert.ToDouble(loDatatable.Rows[lnCnt]["cuslbenex_security_qty"]) != 0)
                     {
-                        if (Convert.ToString(tcExchangeOperation) == "RC")
+                        if (tcExchangeOperation == "RC")
                         {
                             // For "RC" the running total is quantity times the row's cuslbene_mkt
                             // value; otherwise it is the plain quantity. For example, rows of 10

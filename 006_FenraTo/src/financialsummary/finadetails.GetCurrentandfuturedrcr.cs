@@ -157,35 +157,35 @@ namespace financialsummary
                     lcSegmentfilter += " and length(trim(branch_cd)) = 3 ";
                 }
 				
-				tdEnddate = tdEnddate.AddDays(Convert.ToDouble(1));
-				tdLastdate = tdLastdate.AddDays(Convert.ToDouble(1));
+				tdEnddate = tdEnddate.AddDays(1);
+				tdLastdate = tdLastdate.AddDays(1);
 				if (tnIncludeholidays == 0) {
 					while (tdEnddate.DayOfWeek.ToString().ToUpper() == "SATURDAY" || tdEnddate.DayOfWeek.ToString().ToUpper() == "SUNDAY") {
-						tdEnddate = tdEnddate.AddDays(Convert.ToDouble(1));
+						tdEnddate = tdEnddate.AddDays(1);
 					}
 				}
 				
 				DateTime ldStartdate;
-				ldStartdate = tdEnddate.AddDays(Convert.ToDouble(1));
+				ldStartdate = tdEnddate.AddDays(1);
 				if (tnIncludeholidays == 0) {
 					while (ldStartdate.DayOfWeek.ToString().ToUpper() == "SATURDAY" || ldStartdate.DayOfWeek.ToString().ToUpper() == "SUNDAY") {
-						ldStartdate = ldStartdate.AddDays(Convert.ToDouble(1));
+						ldStartdate = ldStartdate.AddDays(1);
 					}
 				}
 				
                 DateTime ldEnddate = ldStartdate;
-                ldStartdate = ldStartdate.AddDays(Convert.ToDouble(1));
+                ldStartdate = ldStartdate.AddDays(1);
 				if (tnIncludeholidays == 0) {
 					while (ldStartdate.DayOfWeek.ToString().ToUpper() == "SATURDAY" || ldStartdate.DayOfWeek.ToString().ToUpper() == "SUNDAY") {
-						ldStartdate = ldStartdate.AddDays(Convert.ToDouble(1));
+						ldStartdate = ldStartdate.AddDays(1);
 					}
 				}
 				
                 DateTime tdEndDate3 = ldStartdate;
-                ldStartdate = ldStartdate.AddDays(Convert.ToDouble(1));
+                ldStartdate = ldStartdate.AddDays(1);
 				if (tnIncludeholidays == 0) {
 					while (ldStartdate.DayOfWeek.ToString().ToUpper() == "SATURDAY" || ldStartdate.DayOfWeek.ToString().ToUpper() == "SUNDAY") {
-						ldStartdate = ldStartdate.AddDays(Convert.ToDouble(1));
+						ldStartdate = ldStartdate.AddDays(1);
 					}
 				}
 				
