@@ -167,7 +167,7 @@ lcSql = lcSql + " and a.offerentrydt < '" + tdPoadate.ToString("dd/MMM/yyyy") + 
             // Single quotes are stripped from the scrip filter before it is bound.
             loVelmera.moDataadapter.SelectCommand.Parameters.Add("scripfilter", OracleDbType.Varchar2).Value = tcScripfilter.Replace("'", "");
             loVelmera.moDataadapter.SelectCommand.Parameters.Add("exchangecode", OracleDbType.Varchar2).Value = tcExchangecode;
-            int tes = loVelmera.moDataadapter.Fill(tblOfferforselltrans);
+            loVelmera.moDataadapter.Fill(tblOfferforselltrans);
              // No rows returns null, the same as an error, so callers tell the two apart through
              // gcErrormessage.
              if (tblOfferforselltrans.Rows.Count == 0)

@@ -315,7 +315,7 @@ namespace financialsummary
                 }
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSql, loVelmera.gcConn);
-                int bst = loVelmera.moDataadapter.Fill(loFinreport);
+                loVelmera.moDataadapter.Fill(loFinreport);
 
                 loVelmera.gcErrormessage = "" + loFinreport.Rows.Count;
 

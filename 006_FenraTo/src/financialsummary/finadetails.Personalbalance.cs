@@ -23,7 +23,6 @@ namespace financialsummary
             int lnerrorline;
             // The stack-trace marker before a line number, as getFinForsummary reads it.
             string lcfsubrstring = ":line";
-            string lcfilename = ":line";
             List<string> laAccounts = new List<string>();
             try
             {
