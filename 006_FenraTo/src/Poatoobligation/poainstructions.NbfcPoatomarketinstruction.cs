@@ -150,8 +150,8 @@ namespace Poatoobligation
 					while(strread.Peek()!=-1)
 					{
 						string strline=strread.ReadLine();
-						string[] sdk=strline.Split('|');
-						if(sdk.Length!=10)
+						string[] laResponsefields=strline.Split('|');
+						if(laResponsefields.Length!=10)
 						{
 							strread.Close();
 							loVelmera.gcErrormessage="Please check the response file. Response file should contain 10 columns seperated by |";
@@ -166,11 +166,11 @@ namespace Poatoobligation
 						string brokernumber;
 						double execqty;
 						int cancelstatus;
-						clientcode=sdk[4];
-						isin=sdk[5];
-						brokernumber=sdk[2];
-						execqty=Convert.ToDouble(sdk[6]);
-						cancelstatus=Convert.ToInt32(sdk[8]);
+						clientcode=laResponsefields[4];
+						isin=laResponsefields[5];
+						brokernumber=laResponsefields[2];
+						execqty=Convert.ToDouble(laResponsefields[6]);
+						cancelstatus=Convert.ToInt32(laResponsefields[8]);
 						if(cancelstatus==0)
 						{
 							DataRow drset;

@@ -218,7 +218,7 @@ public bool setOfferforsellupdate(string tcPoaxmlfile,
 {
       string lcSql= string.Empty;
       
-     OracleCommand mogdoc = loldclasslibrary.gcConn.CreateCommand();
+     OracleCommand loCommand = loldclasslibrary.gcConn.CreateCommand();
      OracleTransaction tr = null;
 try
 {
@@ -257,11 +257,11 @@ try
      }
    bool lbTransactionstatus = false;
      //now have the file, proceed with status filling
-     mogdoc.CommandType = CommandType.Text;
+     loCommand.CommandType = CommandType.Text;
      // The transaction starts before the rows are checked, so a rejected row leaves nothing to
      // undo but the transaction itself.
      tr = loldclasslibrary.gcConn.BeginTransaction();
-     mogdoc.Transaction = tr;
+     loCommand.Transaction = tr;
 
  List<string> companyFirmNumberNumbers = new List<string>();
  List<string> dmatacconut = new List<string>();
@@ -298,54 +298,54 @@ try
    // An empty file updates nothing and still returns true.
    if(lbTransactionstatus == true)
    {
-     mogdoc.CommandText = "";
-mogdoc.CommandText = mogdoc.CommandText + "update  tbldpoffersell_export set processed_status = 'Y' where  firm_id= " + loldclasslibrary.gcFirmnumber + " and  dpc_id ='ONLINE'";
- mogdoc.CommandText = mogdoc.CommandText + " and processed_status = 'N' and entry_date = '" + tdPoadate.ToString("dd/MMM/yyyy") + "'";
- mogdoc.ExecuteNonQuery();
- mogdoc.CommandText = "";
+     loCommand.CommandText = "";
+loCommand.CommandText = loCommand.CommandText + "update  tbldpoffersell_export set processed_status = 'Y' where  firm_id= " + loldclasslibrary.gcFirmnumber + " and  dpc_id ='ONLINE'";
+ loCommand.CommandText = loCommand.CommandText + " and processed_status = 'N' and entry_date = '" + tdPoadate.ToString("dd/MMM/yyyy") + "'";
+ loCommand.ExecuteNonQuery();
+ loCommand.CommandText = "";
     
      // The whole BEGIN..END block runs once for each element of the bound arrays, because
      // ArrayBindCount is set below.
-     mogdoc.CommandText = mogdoc.CommandText + "BEGIN ";
+     loCommand.CommandText = loCommand.CommandText + "BEGIN ";
     
-    mogdoc.CommandText = mogdoc.CommandText + " UPDATE  tbldpoffersell SET RECCONFDATE = SYSDATE, QTYCONF = :confirmedqty,";
-    mogdoc.CommandText = mogdoc.CommandText + "                          TRADERATE = :rate,";
-    mogdoc.CommandText = mogdoc.CommandText + "                          RECCONFNO = 'yyy' || offerbuyordno,";
+    loCommand.CommandText = loCommand.CommandText + " UPDATE  tbldpoffersell SET RECCONFDATE = SYSDATE, QTYCONF = :confirmedqty,";
+    loCommand.CommandText = loCommand.CommandText + "                          TRADERATE = :rate,";
+    loCommand.CommandText = loCommand.CommandText + "                          RECCONFNO = 'yyy' || offerbuyordno,";
     // Only the time of day is kept. Oracle fills the date part of a date built from a time-only
     // format with the first day of the current month.
-    mogdoc.CommandText = mogdoc.CommandText + "                          RECCONFTIME = to_date(to_char(sysdate,'hh24:mi:ss'),"+"'"+"hh24:mi:ss"+"'),";
-    mogdoc.CommandText = mogdoc.CommandText + "                          instruction_status='Y'";
-    mogdoc.CommandText = mogdoc.CommandText + "                    WHERE firmid=" + loldclasslibrary.gcFirmnumber + " AND dpcode = 'ONLINE'";
-    mogdoc.CommandText = mogdoc.CommandText + "                      AND RECCONFQTY = 0 AND  ISINCODE =:isincode";
+    loCommand.CommandText = loCommand.CommandText + "                          RECCONFTIME = to_date(to_char(sysdate,'hh24:mi:ss'),"+"'"+"hh24:mi:ss"+"'),";
+    loCommand.CommandText = loCommand.CommandText + "                          instruction_status='Y'";
+    loCommand.CommandText = loCommand.CommandText + "                    WHERE firmid=" + loldclasslibrary.gcFirmnumber + " AND dpcode = 'ONLINE'";
+    loCommand.CommandText = loCommand.CommandText + "                      AND RECCONFQTY = 0 AND  ISINCODE =:isincode";
     
-    mogdoc.CommandText = mogdoc.CommandText + "                      AND entrydate =:entrydate";
+    loCommand.CommandText = loCommand.CommandText + "                      AND entrydate =:entrydate";
     // SUBSTR(x,7,8) keeps characters 7 to 14. For example, "1234561234567890" becomes "12345678".
-    mogdoc.CommandText = mogdoc.CommandText + "                      AND dematcode = SUBSTR(:dmatacconut,7,8)";
+    loCommand.CommandText = loCommand.CommandText + "                      AND dematcode = SUBSTR(:dmatacconut,7,8)";
     // The unique id is the buy order number with 'yyy' appended; the last three characters are dropped.
-    mogdoc.CommandText = mogdoc.CommandText + "                      AND offerbuyordno = SUBSTR(:buyordno,1,LENGTH(:buyordno)-3);";
+    loCommand.CommandText = loCommand.CommandText + "                      AND offerbuyordno = SUBSTR(:buyordno,1,LENGTH(:buyordno)-3);";
     // The first update only matches offers with RECCONFQTY = 0. If it touched no row, this second
     // update matches the same offer whatever its confirmed quantity, and leaves RECCONFNO and
     // RECCONFTIME unchanged.
-    mogdoc.CommandText = mogdoc.CommandText + "   IF SQL%NOTFOUND THEN ";
+    loCommand.CommandText = loCommand.CommandText + "   IF SQL%NOTFOUND THEN ";
  
-    mogdoc.CommandText = mogdoc.CommandText + "   UPDATE  tbldpoffersell SET RECCONFDATE = SYSDATE, QTYCONF = :confirmedqty,";
-    mogdoc.CommandText = mogdoc.CommandText + "                              TRADERATE = :rate,";
-    mogdoc.CommandText = mogdoc.CommandText + "                          instruction_status='Y'";
-    mogdoc.CommandText = mogdoc.CommandText + "                        WHERE firmid=" + loldclasslibrary.gcFirmnumber + " And dpcode = 'ONLINE'";
-    mogdoc.CommandText = mogdoc.CommandText + "                          AND ISINCODE =:isincode";
+    loCommand.CommandText = loCommand.CommandText + "   UPDATE  tbldpoffersell SET RECCONFDATE = SYSDATE, QTYCONF = :confirmedqty,";
+    loCommand.CommandText = loCommand.CommandText + "                              TRADERATE = :rate,";
+    loCommand.CommandText = loCommand.CommandText + "                          instruction_status='Y'";
+    loCommand.CommandText = loCommand.CommandText + "                        WHERE firmid=" + loldclasslibrary.gcFirmnumber + " And dpcode = 'ONLINE'";
+    loCommand.CommandText = loCommand.CommandText + "                          AND ISINCODE =:isincode";
     
-    mogdoc.CommandText = mogdoc.CommandText + "                          AND entrydate =:entrydate";
-    mogdoc.CommandText = mogdoc.CommandText + "                          AND dematcode = SUBSTR(:dmatacconut,7,8)";
-    mogdoc.CommandText = mogdoc.CommandText + "                          AND offerbuyordno = SUBSTR(:rmoOrdno,4,15);";
-    mogdoc.CommandText = mogdoc.CommandText + "   END IF;";
+    loCommand.CommandText = loCommand.CommandText + "                          AND entrydate =:entrydate";
+    loCommand.CommandText = loCommand.CommandText + "                          AND dematcode = SUBSTR(:dmatacconut,7,8)";
+    loCommand.CommandText = loCommand.CommandText + "                          AND offerbuyordno = SUBSTR(:rmoOrdno,4,15);";
+    loCommand.CommandText = loCommand.CommandText + "   END IF;";
    
-    mogdoc.CommandText = mogdoc.CommandText + " END; ";
+    loCommand.CommandText = loCommand.CommandText + " END; ";
 
-    mogdoc.CommandType = CommandType.Text;
-   mogdoc.BindByName = true;
+    loCommand.CommandType = CommandType.Text;
+   loCommand.BindByName = true;
     // Every array bound to the command must have exactly this many elements, one per row read from
     // the file.
-    mogdoc.ArrayBindCount = Convert.ToInt32(companyFirmNumberNumbers.Count());
+    loCommand.ArrayBindCount = Convert.ToInt32(companyFirmNumberNumbers.Count());
 
  OracleParameter loParisincode = new OracleParameter("isincode", OracleDbType.Char, 12);
  OracleParameter loParuniqueid = new OracleParameter("buyordno", OracleDbType.Char, 10);
@@ -359,15 +359,15 @@ mogdoc.CommandText = mogdoc.CommandText + "update  tbldpoffersell_export set pro
   loParconfqty.Value = quantity.ToArray();
   loParconfrate.Value = rate.ToArray();
    
- mogdoc.Parameters.Clear();
+ loCommand.Parameters.Clear();
     
-    OracleParameter parmrmoordnocode = mogdoc.Parameters.Add(loParuniqueid);
-    OracleParameter parbuyordno = mogdoc.Parameters.Add(loParrmoordno);
-    OracleParameter parisincode = mogdoc.Parameters.Add(loParisincode);
-    OracleParameter parconfqty = mogdoc.Parameters.Add(loParconfqty);
-    OracleParameter parrate = mogdoc.Parameters.Add(loParconfrate);
+    OracleParameter parmrmoordnocode = loCommand.Parameters.Add(loParuniqueid);
+    OracleParameter parbuyordno = loCommand.Parameters.Add(loParrmoordno);
+    OracleParameter parisincode = loCommand.Parameters.Add(loParisincode);
+    OracleParameter parconfqty = loCommand.Parameters.Add(loParconfqty);
+    OracleParameter parrate = loCommand.Parameters.Add(loParconfrate);
    
-   mogdoc.ExecuteNonQuery();
+   loCommand.ExecuteNonQuery();
    // The commit happens only after every array element has run, so the batch succeeds or fails as
    // a whole.
    tr.Commit();

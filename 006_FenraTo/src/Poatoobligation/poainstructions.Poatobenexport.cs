@@ -1638,16 +1638,16 @@ namespace Poatoobligation
             }
             catch (Exception ex)
             {
-                int cx = 0;
+                int lnLinenumber = 0;
                 // This tries to pull a line number from the end of the stack trace text, taking
                 // the digits the trace ends with. When the trace does not end in
                 // digits, the reported line stays 0.
                 if (Regex.IsMatch(ex.StackTrace, @"([0-9]+$)"))
                 {
                     if (Regex.Match(ex.StackTrace, @"([0-9]+$)").Index > 0)
-                        cx = Convert.ToInt32(Regex.Match(ex.StackTrace, @"([0-9]+$)").Value);
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @"([0-9]+$)").Value);
                 }
-                loVelmera.gcErrormessage = "Error Occured While Calling Function\n\r" + ex.Message + Environment.NewLine + "Error in: " + System.Reflection.MethodBase.GetCurrentMethod().Name + ". Error Line No.: " + cx;
+                loVelmera.gcErrormessage = "Error Occured While Calling Function\n\r" + ex.Message + Environment.NewLine + "Error in: " + System.Reflection.MethodBase.GetCurrentMethod().Name + ". Error Line No.: " + lnLinenumber;
                 if (loFilewrite != null)
                 {
                     loFilewrite.Close();

@@ -398,16 +398,16 @@ namespace financialsummary
             }
             catch (Exception ex)
             {
-                int via = 0;
-                // via stays 0 unless the stack trace contains "at line" after its first character.
+                int lnLinenumber = 0;
+                // lnLinenumber stays 0 unless the stack trace contains "at line" after its first character.
                 if (Regex.IsMatch(ex.StackTrace, "at line"))
                 {
                     if (Convert.ToDouble(Regex.Match(ex.StackTrace, "at line").Index) > 0)
                     {
-                        int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out via);
+                        int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnLinenumber);
                     }
                 }
-                loVelmera.gcErrormessage = "Error :" + ex.Message + Environment.NewLine + "Method Name:" + System.Reflection.MethodBase.GetCurrentMethod().Name + ", line no. " + via;
+                loVelmera.gcErrormessage = "Error :" + ex.Message + Environment.NewLine + "Method Name:" + System.Reflection.MethodBase.GetCurrentMethod().Name + ", line no. " + lnLinenumber;
                 if (loVelmera.gcConn.State == ConnectionState.Open) { loVelmera.gcConn.Close(); }
                 // The SQL text built so far is logged with the error.
                 loVelmera.WriteToErrorLog("FIN-SUMMARY16", ex.StackTrace, loVelmera.gcErrormessage, loVelmera.gcFirmnumber, loVelmera.gcUserid + loVelmera.gcLoginipaddress, lcString);
