@@ -92,7 +92,7 @@ namespace spanmargin
                 // ReadXml infers the schema from the file. The rows need MARGIN, BROKERCODE and
                 // PACODE columns for the loop below.
                 DataSet dsred = new DataSet();
-                XmlReadMode read = dsred.ReadXml(tcXmlfile);
+                dsred.ReadXml(tcXmlfile);
                 dtred = dsred.Tables.Count > 0 ? dsred.Tables[0] : new DataTable();
                 if (dtred.Rows.Count == 0)
                 {

@@ -200,7 +200,7 @@ namespace tranpluspos
                 loCommand.Parameters.Add("pBooktype", OracleDbType.Char).Value = tcBooktypecode;
 
                 loVelmera.moDataadapter = new OracleDataAdapter(loCommand);
-                int _res2 = loVelmera.moDataadapter.Fill(loBDatatable);
+                loVelmera.moDataadapter.Fill(loBDatatable);
                 // No rows means no file is created, and null is returned with "No Data Found".
                 int _recordcount = loBDatatable.Rows.Count;
                 if(_recordcount == 0)
