@@ -351,62 +351,62 @@ namespace tranpluspos
 
          
 
-                OracleCommand loCbj = new OracleCommand();
+                OracleCommand loCommand = new OracleCommand();
 
-                loCbj.CommandText = "Pk_Redtrades_Autostrike.Proc_Copyloadpositionignore";
+                loCommand.CommandText = "Pk_Redtrades_Autostrike.Proc_Copyloadpositionignore";
 
-                loCbj.CommandType = CommandType.StoredProcedure;
+                loCommand.CommandType = CommandType.StoredProcedure;
 
-                loCbj.Connection = loldclasslibrary.gcConn;
+                loCommand.Connection = loldclasslibrary.gcConn;
 
                 // The transaction is begun here and committed once the procedure has run.
                 iloSqlTran = loldclasslibrary.gcConn.BeginTransaction();
 
                 //assign transaction object for a pending local transaction
-                loCbj.Transaction = iloSqlTran;
+                loCommand.Transaction = iloSqlTran;
 
                 OracleParameter parfirm = new OracleParameter("FIRMNAME", OracleDbType.Char, 10);
                 parfirm.Value = loldclasslibrary.gcFirmnumber;
-                loCbj.Parameters.Add(parfirm);
+                loCommand.Parameters.Add(parfirm);
 
                 OracleParameter parfinyear = new OracleParameter("FIN_YEAR", OracleDbType.Char, 9);
                 parfinyear.Value = loldclasslibrary.gcFinancialyear;
-                loCbj.Parameters.Add(parfinyear);
+                loCommand.Parameters.Add(parfinyear);
 
                 OracleParameter parexchangecode = new OracleParameter("TCEXCHANGECODE", OracleDbType.Char, 4);
                 parexchangecode.Value = tcExchangecode;
-                loCbj.Parameters.Add(parexchangecode);
+                loCommand.Parameters.Add(parexchangecode);
 
                 OracleParameter parbooktype = new OracleParameter("TCBOOKTYPECODE", OracleDbType.Char, 2);
                 parbooktype.Value = tcBooktypecode;
-                loCbj.Parameters.Add(parbooktype);
+                loCommand.Parameters.Add(parbooktype);
 
                 OracleParameter parvallan = new OracleParameter("TNVALLAN", OracleDbType.Int32, 4);
                 parvallan.Value = tnVallan;
-                loCbj.Parameters.Add(parvallan);
+                loCommand.Parameters.Add(parvallan);
 
                 OracleParameter pardate = new OracleParameter("DSETTLEMENTDATE", OracleDbType.Char);
                 // The date goes as dd/MMM/yyyy text, and the month abbreviation follows the
                 // current culture.
                 pardate.Value = tdTransactiondate.ToString("dd/MMM/yyyy");
-                loCbj.Parameters.Add(pardate);
+                loCommand.Parameters.Add(pardate);
 
 
                 OracleParameter parfilename = new OracleParameter("LCFILENAME", OracleDbType.Char);
                 // The procedure receives only the random file name, and the server directory is
                 // passed separately below.
                 parfilename.Value = Path.GetFileName(lcServerfileName);
-                loCbj.Parameters.Add(parfilename);
+                loCommand.Parameters.Add(parfilename);
 
                 OracleParameter parserverdirectory = new OracleParameter("LCDIRECTORY", OracleDbType.Char, 100);
                 parserverdirectory.Value = loldclasslibrary.gcOracledmpdir;
-                loCbj.Parameters.Add(parserverdirectory);
+                loCommand.Parameters.Add(parserverdirectory);
 
                 OracleParameter parparentbroker = new OracleParameter("TCPARENTBROKER", OracleDbType.Char, 10);
                 parparentbroker.Value = tcParentbroker;
-                loCbj.Parameters.Add(parparentbroker);
+                loCommand.Parameters.Add(parparentbroker);
 
-                loCbj.ExecuteNonQuery();
+                loCommand.ExecuteNonQuery();
                 iloSqlTran.Commit();
 
 
