@@ -345,7 +345,7 @@ loCommand.CommandText = loCommand.CommandText + "update  tbldpoffersell_export s
    loCommand.BindByName = true;
     // Every array bound to the command must have exactly this many elements, one per row read from
     // the file.
-    loCommand.ArrayBindCount = Convert.ToInt32(companyFirmNumberNumbers.Count());
+    loCommand.ArrayBindCount = companyFirmNumberNumbers.Count();
 
  OracleParameter loParisincode = new OracleParameter("isincode", OracleDbType.Char, 12);
  OracleParameter loParuniqueid = new OracleParameter("buyordno", OracleDbType.Char, 10);

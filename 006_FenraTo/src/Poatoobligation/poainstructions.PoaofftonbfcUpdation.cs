@@ -219,7 +219,7 @@ namespace Poatoobligation
                     // Every bound parameter must carry an array of exactly this length. All
                     // twenty-one lists get one entry per matching row, so their counts stay equal.
                     // Adding a list that is filled conditionally would break the array bind.
-                    loOraclecommand.ArrayBindCount = Convert.ToInt32(lcExchcode.Count());
+                    loOraclecommand.ArrayBindCount = lcExchcode.Count();
                     poaFirm.Value = lcFirmnumber.ToArray();
                     poaExchangecode.Value = lcExchcode.ToArray();
                     poaBooktype.Value = lcBooktype.ToArray();

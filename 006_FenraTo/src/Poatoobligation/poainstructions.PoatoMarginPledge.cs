@@ -177,7 +177,7 @@ namespace Poatoobligation
                             oCmd.CommandText = lcQuerystring;
                             oCmd.CommandType = CommandType.Text;
                             oCmd.BindByName = true;
-                            oCmd.ArrayBindCount = (Convert.ToInt32(scrip.Count()));
+                            oCmd.ArrayBindCount = scrip.Count();
                             param.Value = scrip.ToArray();
                             oCmd.Parameters.Clear();
                             OracleParameter res1 = oCmd.Parameters.Add(param);
@@ -209,7 +209,7 @@ namespace Poatoobligation
                             oCmd.CommandText = lcQuerystring;
                             oCmd.CommandType = CommandType.Text;
                             oCmd.BindByName = true;
-                            oCmd.ArrayBindCount = (Convert.ToInt32(scrip.Count()));
+                            oCmd.ArrayBindCount = scrip.Count();
                             param.Value = scrip.ToArray();
                             tradelimitparam.Value = tradelimitstring.ToArray();
                             newqtytoped.Value = tradelimitnumber.ToArray();

@@ -271,7 +271,7 @@ namespace Poatoobligation
                         loOraCmd.CommandType = System.Data.CommandType.Text;
                         loOraCmd.BindByName = true;
 
-                        loOraCmd.ArrayBindCount = Convert.ToInt32(SessionIds.Count());
+                        loOraCmd.ArrayBindCount = SessionIds.Count();
 
                         parameterPloa8_pktr.Value = SessionIds.ToArray();
                         parameterPprocess_flag.Value = AllotmentFlags.ToArray();

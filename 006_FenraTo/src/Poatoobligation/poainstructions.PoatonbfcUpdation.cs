@@ -262,7 +262,7 @@ namespace Poatoobligation
                     // Array binding runs the UPDATE once per element, so every bound array must
                     // hold exactly this many entries. Each list is filled once per qualifying row
                     // in the loop above, which keeps them in step by index.
-                    cmd.ArrayBindCount = Convert.ToInt32(lcDpid.Count());
+                    cmd.ArrayBindCount = lcDpid.Count();
 
                     // Both quantity parameters take the same holding quantity. For a row holding
                     // 50, free balance CUST_WITCL drops by 50 and CUST_WITNOTCL rises by 50, so
@@ -302,7 +302,7 @@ namespace Poatoobligation
                     ((System.Data.Common.DbCommand)cmd).CommandText = lcSqlcommand;
                     ((System.Data.Common.DbCommand)cmd).CommandType = CommandType.Text;
                     cmd.BindByName = true;
-                    cmd.ArrayBindCount = Convert.ToInt32(lcExch_Code.Count());
+                    cmd.ArrayBindCount = lcExch_Code.Count();
 
                     lcFirmnumber1.Value = lcFirmnumber.ToArray();
                     lcExch_Code1.Value = lcExch_Code.ToArray();
@@ -400,7 +400,7 @@ namespace Poatoobligation
                         ((System.Data.Common.DbCommand)cmd).CommandText = lcSqlcommand;
                         ((System.Data.Common.DbCommand)cmd).CommandType = CommandType.Text;
                         cmd.BindByName = true;
-                        cmd.ArrayBindCount = Convert.ToInt32(lcExch_Code.Count());
+                        cmd.ArrayBindCount = lcExch_Code.Count();
 
                         lcFirmnumber1.Value = lcFirmnumber.ToArray();
                         lcExch_Code1.Value = lcExch_Code.ToArray();
@@ -467,7 +467,7 @@ namespace Poatoobligation
                         ((System.Data.Common.DbCommand)cmd).CommandText = lcSqlcommand;
                         ((System.Data.Common.DbCommand)cmd).CommandType = CommandType.Text;
                         cmd.BindByName = true;
-                        cmd.ArrayBindCount = Convert.ToInt32(lcExch_Code.Count());
+                        cmd.ArrayBindCount = lcExch_Code.Count();
 
                         lcFirmnumber1.Value = lcFirmnumber.ToArray();
                         lcExch_Code1.Value = lcExch_Code.ToArray();

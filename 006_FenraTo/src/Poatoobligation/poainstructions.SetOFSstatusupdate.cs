@@ -158,7 +158,7 @@ namespace Poatoobligation
                     // Each parameter Value below is an array of this length. A single
                     // ExecuteNonQuery then runs the update once for each file row, so all bound
                     // arrays must have the same count.
-                    loraCommand.ArrayBindCount = Convert.ToInt32(lofirmnumber.Count());
+                    loraCommand.ArrayBindCount = lofirmnumber.Count();
                     var lcF_FIRMNUMBER = new OracleParameter("F_FIRMNUMBER", OracleDbType.Char, 10);
                     var lcC_INSTRUMENTID = new OracleParameter("C_INSTRUMENTID", OracleDbType.Char, 10);
                     var lcX_TRADEDATE = new OracleParameter("X_TRADEDATE", OracleDbType.Char, 10);

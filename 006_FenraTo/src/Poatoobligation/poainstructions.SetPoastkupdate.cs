@@ -157,7 +157,7 @@ namespace Poatoobligation
                     lcCmd.BindByName = true;
                     // Array binding sends every row in one ExecuteNonQuery call, so each bound
                     // array must hold exactly this many elements or the call fails.
-                    lcCmd.ArrayBindCount = Convert.ToInt32(lcStkNumList.Count());
+                    lcCmd.ArrayBindCount = lcStkNumList.Count();
 
                     OracleParameter poaamtPara = new OracleParameter(":poaamt", OracleDbType.Double);
                     OracleParameter stknumPara = new OracleParameter(":Stk_num", OracleDbType.Char, 10);

@@ -402,7 +402,7 @@ namespace financialsummary
                 // lnLinenumber stays 0 unless the stack trace contains "at line" after its first character.
                 if (Regex.IsMatch(ex.StackTrace, "at line"))
                 {
-                    if (Convert.ToDouble(Regex.Match(ex.StackTrace, "at line").Index) > 0)
+                    if (Regex.Match(ex.StackTrace, "at line").Index > 0)
                     {
                         int.TryParse(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value, out lnLinenumber);
                     }
