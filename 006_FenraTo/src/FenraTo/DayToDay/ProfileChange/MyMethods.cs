@@ -4,7 +4,7 @@ using AppControls;
 
 namespace FenraTo.DayToDay.ProfileChange
 {
-    /// <summary>Helpers of the profile-change save (ProfileChange.3.2).</summary>
+    /// <summary>Helpers of the profile-change save (ProfileChange.SaveCommand.cs).</summary>
     public static class MyMethods
     {
         /// <summary>

@@ -3,7 +3,7 @@ using System.Globalization;
 
 namespace FenraTo.DayToDay.ProfileChange
 {
-    /// <summary>Parsing helpers of the profile-change validation (ProfileChange.6.2, POA date).</summary>
+    /// <summary>Parsing helpers of the profile-change validation (ProfileChange.Validation.cs, POA date).</summary>
     public static class MyParseExtension
     {
         /// <summary>The date in vText when it is written DD/MM/YYYY (day and month may be one digit); else null.</summary>

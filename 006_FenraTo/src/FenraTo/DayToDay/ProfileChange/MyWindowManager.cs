@@ -2,7 +2,7 @@ using System.Windows;
 
 namespace FenraTo.DayToDay.ProfileChange
 {
-    /// <summary>Opens the pop-up windows of the profile-change save (ProfileChange.6.2 Validate).</summary>
+    /// <summary>Opens the pop-up windows of the profile-change save (ProfileChange.Validation.cs, Validate).</summary>
     public static class MyWindowManager
     {
         /// <summary>Shows vWindow modally, owned by and centred on the window that holds vOwner.</summary>

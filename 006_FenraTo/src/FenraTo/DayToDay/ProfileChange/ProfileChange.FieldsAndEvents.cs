@@ -29,7 +29,7 @@ namespace FenraTo.DayToDay.ProfileChange
         string CurrCRUDState = "View";
         private Uploader objUploader = null;
         private int AcctCode = 0;
-        // Repeats lcCommonclientNumber of ProfileChange.5.2.xaml.cs, which is built (PIECES.md).
+        // Repeats lcCommonclientNumber of ProfileChange.DetailsAndUpload.cs, which is built.
 #if PROFILECHANGE_REPEATS
         int lcCommonclientNumber;
 #endif

@@ -3,7 +3,7 @@ using AppControls;
 
 namespace FenraTo.DayToDay.ProfileChange
 {
-    /// <summary>Members that the pop-ups of ProfileChange.Validate (ProfileChange.6.2) read and set.</summary>
+    /// <summary>Members that the pop-ups of ProfileChange.Validate (ProfileChange.Validation.cs) read and set.</summary>
     public partial class ProfileChange
     {
         /// <summary>Employee who opened the eContract pop-up; eContractNote shows it.</summary>
