@@ -525,7 +525,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
         #endregion
 
         // Carried over from the copy of this class in QuanevoData/ClientwiseDetails/GlobalReports/NetPosition/CashSegCumulative.xaml.cs
-        // (left out of the build), whose only member the built class calls is this one (Cashsegcumulative.3.2.xaml.cs).
+        // (left out of the build), whose only member the built class calls is this one (CashSegCumulative.Browse.cs).
         private void GridBrowseColumnGenerator()
         {
 
