@@ -430,9 +430,7 @@ namespace FenraTo
         /// </summary>
         public static byte[] ImageToByteArray(BitmapSource bitmapSource)
         {
-            Byte[] bitmapData = null;
-
-            return bitmapData;
+            return null;
         }
     }
 }

@@ -1314,8 +1314,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 lcEnumerateData = grdBankAccDetails.ItemsSource as List<modProfileBankDetails>;
             else
                 lcEnumerateData = mlistbankDetails;
-            List<modProfileBankDetails> lcData = new List<modProfileBankDetails>(lcEnumerateData);
-            return lcData;
+            return new List<modProfileBankDetails>(lcEnumerateData);
         }
 
         public List<modProfileBankDetails> CloseBankAccTypeDetails()
@@ -1326,8 +1325,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 lcEnumerateData = grdBankDPDetails.ItemsSource as List<modProfileBankDetails>;
             else
                 lcEnumerateData = mlistbankDetails;
-            List<modProfileBankDetails> lcData = new List<modProfileBankDetails>(lcEnumerateData);
-            return lcData;
+            return new List<modProfileBankDetails>(lcEnumerateData);
         }
 
         public List<modProfileDPDetails> CloseDPDetails()
@@ -1343,8 +1341,7 @@ namespace FenraTo.DayToDay.ProfileChange
             else
                 lcEnumerateData = mlistdpDetails;
 
-            List<modProfileDPDetails> lcData = new List<modProfileDPDetails>(lcEnumerateData);
-            return lcData;
+            return new List<modProfileDPDetails>(lcEnumerateData);
         }
 
         #endregion

@@ -1082,9 +1082,7 @@ namespace FenraTo.DayToDay.ProfileChange
             else
                 enumerableList = this._lcBlankGrid;
 
-            List<Model.modProfilePOAActivation> itemsArray = new List<Model.modProfilePOAActivation>(enumerableList);
-
-            return itemsArray;
+            return new List<Model.modProfilePOAActivation>(enumerableList);
         }
 
         private void _Proxy_ProfileMastDPIDCompleted(object sender, DayToDayProxy.ProfileMastDPIDCompletedEventArgs e)

@@ -469,8 +469,7 @@ namespace FenraTo.DayToDay.ProfileChange
             // Rows still holding the empty string from their creation are left out, so blank rows
             // never reach the update.
             var _lcupdateData = _lcBlankGrid.Where(x => x.FileNamePath != string.Empty);
-            var lcupdateData = new List<modUploadoption>(_lcupdateData);
-            return lcupdateData;
+            return new List<modUploadoption>(_lcupdateData);
         }
 
         private void getRejectionData()

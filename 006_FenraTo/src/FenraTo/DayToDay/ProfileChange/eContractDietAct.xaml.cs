@@ -102,8 +102,7 @@ namespace FenraTo.DayToDay.ProfileChange
         }
         public List<modProfileSegment> CloseSegment()
         {
-            List<modProfileSegment> lstmodProfileSegment = grdSegment.ItemsSource as List<modProfileSegment>;
-            return lstmodProfileSegment;
+            return grdSegment.ItemsSource as List<modProfileSegment>;
         }
 
         /// <summary>

@@ -400,8 +400,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
         {
             // With no sort chosen, the sort falls back to "OOWNCODE". Otherwise the selected
             // item's SortingField is used.
-            string tcSorting = Convert.ToString(cboSorting.Text) == string.Empty ? "OOWNCODE" : Convert.ToString(cboSorting.EditValue);
-            return tcSorting;
+            return Convert.ToString(cboSorting.Text) == string.Empty ? "OOWNCODE" : Convert.ToString(cboSorting.EditValue);
         }
         private void CheckEnteredCode()
         {

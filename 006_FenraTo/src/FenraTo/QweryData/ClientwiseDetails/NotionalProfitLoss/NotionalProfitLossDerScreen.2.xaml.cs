@@ -1651,8 +1651,7 @@ namespace FenraTo.QweryData.ClientwiseDetails.NotionalProfitLoss
 
         private string PrepareSortingOption()
         {
-            string tcSortingBy = Convert.ToString(cboSorting.Text) == String.Empty ? "OOWNCODE" : Convert.ToString(cboSorting.EditValue);
-            return tcSortingBy;
+            return Convert.ToString(cboSorting.Text) == String.Empty ? "OOWNCODE" : Convert.ToString(cboSorting.EditValue);
         }
         /// <summary>
         /// Turns the exchange/book-type combo text into an SQL filter on the table alias given in
