@@ -24,7 +24,7 @@ namespace FenraTo.Common
             if (System.Convert.ToInt32(value) < 0 & parameter != null && (parameter.ToString() == "AddDefault"))
                 return Green;
 
-            if (parameter != null && parameter.ToString().ToString() == ("DevBackColor"))
+            if (parameter != null && parameter.ToString() == ("DevBackColor"))
             {
                 if (ThemeManager.ApplicationThemeName.ToString() == ("DeepBlue"))
                 {
@@ -64,7 +64,7 @@ namespace FenraTo.Common
             if (System.Convert.ToString(value) == "NULL" && parameter != null && (parameter.ToString() == "AddDefault"))
                 return Green;
 
-            if (parameter != null && parameter.ToString().ToString() == ("DevBackColor"))
+            if (parameter != null && parameter.ToString() == ("DevBackColor"))
             {
                 if (ThemeManager.ApplicationThemeName.ToString() == ("DeepBlue"))
                 {
@@ -107,7 +107,7 @@ namespace FenraTo.Common
             if (System.Convert.ToString(value) == "StockTotal" && parameter != null && (parameter.ToString() == "AddDefault"))
                 return Yellow;
 
-            if (parameter != null && parameter.ToString().ToString() == ("DevBackColor"))
+            if (parameter != null && parameter.ToString() == ("DevBackColor"))
             {
                 if (ThemeManager.ApplicationThemeName.ToString() == ("DeepBlue"))
                 {
@@ -148,7 +148,7 @@ namespace FenraTo.Common
             if (parameter != null && parameter.ToString() == "AddDefault")
                 return Green;
 
-            if (parameter != null && parameter.ToString().ToString() == ("DevBackColor"))
+            if (parameter != null && parameter.ToString() == ("DevBackColor"))
             {
                 if (ThemeManager.ApplicationThemeName.ToString() == ("DeepBlue"))
                 {
@@ -191,7 +191,7 @@ namespace FenraTo.Common
             if (System.Convert.ToString(value) == "Confirm" && parameter != null && (parameter.ToString() == "AddDefault"))
                 return Yellow;
 
-            if (parameter != null && parameter.ToString().ToString() == ("DevBackColor"))
+            if (parameter != null && parameter.ToString() == ("DevBackColor"))
             {
                 if (ThemeManager.ApplicationThemeName.ToString() == ("DeepBlue"))
                 {

@@ -422,7 +422,7 @@ namespace FenraTo.DayToDay.ProfileChange
                             // TransNumber is 0.
                             int TransNumber = _ClientList.Where(x => x.CommonClientNo == VelmeRaCode).Select(y => y.TransNumber).FirstOrDefault();
                             int TransNumbers = _ClientList.Where(x => x.LDCode == LDowncode).Select(y => y.TransNumber).FirstOrDefault();
-                            this.ViewUploadedDoc.Getdata(Convert.ToString(VelmeRaCode), TransNumber, txtFormNo.Text.ToString().Trim().ToUpper());
+                            this.ViewUploadedDoc.Getdata(Convert.ToString(VelmeRaCode), TransNumber, txtFormNo.Text.Trim().ToUpper());
                             break;
                     }
 

@@ -404,7 +404,7 @@ namespace FenraTo.DayToDay.ProfileChange
                     // The typed number is upper-cased but not trimmed before the exact match.
                     // cFormnumber values in lstFormNoDtls therefore only match if they are stored in
                     // upper case. "ab12" matches "AB12", but " AB12" matches nothing.
-                    var lcFormNo = txtFormNo.Text.ToString().ToUpper();
+                    var lcFormNo = txtFormNo.Text.ToUpper();
                     result = lstFormNoDtls.Where
                           (bnk => bnk.cFormnumber == lcFormNo).ToList();
 

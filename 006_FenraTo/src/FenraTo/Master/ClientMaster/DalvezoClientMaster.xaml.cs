@@ -204,7 +204,7 @@ namespace FenraTo.Master.ClientMaster
         void MyButtonEdit_Click(object sender, MouseButtonEventArgs e)
         {
             // The code is upper-cased before the lookup.
-            this.getIndividualClientView(this.SearchClient.Text.ToString().ToUpper());
+            this.getIndividualClientView(this.SearchClient.Text.ToUpper());
         }
 
         void proxy_getClientViewUDSwiseCompleted(object sender, MasterProxy.getClientViewUDSwiseCompletedEventArgs e)
@@ -298,10 +298,10 @@ namespace FenraTo.Master.ClientMaster
                         now = DateTime.Now;
                         string str5 = now.ToString("dd/MM/yyyy hh:mm:ss.fff");
                         bool temp = AppErrorWriter.WriteContent(str3 + clientCode + str4 + str5, "", false);
-                        this.LayOutGRouPanad.DataContext = (object)this.clients[0];
-                        AppControls.MySettings.AuditFired((object)this, (RoutedEventArgs)null);
+                        this.LayOutGRouPanad.DataContext = this.clients[0];
+                        AppControls.MySettings.AuditFired(this, null);
                         this.SearchClient.Text = string.Empty;
-                        this.SearchClient.EditValue = (object)string.Empty;
+                        this.SearchClient.EditValue = string.Empty;
                         this.SearchClient.Text = this.clients[0].clientCode;
                         // The header DataContext is set above, before this call, because the
                         // detail request takes its client from it.
@@ -333,7 +333,7 @@ namespace FenraTo.Master.ClientMaster
                         try
                         {
                             clients = modClient;
-                            this.LayOutGRouPanad.DataContext = (object)clients[0];
+                            this.LayOutGRouPanad.DataContext = clients[0];
                         }
                         catch (Exception)
                         {
@@ -417,7 +417,7 @@ namespace FenraTo.Master.ClientMaster
                             {
 
 
-                                this.LayOutGRouPanad.DataContext = (object)new ModClient();
+                                this.LayOutGRouPanad.DataContext = new ModClient();
                                 (this.LayOutGRouPanad.DataContext as ModClient).clientCode = this.ClientDetailsTX.DataContextSource.clientCode;
                                 (this.LayOutGRouPanad.DataContext as ModClient).BranchCode = this.ClientDetailsTX.DataContextSource.branchCode;
                                 (this.LayOutGRouPanad.DataContext as ModClient).BranchName = this.ClientDetailsTX.DataContextSource.branchName;
@@ -497,7 +497,7 @@ namespace FenraTo.Master.ClientMaster
             if (e.Error != null)
             {
                 // On a service error the header is cleared and the first tab reselected.
-                this.LayOutGRouPanad.DataContext = (object)new ModClient();
+                this.LayOutGRouPanad.DataContext = new ModClient();
                 MyMessageHelperEx.ShowServiceError(this, e.Error, null);
                 this.tabClientMaster.SelectedTabIndex = 0;
             }
@@ -515,8 +515,8 @@ namespace FenraTo.Master.ClientMaster
                     }
                     string startEntry1 = "Deserialization ends for clientCode: " + clients[0].clientCode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
                     bool startEntry1Temp = AppErrorWriter.WriteContent(startEntry1, "", false);
-                    this.LayOutGRouPanad.DataContext = (object)clients[0];
-                    if (this.SearchClient.Text.ToString().ToUpper() != null || this.SearchClient.Text.ToString().ToUpper() != string.Empty)
+                    this.LayOutGRouPanad.DataContext = clients[0];
+                    if (this.SearchClient.Text.ToUpper() != null || this.SearchClient.Text.ToUpper() != string.Empty)
                     {
                         panno = modClient[0].PANNumber;
                         branchcode = modClient[0].BranchCode;
@@ -554,7 +554,7 @@ namespace FenraTo.Master.ClientMaster
             // closePanWindow is set only by the OK click. Closing the form without OK clears the
             // header by binding it to an empty string, which has none of the header's properties.
             if (!closePanWindow)
-                this.LayOutGRouPanad.DataContext = (object)String.Empty;
+                this.LayOutGRouPanad.DataContext = String.Empty;
 
             // A blank tcPANEmpty on the PAN form marks the PAN step as handled.
             if (string.IsNullOrWhiteSpace(objClientPANForm.tcPANEmpty))
@@ -655,7 +655,7 @@ namespace FenraTo.Master.ClientMaster
                 // The PAN order form starts from the PAN value held on the first client in
                 // clients.
                 objClientPANForm = new Common.ClientPAN(clients[0].PANNumber, window);
-                window.Content = (object)objClientPANForm;
+                window.Content = objClientPANForm;
                 window._CurrActionControl = objClientPANForm.navCrud;
                 objClientPANForm.OkClickEvent += objClientPANForm_OkClickEvent;
                 objClientPANForm.CloseEvent += objClientPANForm_CloseEvent;
@@ -665,12 +665,12 @@ namespace FenraTo.Master.ClientMaster
             }
             else if (MyMessageHelper.CloseFlag == false)
             {
-                this.LayOutGRouPanad.DataContext = (object)String.Empty;
+                this.LayOutGRouPanad.DataContext = String.Empty;
                 panHandled = true;
             }
             else
             {
-                this.LayOutGRouPanad.DataContext = (object)String.Empty;
+                this.LayOutGRouPanad.DataContext = String.Empty;
                 panHandled = true;
             }
         }
@@ -730,7 +730,7 @@ namespace FenraTo.Master.ClientMaster
             base.ShowTimer = true;
             // Clears the header before the request so the previous client is not shown while the
             // new one loads.
-            this.LayOutGRouPanad.DataContext = (object)new ModClient();
+            this.LayOutGRouPanad.DataContext = new ModClient();
             proxy = ServiceFactory.CreateMasterClient();
             proxy.getIndiClientViewAsync(user_ccode);
             proxy.getIndiClientViewCompleted += new EventHandler<MasterProxy.getIndiClientViewCompletedEventArgs>(proxy_getIndiClientViewCompleted);
