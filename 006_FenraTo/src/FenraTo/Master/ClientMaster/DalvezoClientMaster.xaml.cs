@@ -275,10 +275,8 @@ namespace FenraTo.Master.ClientMaster
         void proxy_getClientCodeCompleted(object sender, MasterProxy.getClientCodeCompletedEventArgs e)
         {
             this.ShowTimer = false;
-            string str1 = "Proxy Call Ends: getClientCode -  ";
             DateTime now = DateTime.Now;
-            string str2 = now.ToString("dd/MM/yyyy hh:mm:ss.fff");
-            AppErrorWriter.WriteContent(str1 + str2, "", false);
+            AppErrorWriter.WriteContent("Proxy Call Ends: getClientCode -  " + now.ToString("dd/MM/yyyy hh:mm:ss.fff"), "", false);
             this.proxy.getClientCodeCompleted -= new EventHandler<MasterProxy.getClientCodeCompletedEventArgs>(this.proxy_getClientCodeCompleted);
             try
             {
@@ -292,12 +290,9 @@ namespace FenraTo.Master.ClientMaster
                     }
                     else
                     {
-                        string str3 = "Deserialise Ends: ";
                         string clientCode = this.clients[0].clientCode;
-                        string str4 = " -  ";
                         now = DateTime.Now;
-                        string str5 = now.ToString("dd/MM/yyyy hh:mm:ss.fff");
-                        bool temp = AppErrorWriter.WriteContent(str3 + clientCode + str4 + str5, "", false);
+                        AppErrorWriter.WriteContent("Deserialise Ends: " + clientCode + " -  " + now.ToString("dd/MM/yyyy hh:mm:ss.fff"), "", false);
                         this.LayOutGRouPanad.DataContext = this.clients[0];
                         AppControls.MySettings.AuditFired(this, null);
                         this.SearchClient.Text = string.Empty;
@@ -353,10 +348,9 @@ namespace FenraTo.Master.ClientMaster
         void proxy_getClientDetailViewCompleted(object sender, MasterProxy.getClientDetailViewCompletedEventArgs e)
         {
             base.ShowTimer = false;
-            string prefix = "UI Call Ends: getClientDetailViewCompô - ";
             DateTime now = DateTime.Now;
             string formatString = "dd/MM/yyyy hh:mm:ss.fff";
-            bool temp = AppErrorWriter.WriteContent(prefix + now.ToString(formatString), "", false);
+            AppErrorWriter.WriteContent("UI Call Ends: getClientDetailViewCompô - " + now.ToString(formatString), "", false);
             // Every caller attaches this handler just before its request, and it detaches itself
             // from the proxy that raised it. Without this, handlers would pile up and each later
             // reply would be processed several times.
@@ -385,30 +379,26 @@ namespace FenraTo.Master.ClientMaster
                             if (!string.IsNullOrWhiteSpace(modClient.AadhaarNo) && modClient.AadhaarNo.Length > 5)
                                 modClient.AadhaarNo = modClient.AadhaarNo.Substring(0, 2) + "********"+ modClient.AadhaarNo.Substring(modClient.AadhaarNo.Length-4);
 
-                            string prefix1 = "Deserialize Ends: ClientDetailView - ";
                             now = DateTime.Now;
-                            bool temp2 = AppErrorWriter.WriteContent(prefix1 + now.ToString(formatString), "", false);
+                            AppErrorWriter.WriteContent("Deserialize Ends: ClientDetailView - " + now.ToString(formatString), "", false);
                             this.ClientDetailsTX.DataContextSource = modClient;
 
 
-                            string prefix2 = "UI Call Starts: LDForOthers - ";
                             now = DateTime.Now;
-                            bool temp4 = AppErrorWriter.WriteContent(prefix2 + now.ToString(formatString), "", false);
+                            AppErrorWriter.WriteContent("UI Call Starts: LDForOthers - " + now.ToString(formatString), "", false);
 
                             // This deserialises the same item a second time, so GroupingDetailsTX
                             // holds its own instance rather than sharing the one bound to
                             // ClientDetailsTX.
                             this.GroupingDetailsTX.DataContextSource = DeCompressor.Execute<ModDalvezoCMView>(listContainer[0].ListItem);
                             this.GroupingDetailsTX.CtxtClientnotes.Text = this.GroupingDetailsTX.DataContextSource.cClientnotes;
-                            string prefix3 = "UI Call Ends: LDForOthers - ";
                             now = DateTime.Now;
-                            bool temp6 = AppErrorWriter.WriteContent(prefix3 + now.ToString(formatString), "", false);
+                            AppErrorWriter.WriteContent("UI Call Ends: LDForOthers - " + now.ToString(formatString), "", false);
 
                             CheckForAddressValidation();
 
-                            string prefix4 = "Client Details Ends: Whole Resultss - ";
                             now = DateTime.Now;
-                            bool temp8 = AppErrorWriter.WriteContent(prefix4 + now.ToString(formatString), "", false);
+                            AppErrorWriter.WriteContent("Client Details Ends: Whole Resultss - " + now.ToString(formatString), "", false);
 
                             // Only the Enter-key search passes "RefreshClient" as user state. In
                             // that path the header was never bound to a fetched ModClient, so it
@@ -426,39 +416,32 @@ namespace FenraTo.Master.ClientMaster
                         }
 
 
-                        string prefix9 = "Account Details Starts: - ";
 
                         now = DateTime.Now;
-                        bool tmp = AppErrorWriter.WriteContent(prefix9 + now.ToString(formatString), "", false);
+                        AppErrorWriter.WriteContent("Account Details Starts: - " + now.ToString(formatString), "", false);
                         if (listContainer.Count > 1)
                             this.AccountDetailsTX.bankAccountSource = DeCompressor.Execute<List<ModBankAccDetails>>(listContainer[1].ListItem);
-                        string prefix10 = "Account Details Ends: Bank -  ";
                         now = DateTime.Now;
-                        bool tm1p = AppErrorWriter.WriteContent(prefix10 + now.ToString(formatString), "", false);
+                        AppErrorWriter.WriteContent("Account Details Ends: Bank -  " + now.ToString(formatString), "", false);
                         if (listContainer.Count > 2)
                             this.AccountDetailsTX.dematAccountSource = DeCompressor.Execute<List<ModDematAccDetails>>(listContainer[2].ListItem);
-                        string prefix12 = "Account Details Ends: - Demat";
                         now = DateTime.Now;
-                        bool tm1hp = AppErrorWriter.WriteContent(prefix12 + now.ToString(formatString), "", false);
+                        AppErrorWriter.WriteContent("Account Details Ends: - Demat" + now.ToString(formatString), "", false);
 
-                        string prefix7 = "Deserialise Ends: Step3 -  ";
                         now = DateTime.Now;
-                        bool tm1p1p = AppErrorWriter.WriteContent(prefix7 + now.ToString(formatString), "", false);
+                        AppErrorWriter.WriteContent("Deserialise Ends: Step3 -  " + now.ToString(formatString), "", false);
                         if (listContainer.Count > 3)
                             this.MinorDetailsTX.NomineeDataContextSource = DeCompressor.Execute<ModNomineeDetails>(listContainer[3].ListItem);
-                        string prefix8 = "Deserialise Ends: Nominee - ";
                         now = DateTime.Now;
-                        bool tm1m = AppErrorWriter.WriteContent(prefix8 + now.ToString(formatString), "", false);
+                        AppErrorWriter.WriteContent("Deserialise Ends: Nominee - " + now.ToString(formatString), "", false);
                         if (listContainer.Count > 4)
                             this.MinorDetailsTX.GuardianDataContextSource = DeCompressor.Execute<ModGuardianDetails>(listContainer[4].ListItem);
-                        string prefix5 = "Deserialise Starts: Guadian - ";
                         now = DateTime.Now;
-                        bool tm1n = AppErrorWriter.WriteContent(prefix5 + now.ToString(formatString), "", false);
+                        AppErrorWriter.WriteContent("Deserialise Starts: Guadian - " + now.ToString(formatString), "", false);
                         if (listContainer.Count > 5)
                             this.BrokerageDetailsTX.brokerageDetailSource = DeCompressor.Execute<List<ModBrokerageView>>(listContainer[5].ListItem);
-                        string prefix6 = "ExchSeg deseriaisation Starts: Broker Personal - ";
                         now = DateTime.Now;
-                        bool tm1z = AppErrorWriter.WriteContent(prefix6 + now.ToString(formatString), "", false);
+                        AppErrorWriter.WriteContent("ExchSeg deseriaisation Starts: Broker Personal - " + now.ToString(formatString), "", false);
                         if (listContainer.Count > 6)
                         {
                             this.ExchSegViewmodel = new List<ModExchangSegmentView>();
@@ -466,9 +449,8 @@ namespace FenraTo.Master.ClientMaster
 
                             this.ExchangeSegmentTX.grExchangeSegment.ItemsSource = ExchSegViewmodel;
                         }
-                        string prefix11 = "BrokerageDetails loading time Starts: Broker Sub - ";
                         now = DateTime.Now;
-                        bool tm1x = AppErrorWriter.WriteContent(prefix11 + now.ToString(formatString), "", false);
+                        AppErrorWriter.WriteContent("BrokerageDetails loading time Starts: Broker Sub - " + now.ToString(formatString), "", false);
                         if (listContainer.Count > 7)
                             this.SubBrokerageDetailsTX.subBrokerageDetailSource = DeCompressor.Execute<List<ModSubBrokerageDetails>>(listContainer[7].ListItem);
 
@@ -514,7 +496,7 @@ namespace FenraTo.Master.ClientMaster
                         return;
                     }
                     string startEntry1 = "Deserialization ends for clientCode: " + clients[0].clientCode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
-                    bool startEntry1Temp = AppErrorWriter.WriteContent(startEntry1, "", false);
+                    AppErrorWriter.WriteContent(startEntry1, "", false);
                     this.LayOutGRouPanad.DataContext = clients[0];
                     if (this.SearchClient.Text.ToUpper() != null || this.SearchClient.Text.ToUpper() != string.Empty)
                     {
@@ -595,7 +577,7 @@ namespace FenraTo.Master.ClientMaster
         private void disableUIElements(ModClient GZ)
         {
             string startEntry = "Proxy Call Starts: getClientDetailView - " + GZ.clientCode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
-            bool startEntryTemp = AppErrorWriter.WriteContent(startEntry, "", false);
+            AppErrorWriter.WriteContent(startEntry, "", false);
             proxy = ServiceFactory.CreateMasterClient();
             proxy.getClientDetailViewCompleted += new EventHandler<MasterProxy.getClientDetailViewCompletedEventArgs>(proxy_getClientDetailViewCompleted);
             LayOutGRouPanad.DataContext = GZ;
@@ -622,7 +604,7 @@ namespace FenraTo.Master.ClientMaster
                 if (modClient != null && !string.IsNullOrEmpty(modClient.clientCode))
                 {
                     string startEntry = "Proxy Call Starts: ClientDetailView - " + modClient.clientCode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
-                    bool startEntryTemp = AppErrorWriter.WriteContent(startEntry, "", false);
+                    AppErrorWriter.WriteContent(startEntry, "", false);
                     proxy = ServiceFactory.CreateMasterClient();
                     proxy.getClientDetailViewCompleted += new EventHandler<MasterProxy.getClientDetailViewCompletedEventArgs>(proxy_getClientDetailViewCompleted);
                     proxy.getClientDetailViewAsync(modClient, this.tabClientMaster.SelectedTab.Name);
@@ -715,7 +697,7 @@ namespace FenraTo.Master.ClientMaster
         private void getClients(int pageIndex)
         {
             string startEntry = string.Concat("Proxy Call Starts: getClientCode - ", pageIndex, " -  ", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff"));
-            bool startEntryTemp = AppErrorWriter.WriteContent(startEntry, "", false);
+            AppErrorWriter.WriteContent(startEntry, "", false);
             base.ShowTimer = true;
             proxy = ServiceFactory.CreateMasterClient();
             proxy.getClientCodeAsync(pageIndex);
@@ -725,7 +707,7 @@ namespace FenraTo.Master.ClientMaster
         private void getIndividualClientView(string user_ccode)
         {
             string startEntry = "UI Call to getIndi view Starts: " + user_ccode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
-            bool startEntryTemp = AppErrorWriter.WriteContent(startEntry, "", false);
+            AppErrorWriter.WriteContent(startEntry, "", false);
             /******** Shows Progress Indicator  ********/
             base.ShowTimer = true;
             // Clears the header before the request so the previous client is not shown while the
