@@ -46,8 +46,8 @@ namespace FenraTo
                     // Keeps one row per BookType name, taking the row from the earliest selected
                     // exchange, then sorts by name. For example, exchanges A and B that both offer
                     // CASH yield a single CASH row, taken from A.
-                    var finalColl = _BookTypeDr.GroupBy(GZ => GZ.BookType)
-                        .Select(GZ => GZ.First())
+                    var finalColl = _BookTypeDr.GroupBy(x => x.BookType)
+                        .Select(x => x.First())
                         .OrderBy(_ => _.BookType).ToList();
 
                     cbcBookType.ItemsSource = finalColl;
@@ -91,7 +91,7 @@ namespace FenraTo
                 if ((leRegion.SelectedItems.Count > 0))
                 {
                     // To Get the List of selected Region code in succession
-                    var _checkeditems = _RegionCode.Where(GZ => GZ.NSelect);
+                    var _checkeditems = _RegionCode.Where(x => x.NSelect);
 
                     string str = "";
                     List<GetBranchMaster> Barnchlist = new List<GetBranchMaster>();
@@ -103,7 +103,7 @@ namespace FenraTo
                         leBranch.ItemsSource = "";
                         {
                             Barnchlist.AddRange(_BranchCode.Where(p => p.CROCODE == _checkeditem.CROCODE).ToList());
-                            var collectiondata = Barnchlist.OrderBy(GZ => GZ.BRANCHNAME).ToList();
+                            var collectiondata = Barnchlist.OrderBy(x => x.BRANCHNAME).ToList();
                             leBranch.ItemsSource = collectiondata;
                             leBranch.Text = (Barnchlist.Count == 0) ? "" : (leBranch.ItemsSource as IEnumerable<GetBranchMaster>)?.First().BRANCHCODE;
                             // Ticked regions R1 and R2 build "R1,R2,", and the trailing comma is
@@ -138,7 +138,7 @@ namespace FenraTo
                         foreach (GetRegionMaster _checkeditem in field as IEnumerable<GetRegionMaster>)
                         {
                             Barnchlist1.AddRange(_BranchCode.Where(p => p.CROCODE == _checkeditem.CROCODE).ToList());
-                            var collectiondata = Barnchlist1.OrderBy(GZ => GZ.BRANCHNAME).ToList();
+                            var collectiondata = Barnchlist1.OrderBy(x => x.BRANCHNAME).ToList();
                             leBranch.ItemsSource = collectiondata;
                             leBranch.Text = (Barnchlist1.Count == 0) ? "" : (leBranch.ItemsSource as IEnumerable<GetBranchMaster>)?.First().BRANCHCODE;
                         }
@@ -169,7 +169,7 @@ namespace FenraTo
                 // longer listed.
                 if ((cbcZone.SelectedItems.Count > 0))
                 {                    
-                    var checkeditems = _Region.Where(GZ => GZ.NSelect);
+                    var checkeditems = _Region.Where(x => x.NSelect);
                     foreach (GetRegionMaster _checkeditem in checkeditems)
                     {
                         _checkeditem.NSelect = false;
@@ -191,12 +191,12 @@ namespace FenraTo
                     }
                     if (_regiondata.Count > 0 || _branchdata.Count > 0)
                     {
-                        var collectiondata = _regiondata.OrderBy(GZ => GZ.CRONAME).ToList();
+                        var collectiondata = _regiondata.OrderBy(x => x.CRONAME).ToList();
                         leRegion.ItemsSource = collectiondata;
                         // Shows the code of the region that sorts first by name.
                         leRegion.Text = (collectiondata as IEnumerable<GetRegionMaster>).First().CROCODE;
 
-                        var bdata = _branchdata.OrderBy(GZ => GZ.BRANCHNAME).ToList();
+                        var bdata = _branchdata.OrderBy(x => x.BRANCHNAME).ToList();
                         leBranch.ItemsSource = bdata;
                         leBranch.Text = (_branchdata.Count == 0) ? "" : (bdata as IEnumerable<GetBranchMaster>)?.First().BRANCHCODE;
                     }                   
@@ -219,7 +219,7 @@ namespace FenraTo
                 if ((leBranch.SelectedItems.Count > 0))
                 {
                     // To Get the List of selected Branch code in succession
-                    var _checkeditems = _BranchCode.Where(GZ => GZ.NSelect);
+                    var _checkeditems = _BranchCode.Where(x => x.NSelect);
 
 
                     string str = "";
@@ -286,7 +286,7 @@ namespace FenraTo
                 if ((leFamily.SelectedItems.Count > 0))
                 {
                     // To Get the List of selected Family code in succession
-                    var _checkeditems = _Family.Where(GZ => GZ.NSelect);
+                    var _checkeditems = _Family.Where(x => x.NSelect);
 
 
                     string str = "";
@@ -322,7 +322,7 @@ namespace FenraTo
                 // Either a selection reported by the control or any client flagged in the list is
                 // enough to proceed, so flags held in the list count even when the control reports
                 // none.
-                var _checkeditems = _client.Where(GZ => ((ModelBase<ClientEntity>)GZ).NSelect).ToList();
+                var _checkeditems = _client.Where(x => ((ModelBase<ClientEntity>)x).NSelect).ToList();
                 if (leClient.SelectedItems.Count > 0 || _checkeditems.Count > 0)
                 {
                     var _checkclient = _client.Where(p => ((ModelBase<ClientEntity>)p).NSelect);
@@ -366,13 +366,13 @@ namespace FenraTo
         {
             try
             {
-                var _checkedFamily = _family.Where(GZ => GZ.NSelect.Equals(true)).ToList();
+                var _checkedFamily = _family.Where(x => x.NSelect.Equals(true)).ToList();
                 if (lefamily.SelectedItems.Count > 0 || _checkedFamily.Count > 0)
                 {
 
 
                     // To Get the List of selected Family code in succession
-                    var _checkeditems = _family.Where(GZ => GZ.NSelect);
+                    var _checkeditems = _family.Where(x => x.NSelect);
                     string str = "";
                     leClient.ItemsSource = "";
 
@@ -438,13 +438,13 @@ namespace FenraTo
             {
                 // Proceeds when the control reports a selection or any branch in the list is
                 // flagged.
-                var checkedbranch = _BranchCode.Where(GZ => GZ.NSelect.Equals(true)).ToList();
+                var checkedbranch = _BranchCode.Where(x => x.NSelect.Equals(true)).ToList();
                 if (leBranchCode.SelectedItems.Count > 0 || checkedbranch.Count > 0)
                 {
 
 
                     // To Get the List of selected Branch code in succession
-                    var _checkeditems = _BranchCode.Where(GZ => GZ.NSelect);
+                    var _checkeditems = _BranchCode.Where(x => x.NSelect);
 
                     string str = "";
                     leFamilyCode.ItemsSource = "";
@@ -470,7 +470,7 @@ namespace FenraTo
 
                             // This sorts by FIBSACCT across all ticked branches. The
                             // family-to-client path sorts within each family instead.
-                            leFamilyCode.ItemsSource = checkedFam.OrderBy(GZ => GZ.FIBSACCT).ToList();
+                            leFamilyCode.ItemsSource = checkedFam.OrderBy(x => x.FIBSACCT).ToList();
                             // The text comes from the unsorted list, so it is the first family of
                             // the first ticked branch. That may differ from the top row of the
                             // sorted source.
@@ -496,7 +496,7 @@ namespace FenraTo
                         {
                             checkedFam1.AddRange(_Familycode.Where(p => p.BRCODE == _checkeditem.BRANCHCODE).ToList());
                         }
-                        leFamilyCode.ItemsSource = checkedFam1.OrderBy(GZ => GZ.FIBSACCT).ToList();
+                        leFamilyCode.ItemsSource = checkedFam1.OrderBy(x => x.FIBSACCT).ToList();
                         leFamilyCode.Text = (checkedFam1.Count > 0) ? checkedFam1.First().OOWNCODE : "";
 
                         // Falls back to the first branch of the master list, which need not be the

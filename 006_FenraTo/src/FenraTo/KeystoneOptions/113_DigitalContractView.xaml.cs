@@ -123,14 +123,14 @@ namespace FenraTo.KeystoneOptions
             objActionControl.InfoFunc = ShortCut;
         }
 
-        void EnableActionControl(Boolean GZ)
+        void EnableActionControl(Boolean isEnabled)
         {
-            objActionControl.EnableButton(ActionButtonType.REFRESH, GZ);
-            objActionControl.EnableButton(ActionButtonType.OK, GZ);
-            objActionControl.EnableButton(ActionButtonType.INFO, GZ);
-            objActionControl.EnableButton(ActionButtonType.CANCEL, GZ);
-            objActionControl.EnableButton(ActionButtonType.PRINT, GZ);
-            objActionControl.EnableButton(ActionButtonType.EXIT, GZ);
+            objActionControl.EnableButton(ActionButtonType.REFRESH, isEnabled);
+            objActionControl.EnableButton(ActionButtonType.OK, isEnabled);
+            objActionControl.EnableButton(ActionButtonType.INFO, isEnabled);
+            objActionControl.EnableButton(ActionButtonType.CANCEL, isEnabled);
+            objActionControl.EnableButton(ActionButtonType.PRINT, isEnabled);
+            objActionControl.EnableButton(ActionButtonType.EXIT, isEnabled);
         }
 
         void ComponentSettings()

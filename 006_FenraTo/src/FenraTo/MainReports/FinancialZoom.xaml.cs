@@ -558,13 +558,13 @@ namespace FenraTo.MainReports
                         global::System.Boolean _importfocus = grFinancialZoom.Focus();
                         grFinancialZoom.View.ShowTotalSummary = true;
 
-                        double? TotalAmount1 = FinancialOverAll.Sum(GZ => GZ.NDAMOUNT);
+                        double? TotalAmount1 = FinancialOverAll.Sum(x => x.NDAMOUNT);
 
-                        double? TotalAmount2 = FinancialOverAll.Sum(GZ => GZ.NCAMOUNT);
+                        double? TotalAmount2 = FinancialOverAll.Sum(x => x.NCAMOUNT);
 
-                        double? TotalAmount3 = FinancialOverAll.Sum(GZ => GZ.NDAMOUNT);
+                        double? TotalAmount3 = FinancialOverAll.Sum(x => x.NDAMOUNT);
 
-                        double? TotalAmount4 = FinancialOverAll.Sum(GZ => GZ.NCAMOUNT);
+                        double? TotalAmount4 = FinancialOverAll.Sum(x => x.NCAMOUNT);
 
                         double? NetAmount = (TotalAmount3 - TotalAmount4);
 

@@ -395,7 +395,7 @@ namespace FenraTo.DayToDay.HoldingTransactionCharges
             // grdClientList is the same list object as groundbase. Clearing NSelect here therefore
             // also clears the ticks on the result rows, so every search starts with nothing
             // selected.
-            grdClientList.ForEach(GZ => GZ.NSelect = false);
+            grdClientList.ForEach(x => x.NSelect = false);
             IsRangeFromSelected = false;
             GridSearchColumnGenerator();
             frmSearch.Title = "Finder";

@@ -481,7 +481,7 @@ namespace FenraTo.DayToDay.ProfileChange
             {
                 lcBankMastDataSource = (grdBankAccDetails.Columns[A.CK.ZZ(218579)].EditSettings as LookUpEditSettings).ItemsSource as List<modBankMast>;
                 string editValue = e.Value.ToString();
-                modBankMast editModel = lcBankMastDataSource.Find(GZ => GZ.BankName == editValue);
+                modBankMast editModel = lcBankMastDataSource.Find(x => x.BankName == editValue);
                 grdBankAccDetails.SetFocusedRowCellValue(A.CK.ZZ(219082), editModel.RTGSName);
                 grdBankAccDetails.SetFocusedRowCellValue(A.CK.ZZ(219099), editModel.BankCode);
             }
@@ -489,9 +489,9 @@ namespace FenraTo.DayToDay.ProfileChange
             {
                 // This runs before the edited cell commits, so clearing every DefaultBank first
                 // leaves only the edited row holding the new value.
-                this.mlistbankDetails.ForEach(GZ => GZ.DefaultBank = 0);
+                this.mlistbankDetails.ForEach(x => x.DefaultBank = 0);
                 if (grdBankSource != null)
-                    grdBankSource.ForEach(GZ => GZ.DefaultBank = 0);
+                    grdBankSource.ForEach(x => x.DefaultBank = 0);
             }
         }
 
@@ -714,7 +714,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 lcDpDataSource = (grdDpDetails.Columns[A.CK.ZZ(219684)].EditSettings as LookUpEditSettings).ItemsSource as List<modDpDetails>;
                 // The DP ID is looked up in the DP master taken from the column's lookup, and the
                 // matching DP name is copied into the row.
-                modDpDetails editModel = lcDpDataSource.Find(GZ => GZ.DpID == editValue);
+                modDpDetails editModel = lcDpDataSource.Find(x => x.DpID == editValue);
                 grdDpDetails.SetFocusedRowCellValue(A.CK.ZZ(219693), editModel != null ? editModel.DPName : string.Empty);
                 modProfileDPDetails rowModel = e.Row as modProfileDPDetails;
                 if (editValue != string.Empty)
@@ -758,8 +758,8 @@ namespace FenraTo.DayToDay.ProfileChange
 
                 if (defaultDPcount == 0)
                 {
-                    this.mlistdpDetails.ForEach(GZ => GZ.DefaultDP = 0);
-                    grdDpSource.ForEach(GZ => GZ.DefaultDP = 0);
+                    this.mlistdpDetails.ForEach(x => x.DefaultDP = 0);
+                    grdDpSource.ForEach(x => x.DefaultDP = 0);
                 }
                 else
                 {

@@ -574,13 +574,13 @@ namespace FenraTo.Master.ClientMaster
         /// switching to the first tab leads to the load through the tab-change handler. If no tab
         /// is selected, nothing is requested.
         /// </summary>
-        private void disableUIElements(ModClient GZ)
+        private void disableUIElements(ModClient client)
         {
-            string startEntry = "Proxy Call Starts: getClientDetailView - " + GZ.clientCode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
+            string startEntry = "Proxy Call Starts: getClientDetailView - " + client.clientCode + " -  " + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss.fff");
             AppErrorWriter.WriteContent(startEntry, "", false);
             proxy = ServiceFactory.CreateMasterClient();
             proxy.getClientDetailViewCompleted += new EventHandler<MasterProxy.getClientDetailViewCompletedEventArgs>(proxy_getClientDetailViewCompleted);
-            LayOutGRouPanad.DataContext = GZ;
+            LayOutGRouPanad.DataContext = client;
             if (this.tabClientMaster.SelectedTab != null)
             {
                 if (this.tabClientMaster.SelectedTab.Name != this.CVR.Name)
@@ -588,7 +588,7 @@ namespace FenraTo.Master.ClientMaster
                 else
                 {
                     // Passes no user state, so the header is not rebuilt from the reply.
-                    proxy.getClientDetailViewAsync(GZ, this.CVR.Name);
+                    proxy.getClientDetailViewAsync(client, this.CVR.Name);
                     base.ShowTimer = true;
                 }
             }
