@@ -183,10 +183,10 @@ namespace FenraTo
         {
             objUploader.FileUploadCompleted -= new EventHandler<DevExpress.Xpf.Controls.UploadItemEventArgs>(objUploader_FileUploadCompleted);
 
-            if (e.ItemInfo.State.ToString() == W.E)
+            if (e.ItemInfo.State.ToString() == UploadState.Uploaded)
             {
                 _loWebServer = ServiceFactory.CreateHelperClient();
-                _loWebServer.SendSMSAsync(nReportCode, strUploadedFile.Replace(D.M, D.N));
+                _loWebServer.SendSMSAsync(nReportCode, strUploadedFile.Replace(FileExtensions.Text, FileExtensions.Xml));
                 _loWebServer.SendSMSCompleted += new EventHandler<SendSMSCompletedEventArgs>(_loWebServer_SendSMSCompleted);
             }
         }

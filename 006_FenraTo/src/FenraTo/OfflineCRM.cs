@@ -11,16 +11,16 @@ namespace OfflineCRM
         public const string SendSMSWindow_Title = "SMS Information";
     }
 
-    /// <summary>File name endings: the uploaded list is sent as M and the service is asked for N.</summary>
-    public static class D
+    /// <summary>File name endings: the uploaded list is sent as Text and the service is asked for Xml.</summary>
+    public static class FileExtensions
     {
-        public const string M = ".txt";
-        public const string N = ".xml";
+        public const string Text = ".txt";
+        public const string Xml = ".xml";
     }
 
-    /// <summary>E is the state name an uploaded item reports (UploadItemInfo.State.ToString()).</summary>
-    public static class W
+    /// <summary>Uploaded is the state name an uploaded item reports (UploadItemInfo.State.ToString()).</summary>
+    public static class UploadState
     {
-        public const string E = "Uploaded";
+        public const string Uploaded = "Uploaded";
     }
 }
