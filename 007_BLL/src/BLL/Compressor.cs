@@ -312,8 +312,7 @@ namespace BLL
 
             // Returns the bytes of the extracted file. If the archive has no file entries, this
             // reads whatever is already at that path or throws if nothing is there.
-            byte[] mResult = ConvertFileToByteArr(newFilePathName);
-            return mResult;
+            return ConvertFileToByteArr(newFilePathName);
 
         }
 

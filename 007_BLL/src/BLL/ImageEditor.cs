@@ -19,9 +19,7 @@ namespace BLL
             using (Image oOriginalImg = byteArrayToImage(oImage))
             using (Image ReSizeImg = getResizeImage(oOriginalImg, Width, Height))
             {
-                byte[] ReSizeImage = imageToByteArray(ReSizeImg);
-            
-                return ReSizeImage;
+                return imageToByteArray(ReSizeImg);
             }
         }
 
@@ -72,9 +70,7 @@ namespace BLL
             // The stream is left open because Image.FromStream needs it for the lifetime of the
             // image.
             System.IO.MemoryStream ms = new System.IO.MemoryStream(byteArrayIn);
-            Image returnImage = Image.FromStream(ms);
-             
-            return returnImage;
+            return Image.FromStream(ms);
         }
 
         static public byte[] imageToByteArray(Image imageIn)

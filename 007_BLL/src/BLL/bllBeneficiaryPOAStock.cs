@@ -244,8 +244,7 @@ namespace BLL
 
         public DataTable getBeneficiaryReport(string tcExchangecode, string tcBendpcode, string tcBendpid, DateTime tdStartdate, DateTime tdEnddate, DateTime tdPoadate, DateTime tdMarketdate, string tcStartcode, string tcEndcode, string tcBackend, Int32 tnAngleselection, Int32 tnDatasessionid, string tcDbfalias, string tcMainstring, string tcSubstring, Int32 tnEntireexchange, Int32 tnEntiredp, Int32 tnEntiredate, Int32 tnEntireclients, Int32 tnLasclients, Int32 tnLastvaluation, Int32 tnIlliquidpickup, DateTime tdIlliquiddate, string tcPerPoastring, Int32 tnEntirescrips, string tcStartscripcode, string tcEndscripcode, Int32 tnSebimtfclients)
         {
-            DataTable dt = new dalBeneficiaryPOAStocks(CurrUserObj).getStockAcrossBenefit(tcExchangecode, tcBendpcode, tcBendpid, tdStartdate, tdEnddate, tdPoadate, tdMarketdate, tcStartcode, tcEndcode, tcBackend, tnAngleselection, tnDatasessionid, tcDbfalias, tcMainstring, tcSubstring, tnEntireexchange, tnEntiredp, tnEntiredate, tnEntireclients, tnLasclients, tnLastvaluation, tnIlliquidpickup, tdIlliquiddate, tcPerPoastring, tnEntirescrips, tcStartscripcode, tcEndscripcode, tnSebimtfclients);
-            return dt;
+            return new dalBeneficiaryPOAStocks(CurrUserObj).getStockAcrossBenefit(tcExchangecode, tcBendpcode, tcBendpid, tdStartdate, tdEnddate, tdPoadate, tdMarketdate, tcStartcode, tcEndcode, tcBackend, tnAngleselection, tnDatasessionid, tcDbfalias, tcMainstring, tcSubstring, tnEntireexchange, tnEntiredp, tnEntiredate, tnEntireclients, tnLasclients, tnLastvaluation, tnIlliquidpickup, tdIlliquiddate, tcPerPoastring, tnEntirescrips, tcStartscripcode, tcEndscripcode, tnSebimtfclients);
         }
 
 

@@ -134,9 +134,7 @@ namespace BLL
         /// </summary>
         private List<Model.ManualSpanPnenatyJV> ChangeExchange(List<Model.ManualSpanPnenatyJV> lstMargin, string lcExc)
         {
-            string lcExchange = string.Empty;
-            List<Model.ManualSpanPnenatyJV> lstIteminner = lstMargin;
-            return lstIteminner;
+            return lstMargin;
         }
 
         /// <summary>

@@ -44,8 +44,7 @@ namespace BLL
                 BillZoomTotalNet = BillZoomTotalNetAmount.ToString("0.00").Replace("-","") + " Cr";
             }
 
-            clsZipFile objClsZipFile = Compressor.Execute(objBillZoomList);
-            return objClsZipFile;
+            return Compressor.Execute(objBillZoomList);
         }
 
         private List<modClientBillZoom> FillClientBillZoom(DataTable DN)

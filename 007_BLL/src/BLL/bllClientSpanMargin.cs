@@ -189,14 +189,12 @@ namespace BLL
 
         public DataTable getClientSpanMarginDt(DateTime Transactiondate, int Angleselection, string Clientfilter, string Scripfilter, string Mainstring, DateTime Previousdate, bool tlBrowsedata)
         {
-            DataTable dt = new dalClientSpanMargin(CurrUserObj).getClientSpanMargin(Transactiondate, Angleselection, Clientfilter, Scripfilter, Mainstring, Previousdate, tlBrowsedata);
-            return dt;
+            return new dalClientSpanMargin(CurrUserObj).getClientSpanMargin(Transactiondate, Angleselection, Clientfilter, Scripfilter, Mainstring, Previousdate, tlBrowsedata);
         }
 
         public DataTable getClientSpanClientListDt(int _Angleselection, string _MainString, string _ClientCode, string _ScripCode)
         {
-            DataTable dt = new dalClientSpanMargin(CurrUserObj).getClientList(_Angleselection, _MainString, _ClientCode, _ScripCode);
-            return dt;
+            return new dalClientSpanMargin(CurrUserObj).getClientList(_Angleselection, _MainString, _ClientCode, _ScripCode);
         }
 
         public clsZipFile getSettleDtls(string tcExchange, DateTime tdTransactionDate)

@@ -160,8 +160,7 @@ namespace BLL
         public string SaveLaoyout(Model.LayoutSC layout)
         {
             DAL.dalLDClassLibrary objLDClassLibrary = new DAL.dalLDClassLibrary(CurrUserObj);
-            string result = objLDClassLibrary.InsertLayout(layout);
-            return result;
+            return objLDClassLibrary.InsertLayout(layout);
         }
 
 
@@ -214,8 +213,7 @@ namespace BLL
             }
             else
             {
-                byte[] byt = tenTable.Rows[0]["BFILE"] as byte[];
-                return byt;
+                return tenTable.Rows[0]["BFILE"] as byte[];
             }
         }
 

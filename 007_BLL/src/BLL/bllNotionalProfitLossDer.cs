@@ -49,8 +49,7 @@ namespace BLL
         public DataTable getClientList(int _Angleselection, string _Ordercriteria, string _Cashstring, string _Fostring, string _ClientFilter)
         {
             dalNotionalProfitLossDer objdalnotional = new dalNotionalProfitLossDer(CurrUserObj);
-            DataTable objDataTable = objdalnotional.getClientList(_Angleselection, _Ordercriteria, _Cashstring + _ClientFilter, _Fostring + _ClientFilter, "");
-            return objDataTable;
+            return objdalnotional.getClientList(_Angleselection, _Ordercriteria, _Cashstring + _ClientFilter, _Fostring + _ClientFilter, "");
         }
 
         /// <summary>

@@ -418,8 +418,7 @@ namespace BLL
         private string UploadLogFiletoSMSserver(int SMSproviderId, string lcFilePath, string lcFileName, String lcmobileno)
         {
             new DAL.dalSendSMS(CurrUserObj).dalUploadDataServer("", lcFilePath, lcFileName);
-            string statuscode = new DAL.dalSendSMS(CurrUserObj).SMSLogWrite(SMSproviderId, lcFileName, 0, lcmobileno);
-            return statuscode;
+            return new DAL.dalSendSMS(CurrUserObj).SMSLogWrite(SMSproviderId, lcFileName, 0, lcmobileno);
         }
 
         private List<Model.SMSModel> GetSMSDetails(DataTable dtSMS)

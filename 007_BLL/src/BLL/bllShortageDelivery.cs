@@ -95,8 +95,7 @@ namespace BLL
         /// </summary>
         public DataTable getShortageDeliveryRpt(int tnAngleselection, int tnDatasessionid, string tcBackEnd, string tcMainstring, string tcSubstring, string tcExchangecode, string tcBooktypecode, int tnStartsettlement, string tcNodelfilter, string tcPhysicalfilter, string tcDematfilter, string tcSettlementfilter, string tcProductfilter, DateTime tdTransferdate, DateTime tdPayoutdate, int tnIncludemarginqty)
         {
-            DataTable objShoratge = new DAL.dalShortageDelivery(CurrUserObj).getShoratgeDelivery(tnAngleselection, tnDatasessionid, tcBackEnd, tcMainstring, tcSubstring, tcExchangecode, tcBooktypecode, tnStartsettlement, tcNodelfilter, tcPhysicalfilter, tcDematfilter, tcSettlementfilter, tcProductfilter, tdTransferdate, tdPayoutdate, tnIncludemarginqty);
-            return objShoratge;
+            return new DAL.dalShortageDelivery(CurrUserObj).getShoratgeDelivery(tnAngleselection, tnDatasessionid, tcBackEnd, tcMainstring, tcSubstring, tcExchangecode, tcBooktypecode, tnStartsettlement, tcNodelfilter, tcPhysicalfilter, tcDematfilter, tcSettlementfilter, tcProductfilter, tdTransferdate, tdPayoutdate, tnIncludemarginqty);
         }
 
         /// <summary>

@@ -92,8 +92,7 @@ namespace BLL
         /// <returns></returns>
         public DataTable getNetFinalDeliverydt(Int32 tnAngleselection, String tcFirmFilter, DateTime tdStartdate, Int32 tnProductgroup, String tcClientfilter, String tcScripfilter, Int32 tnLoginfirm, String _ProductFilter)
         {
-            System.Data.DataTable dt = new DAL.dalUltimateStatusDelivery(CurrUserObj).getNetFinaldelivery(tnAngleselection, tcFirmFilter, tdStartdate, tnProductgroup, tcClientfilter, tcScripfilter, tnLoginfirm, _ProductFilter);
-            return dt;
+            return new DAL.dalUltimateStatusDelivery(CurrUserObj).getNetFinaldelivery(tnAngleselection, tcFirmFilter, tdStartdate, tnProductgroup, tcClientfilter, tcScripfilter, tnLoginfirm, _ProductFilter);
         }
         public List<UltimateStatusDeliveryEntity> FillNetFinalDelivery(DataTable dt)
         {
