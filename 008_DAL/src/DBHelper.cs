@@ -116,8 +116,7 @@ namespace DAL
             else
             {
                 // Convert.ChangeType throws for values it cannot convert, e.g. "abc" to int.
-                T obj = (T)Convert.ChangeType(val, typeof(T));
-                return obj;
+                return (T)Convert.ChangeType(val, typeof(T));
             }
         }
 
