@@ -50,7 +50,7 @@ namespace BLL
 
             // This is the same list instance as llsmsSend, so status changes made in the loop are
             // in the returned result.
-            List<Model.SMSSEND> llstSMSSend = (List<Model.SMSSEND>)llsmsSend;
+            List<Model.SMSSEND> llstSMSSend = llsmsSend;
 
             vnummsg = llstSMSSend.Count;
 
