@@ -9,8 +9,8 @@ public class ClientBrok
 
 	public class Ledger: DosPrinting
 	{
-		double NL = 0, FL = 0, PL = 0, TL = 0, LL = 0, GL = 0, HL = 0, YL = 0, KL = 0, CL = 0;
-		double ML = 0, SL = 0, UL = 0, AL = 0, WL = 0, ZL = 0;
+		double lnDebitTotal = 0, lnDebitClosing = 0, lnCreditTotal = 0, lnCreditClosing = 0, lnProfitTotal = 0, lnProfitClosing = 0, lnLossTotal = 0, lnLossClosing = 0, lnBrokerageTotal = 0, lnBrokerageClosing = 0;
+		double lnServiceTaxTotal = 0, lnServiceTaxClosing = 0, lnCessTotal = 0, lnCessClosing = 0, lnHeduCessTotal = 0, lnHeduCessClosing = 0;
 		public int lcNewLine = 0;
 		public string lcPrintLine1 = string.Empty;
 		
@@ -62,11 +62,11 @@ public class ClientBrok
 
 				lnPageno = 1;
 
-				NL = 0;
+				lnDebitTotal = 0;
 
-				FL = 0;
+				lnDebitClosing = 0;
 
-				PL = TL = LL = GL = HL = YL = KL = CL = ML = SL = UL = AL = WL = ZL = 0;
+				lnCreditTotal = lnCreditClosing = lnProfitTotal = lnProfitClosing = lnLossTotal = lnLossClosing = lnBrokerageTotal = lnBrokerageClosing = lnServiceTaxTotal = lnServiceTaxClosing = lnCessTotal = lnCessClosing = lnHeduCessTotal = lnHeduCessClosing = 0;
 
 				tnPageskip = 0;
 
@@ -213,55 +213,55 @@ public class ClientBrok
 					WritetoFile(lnSameLine, lcAmounts);
 
 
-					// Each amount is added to two running sums, such as NL and FL for debit. Both
-					// are reset together at the start of each copy and never reset in between, so
-					// each pair holds the same total. NL, PL, LL, HL, KL, ML, UL and WL feed the
-					// page-break and brought-forward lines, while FL, TL, GL, YL, CL, SL, AL and
-					// ZL feed the second closing total line.
-					NL = NL + Convert.ToDouble(drr["budebit"]);
-					FL = FL + Convert.ToDouble(drr["budebit"]);
-					PL = PL + Convert.ToDouble(drr["budcredit"]);
-					TL = TL + Convert.ToDouble(drr["budcredit"]);
-					LL = LL + Convert.ToDouble(drr["profitamt"]);
-					GL = GL + Convert.ToDouble(drr["profitamt"]);
-					HL = HL + Convert.ToDouble(drr["lossamt"]);
-					YL = YL + Convert.ToDouble(drr["lossamt"]);
-					KL = KL + Convert.ToDouble(drr["brokerage"]);
-					CL = CL + Convert.ToDouble(drr["brokerage"]);
-					ML = ML + Convert.ToDouble(drr["service_tax"]);
-					SL = SL + Convert.ToDouble(drr["service_tax"]);
-					UL = UL + Convert.ToDouble(drr["cess"]);
-					AL = AL + Convert.ToDouble(drr["cess"]);
-					WL = WL + Convert.ToDouble(drr["hedu_cess"]);
-					ZL = ZL + Convert.ToDouble(drr["hedu_cess"]);
+					// Each amount is added to two running sums, such as lnDebitTotal and
+					// lnDebitClosing for debit. Both are reset together at the start of each copy
+					// and never reset in between, so each pair holds the same total. The ...Total
+					// sums feed the page-break and brought-forward lines, while the ...Closing sums
+					// feed the second closing total line.
+					lnDebitTotal = lnDebitTotal + Convert.ToDouble(drr["budebit"]);
+					lnDebitClosing = lnDebitClosing + Convert.ToDouble(drr["budebit"]);
+					lnCreditTotal = lnCreditTotal + Convert.ToDouble(drr["budcredit"]);
+					lnCreditClosing = lnCreditClosing + Convert.ToDouble(drr["budcredit"]);
+					lnProfitTotal = lnProfitTotal + Convert.ToDouble(drr["profitamt"]);
+					lnProfitClosing = lnProfitClosing + Convert.ToDouble(drr["profitamt"]);
+					lnLossTotal = lnLossTotal + Convert.ToDouble(drr["lossamt"]);
+					lnLossClosing = lnLossClosing + Convert.ToDouble(drr["lossamt"]);
+					lnBrokerageTotal = lnBrokerageTotal + Convert.ToDouble(drr["brokerage"]);
+					lnBrokerageClosing = lnBrokerageClosing + Convert.ToDouble(drr["brokerage"]);
+					lnServiceTaxTotal = lnServiceTaxTotal + Convert.ToDouble(drr["service_tax"]);
+					lnServiceTaxClosing = lnServiceTaxClosing + Convert.ToDouble(drr["service_tax"]);
+					lnCessTotal = lnCessTotal + Convert.ToDouble(drr["cess"]);
+					lnCessClosing = lnCessClosing + Convert.ToDouble(drr["cess"]);
+					lnHeduCessTotal = lnHeduCessTotal + Convert.ToDouble(drr["hedu_cess"]);
+					lnHeduCessClosing = lnHeduCessClosing + Convert.ToDouble(drr["hedu_cess"]);
 
 					lnPlineno = lnPlineno + 1;
 				}
 				if (lcReportNo == "ClientLedger" | lcReportNo == "DateWiseLedger")
 				{
-					lcPrintLine = "Total " + NL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13);
-					lcPrintLine1 = "Total " + FL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(8);
+					lcPrintLine = "Total " + lnDebitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13);
+					lcPrintLine1 = "Total " + lnDebitClosing.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(8);
 				}
 				else if (lcReportNo == "ClientLedger_dt" | lcReportNo == "ClientLedger_exp")
 				{
-					lcPrintLine = "Total " + NL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(44);
-					lcPrintLine1 = "Total " + FL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(38);
+					lcPrintLine = "Total " + lnDebitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(44);
+					lcPrintLine1 = "Total " + lnDebitClosing.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(38);
 				}
 				else if (lcReportNo == "ClientLedger_CN")
 				{
-					lcPrintLine = "Total " + NL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(39);
-					lcPrintLine1 = "Total " + FL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(35);
+					lcPrintLine = "Total " + lnDebitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(39);
+					lcPrintLine1 = "Total " + lnDebitClosing.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(35);
 				}
 
-				// Two closing blocks are written, each framed by rules. The first uses the NL set
-				// of totals and the second uses the FL set.
+				// Two closing blocks are written, each framed by rules. The first uses the ...Total
+				// set of totals and the second uses the ...Closing set.
 				WritetoFile(1, new string('-', lcNewLine));
-				lcPrintLine = lcPrintLine + PL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + LL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + HL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(16) + KL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13) + ML.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + UL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(15) + WL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14);
+				lcPrintLine = lcPrintLine + lnCreditTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnProfitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnLossTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(16) + lnBrokerageTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13) + lnServiceTaxTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnCessTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(15) + lnHeduCessTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14);
 				WritetoFile(1, lcPrintLine);
 				WritetoFile(1, new string('-', lcNewLine));
 
 				WritetoFile(1, new string('-', lcNewLine));
-				lcPrintLine1 = lcPrintLine1 + TL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + GL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + YL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(16) + CL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13) + SL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + AL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(15) + ZL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14);
+				lcPrintLine1 = lcPrintLine1 + lnCreditClosing.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnProfitClosing.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnLossClosing.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(16) + lnBrokerageClosing.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13) + lnServiceTaxClosing.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnCessClosing.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(15) + lnHeduCessClosing.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14);
 				WritetoFile(1, lcPrintLine1);
 				// The form feed ends the copy's last page. lcInitstring1 is written after it so
 				// the next copy starts on a fresh page.
@@ -478,18 +478,18 @@ public class ClientBrok
 			{
 				if (lcReportNo == "ClientLedger" | lcReportNo == "DateWiseLedger")
 				{
-					lcPrintLine = "Total " + NL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(9);
+					lcPrintLine = "Total " + lnDebitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(9);
 				}
 				else if (lcReportNo == "ClientLedger_dt" | lcReportNo == "ClientLedger_exp")
 				{
-					lcPrintLine = "Total " + NL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(39);
+					lcPrintLine = "Total " + lnDebitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(39);
 				}
 				else if (lcReportNo == "ClientLedger_CN")
 				{
-					lcPrintLine = "Total " + NL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(34);
+					lcPrintLine = "Total " + lnDebitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(34);
 				}
 
-				lcPrintLine = lcPrintLine + PL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + LL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + HL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(16) + KL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13) + ML.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + UL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(15) + WL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14);
+				lcPrintLine = lcPrintLine + lnCreditTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnProfitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnLossTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(16) + lnBrokerageTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13) + lnServiceTaxTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnCessTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(15) + lnHeduCessTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14);
 				WritetoFile(1, lcPrintLine);
 
 			}
@@ -507,18 +507,18 @@ public class ClientBrok
 		{
 			if (lcReportNo == "ClientLedger" | lcReportNo == "DateWiseLedger")
 			{
-				lcPrintLine = "Total " + NL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13);
+				lcPrintLine = "Total " + lnDebitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13);
 			}
 			else if (lcReportNo == "ClientLedger_dt" | lcReportNo == "ClientLedger_exp")
 			{
-				lcPrintLine = "Total " + NL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(44);
+				lcPrintLine = "Total " + lnDebitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(44);
 			}
 			else if (lcReportNo == "ClientLedger_CN")
 			{
-				lcPrintLine = "Total " + NL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(39);
+				lcPrintLine = "Total " + lnDebitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(39);
 			}
 
-			lcPrintLine = lcPrintLine + PL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + LL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + HL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(16) + KL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13) + ML.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + UL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(15) + WL.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14);
+			lcPrintLine = lcPrintLine + lnCreditTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnProfitTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnLossTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(16) + lnBrokerageTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(13) + lnServiceTaxTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14) + lnCessTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(15) + lnHeduCessTotal.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadLeft(14);
 
 			// This is the three-argument overload on the base class. It takes the finished totals
 			// line and the rule width.
