@@ -96,14 +96,14 @@ public class ClientBrok
 							{
 								// Convert.ToDateTime throws if Header is empty or not a date, so
 								// DateWiseLedger needs a date in every row.
-								DateTime obj1 = Convert.ToDateTime(drr["Header"].ToString());
-								GetPageBreak(obj1.ToString("dd-MMM-yyyy"), string.Empty, string.Empty);
+								DateTime ldHeaderDate = Convert.ToDateTime(drr["Header"].ToString());
+								GetPageBreak(ldHeaderDate.ToString("dd-MMM-yyyy"), string.Empty, string.Empty);
 								// The page number must be increased before FirstHeading runs.
 								// FirstHeading prints the brought-forward totals only when
 								// lnPageno > 1, and it prints the filter line only on page 1.
 								lnPageno = lnPageno + 1;
-								obj1 = Convert.ToDateTime(drr["Header"].ToString());
-								FirstHeading(obj1.ToString("dd-MMM-yyyy"), string.Empty, string.Empty);
+								ldHeaderDate = Convert.ToDateTime(drr["Header"].ToString());
+								FirstHeading(ldHeaderDate.ToString("dd-MMM-yyyy"), string.Empty, string.Empty);
 							}
 							else
 							{
@@ -132,8 +132,8 @@ public class ClientBrok
 					{
 						if (lcReportNo == "DateWiseLedger" && drr["Header"] != null)
 						{
-							DateTime obj3 = Convert.ToDateTime(drr["Header"].ToString());
-							lcStart = obj3.ToString("dd-MMM-yyyy").Trim().PadRight(11).Substring(0, 11);
+							DateTime ldHeaderDate = Convert.ToDateTime(drr["Header"].ToString());
+							lcStart = ldHeaderDate.ToString("dd-MMM-yyyy").Trim().PadRight(11).Substring(0, 11);
 						}
 						else
 						{
