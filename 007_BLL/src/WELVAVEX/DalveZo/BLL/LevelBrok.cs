@@ -20,22 +20,22 @@ namespace WELVAVEX.DalveZo.BLL
         /// </summary>
         public class Ledger : DosPrinting
         {
-            double NL = 0;
-            double FL = 0;
-            double PL = 0;
-            double TL = 0;
-            double LL = 0;
-            double GL = 0;
-            double HL = 0;
-            double YL = 0;
-            double KL = 0;
-            double CL = 0;
-            double ML = 0;
-            double SL = 0;
+            double lnGroupLevelNow = 0;
+            double lnFinalLevelNow = 0;
+            double lnGroupLevelDue = 0;
+            double lnFinalLevelDue = 0;
+            double lnGroupReservesOwnAc = 0;
+            double lnFinalReservesOwnAc = 0;
+            double lnGroupReserves50 = 0;
+            double lnFinalReserves50 = 0;
+            double lnGroupReserves100 = 0;
+            double lnFinalReserves100 = 0;
+            double lnGroupGPL = 0;
+            double lnFinalGPL = 0;
             double UL = 0;
             double AL = 0;
-            double WL = 0;
-            double ZL = 0;
+            double lnGroupRPL = 0;
+            double lnFinalRPL = 0;
 
             public int lcNewLine = 0;
             public string lcPrintLine1 = String.Empty;
@@ -51,15 +51,15 @@ namespace WELVAVEX.DalveZo.BLL
                 {
                     lnPlineno = 0;
                     lnPageno = 1;
-                    NL = 0;
-                    FL = 0;
-                    PL = 0; TL = 0; LL = 0; GL = 0; HL = 0; YL = 0;
-                    KL = 0; CL = 0; ML = 0; SL = 0; WL = 0; ZL = 0;
-                    // ZC may set tnPageskip; when it is 1, the page and line counters are
+                    lnGroupLevelNow = 0;
+                    lnFinalLevelNow = 0;
+                    lnGroupLevelDue = 0; lnFinalLevelDue = 0; lnGroupReservesOwnAc = 0; lnFinalReservesOwnAc = 0; lnGroupReserves50 = 0; lnFinalReserves50 = 0;
+                    lnGroupReserves100 = 0; lnFinalReserves100 = 0; lnGroupGPL = 0; lnFinalGPL = 0; lnGroupRPL = 0; lnFinalRPL = 0;
+                    // PrintHeading may set tnPageskip; when it is 1, the page and line counters are
                     // restarted after the first heading.
                     tnPageskip = 0;
                     lcNewLine = 130;
-                    ZC(tcClientcode, tcClientName, tcBrCode);
+                    PrintHeading(tcClientcode, tcClientName, tcBrCode);
                     if (tnPageskip == 1)
                     {
                         lnPlineno = 0;
@@ -73,12 +73,12 @@ namespace WELVAVEX.DalveZo.BLL
                         // carry-forward line, and only then the current row.
                         if (lnPlineno >= lnPgbreak)
                         {
-                            VC(drDatar["Clientcode"].ToString(), drDatar["ClientName"].ToString(), "");
-                            // The page number must go up before ZC is called, because ZC adds the
+                            PrintPageBreak(drDatar["Clientcode"].ToString(), drDatar["ClientName"].ToString(), "");
+                            // The page number must go up before PrintHeading is called, because PrintHeading adds the
                             // filter summary only when the page number is 1 and prints the C.F
                             // line only from page 2 on.
                             lnPageno = lnPageno + 1;
-                            ZC(drDatar["Clientcode"].ToString(), drDatar["ClientName"].ToString(), "");
+                            PrintHeading(drDatar["Clientcode"].ToString(), drDatar["ClientName"].ToString(), "");
                         }
 
                         string lnPay;
@@ -147,20 +147,20 @@ namespace WELVAVEX.DalveZo.BLL
                         // neither is cleared at a page break, so within one copy both pairs always
                         // hold the same sums and the carry-forward line shows the running total up
                         // to the break.
-                        NL = NL + Convert.ToDouble(drDatar["LevelNow"]);
-                        FL = FL + Convert.ToDouble(drDatar["LevelNow"]);
-                        PL = PL + Convert.ToDouble(drDatar["LevelDue"]);
-                        TL = TL + Convert.ToDouble(drDatar["LevelDue"]);
-                        LL = LL + Convert.ToDouble(drDatar["ReservesOwnAc"]);
-                        GL = GL + Convert.ToDouble(drDatar["ReservesOwnAc"]);
-                        HL = HL + Convert.ToDouble(drDatar["Reserves50"]);
-                        YL = YL + Convert.ToDouble(drDatar["Reserves50"]);
-                        KL = KL + Convert.ToDouble(drDatar["Reserves100"]);
-                        CL = CL + Convert.ToDouble(drDatar["Reserves100"]);
-                        WL = WL + Convert.ToDouble(drDatar["RPL"]);
-                        ZL = ZL + Convert.ToDouble(drDatar["RPL"]);
-                        ML = ML + Convert.ToDouble(drDatar["GPL"]);
-                        SL = SL + Convert.ToDouble(drDatar["GPL"]);
+                        lnGroupLevelNow = lnGroupLevelNow + Convert.ToDouble(drDatar["LevelNow"]);
+                        lnFinalLevelNow = lnFinalLevelNow + Convert.ToDouble(drDatar["LevelNow"]);
+                        lnGroupLevelDue = lnGroupLevelDue + Convert.ToDouble(drDatar["LevelDue"]);
+                        lnFinalLevelDue = lnFinalLevelDue + Convert.ToDouble(drDatar["LevelDue"]);
+                        lnGroupReservesOwnAc = lnGroupReservesOwnAc + Convert.ToDouble(drDatar["ReservesOwnAc"]);
+                        lnFinalReservesOwnAc = lnFinalReservesOwnAc + Convert.ToDouble(drDatar["ReservesOwnAc"]);
+                        lnGroupReserves50 = lnGroupReserves50 + Convert.ToDouble(drDatar["Reserves50"]);
+                        lnFinalReserves50 = lnFinalReserves50 + Convert.ToDouble(drDatar["Reserves50"]);
+                        lnGroupReserves100 = lnGroupReserves100 + Convert.ToDouble(drDatar["Reserves100"]);
+                        lnFinalReserves100 = lnFinalReserves100 + Convert.ToDouble(drDatar["Reserves100"]);
+                        lnGroupRPL = lnGroupRPL + Convert.ToDouble(drDatar["RPL"]);
+                        lnFinalRPL = lnFinalRPL + Convert.ToDouble(drDatar["RPL"]);
+                        lnGroupGPL = lnGroupGPL + Convert.ToDouble(drDatar["GPL"]);
+                        lnFinalGPL = lnFinalGPL + Convert.ToDouble(drDatar["GPL"]);
                         
                         lnPlineno = lnPlineno + 1;
                     }
@@ -172,16 +172,16 @@ namespace WELVAVEX.DalveZo.BLL
                     // characters, so it lands under the LevelNow column of the row layout
                     // (11+30+13+... ). The final total and C.F lines use 40 and 41 after their own
                     // labels.
-                    lcPrintLine = "GROUP TOTAL  " + NL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(46) + PL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(12) + LL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + HL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13) + KL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13)
-                    + WL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + ML.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14);
+                    lcPrintLine = "GROUP TOTAL  " + lnGroupLevelNow.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(46) + lnGroupLevelDue.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(12) + lnGroupReservesOwnAc.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + lnGroupReserves50.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13) + lnGroupReserves100.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13)
+                    + lnGroupRPL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + lnGroupGPL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14);
 
                     WritetoFile(1, lcPrintLine);
                     WritetoFile(1, new string('-', lcNewLine));
                     WritetoFile(1, new string('-', lcNewLine));
                     // FINAL TOTAL uses the second accumulator of each pair. Because both pairs are
                     // reset per copy, it carries the same sums as GROUP TOTAL.
-                    lcPrintLine1 = "FINAL TOTAL  " + FL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(40) + TL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(12) + GL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + YL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13) + CL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13)
-                    + ZL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + SL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14);
+                    lcPrintLine1 = "FINAL TOTAL  " + lnFinalLevelNow.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(40) + lnFinalLevelDue.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(12) + lnFinalReservesOwnAc.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + lnFinalReserves50.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13) + lnFinalReserves100.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13)
+                    + lnFinalRPL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + lnFinalGPL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14);
 
                     WritetoFile(1, lcPrintLine1);
                     WritetoFile(1, (new string('-', lcNewLine)) + Convert.ToChar(12));
@@ -192,7 +192,7 @@ namespace WELVAVEX.DalveZo.BLL
                 SW.Flush();
                 SW.Close();
             }
-            private void ZC(string DN, string NN, string FN)
+            private void PrintHeading(string DN, string NN, string FN)
             {
                 // An empty filter is replaced with a placeholder phrase so the summary line always
                 // shows something for each filter. The fields themselves are overwritten, so the
@@ -345,8 +345,8 @@ namespace WELVAVEX.DalveZo.BLL
                 {
                     // Carry-forward line with the running totals, written at the top of every page
                     // after the first, beneath the heading.
-                    lcPrintLine = "C.F   " + NL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(41) + PL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(12) + LL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + HL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13) + KL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13)
-                    + WL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + ML.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14);
+                    lcPrintLine = "C.F   " + lnGroupLevelNow.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(41) + lnGroupLevelDue.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(12) + lnGroupReservesOwnAc.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + lnGroupReserves50.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13) + lnGroupReserves100.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13)
+                    + lnGroupRPL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + lnGroupGPL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14);
 
                     WritetoFile(1, lcPrintLine);
                 }
@@ -355,12 +355,12 @@ namespace WELVAVEX.DalveZo.BLL
                 lnPlineno = 12 + lnExtraline;
             }
 
-            private void VC(string DN, string NN, string FN)//Vertical Continue
+            private void PrintPageBreak(string DN, string NN, string FN)//Vertical Continue
             {
                 // Page-break footer: writes the running group total and passes it to GetPageBreak
                 // along with the line width.
-                lcPrintLine = "GROUP TOTAL  " + NL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(46) + PL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(12) + LL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + HL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13) + KL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13)
-                    + WL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + ML.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14);
+                lcPrintLine = "GROUP TOTAL  " + lnGroupLevelNow.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(46) + lnGroupLevelDue.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(12) + lnGroupReservesOwnAc.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + lnGroupReserves50.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13) + lnGroupReserves100.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(13)
+                    + lnGroupRPL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14) + lnGroupGPL.ToString("0.00", CultureInfo.InvariantCulture).PadLeft(14);
                 GetPageBreak(lcPrintLine, lcNewLine, true);
             }
         }
