@@ -68,9 +68,9 @@ namespace BLL
                         double tDueLton = 0;
                         double toutLton = 0;
 
-                        GA(StatusSelection, CompanyName, FinancialYear, StartDate, EndDate, EntireDates);
+                        PrintInstrumentHeading(StatusSelection, CompanyName, FinancialYear, StartDate, EndDate, EntireDates);
 
-                        // The line counter starts at 11 because the heading from GA takes up those
+                        // The line counter starts at 11 because the heading from PrintInstrumentHeading takes up those
                         // lines on the first page.
                         lnPlineno = 11;
 
@@ -99,8 +99,8 @@ namespace BLL
                                 if (lnPlineno >= (lnPgbreak - 6))
                                 {
                                     lnPageno = lnPageno + 1;
-                                    VC();
-                                    GA(StatusSelection, CompanyName, FinancialYear, StartDate, EndDate, EntireDates);
+                                    PrintPageBreak();
+                                    PrintInstrumentHeading(StatusSelection, CompanyName, FinancialYear, StartDate, EndDate, EntireDates);
                                     lnPlineno = 11;
                                 }
                                 llBottomconfirmation = false;
@@ -184,9 +184,9 @@ namespace BLL
 
                         double tTotal = 0;
 
-                        // The security layout uses the LA heading, which is seven lines tall. That
+                        // The security layout uses the heading from PrintSecurityHeading, which is seven lines tall. That
                         // is why the line counter is reset to 7 here and after each page break.
-                        LA(StatusSelection, CompanyName, FinancialYear);
+                        PrintSecurityHeading(StatusSelection, CompanyName, FinancialYear);
 
                         lnPlineno = 7;
 
@@ -213,8 +213,8 @@ namespace BLL
                                 if (lnPlineno >= (lnPgbreak - 3))
                                 {
                                     lnPageno = lnPageno + 1;
-                                    VC();
-                                    LA(StatusSelection, CompanyName, FinancialYear);
+                                    PrintPageBreak();
+                                    PrintSecurityHeading(StatusSelection, CompanyName, FinancialYear);
                                     lnPlineno = 7;
                                 }
                                 llBottomconfirmation = false;
@@ -288,15 +288,15 @@ namespace BLL
 
 
 
-            void LA(string DN, string NN, string FN)
+            void PrintSecurityHeading(string tcStatusSelection, string tcCompanyName, string tcFinancialYear)
             {
                 // Both of these flags are set before GetHeading is called, so every page heading
                 // shows the run date and time.
                 gcSetUpRunDate = gcSetUpRunTime = true;
                 lcReportnumber = "CM/R/903";
-                lcReportHeading = @"" + NN + @"";
-                lcReportHeading = lcReportHeading + @"[" + FN + @"]";
-                lcReportHeading = lcReportHeading + @"Collateral Register" + DN + @"";
+                lcReportHeading = @"" + tcCompanyName + @"";
+                lcReportHeading = lcReportHeading + @"[" + tcFinancialYear + @"]";
+                lcReportHeading = lcReportHeading + @"Collateral Register" + tcStatusSelection + @"";
 
                 lcDataHeading = "";
                 lcDataHeading = lcDataHeading + @" COLLATERAL REGISTER";
@@ -306,28 +306,28 @@ namespace BLL
                 GetHeading(lcReportnumber, lcReportHeading, lcDataHeading, lcDateFrom, 143, true, true, false);
             }
 
-            void VC()
+            void PrintPageBreak()
             {
 
                 GetPageBreak("", 143, true);
             }
 
-            void GA(string DN, string NN, string FN, string PN, string RN, string TN)
+            void PrintInstrumentHeading(string tcStatusSelection, string tcCompanyName, string tcFinancialYear, string tcStartDate, string tcEndDate, string tcEntireDates)
             {
-                string TT = string.Empty;
+                string lcPeriodText = string.Empty;
 
                 // Only the exact text "Entire" picks the lien wording. Any other value prints the
-                // period from PN to RN in the heading instead.
-                if (TN == "Entire")
-                    TT = @" |                                    WE HAVE UNDER LIEN WITH US TOWARDS TOTAL SECURITY :                               U|";
+                // period from tcStartDate to tcEndDate in the heading instead.
+                if (tcEntireDates == "Entire")
+                    lcPeriodText = @" |                                    WE HAVE UNDER LIEN WITH US TOWARDS TOTAL SECURITY :                               U|";
                 else
-                    TT = @" | Period From  : " + PN.PadRight(15) + @"To  : " + RN;
+                    lcPeriodText = @" | Period From  : " + tcStartDate.PadRight(15) + @"To  : " + tcEndDate;
 
                 gcSetUpRunDate = gcSetUpRunTime = true;
                 lcReportnumber = "CM/R/001";
-                lcReportHeading = @"" + NN + @"";
-                lcReportHeading = lcReportHeading + @"[" + FN + @"]";
-                lcReportHeading = lcReportHeading + @"" + DN + @"              COLLATERAL REGISTER" + TT + "";
+                lcReportHeading = @"" + tcCompanyName + @"";
+                lcReportHeading = lcReportHeading + @"[" + tcFinancialYear + @"]";
+                lcReportHeading = lcReportHeading + @"" + tcStatusSelection + @"              COLLATERAL REGISTER" + lcPeriodText + "";
 
                 // The two column heading rows are joined into one string. That string is passed to
                 // GetHeading at the 143-character report width used throughout.
