@@ -1,5 +1,5 @@
 // Stand-in for the Chilkat component library: only Crypt2.UnlockComponent and
-// Cert.LoadByCommonName / Expired / GetValidToDt, as poainstructions.3.cs calls them.
+// Cert.LoadByCommonName / Expired / GetValidToDt, as poainstructions.Poatobenexport calls them.
 // The certificate work is done with the .NET Framework's X509 certificate stores.
 // UnlockComponent is the vendor's licence check: its unlock code can't be had, so it stays
 // in force and refuses every code.
