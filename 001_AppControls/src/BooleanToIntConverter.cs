@@ -24,7 +24,7 @@ namespace AppControls
             var type = Nullable.GetUnderlyingType(targetType) ?? targetType;
             if (type == typeof(int))
                 return value is bool b ? (b ? 1 : 0) : System.Convert.ToInt32(value, CultureInfo.InvariantCulture);
-            return value is bool ? value : (object)(System.Convert.ToInt32(value, CultureInfo.InvariantCulture) != 0);
+            return value is bool ? value : System.Convert.ToInt32(value, CultureInfo.InvariantCulture) != 0;
         }
     }
 }

@@ -37,13 +37,13 @@ namespace AppControls
 
         public object TextPrev
         {
-            get { return (object)GetValue(TextPrevProperty); }
+            get { return GetValue(TextPrevProperty); }
             set { SetValue(TextPrevProperty, value); }
         }
 
         public object TextNext
         {
-            get { return (object)GetValue(TextNextProperty); }
+            get { return GetValue(TextNextProperty); }
             set { SetValue(TextNextProperty, value); }
         }
         #endregion

@@ -69,7 +69,7 @@ namespace AppControls
         static MyMessageBox Show(string message, string caption, string details, MessageBoxButton button, MessageBoxImage image, Control focusControl)
         {
             if (Application.Current != null && !Application.Current.Dispatcher.CheckAccess())
-                return (MyMessageBox)Application.Current.Dispatcher.Invoke(new Func<MyMessageBox>(() => Show(message, caption, details, button, image, focusControl)));
+                return Application.Current.Dispatcher.Invoke(new Func<MyMessageBox>(() => Show(message, caption, details, button, image, focusControl)));
             var box = new MyMessageBox(message, caption, details, button, image);
             CloseFlag = null;
             Result = MessageBoxResult.None;

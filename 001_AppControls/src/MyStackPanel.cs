@@ -74,7 +74,7 @@ namespace AppControls
                 return -1;
             for (int i = 0; i < this.Children.Count; ++i)
             {
-                if (Children[i] == element || LayoutHelper.IsChildElement((DependencyObject)Children[i], element))
+                if (Children[i] == element || LayoutHelper.IsChildElement(Children[i], element))
                     return i;
             }
             return -1;
