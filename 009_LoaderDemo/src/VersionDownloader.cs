@@ -51,7 +51,7 @@ namespace LoaderDemo
 
                     int lTotalDownloaded = 0;
 
-                    int iExeFileSize = (int)( lUrlport * 100 ) + lUrlport;
+                    int iExeFileSize = lUrlport * 100 + lUrlport;
 
                     vBackgroundWorker.ReportProgress( 0, "Preparing for Download . . ." );
                     System.Threading.Thread.Sleep( 100 );
@@ -109,7 +109,7 @@ namespace LoaderDemo
 
                     #endregion
 
-                    lTotalDownloaded = lTotalDownloaded = lTotalDownloaded + 1;
+                    lTotalDownloaded = lTotalDownloaded + 1;
                     vBackgroundWorker.ReportProgress( ( lTotalDownloaded * 100 / iExeFileSize ), "Downloading . . ." );
                     System.Threading.Thread.Sleep( 100 );
                     //Delete object
