@@ -21,7 +21,7 @@ namespace LoaderDemo
                 if( Program.Args[0] == null )
                     return;
 
-                //ZipFileName~Port~Url~VersionFolderName
+                //ZipFileName~FileCount~Url~VersionFolderName
 
                 string[] lTemp = Program.Args[0].Split( new string[] { "~" }, StringSplitOptions.None );
 
@@ -30,7 +30,7 @@ namespace LoaderDemo
                     //Variable declaration for Parameter
                     var lZipFileName = Convert.ToString( lTemp[0] ).Replace( "Â", " " ); //Need to find other solution instate of replacing space
 
-                    var lUrlport = Convert.ToInt32( lTemp[1] );
+                    var lFileCount = Convert.ToInt32( lTemp[1] );
                     var lUrl = Convert.ToString( lTemp[2] );
                     var lVersionFolderName = Convert.ToString( lTemp[3] );
 
@@ -51,7 +51,7 @@ namespace LoaderDemo
 
                     int lTotalDownloaded = 0;
 
-                    int iExeFileSize = lUrlport * 100 + lUrlport;
+                    int iExeFileSize = lFileCount * 100 + lFileCount;
 
                     vBackgroundWorker.ReportProgress( 0, "Preparing for Download . . ." );
                     System.Threading.Thread.Sleep( 100 );

@@ -107,7 +107,7 @@ namespace LoaderDemo
                 if( Program.Args[0] == null )
                     return;
 
-                //ZipFileName~Port~Url~VersionFolderName
+                //ZipFileName~FileCount~Url~VersionFolderName
                 
                 string[] lTemp = Program.Args[0].Split( new string[] { "~" }, StringSplitOptions.None );
 
@@ -115,7 +115,7 @@ namespace LoaderDemo
                 {
                     //Variable declaration for Parameter
                     mZipFileName = Convert.ToString( lTemp[0] ).Replace( "Â", " " ); //Need to find other solution instate of replacing space
-                    var lUrlport = Convert.ToInt32( lTemp[1] );
+                    var lFileCount = Convert.ToInt32( lTemp[1] );
 
                     //To allocate in class variable
                     mUrl = Convert.ToString( lTemp[2] );

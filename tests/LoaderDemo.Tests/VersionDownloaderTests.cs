@@ -50,7 +50,7 @@ namespace LoaderDemo.Tests
         [Fact]
         public void ExecuteVersionUpdation_DownloadsTheZip_AndStopsAtChilkatsRefusedUnlock_KeepingTheOldFiles()
         {
-            // "ZipFileName~Port~Url~VersionFolderName": the zip is read from Url + VersionFolderName,
+            // "ZipFileName~FileCount~Url~VersionFolderName": the zip is read from Url + VersionFolderName,
             // and a space in its name comes as "Â". It is unpacked by Chilkat's Zip from the
             // ChilkatDotNet dll beside the program, whose unlock (a licence check) is refused: nothing
             // is unpacked, so nothing is installed.
