@@ -685,7 +685,7 @@ namespace DevExpress.Xpf.Editors
             var culture = MaskCulture ?? CultureInfo.CurrentCulture;
             if (!string.IsNullOrEmpty(Mask) && System.DateTime.TryParseExact(text, Mask, culture, DateTimeStyles.None, out var exact))
                 return exact;
-            return System.DateTime.TryParse(text, culture, DateTimeStyles.None, out var date) ? (object)date : EditValue;
+            return System.DateTime.TryParse(text, culture, DateTimeStyles.None, out var date) ? date : EditValue;
         }
     }
 
