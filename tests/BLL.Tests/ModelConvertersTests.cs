@@ -15,10 +15,10 @@ namespace BLL.Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
             try
             {
-                Assert.Equal(new DateTime(2024, 1, 31), ModelConverters.NullableDateTime((object)new DateTime(2024, 1, 31)));
-                Assert.Equal(new DateTime(2024, 1, 31), ModelConverters.Nullable.DateTime((object)"31/01/2024"));
+                Assert.Equal(new DateTime(2024, 1, 31), ModelConverters.NullableDateTime(new DateTime(2024, 1, 31)));
+                Assert.Equal(new DateTime(2024, 1, 31), ModelConverters.Nullable.DateTime("31/01/2024"));
                 // 30 December 1899 still stands for no date.
-                Assert.Null(ModelConverters.NullableDateTime((object)new DateTime(1899, 12, 30)));
+                Assert.Null(ModelConverters.NullableDateTime(new DateTime(1899, 12, 30)));
             }
             finally
             {
