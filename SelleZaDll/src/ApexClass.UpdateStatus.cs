@@ -20,8 +20,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             try
             {
                 sSql = "";
-                sSql = StaticHolder18.Invoke(sSql, ResourceStrings.Get(38245));
-                sSql = StaticHolder18.Invoke(sSql, ResourceStrings.Get(38356));
+                sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38245));
+                sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38356));
                 sError = string.Empty;
                 // The query reports failure through sError and not by throwing, so sError is
                 // cleared first and tested right after the call.
@@ -40,12 +40,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 // built from it.
                 CheckedAt = dCurrDate;
                 sSql = "";
-                sSql = StaticHolder18.Invoke(sSql, ResourceStrings.Get(38379));
-                sSql = StaticHolder18.Invoke(sSql, ResourceStrings.Get(38456));
-                sSql = StaticHolder18.Invoke(sSql, ResourceStrings.Get(38666));
-                sSql = StaticHolder18.Invoke(sSql, StaticHolder63.Invoke(ResourceStrings.Get(38743), CheckedAt));
-                sSql = StaticHolder18.Invoke(sSql, ResourceStrings.Get(38905));
-                sSql = StaticHolder18.Invoke(sSql, ResourceStrings.Get(38986));
+                sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38379));
+                sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38456));
+                sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38666));
+                sSql = StringConcat.Invoke(sSql, StaticHolder63.Invoke(ResourceStrings.Get(38743), CheckedAt));
+                sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38905));
+                sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38986));
                 sError = string.Empty;
                 oTable = ReportQueryRunner.Call(this, sSql, serverName, databaseName, userName, ref sError);
                 bFlag = (ComparisonHelper.Invoke(StringSlicer.Call(sError, BlobReader.ReadInt32(2516), BlobReader.ReadInt32(2520)), ResourceStrings.Get(1031), BlobReader.ReadInt32(2524) != 0) == BlobReader.ReadInt32(2528) ? 1 : 0) == BlobReader.ReadInt32(2532);
@@ -97,7 +97,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 // The exception is recorded, passed into errorMessage and handled here, so it
                 // never reaches the caller.
                 ProjectErrorSetter.Invoke(err);
-                errorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1036), ExceptionMessageFormatter.Call(err));
+                errorMessage = StringConcat.Invoke(ResourceStrings.Get(1036), ExceptionMessageFormatter.Call(err));
                 ProjectErrorClearer.Invoke();
             }
 

@@ -27,9 +27,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 message = string.Empty;
 
                 query = "";
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32279));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32279));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1144), BlobReader.ReadInt32(1148)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1152) != 0) == BlobReader.ReadInt32(1156) ? 1 : 0) == BlobReader.ReadInt32(1160))
                 {
@@ -43,11 +43,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 // first name list
                 query = "";
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32458));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32523));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32523));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1188), BlobReader.ReadInt32(1192)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1196) != 0) == BlobReader.ReadInt32(1200) ? 1 : 0) == BlobReader.ReadInt32(1204))
                 {
@@ -56,13 +56,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
                 if (RowCounter.Apply(TableRows.Apply(lookup)) > BlobReader.ReadInt32(1208))
                 {
-                    report = StaticHolder18.Invoke(report, ResourceStrings.Get(32689));
+                    report = StringConcat.Invoke(report, ResourceStrings.Get(32689));
                     valueList = "";
                     query = "";
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32752));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                    query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32523));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32523));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1212), BlobReader.ReadInt32(1216)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1220) != 0) == BlobReader.ReadInt32(1224) ? 1 : 0) == BlobReader.ReadInt32(1228))
                     {
@@ -78,7 +78,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         if (StringChecker.Invoke(list))
                         {
                             item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1236))), ResourceStrings.Get(32872))));
-                            list = StaticHolder18.Invoke(list, item);
+                            list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
@@ -91,11 +91,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 // second name list
                 query = "";
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32458));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32947));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32947));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1248), BlobReader.ReadInt32(1252)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1256) != 0) == BlobReader.ReadInt32(1260) ? 1 : 0) == BlobReader.ReadInt32(1264))
                 {
@@ -104,13 +104,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
                 if (RowCounter.Apply(TableRows.Apply(lookup)) > BlobReader.ReadInt32(1268))
                 {
-                    report = StaticHolder18.Invoke(report, ResourceStrings.Get(33028));
+                    report = StringConcat.Invoke(report, ResourceStrings.Get(33028));
                     valueList = "";
                     query = "";
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32752));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                    query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32947));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32947));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1272), BlobReader.ReadInt32(1276)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1280) != 0) == BlobReader.ReadInt32(1284) ? 1 : 0) == BlobReader.ReadInt32(1288))
                     {
@@ -126,7 +126,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         if (StringChecker.Invoke(list))
                         {
                             item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1296))), ResourceStrings.Get(32872))));
-                            list = StaticHolder18.Invoke(list, item);
+                            list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
@@ -139,11 +139,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 // third name list
                 query = "";
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32458));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(33152));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(33152));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1308), BlobReader.ReadInt32(1312)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1316) != 0) == BlobReader.ReadInt32(1320) ? 1 : 0) == BlobReader.ReadInt32(1324))
                 {
@@ -152,13 +152,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
                 if (RowCounter.Apply(TableRows.Apply(lookup)) > BlobReader.ReadInt32(1328))
                 {
-                    report = StaticHolder18.Invoke(report, ResourceStrings.Get(33233));
+                    report = StringConcat.Invoke(report, ResourceStrings.Get(33233));
                     valueList = "";
                     query = "";
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32752));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                    query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(33152));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(33152));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1332), BlobReader.ReadInt32(1336)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1340) != 0) == BlobReader.ReadInt32(1344) ? 1 : 0) == BlobReader.ReadInt32(1348))
                     {
@@ -174,7 +174,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         if (StringChecker.Invoke(list))
                         {
                             item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1356))), ResourceStrings.Get(32872))));
-                            list = StaticHolder18.Invoke(list, item);
+                            list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
@@ -187,11 +187,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 // fourth name list
                 query = "";
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32458));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(33357));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(33357));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1368), BlobReader.ReadInt32(1372)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1376) != 0) == BlobReader.ReadInt32(1380) ? 1 : 0) == BlobReader.ReadInt32(1384))
                 {
@@ -200,13 +200,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
                 if (RowCounter.Apply(TableRows.Apply(lookup)) > BlobReader.ReadInt32(1388))
                 {
-                    report = StaticHolder18.Invoke(report, ResourceStrings.Get(33438));
+                    report = StringConcat.Invoke(report, ResourceStrings.Get(33438));
                     valueList = "";
                     query = "";
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32752));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                    query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(33357));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(33357));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1392), BlobReader.ReadInt32(1396)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1400) != 0) == BlobReader.ReadInt32(1404) ? 1 : 0) == BlobReader.ReadInt32(1408))
                     {
@@ -222,7 +222,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         if (StringChecker.Invoke(list))
                         {
                             item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1416))), ResourceStrings.Get(32872))));
-                            list = StaticHolder18.Invoke(list, item);
+                            list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
@@ -235,11 +235,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 // fifth name list
                 query = "";
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32458));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(33578));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(33578));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1428), BlobReader.ReadInt32(1432)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1436) != 0) == BlobReader.ReadInt32(1440) ? 1 : 0) == BlobReader.ReadInt32(1444))
                 {
@@ -248,13 +248,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
                 if (RowCounter.Apply(TableRows.Apply(lookup)) > BlobReader.ReadInt32(1448))
                 {
-                    report = StaticHolder18.Invoke(report, ResourceStrings.Get(33659));
+                    report = StringConcat.Invoke(report, ResourceStrings.Get(33659));
                     valueList = "";
                     query = "";
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32752));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                    query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(33578));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(33578));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1452), BlobReader.ReadInt32(1456)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1460) != 0) == BlobReader.ReadInt32(1464) ? 1 : 0) == BlobReader.ReadInt32(1468))
                     {
@@ -270,7 +270,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         if (StringChecker.Invoke(list))
                         {
                             item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1476))), ResourceStrings.Get(32872))));
-                            list = StaticHolder18.Invoke(list, item);
+                            list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
@@ -283,11 +283,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 // sixth name list
                 query = "";
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32458));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(33783));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32604));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(33783));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1488), BlobReader.ReadInt32(1492)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1496) != 0) == BlobReader.ReadInt32(1500) ? 1 : 0) == BlobReader.ReadInt32(1504))
                 {
@@ -296,13 +296,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
                 if (RowCounter.Apply(TableRows.Apply(lookup)) > BlobReader.ReadInt32(1508))
                 {
-                    report = StaticHolder18.Invoke(report, ResourceStrings.Get(33864));
+                    report = StringConcat.Invoke(report, ResourceStrings.Get(33864));
                     valueList = "";
                     query = "";
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32752));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                    query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Get(33783));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ResourceStrings.Get(33783));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1512), BlobReader.ReadInt32(1516)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1520) != 0) == BlobReader.ReadInt32(1524) ? 1 : 0) == BlobReader.ReadInt32(1528))
                     {
@@ -318,7 +318,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         if (StringChecker.Invoke(list))
                         {
                             item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1536))), ResourceStrings.Get(32872))));
-                            list = StaticHolder18.Invoke(list, item);
+                            list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
@@ -331,10 +331,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 // value list and classification
                 query = "";
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(33996));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(32314));
-                query = StaticHolder18.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Get(34138));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(33996));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
+                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ResourceStrings.Get(34138));
                 query = Concatenator.Invoke(query, ResourceStrings.Get(34219), filterValue);
                 result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1548), BlobReader.ReadInt32(1552)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1556) != 0) == BlobReader.ReadInt32(1560) ? 1 : 0) == BlobReader.ReadInt32(1564))
@@ -351,44 +351,44 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     lastRow = checked(RowCounter.Apply(TableRows.Apply(result)) - BlobReader.ReadInt32(1576));
                     for (; row <= lastRow; row = checked(row + BlobReader.ReadInt32(1588)))
                     {
-                        valueList = StaticHolder18.Invoke(valueList, StaticHolder63.Invoke(ResourceStrings.Get(34335), StringSlicer.Apply(CellValueReader.Apply(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), row), ResourceStrings.Get(32872))), BlobReader.ReadInt32(1580), BlobReader.ReadInt32(1584))));
+                        valueList = StringConcat.Invoke(valueList, StaticHolder63.Invoke(ResourceStrings.Get(34335), StringSlicer.Apply(CellValueReader.Apply(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), row), ResourceStrings.Get(32872))), BlobReader.ReadInt32(1580), BlobReader.ReadInt32(1584))));
                     }
                     valueList = TextTrimmer.Apply(valueList);
                     valueList = StringSlicer.Apply(valueList, BlobReader.ReadInt32(1592), checked(StringLength.Apply(valueList) - BlobReader.ReadInt32(1596)));
-                    valueList = StaticHolder18.Invoke(valueList, ResourceStrings.Get(34348));
-                    valueList = StaticHolder18.Invoke(ResourceStrings.Get(34353), valueList);
+                    valueList = StringConcat.Invoke(valueList, ResourceStrings.Get(34348));
+                    valueList = StringConcat.Invoke(ResourceStrings.Get(34353), valueList);
                     valueSummary = valueList;
 
                     category = StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), BlobReader.ReadInt32(1600)), ResourceStrings.Get(34398));
                     if (StaticHolder100.Invoke(category, BlobReader.ReadInt32(1604), BlobReader.ReadInt32(1608) != 0))
                     {
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34429));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34498));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34623));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34746));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34429));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34498));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34623));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34746));
                     }
                     else if (StaticHolder100.Invoke(category, BlobReader.ReadInt32(1612), BlobReader.ReadInt32(1616) != 0))
                     {
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34429));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34498));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34623));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34817));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34429));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34498));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34623));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34817));
                     }
                     else if (StaticHolder100.Invoke(category, BlobReader.ReadInt32(1620), BlobReader.ReadInt32(1624) != 0))
                     {
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34429));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34498));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34623));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34888));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34429));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34498));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34623));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34888));
                     }
                     else if (StaticHolder100.Invoke(category, BlobReader.ReadInt32(1628), BlobReader.ReadInt32(1632) != 0))
                     {
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34429));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34498));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34623));
-                        details = StaticHolder18.Invoke(details, ResourceStrings.Get(34955));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34429));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34498));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34623));
+                        details = StringConcat.Invoke(details, ResourceStrings.Get(34955));
                     }
-                    report = StaticHolder18.Invoke(report, details);
+                    report = StringConcat.Invoke(report, details);
                 }
                 else
                 {
@@ -415,10 +415,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     reportText = report;
                 if (StringChecker.Invoke(TextTrimmer.Apply(detectedName)))
                 {
-                    errorMessage = StaticHolder18.Invoke(errorMessage, StaticHolder83.Invoke(ResourceStrings.Get(35141), targetName, ResourceStrings.Get(35170)));
+                    errorMessage = StringConcat.Invoke(errorMessage, StaticHolder83.Invoke(ResourceStrings.Get(35141), targetName, ResourceStrings.Get(35170)));
                     errorMessage = Concatenator.Invoke(errorMessage, reportText, ResourceStrings.Get(35170));
                     errorMessage = Concatenator.Invoke(errorMessage, valueSummary, ResourceStrings.Get(35170));
-                    errorMessage = StaticHolder18.Invoke(errorMessage, summaryText);
+                    errorMessage = StringConcat.Invoke(errorMessage, summaryText);
                 }
                 UpdateStatus();
                 writeResult = new ApexClass.ResultWriter().Write(CheckedAt, outputTarget);

@@ -52,7 +52,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 ProjectErrorSetter.SetError(exception);
                 Exception e = exception;
                 // On failure p_result carries the formatted error instead of the result message.
-                p_result = StaticHolder18.Concat(ResourceStrings.Get(1036), 
+                p_result = StringConcat.Concat(ResourceStrings.Get(1036), 
                     ExceptionMessageFormatter.MakeFormattedMessage(e));
 
                 ProjectErrorClearer.Run();

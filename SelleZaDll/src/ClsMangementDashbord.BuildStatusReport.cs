@@ -37,7 +37,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 {
                     foreach (int id in ids)
                     {
-                        msSelectQry = StaticHolder18.Invoke(msSelectQry, text(id));
+                        msSelectQry = StringConcat.Invoke(msSelectQry, text(id));
                     }
                 };
                 Func<int, string> numericCriterion = index => ValueToString.Invoke(TextToDouble.Invoke(sCriteria[number(index)]));
@@ -72,9 +72,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     appendTexts(new[] { 677115 });
                 }
 
-                msSelectQry = StaticHolder18.Invoke(msSelectQry, StringSlicer2.Apply(primaryFilter, text(28873), text(686581)));
-                msSelectQry = StaticHolder18.Invoke(msSelectQry, StringSlicer2.Apply(secondaryFilter, text(77725), text(686648)));
-                msSelectQry = StaticHolder18.Invoke(msSelectQry, commonFilter);
+                msSelectQry = StringConcat.Invoke(msSelectQry, StringSlicer2.Apply(primaryFilter, text(28873), text(686581)));
+                msSelectQry = StringConcat.Invoke(msSelectQry, StringSlicer2.Apply(secondaryFilter, text(77725), text(686648)));
+                msSelectQry = StringConcat.Invoke(msSelectQry, commonFilter);
                 msSelectQry = StringFormatter.Invoke(msSelectQry, text(686709), sCriteria[number(19672)].Replace("'", "''"), text(160705));
 
                 if (criterionFilled(19676, 19680, 19684, 19688))
@@ -104,9 +104,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     appendTexts(new[] { 677115 });
                 }
 
-                msSelectQry = StaticHolder18.Invoke(msSelectQry, StringSlicer2.Apply(primaryFilter, text(28873), text(689217)));
-                msSelectQry = StaticHolder18.Invoke(msSelectQry, StringSlicer2.Apply(secondaryFilter, text(77725), text(689280)));
-                msSelectQry = StaticHolder18.Invoke(msSelectQry, commonFilter);
+                msSelectQry = StringConcat.Invoke(msSelectQry, StringSlicer2.Apply(primaryFilter, text(28873), text(689217)));
+                msSelectQry = StringConcat.Invoke(msSelectQry, StringSlicer2.Apply(secondaryFilter, text(77725), text(689280)));
+                msSelectQry = StringConcat.Invoke(msSelectQry, commonFilter);
                 msSelectQry = StringFormatter.Invoke(msSelectQry, text(689337), sCriteria[number(19724)].Replace("'", "''"), text(160705));
 
                 if (criterionFilled(19728, 19732, 19736, 19740))
@@ -203,7 +203,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             catch (Exception ex)
             {
                 ProjectErrorSetter.Invoke(ex);
-                this.ClientTrunOverErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(690282), ErrorFormatter.Apply(ex));
+                this.ClientTrunOverErrorMessage = StringConcat.Invoke(ResourceStrings.Get(690282), ErrorFormatter.Apply(ex));
                 ProjectErrorClearer.Invoke();
                 return;
             }

@@ -18,75 +18,75 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 string sbComponent = "";
 
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700004), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20844)])));
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700168), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20848)])));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(694949));
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(695000), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20852)])));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700318));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700448));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700636));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(695553));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(695707));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700778));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700950));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701144));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(695927));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(696087));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(696214));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(696346));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701269));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701399));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701531));
-                sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText1, ResourceStrings.Get(28873), ResourceStrings.Get(282526)));
-                sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText2, ResourceStrings.Get(77725), ResourceStrings.Get(282465)));
-                sbComponent = StaticHolder18.Concat(sbComponent, additionalCondition);
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696762), strArray[BlobReader.ReadInt32(20856)].Replace("'", "''")));
+                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700004), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20844)])));
+                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700168), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20848)])));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(694949));
+                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(695000), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20852)])));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(700318));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(700448));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(700636));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(695553));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(695707));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(700778));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(700950));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(701144));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(695927));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(696087));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(696214));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(696346));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(701269));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(701399));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(701531));
+                sbComponent = StringConcat.Concat(sbComponent, StringSlicer2.Transform(conditionText1, ResourceStrings.Get(28873), ResourceStrings.Get(282526)));
+                sbComponent = StringConcat.Concat(sbComponent, StringSlicer2.Transform(conditionText2, ResourceStrings.Get(77725), ResourceStrings.Get(282465)));
+                sbComponent = StringConcat.Concat(sbComponent, additionalCondition);
+                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696762), strArray[BlobReader.ReadInt32(20856)].Replace("'", "''")));
 
                 bool flag = (Core.StringComparer.Compare(TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20860)]), "", BlobReader.ReadInt32(20864) != 0) == BlobReader.ReadInt32(20868) ? 1 : 0) == BlobReader.ReadInt32(20872);
                 if (flag)
                 {
-                    sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696910), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20876)]).Replace("'", "''")));
+                    sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696910), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20876)]).Replace("'", "''")));
                 }
 
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701667));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(260326));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701799));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(697269));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(697421));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(697538));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(701924));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(700950));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702092));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(697750));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(697904));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(698027));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(698154));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(698286));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(698422));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702226));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702351));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702478));
-                sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText1, ResourceStrings.Get(28873), ResourceStrings.Get(312245)));
-                sbComponent = StaticHolder18.Concat(sbComponent, StringSlicer2.Transform(conditionText2, ResourceStrings.Get(77725), ResourceStrings.Get(155229)));
-                sbComponent = StaticHolder18.Concat(sbComponent, additionalCondition);
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(698907), strArray[BlobReader.ReadInt32(20880)].Replace("'", "''")));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(701667));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(260326));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(701799));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(697269));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(697421));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(697538));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(701924));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(700950));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(702092));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(697750));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(697904));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(698027));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(698154));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(698286));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(698422));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(702226));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(702351));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(702478));
+                sbComponent = StringConcat.Concat(sbComponent, StringSlicer2.Transform(conditionText1, ResourceStrings.Get(28873), ResourceStrings.Get(312245)));
+                sbComponent = StringConcat.Concat(sbComponent, StringSlicer2.Transform(conditionText2, ResourceStrings.Get(77725), ResourceStrings.Get(155229)));
+                sbComponent = StringConcat.Concat(sbComponent, additionalCondition);
+                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(698907), strArray[BlobReader.ReadInt32(20880)].Replace("'", "''")));
 
                 flag = (Core.StringComparer.Compare(TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20884)]), "", BlobReader.ReadInt32(20888) != 0) == BlobReader.ReadInt32(20892) ? 1 : 0) == BlobReader.ReadInt32(20896);
                 if (flag)
                 {
-                    sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699051), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20900)]).Replace("'", "''")));
+                    sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699051), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20900)]).Replace("'", "''")));
                 }
 
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702610));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699270));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699307));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(702737));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699427));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699476));
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702782), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20904)])));
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702903), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20908)])));
-                sbComponent = StaticHolder18.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699743), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20912)])));
-                sbComponent = StaticHolder18.Concat(sbComponent, ResourceStrings.Get(699830));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(702610));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(699270));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(699307));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(702737));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(699427));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(699476));
+                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702782), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20904)])));
+                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702903), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20908)])));
+                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699743), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20912)])));
+                sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(699830));
 
                 QueryText = DataRowQueries.BuildQuery(ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);
                 object objresult = StaticHolder99.Unwrap(RowValueReader.Read(sbComponent, QueryText));
@@ -153,7 +153,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 Exception exc = ex;
                 ProjectErrorSetter.SetError(ex);
-                statusMessage = StaticHolder18.Concat(ResourceStrings.Get(703024), ErrorFormatter.Format(exc));
+                statusMessage = StringConcat.Concat(ResourceStrings.Get(703024), ErrorFormatter.Format(exc));
                 ProjectErrorClearer.ClearError();
             }
         }

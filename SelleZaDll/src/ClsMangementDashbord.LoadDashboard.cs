@@ -29,7 +29,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 		{
 			foreach (int id in ids)
 			{
-				sql = StaticHolder18.Concat(sql, ResourceStrings.Get(id));
+				sql = StringConcat.Concat(sql, ResourceStrings.Get(id));
 			}
 			return sql;
 		}
@@ -60,39 +60,39 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				arrplanId = StaticHolder30.Split(planIdStr, separators);
 				GraphTable = TableFactory.Create();
 
-				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(705792), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21864)])));
-				sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(705950));
-				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(706031), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21868)])));
+				sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(705792), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21864)])));
+				sSql = StringConcat.Concat(sSql, ResourceStrings.Get(705950));
+				sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(706031), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21868)])));
 				sSql = AppendResources(sSql, LeadQueryIds);
 				sSql = AppendResources(sSql, BodyQueryIds);
 				sSql = AppendResources(sSql, SummaryTailIds);
-				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(709358), EscapeSqlText(arrplanId[BlobReader.ReadInt32(21872)])));
-				sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(709522));
+				sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(709358), EscapeSqlText(arrplanId[BlobReader.ReadInt32(21872)])));
+				sSql = StringConcat.Concat(sSql, ResourceStrings.Get(709522));
 
 				bool hasSegmentFilter = (Matches(TextTrimmer.Trim(segmentFilter), "", 21876, 21880) ? 1 : 0) == BlobReader.ReadInt32(21884);
 				if (hasSegmentFilter)
 				{
-					sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(709623));
-					sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(676547));
-					sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(77874));
-					sSql = StaticHolder18.Concat(sSql, StringSlicer2.Slice(selectClause, ResourceStrings.Get(28873), ResourceStrings.Get(676610)));
-					sSql = StaticHolder18.Concat(sSql, EscapeSqlText(segmentFilter));
-					sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(14394));
+					sSql = StringConcat.Concat(sSql, ResourceStrings.Get(709623));
+					sSql = StringConcat.Concat(sSql, ResourceStrings.Get(676547));
+					sSql = StringConcat.Concat(sSql, ResourceStrings.Get(77874));
+					sSql = StringConcat.Concat(sSql, StringSlicer2.Slice(selectClause, ResourceStrings.Get(28873), ResourceStrings.Get(676610)));
+					sSql = StringConcat.Concat(sSql, EscapeSqlText(segmentFilter));
+					sSql = StringConcat.Concat(sSql, ResourceStrings.Get(14394));
 				}
-				sSql = StaticHolder18.Concat(sSql, StringSlicer2.Slice(selectClause, ResourceStrings.Get(28873), ResourceStrings.Get(390841)));
-				sSql = StaticHolder18.Concat(sSql, StringSlicer2.Slice(unionClause, ResourceStrings.Get(77725), ResourceStrings.Get(709864)));
+				sSql = StringConcat.Concat(sSql, StringSlicer2.Slice(selectClause, ResourceStrings.Get(28873), ResourceStrings.Get(390841)));
+				sSql = StringConcat.Concat(sSql, StringSlicer2.Slice(unionClause, ResourceStrings.Get(77725), ResourceStrings.Get(709864)));
 
 				bool hasExtraFilter = (Matches(TextTrimmer.Trim(arrplanId[BlobReader.ReadInt32(21888)]), "", 21892, 21896) ? 1 : 0) == BlobReader.ReadInt32(21900);
 				if (hasExtraFilter)
 				{
-					sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(709783), EscapeSqlText(TextTrimmer.Trim(arrplanId[BlobReader.ReadInt32(21904)]))));
+					sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(709783), EscapeSqlText(TextTrimmer.Trim(arrplanId[BlobReader.ReadInt32(21904)]))));
 				}
-				sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(709917));
+				sSql = StringConcat.Concat(sSql, ResourceStrings.Get(709917));
 				sSql = AppendResources(sSql, BodyQueryIds);
 				sSql = AppendResources(sSql, UnionTailIds);
-				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(710239), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21908)])));
-				sSql = StaticHolder18.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(710377), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21912)])));
-				sSql = StaticHolder18.Concat(sSql, ResourceStrings.Get(710482));
+				sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(710239), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21908)])));
+				sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(710377), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21912)])));
+				sSql = StringConcat.Concat(sSql, ResourceStrings.Get(710482));
 
 				QueryText = DataRowQueries.Compose(ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);
 				adNew = StaticHolder99.GetObjectValue(RowValueReader.CreateAdapter(sSql, QueryText));

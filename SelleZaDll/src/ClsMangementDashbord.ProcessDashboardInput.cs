@@ -26,11 +26,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = "";
                 query = StringFormatter.Concat(query, ResourceStrings.Get(684081), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(19948)])), ResourceStrings.Get(690317));
                 query = StringFormatter.Concat(query, ResourceStrings.Get(690418), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(19952)])), ResourceStrings.Get(690465));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(684409));
+                query = StringConcat.Concat(query, ResourceStrings.Get(684409));
                 query = StringFormatter.Concat(query, ResourceStrings.Get(684549), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(19956)])), ResourceStrings.Get(684594));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(690564));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(690772));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(691062));
+                query = StringConcat.Concat(query, ResourceStrings.Get(690564));
+                query = StringConcat.Concat(query, ResourceStrings.Get(690772));
+                query = StringConcat.Concat(query, ResourceStrings.Get(691062));
 
                 string[] queryParts;
                 object[] callArguments;
@@ -39,43 +39,43 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 bool matches = (isFlagSet ? 1 : 0) == BlobReader.ReadInt32(19960);
                 if (matches)
                 {
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(685307));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(685307));
                 }
                 else
                 {
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(685307));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(685307));
                 }
 
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(685551));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(691294));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(691442));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(691543));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(691632));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(691729));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(691800));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(685861));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(686037));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(691923));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(692107));
+                query = StringConcat.Concat(query, ResourceStrings.Get(685551));
+                query = StringConcat.Concat(query, ResourceStrings.Get(691294));
+                query = StringConcat.Concat(query, ResourceStrings.Get(691442));
+                query = StringConcat.Concat(query, ResourceStrings.Get(691543));
+                query = StringConcat.Concat(query, ResourceStrings.Get(691632));
+                query = StringConcat.Concat(query, ResourceStrings.Get(691729));
+                query = StringConcat.Concat(query, ResourceStrings.Get(691800));
+                query = StringConcat.Concat(query, ResourceStrings.Get(685861));
+                query = StringConcat.Concat(query, ResourceStrings.Get(686037));
+                query = StringConcat.Concat(query, ResourceStrings.Get(691923));
+                query = StringConcat.Concat(query, ResourceStrings.Get(692107));
 
                 matches = TextToDouble.Normalize(fields[BlobReader.ReadInt32(19964)]) == BlobReader.ReadDouble(19968);
                 if (matches)
                 {
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(677004));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(677004));
                 }
 
                 matches = TextToDouble.Normalize(fields[BlobReader.ReadInt32(19976)]) == BlobReader.ReadDouble(19980);
                 if (matches)
                 {
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(692287));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(692287));
                 }
 
-                query = StaticHolder18.Concat(query, StringSlicer2.Replace(firstFilterText, ResourceStrings.Get(28873), ResourceStrings.Get(686581)));
-                query = StaticHolder18.Concat(query, StringSlicer2.Replace(secondFilterText, ResourceStrings.Get(77725), ResourceStrings.Get(686648)));
-                query = StaticHolder18.Concat(query, extraFilterText);
+                query = StringConcat.Concat(query, StringSlicer2.Replace(firstFilterText, ResourceStrings.Get(28873), ResourceStrings.Get(686581)));
+                query = StringConcat.Concat(query, StringSlicer2.Replace(secondFilterText, ResourceStrings.Get(77725), ResourceStrings.Get(686648)));
+                query = StringConcat.Concat(query, extraFilterText);
                 query = StringFormatter.Concat(query, ResourceStrings.Get(686709), fields[BlobReader.ReadInt32(19988)].Replace("'", "''"), ResourceStrings.Get(160705));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(692402));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(692560));
+                query = StringConcat.Concat(query, ResourceStrings.Get(692402));
+                query = StringConcat.Concat(query, ResourceStrings.Get(692560));
 
                 matches = (Core.StringComparer.Compare(TextTrimmer.Trim(fields[BlobReader.ReadInt32(19992)]), "", BlobReader.ReadInt32(19996) != 0) == BlobReader.ReadInt32(20000) ? 1 : 0) == BlobReader.ReadInt32(20004);
                 if (matches)
@@ -83,54 +83,54 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = StringFormatter.Concat(query, ResourceStrings.Get(686861), TextTrimmer.Trim(fields[BlobReader.ReadInt32(20008)].Replace("'", "''")), ResourceStrings.Get(59389));
                 }
 
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(692722));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(140726));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(692843));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(692987));
+                query = StringConcat.Concat(query, ResourceStrings.Get(692722));
+                query = StringConcat.Concat(query, ResourceStrings.Get(140726));
+                query = StringConcat.Concat(query, ResourceStrings.Get(692843));
+                query = StringConcat.Concat(query, ResourceStrings.Get(692987));
 
                 matches = (isFlagSet ? 1 : 0) == BlobReader.ReadInt32(20012);
                 if (matches)
                 {
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(687301));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(687301));
                 }
                 else
                 {
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(687559));
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(678080));
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(687827));
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(688073));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(687559));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(678080));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(687827));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(688073));
                 }
 
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(688205));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(693108));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(693250));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(693341));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(693466));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(693551));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(693610));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(688513));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(688685));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(688861));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(689041));
+                query = StringConcat.Concat(query, ResourceStrings.Get(688205));
+                query = StringConcat.Concat(query, ResourceStrings.Get(693108));
+                query = StringConcat.Concat(query, ResourceStrings.Get(693250));
+                query = StringConcat.Concat(query, ResourceStrings.Get(693341));
+                query = StringConcat.Concat(query, ResourceStrings.Get(693466));
+                query = StringConcat.Concat(query, ResourceStrings.Get(693551));
+                query = StringConcat.Concat(query, ResourceStrings.Get(693610));
+                query = StringConcat.Concat(query, ResourceStrings.Get(688513));
+                query = StringConcat.Concat(query, ResourceStrings.Get(688685));
+                query = StringConcat.Concat(query, ResourceStrings.Get(688861));
+                query = StringConcat.Concat(query, ResourceStrings.Get(689041));
 
                 matches = TextToDouble.Normalize(fields[BlobReader.ReadInt32(20016)]) == BlobReader.ReadDouble(20020);
                 if (matches)
                 {
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(693721));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(693721));
                 }
 
                 matches = TextToDouble.Normalize(fields[BlobReader.ReadInt32(20028)]) == BlobReader.ReadDouble(20032);
                 if (matches)
                 {
-                    query = StaticHolder18.Concat(query, ResourceStrings.Get(692287));
+                    query = StringConcat.Concat(query, ResourceStrings.Get(692287));
                 }
 
-                query = StaticHolder18.Concat(query, StringSlicer2.Replace(firstFilterText, ResourceStrings.Get(28873), ResourceStrings.Get(689217)));
-                query = StaticHolder18.Concat(query, StringSlicer2.Replace(secondFilterText, ResourceStrings.Get(77725), ResourceStrings.Get(689280)));
-                query = StaticHolder18.Concat(query, extraFilterText);
+                query = StringConcat.Concat(query, StringSlicer2.Replace(firstFilterText, ResourceStrings.Get(28873), ResourceStrings.Get(689217)));
+                query = StringConcat.Concat(query, StringSlicer2.Replace(secondFilterText, ResourceStrings.Get(77725), ResourceStrings.Get(689280)));
+                query = StringConcat.Concat(query, extraFilterText);
                 query = StringFormatter.Concat(query, ResourceStrings.Get(689337), fields[BlobReader.ReadInt32(20040)].Replace("'", "''"), ResourceStrings.Get(160705));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(693830));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(693988));
+                query = StringConcat.Concat(query, ResourceStrings.Get(693830));
+                query = StringConcat.Concat(query, ResourceStrings.Get(693988));
 
                 matches = (Core.StringComparer.Compare(TextTrimmer.Trim(fields[BlobReader.ReadInt32(20044)]), "", BlobReader.ReadInt32(20048) != 0) == BlobReader.ReadInt32(20052) ? 1 : 0) == BlobReader.ReadInt32(20056);
                 if (matches)
@@ -138,14 +138,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = StringFormatter.Concat(query, ResourceStrings.Get(689485), TextTrimmer.Trim(fields[BlobReader.ReadInt32(20060)].Replace("'", "''")), ResourceStrings.Get(59389));
                 }
 
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(694152));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(694269));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(694342));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(689847));
+                query = StringConcat.Concat(query, ResourceStrings.Get(694152));
+                query = StringConcat.Concat(query, ResourceStrings.Get(694269));
+                query = StringConcat.Concat(query, ResourceStrings.Get(694342));
+                query = StringConcat.Concat(query, ResourceStrings.Get(689847));
                 query = StringFormatter.Concat(query, ResourceStrings.Get(689926), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(20064)])), ResourceStrings.Get(694409));
                 query = StringFormatter.Concat(query, ResourceStrings.Get(684549), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(20068)])), ResourceStrings.Get(694482));
                 query = StringFormatter.Concat(query, ResourceStrings.Get(690064), ValueToString.ToText(TextToDouble.Normalize(fields[BlobReader.ReadInt32(20072)])), ResourceStrings.Get(690202));
-                query = StaticHolder18.Concat(query, ResourceStrings.Get(694553));
+                query = StringConcat.Concat(query, ResourceStrings.Get(694553));
 
                 queryParts = StringArrayFactory.Create(BlobReader.ReadInt32(20076));
                 queryParts[BlobReader.ReadInt32(20080)] = ResourceStrings.Get(683763);
@@ -218,7 +218,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             catch (Exception ex)
             {
                 ProjectErrorSetter.SetError(ex);
-                ScripsTrunOverErrorMessage = StaticHolder18.Concat(ResourceStrings.Get(694594), ErrorFormatter.GetMessage(ex));
+                ScripsTrunOverErrorMessage = StringConcat.Concat(ResourceStrings.Get(694594), ErrorFormatter.GetMessage(ex));
                 ProjectErrorClearer.ClearError();
             }
         }

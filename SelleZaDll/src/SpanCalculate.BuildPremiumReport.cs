@@ -33,14 +33,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         WhereClause = "";
                         WhereClause = AppendResources(WhereClause, 1203864, 1204036, 1204232, 1113947);
-                        WhereClause = StaticHolder18.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1204325), filterValue));
+                        WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1204325), filterValue));
                         WhereClause = AppendResources(WhereClause, 1114285, 1114372);
-                        WhereClause = StaticHolder18.Invoke(WhereClause, StringSlicer2.Call(primaryCodeList, ResourceStrings.Get(1294), ResourceStrings.Get(1319)));
+                        WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(primaryCodeList, ResourceStrings.Get(1294), ResourceStrings.Get(1319)));
                         if (MatchesText(TextTrimmer.Call(secondaryCodeList), "", 60284))
-                            WhereClause = StaticHolder18.Invoke(WhereClause, StringSlicer2.Call(secondaryCodeList, ResourceStrings.Get(77725), ResourceStrings.Get(648633)));
+                            WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(secondaryCodeList, ResourceStrings.Get(77725), ResourceStrings.Get(648633)));
                         if (MatchesText(TextTrimmer.Call(pendingNoticeN), "", 60296))
-                            WhereClause = StaticHolder18.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1201680), pendingNoticeN));
-                        WhereClause = StaticHolder18.Invoke(WhereClause, StringSlicer2.Call(tertiaryCodeList, ResourceStrings.Get(28873), ResourceStrings.Get(648357)));
+                            WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1201680), pendingNoticeN));
+                        WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(tertiaryCodeList, ResourceStrings.Get(28873), ResourceStrings.Get(648357)));
                         WhereClause = AppendCodeList(WhereClause, ref codeList, 60308, 1202375, 1202458, 1202537);
                         WhereClause = AppendResources(WhereClause, 1114516, 1204475);
                     }
@@ -48,24 +48,24 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         WhereClause = "";
                         WhereClause = AppendResources(WhereClause, 1204681, 1204849, 1205003, 1205122, 1204232, 1205233);
-                        WhereClause = StaticHolder18.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1205447), filterValue));
+                        WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1205447), filterValue));
                         WhereClause = AppendResources(WhereClause, 1205593, 1205688, 1205771, 1205911, 1206043, 1206179);
-                        WhereClause = StaticHolder18.Invoke(WhereClause, StringSlicer2.Call(primaryCodeList, ResourceStrings.Get(1294), ResourceStrings.Get(1319)));
+                        WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(primaryCodeList, ResourceStrings.Get(1294), ResourceStrings.Get(1319)));
                         if (MatchesText(TextTrimmer.Call(secondaryCodeList), "", 60412))
-                            WhereClause = StaticHolder18.Invoke(WhereClause, StringSlicer2.Call(secondaryCodeList, ResourceStrings.Get(77725), ResourceStrings.Get(161687)));
+                            WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(secondaryCodeList, ResourceStrings.Get(77725), ResourceStrings.Get(161687)));
                         if (MatchesText(TextTrimmer.Call(pendingNoticeN), "", 60424))
-                            WhereClause = StaticHolder18.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1206260), pendingNoticeN));
-                        WhereClause = StaticHolder18.Invoke(WhereClause, StringSlicer2.Call(tertiaryCodeList, ResourceStrings.Get(28873), ResourceStrings.Get(884485)));
+                            WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1206260), pendingNoticeN));
+                        WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(tertiaryCodeList, ResourceStrings.Get(28873), ResourceStrings.Get(884485)));
                         WhereClause = AppendCodeList(WhereClause, ref codeList, 60436, 1206341, 1206420, 1206495);
                         WhereClause = AppendResources(WhereClause, 1206582, 1206693, 201449, 1206895, 1207031, 1205003, 1207183, 1204232, 1205233);
-                        WhereClause = StaticHolder18.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1205447), filterValue));
+                        WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1205447), filterValue));
                         WhereClause = AppendResources(WhereClause, 1205593, 1205688, 1205771, 1205911, 1206043, 1207286);
-                        WhereClause = StaticHolder18.Invoke(WhereClause, StringSlicer2.Call(primaryCodeList, ResourceStrings.Get(1294), ResourceStrings.Get(1319)));
+                        WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(primaryCodeList, ResourceStrings.Get(1294), ResourceStrings.Get(1319)));
                         if (MatchesText(TextTrimmer.Call(secondaryCodeList), "", 60540))
-                            WhereClause = StaticHolder18.Invoke(WhereClause, StringSlicer2.Call(secondaryCodeList, ResourceStrings.Get(77725), ResourceStrings.Get(161687)));
+                            WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(secondaryCodeList, ResourceStrings.Get(77725), ResourceStrings.Get(161687)));
                         if (MatchesText(TextTrimmer.Call(pendingNoticeN), "", 60552))
-                            WhereClause = StaticHolder18.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1206260), pendingNoticeN));
-                        WhereClause = StaticHolder18.Invoke(WhereClause, StringSlicer2.Call(tertiaryCodeList, ResourceStrings.Get(28873), ResourceStrings.Get(884485)));
+                            WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1206260), pendingNoticeN));
+                        WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(tertiaryCodeList, ResourceStrings.Get(28873), ResourceStrings.Get(884485)));
                         WhereClause = AppendCodeList(WhereClause, ref codeList, 60564, 1206341, 1206420, 1206495);
                         WhereClause = AppendResources(WhereClause, 1207367, 1206693);
                     }
@@ -74,7 +74,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     dtrate = ReportQueryRunner.Call(this, WhereClause, firstPart, secondPart, thirdPart, ref queryError);
                     if (MatchesText(StringSlicer.Call(queryError, ReadConstant(60668), ReadConstant(60672)), ResourceStrings.Get(1031), 60676))
                     {
-                        PremiumErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1114906), StringMid.Call(queryError, ReadConstant(60688)));
+                        PremiumErrorMessage = StringConcat.Invoke(ResourceStrings.Get(1114906), StringMid.Call(queryError, ReadConstant(60688)));
                         return;
                     }
 
@@ -100,7 +100,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 catch (Exception ex)
                 {
                     ProjectErrorSetter.Invoke(ex);
-                    PremiumErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1114906), ErrorFormatter.Call(ex));
+                    PremiumErrorMessage = StringConcat.Invoke(ResourceStrings.Get(1114906), ErrorFormatter.Call(ex));
                     ProjectErrorClearer.Invoke();
                 }
             }
@@ -126,7 +126,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
         private static string AppendResources(string text, params int[] resourceIds)
         {
             foreach (int resourceId in resourceIds)
-                text = StaticHolder18.Invoke(text, ResourceStrings.Get(resourceId));
+                text = StringConcat.Invoke(text, ResourceStrings.Get(resourceId));
             return text;
         }
 
@@ -137,7 +137,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
             codeList = StaticHolder63.Invoke(ResourceStrings.Get(32861), codeList);
             if (!((int)ArrayLengthHelper.Length(SplitPackedValue(codeList, firstId + 12)) > ReadConstant(firstId + 24)))
-                return StaticHolder18.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(singleCodeId), codeList));
+                return StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(singleCodeId), codeList));
 
             string head = ResourceStrings.Get(firstHeadId);
             string chunk = string.Empty;
@@ -147,7 +147,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 if (index % ReadConstant(firstId + 44) == ReadConstant(firstId + 48))
                 {
-                    chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, ReadConstant(firstId + 52), StringLength.Call(chunk) - ReadConstant(firstId + 56)), ResourceStrings.Get(32944));
+                    chunk = StringConcat.Invoke(StringSlicer.Call(chunk, ReadConstant(firstId + 52), StringLength.Call(chunk) - ReadConstant(firstId + 56)), ResourceStrings.Get(32944));
                     WhereClause = Concatenator.Invoke(WhereClause, head, chunk);
                     head = ResourceStrings.Get(nextHeadId);
                     chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(SplitPackedValue(codeList, firstId + 60), index - ReadConstant(firstId + 72)), ResourceStrings.Get(394)));
@@ -157,7 +157,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(SplitPackedValue(codeList, firstId + 76), index - ReadConstant(firstId + 88)), ResourceStrings.Get(394))));
                 }
             }
-            chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, ReadConstant(firstId + 96), StringLength.Call(chunk) - ReadConstant(firstId + 100)), ResourceStrings.Get(574308));
+            chunk = StringConcat.Invoke(StringSlicer.Call(chunk, ReadConstant(firstId + 96), StringLength.Call(chunk) - ReadConstant(firstId + 100)), ResourceStrings.Get(574308));
             return Concatenator.Invoke(WhereClause, head, chunk);
         }
     }

@@ -55,22 +55,22 @@ public abstract partial class SpanCalculate : ApexClass
 				if ((Core.StringComparer.Invoke(reportMode, ResourceStrings.Get(1152284), BlobReader.ReadInt32(60900) != 0) == BlobReader.ReadInt32(60904) ? 1 : 0) == BlobReader.ReadInt32(60908))
 				{
 					query = "";
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207566));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207784));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207881));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207968));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1208059));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1208257));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207566));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207784));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207881));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207968));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1208059));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1208257));
 					query = StringFormatter.Invoke(query, ResourceStrings.Get(1208413), filterValue, ResourceStrings.Get(850975));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1208514));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1208514));
 					if ((Core.StringComparer.Invoke(TextTrimmer.Call(typeValue), ResourceStrings.Get(326277), BlobReader.ReadInt32(60912) != 0) == BlobReader.ReadInt32(60916) ? 1 : 0) == BlobReader.ReadInt32(60920))
 					{
 						query = StringFormatter.Invoke(query, ResourceStrings.Get(1208652), TextTrimmer.Call(typeValue), ResourceStrings.Get(945));
 					}
-					query = StaticHolder18.Invoke(query, StringSlicer2.Call(FilterClause, ResourceStrings.Get(355294), ResourceStrings.Get(1208721)));
+					query = StringConcat.Invoke(query, StringSlicer2.Call(FilterClause, ResourceStrings.Get(355294), ResourceStrings.Get(1208721)));
 					if ((Core.StringComparer.Invoke(TextTrimmer.Call(AdditionalFilter), "", BlobReader.ReadInt32(60924) != 0) == BlobReader.ReadInt32(60928) ? 1 : 0) == BlobReader.ReadInt32(60932))
 					{
-						query = StaticHolder18.Invoke(query, StringSlicer2.Call(AdditionalFilter, ResourceStrings.Get(77725), ResourceStrings.Get(1208756)));
+						query = StringConcat.Invoke(query, StringSlicer2.Call(AdditionalFilter, ResourceStrings.Get(77725), ResourceStrings.Get(1208756)));
 					}
 					if ((Core.StringComparer.Invoke(TextTrimmer.Call(codeList), "", BlobReader.ReadInt32(60936) != 0) == BlobReader.ReadInt32(60940) ? 1 : 0) == BlobReader.ReadInt32(60944))
 					{
@@ -89,7 +89,7 @@ public abstract partial class SpanCalculate : ApexClass
 							{
 								if (index % BlobReader.ReadInt32(60980) == BlobReader.ReadInt32(60984))
 								{
-									chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(60988), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(60992))), ResourceStrings.Get(32944));
+									chunk = StringConcat.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(60988), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(60992))), ResourceStrings.Get(32944));
 									query = Concatenator.Invoke(query, clause, chunk);
 									clause = ResourceStrings.Get(1208884);
 									separators = CharArrays.Create(BlobReader.ReadInt32(60996));
@@ -103,7 +103,7 @@ public abstract partial class SpanCalculate : ApexClass
 									chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61024))), ResourceStrings.Get(394))));
 								}
 							}
-							chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61032), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61036))), ResourceStrings.Get(574308));
+							chunk = StringConcat.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61032), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61036))), ResourceStrings.Get(574308));
 							query = Concatenator.Invoke(query, clause, chunk);
 						}
 						else
@@ -111,26 +111,26 @@ public abstract partial class SpanCalculate : ApexClass
 							query = StringFormatter.Invoke(query, ResourceStrings.Get(1208957), codeList, ResourceStrings.Get(34348));
 						}
 					}
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209032));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209032));
 				}
 				else
 				{
 					query = "";
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207566));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207784));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207881));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207968));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1208059));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209107));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209263));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207566));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207784));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207881));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207968));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1208059));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209107));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209263));
 					query = StringFormatter.Invoke(query, ResourceStrings.Get(1208413), filterValue, ResourceStrings.Get(850975));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209324));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209456));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209583));
-					query = StaticHolder18.Invoke(query, StringSlicer2.Call(FilterClause, ResourceStrings.Get(355294), ResourceStrings.Get(1208721)));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209324));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209456));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209583));
+					query = StringConcat.Invoke(query, StringSlicer2.Call(FilterClause, ResourceStrings.Get(355294), ResourceStrings.Get(1208721)));
 					if ((Core.StringComparer.Invoke(TextTrimmer.Call(AdditionalFilter), "", BlobReader.ReadInt32(61040) != 0) == BlobReader.ReadInt32(61044) ? 1 : 0) == BlobReader.ReadInt32(61048))
 					{
-						query = StaticHolder18.Invoke(query, StringSlicer2.Call(AdditionalFilter, ResourceStrings.Get(77725), ResourceStrings.Get(1208756)));
+						query = StringConcat.Invoke(query, StringSlicer2.Call(AdditionalFilter, ResourceStrings.Get(77725), ResourceStrings.Get(1208756)));
 					}
 					if ((Core.StringComparer.Invoke(TextTrimmer.Call(typeValue), ResourceStrings.Get(326277), BlobReader.ReadInt32(61052) != 0) == BlobReader.ReadInt32(61056) ? 1 : 0) == BlobReader.ReadInt32(61060))
 					{
@@ -153,7 +153,7 @@ public abstract partial class SpanCalculate : ApexClass
 							{
 								if (index % BlobReader.ReadInt32(61108) == BlobReader.ReadInt32(61112))
 								{
-									chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61116), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61120))), ResourceStrings.Get(32944));
+									chunk = StringConcat.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61116), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61120))), ResourceStrings.Get(32944));
 									query = Concatenator.Invoke(query, clause, chunk);
 									clause = ResourceStrings.Get(1208884);
 									separators = CharArrays.Create(BlobReader.ReadInt32(61124));
@@ -167,7 +167,7 @@ public abstract partial class SpanCalculate : ApexClass
 									chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61152))), ResourceStrings.Get(394))));
 								}
 							}
-							chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61160), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61164))), ResourceStrings.Get(574308));
+							chunk = StringConcat.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61160), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61164))), ResourceStrings.Get(574308));
 							query = Concatenator.Invoke(query, clause, chunk);
 						}
 						else
@@ -175,23 +175,23 @@ public abstract partial class SpanCalculate : ApexClass
 							query = StringFormatter.Invoke(query, ResourceStrings.Get(1208957), codeList, ResourceStrings.Get(34348));
 						}
 					}
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(201449));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209660));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207784));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207881));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1207968));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1208059));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209107));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209263));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(201449));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209660));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207784));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207881));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1207968));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1208059));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209107));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209263));
 					query = StringFormatter.Invoke(query, ResourceStrings.Get(1208413), filterValue, ResourceStrings.Get(850975));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209324));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209456));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209848));
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1209929));
-					query = StaticHolder18.Invoke(query, StringSlicer2.Call(FilterClause, ResourceStrings.Get(355294), ResourceStrings.Get(1208721)));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209324));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209456));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209848));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1209929));
+					query = StringConcat.Invoke(query, StringSlicer2.Call(FilterClause, ResourceStrings.Get(355294), ResourceStrings.Get(1208721)));
 					if ((Core.StringComparer.Invoke(TextTrimmer.Call(AdditionalFilter), "", BlobReader.ReadInt32(61168) != 0) == BlobReader.ReadInt32(61172) ? 1 : 0) == BlobReader.ReadInt32(61176))
 					{
-						query = StaticHolder18.Invoke(query, StringSlicer2.Call(AdditionalFilter, ResourceStrings.Get(77725), ResourceStrings.Get(1208756)));
+						query = StringConcat.Invoke(query, StringSlicer2.Call(AdditionalFilter, ResourceStrings.Get(77725), ResourceStrings.Get(1208756)));
 					}
 					if ((Core.StringComparer.Invoke(TextTrimmer.Call(typeValue), ResourceStrings.Get(326277), BlobReader.ReadInt32(61180) != 0) == BlobReader.ReadInt32(61184) ? 1 : 0) == BlobReader.ReadInt32(61188))
 					{
@@ -214,7 +214,7 @@ public abstract partial class SpanCalculate : ApexClass
 							{
 								if (index % BlobReader.ReadInt32(61236) == BlobReader.ReadInt32(61240))
 								{
-									chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61244), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61248))), ResourceStrings.Get(32944));
+									chunk = StringConcat.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61244), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61248))), ResourceStrings.Get(32944));
 									query = Concatenator.Invoke(query, clause, chunk);
 									clause = ResourceStrings.Get(1208884);
 									separators = CharArrays.Create(BlobReader.ReadInt32(61252));
@@ -228,7 +228,7 @@ public abstract partial class SpanCalculate : ApexClass
 									chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61280))), ResourceStrings.Get(394))));
 								}
 							}
-							chunk = StaticHolder18.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61288), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61292))), ResourceStrings.Get(574308));
+							chunk = StringConcat.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61288), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61292))), ResourceStrings.Get(574308));
 							query = Concatenator.Invoke(query, clause, chunk);
 						}
 						else
@@ -236,13 +236,13 @@ public abstract partial class SpanCalculate : ApexClass
 							query = StringFormatter.Invoke(query, ResourceStrings.Get(1208957), codeList, ResourceStrings.Get(34348));
 						}
 					}
-					query = StaticHolder18.Invoke(query, ResourceStrings.Get(1210006));
+					query = StringConcat.Invoke(query, ResourceStrings.Get(1210006));
 				}
 				string message = string.Empty;
 				dataTable = ReportQueryRunner.Call(this, query, userName, password, serverName, ref message);
 				if ((Core.StringComparer.Invoke(StringSlicer.Call(message, BlobReader.ReadInt32(61296), BlobReader.ReadInt32(61300)), ResourceStrings.Get(1031), BlobReader.ReadInt32(61304) != 0) == BlobReader.ReadInt32(61308) ? 1 : 0) == BlobReader.ReadInt32(61312))
 				{
-					PreviousSpanErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210049), StringMid.Call(message, BlobReader.ReadInt32(61316)));
+					PreviousSpanErrorMessage = StringConcat.Invoke(ResourceStrings.Get(1210049), StringMid.Call(message, BlobReader.ReadInt32(61316)));
 					return;
 				}
 				ClientWisePreviousSpan = TableFactory.Invoke();
@@ -272,7 +272,7 @@ public abstract partial class SpanCalculate : ApexClass
 			catch (Exception ex)
 			{
 				ProjectErrorSetter.Invoke(ex);
-				PreviousSpanErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210049), ErrorFormatter.Call(ex));
+				PreviousSpanErrorMessage = StringConcat.Invoke(ResourceStrings.Get(1210049), ErrorFormatter.Call(ex));
 				ProjectErrorClearer.Invoke();
 			}
 			finally

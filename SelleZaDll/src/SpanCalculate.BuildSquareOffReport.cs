@@ -71,34 +71,34 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				if ((Core.StringComparer.Invoke(pendingNoticeL, Core.ResourceStrings.Get(1152284), Core.BlobReader.ReadInt32(59488) != 0) == Core.BlobReader.ReadInt32(59492) ? 1 : 0) == Core.BlobReader.ReadInt32(59496))
 				{
 					query = "";
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(571839));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(571948));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572039));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572126));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572221));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572413));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572492));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572750));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572843));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572944));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573061));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573186));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573307));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1201455));
-					query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201544), reportKey.Replace("'", "''")));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573681));
-					query = Core.StaticHolder18.Invoke(query, filterCondition);
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(571839));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(571948));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572039));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572126));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572221));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572413));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572492));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572750));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572843));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572944));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573061));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573186));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573307));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1201455));
+					query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201544), reportKey.Replace("'", "''")));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573681));
+					query = Core.StringConcat.Invoke(query, filterCondition);
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(branchFilter), "", Core.BlobReader.ReadInt32(59500) != 0) == Core.BlobReader.ReadInt32(59504) ? 1 : 0) == Core.BlobReader.ReadInt32(59508))
 					{
-						query = Core.StaticHolder18.Invoke(query, Core.StringSlicer2.Apply(branchFilter, Core.ResourceStrings.Get(77725), Core.ResourceStrings.Get(573949)));
+						query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(branchFilter, Core.ResourceStrings.Get(77725), Core.ResourceStrings.Get(573949)));
 					}
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(pendingNoticeN), "", Core.BlobReader.ReadInt32(59512) != 0) == Core.BlobReader.ReadInt32(59516) ? 1 : 0) == Core.BlobReader.ReadInt32(59520))
 					{
-						query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
+						query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
 					}
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(574006));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573813));
-					query = Core.StaticHolder18.Invoke(query, Core.StringSlicer2.Apply(groupFilter, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(574079)));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(574006));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573813));
+					query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(groupFilter, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(574079)));
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(clientList), "", Core.BlobReader.ReadInt32(59524) != 0) == Core.BlobReader.ReadInt32(59528) ? 1 : 0) == Core.BlobReader.ReadInt32(59532))
 					{
 						clientList = Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(32861), clientList);
@@ -115,7 +115,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 							{
 								if (position % Core.BlobReader.ReadInt32(59568) == Core.BlobReader.ReadInt32(59572))
 								{
-									chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59576), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59580))), Core.ResourceStrings.Get(32944));
+									chunk = Core.StringConcat.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59576), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59580))), Core.ResourceStrings.Get(32944));
 									query = Core.Concatenator.Invoke(query, prefix, chunk);
 									prefix = Core.ResourceStrings.Get(574225);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59584));
@@ -129,50 +129,50 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59612))), Core.ResourceStrings.Get(394))));
 								}
 							}
-							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59620), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59624))), Core.ResourceStrings.Get(574308));
+							chunk = Core.StringConcat.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59620), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59624))), Core.ResourceStrings.Get(574308));
 							query = Core.Concatenator.Invoke(query, prefix, chunk);
 						}
 						else
 						{
-							query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(574313), clientList));
+							query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(574313), clientList));
 						}
 					}
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(574404));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(574404));
 				}
 				else
 				{
 					query = "";
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(571839));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(571948));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572039));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572126));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572221));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572413));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572492));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572750));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572843));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572944));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573061));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573186));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573307));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1201765));
-					query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201882), reportKey.Replace("'", "''")));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1158313));
-					query = Core.StaticHolder18.Invoke(query, filterCondition);
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(571839));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(571948));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572039));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572126));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572221));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572413));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572492));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572750));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572843));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572944));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573061));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573186));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573307));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1201765));
+					query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201882), reportKey.Replace("'", "''")));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1158313));
+					query = Core.StringConcat.Invoke(query, filterCondition);
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(branchFilter), "", Core.BlobReader.ReadInt32(59628) != 0) == Core.BlobReader.ReadInt32(59632) ? 1 : 0) == Core.BlobReader.ReadInt32(59636))
 					{
-						query = Core.StaticHolder18.Invoke(query, Core.StringSlicer2.Apply(branchFilter, Core.ResourceStrings.Get(77725), Core.ResourceStrings.Get(573949)));
+						query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(branchFilter, Core.ResourceStrings.Get(77725), Core.ResourceStrings.Get(573949)));
 					}
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(pendingNoticeN), "", Core.BlobReader.ReadInt32(59640) != 0) == Core.BlobReader.ReadInt32(59644) ? 1 : 0) == Core.BlobReader.ReadInt32(59648))
 					{
-						query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
+						query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
 					}
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(574006));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573813));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1202026));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1202158));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1202294));
-					query = Core.StaticHolder18.Invoke(query, Core.StringSlicer2.Apply(groupFilter, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(574079)));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(574006));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573813));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1202026));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1202158));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1202294));
+					query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(groupFilter, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(574079)));
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(clientList), "", Core.BlobReader.ReadInt32(59652) != 0) == Core.BlobReader.ReadInt32(59656) ? 1 : 0) == Core.BlobReader.ReadInt32(59660))
 					{
 						clientList = Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(32861), clientList);
@@ -189,7 +189,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 							{
 								if (position % Core.BlobReader.ReadInt32(59696) == Core.BlobReader.ReadInt32(59700))
 								{
-									chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59704), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59708))), Core.ResourceStrings.Get(32944));
+									chunk = Core.StringConcat.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59704), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59708))), Core.ResourceStrings.Get(32944));
 									query = Core.Concatenator.Invoke(query, prefix, chunk);
 									prefix = Core.ResourceStrings.Get(1202458);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59712));
@@ -203,58 +203,58 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59740))), Core.ResourceStrings.Get(394))));
 								}
 							}
-							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59748), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59752))), Core.ResourceStrings.Get(574308));
+							chunk = Core.StringConcat.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59748), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59752))), Core.ResourceStrings.Get(574308));
 							query = Core.Concatenator.Invoke(query, prefix, chunk);
 						}
 						else
 						{
-							query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1202537), clientList));
+							query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1202537), clientList));
 						}
 					}
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(201449));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1158724));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1158797));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1158880));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1158959));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1159046));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1159137));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1159224));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1159366));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1159445));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1202628));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572750));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572843));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572944));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573061));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573186));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573307));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1202751));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572039));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(572126));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1160291));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1160390));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1202868));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1160485));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1160574));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1202955));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1203066));
-					query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201882), reportKey.Replace("'", "''")));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1158313));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1203185));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1203319));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1203457));
-					query = Core.StaticHolder18.Invoke(query, filterCondition);
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(201449));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1158724));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1158797));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1158880));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1158959));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1159046));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1159137));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1159224));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1159366));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1159445));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1202628));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572750));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572843));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572944));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573061));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573186));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573307));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1202751));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572039));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(572126));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1160291));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1160390));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1202868));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1160485));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1160574));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1202955));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1203066));
+					query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201882), reportKey.Replace("'", "''")));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1158313));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1203185));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1203319));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1203457));
+					query = Core.StringConcat.Invoke(query, filterCondition);
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(branchFilter), "", Core.BlobReader.ReadInt32(59756) != 0) == Core.BlobReader.ReadInt32(59760) ? 1 : 0) == Core.BlobReader.ReadInt32(59764))
 					{
-						query = Core.StaticHolder18.Invoke(query, Core.StringSlicer2.Apply(branchFilter, Core.ResourceStrings.Get(77725), Core.ResourceStrings.Get(573949)));
+						query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(branchFilter, Core.ResourceStrings.Get(77725), Core.ResourceStrings.Get(573949)));
 					}
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(pendingNoticeN), "", Core.BlobReader.ReadInt32(59768) != 0) == Core.BlobReader.ReadInt32(59772) ? 1 : 0) == Core.BlobReader.ReadInt32(59776))
 					{
-						query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
+						query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
 					}
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(574006));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(573813));
-					query = Core.StaticHolder18.Invoke(query, Core.StringSlicer2.Apply(groupFilter, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(574079)));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(574006));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573813));
+					query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(groupFilter, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(574079)));
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(clientList), "", Core.BlobReader.ReadInt32(59780) != 0) == Core.BlobReader.ReadInt32(59784) ? 1 : 0) == Core.BlobReader.ReadInt32(59788))
 					{
 						clientList = Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(32861), clientList);
@@ -271,7 +271,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 							{
 								if (position % Core.BlobReader.ReadInt32(59824) == Core.BlobReader.ReadInt32(59828))
 								{
-									chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59832), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59836))), Core.ResourceStrings.Get(32944));
+									chunk = Core.StringConcat.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59832), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59836))), Core.ResourceStrings.Get(32944));
 									query = Core.Concatenator.Invoke(query, prefix, chunk);
 									prefix = Core.ResourceStrings.Get(1202458);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59840));
@@ -285,22 +285,22 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59868))), Core.ResourceStrings.Get(394))));
 								}
 							}
-							chunk = Core.StaticHolder18.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59876), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59880))), Core.ResourceStrings.Get(574308));
+							chunk = Core.StringConcat.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59876), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59880))), Core.ResourceStrings.Get(574308));
 							query = Core.Concatenator.Invoke(query, prefix, chunk);
 						}
 						else
 						{
-							query = Core.StaticHolder18.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1202537), clientList));
+							query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1202537), clientList));
 						}
 					}
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1203532));
-					query = Core.StaticHolder18.Invoke(query, Core.ResourceStrings.Get(1203722));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1203532));
+					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1203722));
 				}
 				string errorText = string.Empty;
 				resultTable = Core.ReportQueryRunner.Apply(this, query, firstArgument, secondArgument, thirdArgument, ref errorText);
 				if ((Core.StringComparer.Invoke(Core.StringSlicer.Apply(errorText, Core.BlobReader.ReadInt32(59884), Core.BlobReader.ReadInt32(59888)), Core.ResourceStrings.Get(1031), Core.BlobReader.ReadInt32(59892) != 0) == Core.BlobReader.ReadInt32(59896) ? 1 : 0) == Core.BlobReader.ReadInt32(59900))
 				{
-					MtmForSquareOffWErrorMessage = Core.StaticHolder18.Invoke(Core.ResourceStrings.Get(574995), Core.StringMid.Apply(errorText, Core.BlobReader.ReadInt32(59904)));
+					MtmForSquareOffWErrorMessage = Core.StringConcat.Invoke(Core.ResourceStrings.Get(574995), Core.StringMid.Apply(errorText, Core.BlobReader.ReadInt32(59904)));
 					return;
 				}
 				string currentKey = Core.BlankStringFactory.Invoke(Core.BlobReader.ReadInt32(59908));
@@ -397,7 +397,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			catch (Exception ex)
 			{
 				Core.ProjectErrorSetter.Invoke(ex);
-				MtmForSquareOffWErrorMessage = Core.StaticHolder18.Invoke(Core.ResourceStrings.Get(574995), Core.ErrorFormatter.Apply(ex));
+				MtmForSquareOffWErrorMessage = Core.StringConcat.Invoke(Core.ResourceStrings.Get(574995), Core.ErrorFormatter.Apply(ex));
 				Core.ProjectErrorClearer.Invoke();
 			}
 		}

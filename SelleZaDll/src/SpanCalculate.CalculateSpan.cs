@@ -131,17 +131,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         // Each matching row appends its segment's text to filterList. If several
                         // rows match the same segment, that text is appended once per row.
                         segmentFiveFlag = BlobReader.ReadInt32(38664) != 0;
-                        filterList = StaticHolder18.Invoke(filterList, ResourceStrings.GetString(1151088));
+                        filterList = StringConcat.Invoke(filterList, ResourceStrings.GetString(1151088));
                     }
                     else if (StaticHolder100.Invoke(cellValue, ResourceStrings.GetString(584), BlobReader.ReadInt32(38668) != 0))
                     {
                         segmentFourFlag = BlobReader.ReadInt32(38672) != 0;
-                        filterList = StaticHolder18.Invoke(filterList, ResourceStrings.GetString(1151099));
+                        filterList = StringConcat.Invoke(filterList, ResourceStrings.GetString(1151099));
                     }
                     else if (StaticHolder100.Invoke(cellValue, ResourceStrings.GetString(618), BlobReader.ReadInt32(38676) != 0))
                     {
                         segmentSevenFlag = BlobReader.ReadInt32(38680) != 0;
-                        filterList = StaticHolder18.Invoke(filterList, ResourceStrings.GetString(1151110));
+                        filterList = StringConcat.Invoke(filterList, ResourceStrings.GetString(1151110));
                     }
                 }
 
@@ -390,7 +390,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             if (StringChecker.Invoke(filterList))
                                 ThreadData.Call(threadFour, ResourceStrings.GetString(584));
                             else
-                                ThreadData.Call(threadFour, StaticHolder18.Invoke(ResourceStrings.GetString(1151099), filterList));
+                                ThreadData.Call(threadFour, StringConcat.Invoke(ResourceStrings.GetString(1151099), filterList));
                         }
 
                         // When this flag is false, the thread is neither started nor skipped here.
@@ -399,7 +399,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             if (StringChecker.Invoke(filterList))
                                 ThreadData.Call(threadFive, ResourceStrings.GetString(531347));
                             else
-                                ThreadData.Call(threadFive, StaticHolder18.Invoke(ResourceStrings.GetString(1151088), filterList));
+                                ThreadData.Call(threadFive, StringConcat.Invoke(ResourceStrings.GetString(1151088), filterList));
                         }
 
                         ThreadData.Call(threadSix, ResourceStrings.GetString(602));
@@ -408,7 +408,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             if (StringChecker.Invoke(filterList))
                                 ThreadData.Call(threadSeven, ResourceStrings.GetString(618));
                             else
-                                ThreadData.Call(threadSeven, StaticHolder18.Invoke(ResourceStrings.GetString(1151110), filterList));
+                                ThreadData.Call(threadSeven, StringConcat.Invoke(ResourceStrings.GetString(1151110), filterList));
                         }
 
                         ThreadData.Call(threadEight, ResourceStrings.GetString(609));
@@ -498,7 +498,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 check = (StringComparer.Invoke(TextTrimmer.Call(pendingNoticeH), "", BlobReader.ReadInt32(39064) != 0) == BlobReader.ReadInt32(39068) ? 1 : 0) == BlobReader.ReadInt32(39072);
                 if (check)
                 {
-                    SpanErrorMessage = StaticHolder18.Invoke(ResourceStrings.GetString(1151491), pendingNoticeH);
+                    SpanErrorMessage = StringConcat.Invoke(ResourceStrings.GetString(1151491), pendingNoticeH);
                     return;
                 }
 

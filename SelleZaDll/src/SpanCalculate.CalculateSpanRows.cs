@@ -18,9 +18,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 char[] separators;
                 string query = "";
                 DataTable settingTable = TableFactory.Invoke();
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(991496));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1196919));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(991713));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(991496));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1196919));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(991713));
                 string connectionString = DataRowQueries.Invoke(ResourceStrings.Lookup(1152051), pendingNoticeC, pendingNoticeA, pendingNoticeB);
 
                 object adapter = StaticHolder99.Invoke(RowValueReader.Invoke(query, connectionString));
@@ -39,18 +39,18 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 if ((Core.StringComparer.Invoke(pendingNoticeL, ResourceStrings.Lookup(1152284), BlobReader.ReadInt32(57300) != 0) == BlobReader.ReadInt32(57304) ? 1 : 0) == BlobReader.ReadInt32(57308))
                 {
                     query = "";
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1191960));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192154));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192251));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192364));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197081));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197301));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197471));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197566));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1193098));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197681));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197823));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1194936));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1191960));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192154));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192251));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192364));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197081));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197301));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197471));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197566));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1193098));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197681));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197823));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1194936));
                     query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1195165), DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507)), ResourceStrings.Lookup(769230));
                     if (RowCounter.Get(TableRows.Get(settingTable)) > BlobReader.ReadInt32(57312))
                     {
@@ -63,13 +63,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1193783), DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507)), ResourceStrings.Lookup(610129));
                     }
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197965));
-                    query = StaticHolder18.Invoke(query, filterCondition);
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197965));
+                    query = StringConcat.Invoke(query, filterCondition);
                     if ((Core.StringComparer.Invoke(TextTrimmer.Get(extraCondition), "", BlobReader.ReadInt32(57332) != 0) == BlobReader.ReadInt32(57336) ? 1 : 0) == BlobReader.ReadInt32(57340))
                     {
-                        query = StaticHolder18.Invoke(query, StringSlicer2.Get(extraCondition, ResourceStrings.Lookup(77725), ResourceStrings.Lookup(174002)));
+                        query = StringConcat.Invoke(query, StringSlicer2.Get(extraCondition, ResourceStrings.Lookup(77725), ResourceStrings.Lookup(174002)));
                     }
-                    query = StaticHolder18.Invoke(query, StringSlicer2.Get(segmentCondition, ResourceStrings.Lookup(28873), ResourceStrings.Lookup(1193989)));
+                    query = StringConcat.Invoke(query, StringSlicer2.Get(segmentCondition, ResourceStrings.Lookup(28873), ResourceStrings.Lookup(1193989)));
                     if ((Core.StringComparer.Invoke(TextTrimmer.Get(clientCodes), "", BlobReader.ReadInt32(57344) != 0) == BlobReader.ReadInt32(57348) ? 1 : 0) == BlobReader.ReadInt32(57352))
                     {
                         clientCodes = Concatenator.Invoke(ResourceStrings.Lookup(945), clientCodes, ResourceStrings.Lookup(945));
@@ -87,7 +87,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (index % BlobReader.ReadInt32(57388) == BlobReader.ReadInt32(57392))
                                 {
-                                    chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57396), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57400))), ResourceStrings.Lookup(32944));
+                                    chunk = StringConcat.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57396), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57400))), ResourceStrings.Lookup(32944));
                                     query = Concatenator.Invoke(query, prefix, chunk);
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57404));
@@ -102,7 +102,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57432))), ResourceStrings.Lookup(394))));
                                 }
                             }
-                            chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57440), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57444))), ResourceStrings.Lookup(574308));
+                            chunk = StringConcat.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57440), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57444))), ResourceStrings.Lookup(574308));
                             query = Concatenator.Invoke(query, prefix, chunk);
                         }
                         else
@@ -110,23 +110,23 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1194143), clientCodes, ResourceStrings.Lookup(34348));
                         }
                     }
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1194228));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1194228));
                 }
                 else
                 {
                     query = "";
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1191960));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192154));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192251));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192364));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197081));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1195438));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192985));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1193098));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197681));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1194794));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1194936));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1198062));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1191960));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192154));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192251));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192364));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197081));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1195438));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192985));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1193098));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197681));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1194794));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1194936));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1198062));
                     query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1195165), DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507)), ResourceStrings.Lookup(610129));
                     if (RowCounter.Get(TableRows.Get(settingTable)) > BlobReader.ReadInt32(57448))
                     {
@@ -139,13 +139,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1193783), DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507)), ResourceStrings.Lookup(610129));
                     }
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197965));
-                    query = StaticHolder18.Invoke(query, filterCondition);
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197965));
+                    query = StringConcat.Invoke(query, filterCondition);
                     if ((Core.StringComparer.Invoke(TextTrimmer.Get(extraCondition), "", BlobReader.ReadInt32(57468) != 0) == BlobReader.ReadInt32(57472) ? 1 : 0) == BlobReader.ReadInt32(57476))
                     {
-                        query = StaticHolder18.Invoke(query, StringSlicer2.Get(extraCondition, ResourceStrings.Lookup(77725), ResourceStrings.Lookup(174002)));
+                        query = StringConcat.Invoke(query, StringSlicer2.Get(extraCondition, ResourceStrings.Lookup(77725), ResourceStrings.Lookup(174002)));
                     }
-                    query = StaticHolder18.Invoke(query, StringSlicer2.Get(segmentCondition, ResourceStrings.Lookup(28873), ResourceStrings.Lookup(1193989)));
+                    query = StringConcat.Invoke(query, StringSlicer2.Get(segmentCondition, ResourceStrings.Lookup(28873), ResourceStrings.Lookup(1193989)));
                     if ((Core.StringComparer.Invoke(TextTrimmer.Get(clientCodes), "", BlobReader.ReadInt32(57480) != 0) == BlobReader.ReadInt32(57484) ? 1 : 0) == BlobReader.ReadInt32(57488))
                     {
                         clientCodes = Concatenator.Invoke(ResourceStrings.Lookup(945), clientCodes, ResourceStrings.Lookup(945));
@@ -163,7 +163,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (index % BlobReader.ReadInt32(57524) == BlobReader.ReadInt32(57528))
                                 {
-                                    chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57532), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57536))), ResourceStrings.Lookup(32944));
+                                    chunk = StringConcat.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57532), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57536))), ResourceStrings.Lookup(32944));
                                     query = Concatenator.Invoke(query, prefix, chunk);
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57540));
@@ -178,7 +178,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57568))), ResourceStrings.Lookup(394))));
                                 }
                             }
-                            chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57576), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57580))), ResourceStrings.Lookup(574308));
+                            chunk = StringConcat.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57576), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57580))), ResourceStrings.Lookup(574308));
                             query = Concatenator.Invoke(query, prefix, chunk);
                         }
                         else
@@ -186,19 +186,19 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1194143), clientCodes, ResourceStrings.Lookup(34348));
                         }
                     }
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1198141));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1198166));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192154));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192251));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192364));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197081));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1195438));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1192985));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1193098));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197681));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1194794));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1194936));
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1198320));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1198141));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1198166));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192154));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192251));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192364));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197081));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1195438));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1192985));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1193098));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197681));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1194794));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1194936));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1198320));
                     query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1195165), DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507)), ResourceStrings.Lookup(610129));
                     if (RowCounter.Get(TableRows.Get(settingTable)) > BlobReader.ReadInt32(57584))
                     {
@@ -211,13 +211,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1193783), DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507)), ResourceStrings.Lookup(610129));
                     }
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1197965));
-                    query = StaticHolder18.Invoke(query, filterCondition);
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1197965));
+                    query = StringConcat.Invoke(query, filterCondition);
                     if ((Core.StringComparer.Invoke(TextTrimmer.Get(extraCondition), "", BlobReader.ReadInt32(57604) != 0) == BlobReader.ReadInt32(57608) ? 1 : 0) == BlobReader.ReadInt32(57612))
                     {
-                        query = StaticHolder18.Invoke(query, StringSlicer2.Get(extraCondition, ResourceStrings.Lookup(77725), ResourceStrings.Lookup(174002)));
+                        query = StringConcat.Invoke(query, StringSlicer2.Get(extraCondition, ResourceStrings.Lookup(77725), ResourceStrings.Lookup(174002)));
                     }
-                    query = StaticHolder18.Invoke(query, StringSlicer2.Get(segmentCondition, ResourceStrings.Lookup(28873), ResourceStrings.Lookup(1193989)));
+                    query = StringConcat.Invoke(query, StringSlicer2.Get(segmentCondition, ResourceStrings.Lookup(28873), ResourceStrings.Lookup(1193989)));
                     if ((Core.StringComparer.Invoke(TextTrimmer.Get(clientCodes), "", BlobReader.ReadInt32(57616) != 0) == BlobReader.ReadInt32(57620) ? 1 : 0) == BlobReader.ReadInt32(57624))
                     {
                         clientCodes = Concatenator.Invoke(ResourceStrings.Lookup(945), clientCodes, ResourceStrings.Lookup(945));
@@ -235,7 +235,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (index % BlobReader.ReadInt32(57660) == BlobReader.ReadInt32(57664))
                                 {
-                                    chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57668), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57672))), ResourceStrings.Lookup(32944));
+                                    chunk = StringConcat.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57668), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57672))), ResourceStrings.Lookup(32944));
                                     query = Concatenator.Invoke(query, prefix, chunk);
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57676));
@@ -250,7 +250,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57704))), ResourceStrings.Lookup(394))));
                                 }
                             }
-                            chunk = StaticHolder18.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57712), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57716))), ResourceStrings.Lookup(574308));
+                            chunk = StringConcat.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57712), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57716))), ResourceStrings.Lookup(574308));
                             query = Concatenator.Invoke(query, prefix, chunk);
                         }
                         else
@@ -258,7 +258,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1194143), clientCodes, ResourceStrings.Lookup(34348));
                         }
                     }
-                    query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1195689));
+                    query = StringConcat.Invoke(query, ResourceStrings.Lookup(1195689));
                 }
 
                 DataTable positionTable = TableFactory.Invoke();
@@ -276,26 +276,26 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 adapter = NullHolder.Value;
 
                 query = "";
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1198399));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1198480));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1198660));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1198725));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1198768));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1198847));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1199053));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1199257));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1199342));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1199550));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1199647));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1199789));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1199921));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1200061));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1200180));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1198399));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1198480));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1198660));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1198725));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1198768));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1198847));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1199053));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1199257));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1199342));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1199550));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1199647));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1199789));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1199921));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1200061));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1200180));
                 query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1200273), DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507)), ResourceStrings.Lookup(610129));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1200388));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1200493));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1200568));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1200667));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1200388));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1200493));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1200568));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1200667));
 
                 DataTable contractTable = TableFactory.Invoke();
                 adapter = StaticHolder99.Invoke(RowValueReader.Invoke(query, connectionString));
@@ -312,9 +312,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 adapter = NullHolder.Value;
 
                 query = "";
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1196219));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1200694));
-                query = StaticHolder18.Invoke(query, ResourceStrings.Lookup(1196484));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1196219));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1200694));
+                query = StringConcat.Invoke(query, ResourceStrings.Lookup(1196484));
                 query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1200787), DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507)), ResourceStrings.Lookup(610129));
 
                 DataTable marginTable = TableFactory.Invoke();

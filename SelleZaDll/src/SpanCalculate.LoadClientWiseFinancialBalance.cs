@@ -35,31 +35,31 @@ public abstract partial class SpanCalculate : ApexClass
 			DataColumn column6 = TypedColumnAdder.Call(ColumnsAccessor.Call(this.ClientWiseFinancialBalance), ResourceStrings.Get(1210191), ValueFormatter.Invoke(ColumnTypeSource.Resolve()));
 			DataTable dataTable = TableFactory.Invoke();
 			text = "";
-			text = StaticHolder18.Invoke(text, ResourceStrings.Get(991496));
-			text = StaticHolder18.Invoke(text, ResourceStrings.Get(991644));
-			text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210206));
+			text = StringConcat.Invoke(text, ResourceStrings.Get(991496));
+			text = StringConcat.Invoke(text, ResourceStrings.Get(991644));
+			text = StringConcat.Invoke(text, ResourceStrings.Get(1210206));
 			string text2 = string.Empty;
 			dataTable = ReportQueryRunner.Call(this, text, pendingNoticeA, pendingNoticeB, pendingNoticeC, ref text2);
 			if ((Core.StringComparer.Invoke(StringSlicer.Call(text2, BlobReader.ReadInt32(61436), BlobReader.ReadInt32(61440)), ResourceStrings.Get(1031), BlobReader.ReadInt32(61444) != 0) == BlobReader.ReadInt32(61448) ? 1 : 0) == BlobReader.ReadInt32(61452))
 			{
-				this.FinancialErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210291), StringMid.Call(text2, BlobReader.ReadInt32(61456)));
+				this.FinancialErrorMessage = StringConcat.Invoke(ResourceStrings.Get(1210291), StringMid.Call(text2, BlobReader.ReadInt32(61456)));
 				return;
 			}
 			if ((Core.StringComparer.Invoke(this.pendingNoticeL, ResourceStrings.Get(1152284), BlobReader.ReadInt32(61460) != 0) == BlobReader.ReadInt32(61464) ? 1 : 0) == BlobReader.ReadInt32(61468))
 			{
 				text = "";
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210324));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210454));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210588));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210673));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210764));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210881));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211059));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210324));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210454));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210588));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210673));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210764));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210881));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211059));
 				if (RowCounter.Call(TableRows.Call(dataTable)) > BlobReader.ReadInt32(61472))
 				{
 					if (Core.StringComparer.Invoke(CellValueReader.Call(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(dataTable), BlobReader.ReadInt32(61476)), BlobReader.ReadInt32(61480))), ResourceStrings.Get(372502), BlobReader.ReadInt32(61484) != 0) == BlobReader.ReadInt32(61488))
 					{
-						text = StaticHolder18.Invoke(text, ResourceStrings.Get(993963));
+						text = StringConcat.Invoke(text, ResourceStrings.Get(993963));
 						separators = CharArrays.Create(BlobReader.ReadInt32(61492));
 						separators[BlobReader.ReadInt32(61496)] = (char)BlobReader.ReadInt32(61500);
 						text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(998574), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(61504))), ResourceStrings.Get(128209))));
@@ -69,24 +69,24 @@ public abstract partial class SpanCalculate : ApexClass
 							separators[BlobReader.ReadInt32(61528)] = (char)BlobReader.ReadInt32(61532);
 							text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(998665), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(61536))), ResourceStrings.Get(128209))));
 						}
-						text = StaticHolder18.Invoke(text, ResourceStrings.Get(994371));
+						text = StringConcat.Invoke(text, ResourceStrings.Get(994371));
 					}
 				}
 				else
 				{
-					text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211245));
+					text = StringConcat.Invoke(text, ResourceStrings.Get(1211245));
 					separators = CharArrays.Create(BlobReader.ReadInt32(61540));
 					separators[BlobReader.ReadInt32(61544)] = (char)BlobReader.ReadInt32(61548);
 					text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1211381), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(61552))), ResourceStrings.Get(128209))));
 					separators = CharArrays.Create(BlobReader.ReadInt32(61556));
 					separators[BlobReader.ReadInt32(61560)] = (char)BlobReader.ReadInt32(61564);
 					text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(998665), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(61568))), ResourceStrings.Get(128209))));
-					text = StaticHolder18.Invoke(text, ResourceStrings.Get(994371));
+					text = StringConcat.Invoke(text, ResourceStrings.Get(994371));
 				}
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211468));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211600));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211732));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211864));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211468));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211600));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211732));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211864));
 				separators = CharArrays.Create(BlobReader.ReadInt32(61572));
 				separators[BlobReader.ReadInt32(61576)] = (char)BlobReader.ReadInt32(61580);
 				text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1212000), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(61584))), ResourceStrings.Get(160705))));
@@ -102,19 +102,19 @@ public abstract partial class SpanCalculate : ApexClass
 				{
 					if (Core.StringComparer.Invoke(CellValueReader.Call(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(dataTable), BlobReader.ReadInt32(61628)), BlobReader.ReadInt32(61632))), ResourceStrings.Get(372502), BlobReader.ReadInt32(61636) != 0) == BlobReader.ReadInt32(61640))
 					{
-						text = StaticHolder18.Invoke(text, ResourceStrings.Get(1212172));
+						text = StringConcat.Invoke(text, ResourceStrings.Get(1212172));
 					}
 				}
 				else
 				{
-					text = StaticHolder18.Invoke(text, ResourceStrings.Get(1212172));
+					text = StringConcat.Invoke(text, ResourceStrings.Get(1212172));
 				}
-				text = StaticHolder18.Invoke(text, this.extraCondition);
+				text = StringConcat.Invoke(text, this.extraCondition);
 				if ((Core.StringComparer.Invoke(TextTrimmer.Call(this.codeFilter), "", BlobReader.ReadInt32(61644) != 0) == BlobReader.ReadInt32(61648) ? 1 : 0) == BlobReader.ReadInt32(61652))
 				{
-					text = StaticHolder18.Invoke(text, StringSlicer2.Call(this.codeFilter, ResourceStrings.Get(77725), ResourceStrings.Get(984600)));
+					text = StringConcat.Invoke(text, StringSlicer2.Call(this.codeFilter, ResourceStrings.Get(77725), ResourceStrings.Get(984600)));
 				}
-				text = StaticHolder18.Invoke(text, StringSlicer2.Call(this.clientFilter, ResourceStrings.Get(28873), ResourceStrings.Get(1212287)));
+				text = StringConcat.Invoke(text, StringSlicer2.Call(this.clientFilter, ResourceStrings.Get(28873), ResourceStrings.Get(1212287)));
 				if ((Core.StringComparer.Invoke(TextTrimmer.Call(noticeList), "", BlobReader.ReadInt32(61656) != 0) == BlobReader.ReadInt32(61660) ? 1 : 0) == BlobReader.ReadInt32(61664))
 				{
 					noticeList = Concatenator.Invoke(ResourceStrings.Get(945), noticeList, ResourceStrings.Get(945));
@@ -132,7 +132,7 @@ public abstract partial class SpanCalculate : ApexClass
 						{
 							if (num2 % BlobReader.ReadInt32(61700) == BlobReader.ReadInt32(61704))
 							{
-								text4 = StaticHolder18.Invoke(StringSlicer.Call(text4, BlobReader.ReadInt32(61708), checked(StringLength.Call(text4) - BlobReader.ReadInt32(61712))), ResourceStrings.Get(32944));
+								text4 = StringConcat.Invoke(StringSlicer.Call(text4, BlobReader.ReadInt32(61708), checked(StringLength.Call(text4) - BlobReader.ReadInt32(61712))), ResourceStrings.Get(32944));
 								text = Concatenator.Invoke(text, text3, text4);
 								text3 = ResourceStrings.Get(1212425);
 								separators = CharArrays.Create(BlobReader.ReadInt32(61716));
@@ -147,7 +147,7 @@ public abstract partial class SpanCalculate : ApexClass
 							}
 							num2 = checked(num2 + BlobReader.ReadInt32(61748));
 						}
-						text4 = StaticHolder18.Invoke(StringSlicer.Call(text4, BlobReader.ReadInt32(61752), checked(StringLength.Call(text4) - BlobReader.ReadInt32(61756))), ResourceStrings.Get(574308));
+						text4 = StringConcat.Invoke(StringSlicer.Call(text4, BlobReader.ReadInt32(61752), checked(StringLength.Call(text4) - BlobReader.ReadInt32(61756))), ResourceStrings.Get(574308));
 						text = Concatenator.Invoke(text, text3, text4);
 					}
 					else
@@ -159,18 +159,18 @@ public abstract partial class SpanCalculate : ApexClass
 			else
 			{
 				text = "";
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210324));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210454));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210588));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210673));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210764));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210881));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211059));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210324));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210454));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210588));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210673));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210764));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210881));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211059));
 				if (RowCounter.Call(TableRows.Call(dataTable)) > BlobReader.ReadInt32(61760))
 				{
 					if (Core.StringComparer.Invoke(CellValueReader.Call(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(dataTable), BlobReader.ReadInt32(61764)), BlobReader.ReadInt32(61768))), ResourceStrings.Get(372502), BlobReader.ReadInt32(61772) != 0) == BlobReader.ReadInt32(61776))
 					{
-						text = StaticHolder18.Invoke(text, ResourceStrings.Get(993963));
+						text = StringConcat.Invoke(text, ResourceStrings.Get(993963));
 						separators = CharArrays.Create(BlobReader.ReadInt32(61780));
 						separators[BlobReader.ReadInt32(61784)] = (char)BlobReader.ReadInt32(61788);
 						text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(998574), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(61792))), ResourceStrings.Get(128209))));
@@ -180,25 +180,25 @@ public abstract partial class SpanCalculate : ApexClass
 							separators[BlobReader.ReadInt32(61816)] = (char)BlobReader.ReadInt32(61820);
 							text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(998665), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(61824))), ResourceStrings.Get(128209))));
 						}
-						text = StaticHolder18.Invoke(text, ResourceStrings.Get(994371));
+						text = StringConcat.Invoke(text, ResourceStrings.Get(994371));
 					}
 				}
 				else
 				{
-					text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211245));
+					text = StringConcat.Invoke(text, ResourceStrings.Get(1211245));
 					separators = CharArrays.Create(BlobReader.ReadInt32(61828));
 					separators[BlobReader.ReadInt32(61832)] = (char)BlobReader.ReadInt32(61836);
 					text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1211381), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(61840))), ResourceStrings.Get(128209))));
 					separators = CharArrays.Create(BlobReader.ReadInt32(61844));
 					separators[BlobReader.ReadInt32(61848)] = (char)BlobReader.ReadInt32(61852);
 					text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(998665), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(61856))), ResourceStrings.Get(128209))));
-					text = StaticHolder18.Invoke(text, ResourceStrings.Get(994371));
+					text = StringConcat.Invoke(text, ResourceStrings.Get(994371));
 				}
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211468));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211600));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211732));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211864));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1212577));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211468));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211600));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211732));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211864));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1212577));
 				separators = CharArrays.Create(BlobReader.ReadInt32(61860));
 				separators[BlobReader.ReadInt32(61864)] = (char)BlobReader.ReadInt32(61868);
 				text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1212000), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(61872))), ResourceStrings.Get(160705))));
@@ -214,19 +214,19 @@ public abstract partial class SpanCalculate : ApexClass
 				{
 					if (Core.StringComparer.Invoke(CellValueReader.Call(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(dataTable), BlobReader.ReadInt32(61916)), BlobReader.ReadInt32(61920))), ResourceStrings.Get(372502), BlobReader.ReadInt32(61924) != 0) == BlobReader.ReadInt32(61928))
 					{
-						text = StaticHolder18.Invoke(text, ResourceStrings.Get(1212172));
+						text = StringConcat.Invoke(text, ResourceStrings.Get(1212172));
 					}
 				}
 				else
 				{
-					text = StaticHolder18.Invoke(text, ResourceStrings.Get(1212172));
+					text = StringConcat.Invoke(text, ResourceStrings.Get(1212172));
 				}
-				text = StaticHolder18.Invoke(text, this.extraCondition);
+				text = StringConcat.Invoke(text, this.extraCondition);
 				if ((Core.StringComparer.Invoke(TextTrimmer.Call(this.codeFilter), "", BlobReader.ReadInt32(61932) != 0) == BlobReader.ReadInt32(61936) ? 1 : 0) == BlobReader.ReadInt32(61940))
 				{
-					text = StaticHolder18.Invoke(text, StringSlicer2.Call(this.codeFilter, ResourceStrings.Get(77725), ResourceStrings.Get(984600)));
+					text = StringConcat.Invoke(text, StringSlicer2.Call(this.codeFilter, ResourceStrings.Get(77725), ResourceStrings.Get(984600)));
 				}
-				text = StaticHolder18.Invoke(text, StringSlicer2.Call(this.clientFilter, ResourceStrings.Get(28873), ResourceStrings.Get(1212287)));
+				text = StringConcat.Invoke(text, StringSlicer2.Call(this.clientFilter, ResourceStrings.Get(28873), ResourceStrings.Get(1212287)));
 				if ((Core.StringComparer.Invoke(TextTrimmer.Call(noticeList), "", BlobReader.ReadInt32(61944) != 0) == BlobReader.ReadInt32(61948) ? 1 : 0) == BlobReader.ReadInt32(61952))
 				{
 					noticeList = Concatenator.Invoke(ResourceStrings.Get(945), noticeList, ResourceStrings.Get(945));
@@ -244,7 +244,7 @@ public abstract partial class SpanCalculate : ApexClass
 						{
 							if (num3 % BlobReader.ReadInt32(61988) == BlobReader.ReadInt32(61992))
 							{
-								text6 = StaticHolder18.Invoke(StringSlicer.Call(text6, BlobReader.ReadInt32(61996), checked(StringLength.Call(text6) - BlobReader.ReadInt32(62000))), ResourceStrings.Get(32944));
+								text6 = StringConcat.Invoke(StringSlicer.Call(text6, BlobReader.ReadInt32(61996), checked(StringLength.Call(text6) - BlobReader.ReadInt32(62000))), ResourceStrings.Get(32944));
 								text = Concatenator.Invoke(text, text5, text6);
 								text5 = ResourceStrings.Get(1212425);
 								separators = CharArrays.Create(BlobReader.ReadInt32(62004));
@@ -259,7 +259,7 @@ public abstract partial class SpanCalculate : ApexClass
 							}
 							num3 = checked(num3 + BlobReader.ReadInt32(62036));
 						}
-						text6 = StaticHolder18.Invoke(StringSlicer.Call(text6, BlobReader.ReadInt32(62040), checked(StringLength.Call(text6) - BlobReader.ReadInt32(62044))), ResourceStrings.Get(574308));
+						text6 = StringConcat.Invoke(StringSlicer.Call(text6, BlobReader.ReadInt32(62040), checked(StringLength.Call(text6) - BlobReader.ReadInt32(62044))), ResourceStrings.Get(574308));
 						text = Concatenator.Invoke(text, text5, text6);
 					}
 					else
@@ -267,19 +267,19 @@ public abstract partial class SpanCalculate : ApexClass
 						text = StringFormatter.Invoke(text, ResourceStrings.Get(1212500), noticeList, ResourceStrings.Get(34348));
 					}
 				}
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(201449));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1212658));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210454));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210588));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210673));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210764));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1210881));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211059));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211468));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211600));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211732));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1211864));
-				text = StaticHolder18.Invoke(text, ResourceStrings.Get(1212785));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(201449));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1212658));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210454));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210588));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210673));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210764));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1210881));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211059));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211468));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211600));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211732));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1211864));
+				text = StringConcat.Invoke(text, ResourceStrings.Get(1212785));
 				separators = CharArrays.Create(BlobReader.ReadInt32(62048));
 				separators[BlobReader.ReadInt32(62052)] = (char)BlobReader.ReadInt32(62056);
 				text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1212000), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(62060))), ResourceStrings.Get(160705))));
@@ -291,12 +291,12 @@ public abstract partial class SpanCalculate : ApexClass
 					separators[BlobReader.ReadInt32(62088)] = (char)BlobReader.ReadInt32(62092);
 					text = ObjectToString.Invoke(StringConverter.Invoke(text, StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1212101), ArrayItemReader.Call(StaticHolder30.Call(parameters, separators), BlobReader.ReadInt32(62096))), ResourceStrings.Get(945))));
 				}
-				text = StaticHolder18.Invoke(text, this.extraCondition);
+				text = StringConcat.Invoke(text, this.extraCondition);
 				if ((Core.StringComparer.Invoke(TextTrimmer.Call(this.codeFilter), "", BlobReader.ReadInt32(62100) != 0) == BlobReader.ReadInt32(62104) ? 1 : 0) == BlobReader.ReadInt32(62108))
 				{
-					text = StaticHolder18.Invoke(text, StringSlicer2.Call(this.codeFilter, ResourceStrings.Get(77725), ResourceStrings.Get(984600)));
+					text = StringConcat.Invoke(text, StringSlicer2.Call(this.codeFilter, ResourceStrings.Get(77725), ResourceStrings.Get(984600)));
 				}
-				text = StaticHolder18.Invoke(text, StringSlicer2.Call(this.clientFilter, ResourceStrings.Get(28873), ResourceStrings.Get(1212287)));
+				text = StringConcat.Invoke(text, StringSlicer2.Call(this.clientFilter, ResourceStrings.Get(28873), ResourceStrings.Get(1212287)));
 				if ((Core.StringComparer.Invoke(TextTrimmer.Call(noticeList), "", BlobReader.ReadInt32(62112) != 0) == BlobReader.ReadInt32(62116) ? 1 : 0) == BlobReader.ReadInt32(62120))
 				{
 					noticeList = Concatenator.Invoke(ResourceStrings.Get(945), noticeList, ResourceStrings.Get(945));
@@ -314,7 +314,7 @@ public abstract partial class SpanCalculate : ApexClass
 						{
 							if (num4 % BlobReader.ReadInt32(62156) == BlobReader.ReadInt32(62160))
 							{
-								text8 = StaticHolder18.Invoke(StringSlicer.Call(text8, BlobReader.ReadInt32(62164), checked(StringLength.Call(text8) - BlobReader.ReadInt32(62168))), ResourceStrings.Get(32944));
+								text8 = StringConcat.Invoke(StringSlicer.Call(text8, BlobReader.ReadInt32(62164), checked(StringLength.Call(text8) - BlobReader.ReadInt32(62168))), ResourceStrings.Get(32944));
 								text = Concatenator.Invoke(text, text7, text8);
 								text7 = ResourceStrings.Get(1212425);
 								separators = CharArrays.Create(BlobReader.ReadInt32(62172));
@@ -329,7 +329,7 @@ public abstract partial class SpanCalculate : ApexClass
 							}
 							num4 = checked(num4 + BlobReader.ReadInt32(62204));
 						}
-						text8 = StaticHolder18.Invoke(StringSlicer.Call(text8, BlobReader.ReadInt32(62208), checked(StringLength.Call(text8) - BlobReader.ReadInt32(62212))), ResourceStrings.Get(574308));
+						text8 = StringConcat.Invoke(StringSlicer.Call(text8, BlobReader.ReadInt32(62208), checked(StringLength.Call(text8) - BlobReader.ReadInt32(62212))), ResourceStrings.Get(574308));
 						text = Concatenator.Invoke(text, text7, text8);
 					}
 					else
@@ -343,7 +343,7 @@ public abstract partial class SpanCalculate : ApexClass
 			dataTable2 = ReportQueryRunner.Call(this, text, pendingNoticeA, pendingNoticeB, pendingNoticeC, ref text9);
 			if ((Core.StringComparer.Invoke(StringSlicer.Call(text9, BlobReader.ReadInt32(62216), BlobReader.ReadInt32(62220)), ResourceStrings.Get(1031), BlobReader.ReadInt32(62224) != 0) == BlobReader.ReadInt32(62228) ? 1 : 0) == BlobReader.ReadInt32(62232))
 			{
-				this.FinancialErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210291), StringMid.Call(text9, BlobReader.ReadInt32(62236)));
+				this.FinancialErrorMessage = StringConcat.Invoke(ResourceStrings.Get(1210291), StringMid.Call(text9, BlobReader.ReadInt32(62236)));
 			}
 			else
 			{
@@ -353,7 +353,7 @@ public abstract partial class SpanCalculate : ApexClass
 		catch (Exception ex)
 		{
 			ProjectErrorSetter.Invoke(ex);
-			this.FinancialErrorMessage = StaticHolder18.Invoke(ResourceStrings.Get(1210291), ErrorFormatter.Call(ex));
+			this.FinancialErrorMessage = StringConcat.Invoke(ResourceStrings.Get(1210291), ErrorFormatter.Call(ex));
 			ProjectErrorClearer.Invoke();
 		}
 	}

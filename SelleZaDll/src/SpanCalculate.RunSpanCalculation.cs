@@ -34,9 +34,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 object[] values;
 
                 settingsTable = TableFactory.Invoke();
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(991496));
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1191798));
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(991713));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(991496));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(1191798));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(991713));
                 connectionString = DataRowQueries.Invoke(ResourceStrings.Get(1152051), this.pendingNoticeC, this.pendingNoticeA, this.pendingNoticeB);
                 adapter = StaticHolder99.Invoke(RowValueReader.Invoke(sql, connectionString));
                 arguments = ObjectArrays.Create(BlobReader.ReadInt32(58324));
@@ -53,18 +53,18 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 if (useFirstLayout)
                 {
                     sql = "";
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1191960));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192154));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192251));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192364));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192568));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192720));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192888));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192985));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1193098));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1193240));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1193382));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1193522));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1191960));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192154));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192251));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192364));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192568));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192720));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192888));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192985));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1193098));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1193240));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1193382));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1193522));
                     sql = StringFormatter.Invoke(sql, ResourceStrings.Get(1193668), DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507)), ResourceStrings.Get(769230));
                     if (RowCounter.Call(TableRows.Call(settingsTable)) > BlobReader.ReadInt32(58376))
                     {
@@ -74,12 +74,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     }
                     else
                         sql = StringFormatter.Invoke(sql, ResourceStrings.Get(1193783), DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507)), ResourceStrings.Get(610129));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1201040));
-                    sql = StaticHolder18.Invoke(sql, this.filterClause);
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1201040));
+                    sql = StringConcat.Invoke(sql, this.filterClause);
                     condition = (StringComparer.Invoke(TextTrimmer.Call(this.optionalClause), "", BlobReader.ReadInt32(58396) != 0) == BlobReader.ReadInt32(58400) ? 1 : 0) == BlobReader.ReadInt32(58404);
                     if (condition)
-                        sql = StaticHolder18.Invoke(sql, StringSlicer2.Call(this.optionalClause, ResourceStrings.Get(77725), ResourceStrings.Get(174002)));
-                    sql = StaticHolder18.Invoke(sql, StringSlicer2.Call(this.conditionClause, ResourceStrings.Get(28873), ResourceStrings.Get(1193989)));
+                        sql = StringConcat.Invoke(sql, StringSlicer2.Call(this.optionalClause, ResourceStrings.Get(77725), ResourceStrings.Get(174002)));
+                    sql = StringConcat.Invoke(sql, StringSlicer2.Call(this.conditionClause, ResourceStrings.Get(28873), ResourceStrings.Get(1193989)));
                     condition = (StringComparer.Invoke(TextTrimmer.Call(noticeText), "", BlobReader.ReadInt32(58408) != 0) == BlobReader.ReadInt32(58412) ? 1 : 0) == BlobReader.ReadInt32(58416);
                     if (condition)
                     {
@@ -98,7 +98,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (position % BlobReader.ReadInt32(58452) == BlobReader.ReadInt32(58456))
                                 {
-                                    listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58460), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58464))), ResourceStrings.Get(32944));
+                                    listText = StringConcat.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58460), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58464))), ResourceStrings.Get(32944));
                                     sql = Concatenator.Invoke(sql, separator, listText);
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58468));
@@ -116,7 +116,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 position = checked(position + BlobReader.ReadInt32(58500));
                             }
 
-                            listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58504), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58508))), ResourceStrings.Get(574308));
+                            listText = StringConcat.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58504), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58508))), ResourceStrings.Get(574308));
                             sql = Concatenator.Invoke(sql, separator, listText);
                         }
                         else
@@ -125,24 +125,24 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         }
                     }
 
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1194228));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1194228));
                 }
                 else
                 {
                     sql = "";
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1191960));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192154));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192251));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192364));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192568));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192720));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1194456));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1194539));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1193098));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1194652));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1194794));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1194936));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1195082));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1191960));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192154));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192251));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192364));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192568));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192720));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1194456));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1194539));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1193098));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1194652));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1194794));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1194936));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1195082));
                     sql = StringFormatter.Invoke(sql, ResourceStrings.Get(1195165), DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507)), ResourceStrings.Get(610129));
                     if (RowCounter.Call(TableRows.Call(settingsTable)) > BlobReader.ReadInt32(58512))
                     {
@@ -152,12 +152,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     }
                     else
                         sql = StringFormatter.Invoke(sql, ResourceStrings.Get(1193783), DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507)), ResourceStrings.Get(610129));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1201040));
-                    sql = StaticHolder18.Invoke(sql, this.filterClause);
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1201040));
+                    sql = StringConcat.Invoke(sql, this.filterClause);
                     condition = (StringComparer.Invoke(TextTrimmer.Call(this.optionalClause), "", BlobReader.ReadInt32(58532) != 0) == BlobReader.ReadInt32(58536) ? 1 : 0) == BlobReader.ReadInt32(58540);
                     if (condition)
-                        sql = StaticHolder18.Invoke(sql, StringSlicer2.Call(this.optionalClause, ResourceStrings.Get(77725), ResourceStrings.Get(174002)));
-                    sql = StaticHolder18.Invoke(sql, StringSlicer2.Call(this.conditionClause, ResourceStrings.Get(28873), ResourceStrings.Get(1193989)));
+                        sql = StringConcat.Invoke(sql, StringSlicer2.Call(this.optionalClause, ResourceStrings.Get(77725), ResourceStrings.Get(174002)));
+                    sql = StringConcat.Invoke(sql, StringSlicer2.Call(this.conditionClause, ResourceStrings.Get(28873), ResourceStrings.Get(1193989)));
                     condition = (StringComparer.Invoke(TextTrimmer.Call(noticeText), "", BlobReader.ReadInt32(58544) != 0) == BlobReader.ReadInt32(58548) ? 1 : 0) == BlobReader.ReadInt32(58552);
                     if (condition)
                     {
@@ -176,7 +176,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (position % BlobReader.ReadInt32(58588) == BlobReader.ReadInt32(58592))
                                 {
-                                    listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58596), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58600))), ResourceStrings.Get(32944));
+                                    listText = StringConcat.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58596), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58600))), ResourceStrings.Get(32944));
                                     sql = Concatenator.Invoke(sql, separator, listText);
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58604));
@@ -194,7 +194,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 position = checked(position + BlobReader.ReadInt32(58636));
                             }
 
-                            listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58640), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58644))), ResourceStrings.Get(574308));
+                            listText = StringConcat.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58640), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58644))), ResourceStrings.Get(574308));
                             sql = Concatenator.Invoke(sql, separator, listText);
                         }
                         else
@@ -203,19 +203,19 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         }
                     }
 
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(260326));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1195280));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192154));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192251));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192364));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1192568));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1195438));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1194539));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1193098));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1194652));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1194794));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1194936));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1195606));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(260326));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1195280));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192154));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192251));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192364));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1192568));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1195438));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1194539));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1193098));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1194652));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1194794));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1194936));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1195606));
                     sql = StringFormatter.Invoke(sql, ResourceStrings.Get(1195165), DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507)), ResourceStrings.Get(610129));
                     if (RowCounter.Call(TableRows.Call(settingsTable)) > BlobReader.ReadInt32(58648))
                     {
@@ -225,12 +225,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     }
                     else
                         sql = StringFormatter.Invoke(sql, ResourceStrings.Get(1193783), DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507)), ResourceStrings.Get(610129));
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1201040));
-                    sql = StaticHolder18.Invoke(sql, this.filterClause);
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1201040));
+                    sql = StringConcat.Invoke(sql, this.filterClause);
                     condition = (StringComparer.Invoke(TextTrimmer.Call(this.optionalClause), "", BlobReader.ReadInt32(58668) != 0) == BlobReader.ReadInt32(58672) ? 1 : 0) == BlobReader.ReadInt32(58676);
                     if (condition)
-                        sql = StaticHolder18.Invoke(sql, StringSlicer2.Call(this.optionalClause, ResourceStrings.Get(77725), ResourceStrings.Get(174002)));
-                    sql = StaticHolder18.Invoke(sql, StringSlicer2.Call(this.conditionClause, ResourceStrings.Get(28873), ResourceStrings.Get(1193989)));
+                        sql = StringConcat.Invoke(sql, StringSlicer2.Call(this.optionalClause, ResourceStrings.Get(77725), ResourceStrings.Get(174002)));
+                    sql = StringConcat.Invoke(sql, StringSlicer2.Call(this.conditionClause, ResourceStrings.Get(28873), ResourceStrings.Get(1193989)));
                     condition = (StringComparer.Invoke(TextTrimmer.Call(noticeText), "", BlobReader.ReadInt32(58680) != 0) == BlobReader.ReadInt32(58684) ? 1 : 0) == BlobReader.ReadInt32(58688);
                     if (condition)
                     {
@@ -249,7 +249,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             {
                                 if (position % BlobReader.ReadInt32(58724) == BlobReader.ReadInt32(58728))
                                 {
-                                    listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58732), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58736))), ResourceStrings.Get(32944));
+                                    listText = StringConcat.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58732), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58736))), ResourceStrings.Get(32944));
                                     sql = Concatenator.Invoke(sql, separator, listText);
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58740));
@@ -267,7 +267,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 position = checked(position + BlobReader.ReadInt32(58772));
                             }
 
-                            listText = StaticHolder18.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58776), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58780))), ResourceStrings.Get(574308));
+                            listText = StringConcat.Invoke(StringSlicer.Call(listText, BlobReader.ReadInt32(58776), checked(StringLength.Call(listText) - BlobReader.ReadInt32(58780))), ResourceStrings.Get(574308));
                             sql = Concatenator.Invoke(sql, separator, listText);
                         }
                         else
@@ -276,7 +276,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         }
                     }
 
-                    sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1195689));
+                    sql = StringConcat.Invoke(sql, ResourceStrings.Get(1195689));
                 }
 
                 mainTable = TableFactory.Invoke();
@@ -292,11 +292,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 adapter = ObjectDefaults.Value;
 
                 sql = "";
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1195790));
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1195883));
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1195980));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(1195790));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(1195883));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(1195980));
                 sql = StringFormatter.Invoke(sql, ResourceStrings.Get(1196021), DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507)), ResourceStrings.Get(769230));
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1201139));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(1201139));
                 detailTable = TableFactory.Invoke();
                 adapter = StaticHolder99.Invoke(RowValueReader.Invoke(sql, connectionString));
                 arguments = ObjectArrays.Create(BlobReader.ReadInt32(58824));
@@ -310,12 +310,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 adapter = ObjectDefaults.Value;
 
                 sql = "";
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1196219));
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1196389));
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1196484));
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1201214));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(1196219));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(1196389));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(1196484));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(1201214));
                 sql = StringFormatter.Invoke(sql, ResourceStrings.Get(1201295), DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507)), ResourceStrings.Get(610129));
-                sql = StaticHolder18.Invoke(sql, ResourceStrings.Get(1201376));
+                sql = StringConcat.Invoke(sql, ResourceStrings.Get(1201376));
                 extraTable = TableFactory.Invoke();
                 adapter = StaticHolder99.Invoke(RowValueReader.Invoke(sql, connectionString));
                 arguments = ObjectArrays.Create(BlobReader.ReadInt32(58864));

@@ -24,17 +24,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			// Hours, minutes and seconds are each padded by Core.NumberPadder with the same format
 			// string, while milliseconds go through Core.IntToString instead.
 			int part = Core.TimeSpanHours.Invoke(ref elapsed);
-			text = Core.StaticHolder18.Invoke(hoursPrefix, Core.NumberPadder.Invoke(ref part, Core.ResourceStrings.GetString(528)));
-			text = Core.StaticHolder18.Invoke(text, Core.ResourceStrings.GetString(533));
+			text = Core.StringConcat.Invoke(hoursPrefix, Core.NumberPadder.Invoke(ref part, Core.ResourceStrings.GetString(528)));
+			text = Core.StringConcat.Invoke(text, Core.ResourceStrings.GetString(533));
 			string minutesPrefix = text;
 			part = Core.TimeSpanMinutes.Invoke(ref elapsed);
-			text = Core.StaticHolder18.Invoke(minutesPrefix, Core.NumberPadder.Invoke(ref part, Core.ResourceStrings.GetString(528)));
-			text = Core.StaticHolder18.Invoke(text, Core.ResourceStrings.GetString(533));
+			text = Core.StringConcat.Invoke(minutesPrefix, Core.NumberPadder.Invoke(ref part, Core.ResourceStrings.GetString(528)));
+			text = Core.StringConcat.Invoke(text, Core.ResourceStrings.GetString(533));
 			string secondsPrefix = text;
 			part = Core.TimeSpanSeconds.Invoke(ref elapsed);
-			text = Core.StaticHolder18.Invoke(secondsPrefix, Core.NumberPadder.Invoke(ref part, Core.ResourceStrings.GetString(528)));
-			text = Core.StaticHolder18.Invoke(text, Core.ResourceStrings.GetString(533));
-			text = Core.StaticHolder18.Invoke(text, Core.IntToString.Invoke(Core.TimeSpanMilliseconds.Invoke(ref elapsed)));
+			text = Core.StringConcat.Invoke(secondsPrefix, Core.NumberPadder.Invoke(ref part, Core.ResourceStrings.GetString(528)));
+			text = Core.StringConcat.Invoke(text, Core.ResourceStrings.GetString(533));
+			text = Core.StringConcat.Invoke(text, Core.IntToString.Invoke(Core.TimeSpanMilliseconds.Invoke(ref elapsed)));
 			return text;
 		}
 
