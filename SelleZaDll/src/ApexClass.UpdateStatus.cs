@@ -43,7 +43,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38379));
                 sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38456));
                 sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38666));
-                sSql = StringConcat.Invoke(sSql, StaticHolder63.Invoke(ResourceStrings.Get(38743), CheckedAt));
+                sSql = StringConcat.Invoke(sSql, ObjectTextConcat.Invoke(ResourceStrings.Get(38743), CheckedAt));
                 sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38905));
                 sSql = StringConcat.Invoke(sSql, ResourceStrings.Get(38986));
                 sError = string.Empty;

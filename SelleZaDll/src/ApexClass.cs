@@ -29,7 +29,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = "";
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32279));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                 if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1144), BlobReader.ReadInt32(1148)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1152) != 0) == BlobReader.ReadInt32(1156) ? 1 : 0) == BlobReader.ReadInt32(1160))
                 {
@@ -45,7 +45,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = "";
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32523));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
@@ -61,7 +61,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = "";
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32523));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1212), BlobReader.ReadInt32(1216)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1220) != 0) == BlobReader.ReadInt32(1224) ? 1 : 0) == BlobReader.ReadInt32(1228))
@@ -77,12 +77,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1236))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1236))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1240))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1240))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(32883), item);
                         }
                     }
@@ -93,7 +93,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = "";
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32947));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
@@ -109,7 +109,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = "";
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32947));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1272), BlobReader.ReadInt32(1276)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1280) != 0) == BlobReader.ReadInt32(1284) ? 1 : 0) == BlobReader.ReadInt32(1288))
@@ -125,12 +125,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1296))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1296))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1300))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1300))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33091), item);
                         }
                     }
@@ -141,7 +141,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = "";
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(33152));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
@@ -157,7 +157,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = "";
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(33152));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1332), BlobReader.ReadInt32(1336)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1340) != 0) == BlobReader.ReadInt32(1344) ? 1 : 0) == BlobReader.ReadInt32(1348))
@@ -173,12 +173,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1356))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1356))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1360))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1360))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33296), item);
                         }
                     }
@@ -189,7 +189,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = "";
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(33357));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
@@ -205,7 +205,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = "";
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(33357));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1392), BlobReader.ReadInt32(1396)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1400) != 0) == BlobReader.ReadInt32(1404) ? 1 : 0) == BlobReader.ReadInt32(1408))
@@ -221,12 +221,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1416))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1416))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1420))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1420))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33509), item);
                         }
                     }
@@ -237,7 +237,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = "";
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(33578));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
@@ -253,7 +253,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = "";
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(33578));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1452), BlobReader.ReadInt32(1456)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1460) != 0) == BlobReader.ReadInt32(1464) ? 1 : 0) == BlobReader.ReadInt32(1468))
@@ -269,12 +269,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1476))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1476))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1480))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1480))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33722), item);
                         }
                     }
@@ -285,7 +285,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = "";
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32458));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(33783));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32604));
                 lookup = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
@@ -301,7 +301,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     query = "";
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32752));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                    query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                     query = StringConcat.Invoke(query, ResourceStrings.Get(33783));
                     result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
                     if ((ComparisonHelper.Invoke(StringSlicer.Apply(message, BlobReader.ReadInt32(1512), BlobReader.ReadInt32(1516)), ResourceStrings.Get(1031), BlobReader.ReadInt32(1520) != 0) == BlobReader.ReadInt32(1524) ? 1 : 0) == BlobReader.ReadInt32(1528))
@@ -317,12 +317,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1536))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1536))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = StaticHolder63.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1540))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1540))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33931), item);
                         }
                     }
@@ -333,7 +333,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = "";
                 query = StringConcat.Invoke(query, ResourceStrings.Get(33996));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(32314));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.Get(32359), TextEncoder.Apply(TextTrimmer.Apply(serverName))));
                 query = StringConcat.Invoke(query, ResourceStrings.Get(34138));
                 query = Concatenator.Invoke(query, ResourceStrings.Get(34219), filterValue);
                 result = ReportQueryRunner.Apply(this, query, serverName, databaseName, userName, ref message);
@@ -346,12 +346,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 {
                     valueList = "";
                     detectedName = targetName;
-                    summaryText = StaticHolder63.Invoke(ResourceStrings.Get(34280), targetName);
+                    summaryText = ObjectTextConcat.Invoke(ResourceStrings.Get(34280), targetName);
                     row = BlobReader.ReadInt32(1572);
                     lastRow = checked(RowCounter.Apply(TableRows.Apply(result)) - BlobReader.ReadInt32(1576));
                     for (; row <= lastRow; row = checked(row + BlobReader.ReadInt32(1588)))
                     {
-                        valueList = StringConcat.Invoke(valueList, StaticHolder63.Invoke(ResourceStrings.Get(34335), StringSlicer.Apply(CellValueReader.Apply(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), row), ResourceStrings.Get(32872))), BlobReader.ReadInt32(1580), BlobReader.ReadInt32(1584))));
+                        valueList = StringConcat.Invoke(valueList, ObjectTextConcat.Invoke(ResourceStrings.Get(34335), StringSlicer.Apply(CellValueReader.Apply(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), row), ResourceStrings.Get(32872))), BlobReader.ReadInt32(1580), BlobReader.ReadInt32(1584))));
                     }
                     valueList = TextTrimmer.Apply(valueList);
                     valueList = StringSlicer.Apply(valueList, BlobReader.ReadInt32(1592), checked(StringLength.Apply(valueList) - BlobReader.ReadInt32(1596)));
@@ -415,7 +415,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     reportText = report;
                 if (StringChecker.Invoke(TextTrimmer.Apply(detectedName)))
                 {
-                    errorMessage = StringConcat.Invoke(errorMessage, StaticHolder83.Invoke(ResourceStrings.Get(35141), targetName, ResourceStrings.Get(35170)));
+                    errorMessage = StringConcat.Invoke(errorMessage, ThreeStringConcat.Invoke(ResourceStrings.Get(35141), targetName, ResourceStrings.Get(35170)));
                     errorMessage = Concatenator.Invoke(errorMessage, reportText, ResourceStrings.Get(35170));
                     errorMessage = Concatenator.Invoke(errorMessage, valueSummary, ResourceStrings.Get(35170));
                     errorMessage = StringConcat.Invoke(errorMessage, summaryText);

@@ -131,7 +131,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         // The snapshot row is found by the key column of the source row. When
                         // several rows match, only the first is updated. When none match, the
                         // source row is skipped.
-                        lrRows = snapShotTable.Select(StaticHolder63.Invoke(ResourceStrings.Get(461643), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461643), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12032))
                         {
                             // The row found by Select is turned back into a position so the write
@@ -160,7 +160,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12072); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12108))
                     {
                         lrSourceRow = SummaryWiseSpanMCXD.Rows[lnRow];
-                        lrRows = snapShotTable.Select(StaticHolder63.Invoke(ResourceStrings.Get(531073), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(531073), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12080))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12084)]);
@@ -181,7 +181,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12120); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12156))
                     {
                         lrSourceRow = SummaryWiseSpanBSEF.Rows[lnRow];
-                        lrRows = snapShotTable.Select(StaticHolder63.Invoke(ResourceStrings.Get(461733), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461733), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12128))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12132)]);
@@ -202,7 +202,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12168); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12204))
                     {
                         lrSourceRow = SummaryWiseSpanMCX.Rows[lnRow];
-                        lrRows = snapShotTable.Select(StaticHolder63.Invoke(ResourceStrings.Get(461804), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461804), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12176))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12180)]);
@@ -223,7 +223,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12216); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12252))
                     {
                         lrSourceRow = SummaryWiseSpanNCDX.Rows[lnRow];
-                        lrRows = snapShotTable.Select(StaticHolder63.Invoke(ResourceStrings.Get(461875), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461875), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12224))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12228)]);
@@ -244,7 +244,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12264); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12300))
                     {
                         lrSourceRow = SummaryWiseSpanNSEC.Rows[lnRow];
-                        lrRows = snapShotTable.Select(StaticHolder63.Invoke(ResourceStrings.Get(461948), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461948), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12272))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12276)]);
@@ -265,7 +265,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12312); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12348))
                     {
                         lrSourceRow = SummaryWiseSpanBSEC.Rows[lnRow];
-                        lrRows = snapShotTable.Select(StaticHolder63.Invoke(ResourceStrings.Get(531144), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(531144), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12320))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12324)]);
@@ -286,7 +286,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12360); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12396))
                     {
                         lrSourceRow = SummaryWiseSpanMCXC.Rows[lnRow];
-                        lrRows = snapShotTable.Select(StaticHolder63.Invoke(ResourceStrings.Get(462021), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(462021), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12368))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12372)]);
@@ -361,7 +361,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 // Only span rows whose source field matches the trimmed sourceName are totalled,
                 // so other sources never reach these sums.
-                lrRows = dtSpanTable.Select(StaticHolder63.Invoke(ResourceStrings.Get(531287), TextTrimmer.Call(sourceName)));
+                lrRows = dtSpanTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(531287), TextTrimmer.Call(sourceName)));
                 lnLastSpanRow = lrRows.Count() - BlobReader.ReadInt32(12672);
                 // Same bounds pattern as the copy loops: a count less an offset, walked
                 // inclusively. With no matching rows, the upper bound is below the start and the

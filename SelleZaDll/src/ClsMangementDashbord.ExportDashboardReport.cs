@@ -18,10 +18,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 string sbComponent = "";
 
-                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700004), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20844)])));
-                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(700168), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20848)])));
+                sbComponent = StringConcat.Concat(sbComponent, ObjectTextConcat.Concat(ResourceStrings.Get(700004), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20844)])));
+                sbComponent = StringConcat.Concat(sbComponent, ObjectTextConcat.Concat(ResourceStrings.Get(700168), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20848)])));
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(694949));
-                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(695000), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20852)])));
+                sbComponent = StringConcat.Concat(sbComponent, ObjectTextConcat.Concat(ResourceStrings.Get(695000), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20852)])));
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(700318));
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(700448));
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(700636));
@@ -40,12 +40,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sbComponent = StringConcat.Concat(sbComponent, StringSlicer2.Transform(conditionText1, ResourceStrings.Get(28873), ResourceStrings.Get(282526)));
                 sbComponent = StringConcat.Concat(sbComponent, StringSlicer2.Transform(conditionText2, ResourceStrings.Get(77725), ResourceStrings.Get(282465)));
                 sbComponent = StringConcat.Concat(sbComponent, additionalCondition);
-                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696762), strArray[BlobReader.ReadInt32(20856)].Replace("'", "''")));
+                sbComponent = StringConcat.Concat(sbComponent, ObjectTextConcat.Concat(ResourceStrings.Get(696762), strArray[BlobReader.ReadInt32(20856)].Replace("'", "''")));
 
                 bool flag = (Core.StringComparer.Compare(TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20860)]), "", BlobReader.ReadInt32(20864) != 0) == BlobReader.ReadInt32(20868) ? 1 : 0) == BlobReader.ReadInt32(20872);
                 if (flag)
                 {
-                    sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(696910), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20876)]).Replace("'", "''")));
+                    sbComponent = StringConcat.Concat(sbComponent, ObjectTextConcat.Concat(ResourceStrings.Get(696910), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20876)]).Replace("'", "''")));
                 }
 
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(701667));
@@ -69,12 +69,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sbComponent = StringConcat.Concat(sbComponent, StringSlicer2.Transform(conditionText1, ResourceStrings.Get(28873), ResourceStrings.Get(312245)));
                 sbComponent = StringConcat.Concat(sbComponent, StringSlicer2.Transform(conditionText2, ResourceStrings.Get(77725), ResourceStrings.Get(155229)));
                 sbComponent = StringConcat.Concat(sbComponent, additionalCondition);
-                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(698907), strArray[BlobReader.ReadInt32(20880)].Replace("'", "''")));
+                sbComponent = StringConcat.Concat(sbComponent, ObjectTextConcat.Concat(ResourceStrings.Get(698907), strArray[BlobReader.ReadInt32(20880)].Replace("'", "''")));
 
                 flag = (Core.StringComparer.Compare(TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20884)]), "", BlobReader.ReadInt32(20888) != 0) == BlobReader.ReadInt32(20892) ? 1 : 0) == BlobReader.ReadInt32(20896);
                 if (flag)
                 {
-                    sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699051), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20900)]).Replace("'", "''")));
+                    sbComponent = StringConcat.Concat(sbComponent, ObjectTextConcat.Concat(ResourceStrings.Get(699051), TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20900)]).Replace("'", "''")));
                 }
 
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(702610));
@@ -83,9 +83,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(702737));
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(699427));
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(699476));
-                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702782), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20904)])));
-                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(702903), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20908)])));
-                sbComponent = StringConcat.Concat(sbComponent, StaticHolder63.Concat(ResourceStrings.Get(699743), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20912)])));
+                sbComponent = StringConcat.Concat(sbComponent, ObjectTextConcat.Concat(ResourceStrings.Get(702782), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20904)])));
+                sbComponent = StringConcat.Concat(sbComponent, ObjectTextConcat.Concat(ResourceStrings.Get(702903), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20908)])));
+                sbComponent = StringConcat.Concat(sbComponent, ObjectTextConcat.Concat(ResourceStrings.Get(699743), TextToDouble.Normalize(strArray[BlobReader.ReadInt32(20912)])));
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(699830));
 
                 QueryText = DataRowQueries.BuildQuery(ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);

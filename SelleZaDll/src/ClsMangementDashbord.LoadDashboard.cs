@@ -60,13 +60,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				arrplanId = StaticHolder30.Split(planIdStr, separators);
 				GraphTable = TableFactory.Create();
 
-				sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(705792), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21864)])));
+				sSql = StringConcat.Concat(sSql, ObjectTextConcat.Concat(ResourceStrings.Get(705792), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21864)])));
 				sSql = StringConcat.Concat(sSql, ResourceStrings.Get(705950));
-				sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(706031), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21868)])));
+				sSql = StringConcat.Concat(sSql, ObjectTextConcat.Concat(ResourceStrings.Get(706031), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21868)])));
 				sSql = AppendResources(sSql, LeadQueryIds);
 				sSql = AppendResources(sSql, BodyQueryIds);
 				sSql = AppendResources(sSql, SummaryTailIds);
-				sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(709358), EscapeSqlText(arrplanId[BlobReader.ReadInt32(21872)])));
+				sSql = StringConcat.Concat(sSql, ObjectTextConcat.Concat(ResourceStrings.Get(709358), EscapeSqlText(arrplanId[BlobReader.ReadInt32(21872)])));
 				sSql = StringConcat.Concat(sSql, ResourceStrings.Get(709522));
 
 				bool hasSegmentFilter = (Matches(TextTrimmer.Trim(segmentFilter), "", 21876, 21880) ? 1 : 0) == BlobReader.ReadInt32(21884);
@@ -85,13 +85,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				bool hasExtraFilter = (Matches(TextTrimmer.Trim(arrplanId[BlobReader.ReadInt32(21888)]), "", 21892, 21896) ? 1 : 0) == BlobReader.ReadInt32(21900);
 				if (hasExtraFilter)
 				{
-					sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(709783), EscapeSqlText(TextTrimmer.Trim(arrplanId[BlobReader.ReadInt32(21904)]))));
+					sSql = StringConcat.Concat(sSql, ObjectTextConcat.Concat(ResourceStrings.Get(709783), EscapeSqlText(TextTrimmer.Trim(arrplanId[BlobReader.ReadInt32(21904)]))));
 				}
 				sSql = StringConcat.Concat(sSql, ResourceStrings.Get(709917));
 				sSql = AppendResources(sSql, BodyQueryIds);
 				sSql = AppendResources(sSql, UnionTailIds);
-				sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(710239), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21908)])));
-				sSql = StringConcat.Concat(sSql, StaticHolder63.Concat(ResourceStrings.Get(710377), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21912)])));
+				sSql = StringConcat.Concat(sSql, ObjectTextConcat.Concat(ResourceStrings.Get(710239), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21908)])));
+				sSql = StringConcat.Concat(sSql, ObjectTextConcat.Concat(ResourceStrings.Get(710377), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21912)])));
 				sSql = StringConcat.Concat(sSql, ResourceStrings.Get(710482));
 
 				QueryText = DataRowQueries.Compose(ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);
@@ -156,7 +156,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 			catch (Exception ex)
 			{
 				ProjectErrorSetter.SetError(ex);
-				lastErrorMessage = StaticHolder63.Concat(ResourceStrings.Get(710779), ErrorFormatter.Message(ex));
+				lastErrorMessage = ObjectTextConcat.Concat(ResourceStrings.Get(710779), ErrorFormatter.Message(ex));
 				ProjectErrorClearer.ClearError();
 			}
 		}

@@ -18,9 +18,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 separators[Core.BlobReader.ReadInt32(21668)] = (char)Core.BlobReader.ReadInt32(21672);
                 fields = Core.StaticHolder30.Apply(input, separators);
                 table = Core.TableFactory.Invoke();
-                query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(705792), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21676)])));
+                query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(705792), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21676)])));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(705950));
-                query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(706031), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21680)])));
+                query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(706031), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21680)])));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(706161));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(706256));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(706345));
@@ -61,7 +61,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(709100));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(709131));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(709220));
-                query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(709358), fields[Core.BlobReader.ReadInt32(21684)].Replace("'", "''")));
+                query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(709358), fields[Core.BlobReader.ReadInt32(21684)].Replace("'", "''")));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(709522));
                 object[] arguments, argumentCopy;
                 bool[] copyBack;
@@ -78,7 +78,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
 
                 matches = (Core.StringComparer.Invoke(Core.TextTrimmer.Apply(fields[Core.BlobReader.ReadInt32(21700)]), "", Core.BlobReader.ReadInt32(21704) != 0) == Core.BlobReader.ReadInt32(21708) ? 1 : 0) == Core.BlobReader.ReadInt32(21712);
-                if (matches) query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(709783), Core.TextTrimmer.Apply(fields[Core.BlobReader.ReadInt32(21716)]).Replace("'", "''")));
+                if (matches) query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(709783), Core.TextTrimmer.Apply(fields[Core.BlobReader.ReadInt32(21716)]).Replace("'", "''")));
                 query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(clientFilterTemplate, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(390841)));
                 query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(groupFilterTemplate, Core.ResourceStrings.Get(77725), Core.ResourceStrings.Get(709864)));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(709917));
@@ -107,8 +107,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(707347));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(710032));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(710168));
-                query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(710239), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21720)])));
-                query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(710377), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21724)])));
+                query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(710239), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21720)])));
+                query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(710377), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21724)])));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(710482));
                 QueryText = Core.DataRowQueries.Invoke(Core.ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);
                 reader = Core.StaticHolder99.Invoke(Core.RowValueReader.Invoke(query, QueryText));

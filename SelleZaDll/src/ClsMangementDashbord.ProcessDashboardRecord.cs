@@ -24,10 +24,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             {
                 statusMessage = "";
                 query = "";
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(700004), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21052)])));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(700168), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21056)])));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(700004), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21052)])));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(700168), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21056)])));
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(694949));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(695000), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21060)])));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(695000), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21060)])));
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(700318));
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(700448));
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(700636));
@@ -46,11 +46,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StringConcat.Invoke(query, StringSlicer2.Call(filterTemplate1, ResourceStrings.GetString(28873), ResourceStrings.GetString(282526)));
                 query = StringConcat.Invoke(query, StringSlicer2.Call(filterTemplate2, ResourceStrings.GetString(77725), ResourceStrings.GetString(282465)));
                 query = StringConcat.Invoke(query, filterSuffix);
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(696762), parts[BlobReader.ReadInt32(21064)].Replace("'", "''")));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(696762), parts[BlobReader.ReadInt32(21064)].Replace("'", "''")));
                 matches = (StringComparer.Invoke(TextTrimmer.Call(parts[BlobReader.ReadInt32(21068)]), "", BlobReader.ReadInt32(21072) != 0) == BlobReader.ReadInt32(21076) ? 1 : 0) == BlobReader.ReadInt32(21080);
                 if (matches)
                 {
-                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(696910), TextTrimmer.Call(parts[BlobReader.ReadInt32(21084)]).Replace("'", "''")));
+                    query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(696910), TextTrimmer.Call(parts[BlobReader.ReadInt32(21084)]).Replace("'", "''")));
                 }
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(701667));
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(260326));
@@ -73,11 +73,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StringConcat.Invoke(query, StringSlicer2.Call(filterTemplate1, ResourceStrings.GetString(28873), ResourceStrings.GetString(312245)));
                 query = StringConcat.Invoke(query, StringSlicer2.Call(filterTemplate2, ResourceStrings.GetString(77725), ResourceStrings.GetString(155229)));
                 query = StringConcat.Invoke(query, filterSuffix);
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(698907), parts[BlobReader.ReadInt32(21088)].Replace("'", "''")));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(698907), parts[BlobReader.ReadInt32(21088)].Replace("'", "''")));
                 matches = (StringComparer.Invoke(TextTrimmer.Call(parts[BlobReader.ReadInt32(21092)]), "", BlobReader.ReadInt32(21096) != 0) == BlobReader.ReadInt32(21100) ? 1 : 0) == BlobReader.ReadInt32(21104);
                 if (matches)
                 {
-                    query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(699051), TextTrimmer.Call(parts[BlobReader.ReadInt32(21108)]).Replace("'", "''")));
+                    query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(699051), TextTrimmer.Call(parts[BlobReader.ReadInt32(21108)]).Replace("'", "''")));
                 }
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(702610));
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(699270));
@@ -85,9 +85,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(702737));
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(699427));
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(699476));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(702782), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21112)])));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(702903), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21116)])));
-                query = StringConcat.Invoke(query, StaticHolder63.Invoke(ResourceStrings.GetString(699743), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21120)])));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(702782), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21112)])));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(702903), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21116)])));
+                query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(699743), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21120)])));
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(699830));
                 QueryText = DataRowQueries.Invoke(ResourceStrings.GetString(674394), ProcedureName, FilterKey, FilterValue);
                 object provider = StaticHolder99.Invoke(RowValueReader.Invoke(query, QueryText));

@@ -33,13 +33,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         WhereClause = "";
                         WhereClause = AppendResources(WhereClause, 1203864, 1204036, 1204232, 1113947);
-                        WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1204325), filterValue));
+                        WhereClause = StringConcat.Invoke(WhereClause, ObjectTextConcat.Invoke(ResourceStrings.Get(1204325), filterValue));
                         WhereClause = AppendResources(WhereClause, 1114285, 1114372);
                         WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(primaryCodeList, ResourceStrings.Get(1294), ResourceStrings.Get(1319)));
                         if (MatchesText(TextTrimmer.Call(secondaryCodeList), "", 60284))
                             WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(secondaryCodeList, ResourceStrings.Get(77725), ResourceStrings.Get(648633)));
                         if (MatchesText(TextTrimmer.Call(pendingNoticeN), "", 60296))
-                            WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1201680), pendingNoticeN));
+                            WhereClause = StringConcat.Invoke(WhereClause, ObjectTextConcat.Invoke(ResourceStrings.Get(1201680), pendingNoticeN));
                         WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(tertiaryCodeList, ResourceStrings.Get(28873), ResourceStrings.Get(648357)));
                         WhereClause = AppendCodeList(WhereClause, ref codeList, 60308, 1202375, 1202458, 1202537);
                         WhereClause = AppendResources(WhereClause, 1114516, 1204475);
@@ -48,23 +48,23 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         WhereClause = "";
                         WhereClause = AppendResources(WhereClause, 1204681, 1204849, 1205003, 1205122, 1204232, 1205233);
-                        WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1205447), filterValue));
+                        WhereClause = StringConcat.Invoke(WhereClause, ObjectTextConcat.Invoke(ResourceStrings.Get(1205447), filterValue));
                         WhereClause = AppendResources(WhereClause, 1205593, 1205688, 1205771, 1205911, 1206043, 1206179);
                         WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(primaryCodeList, ResourceStrings.Get(1294), ResourceStrings.Get(1319)));
                         if (MatchesText(TextTrimmer.Call(secondaryCodeList), "", 60412))
                             WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(secondaryCodeList, ResourceStrings.Get(77725), ResourceStrings.Get(161687)));
                         if (MatchesText(TextTrimmer.Call(pendingNoticeN), "", 60424))
-                            WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1206260), pendingNoticeN));
+                            WhereClause = StringConcat.Invoke(WhereClause, ObjectTextConcat.Invoke(ResourceStrings.Get(1206260), pendingNoticeN));
                         WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(tertiaryCodeList, ResourceStrings.Get(28873), ResourceStrings.Get(884485)));
                         WhereClause = AppendCodeList(WhereClause, ref codeList, 60436, 1206341, 1206420, 1206495);
                         WhereClause = AppendResources(WhereClause, 1206582, 1206693, 201449, 1206895, 1207031, 1205003, 1207183, 1204232, 1205233);
-                        WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1205447), filterValue));
+                        WhereClause = StringConcat.Invoke(WhereClause, ObjectTextConcat.Invoke(ResourceStrings.Get(1205447), filterValue));
                         WhereClause = AppendResources(WhereClause, 1205593, 1205688, 1205771, 1205911, 1206043, 1207286);
                         WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(primaryCodeList, ResourceStrings.Get(1294), ResourceStrings.Get(1319)));
                         if (MatchesText(TextTrimmer.Call(secondaryCodeList), "", 60540))
                             WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(secondaryCodeList, ResourceStrings.Get(77725), ResourceStrings.Get(161687)));
                         if (MatchesText(TextTrimmer.Call(pendingNoticeN), "", 60552))
-                            WhereClause = StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(1206260), pendingNoticeN));
+                            WhereClause = StringConcat.Invoke(WhereClause, ObjectTextConcat.Invoke(ResourceStrings.Get(1206260), pendingNoticeN));
                         WhereClause = StringConcat.Invoke(WhereClause, StringSlicer2.Call(tertiaryCodeList, ResourceStrings.Get(28873), ResourceStrings.Get(884485)));
                         WhereClause = AppendCodeList(WhereClause, ref codeList, 60564, 1206341, 1206420, 1206495);
                         WhereClause = AppendResources(WhereClause, 1207367, 1206693);
@@ -135,9 +135,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             if (!MatchesText(TextTrimmer.Call(codeList), "", firstId))
                 return WhereClause;
 
-            codeList = StaticHolder63.Invoke(ResourceStrings.Get(32861), codeList);
+            codeList = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), codeList);
             if (!((int)ArrayLengthHelper.Length(SplitPackedValue(codeList, firstId + 12)) > ReadConstant(firstId + 24)))
-                return StringConcat.Invoke(WhereClause, StaticHolder63.Invoke(ResourceStrings.Get(singleCodeId), codeList));
+                return StringConcat.Invoke(WhereClause, ObjectTextConcat.Invoke(ResourceStrings.Get(singleCodeId), codeList));
 
             string head = ResourceStrings.Get(firstHeadId);
             string chunk = string.Empty;

@@ -85,7 +85,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573186));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573307));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1201455));
-					query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201544), reportKey.Replace("'", "''")));
+					query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(1201544), reportKey.Replace("'", "''")));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573681));
 					query = Core.StringConcat.Invoke(query, filterCondition);
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(branchFilter), "", Core.BlobReader.ReadInt32(59500) != 0) == Core.BlobReader.ReadInt32(59504) ? 1 : 0) == Core.BlobReader.ReadInt32(59508))
@@ -94,14 +94,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					}
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(pendingNoticeN), "", Core.BlobReader.ReadInt32(59512) != 0) == Core.BlobReader.ReadInt32(59516) ? 1 : 0) == Core.BlobReader.ReadInt32(59520))
 					{
-						query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
+						query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
 					}
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(574006));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573813));
 					query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(groupFilter, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(574079)));
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(clientList), "", Core.BlobReader.ReadInt32(59524) != 0) == Core.BlobReader.ReadInt32(59528) ? 1 : 0) == Core.BlobReader.ReadInt32(59532))
 					{
-						clientList = Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(32861), clientList);
+						clientList = Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(32861), clientList);
 						separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59536));
 						separators[Core.BlobReader.ReadInt32(59540)] = (char)Core.BlobReader.ReadInt32(59544);
 						if ((int)Core.ArrayLengthHelper.GetLength(Core.StaticHolder30.Apply(clientList, separators)) > Core.BlobReader.ReadInt32(59548))
@@ -134,7 +134,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 						}
 						else
 						{
-							query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(574313), clientList));
+							query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(574313), clientList));
 						}
 					}
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(574404));
@@ -156,7 +156,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573186));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573307));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1201765));
-					query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201882), reportKey.Replace("'", "''")));
+					query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(1201882), reportKey.Replace("'", "''")));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1158313));
 					query = Core.StringConcat.Invoke(query, filterCondition);
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(branchFilter), "", Core.BlobReader.ReadInt32(59628) != 0) == Core.BlobReader.ReadInt32(59632) ? 1 : 0) == Core.BlobReader.ReadInt32(59636))
@@ -165,7 +165,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					}
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(pendingNoticeN), "", Core.BlobReader.ReadInt32(59640) != 0) == Core.BlobReader.ReadInt32(59644) ? 1 : 0) == Core.BlobReader.ReadInt32(59648))
 					{
-						query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
+						query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
 					}
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(574006));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573813));
@@ -175,7 +175,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(groupFilter, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(574079)));
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(clientList), "", Core.BlobReader.ReadInt32(59652) != 0) == Core.BlobReader.ReadInt32(59656) ? 1 : 0) == Core.BlobReader.ReadInt32(59660))
 					{
-						clientList = Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(32861), clientList);
+						clientList = Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(32861), clientList);
 						separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59664));
 						separators[Core.BlobReader.ReadInt32(59668)] = (char)Core.BlobReader.ReadInt32(59672);
 						if ((int)Core.ArrayLengthHelper.GetLength(Core.StaticHolder30.Apply(clientList, separators)) > Core.BlobReader.ReadInt32(59676))
@@ -208,7 +208,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 						}
 						else
 						{
-							query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1202537), clientList));
+							query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(1202537), clientList));
 						}
 					}
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(201449));
@@ -238,7 +238,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1160574));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1202955));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1203066));
-					query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201882), reportKey.Replace("'", "''")));
+					query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(1201882), reportKey.Replace("'", "''")));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1158313));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1203185));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1203319));
@@ -250,14 +250,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					}
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(pendingNoticeN), "", Core.BlobReader.ReadInt32(59768) != 0) == Core.BlobReader.ReadInt32(59772) ? 1 : 0) == Core.BlobReader.ReadInt32(59776))
 					{
-						query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
+						query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(1201680), pendingNoticeN));
 					}
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(574006));
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(573813));
 					query = Core.StringConcat.Invoke(query, Core.StringSlicer2.Apply(groupFilter, Core.ResourceStrings.Get(28873), Core.ResourceStrings.Get(574079)));
 					if ((Core.StringComparer.Invoke(Core.TextTrimmer.Apply(clientList), "", Core.BlobReader.ReadInt32(59780) != 0) == Core.BlobReader.ReadInt32(59784) ? 1 : 0) == Core.BlobReader.ReadInt32(59788))
 					{
-						clientList = Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(32861), clientList);
+						clientList = Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(32861), clientList);
 						separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59792));
 						separators[Core.BlobReader.ReadInt32(59796)] = (char)Core.BlobReader.ReadInt32(59800);
 						if ((int)Core.ArrayLengthHelper.GetLength(Core.StaticHolder30.Apply(clientList, separators)) > Core.BlobReader.ReadInt32(59804))
@@ -290,7 +290,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 						}
 						else
 						{
-							query = Core.StringConcat.Invoke(query, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(1202537), clientList));
+							query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(1202537), clientList));
 						}
 					}
 					query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(1203532));
@@ -334,7 +334,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					}
 					currentKey = Core.ObjectToString.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(251913)));
 					currentName = Core.ObjectToString.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(462129)));
-					DataRow[] matchedRows = Core.DataRowSelector.Apply(resultTable, Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(574584), Core.StaticHolder99.Invoke(Core.RowFieldReader.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.BlobReader.ReadInt32(59980)))));
+					DataRow[] matchedRows = Core.DataRowSelector.Apply(resultTable, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(574584), Core.StaticHolder99.Invoke(Core.RowFieldReader.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.BlobReader.ReadInt32(59980)))));
 					Core.DecimalInitializer.Initialize(ref netAmount);
 					ArrayList codeList = Core.ListFactory.Invoke();
 					if ((int)Core.ArrayLengths.GetLength(matchedRows) > Core.BlobReader.ReadInt32(59984))
@@ -380,7 +380,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 						int lastCodeIndex = checked(Core.ListCounter.Apply(codeList) - Core.BlobReader.ReadInt32(60152));
 						for (int codeIndex = Core.BlobReader.ReadInt32(60148); codeIndex <= lastCodeIndex; codeIndex = checked(codeIndex + Core.BlobReader.ReadInt32(60180)))
 						{
-							netAmount = Core.DecimalAdder.Invoke(Core.TableCompute.Apply(DataTableExtensions.CopyToDataTable<DataRow>(matchedRows), Core.ResourceStrings.Get(574885), Core.StaticHolder63.Invoke(Core.ResourceStrings.Get(574914), Core.StaticHolder99.Invoke(Core.ListItemReader.Apply(codeList, codeIndex)))));
+							netAmount = Core.DecimalAdder.Invoke(Core.TableCompute.Apply(DataTableExtensions.CopyToDataTable<DataRow>(matchedRows), Core.ResourceStrings.Get(574885), Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(574914), Core.StaticHolder99.Invoke(Core.ListItemReader.Apply(codeList, codeIndex)))));
 							netAmount = Core.DecimalMultiplier.Invoke(netAmount, decimal.MinusOne);
 							DataRowCollection clientRows = Core.TableRows.Apply(ClientWiseFomtm);
 							object[] values = Core.ObjectArrays.Create(Core.BlobReader.ReadInt32(60156));
