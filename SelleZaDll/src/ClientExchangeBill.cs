@@ -29,7 +29,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             var ClientListParam = DataString;
             var ClientListSeparators = new char[Core.BlobReader.ReadInt32(4724)];
             ClientListSeparators[Core.BlobReader.ReadInt32(4728)] = (char)Core.BlobReader.ReadInt32(4732);
-            mClientXml = Core.ObjectToString.GetString(Core.ArrayItemReader.Decode(Core.StaticHolder30.Invoke(ClientListParam, ClientListSeparators), Core.BlobReader.ReadInt32(4736)));
+            mClientXml = Core.ObjectToString.GetString(Core.ArrayItemReader.Decode(Core.StringSplit.Invoke(ClientListParam, ClientListSeparators), Core.BlobReader.ReadInt32(4736)));
             mTransactionDate = TransactionDate;
             mLocalOutPutDirectory = LocalOutPutDirectory;
             var ret_status = (!LoginAndDataValidate(mLoginId, mPassword, DataString, mLocalOutPutDirectory, CalledFrom, BranchCode, ComputerName) ? 1 : 0) == Core.BlobReader.ReadInt32(4740);

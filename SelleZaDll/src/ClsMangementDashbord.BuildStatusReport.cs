@@ -28,7 +28,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                 char[] separators = CharArrays.Create(number(19616));
                 separators[number(19620)] = (char)number(19624);
-                sCriteria = StaticHolder30.Apply(iCriteria, separators);
+                sCriteria = StringSplit.Apply(iCriteria, separators);
                 dtData = TableFactory.Invoke();
 
                 blnPresence = TextToBoolean.Invoke(sCriteria[number(19628)]);

@@ -10,7 +10,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
         {
             char[] separators = CharArrays.Create(BlobReader.ReadInt32(20832));
             separators[BlobReader.ReadInt32(20836)] = (char)BlobReader.ReadInt32(20840);
-            string[] strArray = StaticHolder30.Split(strCondition, separators);
+            string[] strArray = StringSplit.Split(strCondition, separators);
             DataTable objtable = TableFactory.Create();
             try
             {

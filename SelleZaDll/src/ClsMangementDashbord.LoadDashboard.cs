@@ -57,7 +57,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				string planIdStr = planId;
 				char[] separators = CharArrays.Create(BlobReader.ReadInt32(21852));
 				separators[BlobReader.ReadInt32(21856)] = (char)BlobReader.ReadInt32(21860);
-				arrplanId = StaticHolder30.Split(planIdStr, separators);
+				arrplanId = StringSplit.Split(planIdStr, separators);
 				GraphTable = TableFactory.Create();
 
 				sSql = StringConcat.Concat(sSql, ObjectTextConcat.Concat(ResourceStrings.Get(705792), TextToDouble.Normalize(arrplanId[BlobReader.ReadInt32(21864)])));

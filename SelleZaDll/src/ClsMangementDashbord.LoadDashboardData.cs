@@ -16,7 +16,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 string input = parameters;
                 char[] separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(21664));
                 separators[Core.BlobReader.ReadInt32(21668)] = (char)Core.BlobReader.ReadInt32(21672);
-                fields = Core.StaticHolder30.Apply(input, separators);
+                fields = Core.StringSplit.Apply(input, separators);
                 table = Core.TableFactory.Invoke();
                 query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(705792), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21676)])));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(705950));

@@ -19,7 +19,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = "";
                 char[] separators = CharArrays.Create(BlobReader.ReadInt32(19932));
                 separators[BlobReader.ReadInt32(19936)] = (char)BlobReader.ReadInt32(19940);
-                fields = StaticHolder30.Split(inputText, separators);
+                fields = StringSplit.Split(inputText, separators);
                 isFlagSet = TextToBoolean.ToBoolean(fields[BlobReader.ReadInt32(19944)]);
                 resultTable = TableFactory.Create();
 

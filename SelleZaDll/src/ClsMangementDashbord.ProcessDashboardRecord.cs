@@ -18,7 +18,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             bool matches;
             char[] separators = CharArrays.Create(BlobReader.ReadInt32(21040));
             separators[BlobReader.ReadInt32(21044)] = (char)BlobReader.ReadInt32(21048);
-            parts = StaticHolder30.Call(input, separators);
+            parts = StringSplit.Call(input, separators);
             table = TableFactory.Invoke();
             try
             {

@@ -115,7 +115,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
         {
             char[] separators = CharArrays.Create(ReadConstant(firstId));
             separators[ReadConstant(firstId + 4)] = (char)ReadConstant(firstId + 8);
-            return StaticHolder30.Call(text, separators);
+            return StringSplit.Call(text, separators);
         }
 
         private static bool MatchesText(string left, string right, int firstId)

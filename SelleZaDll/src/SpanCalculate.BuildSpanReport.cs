@@ -12,25 +12,25 @@ public abstract partial class SpanCalculate : ApexClass
 			string query = string.Empty;
 			char[] separators = CharArrays.Create(BlobReader.ReadInt32(60736));
 			separators[BlobReader.ReadInt32(60740)] = (char)BlobReader.ReadInt32(60744);
-			string userName = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(clientCode, separators), BlobReader.ReadInt32(60748)));
+			string userName = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(clientCode, separators), BlobReader.ReadInt32(60748)));
 			separators = CharArrays.Create(BlobReader.ReadInt32(60752));
 			separators[BlobReader.ReadInt32(60756)] = (char)BlobReader.ReadInt32(60760);
-			string password = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(clientCode, separators), BlobReader.ReadInt32(60764)));
+			string password = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(clientCode, separators), BlobReader.ReadInt32(60764)));
 			separators = CharArrays.Create(BlobReader.ReadInt32(60768));
 			separators[BlobReader.ReadInt32(60772)] = (char)BlobReader.ReadInt32(60776);
-			string serverName = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(clientCode, separators), BlobReader.ReadInt32(60780)));
+			string serverName = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(clientCode, separators), BlobReader.ReadInt32(60780)));
 			separators = CharArrays.Create(BlobReader.ReadInt32(60784));
 			separators[BlobReader.ReadInt32(60788)] = (char)BlobReader.ReadInt32(60792);
-			string filterValue = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(clientCode, separators), BlobReader.ReadInt32(60796)));
+			string filterValue = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(clientCode, separators), BlobReader.ReadInt32(60796)));
 			separators = CharArrays.Create(BlobReader.ReadInt32(60800));
 			separators[BlobReader.ReadInt32(60804)] = (char)BlobReader.ReadInt32(60808);
-			string typeValue = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(clientCode, separators), BlobReader.ReadInt32(60812)));
+			string typeValue = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(clientCode, separators), BlobReader.ReadInt32(60812)));
 			separators = CharArrays.Create(BlobReader.ReadInt32(60816));
 			separators[BlobReader.ReadInt32(60820)] = (char)BlobReader.ReadInt32(60824);
-			string codeList = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(clientCode, separators), BlobReader.ReadInt32(60828)));
+			string codeList = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(clientCode, separators), BlobReader.ReadInt32(60828)));
 			separators = CharArrays.Create(BlobReader.ReadInt32(60832));
 			separators[BlobReader.ReadInt32(60836)] = (char)BlobReader.ReadInt32(60840);
-			string reportMode = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(clientCode, separators), BlobReader.ReadInt32(60844)));
+			string reportMode = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(clientCode, separators), BlobReader.ReadInt32(60844)));
 			if ((StaticHolder61.Call(this) ? 1 : 0) == BlobReader.ReadInt32(60848))
 			{
 				PreviousSpanErrorMessage = ResourceStrings.Get(571400);
@@ -77,14 +77,14 @@ public abstract partial class SpanCalculate : ApexClass
 						codeList = Concatenator.Invoke(ResourceStrings.Get(945), codeList, ResourceStrings.Get(945));
 						separators = CharArrays.Create(BlobReader.ReadInt32(60948));
 						separators[BlobReader.ReadInt32(60952)] = (char)BlobReader.ReadInt32(60956);
-						if (checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(codeList, separators))) > BlobReader.ReadInt32(60960))
+						if (checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(codeList, separators))) > BlobReader.ReadInt32(60960))
 						{
 							string clause = ResourceStrings.Get(1208807);
 							string chunk = string.Empty;
 							int firstIndex = BlobReader.ReadInt32(60964);
 							separators = CharArrays.Create(BlobReader.ReadInt32(60968));
 							separators[BlobReader.ReadInt32(60972)] = (char)BlobReader.ReadInt32(60976);
-							int lastIndex = checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(codeList, separators)));
+							int lastIndex = checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(codeList, separators)));
 							for (int index = firstIndex; index <= lastIndex; index = checked(index + BlobReader.ReadInt32(61028)))
 							{
 								if (index % BlobReader.ReadInt32(60980) == BlobReader.ReadInt32(60984))
@@ -94,13 +94,13 @@ public abstract partial class SpanCalculate : ApexClass
 									clause = ResourceStrings.Get(1208884);
 									separators = CharArrays.Create(BlobReader.ReadInt32(60996));
 									separators[BlobReader.ReadInt32(61000)] = (char)BlobReader.ReadInt32(61004);
-									chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61008))), ResourceStrings.Get(394)));
+									chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61008))), ResourceStrings.Get(394)));
 								}
 								else
 								{
 									separators = CharArrays.Create(BlobReader.ReadInt32(61012));
 									separators[BlobReader.ReadInt32(61016)] = (char)BlobReader.ReadInt32(61020);
-									chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61024))), ResourceStrings.Get(394))));
+									chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61024))), ResourceStrings.Get(394))));
 								}
 							}
 							chunk = StringConcat.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61032), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61036))), ResourceStrings.Get(574308));
@@ -141,14 +141,14 @@ public abstract partial class SpanCalculate : ApexClass
 						codeList = Concatenator.Invoke(ResourceStrings.Get(945), codeList, ResourceStrings.Get(945));
 						separators = CharArrays.Create(BlobReader.ReadInt32(61076));
 						separators[BlobReader.ReadInt32(61080)] = (char)BlobReader.ReadInt32(61084);
-						if (checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(codeList, separators))) > BlobReader.ReadInt32(61088))
+						if (checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(codeList, separators))) > BlobReader.ReadInt32(61088))
 						{
 							string clause = ResourceStrings.Get(1208807);
 							string chunk = string.Empty;
 							int firstIndex = BlobReader.ReadInt32(61092);
 							separators = CharArrays.Create(BlobReader.ReadInt32(61096));
 							separators[BlobReader.ReadInt32(61100)] = (char)BlobReader.ReadInt32(61104);
-							int lastIndex = checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(codeList, separators)));
+							int lastIndex = checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(codeList, separators)));
 							for (int index = firstIndex; index <= lastIndex; index = checked(index + BlobReader.ReadInt32(61156)))
 							{
 								if (index % BlobReader.ReadInt32(61108) == BlobReader.ReadInt32(61112))
@@ -158,13 +158,13 @@ public abstract partial class SpanCalculate : ApexClass
 									clause = ResourceStrings.Get(1208884);
 									separators = CharArrays.Create(BlobReader.ReadInt32(61124));
 									separators[BlobReader.ReadInt32(61128)] = (char)BlobReader.ReadInt32(61132);
-									chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61136))), ResourceStrings.Get(394)));
+									chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61136))), ResourceStrings.Get(394)));
 								}
 								else
 								{
 									separators = CharArrays.Create(BlobReader.ReadInt32(61140));
 									separators[BlobReader.ReadInt32(61144)] = (char)BlobReader.ReadInt32(61148);
-									chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61152))), ResourceStrings.Get(394))));
+									chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61152))), ResourceStrings.Get(394))));
 								}
 							}
 							chunk = StringConcat.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61160), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61164))), ResourceStrings.Get(574308));
@@ -202,14 +202,14 @@ public abstract partial class SpanCalculate : ApexClass
 						codeList = Concatenator.Invoke(ResourceStrings.Get(945), codeList, ResourceStrings.Get(945));
 						separators = CharArrays.Create(BlobReader.ReadInt32(61204));
 						separators[BlobReader.ReadInt32(61208)] = (char)BlobReader.ReadInt32(61212);
-						if (checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(codeList, separators))) > BlobReader.ReadInt32(61216))
+						if (checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(codeList, separators))) > BlobReader.ReadInt32(61216))
 						{
 							string clause = ResourceStrings.Get(1208807);
 							string chunk = string.Empty;
 							int firstIndex = BlobReader.ReadInt32(61220);
 							separators = CharArrays.Create(BlobReader.ReadInt32(61224));
 							separators[BlobReader.ReadInt32(61228)] = (char)BlobReader.ReadInt32(61232);
-							int lastIndex = checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(codeList, separators)));
+							int lastIndex = checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(codeList, separators)));
 							for (int index = firstIndex; index <= lastIndex; index = checked(index + BlobReader.ReadInt32(61284)))
 							{
 								if (index % BlobReader.ReadInt32(61236) == BlobReader.ReadInt32(61240))
@@ -219,13 +219,13 @@ public abstract partial class SpanCalculate : ApexClass
 									clause = ResourceStrings.Get(1208884);
 									separators = CharArrays.Create(BlobReader.ReadInt32(61252));
 									separators[BlobReader.ReadInt32(61256)] = (char)BlobReader.ReadInt32(61260);
-									chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61264))), ResourceStrings.Get(394)));
+									chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61264))), ResourceStrings.Get(394)));
 								}
 								else
 								{
 									separators = CharArrays.Create(BlobReader.ReadInt32(61268));
 									separators[BlobReader.ReadInt32(61272)] = (char)BlobReader.ReadInt32(61276);
-									chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61280))), ResourceStrings.Get(394))));
+									chunk = ObjectToString.Invoke(StringConverter.Invoke(chunk, StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(codeList, separators), checked(index - BlobReader.ReadInt32(61280))), ResourceStrings.Get(394))));
 								}
 							}
 							chunk = StringConcat.Invoke(StringSlicer.Call(chunk, BlobReader.ReadInt32(61288), checked(StringLength.Call(chunk) - BlobReader.ReadInt32(61292))), ResourceStrings.Get(574308));

@@ -14,19 +14,19 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
 			char[] separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59404));
 			separators[Core.BlobReader.ReadInt32(59408)] = (char)Core.BlobReader.ReadInt32(59412);
-			string firstArgument = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59416)));
+			string firstArgument = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59416)));
 			separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59420));
 			separators[Core.BlobReader.ReadInt32(59424)] = (char)Core.BlobReader.ReadInt32(59428);
-			string secondArgument = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59432)));
+			string secondArgument = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59432)));
 			separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59436));
 			separators[Core.BlobReader.ReadInt32(59440)] = (char)Core.BlobReader.ReadInt32(59444);
-			string thirdArgument = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59448)));
+			string thirdArgument = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59448)));
 			separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59452));
 			separators[Core.BlobReader.ReadInt32(59456)] = (char)Core.BlobReader.ReadInt32(59460);
-			string reportKey = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59464)));
+			string reportKey = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59464)));
 			separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59468));
 			separators[Core.BlobReader.ReadInt32(59472)] = (char)Core.BlobReader.ReadInt32(59476);
-			string clientList = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59480)));
+			string clientList = Core.ObjectToString.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(reportArguments, separators), Core.BlobReader.ReadInt32(59480)));
 
 			if ((Core.StaticHolder61.Apply(this) ? 1 : 0) == Core.BlobReader.ReadInt32(59484))
 			{
@@ -104,13 +104,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 						clientList = Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(32861), clientList);
 						separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59536));
 						separators[Core.BlobReader.ReadInt32(59540)] = (char)Core.BlobReader.ReadInt32(59544);
-						if ((int)Core.ArrayLengthHelper.GetLength(Core.StaticHolder30.Apply(clientList, separators)) > Core.BlobReader.ReadInt32(59548))
+						if ((int)Core.ArrayLengthHelper.GetLength(Core.StringSplit.Apply(clientList, separators)) > Core.BlobReader.ReadInt32(59548))
 						{
 							string prefix = Core.ResourceStrings.Get(574142);
 							string chunk = string.Empty;
 							separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59556));
 							separators[Core.BlobReader.ReadInt32(59560)] = (char)Core.BlobReader.ReadInt32(59564);
-							int lastPosition = (int)Core.ArrayLengthHelper.GetLength(Core.StaticHolder30.Apply(clientList, separators));
+							int lastPosition = (int)Core.ArrayLengthHelper.GetLength(Core.StringSplit.Apply(clientList, separators));
 							for (int position = Core.BlobReader.ReadInt32(59552); position <= lastPosition; position = checked(position + Core.BlobReader.ReadInt32(59616)))
 							{
 								if (position % Core.BlobReader.ReadInt32(59568) == Core.BlobReader.ReadInt32(59572))
@@ -120,13 +120,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									prefix = Core.ResourceStrings.Get(574225);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59584));
 									separators[Core.BlobReader.ReadInt32(59588)] = (char)Core.BlobReader.ReadInt32(59592);
-									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59596))), Core.ResourceStrings.Get(394)));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59596))), Core.ResourceStrings.Get(394)));
 								}
 								else
 								{
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59600));
 									separators[Core.BlobReader.ReadInt32(59604)] = (char)Core.BlobReader.ReadInt32(59608);
-									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59612))), Core.ResourceStrings.Get(394))));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59612))), Core.ResourceStrings.Get(394))));
 								}
 							}
 							chunk = Core.StringConcat.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59620), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59624))), Core.ResourceStrings.Get(574308));
@@ -178,13 +178,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 						clientList = Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(32861), clientList);
 						separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59664));
 						separators[Core.BlobReader.ReadInt32(59668)] = (char)Core.BlobReader.ReadInt32(59672);
-						if ((int)Core.ArrayLengthHelper.GetLength(Core.StaticHolder30.Apply(clientList, separators)) > Core.BlobReader.ReadInt32(59676))
+						if ((int)Core.ArrayLengthHelper.GetLength(Core.StringSplit.Apply(clientList, separators)) > Core.BlobReader.ReadInt32(59676))
 						{
 							string prefix = Core.ResourceStrings.Get(1202375);
 							string chunk = string.Empty;
 							separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59684));
 							separators[Core.BlobReader.ReadInt32(59688)] = (char)Core.BlobReader.ReadInt32(59692);
-							int lastPosition = (int)Core.ArrayLengthHelper.GetLength(Core.StaticHolder30.Apply(clientList, separators));
+							int lastPosition = (int)Core.ArrayLengthHelper.GetLength(Core.StringSplit.Apply(clientList, separators));
 							for (int position = Core.BlobReader.ReadInt32(59680); position <= lastPosition; position = checked(position + Core.BlobReader.ReadInt32(59744)))
 							{
 								if (position % Core.BlobReader.ReadInt32(59696) == Core.BlobReader.ReadInt32(59700))
@@ -194,13 +194,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									prefix = Core.ResourceStrings.Get(1202458);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59712));
 									separators[Core.BlobReader.ReadInt32(59716)] = (char)Core.BlobReader.ReadInt32(59720);
-									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59724))), Core.ResourceStrings.Get(394)));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59724))), Core.ResourceStrings.Get(394)));
 								}
 								else
 								{
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59728));
 									separators[Core.BlobReader.ReadInt32(59732)] = (char)Core.BlobReader.ReadInt32(59736);
-									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59740))), Core.ResourceStrings.Get(394))));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59740))), Core.ResourceStrings.Get(394))));
 								}
 							}
 							chunk = Core.StringConcat.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59748), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59752))), Core.ResourceStrings.Get(574308));
@@ -260,13 +260,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 						clientList = Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(32861), clientList);
 						separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59792));
 						separators[Core.BlobReader.ReadInt32(59796)] = (char)Core.BlobReader.ReadInt32(59800);
-						if ((int)Core.ArrayLengthHelper.GetLength(Core.StaticHolder30.Apply(clientList, separators)) > Core.BlobReader.ReadInt32(59804))
+						if ((int)Core.ArrayLengthHelper.GetLength(Core.StringSplit.Apply(clientList, separators)) > Core.BlobReader.ReadInt32(59804))
 						{
 							string prefix = Core.ResourceStrings.Get(1202375);
 							string chunk = string.Empty;
 							separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59812));
 							separators[Core.BlobReader.ReadInt32(59816)] = (char)Core.BlobReader.ReadInt32(59820);
-							int lastPosition = (int)Core.ArrayLengthHelper.GetLength(Core.StaticHolder30.Apply(clientList, separators));
+							int lastPosition = (int)Core.ArrayLengthHelper.GetLength(Core.StringSplit.Apply(clientList, separators));
 							for (int position = Core.BlobReader.ReadInt32(59808); position <= lastPosition; position = checked(position + Core.BlobReader.ReadInt32(59872)))
 							{
 								if (position % Core.BlobReader.ReadInt32(59824) == Core.BlobReader.ReadInt32(59828))
@@ -276,13 +276,13 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 									prefix = Core.ResourceStrings.Get(1202458);
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59840));
 									separators[Core.BlobReader.ReadInt32(59844)] = (char)Core.BlobReader.ReadInt32(59848);
-									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59852))), Core.ResourceStrings.Get(394)));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59852))), Core.ResourceStrings.Get(394)));
 								}
 								else
 								{
 									separators = Core.CharArrays.Create(Core.BlobReader.ReadInt32(59856));
 									separators[Core.BlobReader.ReadInt32(59860)] = (char)Core.BlobReader.ReadInt32(59864);
-									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StaticHolder30.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59868))), Core.ResourceStrings.Get(394))));
+									chunk = Core.ObjectToString.Invoke(Core.StringConverter.Invoke(chunk, Core.StringConverter.Invoke(Core.ArrayItemReader.Apply(Core.StringSplit.Apply(clientList, separators), checked(position - Core.BlobReader.ReadInt32(59868))), Core.ResourceStrings.Get(394))));
 								}
 							}
 							chunk = Core.StringConcat.Invoke(Core.StringSlicer.Apply(chunk, Core.BlobReader.ReadInt32(59876), checked(Core.StringLength.Apply(chunk) - Core.BlobReader.ReadInt32(59880))), Core.ResourceStrings.Get(574308));

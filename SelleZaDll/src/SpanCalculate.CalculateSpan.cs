@@ -52,7 +52,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 // This check rejects a parameter string whose element count differs from the
                 // expected count. Without it, the indexed reads below could go past the end of the
                 // split array.
-                condition = (ArrayLengthHelper.Call(StaticHolder30.Call(ParamUserID, separators)) == BlobReader.ReadInt32(38440) ? 1 : 0) == BlobReader.ReadInt32(38444);
+                condition = (ArrayLengthHelper.Call(StringSplit.Call(ParamUserID, separators)) == BlobReader.ReadInt32(38440) ? 1 : 0) == BlobReader.ReadInt32(38444);
                 if (condition)
                 {
                     SpanErrorMessage = ResourceStrings.GetString(1150910);
@@ -63,43 +63,43 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 separators[BlobReader.ReadInt32(38452)] = (char)BlobReader.ReadInt32(38456);
                 // These three values are also passed to the filter query further down, so they
                 // must be set before that query runs.
-                pendingNoticeA = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38460)));
+                pendingNoticeA = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38460)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38464));
                 separators[BlobReader.ReadInt32(38468)] = (char)BlobReader.ReadInt32(38472);
-                pendingNoticeB = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38476)));
+                pendingNoticeB = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38476)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38480));
                 separators[BlobReader.ReadInt32(38484)] = (char)BlobReader.ReadInt32(38488);
-                pendingNoticeC = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38492)));
+                pendingNoticeC = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38492)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38496));
                 separators[BlobReader.ReadInt32(38500)] = (char)BlobReader.ReadInt32(38504);
                 // This is the only option converted to a date rather than kept as text.
-                lastRefreshTime = DateValueConverter.Invoke(StaticHolder99.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38508))));
+                lastRefreshTime = DateValueConverter.Invoke(StaticHolder99.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38508))));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38512));
                 separators[BlobReader.ReadInt32(38516)] = (char)BlobReader.ReadInt32(38520);
-                pendingNoticeD = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38524)));
+                pendingNoticeD = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38524)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38528));
                 separators[BlobReader.ReadInt32(38532)] = (char)BlobReader.ReadInt32(38536);
                 // The segment option goes through a late-bound member call before encoding. Its
                 // value decides whether one segment runs alone or the combined path below is
                 // taken.
-                pendingNoticeN = ObjectToString.Invoke(LateBinder.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38540)), null, ResourceStrings.GetString(1150949), ObjectArrays.Create(BlobReader.ReadInt32(38544)), null, null, NoCopyBack.Flags));
+                pendingNoticeN = ObjectToString.Invoke(LateBinder.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38540)), null, ResourceStrings.GetString(1150949), ObjectArrays.Create(BlobReader.ReadInt32(38544)), null, null, NoCopyBack.Flags));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38548));
                 separators[BlobReader.ReadInt32(38552)] = (char)BlobReader.ReadInt32(38556);
-                pendingNoticeF = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38560)));
+                pendingNoticeF = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38560)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38564));
                 separators[BlobReader.ReadInt32(38568)] = (char)BlobReader.ReadInt32(38572);
-                pendingNoticeE = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38576)));
+                pendingNoticeE = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38576)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38580));
                 separators[BlobReader.ReadInt32(38584)] = (char)BlobReader.ReadInt32(38588);
-                pendingNoticeL = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38592)));
+                pendingNoticeL = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38592)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38596));
                 separators[BlobReader.ReadInt32(38600)] = (char)BlobReader.ReadInt32(38604);
-                pendingNoticeM = ObjectToString.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38608)));
+                pendingNoticeM = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38608)));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38612));
                 separators[BlobReader.ReadInt32(38616)] = (char)BlobReader.ReadInt32(38620);
                 // This value is later used as the sleep interval of the polling loop, not as a row
                 // limit.
-                maxRecordCount = IntegerConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38624)));
+                maxRecordCount = IntegerConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38624)));
                 // When the interval is above the bound, it is replaced by a fixed value, so a
                 // large parameter cannot make each poll sleep too long.
                 condition = (maxRecordCount > BlobReader.ReadInt32(38628) ? 1 : 0) == BlobReader.ReadInt32(38632);
@@ -351,10 +351,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     separators[BlobReader.ReadInt32(38804)] = (char)BlobReader.ReadInt32(38808);
                     // Two options are read and combined to decide whether the three parameterless
                     // workers run. When they do not run, those three segments are skipped instead.
-                    object firstPart = StaticHolder112.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38812)), ResourceStrings.GetString(326277), BlobReader.ReadInt32(38816) != 0);
+                    object firstPart = StaticHolder112.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38812)), ResourceStrings.GetString(326277), BlobReader.ReadInt32(38816) != 0);
                     separatorsAlt = CharArrays.Create(BlobReader.ReadInt32(38820));
                     separatorsAlt[BlobReader.ReadInt32(38824)] = (char)BlobReader.ReadInt32(38828);
-                    check = ParameterFactory.Invoke(StaticHolder119.Invoke(firstPart, StaticHolder112.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38832)), ResourceStrings.GetString(1151468), BlobReader.ReadInt32(38836) != 0)));
+                    check = ParameterFactory.Invoke(StaticHolder119.Invoke(firstPart, StaticHolder112.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38832)), ResourceStrings.GetString(1151468), BlobReader.ReadInt32(38836) != 0)));
                     // The three parameterless threads are started together or not at all.
                     if (check)
                     {
@@ -373,10 +373,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     separatorsAlt[BlobReader.ReadInt32(38844)] = (char)BlobReader.ReadInt32(38848);
                     // The same pattern is repeated with a second pair of options to gate the
                     // parameterized workers.
-                    object secondPart = StaticHolder112.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38852)), ResourceStrings.GetString(326277), BlobReader.ReadInt32(38856) != 0);
+                    object secondPart = StaticHolder112.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38852)), ResourceStrings.GetString(326277), BlobReader.ReadInt32(38856) != 0);
                     separators = CharArrays.Create(BlobReader.ReadInt32(38860));
                     separators[BlobReader.ReadInt32(38864)] = (char)BlobReader.ReadInt32(38868);
-                    check = ParameterFactory.Invoke(StaticHolder119.Invoke(secondPart, StaticHolder112.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separators), BlobReader.ReadInt32(38872)), ResourceStrings.GetString(1151477), BlobReader.ReadInt32(38876) != 0)));
+                    check = ParameterFactory.Invoke(StaticHolder119.Invoke(secondPart, StaticHolder112.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38872)), ResourceStrings.GetString(1151477), BlobReader.ReadInt32(38876) != 0)));
                     if (check)
                     {
                         ThreadData.Call(threadOne, ResourceStrings.GetString(593));
@@ -420,7 +420,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         // When the second gate fails, a third option decides whether two segments
                         // still run on their own. Every other parameterized segment is marked as
                         // skipped either way.
-                        check = StaticHolder100.Invoke(ArrayItemReader.Call(StaticHolder30.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38892)), ResourceStrings.GetString(1151482), BlobReader.ReadInt32(38896) != 0);
+                        check = StaticHolder100.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38892)), ResourceStrings.GetString(1151482), BlobReader.ReadInt32(38896) != 0);
                         if (check)
                         {
                             ThreadData.Call(threadSix, ResourceStrings.GetString(602));

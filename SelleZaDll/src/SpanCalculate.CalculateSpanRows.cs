@@ -75,14 +75,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         clientCodes = Concatenator.Invoke(ResourceStrings.Lookup(945), clientCodes, ResourceStrings.Lookup(945));
                         separators = CharArrays.Create(BlobReader.ReadInt32(57356));
                         separators[BlobReader.ReadInt32(57360)] = (char)BlobReader.ReadInt32(57364);
-                        if (checked((int)ArrayLengthHelper.Length(StaticHolder30.Get(clientCodes, separators))) > BlobReader.ReadInt32(57368))
+                        if (checked((int)ArrayLengthHelper.Length(StringSplit.Get(clientCodes, separators))) > BlobReader.ReadInt32(57368))
                         {
                             string prefix = ResourceStrings.Lookup(1194056);
                             string chunk = string.Empty;
                             int start = BlobReader.ReadInt32(57372);
                             separators = CharArrays.Create(BlobReader.ReadInt32(57376));
                             separators[BlobReader.ReadInt32(57380)] = (char)BlobReader.ReadInt32(57384);
-                            int codeCount = checked((int)ArrayLengthHelper.Length(StaticHolder30.Get(clientCodes, separators)));
+                            int codeCount = checked((int)ArrayLengthHelper.Length(StringSplit.Get(clientCodes, separators)));
                             for (int index = start; index <= codeCount; index = checked(index + BlobReader.ReadInt32(57436)))
                             {
                                 if (index % BlobReader.ReadInt32(57388) == BlobReader.ReadInt32(57392))
@@ -92,14 +92,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57404));
                                     separators[BlobReader.ReadInt32(57408)] = (char)BlobReader.ReadInt32(57412);
-                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57416))), ResourceStrings.Lookup(394)));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StringSplit.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57416))), ResourceStrings.Lookup(394)));
                                 }
                                 else
                                 {
                                     string previous = chunk;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57420));
                                     separators[BlobReader.ReadInt32(57424)] = (char)BlobReader.ReadInt32(57428);
-                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57432))), ResourceStrings.Lookup(394))));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StringSplit.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57432))), ResourceStrings.Lookup(394))));
                                 }
                             }
                             chunk = StringConcat.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57440), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57444))), ResourceStrings.Lookup(574308));
@@ -151,14 +151,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         clientCodes = Concatenator.Invoke(ResourceStrings.Lookup(945), clientCodes, ResourceStrings.Lookup(945));
                         separators = CharArrays.Create(BlobReader.ReadInt32(57492));
                         separators[BlobReader.ReadInt32(57496)] = (char)BlobReader.ReadInt32(57500);
-                        if (checked((int)ArrayLengthHelper.Length(StaticHolder30.Get(clientCodes, separators))) > BlobReader.ReadInt32(57504))
+                        if (checked((int)ArrayLengthHelper.Length(StringSplit.Get(clientCodes, separators))) > BlobReader.ReadInt32(57504))
                         {
                             string prefix = ResourceStrings.Lookup(1194056);
                             string chunk = string.Empty;
                             int start = BlobReader.ReadInt32(57508);
                             separators = CharArrays.Create(BlobReader.ReadInt32(57512));
                             separators[BlobReader.ReadInt32(57516)] = (char)BlobReader.ReadInt32(57520);
-                            int codeCount = checked((int)ArrayLengthHelper.Length(StaticHolder30.Get(clientCodes, separators)));
+                            int codeCount = checked((int)ArrayLengthHelper.Length(StringSplit.Get(clientCodes, separators)));
                             for (int index = start; index <= codeCount; index = checked(index + BlobReader.ReadInt32(57572)))
                             {
                                 if (index % BlobReader.ReadInt32(57524) == BlobReader.ReadInt32(57528))
@@ -168,14 +168,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57540));
                                     separators[BlobReader.ReadInt32(57544)] = (char)BlobReader.ReadInt32(57548);
-                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57552))), ResourceStrings.Lookup(394)));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StringSplit.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57552))), ResourceStrings.Lookup(394)));
                                 }
                                 else
                                 {
                                     string previous = chunk;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57556));
                                     separators[BlobReader.ReadInt32(57560)] = (char)BlobReader.ReadInt32(57564);
-                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57568))), ResourceStrings.Lookup(394))));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StringSplit.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57568))), ResourceStrings.Lookup(394))));
                                 }
                             }
                             chunk = StringConcat.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57576), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57580))), ResourceStrings.Lookup(574308));
@@ -223,14 +223,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         clientCodes = Concatenator.Invoke(ResourceStrings.Lookup(945), clientCodes, ResourceStrings.Lookup(945));
                         separators = CharArrays.Create(BlobReader.ReadInt32(57628));
                         separators[BlobReader.ReadInt32(57632)] = (char)BlobReader.ReadInt32(57636);
-                        if (checked((int)ArrayLengthHelper.Length(StaticHolder30.Get(clientCodes, separators))) > BlobReader.ReadInt32(57640))
+                        if (checked((int)ArrayLengthHelper.Length(StringSplit.Get(clientCodes, separators))) > BlobReader.ReadInt32(57640))
                         {
                             string prefix = ResourceStrings.Lookup(1194056);
                             string chunk = string.Empty;
                             int start = BlobReader.ReadInt32(57644);
                             separators = CharArrays.Create(BlobReader.ReadInt32(57648));
                             separators[BlobReader.ReadInt32(57652)] = (char)BlobReader.ReadInt32(57656);
-                            int codeCount = checked((int)ArrayLengthHelper.Length(StaticHolder30.Get(clientCodes, separators)));
+                            int codeCount = checked((int)ArrayLengthHelper.Length(StringSplit.Get(clientCodes, separators)));
                             for (int index = start; index <= codeCount; index = checked(index + BlobReader.ReadInt32(57708)))
                             {
                                 if (index % BlobReader.ReadInt32(57660) == BlobReader.ReadInt32(57664))
@@ -240,14 +240,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     prefix = ResourceStrings.Lookup(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57676));
                                     separators[BlobReader.ReadInt32(57680)] = (char)BlobReader.ReadInt32(57684);
-                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57688))), ResourceStrings.Lookup(394)));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Get(StringSplit.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57688))), ResourceStrings.Lookup(394)));
                                 }
                                 else
                                 {
                                     string previous = chunk;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(57692));
                                     separators[BlobReader.ReadInt32(57696)] = (char)BlobReader.ReadInt32(57700);
-                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StaticHolder30.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57704))), ResourceStrings.Lookup(394))));
+                                    chunk = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Get(StringSplit.Get(clientCodes, separators), checked(index - BlobReader.ReadInt32(57704))), ResourceStrings.Lookup(394))));
                                 }
                             }
                             chunk = StringConcat.Invoke(StringSlicer.Get(chunk, BlobReader.ReadInt32(57712), checked(StringLength.Get(chunk) - BlobReader.ReadInt32(57716))), ResourceStrings.Lookup(574308));

@@ -86,14 +86,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         noticeText = Concatenator.Invoke(ResourceStrings.Get(945), noticeText, ResourceStrings.Get(945));
                         separators = CharArrays.Create(BlobReader.ReadInt32(58420));
                         separators[BlobReader.ReadInt32(58424)] = (char)BlobReader.ReadInt32(58428);
-                        if (checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(noticeText, separators))) > BlobReader.ReadInt32(58432))
+                        if (checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(noticeText, separators))) > BlobReader.ReadInt32(58432))
                         {
                             separator = ResourceStrings.Get(1194056);
                             listText = string.Empty;
                             position = BlobReader.ReadInt32(58436);
                             separators = CharArrays.Create(BlobReader.ReadInt32(58440));
                             separators[BlobReader.ReadInt32(58444)] = (char)BlobReader.ReadInt32(58448);
-                            lastPosition = checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(noticeText, separators)));
+                            lastPosition = checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(noticeText, separators)));
                             while (position <= lastPosition)
                             {
                                 if (position % BlobReader.ReadInt32(58452) == BlobReader.ReadInt32(58456))
@@ -103,14 +103,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58468));
                                     separators[BlobReader.ReadInt32(58472)] = (char)BlobReader.ReadInt32(58476);
-                                    listText = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58480))), ResourceStrings.Get(394)));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58480))), ResourceStrings.Get(394)));
                                 }
                                 else
                                 {
                                     string previous = listText;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58484));
                                     separators[BlobReader.ReadInt32(58488)] = (char)BlobReader.ReadInt32(58492);
-                                    listText = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58496))), ResourceStrings.Get(394))));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58496))), ResourceStrings.Get(394))));
                                 }
 
                                 position = checked(position + BlobReader.ReadInt32(58500));
@@ -164,14 +164,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         noticeText = Concatenator.Invoke(ResourceStrings.Get(945), noticeText, ResourceStrings.Get(945));
                         separators = CharArrays.Create(BlobReader.ReadInt32(58556));
                         separators[BlobReader.ReadInt32(58560)] = (char)BlobReader.ReadInt32(58564);
-                        if (checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(noticeText, separators))) > BlobReader.ReadInt32(58568))
+                        if (checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(noticeText, separators))) > BlobReader.ReadInt32(58568))
                         {
                             separator = ResourceStrings.Get(1194056);
                             listText = string.Empty;
                             position = BlobReader.ReadInt32(58572);
                             separators = CharArrays.Create(BlobReader.ReadInt32(58576));
                             separators[BlobReader.ReadInt32(58580)] = (char)BlobReader.ReadInt32(58584);
-                            lastPosition = checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(noticeText, separators)));
+                            lastPosition = checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(noticeText, separators)));
                             while (position <= lastPosition)
                             {
                                 if (position % BlobReader.ReadInt32(58588) == BlobReader.ReadInt32(58592))
@@ -181,14 +181,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58604));
                                     separators[BlobReader.ReadInt32(58608)] = (char)BlobReader.ReadInt32(58612);
-                                    listText = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58616))), ResourceStrings.Get(394)));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58616))), ResourceStrings.Get(394)));
                                 }
                                 else
                                 {
                                     string previous = listText;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58620));
                                     separators[BlobReader.ReadInt32(58624)] = (char)BlobReader.ReadInt32(58628);
-                                    listText = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58632))), ResourceStrings.Get(394))));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58632))), ResourceStrings.Get(394))));
                                 }
 
                                 position = checked(position + BlobReader.ReadInt32(58636));
@@ -237,14 +237,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         noticeText = Concatenator.Invoke(ResourceStrings.Get(945), noticeText, ResourceStrings.Get(945));
                         separators = CharArrays.Create(BlobReader.ReadInt32(58692));
                         separators[BlobReader.ReadInt32(58696)] = (char)BlobReader.ReadInt32(58700);
-                        if (checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(noticeText, separators))) > BlobReader.ReadInt32(58704))
+                        if (checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(noticeText, separators))) > BlobReader.ReadInt32(58704))
                         {
                             separator = ResourceStrings.Get(1194056);
                             listText = string.Empty;
                             position = BlobReader.ReadInt32(58708);
                             separators = CharArrays.Create(BlobReader.ReadInt32(58712));
                             separators[BlobReader.ReadInt32(58716)] = (char)BlobReader.ReadInt32(58720);
-                            lastPosition = checked((int)ArrayLengthHelper.GetLength(StaticHolder30.Call(noticeText, separators)));
+                            lastPosition = checked((int)ArrayLengthHelper.GetLength(StringSplit.Call(noticeText, separators)));
                             while (position <= lastPosition)
                             {
                                 if (position % BlobReader.ReadInt32(58724) == BlobReader.ReadInt32(58728))
@@ -254,14 +254,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     separator = ResourceStrings.Get(574225);
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58740));
                                     separators[BlobReader.ReadInt32(58744)] = (char)BlobReader.ReadInt32(58748);
-                                    listText = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58752))), ResourceStrings.Get(394)));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58752))), ResourceStrings.Get(394)));
                                 }
                                 else
                                 {
                                     string previous = listText;
                                     separators = CharArrays.Create(BlobReader.ReadInt32(58756));
                                     separators[BlobReader.ReadInt32(58760)] = (char)BlobReader.ReadInt32(58764);
-                                    listText = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StaticHolder30.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58768))), ResourceStrings.Get(394))));
+                                    listText = ObjectToString.Invoke(StringConverter.Invoke(previous, StringConverter.Invoke(ArrayItemReader.Call(StringSplit.Call(noticeText, separators), checked(position - BlobReader.ReadInt32(58768))), ResourceStrings.Get(394))));
                                 }
 
                                 position = checked(position + BlobReader.ReadInt32(58772));

@@ -4,7 +4,7 @@ namespace Core
 	/// Splits a string at any of the given separators.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder30
+	internal static class StringSplit
 	{
 		internal static string[] Apply(string text, char[] separators) { return text.Split(separators); }
 		internal static string[] Call(string text, char[] separators) { return text.Split(separators); }
