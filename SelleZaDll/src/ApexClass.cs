@@ -77,12 +77,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1236))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1236))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1240))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1240))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(32883), item);
                         }
                     }
@@ -125,12 +125,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1296))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1296))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1300))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1300))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33091), item);
                         }
                     }
@@ -173,12 +173,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1356))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1356))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1360))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1360))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33296), item);
                         }
                     }
@@ -221,12 +221,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1416))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1416))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1420))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1420))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33509), item);
                         }
                     }
@@ -269,12 +269,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1476))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1476))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1480))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1480))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33722), item);
                         }
                     }
@@ -317,12 +317,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1536))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1536))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), StaticHolder99.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1540))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1540))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33931), item);
                         }
                     }

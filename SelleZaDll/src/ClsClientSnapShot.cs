@@ -40,74 +40,74 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 // For each segment, the first check looks at the result of Compute on one
                 // expression. The inner check on the same result sets the flag that allows the
                 // first-column figure to be copied for that segment.
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11788))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11788))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11792), BlobReader.ReadInt32(11796) != 0))
                         lbNSEFCol1 = BlobReader.ReadInt32(11800) != 0;
                 }
                 // The second check per segment uses another expression and sets the second flag.
                 // Either flag alone opens that segment's copy loop below.
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11804))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11804))
                 {
                     if (StaticHolder100.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11808), BlobReader.ReadInt32(11812) != 0))
                         lbNSEFCol2 = BlobReader.ReadInt32(11816) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11820))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11820))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11824), BlobReader.ReadInt32(11828) != 0))
                         lbMCXDCol1 = BlobReader.ReadInt32(11832) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11836))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11836))
                 {
                     if (StaticHolder100.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11840), BlobReader.ReadInt32(11844) != 0))
                         lbMCXDCol2 = BlobReader.ReadInt32(11848) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11852))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11852))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11856), BlobReader.ReadInt32(11860) != 0))
                         lbBSEFCol1 = BlobReader.ReadInt32(11864) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11868))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11868))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11872), BlobReader.ReadInt32(11876) != 0))
                         lbBSEFCol2 = BlobReader.ReadInt32(11880) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11884))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11884))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11888), BlobReader.ReadInt32(11892) != 0))
                         lbMCXCol1 = BlobReader.ReadInt32(11896) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11900))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11900))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11904), BlobReader.ReadInt32(11908) != 0))
                         lbMCXCol2 = BlobReader.ReadInt32(11912) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11916))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11916))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11920), BlobReader.ReadInt32(11924) != 0))
                         lbNCDXCol1 = BlobReader.ReadInt32(11928) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11932))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11932))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11936), BlobReader.ReadInt32(11940) != 0))
                         lbNCDXCol2 = BlobReader.ReadInt32(11944) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11948))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11948))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11952), BlobReader.ReadInt32(11956) != 0))
                         lbBSECCol1 = BlobReader.ReadInt32(11960) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(531042), ""))) ? 1 : 0) == BlobReader.ReadInt32(11964))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(531042), ""))) ? 1 : 0) == BlobReader.ReadInt32(11964))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11968), BlobReader.ReadInt32(11972) != 0))
                         lbBSECCol2 = BlobReader.ReadInt32(11976) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11980))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11980))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11984), BlobReader.ReadInt32(11988) != 0))
                         lbNSECCol1 = BlobReader.ReadInt32(11992) != 0;
                 }
-                if ((BoolConverter.Invoke(StaticHolder99.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(531042), ""))) ? 1 : 0) == BlobReader.ReadInt32(11996))
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(531042), ""))) ? 1 : 0) == BlobReader.ReadInt32(11996))
                 {
                     if (StaticHolder80.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(12000), BlobReader.ReadInt32(12004) != 0))
                         lbNSECCol2 = BlobReader.ReadInt32(12008) != 0;
@@ -131,7 +131,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         // The snapshot row is found by the key column of the source row. When
                         // several rows match, only the first is updated. When none match, the
                         // source row is skipped.
-                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461643), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461643), ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12032))
                         {
                             // The row found by Select is turned back into a position so the write
@@ -144,12 +144,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             if ((lbNSEFCol1 ? 1 : 0) == BlobReader.ReadInt32(12040))
                             {
                                 if (NullChecker.Invoke(lrSourceRow[ResourceStrings.Get(312721)], BlobReader.ReadInt32(12044), BlobReader.ReadInt32(12048) != 0))
-                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
+                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
                             }
                             // The guard keeps a missing source value from overwriting whatever the
                             // snapshot row already holds.
                             if (NullChecker.Invoke(lrSourceRow[ResourceStrings.Get(312742)], BlobReader.ReadInt32(12052), BlobReader.ReadInt32(12056) != 0))
-                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
+                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
                         }
                     }
                 }
@@ -160,17 +160,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12072); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12108))
                     {
                         lrSourceRow = SummaryWiseSpanMCXD.Rows[lnRow];
-                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(531073), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(531073), ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12080))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12084)]);
                             if ((lbMCXDCol1 ? 1 : 0) == BlobReader.ReadInt32(12088))
                             {
                                 if (ObjectEqualityChecker.Invoke(lrSourceRow[ResourceStrings.Get(312721)], BlobReader.ReadInt32(12092), BlobReader.ReadInt32(12096) != 0))
-                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
+                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
                             }
                             if (NullChecker.Invoke(lrSourceRow[ResourceStrings.Get(312742)], BlobReader.ReadInt32(12100), BlobReader.ReadInt32(12104) != 0))
-                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
+                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
                         }
                     }
                 }
@@ -181,17 +181,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12120); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12156))
                     {
                         lrSourceRow = SummaryWiseSpanBSEF.Rows[lnRow];
-                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461733), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461733), ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12128))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12132)]);
                             if ((lbBSEFCol1 ? 1 : 0) == BlobReader.ReadInt32(12136))
                             {
                                 if (ObjectEqualityChecker.Invoke(lrSourceRow[ResourceStrings.Get(312721)], BlobReader.ReadInt32(12140), BlobReader.ReadInt32(12144) != 0))
-                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
+                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
                             }
                             if (NullChecker.Invoke(lrSourceRow[ResourceStrings.Get(312742)], BlobReader.ReadInt32(12148), BlobReader.ReadInt32(12152) != 0))
-                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
+                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
                         }
                     }
                 }
@@ -202,17 +202,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12168); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12204))
                     {
                         lrSourceRow = SummaryWiseSpanMCX.Rows[lnRow];
-                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461804), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461804), ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12176))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12180)]);
                             if ((lbMCXCol1 ? 1 : 0) == BlobReader.ReadInt32(12184))
                             {
                                 if (ObjectEqualityChecker.Invoke(lrSourceRow[ResourceStrings.Get(312721)], BlobReader.ReadInt32(12188), BlobReader.ReadInt32(12192) != 0))
-                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
+                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
                             }
                             if (NullChecker.Invoke(lrSourceRow[ResourceStrings.Get(312742)], BlobReader.ReadInt32(12196), BlobReader.ReadInt32(12200) != 0))
-                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
+                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
                         }
                     }
                 }
@@ -223,17 +223,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12216); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12252))
                     {
                         lrSourceRow = SummaryWiseSpanNCDX.Rows[lnRow];
-                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461875), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461875), ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12224))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12228)]);
                             if ((lbNCDXCol1 ? 1 : 0) == BlobReader.ReadInt32(12232))
                             {
                                 if (ObjectEqualityChecker.Invoke(lrSourceRow[ResourceStrings.Get(312721)], BlobReader.ReadInt32(12236), BlobReader.ReadInt32(12240) != 0))
-                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
+                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
                             }
                             if (NullChecker.Invoke(lrSourceRow[ResourceStrings.Get(312742)], BlobReader.ReadInt32(12244), BlobReader.ReadInt32(12248) != 0))
-                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
+                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
                         }
                     }
                 }
@@ -244,17 +244,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12264); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12300))
                     {
                         lrSourceRow = SummaryWiseSpanNSEC.Rows[lnRow];
-                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461948), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(461948), ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12272))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12276)]);
                             if ((lbNSECCol1 ? 1 : 0) == BlobReader.ReadInt32(12280))
                             {
                                 if (ObjectEqualityChecker.Invoke(lrSourceRow[ResourceStrings.Get(312721)], BlobReader.ReadInt32(12284), BlobReader.ReadInt32(12288) != 0))
-                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
+                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
                             }
                             if (NullChecker.Invoke(lrSourceRow[ResourceStrings.Get(312742)], BlobReader.ReadInt32(12292), BlobReader.ReadInt32(12296) != 0))
-                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
+                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
                         }
                     }
                 }
@@ -265,17 +265,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12312); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12348))
                     {
                         lrSourceRow = SummaryWiseSpanBSEC.Rows[lnRow];
-                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(531144), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(531144), ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12320))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12324)]);
                             if ((lbBSECCol1 ? 1 : 0) == BlobReader.ReadInt32(12328))
                             {
                                 if (ObjectEqualityChecker.Invoke(lrSourceRow[ResourceStrings.Get(312721)], BlobReader.ReadInt32(12332), BlobReader.ReadInt32(12336) != 0))
-                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
+                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
                             }
                             if (NullChecker.Invoke(lrSourceRow[ResourceStrings.Get(312742)], BlobReader.ReadInt32(12340), BlobReader.ReadInt32(12344) != 0))
-                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
+                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
                         }
                     }
                 }
@@ -286,17 +286,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     for (lnRow = BlobReader.ReadInt32(12360); lnRow <= lnLastRow; lnRow += BlobReader.ReadInt32(12396))
                     {
                         lrSourceRow = SummaryWiseSpanMCXC.Rows[lnRow];
-                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(462021), StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
+                        lrRows = snapShotTable.Select(ObjectTextConcat.Invoke(ResourceStrings.Get(462021), ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312658)])));
                         if (lrRows.Length > BlobReader.ReadInt32(12368))
                         {
                             lnIndex = snapShotTable.Rows.IndexOf(lrRows[BlobReader.ReadInt32(12372)]);
                             if ((lbMCXCCol1 ? 1 : 0) == BlobReader.ReadInt32(12376))
                             {
                                 if (ObjectEqualityChecker.Invoke(lrSourceRow[ResourceStrings.Get(312721)], BlobReader.ReadInt32(12380), BlobReader.ReadInt32(12384) != 0))
-                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
+                                    snapShotTable.Rows[lnIndex][ResourceStrings.Get(1010)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312721)]);
                             }
                             if (NullChecker.Invoke(lrSourceRow[ResourceStrings.Get(312742)], BlobReader.ReadInt32(12388), BlobReader.ReadInt32(12392) != 0))
-                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = StaticHolder99.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
+                                snapShotTable.Rows[lnIndex][ResourceStrings.Get(461714)] = ObjectValue.Invoke(lrSourceRow[ResourceStrings.Get(312742)]);
                         }
                     }
                 }

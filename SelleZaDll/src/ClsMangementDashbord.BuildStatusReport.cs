@@ -130,7 +130,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 connectionParts[number(19788)] = text(683828);
                 this.QueryText = StringJoiner.Invoke(connectionParts);
 
-                object dataSource = StaticHolder99.Invoke(RowValueReader.Invoke(msSelectQry, QueryText));
+                object dataSource = ObjectValue.Invoke(RowValueReader.Invoke(msSelectQry, QueryText));
                 string fillMethod = text(528419);
                 object[] fillArguments = ObjectArrays.Create(number(19792));
                 fillArguments[number(19796)] = dtData;
@@ -139,7 +139,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 StaticHolder11.Invoke(dataSource, null, fillMethod, fillArguments, null, null, copyBack, number(19812) != 0);
                 if (copyBack[number(19816)])
                 {
-                    dtData = TableConverter.Convert(StaticHolder120.Invoke(StaticHolder99.Invoke(fillArguments[number(19820)]), ValueFormatter.Invoke(ContextProvider.Current())));
+                    dtData = TableConverter.Convert(ObjectToType.Invoke(ObjectValue.Invoke(fillArguments[number(19820)]), ValueFormatter.Invoke(ContextProvider.Current())));
                 }
 
                 string segmentKey = TextTrimmer.Apply(sCriteria[number(19824)]);

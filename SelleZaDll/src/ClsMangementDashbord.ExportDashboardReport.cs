@@ -89,7 +89,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sbComponent = StringConcat.Concat(sbComponent, ResourceStrings.Get(699830));
 
                 QueryText = DataRowQueries.BuildQuery(ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);
-                object objresult = StaticHolder99.Unwrap(RowValueReader.Read(sbComponent, QueryText));
+                object objresult = ObjectValue.Unwrap(RowValueReader.Read(sbComponent, QueryText));
 
                 object output = objresult;
                 string getReturnVal = ResourceStrings.Get(528419);
@@ -100,7 +100,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 object returnVal = StaticHolder11.LateCall(output, null, getReturnVal, obj, null, null, argsarr, BlobReader.ReadInt32(20936) != 0);
                 if (argsarr[BlobReader.ReadInt32(20940)])
                 {
-                    objtable = TableConverter.ToDataTable(StaticHolder120.ChangeType(StaticHolder99.Unwrap(obj[BlobReader.ReadInt32(20944)]), ValueFormatter.Format(ContextProvider.GetHandle())));
+                    objtable = TableConverter.ToDataTable(ObjectToType.ChangeType(ObjectValue.Unwrap(obj[BlobReader.ReadInt32(20944)]), ValueFormatter.Format(ContextProvider.GetHandle())));
                 }
 
                 string strVal2 = TextTrimmer.Trim(strArray[BlobReader.ReadInt32(20948)]);

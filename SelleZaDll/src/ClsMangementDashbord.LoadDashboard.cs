@@ -95,7 +95,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				sSql = StringConcat.Concat(sSql, ResourceStrings.Get(710482));
 
 				QueryText = DataRowQueries.Compose(ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);
-				adNew = StaticHolder99.GetObjectValue(RowValueReader.CreateAdapter(sSql, QueryText));
+				adNew = ObjectValue.GetObjectValue(RowValueReader.CreateAdapter(sSql, QueryText));
 				string fillMethod = ResourceStrings.Get(528419);
 				object[] fillArgs = ObjectArrays.Create(BlobReader.ReadInt32(21916));
 				fillArgs[BlobReader.ReadInt32(21920)] = GraphTable;
@@ -104,7 +104,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				StaticHolder11.LateCall(adNew, null, fillMethod, fillArgs, null, null, copyBack, BlobReader.ReadInt32(21936) != 0);
 				if (copyBack[BlobReader.ReadInt32(21940)])
 				{
-					GraphTable = TableConverter.ToTable(StaticHolder120.ChangeType(StaticHolder99.GetObjectValue(fillArgs[BlobReader.ReadInt32(21944)]), ValueFormatter.TypeFromHandle(ContextProvider.TableTypeHandle())));
+					GraphTable = TableConverter.ToTable(ObjectToType.ChangeType(ObjectValue.GetObjectValue(fillArgs[BlobReader.ReadInt32(21944)]), ValueFormatter.TypeFromHandle(ContextProvider.TableTypeHandle())));
 				}
 
 				string segment = TextTrimmer.Trim(arrplanId[BlobReader.ReadInt32(21948)]);

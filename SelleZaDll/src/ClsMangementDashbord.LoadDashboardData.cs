@@ -111,7 +111,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = Core.StringConcat.Invoke(query, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(710377), Core.TextToDouble.Invoke(fields[Core.BlobReader.ReadInt32(21724)])));
                 query = Core.StringConcat.Invoke(query, Core.ResourceStrings.Get(710482));
                 QueryText = Core.DataRowQueries.Invoke(Core.ResourceStrings.Get(674394), ProcedureName, FilterKey, FilterValue);
-                reader = Core.StaticHolder99.Invoke(Core.RowValueReader.Invoke(query, QueryText));
+                reader = Core.ObjectValue.Invoke(Core.RowValueReader.Invoke(query, QueryText));
                 object target = reader;
                 string methodName = Core.ResourceStrings.Get(528419);
                 arguments = Core.ObjectArrays.Create(Core.BlobReader.ReadInt32(21728));
@@ -121,7 +121,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 copyBack = Core.BoolArrays.Create(Core.BlobReader.ReadInt32(21736));
                 copyBack[Core.BlobReader.ReadInt32(21740)] = Core.BlobReader.ReadInt32(21744) != 0;
                 object callResult = Core.StaticHolder11.Invoke(target, null, methodName, callArguments, null, null, copyBack, Core.BlobReader.ReadInt32(21748) != 0);
-                if (copyBack[Core.BlobReader.ReadInt32(21752)]) table = Core.TableConverter.Convert(Core.StaticHolder120.Invoke(Core.StaticHolder99.Invoke(argumentCopy[Core.BlobReader.ReadInt32(21756)]), Core.ValueFormatter.Invoke(Core.ContextProvider.Current())));
+                if (copyBack[Core.BlobReader.ReadInt32(21752)]) table = Core.TableConverter.Convert(Core.ObjectToType.Invoke(Core.ObjectValue.Invoke(argumentCopy[Core.BlobReader.ReadInt32(21756)]), Core.ValueFormatter.Invoke(Core.ContextProvider.Current())));
                 segment = Core.TextTrimmer.Apply(fields[Core.BlobReader.ReadInt32(21760)]);
                 matches = Core.StringComparer.Invoke(segment, Core.ResourceStrings.Get(577), Core.BlobReader.ReadInt32(21764) != 0) == Core.BlobReader.ReadInt32(21768);
                 if (matches)

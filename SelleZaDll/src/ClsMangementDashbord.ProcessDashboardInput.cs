@@ -157,7 +157,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 queryParts[BlobReader.ReadInt32(20104)] = ResourceStrings.Get(683828);
                 QueryText = StringJoiner.Join(queryParts);
 
-                dataSource = StaticHolder99.GetValue(RowValueReader.Read(query, QueryText));
+                dataSource = ObjectValue.GetValue(RowValueReader.Read(query, QueryText));
                 string methodName = ResourceStrings.Get(528419);
                 callArguments = ObjectArrays.Create(BlobReader.ReadInt32(20108));
                 callArguments[BlobReader.ReadInt32(20112)] = resultTable;
@@ -166,7 +166,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 StaticHolder11.LateCall(dataSource, null, methodName, callArguments, null, null, copyBack, BlobReader.ReadInt32(20128) != 0);
                 if (copyBack[BlobReader.ReadInt32(20132)])
                 {
-                    resultTable = TableConverter.ToDataTable(StaticHolder120.ChangeType(StaticHolder99.GetValue(callArguments[BlobReader.ReadInt32(20136)]), ValueFormatter.GetTypeFromHandle(ContextProvider.GetTableTypeHandle())));
+                    resultTable = TableConverter.ToDataTable(ObjectToType.ChangeType(ObjectValue.GetValue(callArguments[BlobReader.ReadInt32(20136)]), ValueFormatter.GetTypeFromHandle(ContextProvider.GetTableTypeHandle())));
                 }
 
                 segment = TextTrimmer.Trim(fields[BlobReader.ReadInt32(20140)]);

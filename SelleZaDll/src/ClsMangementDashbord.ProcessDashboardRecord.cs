@@ -90,7 +90,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StringConcat.Invoke(query, ObjectTextConcat.Invoke(ResourceStrings.GetString(699743), TextToDouble.Invoke(parts[BlobReader.ReadInt32(21120)])));
                 query = StringConcat.Invoke(query, ResourceStrings.GetString(699830));
                 QueryText = DataRowQueries.Invoke(ResourceStrings.GetString(674394), ProcedureName, FilterKey, FilterValue);
-                object provider = StaticHolder99.Invoke(RowValueReader.Invoke(query, QueryText));
+                object provider = ObjectValue.Invoke(RowValueReader.Invoke(query, QueryText));
                 string methodName = ResourceStrings.GetString(528419);
                 arguments = ObjectArrays.Create(BlobReader.ReadInt32(21124));
                 arguments[BlobReader.ReadInt32(21128)] = table;
@@ -99,7 +99,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 StaticHolder11.Invoke(provider, null, methodName, arguments, null, null, copyBack, BlobReader.ReadInt32(21144) != 0);
                 if (copyBack[BlobReader.ReadInt32(21148)])
                 {
-                    table = TableConverter.FromObject(StaticHolder120.Invoke(StaticHolder99.Invoke(arguments[BlobReader.ReadInt32(21152)]), ValueFormatter.Invoke(ContextProvider.GetToken())));
+                    table = TableConverter.FromObject(ObjectToType.Invoke(ObjectValue.Invoke(arguments[BlobReader.ReadInt32(21152)]), ValueFormatter.Invoke(ContextProvider.GetToken())));
                 }
                 periodKey = TextTrimmer.Call(parts[BlobReader.ReadInt32(21156)]);
                 if (StringComparer.Invoke(periodKey, ResourceStrings.GetString(577), BlobReader.ReadInt32(21160) != 0) == BlobReader.ReadInt32(21164))

@@ -73,7 +73,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 separators = CharArrays.Create(BlobReader.ReadInt32(38496));
                 separators[BlobReader.ReadInt32(38500)] = (char)BlobReader.ReadInt32(38504);
                 // This is the only option converted to a date rather than kept as text.
-                lastRefreshTime = DateValueConverter.Invoke(StaticHolder99.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38508))));
+                lastRefreshTime = DateValueConverter.Invoke(ObjectValue.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38508))));
                 separators = CharArrays.Create(BlobReader.ReadInt32(38512));
                 separators[BlobReader.ReadInt32(38516)] = (char)BlobReader.ReadInt32(38520);
                 pendingNoticeD = ObjectToString.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38524)));

@@ -23,7 +23,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StringConcat.Invoke(query, ResourceStrings.Lookup(991713));
                 string connectionString = DataRowQueries.Invoke(ResourceStrings.Lookup(1152051), pendingNoticeC, pendingNoticeA, pendingNoticeB);
 
-                object adapter = StaticHolder99.Invoke(RowValueReader.Invoke(query, connectionString));
+                object adapter = ObjectValue.Invoke(RowValueReader.Invoke(query, connectionString));
                 object[] fillArguments = ObjectArrays.Create(BlobReader.ReadInt32(57260));
                 fillArguments[BlobReader.ReadInt32(57264)] = settingTable;
                 bool[] copyBack = BoolArrays.Create(BlobReader.ReadInt32(57268));
@@ -31,7 +31,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57280) != 0);
                 if (copyBack[BlobReader.ReadInt32(57284)])
                 {
-                    settingTable = TableConverter.Convert(StaticHolder120.Invoke(StaticHolder99.Invoke(fillArguments[BlobReader.ReadInt32(57288)]), ValueFormatter.Invoke(ContextProvider.Current())));
+                    settingTable = TableConverter.Convert(ObjectToType.Invoke(ObjectValue.Invoke(fillArguments[BlobReader.ReadInt32(57288)]), ValueFormatter.Invoke(ContextProvider.Current())));
                 }
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57292)), null, null, null, BlobReader.ReadInt32(57296) != 0);
                 adapter = NullHolder.Value;
@@ -262,7 +262,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
 
                 DataTable positionTable = TableFactory.Invoke();
-                adapter = StaticHolder99.Invoke(RowValueReader.Invoke(query, connectionString));
+                adapter = ObjectValue.Invoke(RowValueReader.Invoke(query, connectionString));
                 fillArguments = ObjectArrays.Create(BlobReader.ReadInt32(57720));
                 fillArguments[BlobReader.ReadInt32(57724)] = positionTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(57728));
@@ -270,7 +270,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57740) != 0);
                 if (copyBack[BlobReader.ReadInt32(57744)])
                 {
-                    positionTable = TableConverter.Convert(StaticHolder120.Invoke(StaticHolder99.Invoke(fillArguments[BlobReader.ReadInt32(57748)]), ValueFormatter.Invoke(ContextProvider.Current())));
+                    positionTable = TableConverter.Convert(ObjectToType.Invoke(ObjectValue.Invoke(fillArguments[BlobReader.ReadInt32(57748)]), ValueFormatter.Invoke(ContextProvider.Current())));
                 }
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57752)), null, null, null, BlobReader.ReadInt32(57756) != 0);
                 adapter = NullHolder.Value;
@@ -298,7 +298,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StringConcat.Invoke(query, ResourceStrings.Lookup(1200667));
 
                 DataTable contractTable = TableFactory.Invoke();
-                adapter = StaticHolder99.Invoke(RowValueReader.Invoke(query, connectionString));
+                adapter = ObjectValue.Invoke(RowValueReader.Invoke(query, connectionString));
                 fillArguments = ObjectArrays.Create(BlobReader.ReadInt32(57760));
                 fillArguments[BlobReader.ReadInt32(57764)] = contractTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(57768));
@@ -306,7 +306,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57780) != 0);
                 if (copyBack[BlobReader.ReadInt32(57784)])
                 {
-                    contractTable = TableConverter.Convert(StaticHolder120.Invoke(StaticHolder99.Invoke(fillArguments[BlobReader.ReadInt32(57788)]), ValueFormatter.Invoke(ContextProvider.Current())));
+                    contractTable = TableConverter.Convert(ObjectToType.Invoke(ObjectValue.Invoke(fillArguments[BlobReader.ReadInt32(57788)]), ValueFormatter.Invoke(ContextProvider.Current())));
                 }
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57792)), null, null, null, BlobReader.ReadInt32(57796) != 0);
                 adapter = NullHolder.Value;
@@ -318,7 +318,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 query = StringFormatter.Invoke(query, ResourceStrings.Lookup(1200787), DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507)), ResourceStrings.Lookup(610129));
 
                 DataTable marginTable = TableFactory.Invoke();
-                adapter = StaticHolder99.Invoke(RowValueReader.Invoke(query, connectionString));
+                adapter = ObjectValue.Invoke(RowValueReader.Invoke(query, connectionString));
                 fillArguments = ObjectArrays.Create(BlobReader.ReadInt32(57800));
                 fillArguments[BlobReader.ReadInt32(57804)] = marginTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(57808));
@@ -326,7 +326,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57820) != 0);
                 if (copyBack[BlobReader.ReadInt32(57824)])
                 {
-                    marginTable = TableConverter.Convert(StaticHolder120.Invoke(StaticHolder99.Invoke(fillArguments[BlobReader.ReadInt32(57828)]), ValueFormatter.Invoke(ContextProvider.Current())));
+                    marginTable = TableConverter.Convert(ObjectToType.Invoke(ObjectValue.Invoke(fillArguments[BlobReader.ReadInt32(57828)]), ValueFormatter.Invoke(ContextProvider.Current())));
                 }
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57832)), null, null, null, BlobReader.ReadInt32(57836) != 0);
                 adapter = NullHolder.Value;
@@ -354,7 +354,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             if ((matchIndex < BlobReader.ReadInt32(57960) ? 1 : 0) == BlobReader.ReadInt32(57964))
                             {
                                 double netQuantity = ObjectToDouble.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196716)));
-                                if (BoolConverter.Invoke(StaticHolder99.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(contractTable), matchIndex), BlobReader.ReadInt32(57968)))))
+                                if (BoolConverter.Invoke(ObjectValue.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(contractTable), matchIndex), BlobReader.ReadInt32(57968)))))
                                 {
                                     price = BlobReader.ReadDouble(57972);
                                 }
@@ -372,11 +372,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                             & Core.StringComparer.Invoke(CellValueReader.Get(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196766))), ResourceStrings.Lookup(372502), BlobReader.ReadInt32(58012) != 0) == BlobReader.ReadInt32(58016);
                                         if (useFirstRate)
                                         {
-                                            marginPercent = StringTrimmer.Invoke(StaticHolder99.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), ResourceStrings.Lookup(1201011)))) + StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), BlobReader.ReadInt32(58020))));
+                                            marginPercent = StringTrimmer.Invoke(ObjectValue.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), ResourceStrings.Lookup(1201011)))) + StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), BlobReader.ReadInt32(58020))));
                                         }
                                         else
                                         {
-                                            marginPercent = StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), BlobReader.ReadInt32(58024)))) + StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), BlobReader.ReadInt32(58028))));
+                                            marginPercent = StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), BlobReader.ReadInt32(58024)))) + StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), BlobReader.ReadInt32(58028))));
                                         }
                                         totalMargin += AbsoluteValue.Invoke(netQuantity) * marginPercent * price / BlobReader.ReadDouble(58032);
                                         rowMargin = AbsoluteValue.Invoke(netQuantity) * marginPercent * price / BlobReader.ReadDouble(58040);
@@ -398,16 +398,16 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         }
 
                         object[] summaryValues = ObjectArrays.Create(BlobReader.ReadInt32(58100));
-                        summaryValues[BlobReader.ReadInt32(58104)] = StaticHolder99.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(251913)));
+                        summaryValues[BlobReader.ReadInt32(58104)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(251913)));
                         summaryValues[BlobReader.ReadInt32(58108)] = ResourceStrings.Lookup(570);
                         summaryValues[BlobReader.ReadInt32(58112)] = DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507));
-                        summaryValues[BlobReader.ReadInt32(58116)] = StaticHolder99.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643)));
+                        summaryValues[BlobReader.ReadInt32(58116)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643)));
                         summaryValues[BlobReader.ReadInt32(58120)] = "";
                         summaryValues[BlobReader.ReadInt32(58124)] = BlobReader.ReadInt32(58128);
                         summaryValues[BlobReader.ReadInt32(58132)] = BlobReader.ReadInt32(58136);
                         summaryValues[BlobReader.ReadInt32(58140)] = "";
-                        summaryValues[BlobReader.ReadInt32(58144)] = StaticHolder99.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196816)));
-                        summaryValues[BlobReader.ReadInt32(58148)] = StaticHolder99.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612601)));
+                        summaryValues[BlobReader.ReadInt32(58144)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196816)));
+                        summaryValues[BlobReader.ReadInt32(58148)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612601)));
                         summaryValues[BlobReader.ReadInt32(58152)] = price;
                         summaryValues[BlobReader.ReadInt32(58156)] = marginPercent;
                         summaryValues[BlobReader.ReadInt32(58160)] = rowMargin;
@@ -419,17 +419,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         summaryValues[BlobReader.ReadInt32(58200)] = BlobReader.ReadInt32(58204);
                         summaryValues[BlobReader.ReadInt32(58208)] = BlobReader.ReadInt32(58212);
                         summaryValues[BlobReader.ReadInt32(58216)] = BlobReader.ReadInt32(58220);
-                        summaryValues[BlobReader.ReadInt32(58224)] = StaticHolder99.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196841)));
+                        summaryValues[BlobReader.ReadInt32(58224)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196841)));
                         summaryValues[BlobReader.ReadInt32(58228)] = BlobReader.ReadInt32(58232);
-                        summaryValues[BlobReader.ReadInt32(58236)] = StaticHolder99.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196856)));
+                        summaryValues[BlobReader.ReadInt32(58236)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196856)));
                         summaryValues[BlobReader.ReadInt32(58240)] = BlobReader.ReadInt32(58244);
                         RowAdder.Get(TableRows.Get(sourceSummaryWiseSpanNse), summaryValues);
                     }
 
                     object[] clientValues = ObjectArrays.Create(BlobReader.ReadInt32(58252));
-                    clientValues[BlobReader.ReadInt32(58256)] = StaticHolder99.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(251913)));
-                    clientValues[BlobReader.ReadInt32(58260)] = StaticHolder99.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196873)));
-                    clientValues[BlobReader.ReadInt32(58264)] = StaticHolder99.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196896)));
+                    clientValues[BlobReader.ReadInt32(58256)] = ObjectValue.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(251913)));
+                    clientValues[BlobReader.ReadInt32(58260)] = ObjectValue.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196873)));
+                    clientValues[BlobReader.ReadInt32(58264)] = ObjectValue.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196896)));
                     clientValues[BlobReader.ReadInt32(58268)] = totalMtm;
                     clientValues[BlobReader.ReadInt32(58272)] = totalMargin;
                     RowAdder.Get(TableRows.Get(sourceClientWiseSpanNse), clientValues);

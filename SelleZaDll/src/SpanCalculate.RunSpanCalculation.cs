@@ -38,14 +38,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sql = StringConcat.Invoke(sql, ResourceStrings.Get(1191798));
                 sql = StringConcat.Invoke(sql, ResourceStrings.Get(991713));
                 connectionString = DataRowQueries.Invoke(ResourceStrings.Get(1152051), this.pendingNoticeC, this.pendingNoticeA, this.pendingNoticeB);
-                adapter = StaticHolder99.Invoke(RowValueReader.Invoke(sql, connectionString));
+                adapter = ObjectValue.Invoke(RowValueReader.Invoke(sql, connectionString));
                 arguments = ObjectArrays.Create(BlobReader.ReadInt32(58324));
                 arguments[BlobReader.ReadInt32(58328)] = settingsTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(58332));
                 copyBack[BlobReader.ReadInt32(58336)] = BlobReader.ReadInt32(58340) != 0;
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58344) != 0);
                 if (copyBack[BlobReader.ReadInt32(58348)])
-                    settingsTable = TableConverter.FromObject(StaticHolder120.Invoke(StaticHolder99.Invoke(arguments[BlobReader.ReadInt32(58352)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
+                    settingsTable = TableConverter.FromObject(ObjectToType.Invoke(ObjectValue.Invoke(arguments[BlobReader.ReadInt32(58352)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58356)), null, null, null, BlobReader.ReadInt32(58360) != 0);
                 adapter = ObjectDefaults.Value;
 
@@ -280,14 +280,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 }
 
                 mainTable = TableFactory.Invoke();
-                adapter = StaticHolder99.Invoke(RowValueReader.Invoke(sql, connectionString));
+                adapter = ObjectValue.Invoke(RowValueReader.Invoke(sql, connectionString));
                 arguments = ObjectArrays.Create(BlobReader.ReadInt32(58784));
                 arguments[BlobReader.ReadInt32(58788)] = mainTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(58792));
                 copyBack[BlobReader.ReadInt32(58796)] = BlobReader.ReadInt32(58800) != 0;
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58804) != 0);
                 if (copyBack[BlobReader.ReadInt32(58808)])
-                    mainTable = TableConverter.FromObject(StaticHolder120.Invoke(StaticHolder99.Invoke(arguments[BlobReader.ReadInt32(58812)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
+                    mainTable = TableConverter.FromObject(ObjectToType.Invoke(ObjectValue.Invoke(arguments[BlobReader.ReadInt32(58812)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58816)), null, null, null, BlobReader.ReadInt32(58820) != 0);
                 adapter = ObjectDefaults.Value;
 
@@ -298,14 +298,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sql = StringFormatter.Invoke(sql, ResourceStrings.Get(1196021), DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507)), ResourceStrings.Get(769230));
                 sql = StringConcat.Invoke(sql, ResourceStrings.Get(1201139));
                 detailTable = TableFactory.Invoke();
-                adapter = StaticHolder99.Invoke(RowValueReader.Invoke(sql, connectionString));
+                adapter = ObjectValue.Invoke(RowValueReader.Invoke(sql, connectionString));
                 arguments = ObjectArrays.Create(BlobReader.ReadInt32(58824));
                 arguments[BlobReader.ReadInt32(58828)] = detailTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(58832));
                 copyBack[BlobReader.ReadInt32(58836)] = BlobReader.ReadInt32(58840) != 0;
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58844) != 0);
                 if (copyBack[BlobReader.ReadInt32(58848)])
-                    detailTable = TableConverter.FromObject(StaticHolder120.Invoke(StaticHolder99.Invoke(arguments[BlobReader.ReadInt32(58852)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
+                    detailTable = TableConverter.FromObject(ObjectToType.Invoke(ObjectValue.Invoke(arguments[BlobReader.ReadInt32(58852)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58856)), null, null, null, BlobReader.ReadInt32(58860) != 0);
                 adapter = ObjectDefaults.Value;
 
@@ -317,14 +317,14 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 sql = StringFormatter.Invoke(sql, ResourceStrings.Get(1201295), DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507)), ResourceStrings.Get(610129));
                 sql = StringConcat.Invoke(sql, ResourceStrings.Get(1201376));
                 extraTable = TableFactory.Invoke();
-                adapter = StaticHolder99.Invoke(RowValueReader.Invoke(sql, connectionString));
+                adapter = ObjectValue.Invoke(RowValueReader.Invoke(sql, connectionString));
                 arguments = ObjectArrays.Create(BlobReader.ReadInt32(58864));
                 arguments[BlobReader.ReadInt32(58868)] = extraTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(58872));
                 copyBack[BlobReader.ReadInt32(58876)] = BlobReader.ReadInt32(58880) != 0;
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58884) != 0);
                 if (copyBack[BlobReader.ReadInt32(58888)])
-                    extraTable = TableConverter.FromObject(StaticHolder120.Invoke(StaticHolder99.Invoke(arguments[BlobReader.ReadInt32(58892)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
+                    extraTable = TableConverter.FromObject(ObjectToType.Invoke(ObjectValue.Invoke(arguments[BlobReader.ReadInt32(58892)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
                 StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58896)), null, null, null, BlobReader.ReadInt32(58900) != 0);
                 adapter = ObjectDefaults.Value;
 
@@ -363,7 +363,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             if ((foundIndex < BlobReader.ReadInt32(59048) ? 1 : 0) == BlobReader.ReadInt32(59052))
                             {
                                 factor = ObjectToDouble.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196716)));
-                                if (BoolConverter.Invoke(StaticHolder99.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(detailTable), foundIndex), BlobReader.ReadInt32(59056)))))
+                                if (BoolConverter.Invoke(ObjectValue.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(detailTable), foundIndex), BlobReader.ReadInt32(59056)))))
                                     spanLength = BlobReader.ReadDouble(59060);
                                 else
                                     spanLength = ObjectToDouble.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(detailTable), foundIndex), BlobReader.ReadInt32(59068)));
@@ -378,9 +378,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                             && StringComparer.Invoke(CellValueReader.Call(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(settingsTable), BlobReader.ReadInt32(59088)), ResourceStrings.Get(1196741))), ResourceStrings.Get(372502), BlobReader.ReadInt32(59092) != 0) == BlobReader.ReadInt32(59096)
                                             & StringComparer.Invoke(CellValueReader.Call(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196766))), ResourceStrings.Get(372502), BlobReader.ReadInt32(59100) != 0) == BlobReader.ReadInt32(59104);
                                         if (condition)
-                                            attachHeight = StringTrimmer.Invoke(StaticHolder99.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), ResourceStrings.Get(1196787)))) + StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59108))));
+                                            attachHeight = StringTrimmer.Invoke(ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), ResourceStrings.Get(1196787)))) + StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59108))));
                                         else
-                                            attachHeight = StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59112)))) + StringTrimmer.Invoke(StaticHolder99.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59116))));
+                                            attachHeight = StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59112)))) + StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59116))));
                                         momentTotal += AbsoluteValue.Invoke(factor) * attachHeight * spanLength / BlobReader.ReadDouble(59120);
                                         momentValue = AbsoluteValue.Invoke(factor) * attachHeight * spanLength / BlobReader.ReadDouble(59128);
                                     }
@@ -405,16 +405,16 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                         System.Data.DataRowCollection nodeResultRows = TableRows.Call(this.spareTableSix);
                         values = ObjectArrays.Create(BlobReader.ReadInt32(59180));
-                        values[BlobReader.ReadInt32(59184)] = StaticHolder99.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(156541)));
+                        values[BlobReader.ReadInt32(59184)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(156541)));
                         values[BlobReader.ReadInt32(59188)] = ResourceStrings.Get(531320);
                         values[BlobReader.ReadInt32(59192)] = DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507));
-                        values[BlobReader.ReadInt32(59196)] = StaticHolder99.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643)));
+                        values[BlobReader.ReadInt32(59196)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643)));
                         values[BlobReader.ReadInt32(59200)] = "";
                         values[BlobReader.ReadInt32(59204)] = BlobReader.ReadInt32(59208);
                         values[BlobReader.ReadInt32(59212)] = BlobReader.ReadInt32(59216);
                         values[BlobReader.ReadInt32(59220)] = "";
-                        values[BlobReader.ReadInt32(59224)] = StaticHolder99.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196816)));
-                        values[BlobReader.ReadInt32(59228)] = StaticHolder99.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(612601)));
+                        values[BlobReader.ReadInt32(59224)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196816)));
+                        values[BlobReader.ReadInt32(59228)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(612601)));
                         values[BlobReader.ReadInt32(59232)] = spanLength;
                         values[BlobReader.ReadInt32(59236)] = attachHeight;
                         values[BlobReader.ReadInt32(59240)] = momentValue;
@@ -426,9 +426,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         values[BlobReader.ReadInt32(59280)] = BlobReader.ReadInt32(59284);
                         values[BlobReader.ReadInt32(59288)] = BlobReader.ReadInt32(59292);
                         values[BlobReader.ReadInt32(59296)] = BlobReader.ReadInt32(59300);
-                        values[BlobReader.ReadInt32(59304)] = StaticHolder99.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196841)));
+                        values[BlobReader.ReadInt32(59304)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196841)));
                         values[BlobReader.ReadInt32(59308)] = BlobReader.ReadInt32(59312);
-                        values[BlobReader.ReadInt32(59316)] = StaticHolder99.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196856)));
+                        values[BlobReader.ReadInt32(59316)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196856)));
                         values[BlobReader.ReadInt32(59320)] = BlobReader.ReadInt32(59324);
                         RowAdder.Call(nodeResultRows, values);
 
@@ -437,9 +437,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                     System.Data.DataRowCollection segmentResultRows = TableRows.Call(this.spareTableTwo);
                     values = ObjectArrays.Create(BlobReader.ReadInt32(59332));
-                    values[BlobReader.ReadInt32(59336)] = StaticHolder99.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(251913)));
-                    values[BlobReader.ReadInt32(59340)] = StaticHolder99.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196873)));
-                    values[BlobReader.ReadInt32(59344)] = StaticHolder99.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196896)));
+                    values[BlobReader.ReadInt32(59336)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(251913)));
+                    values[BlobReader.ReadInt32(59340)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196873)));
+                    values[BlobReader.ReadInt32(59344)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196896)));
                     values[BlobReader.ReadInt32(59348)] = tensionTotal;
                     values[BlobReader.ReadInt32(59352)] = momentTotal;
                     RowAdder.Call(segmentResultRows, values);

@@ -6,7 +6,7 @@ namespace Core
 	/// The value itself, with a boxed value type copied, as the VB compiler hands on late-bound values.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder99
+	internal static class ObjectValue
 	{
 		internal static object Invoke(object value) { return RuntimeHelpers.GetObjectValue(value); }
 		internal static object GetObjectValue(object value) { return RuntimeHelpers.GetObjectValue(value); }
