@@ -60,12 +60,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 {
                     // When the first logged run gives no usable start date, StartDate falls back
                     // to CheckedAt and EndDate is taken from that same first row.
-                    bool bMatch = StaticHolder100.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2540)), ResourceStrings.Get(39067)), BlobReader.ReadInt32(2544), BlobReader.ReadInt32(2548) != 0);
+                    bool bMatch = StaticHolder100.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2540)), ResourceStrings.Get(39067)), BlobReader.ReadInt32(2544), BlobReader.ReadInt32(2548) != 0);
                     if (bMatch)
-                        StartDate = DateConverter.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2552)), ResourceStrings.Get(39092))); else
+                        StartDate = DateConverter.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2552)), ResourceStrings.Get(39092))); else
                     {
                         StartDate = TextToDate.Invoke(DateFormatter.Invoke(ref CheckedAt, ResourceStrings.Get(400)));
-                        EndDate = DateConverter.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2556)), ResourceStrings.Get(39092)));
+                        EndDate = DateConverter.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2556)), ResourceStrings.Get(39092)));
                     }
 
                     // If a later row exists it sets EndDate and overwrites the value from the
@@ -74,9 +74,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     bMatch = RowCounter.Call(TableRows.Call(oTable)) > BlobReader.ReadInt32(2560);
                     if (bMatch)
                     {
-                        bFlag = StaticHolder100.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2564)), ResourceStrings.Get(39067)), BlobReader.ReadInt32(2568), BlobReader.ReadInt32(2572) != 0);
+                        bFlag = StaticHolder100.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2564)), ResourceStrings.Get(39067)), BlobReader.ReadInt32(2568), BlobReader.ReadInt32(2572) != 0);
                         if (bFlag)
-                            EndDate = DateConverter.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2576)), ResourceStrings.Get(39092))); else
+                            EndDate = DateConverter.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2576)), ResourceStrings.Get(39092))); else
                         {
                             EndDate = TextToDate.Invoke(DateFormatter.Invoke(ref CheckedAt, ResourceStrings.Get(400)));
                         }

@@ -37,7 +37,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     return;
                 }
                 if (RowCounter.Apply(TableRows.Apply(lookup)) > BlobReader.ReadInt32(1164))
-                    optionEnabled = ParameterFactory.Invoke(ArrayWrapper.Invoke(StaticHolder100.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(lookup), BlobReader.ReadInt32(1168)), ResourceStrings.Get(32438)), ResourceStrings.Get(32455), BlobReader.ReadInt32(1172) != 0), BlobReader.ReadInt32(1176) != 0, BlobReader.ReadInt32(1180) != 0));
+                    optionEnabled = ParameterFactory.Invoke(ArrayWrapper.Invoke(StaticHolder100.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(lookup), BlobReader.ReadInt32(1168)), ResourceStrings.Get(32438)), ResourceStrings.Get(32455), BlobReader.ReadInt32(1172) != 0), BlobReader.ReadInt32(1176) != 0, BlobReader.ReadInt32(1180) != 0));
                 else
                     optionEnabled = BlobReader.ReadInt32(1184) != 0;
 
@@ -77,12 +77,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1236))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1236))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1240))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1240))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(32883), item);
                         }
                     }
@@ -125,12 +125,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1296))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1296))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1300))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1300))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33091), item);
                         }
                     }
@@ -173,12 +173,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1356))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1356))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1360))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1360))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33296), item);
                         }
                     }
@@ -221,12 +221,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1416))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1416))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1420))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1420))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33509), item);
                         }
                     }
@@ -269,12 +269,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1476))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1476))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1480))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1480))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33722), item);
                         }
                     }
@@ -317,12 +317,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         if (StringChecker.Invoke(list))
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1536))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1536))), ResourceStrings.Get(32872))));
                             list = StringConcat.Invoke(list, item);
                         }
                         else
                         {
-                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1540))), ResourceStrings.Get(32872))));
+                            item = ObjectTextConcat.Invoke(ResourceStrings.Get(32861), ObjectValue.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), checked(row - BlobReader.ReadInt32(1540))), ResourceStrings.Get(32872))));
                             list = Concatenator.Invoke(list, ResourceStrings.Get(33931), item);
                         }
                     }
@@ -351,7 +351,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     lastRow = checked(RowCounter.Apply(TableRows.Apply(result)) - BlobReader.ReadInt32(1576));
                     for (; row <= lastRow; row = checked(row + BlobReader.ReadInt32(1588)))
                     {
-                        valueList = StringConcat.Invoke(valueList, ObjectTextConcat.Invoke(ResourceStrings.Get(34335), StringSlicer.Apply(CellValueReader.Apply(StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), row), ResourceStrings.Get(32872))), BlobReader.ReadInt32(1580), BlobReader.ReadInt32(1584))));
+                        valueList = StringConcat.Invoke(valueList, ObjectTextConcat.Invoke(ResourceStrings.Get(34335), StringSlicer.Apply(CellValueReader.Apply(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), row), ResourceStrings.Get(32872))), BlobReader.ReadInt32(1580), BlobReader.ReadInt32(1584))));
                     }
                     valueList = TextTrimmer.Apply(valueList);
                     valueList = StringSlicer.Apply(valueList, BlobReader.ReadInt32(1592), checked(StringLength.Apply(valueList) - BlobReader.ReadInt32(1596)));
@@ -359,7 +359,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     valueList = StringConcat.Invoke(ResourceStrings.Get(34353), valueList);
                     valueSummary = valueList;
 
-                    category = StaticHolder124.Apply(ColumnAccessor.Apply(TableRows.Apply(result), BlobReader.ReadInt32(1600)), ResourceStrings.Get(34398));
+                    category = RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), BlobReader.ReadInt32(1600)), ResourceStrings.Get(34398));
                     if (StaticHolder100.Invoke(category, BlobReader.ReadInt32(1604), BlobReader.ReadInt32(1608) != 0))
                     {
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34429));

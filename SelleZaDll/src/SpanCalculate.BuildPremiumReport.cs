@@ -83,15 +83,15 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     {
                         DataRow row = ColumnAccessor.Call(TableRows.Call(dtrate), i);
                         double rate;
-                        if ((BoolConverter.Invoke(ObjectValue.Invoke(StaticHolder124.Call(row, ResourceStrings.Get(1207476)))) ? 1 : 0) == ReadConstant(60700))
-                            rate = StringTrimmer.Invoke(ObjectValue.Invoke(StaticHolder124.Call(row, ResourceStrings.Get(1207476))));
+                        if ((BoolConverter.Invoke(ObjectValue.Invoke(RowFieldByName.Call(row, ResourceStrings.Get(1207476)))) ? 1 : 0) == ReadConstant(60700))
+                            rate = StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldByName.Call(row, ResourceStrings.Get(1207476))));
                         else
                             rate = BlobReader.ReadDouble(60704);
 
                         object[] values = ObjectArrays.Create(ReadConstant(60712));
-                        values[ReadConstant(60716)] = ObjectValue.Invoke(StaticHolder124.Call(row, ResourceStrings.Get(156541)));
-                        values[ReadConstant(60720)] = ObjectValue.Invoke(StaticHolder124.Call(row, ResourceStrings.Get(156564)));
-                        values[ReadConstant(60724)] = ObjectValue.Invoke(StaticHolder124.Call(row, ResourceStrings.Get(156587)));
+                        values[ReadConstant(60716)] = ObjectValue.Invoke(RowFieldByName.Call(row, ResourceStrings.Get(156541)));
+                        values[ReadConstant(60720)] = ObjectValue.Invoke(RowFieldByName.Call(row, ResourceStrings.Get(156564)));
+                        values[ReadConstant(60724)] = ObjectValue.Invoke(RowFieldByName.Call(row, ResourceStrings.Get(156587)));
                         values[ReadConstant(60728)] = rate;
                         RowAdder.Call(TableRows.Call(spareTableThree), values);
                     }

@@ -259,13 +259,13 @@ public abstract partial class SpanCalculate : ApexClass
 				{
 					DataRowCollection targetRows = TableRows.Call(ClientWisePreviousSpan);
 					object[] values = ObjectArrays.Create(BlobReader.ReadInt32(61328));
-					values[BlobReader.ReadInt32(61332)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(423891)));
-					values[BlobReader.ReadInt32(61336)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(574949)));
-					values[BlobReader.ReadInt32(61340)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(612643)));
-					values[BlobReader.ReadInt32(61344)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(1210082)));
-					values[BlobReader.ReadInt32(61348)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(1210105)));
-					values[BlobReader.ReadInt32(61352)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(612582)));
-					values[BlobReader.ReadInt32(61356)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(1196896)));
+					values[BlobReader.ReadInt32(61332)] = ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(423891)));
+					values[BlobReader.ReadInt32(61336)] = ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(574949)));
+					values[BlobReader.ReadInt32(61340)] = ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(612643)));
+					values[BlobReader.ReadInt32(61344)] = ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(1210082)));
+					values[BlobReader.ReadInt32(61348)] = ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(1210105)));
+					values[BlobReader.ReadInt32(61352)] = ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(612582)));
+					values[BlobReader.ReadInt32(61356)] = ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.Get(1196896)));
 					RowAdder.Call(targetRows, values);
 				}
 			}

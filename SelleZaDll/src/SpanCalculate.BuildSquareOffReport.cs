@@ -332,8 +332,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 					{
 						break;
 					}
-					currentKey = Core.ObjectToString.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(251913)));
-					currentName = Core.ObjectToString.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(462129)));
+					currentKey = Core.ObjectToString.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(251913)));
+					currentName = Core.ObjectToString.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(462129)));
 					DataRow[] matchedRows = Core.DataRowSelector.Apply(resultTable, Core.ObjectTextConcat.Invoke(Core.ResourceStrings.Get(574584), Core.ObjectValue.Invoke(Core.RowFieldReader.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.BlobReader.ReadInt32(59980)))));
 					Core.DecimalInitializer.Initialize(ref netAmount);
 					ArrayList codeList = Core.ListFactory.Invoke();
@@ -343,38 +343,38 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 						{
 							DataRow matchedRow = matchedRows[position];
 							int matchIndex = Core.RowIndexReader.Apply(Core.TableRows.Apply(resultTable), matchedRow);
-							if (Core.ListSearcher.Apply(codeList, Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574619)))) < Core.BlobReader.ReadInt32(59992))
+							if (Core.ListSearcher.Apply(codeList, Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574619)))) < Core.BlobReader.ReadInt32(59992))
 							{
-								Core.ListAppender.Apply(codeList, Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574619))));
+								Core.ListAppender.Apply(codeList, Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574619))));
 							}
-							DateTime tradeDate = Core.DateConverter.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574638)));
+							DateTime tradeDate = Core.DateConverter.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574638)));
 							DataRowCollection summaryRows = Core.TableRows.Apply(SummaryWiseFomtm);
 							object[] values = Core.ObjectArrays.Create(Core.BlobReader.ReadInt32(59996));
 							values[Core.BlobReader.ReadInt32(60000)] = Core.ObjectValue.Invoke(Core.RowFieldReader.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.BlobReader.ReadInt32(60004)));
-							values[Core.BlobReader.ReadInt32(60008)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574619)));
+							values[Core.BlobReader.ReadInt32(60008)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574619)));
 							values[Core.BlobReader.ReadInt32(60012)] = reportKey;
-							values[Core.BlobReader.ReadInt32(60016)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(462129)));
+							values[Core.BlobReader.ReadInt32(60016)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(462129)));
 							values[Core.BlobReader.ReadInt32(60020)] = "";
-							values[Core.BlobReader.ReadInt32(60024)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574661)));
-							values[Core.BlobReader.ReadInt32(60028)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574686)));
+							values[Core.BlobReader.ReadInt32(60024)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574661)));
+							values[Core.BlobReader.ReadInt32(60028)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574686)));
 							values[Core.BlobReader.ReadInt32(60032)] = Core.DateFormatter.Invoke(ref tradeDate, Core.ResourceStrings.Get(507));
-							values[Core.BlobReader.ReadInt32(60036)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574709)));
-							values[Core.BlobReader.ReadInt32(60040)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574724)));
+							values[Core.BlobReader.ReadInt32(60036)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574709)));
+							values[Core.BlobReader.ReadInt32(60040)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574724)));
 							values[Core.BlobReader.ReadInt32(60044)] = Core.BlobReader.ReadInt32(60048);
 							values[Core.BlobReader.ReadInt32(60052)] = Core.BlobReader.ReadInt32(60056);
 							values[Core.BlobReader.ReadInt32(60060)] = Core.BlobReader.ReadInt32(60064);
 							values[Core.BlobReader.ReadInt32(60068)] = Core.BlobReader.ReadInt32(60072);
 							values[Core.BlobReader.ReadInt32(60076)] = Core.BlobReader.ReadInt32(60080);
-							values[Core.BlobReader.ReadInt32(60084)] = Core.StringTrimmer.Invoke(Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574724)))) * Core.BlobReader.ReadDouble(60088);
+							values[Core.BlobReader.ReadInt32(60084)] = Core.StringTrimmer.Invoke(Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574724)))) * Core.BlobReader.ReadDouble(60088);
 							values[Core.BlobReader.ReadInt32(60096)] = Core.BlobReader.ReadInt32(60100);
 							values[Core.BlobReader.ReadInt32(60104)] = Core.BlobReader.ReadInt32(60108);
 							values[Core.BlobReader.ReadInt32(60112)] = Core.BlobReader.ReadInt32(60116);
-							values[Core.BlobReader.ReadInt32(60120)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574743)));
-							values[Core.BlobReader.ReadInt32(60124)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574756)));
-							values[Core.BlobReader.ReadInt32(60128)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574773)));
-							values[Core.BlobReader.ReadInt32(60132)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574798)));
-							values[Core.BlobReader.ReadInt32(60136)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574827)));
-							values[Core.BlobReader.ReadInt32(60140)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574854)));
+							values[Core.BlobReader.ReadInt32(60120)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574743)));
+							values[Core.BlobReader.ReadInt32(60124)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574756)));
+							values[Core.BlobReader.ReadInt32(60128)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574773)));
+							values[Core.BlobReader.ReadInt32(60132)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574798)));
+							values[Core.BlobReader.ReadInt32(60136)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574827)));
+							values[Core.BlobReader.ReadInt32(60140)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), matchIndex), Core.ResourceStrings.Get(574854)));
 							Core.RowAdder.Apply(summaryRows, values);
 						}
 						int lastCodeIndex = checked(Core.ListCounter.Apply(codeList) - Core.BlobReader.ReadInt32(60152));
@@ -385,8 +385,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 							DataRowCollection clientRows = Core.TableRows.Apply(ClientWiseFomtm);
 							object[] values = Core.ObjectArrays.Create(Core.BlobReader.ReadInt32(60156));
 							values[Core.BlobReader.ReadInt32(60160)] = currentKey;
-							values[Core.BlobReader.ReadInt32(60164)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(574949)));
-							values[Core.BlobReader.ReadInt32(60168)] = Core.ObjectValue.Invoke(Core.StaticHolder124.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(574972)));
+							values[Core.BlobReader.ReadInt32(60164)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(574949)));
+							values[Core.BlobReader.ReadInt32(60168)] = Core.ObjectValue.Invoke(Core.RowFieldByName.Apply(Core.ColumnAccessor.Apply(Core.TableRows.Apply(resultTable), rowIndex), Core.ResourceStrings.Get(574972)));
 							values[Core.BlobReader.ReadInt32(60172)] = netAmount;
 							values[Core.BlobReader.ReadInt32(60176)] = Core.ObjectValue.Invoke(Core.ListItemReader.Apply(codeList, codeIndex));
 							Core.RowAdder.Apply(clientRows, values);

@@ -125,7 +125,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 {
                     // Only one column of each row is inspected. A row whose value matches none of
                     // the three segments is ignored without error.
-                    cellValue = StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.GetString(668635));
+                    cellValue = RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.GetString(668635));
                     if (StaticHolder100.Invoke(cellValue, ResourceStrings.GetString(531347), BlobReader.ReadInt32(38660) != 0))
                     {
                         // Each matching row appends its segment's text to filterList. If several

@@ -339,11 +339,11 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 {
                     double totalMtm = BlobReader.ReadDouble(57900);
                     double totalMargin = BlobReader.ReadDouble(57908);
-                    DataRow[] clientRows = DataRowSelector.Get(positionTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1184156), StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(423891))), ResourceStrings.Lookup(945))));
+                    DataRow[] clientRows = DataRowSelector.Get(positionTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1184156), RowFieldByName.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(423891))), ResourceStrings.Lookup(945))));
                     for (int rowPosition = BlobReader.ReadInt32(57916); rowPosition < checked((int)ArrayLengths.Length(clientRows)); rowPosition = checked(rowPosition + BlobReader.ReadInt32(58248)))
                     {
                         DataRow positionRow = clientRows[rowPosition];
-                        DataRow[] contractRows = DataRowSelector.Get(contractTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1037086), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643))), ResourceStrings.Lookup(1200943)), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1200986))), ResourceStrings.Lookup(945))));
+                        DataRow[] contractRows = DataRowSelector.Get(contractTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1037086), RowFieldByName.Get(positionRow, ResourceStrings.Lookup(612643))), ResourceStrings.Lookup(1200943)), RowFieldByName.Get(positionRow, ResourceStrings.Lookup(1200986))), ResourceStrings.Lookup(945))));
                         double marginPercent = BlobReader.ReadDouble(57920);
                         double price = BlobReader.ReadDouble(57928);
                         double rowMargin = BlobReader.ReadDouble(57936);
@@ -353,7 +353,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             int matchIndex = RowIndexReader.Get(TableRows.Get(contractTable), contractRows[BlobReader.ReadInt32(57956)]);
                             if ((matchIndex < BlobReader.ReadInt32(57960) ? 1 : 0) == BlobReader.ReadInt32(57964))
                             {
-                                double netQuantity = ObjectToDouble.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196716)));
+                                double netQuantity = ObjectToDouble.Invoke(RowFieldByName.Get(positionRow, ResourceStrings.Lookup(1196716)));
                                 if (BoolConverter.Invoke(ObjectValue.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(contractTable), matchIndex), BlobReader.ReadInt32(57968)))))
                                 {
                                     price = BlobReader.ReadDouble(57972);
@@ -362,17 +362,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                 {
                                     price = ObjectToDouble.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(contractTable), matchIndex), BlobReader.ReadInt32(57980)));
                                 }
-                                DataRow[] marginRows = DataRowSelector.Get(marginTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1037086), StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643))), ResourceStrings.Lookup(945))));
+                                DataRow[] marginRows = DataRowSelector.Get(marginTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Lookup(1037086), RowFieldByName.Get(positionRow, ResourceStrings.Lookup(612643))), ResourceStrings.Lookup(945))));
                                 if (marginRows.Count() > BlobReader.ReadInt32(57984))
                                 {
                                     matchIndex = RowIndexReader.Get(TableRows.Get(marginTable), marginRows[BlobReader.ReadInt32(57988)]);
                                     if ((matchIndex < BlobReader.ReadInt32(57992) ? 1 : 0) == BlobReader.ReadInt32(57996))
                                     {
-                                        bool useFirstRate = Core.StringComparer.Invoke(CellValueReader.Get(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(settingTable), BlobReader.ReadInt32(58000)), ResourceStrings.Lookup(1196741))), ResourceStrings.Lookup(372502), BlobReader.ReadInt32(58004) != 0) == BlobReader.ReadInt32(58008)
-                                            & Core.StringComparer.Invoke(CellValueReader.Get(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196766))), ResourceStrings.Lookup(372502), BlobReader.ReadInt32(58012) != 0) == BlobReader.ReadInt32(58016);
+                                        bool useFirstRate = Core.StringComparer.Invoke(CellValueReader.Get(RowFieldByName.Get(ColumnAccessor.Get(TableRows.Get(settingTable), BlobReader.ReadInt32(58000)), ResourceStrings.Lookup(1196741))), ResourceStrings.Lookup(372502), BlobReader.ReadInt32(58004) != 0) == BlobReader.ReadInt32(58008)
+                                            & Core.StringComparer.Invoke(CellValueReader.Get(RowFieldByName.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196766))), ResourceStrings.Lookup(372502), BlobReader.ReadInt32(58012) != 0) == BlobReader.ReadInt32(58016);
                                         if (useFirstRate)
                                         {
-                                            marginPercent = StringTrimmer.Invoke(ObjectValue.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), ResourceStrings.Lookup(1201011)))) + StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), BlobReader.ReadInt32(58020))));
+                                            marginPercent = StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldByName.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), ResourceStrings.Lookup(1201011)))) + StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Get(ColumnAccessor.Get(TableRows.Get(marginTable), matchIndex), BlobReader.ReadInt32(58020))));
                                         }
                                         else
                                         {
@@ -382,8 +382,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                         rowMargin = AbsoluteValue.Invoke(netQuantity) * marginPercent * price / BlobReader.ReadDouble(58040);
                                     }
                                 }
-                                double netAmount = ObjectToDouble.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612601)));
-                                double quantity = ObjectToDouble.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196816)));
+                                double netAmount = ObjectToDouble.Invoke(RowFieldByName.Get(positionRow, ResourceStrings.Lookup(612601)));
+                                double quantity = ObjectToDouble.Invoke(RowFieldByName.Get(positionRow, ResourceStrings.Lookup(1196816)));
                                 rowMtm = (netAmount - quantity * price) * BlobReader.ReadDouble(58056);
                                 totalMtm += rowMtm;
                             }
@@ -398,16 +398,16 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         }
 
                         object[] summaryValues = ObjectArrays.Create(BlobReader.ReadInt32(58100));
-                        summaryValues[BlobReader.ReadInt32(58104)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(251913)));
+                        summaryValues[BlobReader.ReadInt32(58104)] = ObjectValue.Invoke(RowFieldByName.Get(positionRow, ResourceStrings.Lookup(251913)));
                         summaryValues[BlobReader.ReadInt32(58108)] = ResourceStrings.Lookup(570);
                         summaryValues[BlobReader.ReadInt32(58112)] = DateFormatter.Invoke(ref lastRefreshTime, ResourceStrings.Lookup(507));
-                        summaryValues[BlobReader.ReadInt32(58116)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612643)));
+                        summaryValues[BlobReader.ReadInt32(58116)] = ObjectValue.Invoke(RowFieldByName.Get(positionRow, ResourceStrings.Lookup(612643)));
                         summaryValues[BlobReader.ReadInt32(58120)] = "";
                         summaryValues[BlobReader.ReadInt32(58124)] = BlobReader.ReadInt32(58128);
                         summaryValues[BlobReader.ReadInt32(58132)] = BlobReader.ReadInt32(58136);
                         summaryValues[BlobReader.ReadInt32(58140)] = "";
-                        summaryValues[BlobReader.ReadInt32(58144)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196816)));
-                        summaryValues[BlobReader.ReadInt32(58148)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(612601)));
+                        summaryValues[BlobReader.ReadInt32(58144)] = ObjectValue.Invoke(RowFieldByName.Get(positionRow, ResourceStrings.Lookup(1196816)));
+                        summaryValues[BlobReader.ReadInt32(58148)] = ObjectValue.Invoke(RowFieldByName.Get(positionRow, ResourceStrings.Lookup(612601)));
                         summaryValues[BlobReader.ReadInt32(58152)] = price;
                         summaryValues[BlobReader.ReadInt32(58156)] = marginPercent;
                         summaryValues[BlobReader.ReadInt32(58160)] = rowMargin;
@@ -419,17 +419,17 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         summaryValues[BlobReader.ReadInt32(58200)] = BlobReader.ReadInt32(58204);
                         summaryValues[BlobReader.ReadInt32(58208)] = BlobReader.ReadInt32(58212);
                         summaryValues[BlobReader.ReadInt32(58216)] = BlobReader.ReadInt32(58220);
-                        summaryValues[BlobReader.ReadInt32(58224)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196841)));
+                        summaryValues[BlobReader.ReadInt32(58224)] = ObjectValue.Invoke(RowFieldByName.Get(positionRow, ResourceStrings.Lookup(1196841)));
                         summaryValues[BlobReader.ReadInt32(58228)] = BlobReader.ReadInt32(58232);
-                        summaryValues[BlobReader.ReadInt32(58236)] = ObjectValue.Invoke(StaticHolder124.Get(positionRow, ResourceStrings.Lookup(1196856)));
+                        summaryValues[BlobReader.ReadInt32(58236)] = ObjectValue.Invoke(RowFieldByName.Get(positionRow, ResourceStrings.Lookup(1196856)));
                         summaryValues[BlobReader.ReadInt32(58240)] = BlobReader.ReadInt32(58244);
                         RowAdder.Get(TableRows.Get(sourceSummaryWiseSpanNse), summaryValues);
                     }
 
                     object[] clientValues = ObjectArrays.Create(BlobReader.ReadInt32(58252));
-                    clientValues[BlobReader.ReadInt32(58256)] = ObjectValue.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(251913)));
-                    clientValues[BlobReader.ReadInt32(58260)] = ObjectValue.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196873)));
-                    clientValues[BlobReader.ReadInt32(58264)] = ObjectValue.Invoke(StaticHolder124.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196896)));
+                    clientValues[BlobReader.ReadInt32(58256)] = ObjectValue.Invoke(RowFieldByName.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(251913)));
+                    clientValues[BlobReader.ReadInt32(58260)] = ObjectValue.Invoke(RowFieldByName.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196873)));
+                    clientValues[BlobReader.ReadInt32(58264)] = ObjectValue.Invoke(RowFieldByName.Get(ColumnAccessor.Get(TableRows.Get(positionTable), rowIndex), ResourceStrings.Lookup(1196896)));
                     clientValues[BlobReader.ReadInt32(58268)] = totalMtm;
                     clientValues[BlobReader.ReadInt32(58272)] = totalMargin;
                     RowAdder.Get(TableRows.Get(sourceClientWiseSpanNse), clientValues);

@@ -340,7 +340,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 int lastRow = checked(RowCounter.Call(TableRows.Call(mainTable)) - BlobReader.ReadInt32(58952));
                 while (rowIndex <= lastRow)
                 {
-                    nodeRows = DataRowSelector.Call(mainTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1184156), StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(423891))), ResourceStrings.Get(945))));
+                    nodeRows = DataRowSelector.Call(mainTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1184156), RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(423891))), ResourceStrings.Get(945))));
                     attachHeight = BlobReader.ReadDouble(58956);
                     spanLength = BlobReader.ReadDouble(58964);
                     momentValue = BlobReader.ReadDouble(58972);
@@ -352,7 +352,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     while (nodeIndex < checked((int)ArrayLengths.GetLength(nodeRows)))
                     {
                         nodeRow = nodeRows[nodeIndex];
-                        detailRows = DataRowSelector.Call(detailTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1037086), StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643))), ResourceStrings.Get(945))));
+                        detailRows = DataRowSelector.Call(detailTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1037086), RowFieldByName.Call(nodeRow, ResourceStrings.Get(612643))), ResourceStrings.Get(945))));
                         spanLength = BlobReader.ReadDouble(59008);
                         attachHeight = BlobReader.ReadDouble(59016);
                         momentValue = BlobReader.ReadDouble(59024);
@@ -362,23 +362,23 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             foundIndex = RowIndexReader.Call(TableRows.Call(detailTable), detailRows[BlobReader.ReadInt32(59044)]);
                             if ((foundIndex < BlobReader.ReadInt32(59048) ? 1 : 0) == BlobReader.ReadInt32(59052))
                             {
-                                factor = ObjectToDouble.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196716)));
+                                factor = ObjectToDouble.Invoke(RowFieldByName.Call(nodeRow, ResourceStrings.Get(1196716)));
                                 if (BoolConverter.Invoke(ObjectValue.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(detailTable), foundIndex), BlobReader.ReadInt32(59056)))))
                                     spanLength = BlobReader.ReadDouble(59060);
                                 else
                                     spanLength = ObjectToDouble.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(detailTable), foundIndex), BlobReader.ReadInt32(59068)));
 
-                                extraRows = DataRowSelector.Call(extraTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1037086), StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643))), ResourceStrings.Get(945))));
+                                extraRows = DataRowSelector.Call(extraTable, ObjectToString.Invoke(StringConverter.Invoke(StringConverter.Invoke(ResourceStrings.Get(1037086), RowFieldByName.Call(nodeRow, ResourceStrings.Get(612643))), ResourceStrings.Get(945))));
                                 if (System.Linq.Enumerable.Count(extraRows) > BlobReader.ReadInt32(59072))
                                 {
                                     foundIndex = RowIndexReader.Call(TableRows.Call(extraTable), extraRows[BlobReader.ReadInt32(59076)]);
                                     if ((foundIndex < BlobReader.ReadInt32(59080) ? 1 : 0) == BlobReader.ReadInt32(59084))
                                     {
                                         condition = RowCounter.Call(TableRows.Call(settingsTable)) > BlobReader.ReadInt32(59088)
-                                            && StringComparer.Invoke(CellValueReader.Call(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(settingsTable), BlobReader.ReadInt32(59088)), ResourceStrings.Get(1196741))), ResourceStrings.Get(372502), BlobReader.ReadInt32(59092) != 0) == BlobReader.ReadInt32(59096)
-                                            & StringComparer.Invoke(CellValueReader.Call(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196766))), ResourceStrings.Get(372502), BlobReader.ReadInt32(59100) != 0) == BlobReader.ReadInt32(59104);
+                                            && StringComparer.Invoke(CellValueReader.Call(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(settingsTable), BlobReader.ReadInt32(59088)), ResourceStrings.Get(1196741))), ResourceStrings.Get(372502), BlobReader.ReadInt32(59092) != 0) == BlobReader.ReadInt32(59096)
+                                            & StringComparer.Invoke(CellValueReader.Call(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196766))), ResourceStrings.Get(372502), BlobReader.ReadInt32(59100) != 0) == BlobReader.ReadInt32(59104);
                                         if (condition)
-                                            attachHeight = StringTrimmer.Invoke(ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), ResourceStrings.Get(1196787)))) + StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59108))));
+                                            attachHeight = StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), ResourceStrings.Get(1196787)))) + StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59108))));
                                         else
                                             attachHeight = StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59112)))) + StringTrimmer.Invoke(ObjectValue.Invoke(RowFieldReader.Call(ColumnAccessor.Call(TableRows.Call(extraTable), foundIndex), BlobReader.ReadInt32(59116))));
                                         momentTotal += AbsoluteValue.Invoke(factor) * attachHeight * spanLength / BlobReader.ReadDouble(59120);
@@ -386,8 +386,8 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                                     }
                                 }
 
-                                pullingTension = ObjectToDouble.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(612601)));
-                                rightValue = ObjectToDouble.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196816)));
+                                pullingTension = ObjectToDouble.Invoke(RowFieldByName.Call(nodeRow, ResourceStrings.Get(612601)));
+                                rightValue = ObjectToDouble.Invoke(RowFieldByName.Call(nodeRow, ResourceStrings.Get(1196816)));
                                 tensionValue = (pullingTension - rightValue * spanLength) * BlobReader.ReadDouble(59136);
                                 tensionTotal += tensionValue;
                             }
@@ -405,16 +405,16 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                         System.Data.DataRowCollection nodeResultRows = TableRows.Call(this.spareTableSix);
                         values = ObjectArrays.Create(BlobReader.ReadInt32(59180));
-                        values[BlobReader.ReadInt32(59184)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(156541)));
+                        values[BlobReader.ReadInt32(59184)] = ObjectValue.Invoke(RowFieldByName.Call(nodeRow, ResourceStrings.Get(156541)));
                         values[BlobReader.ReadInt32(59188)] = ResourceStrings.Get(531320);
                         values[BlobReader.ReadInt32(59192)] = DateFormatter.Invoke(ref this.lastRefreshTime, ResourceStrings.Get(507));
-                        values[BlobReader.ReadInt32(59196)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(612643)));
+                        values[BlobReader.ReadInt32(59196)] = ObjectValue.Invoke(RowFieldByName.Call(nodeRow, ResourceStrings.Get(612643)));
                         values[BlobReader.ReadInt32(59200)] = "";
                         values[BlobReader.ReadInt32(59204)] = BlobReader.ReadInt32(59208);
                         values[BlobReader.ReadInt32(59212)] = BlobReader.ReadInt32(59216);
                         values[BlobReader.ReadInt32(59220)] = "";
-                        values[BlobReader.ReadInt32(59224)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196816)));
-                        values[BlobReader.ReadInt32(59228)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(612601)));
+                        values[BlobReader.ReadInt32(59224)] = ObjectValue.Invoke(RowFieldByName.Call(nodeRow, ResourceStrings.Get(1196816)));
+                        values[BlobReader.ReadInt32(59228)] = ObjectValue.Invoke(RowFieldByName.Call(nodeRow, ResourceStrings.Get(612601)));
                         values[BlobReader.ReadInt32(59232)] = spanLength;
                         values[BlobReader.ReadInt32(59236)] = attachHeight;
                         values[BlobReader.ReadInt32(59240)] = momentValue;
@@ -426,9 +426,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         values[BlobReader.ReadInt32(59280)] = BlobReader.ReadInt32(59284);
                         values[BlobReader.ReadInt32(59288)] = BlobReader.ReadInt32(59292);
                         values[BlobReader.ReadInt32(59296)] = BlobReader.ReadInt32(59300);
-                        values[BlobReader.ReadInt32(59304)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196841)));
+                        values[BlobReader.ReadInt32(59304)] = ObjectValue.Invoke(RowFieldByName.Call(nodeRow, ResourceStrings.Get(1196841)));
                         values[BlobReader.ReadInt32(59308)] = BlobReader.ReadInt32(59312);
-                        values[BlobReader.ReadInt32(59316)] = ObjectValue.Invoke(StaticHolder124.Call(nodeRow, ResourceStrings.Get(1196856)));
+                        values[BlobReader.ReadInt32(59316)] = ObjectValue.Invoke(RowFieldByName.Call(nodeRow, ResourceStrings.Get(1196856)));
                         values[BlobReader.ReadInt32(59320)] = BlobReader.ReadInt32(59324);
                         RowAdder.Call(nodeResultRows, values);
 
@@ -437,9 +437,9 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                     System.Data.DataRowCollection segmentResultRows = TableRows.Call(this.spareTableTwo);
                     values = ObjectArrays.Create(BlobReader.ReadInt32(59332));
-                    values[BlobReader.ReadInt32(59336)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(251913)));
-                    values[BlobReader.ReadInt32(59340)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196873)));
-                    values[BlobReader.ReadInt32(59344)] = ObjectValue.Invoke(StaticHolder124.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196896)));
+                    values[BlobReader.ReadInt32(59336)] = ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(251913)));
+                    values[BlobReader.ReadInt32(59340)] = ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196873)));
+                    values[BlobReader.ReadInt32(59344)] = ObjectValue.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(mainTable), rowIndex), ResourceStrings.Get(1196896)));
                     values[BlobReader.ReadInt32(59348)] = tensionTotal;
                     values[BlobReader.ReadInt32(59352)] = momentTotal;
                     RowAdder.Call(segmentResultRows, values);

@@ -6,7 +6,7 @@ namespace Core
 	/// The value of a row in a named column.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder124
+	internal static class RowFieldByName
 	{
 		internal static object Apply(DataRow row, string column) { return row[column]; }
 		internal static object Call(DataRow row, string column) { return row[column]; }
