@@ -136,7 +136,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 fillArguments[number(19796)] = dtData;
                 bool[] copyBack = BoolArrays.Create(number(19800));
                 copyBack[number(19804)] = number(19808) != 0;
-                StaticHolder11.Invoke(dataSource, null, fillMethod, fillArguments, null, null, copyBack, number(19812) != 0);
+                LateBoundCall.Invoke(dataSource, null, fillMethod, fillArguments, null, null, copyBack, number(19812) != 0);
                 if (copyBack[number(19816)])
                 {
                     dtData = TableConverter.Convert(ObjectToType.Invoke(ObjectValue.Invoke(fillArguments[number(19820)]), ValueFormatter.Invoke(ContextProvider.Current())));

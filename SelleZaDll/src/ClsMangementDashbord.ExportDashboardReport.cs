@@ -97,7 +97,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 obj[BlobReader.ReadInt32(20920)] = objtable;
                 bool[] argsarr = BoolArrays.Create(BlobReader.ReadInt32(20924));
                 argsarr[BlobReader.ReadInt32(20928)] = BlobReader.ReadInt32(20932) != 0;
-                object returnVal = StaticHolder11.LateCall(output, null, getReturnVal, obj, null, null, argsarr, BlobReader.ReadInt32(20936) != 0);
+                object returnVal = LateBoundCall.LateCall(output, null, getReturnVal, obj, null, null, argsarr, BlobReader.ReadInt32(20936) != 0);
                 if (argsarr[BlobReader.ReadInt32(20940)])
                 {
                     objtable = TableConverter.ToDataTable(ObjectToType.ChangeType(ObjectValue.Unwrap(obj[BlobReader.ReadInt32(20944)]), ValueFormatter.Format(ContextProvider.GetHandle())));

@@ -101,7 +101,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 				fillArgs[BlobReader.ReadInt32(21920)] = GraphTable;
 				bool[] copyBack = BoolArrays.Create(BlobReader.ReadInt32(21924));
 				copyBack[BlobReader.ReadInt32(21928)] = BlobReader.ReadInt32(21932) != 0;
-				StaticHolder11.LateCall(adNew, null, fillMethod, fillArgs, null, null, copyBack, BlobReader.ReadInt32(21936) != 0);
+				LateBoundCall.LateCall(adNew, null, fillMethod, fillArgs, null, null, copyBack, BlobReader.ReadInt32(21936) != 0);
 				if (copyBack[BlobReader.ReadInt32(21940)])
 				{
 					GraphTable = TableConverter.ToTable(ObjectToType.ChangeType(ObjectValue.GetObjectValue(fillArgs[BlobReader.ReadInt32(21944)]), ValueFormatter.TypeFromHandle(ContextProvider.TableTypeHandle())));

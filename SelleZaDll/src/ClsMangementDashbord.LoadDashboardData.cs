@@ -120,7 +120,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 object[] callArguments = argumentCopy;
                 copyBack = Core.BoolArrays.Create(Core.BlobReader.ReadInt32(21736));
                 copyBack[Core.BlobReader.ReadInt32(21740)] = Core.BlobReader.ReadInt32(21744) != 0;
-                object callResult = Core.StaticHolder11.Invoke(target, null, methodName, callArguments, null, null, copyBack, Core.BlobReader.ReadInt32(21748) != 0);
+                object callResult = Core.LateBoundCall.Invoke(target, null, methodName, callArguments, null, null, copyBack, Core.BlobReader.ReadInt32(21748) != 0);
                 if (copyBack[Core.BlobReader.ReadInt32(21752)]) table = Core.TableConverter.Convert(Core.ObjectToType.Invoke(Core.ObjectValue.Invoke(argumentCopy[Core.BlobReader.ReadInt32(21756)]), Core.ValueFormatter.Invoke(Core.ContextProvider.Current())));
                 segment = Core.TextTrimmer.Apply(fields[Core.BlobReader.ReadInt32(21760)]);
                 matches = Core.StringComparer.Invoke(segment, Core.ResourceStrings.Get(577), Core.BlobReader.ReadInt32(21764) != 0) == Core.BlobReader.ReadInt32(21768);

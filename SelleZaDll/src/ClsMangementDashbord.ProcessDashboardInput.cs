@@ -163,7 +163,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 callArguments[BlobReader.ReadInt32(20112)] = resultTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(20116));
                 copyBack[BlobReader.ReadInt32(20120)] = BlobReader.ReadInt32(20124) != 0;
-                StaticHolder11.LateCall(dataSource, null, methodName, callArguments, null, null, copyBack, BlobReader.ReadInt32(20128) != 0);
+                LateBoundCall.LateCall(dataSource, null, methodName, callArguments, null, null, copyBack, BlobReader.ReadInt32(20128) != 0);
                 if (copyBack[BlobReader.ReadInt32(20132)])
                 {
                     resultTable = TableConverter.ToDataTable(ObjectToType.ChangeType(ObjectValue.GetValue(callArguments[BlobReader.ReadInt32(20136)]), ValueFormatter.GetTypeFromHandle(ContextProvider.GetTableTypeHandle())));

@@ -96,7 +96,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 arguments[BlobReader.ReadInt32(21128)] = table;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(21132));
                 copyBack[BlobReader.ReadInt32(21136)] = BlobReader.ReadInt32(21140) != 0;
-                StaticHolder11.Invoke(provider, null, methodName, arguments, null, null, copyBack, BlobReader.ReadInt32(21144) != 0);
+                LateBoundCall.Invoke(provider, null, methodName, arguments, null, null, copyBack, BlobReader.ReadInt32(21144) != 0);
                 if (copyBack[BlobReader.ReadInt32(21148)])
                 {
                     table = TableConverter.FromObject(ObjectToType.Invoke(ObjectValue.Invoke(arguments[BlobReader.ReadInt32(21152)]), ValueFormatter.Invoke(ContextProvider.GetToken())));

@@ -49,7 +49,7 @@ public abstract partial class SpanCalculate : ApexClass
 			object[] arguments = ObjectArrays.Create(BlobReader.ReadInt32(60884));
 			arguments[BlobReader.ReadInt32(60888)] = connectionString;
 			LateCaller.Invoke(connection, null, ResourceStrings.Get(1207524), arguments, null, TypeArrayHolder.Values);
-			StaticHolder11.Invoke(connection, null, ResourceStrings.Get(1207557), ObjectArrays.Create(BlobReader.ReadInt32(60892)), null, null, null, BlobReader.ReadInt32(60896) != 0);
+			LateBoundCall.Invoke(connection, null, ResourceStrings.Get(1207557), ObjectArrays.Create(BlobReader.ReadInt32(60892)), null, null, null, BlobReader.ReadInt32(60896) != 0);
 			try
 			{
 				if ((Core.StringComparer.Invoke(reportMode, ResourceStrings.Get(1152284), BlobReader.ReadInt32(60900) != 0) == BlobReader.ReadInt32(60904) ? 1 : 0) == BlobReader.ReadInt32(60908))
@@ -277,7 +277,7 @@ public abstract partial class SpanCalculate : ApexClass
 			}
 			finally
 			{
-				StaticHolder11.Invoke(connection, null, ResourceStrings.Get(1210136), ObjectArrays.Create(BlobReader.ReadInt32(61364)), null, null, null, BlobReader.ReadInt32(61368) != 0);
+				LateBoundCall.Invoke(connection, null, ResourceStrings.Get(1210136), ObjectArrays.Create(BlobReader.ReadInt32(61364)), null, null, null, BlobReader.ReadInt32(61368) != 0);
 			}
 		}
 }

@@ -28,12 +28,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 fillArguments[BlobReader.ReadInt32(57264)] = settingTable;
                 bool[] copyBack = BoolArrays.Create(BlobReader.ReadInt32(57268));
                 copyBack[BlobReader.ReadInt32(57272)] = BlobReader.ReadInt32(57276) != 0;
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57280) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57280) != 0);
                 if (copyBack[BlobReader.ReadInt32(57284)])
                 {
                     settingTable = TableConverter.Convert(ObjectToType.Invoke(ObjectValue.Invoke(fillArguments[BlobReader.ReadInt32(57288)]), ValueFormatter.Invoke(ContextProvider.Current())));
                 }
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57292)), null, null, null, BlobReader.ReadInt32(57296) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57292)), null, null, null, BlobReader.ReadInt32(57296) != 0);
                 adapter = NullHolder.Value;
 
                 if ((Core.StringComparer.Invoke(pendingNoticeL, ResourceStrings.Lookup(1152284), BlobReader.ReadInt32(57300) != 0) == BlobReader.ReadInt32(57304) ? 1 : 0) == BlobReader.ReadInt32(57308))
@@ -267,12 +267,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 fillArguments[BlobReader.ReadInt32(57724)] = positionTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(57728));
                 copyBack[BlobReader.ReadInt32(57732)] = BlobReader.ReadInt32(57736) != 0;
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57740) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57740) != 0);
                 if (copyBack[BlobReader.ReadInt32(57744)])
                 {
                     positionTable = TableConverter.Convert(ObjectToType.Invoke(ObjectValue.Invoke(fillArguments[BlobReader.ReadInt32(57748)]), ValueFormatter.Invoke(ContextProvider.Current())));
                 }
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57752)), null, null, null, BlobReader.ReadInt32(57756) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57752)), null, null, null, BlobReader.ReadInt32(57756) != 0);
                 adapter = NullHolder.Value;
 
                 query = "";
@@ -303,12 +303,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 fillArguments[BlobReader.ReadInt32(57764)] = contractTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(57768));
                 copyBack[BlobReader.ReadInt32(57772)] = BlobReader.ReadInt32(57776) != 0;
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57780) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57780) != 0);
                 if (copyBack[BlobReader.ReadInt32(57784)])
                 {
                     contractTable = TableConverter.Convert(ObjectToType.Invoke(ObjectValue.Invoke(fillArguments[BlobReader.ReadInt32(57788)]), ValueFormatter.Invoke(ContextProvider.Current())));
                 }
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57792)), null, null, null, BlobReader.ReadInt32(57796) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57792)), null, null, null, BlobReader.ReadInt32(57796) != 0);
                 adapter = NullHolder.Value;
 
                 query = "";
@@ -323,12 +323,12 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 fillArguments[BlobReader.ReadInt32(57804)] = marginTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(57808));
                 copyBack[BlobReader.ReadInt32(57812)] = BlobReader.ReadInt32(57816) != 0;
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57820) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Lookup(528419), fillArguments, null, null, copyBack, BlobReader.ReadInt32(57820) != 0);
                 if (copyBack[BlobReader.ReadInt32(57824)])
                 {
                     marginTable = TableConverter.Convert(ObjectToType.Invoke(ObjectValue.Invoke(fillArguments[BlobReader.ReadInt32(57828)]), ValueFormatter.Invoke(ContextProvider.Current())));
                 }
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57832)), null, null, null, BlobReader.ReadInt32(57836) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Lookup(1152162), ObjectArrays.Create(BlobReader.ReadInt32(57832)), null, null, null, BlobReader.ReadInt32(57836) != 0);
                 adapter = NullHolder.Value;
 
                 this.PrepareTables(ResourceStrings.Lookup(570));

@@ -43,10 +43,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 arguments[BlobReader.ReadInt32(58328)] = settingsTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(58332));
                 copyBack[BlobReader.ReadInt32(58336)] = BlobReader.ReadInt32(58340) != 0;
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58344) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58344) != 0);
                 if (copyBack[BlobReader.ReadInt32(58348)])
                     settingsTable = TableConverter.FromObject(ObjectToType.Invoke(ObjectValue.Invoke(arguments[BlobReader.ReadInt32(58352)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58356)), null, null, null, BlobReader.ReadInt32(58360) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58356)), null, null, null, BlobReader.ReadInt32(58360) != 0);
                 adapter = ObjectDefaults.Value;
 
                 bool useFirstLayout = (StringComparer.Invoke(this.pendingNoticeL, ResourceStrings.Get(1152284), BlobReader.ReadInt32(58364) != 0) == BlobReader.ReadInt32(58368) ? 1 : 0) == BlobReader.ReadInt32(58372);
@@ -285,10 +285,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 arguments[BlobReader.ReadInt32(58788)] = mainTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(58792));
                 copyBack[BlobReader.ReadInt32(58796)] = BlobReader.ReadInt32(58800) != 0;
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58804) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58804) != 0);
                 if (copyBack[BlobReader.ReadInt32(58808)])
                     mainTable = TableConverter.FromObject(ObjectToType.Invoke(ObjectValue.Invoke(arguments[BlobReader.ReadInt32(58812)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58816)), null, null, null, BlobReader.ReadInt32(58820) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58816)), null, null, null, BlobReader.ReadInt32(58820) != 0);
                 adapter = ObjectDefaults.Value;
 
                 sql = "";
@@ -303,10 +303,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 arguments[BlobReader.ReadInt32(58828)] = detailTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(58832));
                 copyBack[BlobReader.ReadInt32(58836)] = BlobReader.ReadInt32(58840) != 0;
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58844) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58844) != 0);
                 if (copyBack[BlobReader.ReadInt32(58848)])
                     detailTable = TableConverter.FromObject(ObjectToType.Invoke(ObjectValue.Invoke(arguments[BlobReader.ReadInt32(58852)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58856)), null, null, null, BlobReader.ReadInt32(58860) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58856)), null, null, null, BlobReader.ReadInt32(58860) != 0);
                 adapter = ObjectDefaults.Value;
 
                 sql = "";
@@ -322,10 +322,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 arguments[BlobReader.ReadInt32(58868)] = extraTable;
                 copyBack = BoolArrays.Create(BlobReader.ReadInt32(58872));
                 copyBack[BlobReader.ReadInt32(58876)] = BlobReader.ReadInt32(58880) != 0;
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58884) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Get(528419), arguments, null, null, copyBack, BlobReader.ReadInt32(58884) != 0);
                 if (copyBack[BlobReader.ReadInt32(58888)])
                     extraTable = TableConverter.FromObject(ObjectToType.Invoke(ObjectValue.Invoke(arguments[BlobReader.ReadInt32(58892)]), ValueFormatter.Invoke(ContextProvider.GetCurrent())));
-                StaticHolder11.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58896)), null, null, null, BlobReader.ReadInt32(58900) != 0);
+                LateBoundCall.Invoke(adapter, null, ResourceStrings.Get(1152162), ObjectArrays.Create(BlobReader.ReadInt32(58896)), null, null, null, BlobReader.ReadInt32(58900) != 0);
                 adapter = ObjectDefaults.Value;
 
                 keyColumns = ColumnArrays.Create(BlobReader.ReadInt32(58924));

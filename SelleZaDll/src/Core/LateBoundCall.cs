@@ -7,7 +7,7 @@ namespace Core
 	/// Calls a method by name on an object (late binding), copying by-reference arguments back.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder11
+	internal static class LateBoundCall
 	{
 		internal static object Invoke(object instance, Type type, string memberName, object[] arguments, string[] argumentNames, Type[] typeArguments, bool[] copyBack, bool ignoreReturn)
 		{
