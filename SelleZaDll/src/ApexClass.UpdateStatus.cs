@@ -60,7 +60,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 {
                     // When the first logged run gives no usable start date, StartDate falls back
                     // to CheckedAt and EndDate is taken from that same first row.
-                    bool bMatch = StaticHolder100.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2540)), ResourceStrings.Get(39067)), BlobReader.ReadInt32(2544), BlobReader.ReadInt32(2548) != 0);
+                    bool bMatch = ObjectsEqual.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2540)), ResourceStrings.Get(39067)), BlobReader.ReadInt32(2544), BlobReader.ReadInt32(2548) != 0);
                     if (bMatch)
                         StartDate = DateConverter.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2552)), ResourceStrings.Get(39092))); else
                     {
@@ -74,7 +74,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     bMatch = RowCounter.Call(TableRows.Call(oTable)) > BlobReader.ReadInt32(2560);
                     if (bMatch)
                     {
-                        bFlag = StaticHolder100.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2564)), ResourceStrings.Get(39067)), BlobReader.ReadInt32(2568), BlobReader.ReadInt32(2572) != 0);
+                        bFlag = ObjectsEqual.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2564)), ResourceStrings.Get(39067)), BlobReader.ReadInt32(2568), BlobReader.ReadInt32(2572) != 0);
                         if (bFlag)
                             EndDate = DateConverter.Invoke(RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(oTable), BlobReader.ReadInt32(2576)), ResourceStrings.Get(39092))); else
                         {

@@ -37,7 +37,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     return;
                 }
                 if (RowCounter.Apply(TableRows.Apply(lookup)) > BlobReader.ReadInt32(1164))
-                    optionEnabled = ParameterFactory.Invoke(ArrayWrapper.Invoke(StaticHolder100.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(lookup), BlobReader.ReadInt32(1168)), ResourceStrings.Get(32438)), ResourceStrings.Get(32455), BlobReader.ReadInt32(1172) != 0), BlobReader.ReadInt32(1176) != 0, BlobReader.ReadInt32(1180) != 0));
+                    optionEnabled = ParameterFactory.Invoke(ArrayWrapper.Invoke(ObjectsEqual.Invoke(RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(lookup), BlobReader.ReadInt32(1168)), ResourceStrings.Get(32438)), ResourceStrings.Get(32455), BlobReader.ReadInt32(1172) != 0), BlobReader.ReadInt32(1176) != 0, BlobReader.ReadInt32(1180) != 0));
                 else
                     optionEnabled = BlobReader.ReadInt32(1184) != 0;
 
@@ -360,28 +360,28 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     valueSummary = valueList;
 
                     category = RowFieldByName.Apply(ColumnAccessor.Apply(TableRows.Apply(result), BlobReader.ReadInt32(1600)), ResourceStrings.Get(34398));
-                    if (StaticHolder100.Invoke(category, BlobReader.ReadInt32(1604), BlobReader.ReadInt32(1608) != 0))
+                    if (ObjectsEqual.Invoke(category, BlobReader.ReadInt32(1604), BlobReader.ReadInt32(1608) != 0))
                     {
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34429));
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34498));
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34623));
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34746));
                     }
-                    else if (StaticHolder100.Invoke(category, BlobReader.ReadInt32(1612), BlobReader.ReadInt32(1616) != 0))
+                    else if (ObjectsEqual.Invoke(category, BlobReader.ReadInt32(1612), BlobReader.ReadInt32(1616) != 0))
                     {
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34429));
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34498));
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34623));
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34817));
                     }
-                    else if (StaticHolder100.Invoke(category, BlobReader.ReadInt32(1620), BlobReader.ReadInt32(1624) != 0))
+                    else if (ObjectsEqual.Invoke(category, BlobReader.ReadInt32(1620), BlobReader.ReadInt32(1624) != 0))
                     {
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34429));
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34498));
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34623));
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34888));
                     }
-                    else if (StaticHolder100.Invoke(category, BlobReader.ReadInt32(1628), BlobReader.ReadInt32(1632) != 0))
+                    else if (ObjectsEqual.Invoke(category, BlobReader.ReadInt32(1628), BlobReader.ReadInt32(1632) != 0))
                     {
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34429));
                         details = StringConcat.Invoke(details, ResourceStrings.Get(34498));

@@ -42,74 +42,74 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                 // first-column figure to be copied for that segment.
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11788))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11792), BlobReader.ReadInt32(11796) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11792), BlobReader.ReadInt32(11796) != 0))
                         lbNSEFCol1 = BlobReader.ReadInt32(11800) != 0;
                 }
                 // The second check per segment uses another expression and sets the second flag.
                 // Either flag alone opens that segment's copy loop below.
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11804))
                 {
-                    if (StaticHolder100.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11808), BlobReader.ReadInt32(11812) != 0))
+                    if (ObjectsEqual.Invoke(SummaryWiseSpanNSEF.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11808), BlobReader.ReadInt32(11812) != 0))
                         lbNSEFCol2 = BlobReader.ReadInt32(11816) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11820))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11824), BlobReader.ReadInt32(11828) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11824), BlobReader.ReadInt32(11828) != 0))
                         lbMCXDCol1 = BlobReader.ReadInt32(11832) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11836))
                 {
-                    if (StaticHolder100.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11840), BlobReader.ReadInt32(11844) != 0))
+                    if (ObjectsEqual.Invoke(SummaryWiseSpanMCXD.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11840), BlobReader.ReadInt32(11844) != 0))
                         lbMCXDCol2 = BlobReader.ReadInt32(11848) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11852))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11856), BlobReader.ReadInt32(11860) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11856), BlobReader.ReadInt32(11860) != 0))
                         lbBSEFCol1 = BlobReader.ReadInt32(11864) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11868))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11872), BlobReader.ReadInt32(11876) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanBSEF.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11872), BlobReader.ReadInt32(11876) != 0))
                         lbBSEFCol2 = BlobReader.ReadInt32(11880) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11884))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11888), BlobReader.ReadInt32(11892) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11888), BlobReader.ReadInt32(11892) != 0))
                         lbMCXCol1 = BlobReader.ReadInt32(11896) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11900))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11904), BlobReader.ReadInt32(11908) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanMCX.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11904), BlobReader.ReadInt32(11908) != 0))
                         lbMCXCol2 = BlobReader.ReadInt32(11912) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11916))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11920), BlobReader.ReadInt32(11924) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11920), BlobReader.ReadInt32(11924) != 0))
                         lbNCDXCol1 = BlobReader.ReadInt32(11928) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11932))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11936), BlobReader.ReadInt32(11940) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanNCDX.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11936), BlobReader.ReadInt32(11940) != 0))
                         lbNCDXCol2 = BlobReader.ReadInt32(11944) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11948))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11952), BlobReader.ReadInt32(11956) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11952), BlobReader.ReadInt32(11956) != 0))
                         lbBSECCol1 = BlobReader.ReadInt32(11960) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(531042), ""))) ? 1 : 0) == BlobReader.ReadInt32(11964))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11968), BlobReader.ReadInt32(11972) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanBSEC.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11968), BlobReader.ReadInt32(11972) != 0))
                         lbBSECCol2 = BlobReader.ReadInt32(11976) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11980))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11984), BlobReader.ReadInt32(11988) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11984), BlobReader.ReadInt32(11988) != 0))
                         lbNSECCol1 = BlobReader.ReadInt32(11992) != 0;
                 }
                 if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(531042), ""))) ? 1 : 0) == BlobReader.ReadInt32(11996))
                 {
-                    if (StaticHolder80.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(12000), BlobReader.ReadInt32(12004) != 0))
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(12000), BlobReader.ReadInt32(12004) != 0))
                         lbNSECCol2 = BlobReader.ReadInt32(12008) != 0;
                 }
 
@@ -374,21 +374,21 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     // name is skipped.
                     if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12676)]))), ResourceStrings.Get(577), BlobReader.ReadInt32(12680) != 0) == BlobReader.ReadInt32(12684))
                     {
-                        lnSegAValue1 = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnSegAValue1, lrSpanRow[BlobReader.ReadInt32(12688)]));
-                        lnSegAValue2 = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnSegAValue2, lrSpanRow[BlobReader.ReadInt32(12692)]));
+                        lnSegAValue1 = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnSegAValue1, lrSpanRow[BlobReader.ReadInt32(12688)]));
+                        lnSegAValue2 = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnSegAValue2, lrSpanRow[BlobReader.ReadInt32(12692)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12696)]))), ResourceStrings.Get(570), BlobReader.ReadInt32(12700) != 0) == BlobReader.ReadInt32(12704))
                     {
                         // The second segment's first sum is kept as a decimal, unlike the other
                         // double accumulators. It is converted to double only when it is compared
                         // and combined below.
-                        lnSegBValue1 = DecimalAdder.Invoke(StaticHolder98.Invoke(lnSegBValue1, lrSpanRow[BlobReader.ReadInt32(12708)]));
-                        lnSegBValue2 = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnSegBValue2, lrSpanRow[BlobReader.ReadInt32(12712)]));
+                        lnSegBValue1 = DecimalAdder.Invoke(ObjectAdd.Invoke(lnSegBValue1, lrSpanRow[BlobReader.ReadInt32(12708)]));
+                        lnSegBValue2 = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnSegBValue2, lrSpanRow[BlobReader.ReadInt32(12712)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12716)]))), ResourceStrings.Get(531320), BlobReader.ReadInt32(12720) != 0) == BlobReader.ReadInt32(12724))
                     {
-                        lnSegCValue1 = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnSegCValue1, lrSpanRow[BlobReader.ReadInt32(12728)]));
-                        lnSegCValue2 = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnSegCValue2, lrSpanRow[BlobReader.ReadInt32(12732)]));
+                        lnSegCValue1 = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnSegCValue1, lrSpanRow[BlobReader.ReadInt32(12728)]));
+                        lnSegCValue2 = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnSegCValue2, lrSpanRow[BlobReader.ReadInt32(12732)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12736)]))), ResourceStrings.Get(593), BlobReader.ReadInt32(12740) != 0) == BlobReader.ReadInt32(12744))
                     {
@@ -401,90 +401,90 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                             // this segment matches. So a segment whose summary table lacks that
                             // figure leaves the start value in place.
                             if ((lbNSEFCol1 ? 1 : 0) == BlobReader.ReadInt32(12748))
-                                lnNSEFCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSEFCol1Total, lrSpanRow[BlobReader.ReadInt32(12752)]));
-                            lnNSEFCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSEFCol2Total, lrSpanRow[BlobReader.ReadInt32(12756)]));
+                                lnNSEFCol1Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnNSEFCol1Total, lrSpanRow[BlobReader.ReadInt32(12752)]));
+                            lnNSEFCol2Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnNSEFCol2Total, lrSpanRow[BlobReader.ReadInt32(12756)]));
                         }
-                        lnNSEFTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSEFTotal, lrSpanRow[BlobReader.ReadInt32(12760)]));
+                        lnNSEFTotal = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnNSEFTotal, lrSpanRow[BlobReader.ReadInt32(12760)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12764)]))), ResourceStrings.Get(531329), BlobReader.ReadInt32(12768) != 0) == BlobReader.ReadInt32(12772))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbMCXDCol1 ? 1 : 0) == BlobReader.ReadInt32(12776))
-                                lnMCXDCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXDCol1Total, lrSpanRow[BlobReader.ReadInt32(12780)]));
-                            lnMCXDCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXDCol2Total, lrSpanRow[BlobReader.ReadInt32(12784)]));
+                                lnMCXDCol1Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnMCXDCol1Total, lrSpanRow[BlobReader.ReadInt32(12780)]));
+                            lnMCXDCol2Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnMCXDCol2Total, lrSpanRow[BlobReader.ReadInt32(12784)]));
                         }
-                        lnMCXDTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXDTotal, lrSpanRow[BlobReader.ReadInt32(12788)]));
+                        lnMCXDTotal = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnMCXDTotal, lrSpanRow[BlobReader.ReadInt32(12788)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12792)]))), ResourceStrings.Get(531338), BlobReader.ReadInt32(12796) != 0) == BlobReader.ReadInt32(12800))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbBSEFCol1 ? 1 : 0) == BlobReader.ReadInt32(12804))
-                                lnBSEFCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSEFCol1Total, lrSpanRow[BlobReader.ReadInt32(12808)]));
-                            lnBSEFCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSEFCol2Total, lrSpanRow[BlobReader.ReadInt32(12812)]));
+                                lnBSEFCol1Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnBSEFCol1Total, lrSpanRow[BlobReader.ReadInt32(12808)]));
+                            lnBSEFCol2Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnBSEFCol2Total, lrSpanRow[BlobReader.ReadInt32(12812)]));
                         }
-                        lnBSEFTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSEFTotal, lrSpanRow[BlobReader.ReadInt32(12816)]));
+                        lnBSEFTotal = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnBSEFTotal, lrSpanRow[BlobReader.ReadInt32(12816)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12820)]))), ResourceStrings.Get(602), BlobReader.ReadInt32(12824) != 0) == BlobReader.ReadInt32(12828))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbMCXCol1 ? 1 : 0) == BlobReader.ReadInt32(12832))
-                                lnMCXCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXCol1Total, lrSpanRow[BlobReader.ReadInt32(12836)]));
-                            lnMCXCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXCol2Total, lrSpanRow[BlobReader.ReadInt32(12840)]));
+                                lnMCXCol1Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnMCXCol1Total, lrSpanRow[BlobReader.ReadInt32(12836)]));
+                            lnMCXCol2Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnMCXCol2Total, lrSpanRow[BlobReader.ReadInt32(12840)]));
                         }
-                        lnMCXTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXTotal, lrSpanRow[BlobReader.ReadInt32(12844)]));
+                        lnMCXTotal = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnMCXTotal, lrSpanRow[BlobReader.ReadInt32(12844)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12848)]))), ResourceStrings.Get(609), BlobReader.ReadInt32(12852) != 0) == BlobReader.ReadInt32(12856))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbNCDXCol1 ? 1 : 0) == BlobReader.ReadInt32(12860))
-                                lnNCDXCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNCDXCol1Total, lrSpanRow[BlobReader.ReadInt32(12864)]));
-                            lnNCDXCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNCDXCol2Total, lrSpanRow[BlobReader.ReadInt32(12868)]));
+                                lnNCDXCol1Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnNCDXCol1Total, lrSpanRow[BlobReader.ReadInt32(12864)]));
+                            lnNCDXCol2Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnNCDXCol2Total, lrSpanRow[BlobReader.ReadInt32(12868)]));
                         }
-                        lnNCDXTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNCDXTotal, lrSpanRow[BlobReader.ReadInt32(12872)]));
+                        lnNCDXTotal = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnNCDXTotal, lrSpanRow[BlobReader.ReadInt32(12872)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12876)]))), ResourceStrings.Get(584), BlobReader.ReadInt32(12880) != 0) == BlobReader.ReadInt32(12884))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbNSECCol1 ? 1 : 0) == BlobReader.ReadInt32(12888))
-                                lnNSECCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSECCol1Total, lrSpanRow[BlobReader.ReadInt32(12892)]));
-                            lnNSECCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSECCol2Total, lrSpanRow[BlobReader.ReadInt32(12896)]));
+                                lnNSECCol1Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnNSECCol1Total, lrSpanRow[BlobReader.ReadInt32(12892)]));
+                            lnNSECCol2Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnNSECCol2Total, lrSpanRow[BlobReader.ReadInt32(12896)]));
                         }
-                        lnNSECTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnNSECTotal, lrSpanRow[BlobReader.ReadInt32(12900)]));
+                        lnNSECTotal = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnNSECTotal, lrSpanRow[BlobReader.ReadInt32(12900)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12904)]))), ResourceStrings.Get(531347), BlobReader.ReadInt32(12908) != 0) == BlobReader.ReadInt32(12912))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbBSECCol1 ? 1 : 0) == BlobReader.ReadInt32(12916))
-                                lnBSECCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSECCol1Total, lrSpanRow[BlobReader.ReadInt32(12920)]));
-                            lnBSECCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSECCol2Total, lrSpanRow[BlobReader.ReadInt32(12924)]));
+                                lnBSECCol1Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnBSECCol1Total, lrSpanRow[BlobReader.ReadInt32(12920)]));
+                            lnBSECCol2Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnBSECCol2Total, lrSpanRow[BlobReader.ReadInt32(12924)]));
                         }
-                        lnBSECTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnBSECTotal, lrSpanRow[BlobReader.ReadInt32(12928)]));
+                        lnBSECTotal = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnBSECTotal, lrSpanRow[BlobReader.ReadInt32(12928)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12932)]))), ResourceStrings.Get(618), BlobReader.ReadInt32(12936) != 0) == BlobReader.ReadInt32(12940))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbMCXCCol1 ? 1 : 0) == BlobReader.ReadInt32(12944))
-                                lnMCXCCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXCCol1Total, lrSpanRow[BlobReader.ReadInt32(12948)]));
-                            lnMCXCCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXCCol2Total, lrSpanRow[BlobReader.ReadInt32(12952)]));
+                                lnMCXCCol1Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnMCXCCol1Total, lrSpanRow[BlobReader.ReadInt32(12948)]));
+                            lnMCXCCol2Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnMCXCCol2Total, lrSpanRow[BlobReader.ReadInt32(12952)]));
                         }
-                        lnMCXCTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnMCXCTotal, lrSpanRow[BlobReader.ReadInt32(12956)]));
+                        lnMCXCTotal = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnMCXCTotal, lrSpanRow[BlobReader.ReadInt32(12956)]));
                     }
                     else if (StringComparer.Invoke(TextEncoder.Call(TextTrimmer.Call(CellValueReader.Call(lrSpanRow[BlobReader.ReadInt32(12960)]))), ResourceStrings.Get(531356), BlobReader.ReadInt32(12964) != 0) == BlobReader.ReadInt32(12968))
                     {
                         if (includeMarginDetail)
                         {
                             if ((lbOtherCol1 ? 1 : 0) == BlobReader.ReadInt32(12972))
-                                lnOtherCol1Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnOtherCol1Total, lrSpanRow[BlobReader.ReadInt32(12976)]));
-                            lnOtherCol2Total = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnOtherCol2Total, lrSpanRow[BlobReader.ReadInt32(12980)]));
+                                lnOtherCol1Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnOtherCol1Total, lrSpanRow[BlobReader.ReadInt32(12976)]));
+                            lnOtherCol2Total = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnOtherCol2Total, lrSpanRow[BlobReader.ReadInt32(12980)]));
                         }
-                        lnOtherTotal = ObjectToDouble.Invoke(StaticHolder98.Invoke(lnOtherTotal, lrSpanRow[BlobReader.ReadInt32(12984)]));
+                        lnOtherTotal = ObjectToDouble.Invoke(ObjectAdd.Invoke(lnOtherTotal, lrSpanRow[BlobReader.ReadInt32(12984)]));
                     }
                 }
 

@@ -126,19 +126,19 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     // Only one column of each row is inspected. A row whose value matches none of
                     // the three segments is ignored without error.
                     cellValue = RowFieldByName.Call(ColumnAccessor.Call(TableRows.Call(dataTable), rowIndex), ResourceStrings.GetString(668635));
-                    if (StaticHolder100.Invoke(cellValue, ResourceStrings.GetString(531347), BlobReader.ReadInt32(38660) != 0))
+                    if (ObjectsEqual.Invoke(cellValue, ResourceStrings.GetString(531347), BlobReader.ReadInt32(38660) != 0))
                     {
                         // Each matching row appends its segment's text to filterList. If several
                         // rows match the same segment, that text is appended once per row.
                         segmentFiveFlag = BlobReader.ReadInt32(38664) != 0;
                         filterList = StringConcat.Invoke(filterList, ResourceStrings.GetString(1151088));
                     }
-                    else if (StaticHolder100.Invoke(cellValue, ResourceStrings.GetString(584), BlobReader.ReadInt32(38668) != 0))
+                    else if (ObjectsEqual.Invoke(cellValue, ResourceStrings.GetString(584), BlobReader.ReadInt32(38668) != 0))
                     {
                         segmentFourFlag = BlobReader.ReadInt32(38672) != 0;
                         filterList = StringConcat.Invoke(filterList, ResourceStrings.GetString(1151099));
                     }
-                    else if (StaticHolder100.Invoke(cellValue, ResourceStrings.GetString(618), BlobReader.ReadInt32(38676) != 0))
+                    else if (ObjectsEqual.Invoke(cellValue, ResourceStrings.GetString(618), BlobReader.ReadInt32(38676) != 0))
                     {
                         segmentSevenFlag = BlobReader.ReadInt32(38680) != 0;
                         filterList = StringConcat.Invoke(filterList, ResourceStrings.GetString(1151110));
@@ -351,10 +351,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     separators[BlobReader.ReadInt32(38804)] = (char)BlobReader.ReadInt32(38808);
                     // Two options are read and combined to decide whether the three parameterless
                     // workers run. When they do not run, those three segments are skipped instead.
-                    object firstPart = StaticHolder112.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38812)), ResourceStrings.GetString(326277), BlobReader.ReadInt32(38816) != 0);
+                    object firstPart = ObjectCompareEqual.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38812)), ResourceStrings.GetString(326277), BlobReader.ReadInt32(38816) != 0);
                     separatorsAlt = CharArrays.Create(BlobReader.ReadInt32(38820));
                     separatorsAlt[BlobReader.ReadInt32(38824)] = (char)BlobReader.ReadInt32(38828);
-                    check = ParameterFactory.Invoke(StaticHolder119.Invoke(firstPart, StaticHolder112.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38832)), ResourceStrings.GetString(1151468), BlobReader.ReadInt32(38836) != 0)));
+                    check = ParameterFactory.Invoke(ObjectAnd.Invoke(firstPart, ObjectCompareEqual.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38832)), ResourceStrings.GetString(1151468), BlobReader.ReadInt32(38836) != 0)));
                     // The three parameterless threads are started together or not at all.
                     if (check)
                     {
@@ -373,10 +373,10 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     separatorsAlt[BlobReader.ReadInt32(38844)] = (char)BlobReader.ReadInt32(38848);
                     // The same pattern is repeated with a second pair of options to gate the
                     // parameterized workers.
-                    object secondPart = StaticHolder112.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38852)), ResourceStrings.GetString(326277), BlobReader.ReadInt32(38856) != 0);
+                    object secondPart = ObjectCompareEqual.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38852)), ResourceStrings.GetString(326277), BlobReader.ReadInt32(38856) != 0);
                     separators = CharArrays.Create(BlobReader.ReadInt32(38860));
                     separators[BlobReader.ReadInt32(38864)] = (char)BlobReader.ReadInt32(38868);
-                    check = ParameterFactory.Invoke(StaticHolder119.Invoke(secondPart, StaticHolder112.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38872)), ResourceStrings.GetString(1151477), BlobReader.ReadInt32(38876) != 0)));
+                    check = ParameterFactory.Invoke(ObjectAnd.Invoke(secondPart, ObjectCompareEqual.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separators), BlobReader.ReadInt32(38872)), ResourceStrings.GetString(1151477), BlobReader.ReadInt32(38876) != 0)));
                     if (check)
                     {
                         ThreadData.Call(threadOne, ResourceStrings.GetString(593));
@@ -420,7 +420,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                         // When the second gate fails, a third option decides whether two segments
                         // still run on their own. Every other parameterized segment is marked as
                         // skipped either way.
-                        check = StaticHolder100.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38892)), ResourceStrings.GetString(1151482), BlobReader.ReadInt32(38896) != 0);
+                        check = ObjectsEqual.Invoke(ArrayItemReader.Call(StringSplit.Call(ParamUserID, separatorsAlt), BlobReader.ReadInt32(38892)), ResourceStrings.GetString(1151482), BlobReader.ReadInt32(38896) != 0);
                         if (check)
                         {
                             ThreadData.Call(threadSix, ResourceStrings.GetString(602));

@@ -6,7 +6,7 @@ namespace Core
 	/// True when two untyped values are equal under the VB = operator.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder100
+	internal static class ObjectsEqual
 	{
 		internal static bool Invoke(object left, object right, bool textCompare) { return Operators.ConditionalCompareObjectEqual(left, right, textCompare); }
 	}

@@ -6,7 +6,7 @@ namespace Core
 	/// The untyped sum of two values under the VB + operator.
 	/// (Core helper of this library, written from its callers.)
 	/// </summary>
-	internal static class StaticHolder98
+	internal static class ObjectAdd
 	{
 		internal static object Invoke(object left, object right) { return Operators.AddObject(left, right); }
 	}
