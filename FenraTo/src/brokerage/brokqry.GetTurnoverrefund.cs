@@ -13,7 +13,7 @@ namespace brokerage
                                                  int tnEntireZone, string tcZonefilter, int tnEntireregion, string tcRegionfilter,
                                                  int tnEntirebranch, string tcBranchfilter, int tnEntireproduct, string tcProductfilter)
         {
-            string Item = string.Empty;
+            string lcSqlstring = string.Empty;
             string lcCalcmarket;
             string lcMarketfilter;
             string lcPanoutfilter;
@@ -687,64 +687,64 @@ namespace brokerage
                     case 5:
                     case 205:
                         {
-                            Item = "" + lcClisheetreadselect + "";
-                            Item += "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "" + lcDatefilter;
-                            Item = Item + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter;
-                            Item = Item + "" + lcCalcfirm + tcMainstring + tcSubstring;
-                            Item += "";
-                            Item = Item + "" + lcBranchfilter;
-                            Item = Item + "" + lcProductfilter;
-                            Item = Item + "" + lcConsolgroup;
+                            lcSqlstring = "" + lcClisheetreadselect + "";
+                            lcSqlstring += "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "" + lcDatefilter;
+                            lcSqlstring = lcSqlstring + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter;
+                            lcSqlstring = lcSqlstring + "" + lcCalcfirm + tcMainstring + tcSubstring;
+                            lcSqlstring += "";
+                            lcSqlstring = lcSqlstring + "" + lcBranchfilter;
+                            lcSqlstring = lcSqlstring + "" + lcProductfilter;
+                            lcSqlstring = lcSqlstring + "" + lcConsolgroup;
                             break;
                         }
                     case 77:
                         {
-                            Item = "" + lcClisheetreadselect + "";
-                            Item += "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcDatefilter;
-                            Item = Item + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
-                            Item = Item + "" + lcBranchfilter;
-                            Item = Item + "" + lcProductfilter;
-                            Item = Item + "" + lcConsolgroup;
+                            lcSqlstring = "" + lcClisheetreadselect + "";
+                            lcSqlstring += "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcDatefilter;
+                            lcSqlstring = lcSqlstring + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
+                            lcSqlstring = lcSqlstring + "" + lcBranchfilter;
+                            lcSqlstring = lcSqlstring + "" + lcProductfilter;
+                            lcSqlstring = lcSqlstring + "" + lcConsolgroup;
                             break;
                         }
                     case 78:
                         {
-                            Item = "" + lcClisheetreadselect + "";
-                            Item = Item + "" + lcPreviousyearselect + "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcDatefilter;
-                            Item = Item + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
-                            Item = Item + "" + lcBranchfilter;
-                            Item += "";
-                            Item = Item + "" + lcProductfilter;
-                            Item = Item + "" + lcConsolgroup;
+                            lcSqlstring = "" + lcClisheetreadselect + "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcDatefilter;
+                            lcSqlstring = lcSqlstring + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
+                            lcSqlstring = lcSqlstring + "" + lcBranchfilter;
+                            lcSqlstring += "";
+                            lcSqlstring = lcSqlstring + "" + lcProductfilter;
+                            lcSqlstring = lcSqlstring + "" + lcConsolgroup;
                             break;
                         }
                     case 79:
                     case 80:
                         {
-                            Item = "" + lcClisheetreadselect + "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "" + lcDatefilter;
-                            Item = Item + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
-                            Item += "";
-                            Item = Item + "" + lcBranchfilter + lcProductfilter;
-                            Item = Item + "" + lcConsolgroup;
+                            lcSqlstring = "" + lcClisheetreadselect + "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "" + lcDatefilter;
+                            lcSqlstring = lcSqlstring + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
+                            lcSqlstring += "";
+                            lcSqlstring = lcSqlstring + "" + lcBranchfilter + lcProductfilter;
+                            lcSqlstring = lcSqlstring + "" + lcConsolgroup;
                             break;
                         }
                     case 179:
                         {
-                            Item = "" + lcClisheetreadselect + "";
-                            Item += "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcDatefilter;
-                            Item = Item + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
-                            Item = Item + "" + lcBranchfilter;
-                            Item = Item + "" + lcProductfilter;
-                            Item += "";
-                            Item = Item + "" + lcConsolgroup;
+                            lcSqlstring = "" + lcClisheetreadselect + "";
+                            lcSqlstring += "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcDatefilter;
+                            lcSqlstring = lcSqlstring + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
+                            lcSqlstring = lcSqlstring + "" + lcBranchfilter;
+                            lcSqlstring = lcSqlstring + "" + lcProductfilter;
+                            lcSqlstring += "";
+                            lcSqlstring = lcSqlstring + "" + lcConsolgroup;
                             break;
                         }
                     case 22:
@@ -753,12 +753,12 @@ namespace brokerage
                     case 1022:
                     case 1222:
                         {
-                            Item = "" + lcClisheetreadselect + "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcTables + "" + lcDatefilter;
-                            Item = Item + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
-                            Item = Item + lcJoins + "" + lcZonefilter + "" + lcRegionfilter + "" + lcBranchlistfilter + lcBranchfilter;
-                            Item = Item + "" + lcProductfilter;
-                            Item = Item + "" + lcConsolgroup;
+                            lcSqlstring = "" + lcClisheetreadselect + "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcTables + "" + lcDatefilter;
+                            lcSqlstring = lcSqlstring + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring;
+                            lcSqlstring = lcSqlstring + lcJoins + "" + lcZonefilter + "" + lcRegionfilter + "" + lcBranchlistfilter + lcBranchfilter;
+                            lcSqlstring = lcSqlstring + "" + lcProductfilter;
+                            lcSqlstring = lcSqlstring + "" + lcConsolgroup;
                             break;
                         }
                     case 12:
@@ -782,32 +782,32 @@ namespace brokerage
                     case 1312:
                     case 1313:
                         {
-                            Item = "" + lcClisheetreadselect + "";
-                            Item += "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "" + lcTables;
-                            Item = Item + "" + lcDatefilter + lcJoins;
-                            Item = Item + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring + lcBranchfilter;
-                            Item = Item + lcZonefilter + lcRegionfilter + lcBranchlistfilter + lcFirmfilter;
-                            Item += "";
-                            Item = Item + "" + lcProductfilter;
-                            Item = Item + "" + lcConsolgroup;
+                            lcSqlstring = "" + lcClisheetreadselect + "";
+                            lcSqlstring += "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "" + lcTables;
+                            lcSqlstring = lcSqlstring + "" + lcDatefilter + lcJoins;
+                            lcSqlstring = lcSqlstring + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring + lcBranchfilter;
+                            lcSqlstring = lcSqlstring + lcZonefilter + lcRegionfilter + lcBranchlistfilter + lcFirmfilter;
+                            lcSqlstring += "";
+                            lcSqlstring = lcSqlstring + "" + lcProductfilter;
+                            lcSqlstring = lcSqlstring + "" + lcConsolgroup;
                             break;
                         }
                     default:
                         {
-                            Item = "" + lcClisheetreadselect + "";
-                            Item += "";
-                            Item = Item + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "" + lcTables;
-                            Item = Item + "" + lcDatefilter + lcJoins;
-                            Item = Item + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring + lcBranchfilter;
-                            Item = Item + lcZonefilter + lcRegionfilter + lcBranchlistfilter;
-                            Item = Item + "" + lcProductfilter;
-                            Item = Item + "" + lcConsolgroup;
+                            lcSqlstring = "" + lcClisheetreadselect + "";
+                            lcSqlstring += "";
+                            lcSqlstring = lcSqlstring + "" + lcPreviousyearselect + "" + lcPreviousyearselect + "" + lcTables;
+                            lcSqlstring = lcSqlstring + "" + lcDatefilter + lcJoins;
+                            lcSqlstring = lcSqlstring + "" + lcCalcmarket + lcMarketfilter + lcPanoutfilter + lcCalcfirm + tcMainstring + tcSubstring + lcBranchfilter;
+                            lcSqlstring = lcSqlstring + lcZonefilter + lcRegionfilter + lcBranchlistfilter;
+                            lcSqlstring = lcSqlstring + "" + lcProductfilter;
+                            lcSqlstring = lcSqlstring + "" + lcConsolgroup;
                             break;
                         }
                 }
 
-                loVelmera.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(Item, loVelmera.gcConn);
+                loVelmera.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlstring, loVelmera.gcConn);
                 if (tnPreviousyear == 1)
                 {
                     loVelmera.moDataadapter.Fill(lnTemp2);
@@ -835,7 +835,7 @@ namespace brokerage
                 {
                     loVelmera.gcConn.Close();
                 }
-                loVelmera.WriteToErrorLog("getangletradedetailsqry", ex.StackTrace, loVelmera.gcErrormessage, loVelmera.gcFirmnumber, loVelmera.gcUserid + loVelmera.gcLoginipaddress, Item);
+                loVelmera.WriteToErrorLog("getangletradedetailsqry", ex.StackTrace, loVelmera.gcErrormessage, loVelmera.gcFirmnumber, loVelmera.gcUserid + loVelmera.gcLoginipaddress, lcSqlstring);
             }
         }
     }
