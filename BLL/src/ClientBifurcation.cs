@@ -32,10 +32,10 @@ public class ClientBifurcation
         /// The doubles hold running sums. See PrintBody for which of each pair is the page total
         /// and which is the grand total.
         /// </summary>
-        double HK = 0, YK = 0, KK = 0, CK = 0, MK = 0, SK = 0, UK = 0, AK = 0, WK = 0, ZK = 0,
-                VK = 0, QK = 0, WL = 0, ZL = 0, BK = 0, EK = 0, JK = 0, OK = 0, IK = 0, XK = 0,
-                DC = 0, NC = 0, FC = 0, PC = 0, TC = 0, LC = 0, GC = 0, HC = 0, YC = 0, KC = 0, CC = 0,
-                MC = 0, SC = 0, UC = 0, AC = 0, WC = 0;
+        double lnOpeningDebitPageTotal = 0, lnOpeningDebitGrandTotal = 0, lnPurchaseDebitPageTotal = 0, lnPurchaseDebitGrandTotal = 0, lnSalesDebitPageTotal = 0, lnSalesDebitGrandTotal = 0, lnNreDebitPageTotal = 0, lnNreDebitGrandTotal = 0, lnRsDebitPageTotal = 0, lnRsDebitGrandTotal = 0,
+                VK = 0, QK = 0, WL = 0, ZL = 0, BK = 0, EK = 0, lnOpeningCreditPageTotal = 0, lnOpeningCreditGrandTotal = 0, lnOpeningSalesPageTotal = 0, lnOpeningSalesGrandTotal = 0,
+                lnPurchaseCreditPageTotal = 0, lnPurchaseCreditGrandTotal = 0, lnPurchaseWithNrePageTotal = 0, lnPurchaseWithNreGrandTotal = 0, lnSalesCreditPageTotal = 0, lnSalesCreditGrandTotal = 0, lnSalesWithNrePageTotal = 0, lnSalesWithNreGrandTotal = 0, lnNreCreditPageTotal = 0, lnNreCreditGrandTotal = 0, lnNreNetPageTotal = 0,
+                lnNreNetGrandTotal = 0, lnRsCreditPageTotal = 0, lnRsCreditGrandTotal = 0, lnRsNetPageTotal = 0, lnRsNetGrandTotal = 0;
         
         public string[] _SplitString = null;
         #endregion
@@ -70,9 +70,9 @@ public class ClientBifurcation
             for (int i = 0; i <= tnTotcopies - 1; i++)
             {
                 lnPlineno = 0;
-                HK = 0;
-                YK = 0;
-                KK = CK = MK = SK = UK = AK = WK = ZK = VK = QK = WL = ZL = BK = EK = JK = OK = IK = XK = DC = NC = FC = PC = TC = LC = GC = HC = YC = KC = CC = MC = SC = UC = AC = WC = 0;
+                lnOpeningDebitPageTotal = 0;
+                lnOpeningDebitGrandTotal = 0;
+                lnPurchaseDebitPageTotal = lnPurchaseDebitGrandTotal = lnSalesDebitPageTotal = lnSalesDebitGrandTotal = lnNreDebitPageTotal = lnNreDebitGrandTotal = lnRsDebitPageTotal = lnRsDebitGrandTotal = VK = QK = WL = ZL = BK = EK = lnOpeningCreditPageTotal = lnOpeningCreditGrandTotal = lnOpeningSalesPageTotal = lnOpeningSalesGrandTotal = lnPurchaseCreditPageTotal = lnPurchaseCreditGrandTotal = lnPurchaseWithNrePageTotal = lnPurchaseWithNreGrandTotal = lnSalesCreditPageTotal = lnSalesCreditGrandTotal = lnSalesWithNrePageTotal = lnSalesWithNreGrandTotal = lnNreCreditPageTotal = lnNreCreditGrandTotal = lnNreNetPageTotal = lnNreNetGrandTotal = lnRsCreditPageTotal = lnRsCreditGrandTotal = lnRsNetPageTotal = lnRsNetGrandTotal = 0;
                 lnPageno = 1;
 
                 tnPageskip = 0;
@@ -209,54 +209,53 @@ public class ClientBifurcation
 
                     lnPlineno = lnPlineno + 1;
 
-                    // Each amount is added to two totals. The first of each pair (HK, JK, KK, DC,
-                    // MK, TC, UK, YC, WK, SC) is the page subtotal that gets cleared on later
-                    // pages. The second (YK, OK, CK, NC, SK, LC, AK, KC, ZK, UC) is the grand
-                    // total that keeps running across pages.
-                    HK = HK + Convert.ToDouble(loDataRow[QW.NN(89438)]);            //Opening Debit Balance
-                    YK = YK + Convert.ToDouble(loDataRow[QW.NN(89438)]);            //Opening Debit Balance
+                    // Each amount is added to two totals. The ...PageTotal of each pair is the
+                    // page subtotal that gets cleared on later pages. The ...GrandTotal is the
+                    // grand total that keeps running across pages.
+                    lnOpeningDebitPageTotal = lnOpeningDebitPageTotal + Convert.ToDouble(loDataRow[QW.NN(89438)]);            //Opening Debit Balance
+                    lnOpeningDebitGrandTotal = lnOpeningDebitGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89438)]);            //Opening Debit Balance
 
-                    JK = JK + Convert.ToDouble(loDataRow[QW.NN(89453)]);            //Opening Credit Balance
-                    OK = OK + Convert.ToDouble(loDataRow[QW.NN(89453)]);            //Opening Credit Balance
+                    lnOpeningCreditPageTotal = lnOpeningCreditPageTotal + Convert.ToDouble(loDataRow[QW.NN(89453)]);            //Opening Credit Balance
+                    lnOpeningCreditGrandTotal = lnOpeningCreditGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89453)]);            //Opening Credit Balance
 
-                    IK = IK + Convert.ToDouble(loDataRow[QW.NN(89476)]);            //Opening Sales Balance
-                    XK = XK + Convert.ToDouble(loDataRow[QW.NN(89476)]);            //Opening Sales Balance
+                    lnOpeningSalesPageTotal = lnOpeningSalesPageTotal + Convert.ToDouble(loDataRow[QW.NN(89476)]);            //Opening Sales Balance
+                    lnOpeningSalesGrandTotal = lnOpeningSalesGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89476)]);            //Opening Sales Balance
 
-                    KK = KK + Convert.ToDouble(loDataRow[QW.NN(89504)]);            //Purchase Debit
-                    CK = CK + Convert.ToDouble(loDataRow[QW.NN(89504)]);            //Purchase Debit
+                    lnPurchaseDebitPageTotal = lnPurchaseDebitPageTotal + Convert.ToDouble(loDataRow[QW.NN(89504)]);            //Purchase Debit
+                    lnPurchaseDebitGrandTotal = lnPurchaseDebitGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89504)]);            //Purchase Debit
 
-                    DC = DC + Convert.ToDouble(loDataRow[QW.NN(89519)]);            //Purchase Credit
-                    NC = NC + Convert.ToDouble(loDataRow[QW.NN(89519)]);            //Purchase Credit
+                    lnPurchaseCreditPageTotal = lnPurchaseCreditPageTotal + Convert.ToDouble(loDataRow[QW.NN(89519)]);            //Purchase Credit
+                    lnPurchaseCreditGrandTotal = lnPurchaseCreditGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89519)]);            //Purchase Credit
 
-                    FC = FC + Convert.ToDouble(loDataRow[QW.NN(89542)]);            //3 in 1 Purchase With NRE
-                    PC = PC + Convert.ToDouble(loDataRow[QW.NN(89542)]);            //3 in 1 Purchase With NRE
+                    lnPurchaseWithNrePageTotal = lnPurchaseWithNrePageTotal + Convert.ToDouble(loDataRow[QW.NN(89542)]);            //3 in 1 Purchase With NRE
+                    lnPurchaseWithNreGrandTotal = lnPurchaseWithNreGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89542)]);            //3 in 1 Purchase With NRE
 
-                    MK = MK + Convert.ToDouble(loDataRow[QW.NN(89557)]);            //Sales Debit
-                    SK = SK + Convert.ToDouble(loDataRow[QW.NN(89557)]);            //Sales Debit
+                    lnSalesDebitPageTotal = lnSalesDebitPageTotal + Convert.ToDouble(loDataRow[QW.NN(89557)]);            //Sales Debit
+                    lnSalesDebitGrandTotal = lnSalesDebitGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89557)]);            //Sales Debit
 
-                    TC = TC + Convert.ToDouble(loDataRow[QW.NN(89572)]);            //Sales Credit
-                    LC = LC + Convert.ToDouble(loDataRow[QW.NN(89572)]);            //Sales Credit
+                    lnSalesCreditPageTotal = lnSalesCreditPageTotal + Convert.ToDouble(loDataRow[QW.NN(89572)]);            //Sales Credit
+                    lnSalesCreditGrandTotal = lnSalesCreditGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89572)]);            //Sales Credit
 
-                    GC = GC + Convert.ToDouble(loDataRow[QW.NN(89595)]);            //3 in 1 Sales With NRE
-                    HC = HC + Convert.ToDouble(loDataRow[QW.NN(89595)]);            //3 in 1 Sales With NRE
+                    lnSalesWithNrePageTotal = lnSalesWithNrePageTotal + Convert.ToDouble(loDataRow[QW.NN(89595)]);            //3 in 1 Sales With NRE
+                    lnSalesWithNreGrandTotal = lnSalesWithNreGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89595)]);            //3 in 1 Sales With NRE
 
-                    UK = UK + Convert.ToDouble(loDataRow[QW.NN(89610)]);            //NRE Debit
-                    AK = AK + Convert.ToDouble(loDataRow[QW.NN(89610)]);            //NRE Debit
+                    lnNreDebitPageTotal = lnNreDebitPageTotal + Convert.ToDouble(loDataRow[QW.NN(89610)]);            //NRE Debit
+                    lnNreDebitGrandTotal = lnNreDebitGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89610)]);            //NRE Debit
 
-                    YC = YC + Convert.ToDouble(loDataRow[QW.NN(89625)]);            //NRE Credit
-                    KC = KC + Convert.ToDouble(loDataRow[QW.NN(89625)]);            //NRE Credit
+                    lnNreCreditPageTotal = lnNreCreditPageTotal + Convert.ToDouble(loDataRow[QW.NN(89625)]);            //NRE Credit
+                    lnNreCreditGrandTotal = lnNreCreditGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89625)]);            //NRE Credit
 
-                    CC = CC + Convert.ToDouble(loDataRow[QW.NN(89648)]);            //3 in 1 NRE NET
-                    MC = MC + Convert.ToDouble(loDataRow[QW.NN(89648)]);            //3 in 1 NRE NET
+                    lnNreNetPageTotal = lnNreNetPageTotal + Convert.ToDouble(loDataRow[QW.NN(89648)]);            //3 in 1 NRE NET
+                    lnNreNetGrandTotal = lnNreNetGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89648)]);            //3 in 1 NRE NET
 
-                    WK = WK + Convert.ToDouble(loDataRow[QW.NN(89663)]);            //R/s Debit
-                    ZK = ZK + Convert.ToDouble(loDataRow[QW.NN(89663)]);            //R/s Debit
+                    lnRsDebitPageTotal = lnRsDebitPageTotal + Convert.ToDouble(loDataRow[QW.NN(89663)]);            //R/s Debit
+                    lnRsDebitGrandTotal = lnRsDebitGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89663)]);            //R/s Debit
 
-                    SC = SC + Convert.ToDouble(loDataRow[QW.NN(34500)]);            //R/s Credit
-                    UC = UC + Convert.ToDouble(loDataRow[QW.NN(34500)]);            //R/s Credit
+                    lnRsCreditPageTotal = lnRsCreditPageTotal + Convert.ToDouble(loDataRow[QW.NN(34500)]);            //R/s Credit
+                    lnRsCreditGrandTotal = lnRsCreditGrandTotal + Convert.ToDouble(loDataRow[QW.NN(34500)]);            //R/s Credit
 
-                    AC = AC + Convert.ToDouble(loDataRow[QW.NN(89682)]);            //3 in 1 R/s NET
-                    WC = WC + Convert.ToDouble(loDataRow[QW.NN(89682)]);            //3 in 1 R/s NET
+                    lnRsNetPageTotal = lnRsNetPageTotal + Convert.ToDouble(loDataRow[QW.NN(89682)]);            //3 in 1 R/s NET
+                    lnRsNetGrandTotal = lnRsNetGrandTotal + Convert.ToDouble(loDataRow[QW.NN(89682)]);            //3 in 1 R/s NET
                 }
                
                 
@@ -266,25 +265,25 @@ public class ClientBifurcation
                 // The labels are followed by the page subtotals. The PadLeft widths are set so the
                 // figures fall under the body columns of the 213-character line.
                 lcPrintLine = lcPitch27 + lcCondensemode +
-                    QW.NN(30371) + HK.ToString(
+                    QW.NN(30371) + lnOpeningDebitPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(34) +
-                    JK.ToString(
+                    lnOpeningCreditPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(12) +
-                    KK.ToString(
+                    lnPurchaseDebitPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(22) +
-                    DC.ToString(QW.NN(27166),
+                    lnPurchaseCreditPageTotal.ToString(QW.NN(27166),
                     CultureInfo.InvariantCulture).PadLeft(12) +
-                    MK.ToString(
+                    lnSalesDebitPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(23) +
-                    TC.ToString(
+                    lnSalesCreditPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(12) +
-                    UK.ToString(
+                    lnNreDebitPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(28) +
-                    YC.ToString(
+                    lnNreCreditPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(12) +
-                    WK.ToString(
+                    lnRsDebitPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(28) +
-                    SC.ToString(
+                    lnRsCreditPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(12);
                 WritetoFile(1, lcPrintLine);
                 WritetoFile(1, new string('-', 213));
@@ -296,25 +295,25 @@ public class ClientBifurcation
                 // line, so its figures line up under the same columns after a label of different
                 // length.
                 lcPrintLine = lcPitch27 + lcCondensemode +
-                    QW.NN(30388) + YK.ToString(
+                    QW.NN(30388) + lnOpeningDebitGrandTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(28) +
-                    OK.ToString(
+                    lnOpeningCreditGrandTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(20) +
-                    CK.ToString(
+                    lnPurchaseDebitGrandTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(14) +
-                    NC.ToString(QW.NN(27166),
+                    lnPurchaseCreditGrandTotal.ToString(QW.NN(27166),
                     CultureInfo.InvariantCulture).PadLeft(20) +
-                    SK.ToString(
+                    lnSalesDebitGrandTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(16) +
-                    LC.ToString(
+                    lnSalesCreditGrandTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(21) +
-                    AK.ToString(
+                    lnNreDebitGrandTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(18) +
-                    KC.ToString(
+                    lnNreCreditGrandTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(22) +
-                    ZK.ToString(
+                    lnRsDebitGrandTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(18) +
-                    UC.ToString(
+                    lnRsCreditGrandTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(20);
                 WritetoFile(1, lcPrintLine);
                 // Character 12 is a form feed, which ejects the page after the grand total so the
@@ -393,15 +392,15 @@ public class ClientBifurcation
                 // The page subtotals are cleared only after the first page, once the subtotal
                 // footer has already been printed by GetPageBreak. On page 1 they keep whatever
                 // was accumulated before the heading.
-                HK = 0;
-                KK = 0;
-                MK = 0;
-                UK = 0;
-                WK = 0;
+                lnOpeningDebitPageTotal = 0;
+                lnPurchaseDebitPageTotal = 0;
+                lnSalesDebitPageTotal = 0;
+                lnNreDebitPageTotal = 0;
+                lnRsDebitPageTotal = 0;
                 VK = 0;
                 WL = 0;
                 BK = 0;
-                JK = 0; DC = 0; TC = 0; YC = 0; SC = 0;
+                lnOpeningCreditPageTotal = 0; lnPurchaseCreditPageTotal = 0; lnSalesCreditPageTotal = 0; lnNreCreditPageTotal = 0; lnRsCreditPageTotal = 0;
             }
             // The heading occupies 12 lines plus any extra lines, so body rows start counting from
             // there toward lnPgbreak.
@@ -427,25 +426,25 @@ public class ClientBifurcation
             // This builds the same subtotal line that PrintBody writes at the end, and uses the
             // same widths. If one changes, both have to change together.
             lcPrintLine = lcPitch27 + lcCondensemode +
-                    QW.NN(30371) + HK.ToString(
+                    QW.NN(30371) + lnOpeningDebitPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(34) +
-                    JK.ToString(
+                    lnOpeningCreditPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(12) +
-                    KK.ToString(
+                    lnPurchaseDebitPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(22) +
-                    DC.ToString(QW.NN(27166),
+                    lnPurchaseCreditPageTotal.ToString(QW.NN(27166),
                     CultureInfo.InvariantCulture).PadLeft(12) +
-                    MK.ToString(
+                    lnSalesDebitPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(23) +
-                    TC.ToString(
+                    lnSalesCreditPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(12) +
-                    UK.ToString(
+                    lnNreDebitPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(28) +
-                    YC.ToString(
+                    lnNreCreditPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(12) +
-                    WK.ToString(
+                    lnRsDebitPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(28) +
-                    SC.ToString(
+                    lnRsCreditPageTotal.ToString(
                     QW.NN(27166), CultureInfo.InvariantCulture).PadLeft(12);
             
             // The subtotal is handed to the base page-break routine with the 213-character report
