@@ -83,24 +83,24 @@ namespace BLL
                                        // maps. If neither column is present, the field is empty.
                                        // These two fields keep padding, while the others are
                                        // passed through bllBase.String.
-                                       OOWNCODE = (vDataTable as DataTable).Columns.Contains(QW.NN(7201)) ? bllBase.StringWithoutTrim(dr[QW.NN(7201)]) : (vDataTable as DataTable).Columns.Contains(QW.NN(64203)) ? bllBase.StringWithoutTrim(dr[QW.NN(64203)]) : string.Empty,
-                                       FIBSACCT = (vDataTable as DataTable).Columns.Contains(QW.NN(7218)) ? bllBase.StringWithoutTrim(dr[QW.NN(7218)]) : (vDataTable as DataTable).Columns.Contains(QW.NN(62891)) ? bllBase.StringWithoutTrim(dr[QW.NN(62891)]) : string.Empty,
-                                       BRCODE = (vDataTable as DataTable).Columns.Contains(QW.NN(7049)) ? bllBase.String(dr[QW.NN(7049)]) : "",               
-                                       CTERMCODE = (vDataTable as DataTable).Columns.Contains(QW.NN(8374)) ? bllBase.String(dr[QW.NN(8374)]) : "", 
-                                       FIBSTYPE = (vDataTable as DataTable).Columns.Contains(QW.NN(7235)) ? bllBase.String(dr[QW.NN(7235)]) : "", 
-                                       CODE = (vDataTable as DataTable).Columns.Contains(QW.NN(7252)) ? bllBase.String(dr[QW.NN(7252)]) : "",
-                                       FAMILY = (vDataTable as DataTable).Columns.Contains(QW.NN(66438)) ? bllBase.String(dr[QW.NN(66438)]) : "",
-                                       SUBCODE = (vDataTable as DataTable).Columns.Contains(QW.NN(66470)) ? bllBase.String(dr[QW.NN(66470)]) : "",
-                                       GROUPCODE = (vDataTable as DataTable).Columns.Contains(QW.NN(7278)) ? bllBase.String(dr[QW.NN(7278)]) : "",
-                                       SUBFAMILY = (vDataTable as DataTable).Columns.Contains(QW.NN(66451)) ? bllBase.String(dr[QW.NN(66451)]) : "",
-                                       CINTRODUCERCODE = (vDataTable as DataTable).Columns.Contains(QW.NN(8492)) ? bllBase.String(dr[QW.NN(8492)]) : "", 
-                                       CRELATIONSHIPCODE = (vDataTable as DataTable).Columns.Contains(QW.NN(8523)) ? bllBase.String(dr[QW.NN(8523)]) : "",
-                                       DEALERCODE = (vDataTable as DataTable).Columns.Contains(QW.NN(66485)) ? bllBase.String(dr[QW.NN(66485)]) : "",
-                                       TOTALRECORDS = (vDataTable as DataTable).Columns.Contains(QW.NN(97201)) ? bllBase.Int64(dr[QW.NN(97201)]) : 0, 
-                                       TOMailAddress = (vDataTable as DataTable).Columns.Contains(QW.NN(97228)) ? bllBase.String(dr[QW.NN(97228)]) : "",
-                                       CCMailAddress = (vDataTable as DataTable).Columns.Contains(QW.NN(97255)) ? bllBase.String(dr[QW.NN(97255)]) : "", 
-                                       BCCMailAddress = (vDataTable as DataTable).Columns.Contains(QW.NN(97272)) ? bllBase.String(dr[QW.NN(97272)]) : "",
-                                       RECORDNUMBER = (vDataTable as DataTable).Rows.IndexOf(dr) + 1
+                                       OOWNCODE = vDataTable.Columns.Contains(QW.NN(7201)) ? bllBase.StringWithoutTrim(dr[QW.NN(7201)]) : vDataTable.Columns.Contains(QW.NN(64203)) ? bllBase.StringWithoutTrim(dr[QW.NN(64203)]) : string.Empty,
+                                       FIBSACCT = vDataTable.Columns.Contains(QW.NN(7218)) ? bllBase.StringWithoutTrim(dr[QW.NN(7218)]) : vDataTable.Columns.Contains(QW.NN(62891)) ? bllBase.StringWithoutTrim(dr[QW.NN(62891)]) : string.Empty,
+                                       BRCODE = vDataTable.Columns.Contains(QW.NN(7049)) ? bllBase.String(dr[QW.NN(7049)]) : "",               
+                                       CTERMCODE = vDataTable.Columns.Contains(QW.NN(8374)) ? bllBase.String(dr[QW.NN(8374)]) : "", 
+                                       FIBSTYPE = vDataTable.Columns.Contains(QW.NN(7235)) ? bllBase.String(dr[QW.NN(7235)]) : "", 
+                                       CODE = vDataTable.Columns.Contains(QW.NN(7252)) ? bllBase.String(dr[QW.NN(7252)]) : "",
+                                       FAMILY = vDataTable.Columns.Contains(QW.NN(66438)) ? bllBase.String(dr[QW.NN(66438)]) : "",
+                                       SUBCODE = vDataTable.Columns.Contains(QW.NN(66470)) ? bllBase.String(dr[QW.NN(66470)]) : "",
+                                       GROUPCODE = vDataTable.Columns.Contains(QW.NN(7278)) ? bllBase.String(dr[QW.NN(7278)]) : "",
+                                       SUBFAMILY = vDataTable.Columns.Contains(QW.NN(66451)) ? bllBase.String(dr[QW.NN(66451)]) : "",
+                                       CINTRODUCERCODE = vDataTable.Columns.Contains(QW.NN(8492)) ? bllBase.String(dr[QW.NN(8492)]) : "", 
+                                       CRELATIONSHIPCODE = vDataTable.Columns.Contains(QW.NN(8523)) ? bllBase.String(dr[QW.NN(8523)]) : "",
+                                       DEALERCODE = vDataTable.Columns.Contains(QW.NN(66485)) ? bllBase.String(dr[QW.NN(66485)]) : "",
+                                       TOTALRECORDS = vDataTable.Columns.Contains(QW.NN(97201)) ? bllBase.Int64(dr[QW.NN(97201)]) : 0, 
+                                       TOMailAddress = vDataTable.Columns.Contains(QW.NN(97228)) ? bllBase.String(dr[QW.NN(97228)]) : "",
+                                       CCMailAddress = vDataTable.Columns.Contains(QW.NN(97255)) ? bllBase.String(dr[QW.NN(97255)]) : "", 
+                                       BCCMailAddress = vDataTable.Columns.Contains(QW.NN(97272)) ? bllBase.String(dr[QW.NN(97272)]) : "",
+                                       RECORDNUMBER = vDataTable.Rows.IndexOf(dr) + 1
                                    }).ToList<Model.ClientEntity>();
                 }
             }
