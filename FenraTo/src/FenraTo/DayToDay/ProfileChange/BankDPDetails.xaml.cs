@@ -101,7 +101,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 // lowercased value equals this key are left out here and go to grdBankDPDetails
                 // through grdBankDPAcctypeSource. When both setters get the same list, every row
                 // lands in exactly one grid. A null CTRADEDPACCOUNT throws in ToLower.
-                value = value.Where(GZ => GZ.CTRADEDPACCOUNT.ToLower() != A.CK.ZZ(220388)).ToList();
+                value = value.Where(x => x.CTRADEDPACCOUNT.ToLower() != A.CK.ZZ(220388)).ToList();
                 grdBankAccDetails.ItemsSource = value;
 
             }
@@ -115,7 +115,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 grdBankDPDetails.ItemsSource = null;
                 // The opposite filter to grdBankSource, so only rows matching the key appear in
                 // this grid.
-                value = value.Where(GZ => GZ.CTRADEDPACCOUNT.ToLower() == A.CK.ZZ(220388)).ToList();
+                value = value.Where(x => x.CTRADEDPACCOUNT.ToLower() == A.CK.ZZ(220388)).ToList();
                 grdBankDPDetails.ItemsSource = value;
 
             }
@@ -754,7 +754,7 @@ namespace FenraTo.DayToDay.ProfileChange
                 // that case every DefaultDP is cleared so the edited row becomes the only default
                 // once its value commits. Otherwise an error is shown and the other rows keep
                 // their flags.
-                int defaultDPcount = grdDpSource.Where(GZ => GZ.cPoaGiven == A.CK.ZZ(11352) && GZ.DefaultDP == 1).Count();
+                int defaultDPcount = grdDpSource.Where(x => x.cPoaGiven == A.CK.ZZ(11352) && x.DefaultDP == 1).Count();
 
                 if (defaultDPcount == 0)
                 {
