@@ -41,11 +41,11 @@ namespace FenraTo
 
             // The host is lower-cased only for this check. BuildServiceUrl still uses the original
             // casing.
-            string ss = ((App)App.Current).Host.ToLower();
+            string lowerCaseHost = ((App)App.Current).Host.ToLower();
 
             // Transport security is needed for secure hosts, because a BasicHttpBinding with no
             // security refuses an https address.
-            if (ss.Contains(CK.ZZ(185987)))
+            if (lowerCaseHost.Contains(CK.ZZ(185987)))
             {
                 // ServicePointManager settings are process-wide. They affect every HTTP connection
                 // in the process and remain after this call.
