@@ -64,9 +64,7 @@ namespace FenraTo
         {
             // Host and path are joined with no separator added, so one of them must supply it. The
             // removed fragment applies to the relative path only.
-            string fullURL = ((App)App.Current).Host + relativePath.Replace(CK.ZZ(254518), "");
-
-            return fullURL;
+            return ((App)App.Current).Host + relativePath.Replace(CK.ZZ(254518), "");
         }
 
 
