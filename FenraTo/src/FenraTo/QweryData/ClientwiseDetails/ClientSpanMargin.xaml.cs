@@ -644,12 +644,12 @@ namespace FenraTo.QweryData.ClientwiseDetails
         
         private void SaveClick()
         {
-            EventHandler Wv = null;
+            EventHandler onSaveConfirmClosed = null;
             if (ValidateRows())
             {
-                if (Wv == null) Wv = delegate(object src, EventArgs res)
+                if (onSaveConfirmClosed == null) onSaveConfirmClosed = delegate(object src, EventArgs res)
                 {
-                    AppControls.MyMessageHelper.Closed -= Wv;
+                    AppControls.MyMessageHelper.Closed -= onSaveConfirmClosed;
                     if (AppControls.MyMessageHelper.CloseFlag.GetValueOrDefault() && AppControls.MyMessageHelper.CloseFlag != null)
                     {
                         mSoruceData = gridClientSpanMargin.ItemsSource as List<modCstdlTrdPOAReq>;
@@ -676,7 +676,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
                         }
                     }
                 };
-                AppControls.MyMessageHelper.Closed += Wv;
+                AppControls.MyMessageHelper.Closed += onSaveConfirmClosed;
                 AppControls.MyMessageHelper.ShowConfirmation("Do you want to Save the Details ?");
             }
         }
@@ -1672,10 +1672,10 @@ namespace FenraTo.QweryData.ClientwiseDetails
                     {
                         if (AppControls.MySettings.CallingAssembly != "LDDiet")
                         {
-                            EventHandler Wv2 = null;
-                            if (Wv2 == null) Wv2 = delegate(object src1, EventArgs res)
+                            EventHandler onPanPromptClosed = null;
+                            if (onPanPromptClosed == null) onPanPromptClosed = delegate(object src1, EventArgs res)
                             {
-                                AppControls.MyMessageHelper.Closed -= Wv2;
+                                AppControls.MyMessageHelper.Closed -= onPanPromptClosed;
                                 if (AppControls.MyMessageHelper.CloseFlag.GetValueOrDefault() && AppControls.MyMessageHelper.CloseFlag != null)
                                 {
                                     lPanError = false;
@@ -1692,7 +1692,7 @@ namespace FenraTo.QweryData.ClientwiseDetails
                                     lPanError = true;
                                 
                             };
-                            AppControls.MyMessageHelper.Closed += Wv2;
+                            AppControls.MyMessageHelper.Closed += onPanPromptClosed;
                             AppControls.MyMessageHelper.ShowConfirmation(string.Format("Client does not exist to your branch. Please Enter PAN Number", "Client Mapping Problem"));
                         }
                         else
