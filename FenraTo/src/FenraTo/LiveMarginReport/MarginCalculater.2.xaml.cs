@@ -135,18 +135,18 @@ namespace FenraTo.LiveMarginReport
                 // positions and index 1 the symbol list, so a reply with fewer than two entries
                 // throws here or at SourceSymbol.
                 MarginValculaterEntitySource = DeCompressor.Execute<List<MarginValculaterEntity>>(lstResult[0].ListItem);
-                List<SpanCalculater> xcr = new List<SpanCalculater>();
-                foreach (var ss in MarginValculaterEntitySource)
+                List<SpanCalculater> spanRows = new List<SpanCalculater>();
+                foreach (var position in MarginValculaterEntitySource)
                 {
-                    xcr.Add(new SpanCalculater()
+                    spanRows.Add(new SpanCalculater()
                     {
-                        Symbol = ss.Scripcode,
-                        MVM = ss.Mvm,
-                        Span = ss.Spanmrgn,
-                        TotalSpan = ss.Mvm + ss.Spanmrgn
+                        Symbol = position.Scripcode,
+                        MVM = position.Mvm,
+                        Span = position.Spanmrgn,
+                        TotalSpan = position.Mvm + position.Spanmrgn
                     });
                 }
-                _SpanCalculater = xcr;
+                _SpanCalculater = spanRows;
                 SourceSymbol = DeCompressor.Execute<ComboBoxSource>(lstResult[1].ListItem);
                 // A fresh empty collection replaces any planned trades from an earlier load.
                 // Trades picked for one client never carry over to the next. The setter clears
