@@ -111,17 +111,17 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports.NetPosition
                 // Joins the selected book-type group codes with commas, then drops the trailing
                 // comma, e.g. "A,B,". becomes "A,B". An empty selection gives "".
                 String s = string.Empty;
-                String ss = string.Empty;
+                String selectedBookTypes = string.Empty;
                 for (int j = 0; j <= objCashSegmentScreen.cbcBookType.SelectedItems.Count - 1; j++)
                 {
-                    String s2 = (objCashSegmentScreen.cbcBookType.SelectedItems[j] as Booktype).GroupCode as String;
-                    s = s + s2 + ",";
+                    String groupCode = (objCashSegmentScreen.cbcBookType.SelectedItems[j] as Booktype).GroupCode as String;
+                    s = s + groupCode + ",";
                 }
                 if (s.Length > 0)
                 {
-                    ss = s.Substring(0, s.Length - 1);
+                    selectedBookTypes = s.Substring(0, s.Length - 1);
                 }
-                _objCashSegmentFilterCriteria.SelectedBookType = ss;
+                _objCashSegmentFilterCriteria.SelectedBookType = selectedBookTypes;
             }
             // The settlement is stored as display text, e.g. "12 To 15", not as numbers.
             _objCashSegmentFilterCriteria.SelectedSettlement = objCashSegmentScreen.spnSettlement.Text.Trim() + " To " + objCashSegmentScreen.spnSettleTo.Text.Trim();
