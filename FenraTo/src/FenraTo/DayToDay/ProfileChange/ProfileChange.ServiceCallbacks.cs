@@ -366,23 +366,23 @@ namespace FenraTo.DayToDay.ProfileChange
                 MyMessageHelperEx.ShowServiceError(this, e.Error);
             else
             {
-                List<ListContainer> aa = new List<ListContainer>();
+                List<ListContainer> containers = new List<ListContainer>();
 
                 // The result holds four lists at fixed positions: form types at 0, filter form
                 // types at 1, dispatch details at 2, and form number details at 3.
-                DeCompressor.Execute(e.Result, e.Error, out aa);
+                DeCompressor.Execute(e.Result, e.Error, out containers);
 
                 List<modFormTypeDetails> lst = new List<modFormTypeDetails>();
 
-                lst = DeCompressor.Execute<List<modFormTypeDetails>>(aa[0].ListItem);
+                lst = DeCompressor.Execute<List<modFormTypeDetails>>(containers[0].ListItem);
 
                 mMainFilterFormTypeList = new List<modFormTypeFilterDetails>();
 
-                mMainFilterFormTypeList = DeCompressor.Execute<List<modFormTypeFilterDetails>>(aa[1].ListItem);
+                mMainFilterFormTypeList = DeCompressor.Execute<List<modFormTypeFilterDetails>>(containers[1].ListItem);
 
-                lstDispatchDtls = DeCompressor.Execute<List<ComboDispatchDtls>>(aa[2].ListItem);
+                lstDispatchDtls = DeCompressor.Execute<List<ComboDispatchDtls>>(containers[2].ListItem);
 
-                lstFormNoDtls = DeCompressor.Execute<List<ComboFormNoDlts>>(aa[3].ListItem);
+                lstFormNoDtls = DeCompressor.Execute<List<ComboFormNoDlts>>(containers[3].ListItem);
 
                 // The combo box is bound only when form types arrive. When the list is empty, the
                 // previous items source and selection stay.
