@@ -106,8 +106,8 @@ namespace FenraTo.LiveMarginReport
                     }
                     else if (_Column.FieldType == typeof(bool))
                     {
-                        MyTableView vv = (sender as GridControl).View as MyTableView;
-                        _Column.Visible = vv.SelectionBoxVisible;
+                        MyTableView tableView = (sender as GridControl).View as MyTableView;
+                        _Column.Visible = tableView.SelectionBoxVisible;
                     }
                 }
             }
@@ -271,19 +271,19 @@ namespace FenraTo.LiveMarginReport
             ShowTimer = false;
             nav.IsExpanded = false;
             _LiveMarginProxy.getUnderlyingDashBoardCompleted -= _LiveMarginProxy_getUnderlyingDashBoardCompleted;
-            List<ListContainer> pp = new List<ListContainer>();
+            List<ListContainer> containers = new List<ListContainer>();
             if (DeCompressor.ErrorHandle(this, e.Error, ""))
             {
-                if (DeCompressor.Execute(e.Result, out pp))
+                if (DeCompressor.Execute(e.Result, out containers))
                 {
                     // The reply is read by position: index 0 holds stock holdings, 1 derivative
                     // contracts, 2 active securities and 3 active contracts. Each list is cut to
                     // NoOfRows, so 25 returned rows with NoOfRows 10 show the first 10, and 0 or a
                     // negative value shows none.
-                    gridstock.ItemsSource = DeCompressor.Execute<List<StockHoldingEntity>>(pp[0].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
-                    gridTopDerivative.ItemsSource = DeCompressor.Execute<List<DerivativeContractEntity>>(pp[1].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
-                    gridActiveSecurity.ItemsSource = DeCompressor.Execute<List<ActiveSecurityEntity>>(pp[2].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
-                    gridActiveContract.ItemsSource = DeCompressor.Execute<List<ActiveContractEntity>>(pp[3].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
+                    gridstock.ItemsSource = DeCompressor.Execute<List<StockHoldingEntity>>(containers[0].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
+                    gridTopDerivative.ItemsSource = DeCompressor.Execute<List<DerivativeContractEntity>>(containers[1].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
+                    gridActiveSecurity.ItemsSource = DeCompressor.Execute<List<ActiveSecurityEntity>>(containers[2].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
+                    gridActiveContract.ItemsSource = DeCompressor.Execute<List<ActiveContractEntity>>(containers[3].ListItem).Take(_UnderlyingDashBoardEntity.NoOfRows).ToList();
                 }
             }
         }
