@@ -271,14 +271,14 @@ namespace FenraTo.DayToDay.ProfileChange
             return true;
         }
         /// <summary>
-        /// In Edit or Add, p1 turns editing of the first three columns on or off; in any other
+        /// In Edit or Add, allowEditing turns editing of the first three columns on or off; in any other
         /// state they are always read-only.
         /// </summary>
-        private void EnableGrd(bool p1)
+        private void EnableGrd(bool allowEditing)
         {
             if (crud.Equals("Edit") || crud.Equals("Add"))
             {
-                if (p1)
+                if (allowEditing)
                 {
                     GridColumn exDatePickerCol = grdImgUpload.Columns[0];
                     GridColumn exDatePickerCol1 = grdImgUpload.Columns[1];
