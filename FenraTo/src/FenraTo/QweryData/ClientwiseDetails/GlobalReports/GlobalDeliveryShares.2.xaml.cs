@@ -19,9 +19,9 @@ namespace FenraTo.QweryData.ClientwiseDetails.GlobalReports
 {
     public partial class GlobalDeliveryShares : BaseControl, IBaseControl
     {
-        private FormTypeName pd;
+        private FormTypeName formType;
         public FormTypeName FormType
-        { get { return pd; } set { pd = value; } }
+        { get { return formType; } set { formType = value; } }
 
         string lcFirmFilter = string.Empty, lcClientCode = string.Empty, lcClientName = string.Empty;
         string tcScripCode = string.Empty, tcClientcode = string.Empty, lcBrCode = string.Empty;
