@@ -925,10 +925,10 @@ namespace FenraTo
         /// </summary>
         private void cboExchangeBooktype_KeyDown(object sender, KeyEventArgs e)
         {
-            Control ll = (Control)sender;
+            Control control = (Control)sender;
             if (e.Key == System.Windows.Input.Key.Space)
             {
-                AppControls.MyLookUp bill = (AppControls.MyLookUp)ll;
+                AppControls.MyLookUp bill = (AppControls.MyLookUp)control;
 
                 if (bill.IsPopupOpen)
                     bill.ShowPopup();
