@@ -93,8 +93,8 @@ namespace FenraTo
 
                     strUploadedFile = "SMS/SMSSend.oln";
 
-                    byte[] v1 = Serialization.Client.Serialize(data);
-                    byte[] output = DeCompressor.GetCompressedByteArray(v1);
+                    byte[] serialized = Serialization.Client.Serialize(data);
+                    byte[] output = DeCompressor.GetCompressedByteArray(serialized);
 
                     objUploader = new Uploader(strUploadedFile, output);
                     objUploader.UploadError += new EventHandler<DevExpress.Xpf.Controls.UploadErrorEventArgs>(objUploader_UploadError);
