@@ -107,7 +107,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
 
                     char[] delimiters = Core.CharArrays.Create(Core.BlobReader.ReadInt32(2404));
                     delimiters[Core.BlobReader.ReadInt32(2408)] = (char)Core.BlobReader.ReadInt32(2412);
-                    string[] fields = Core.StaticHolder30.Invoke(content, delimiters);
+                    string[] fields = Core.StringSplit.Invoke(content, delimiters);
 
                     string[] expected = Core.StringArrayFactory.Create(Core.BlobReader.ReadInt32(2416));
                     // These parts must be built in the same order and from the same values as in
@@ -165,7 +165,7 @@ namespace SelleZaDll.Apex.SelleZa.Dll
             catch (Exception ex)
             {
                 Core.ProjectErrorSetter.Invoke(ex);
-                retVal = Core.StaticHolder18.Invoke(Core.ResourceStrings.Get(38219), Core.ExceptionMessageFormatter.Invoke(ex));
+                retVal = Core.StringConcat.Invoke(Core.ResourceStrings.Get(38219), Core.ExceptionMessageFormatter.Invoke(ex));
                 Core.ProjectErrorClearer.Invoke();
             }
             return retVal;
