@@ -112,6 +112,16 @@ namespace SelleZaDll.Apex.SelleZa.Dll
                     if (ObjectsNotEqual.Invoke(SummaryWiseSpanNSEC.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(12000), BlobReader.ReadInt32(12004) != 0))
                         lbNSECCol2 = BlobReader.ReadInt32(12008) != 0;
                 }
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanMCXC.Compute(ResourceStrings.Get(461612), ""))) ? 1 : 0) == BlobReader.ReadInt32(11884))
+                {
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanMCXC.Compute(ResourceStrings.Get(461612), ""), BlobReader.ReadInt32(11888), BlobReader.ReadInt32(11892) != 0))
+                        lbMCXCCol1 = BlobReader.ReadInt32(11896) != 0;
+                }
+                if ((BoolConverter.Invoke(ObjectValue.Invoke(SummaryWiseSpanMCXC.Compute(ResourceStrings.Get(531013), ""))) ? 1 : 0) == BlobReader.ReadInt32(11900))
+                {
+                    if (ObjectsNotEqual.Invoke(SummaryWiseSpanMCXC.Compute(ResourceStrings.Get(531013), ""), BlobReader.ReadInt32(11904), BlobReader.ReadInt32(11908) != 0))
+                        lbMCXCCol2 = BlobReader.ReadInt32(11912) != 0;
+                }
 
                 // lnIndex is given a start value here. Each copy loop overwrites it with the
                 // position of the matched snapshot row before using it.
