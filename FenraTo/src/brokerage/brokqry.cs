@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Oracle.ManagedDataAccess.Client;
 using System.Data;
 using System.Text.RegularExpressions;
@@ -9,6 +10,46 @@ namespace brokerage
 {
     public partial class brokqry
     {
+        /// <summary>
+        /// Binds a filter list the caller sends for an IN list, in place of splicing it in with
+        /// tcSeparator turned into ','. The items are parted by tcSeparator (and, in a list with no
+        /// quotes, such as the product codes "1,2,3", by commas too) and each loses the spaces and
+        /// quotes round it, so "'A~B'" binds A and B, the values the spliced text named.
+        /// Returns ":tcName0,:tcName1,..." for the IN list.
+        /// </summary>
+        private static string Bindlist(string tcList, string tcSeparator, string tcName, List<OracleParameter> loParameters)
+        {
+            string[] laSeparators = tcList.IndexOf('\'') < 0 ? new string[] { tcSeparator, "," } : new string[] { tcSeparator };
+            string[] laItems = tcList.Split(laSeparators, StringSplitOptions.None);
+            string[] laNames = new string[laItems.Length];
+            for (int i = 0; i < laItems.Length; i++)
+            {
+                laNames[i] = ":" + tcName + i;
+                loParameters.Add(new OracleParameter(tcName + i, laItems[i].Trim().Trim('\'')));
+            }
+            return string.Join(",", laNames);
+        }
+
+        /// <summary>
+        /// The adapter for tcSql with BindByName set and each parameter of loParameters whose
+        /// placeholder the text holds bound once (a filter built twice adds its names twice, and
+        /// a filter a case leaves out of the text must not be bound).
+        /// </summary>
+        private static OracleDataAdapter Boundadapter(string tcSql, List<OracleParameter> loParameters, OracleConnection loConn)
+        {
+            OracleCommand loCommand = new OracleCommand(tcSql, loConn);
+            loCommand.BindByName = true;
+            foreach (OracleParameter loParameter in loParameters)
+            {
+                // The \b keeps :zonefilter1 from matching inside :zonefilter10.
+                if (!loCommand.Parameters.Contains(loParameter.ParameterName) && Regex.IsMatch(tcSql, ":" + loParameter.ParameterName + @"\b"))
+                {
+                    loCommand.Parameters.Add(loParameter);
+                }
+            }
+            return new OracleDataAdapter(loCommand);
+        }
+
         public void getTurninclbrok(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, DateTime tdStartdate, DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcMainstring, string tcSubstring, int tnIgnoreexchange, int tnSebiturnover, int tnAdjustrefund, int tnPreviousyear,L.ldclasslibrary loVelmera
             ,string tcFirmFilter,int tnEntireZone,string tcZonefilter, int tnEntireregion, string tcRegionfilter, int tnEntirebranch, string tcBranchfilter, int tnEntireproduct, string   tcProductfilter)
         {
@@ -29,6 +70,7 @@ namespace brokerage
             string lcSubbranchcodeFilter = "";
 
             DataTable loTempTable = new DataTable();
+            List<OracleParameter> loParameters = new List<OracleParameter>();
             
             string lcCurYeardate;
             int i;
@@ -52,13 +94,13 @@ namespace brokerage
                 if (!string.IsNullOrWhiteSpace(tcExchangecode))
                 {
                     lcExchangecode = (tnEntireexchange == 0) ? " and exchange_code in (" +
-                        tcExchangecode.Replace("~", "','") + ") " : "";
+                        Bindlist(tcExchangecode, "~", "exchangecode", loParameters) + ") " : "";
                 }
 
                 if (!string.IsNullOrWhiteSpace(tcBooktypecode))
                 {
                     lcBooktypecode = (tnEntireexchange == 0 && tnEntirebooktype == 0) ? " and book_type in(" +
-                        tcBooktypecode.Replace("~", "','") + ")" : "";
+                        Bindlist(tcBooktypecode, "~", "booktypecode", loParameters) + ")" : "";
                 }
 
                 lcSettlement = "";
@@ -73,7 +115,7 @@ namespace brokerage
                 }
 
                 lcFirmfilter = (tnIgnorefirmnumber == 0) ? (" AND FIRM_NO IN (" + loVelmera.gcFirmnumber + ") ") :
-                    (" AND FIRM_NO IN (" + tcFirmFilter.Replace("~", "','") + ") ");
+                    (" AND FIRM_NO IN (" + Bindlist(tcFirmFilter, "~", "firmfilter", loParameters) + ") ");
 
                 if (tcMainstring.IndexOf("BILLED_SERTAX+BILLED_STT") > 0)
                     tcMainstring = tcMainstring.Replace("BILLED_SERTAX+BILLED_STT", "BILLED_SERTAX+BILLED_STT+BILLED_SECURITY_COST");
@@ -89,7 +131,7 @@ namespace brokerage
                 lcproductFilter = string.Empty;
                 if (tnEntireproduct == 0)
                 {
-                    lcproductFilter = " AND PRODUCT_CODE in (" + tcProductfilter.Replace("~", "','") + ")";
+                    lcproductFilter = " AND PRODUCT_CODE in (" + Bindlist(tcProductfilter, "~", "productfilter", loParameters) + ")";
                 }
 
 
@@ -167,15 +209,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -207,7 +249,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
 
 
@@ -215,20 +257,20 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
 
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -263,15 +305,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -318,15 +360,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -372,15 +414,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -412,7 +454,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
 
 
@@ -420,19 +462,19 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
 
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -473,7 +515,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
 
 
@@ -481,20 +523,20 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
 
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -549,15 +591,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -613,15 +655,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -648,15 +690,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -686,7 +728,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
 
 
@@ -694,19 +736,19 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -805,7 +847,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
 
 
@@ -813,19 +855,19 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -862,7 +904,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + tcZonefilter.Replace("~", "','") + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
                             }
 
 
@@ -870,19 +912,19 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + tcRegionfilter.Replace("~", "','") + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + tcBranchfilter.Replace("~", "','") + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -1233,7 +1275,7 @@ namespace brokerage
                         }
                 }
 
-                loVelmera.moDataadapter = new OracleDataAdapter(lcSqlstring, loVelmera.gcConn);
+                loVelmera.moDataadapter = Boundadapter(lcSqlstring, loParameters, loVelmera.gcConn);
 
 
                 i = loVelmera.moDataadapter.Fill(loTempTable);
