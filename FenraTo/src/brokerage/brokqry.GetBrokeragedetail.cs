@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -24,6 +25,7 @@ namespace brokerage
         public DataTable getBrokeragedetail(int tnEntireexchange, string tcExchangecode, int tnEntirebooktype, string tcBooktypecode, int tnStartsettlement, int tnEndSettlement, DateTime tdStartdate, DateTime tdEnddate, int tnIgnorefirmnumber, int tnAngleselection, int tnDatasessionid, string tcBackend, string tcDbfalias, string tcMainstring, string tcSubstring, string tcTransactiontype, int tnEntireZone, string tcZonefilter, int tnEntireregion, string tcRegionfilter, int tnEntirebranch, string tcBranchfilter, string tcFirmFilter, Velmera.ldclasslibrary loVelmera, LdAddon.ldclasslibrary loLdAddon, int tnEntireproduct, string tcProductfilter, int tnIncludeotherincome, string tcFinalfilter, string tcSortorder, int tnAscdesc)
         {
             string QryStr = string.Empty;
+            List<OracleParameter> loParameters = new List<OracleParameter>();
             try
             {
                 if (loVelmera.gcConn.State != ConnectionState.Open)
@@ -56,12 +58,12 @@ namespace brokerage
 
                 if (tcExchangecode != null && tcExchangecode.Trim() != string.Empty)
                 {
-                    lcExchangestring = tnEntireexchange == 0 ? "and fxc.exchangecode in(" + tcExchangecode.Replace("~", "','") + ")" : "";
+                    lcExchangestring = tnEntireexchange == 0 ? "and fxc.exchangecode in(" + Bindlist(tcExchangecode, "~", "exchangecode", loParameters) + ")" : "";
                 }
 
                 if (tcBooktypecode != null && tcBooktypecode.Trim() != string.Empty)
                 {
-                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + tcBooktypecode.Replace("~", "','") + ")" : "";
+                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + Bindlist(tcBooktypecode, "~", "booktypecode", loParameters) + ")" : "";
                 }
                 tcSettlementstring = "";
                 if (tnEntireexchange == 0 && tnEntirebooktype == 0)
@@ -94,7 +96,7 @@ namespace brokerage
                         }
                     }
                 }
-                tcFirmstring = tnIgnorefirmnumber == 0 ? "and firmnumber= " + loVelmera.gcFirmnumber + "" : "and firmnumber in(" + tcFirmFilter.Replace("~", "','") + ")";
+                tcFirmstring = tnIgnorefirmnumber == 0 ? "and firmnumber= " + loVelmera.gcFirmnumber + "" : "and firmnumber in(" + Bindlist(tcFirmFilter, "~", "firmfilter", loParameters) + ")";
 
                 string lcSublimitsselectque = "";
                 string lcBranchleft = "";
@@ -208,7 +210,7 @@ namespace brokerage
                 string lcProductstring = string.Empty;
                 if (tnEntireproduct == 0)
                 {
-                    lcProductstring = "and fxc.productcode in(" + tcProductfilter.Replace("~", "','") + ")" + "";
+                    lcProductstring = "and fxc.productcode in(" + Bindlist(tcProductfilter, "~", "productfilter", loParameters) + ")" + "";
                 }
                 string tablename = "fxcursett_common";
                 string tcSortcol1 = string.Empty;
@@ -340,11 +342,11 @@ namespace brokerage
 
                 if (tcExchangecode != null && tcExchangecode.Trim() != string.Empty)
                 {
-                    lcExchangestring = tnEntireexchange == 0 ? " and fxc.exchangecode in(" + tcExchangecode.Replace("~", "','") + ")" : "";
+                    lcExchangestring = tnEntireexchange == 0 ? " and fxc.exchangecode in(" + Bindlist(tcExchangecode, "~", "exchangecode", loParameters) + ")" : "";
                 }
                 if (tcBooktypecode != null && tcBooktypecode.Trim() != string.Empty)
                 {
-                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + tcBooktypecode.Replace("~", "','") + ")" : "";
+                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + Bindlist(tcBooktypecode, "~", "booktypecode", loParameters) + ")" : "";
                 }
                 tcSettlementstring = "";
                 if (tnEntireexchange == 0 && tnEntirebooktype == 0 && tnAngleselection != 11 && Math.Abs(tnAngleselection) != 6 && tnAngleselection != 9 && tnAngleselection != 5009 && Math.Abs(tnAngleselection) != 206)
@@ -377,7 +379,7 @@ namespace brokerage
                         }
                     }
                 }
-                tcFirmstring = tnIgnorefirmnumber == 0 ? " and fxc.firmnumber= " + loVelmera.gcFirmnumber + "" : "and fxc.firmnumber in(" + tcFirmFilter.Replace("~", "','") + ")";
+                tcFirmstring = tnIgnorefirmnumber == 0 ? " and fxc.firmnumber= " + loVelmera.gcFirmnumber + "" : "and fxc.firmnumber in(" + Bindlist(tcFirmFilter, "~", "firmfilter", loParameters) + ")";
                 tablename = GetText(306098);
                 lcSublimitsselectque = "";
                 lcBranchleft = string.Empty;
@@ -489,7 +491,7 @@ namespace brokerage
                 }
                 if (tnEntireproduct == 0)
                 {
-                    lcProductstring = "and fxc.productcode in(" + tcProductfilter.Replace("~", "','") + ")" + "";
+                    lcProductstring = "and fxc.productcode in(" + Bindlist(tcProductfilter, "~", "productfilter", loParameters) + ")" + "";
                 }
                 if (tcTransactiontype != null)
                 {
@@ -614,11 +616,11 @@ namespace brokerage
 
                 if (tcExchangecode != null && tcExchangecode.Trim() != string.Empty)
                 {
-                    lcExchangestring = tnEntireexchange == 0 ? " and fxc.exchangecode in(" + tcExchangecode.Replace("~", "','") + ")" : "";
+                    lcExchangestring = tnEntireexchange == 0 ? " and fxc.exchangecode in(" + Bindlist(tcExchangecode, "~", "exchangecode", loParameters) + ")" : "";
                 }
                 if (tcBooktypecode != null && tcBooktypecode.Trim() != string.Empty)
                 {
-                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + tcBooktypecode.Replace("~", "','") + ")" : "";
+                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + Bindlist(tcBooktypecode, "~", "booktypecode", loParameters) + ")" : "";
                 }
                 tcSettlementstring = "";
                 if (tnEntireexchange == 0 && tnEntirebooktype == 0 && tnAngleselection != 11)
@@ -657,7 +659,7 @@ namespace brokerage
                         }
                     }
                 }
-                tcFirmstring = tnIgnorefirmnumber == 0 ? "and fxc.firmnumber= " + loVelmera.gcFirmnumber + "" : "and fxc.firmnumber in(" + tcFirmFilter.Replace("~", "','") + ")";
+                tcFirmstring = tnIgnorefirmnumber == 0 ? "and fxc.firmnumber= " + loVelmera.gcFirmnumber + "" : "and fxc.firmnumber in(" + Bindlist(tcFirmFilter, "~", "firmfilter", loParameters) + ")";
                 if (tcTransactiontype != null)
                 {
                     if (tcTransactiontype == GetText(686878))
@@ -787,7 +789,7 @@ namespace brokerage
                 }
                 if (tnEntireproduct == 0)
                 {
-                    lcProductstring = "and fxc.productcode in(" + tcProductfilter.Replace("~", "','") + ")" + "";
+                    lcProductstring = "and fxc.productcode in(" + Bindlist(tcProductfilter, "~", "productfilter", loParameters) + ")" + "";
                 }
                 QryStr += GetText(502114);
                 QryStr = QryStr + GetText(697185) + lcBranchstring + GetText(6724);
@@ -1412,7 +1414,7 @@ namespace brokerage
                     }
                 }
 
-                loVelmera.moDataadapter = new OracleDataAdapter(QryStr, loVelmera.gcConn);
+                loVelmera.moDataadapter = Boundadapter(QryStr, loParameters, loVelmera.gcConn);
                 loVelmera.moDataadapter.Fill(rsReturn);
                 loVelmera.gcErrormessage = "Total QueryExecution Time(sec) :" + rsReturn.Rows.Count.ToString();
 
