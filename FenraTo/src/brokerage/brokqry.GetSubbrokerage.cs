@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Oracle.ManagedDataAccess.Client;
@@ -14,6 +15,7 @@ namespace brokerage
             String lcExchange, lcBooktype, lcSettlement, lcFirm, lcTranstype, lcIdno;
             String lcZonefilter, lcRegionfilter;
             DataTable dtQrydata = new DataTable();
+            List<OracleParameter> loParameters = new List<OracleParameter>();
             String lcBranchArr, lcBranchArrShow, lcHierarchyfilter;
             int i;
 
@@ -155,12 +157,12 @@ namespace brokerage
 
                 if (!String.IsNullOrWhiteSpace(tcExchangecode))
                 {
-                    lcExchange = "And A.Exchange in (" + tcExchangecode.Replace("|", "','") + ")";
+                    lcExchange = "And A.Exchange in (" + Bindlist(tcExchangecode, "|", "exchangecode", loParameters) + ")";
                 }
 
                 if (!String.IsNullOrWhiteSpace(tcBooktypecode))
                 {
-                    lcBooktype = (tnEntireexchange == 0 && tnEntirebooktype == 0) ? "And A.Booktype in (" + tcBooktypecode.Replace("|", "','") + ")" : "";
+                    lcBooktype = (tnEntireexchange == 0 && tnEntirebooktype == 0) ? "And A.Booktype in (" + Bindlist(tcBooktypecode, "|", "booktypecode", loParameters) + ")" : "";
                 }
                 lcSettlement = "";
                 if (tnEntireexchange == 0)
@@ -179,7 +181,7 @@ namespace brokerage
                 }
 
 
-                lcFirm = (tnIgnorefirmnumber == 0) ? "And A.Firmnumber='" + loVelmera.gcFirmnumber + "' " : "AND A.FIRMNUMBER in (" + tcFirmFilter.Replace("|", "','") + ")";
+                lcFirm = (tnIgnorefirmnumber == 0) ? "And A.Firmnumber='" + loVelmera.gcFirmnumber + "' " : "AND A.FIRMNUMBER in (" + Bindlist(tcFirmFilter, "|", "firmfilter", loParameters) + ")";
 
                 lcTranstype = "";
 
@@ -207,7 +209,7 @@ namespace brokerage
                 lcRegionfilter = string.Empty;
                 if (tnEntireZone == 0)
                 {
-                    lcZonefilter = "And Z.Zone in (" + tcZonefilter.Replace("|", "','") + ") ";
+                    lcZonefilter = "And Z.Zone in (" + Bindlist(tcZonefilter, "|", "zonefilter", loParameters) + ") ";
                 }
 
                 // Region Filter
@@ -215,11 +217,11 @@ namespace brokerage
                 {
                     if (tnEntireZone == 0)
                     {
-                        lcRegionfilter = "And Z.Region in (" + tcRegionfilter.Replace("|", "','") + ") ";
+                        lcRegionfilter = "And Z.Region in (" + Bindlist(tcRegionfilter, "|", "regionfilter", loParameters) + ") ";
                     }
                     else
                     {
-                        lcRegionfilter = "And Z.Region in (" + tcRegionfilter.Replace("|", "','") + ") ";
+                        lcRegionfilter = "And Z.Region in (" + Bindlist(tcRegionfilter, "|", "regionfilter", loParameters) + ") ";
                     }
                 }
 
@@ -227,8 +229,8 @@ namespace brokerage
                 if (tnEntirebranch == 0)
                 {
                     lcBranchArrShow = "and Z.Hoflag <> 'Y' ";
-                    lcBranchArr = (lcBranchArr == string.Empty ? "and ( " : "and ( ( 1=1 " + lcBranchArr + " ) or ") + "Z.Branchname In (" + tcBranchfilter.Replace("|", "','") + ") ) ";
-                    lcIdno = (lcIdno == string.Empty ? "and ( " : "and ( ( 1=1 " + lcIdno + " ) or ") + "I.Campusname In (" + tcBranchfilter.Replace("|", "','") + ") ) ";
+                    lcBranchArr = (lcBranchArr == string.Empty ? "and ( " : "and ( ( 1=1 " + lcBranchArr + " ) or ") + "Z.Branchname In (" + Bindlist(tcBranchfilter, "|", "branchfilter", loParameters) + ") ) ";
+                    lcIdno = (lcIdno == string.Empty ? "and ( " : "and ( ( 1=1 " + lcIdno + " ) or ") + "I.Campusname In (" + Bindlist(tcBranchfilter, "|", "branchfilter", loParameters) + ") ) ";
                 }
 
                 switch (tnAngleselection)
@@ -554,7 +556,7 @@ namespace brokerage
                         lcSqlcmd = lcSqlcmd + lcFirm;
                         if (!String.IsNullOrEmpty(tcMainstring))
                         {
-                            lcSqlcmd = lcSqlcmd + " And A.Firmname in (" + tcMainstring.Replace("|", "','") + ")";
+                            lcSqlcmd = lcSqlcmd + " And A.Firmname in (" + Bindlist(tcMainstring, "|", "firmname", loParameters) + ")";
                         }
 
                         lcSqlcmd = lcSqlcmd + " group by C.Userid,A.firmnumber,A.exchange,A.booktype,a.settlementcode,a.bargaintype,A.storedproc,A.Firmname,A.Scripname,Z.Branchname";
@@ -577,7 +579,7 @@ namespace brokerage
                     default:
                         break;
                 }
-                loVelmera.moDataadapter = new OracleDataAdapter(lcSqlcmd, loVelmera.gcConn);
+                loVelmera.moDataadapter = Boundadapter(lcSqlcmd, loParameters, loVelmera.gcConn);
                 loVelmera.moDataadapter.Fill(dtQrydata);
                 return dtQrydata;
             }
