@@ -38,6 +38,7 @@ namespace brokerage
             string lctransactiontype = string.Empty;
 
             System.Data.DataTable ldt = new System.Data.DataTable();
+            System.Collections.Generic.List<Oracle.ManagedDataAccess.Client.OracleParameter> loParameters = new System.Collections.Generic.List<Oracle.ManagedDataAccess.Client.OracleParameter>();
             string lcSubfilter = string.Empty;
 
             try
@@ -190,7 +191,7 @@ namespace brokerage
                     }
                 }
 
-                lcFirmnumber = ((tnIgnorefirmnumber == 0)) ? lcFirmnumber = lcFirmnumber + Environment.NewLine + " and firm_number = " + "'" + Escapequote(loVelmera.gcFirmnumber) + "'" : lcFirmnumber + Environment.NewLine + " and firm_number in (" + tcFirmFilter.Replace(";", ",") + ")";
+                lcFirmnumber = ((tnIgnorefirmnumber == 0)) ? lcFirmnumber = lcFirmnumber + Environment.NewLine + " and firm_number = " + "'" + Escapequote(loVelmera.gcFirmnumber) + "'" : lcFirmnumber + Environment.NewLine + " and firm_number in (" + Bindlist(tcFirmFilter.Replace(";", ","), ",", "firmfilter", loParameters) + ")";
                 lctransactiontype = "";
                 switch (tcTransactiontype) {
                     case "1":
@@ -817,7 +818,7 @@ namespace brokerage
 
                 lcSqlstr += " order by 1,2, 3, 5";
 
-                loVelmera.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(  lcSqlstr, loVelmera.gcConn);
+                loVelmera.moDataadapter = Boundadapter(lcSqlstr, loParameters, loVelmera.gcConn);
                 int nRowcountret = loVelmera.moDataadapter.Fill(ldt);
 
                 return ldt;
