@@ -251,16 +251,16 @@ namespace FenraTo
         }
 
         /// <summary>
-        /// Bytes come from the application resource named by ZipName; ZipStream is wrapped but
-        /// never read. Null is returned when no such resource exists.
+        /// Bytes come from the entry named by ZipName in the zip held in ZipStream. Null is
+        /// returned when the zip has no such entry.
         /// </summary>
         public static byte[] UnZipData(clsZipFile oZipClass)
         {
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(oZipClass.ZipStream);
-            System.Windows.Resources.StreamResourceInfo zipInfo = new System.Windows.Resources.StreamResourceInfo(memoryStream, null);
-            System.Windows.Resources.StreamResourceInfo fileInfo = System.Windows.Application.GetResourceStream(new Uri(oZipClass.ZipName, UriKind.Relative));
+            ICSharpCode.SharpZipLib.Zip.ZipFile zipInfo = new ICSharpCode.SharpZipLib.Zip.ZipFile(memoryStream);
+            ICSharpCode.SharpZipLib.Zip.ZipEntry fileInfo = zipInfo.GetEntry(oZipClass.ZipName);
             if (fileInfo == null) return null;
-            StreamReader stream = new StreamReader(fileInfo.Stream);
+            StreamReader stream = new StreamReader(zipInfo.GetInputStream(fileInfo));
             byte[] result = null;
             using (MemoryStream ms = new MemoryStream())
             {
@@ -271,15 +271,15 @@ namespace FenraTo
         }
 
         /// <summary>
-        /// Same lookup as UnZipData but without the null check, so a missing resource throws a
-        /// NullReferenceException. The caller owns the returned reader.
+        /// Same lookup as UnZipData but without the null check, so a missing entry throws an
+        /// ArgumentNullException. The caller owns the returned reader.
         /// </summary>
         public static StreamReader UnZipFile(clsZipFile oZipClass)
         {
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(oZipClass.ZipStream);
-            System.Windows.Resources.StreamResourceInfo zipInfo = new System.Windows.Resources.StreamResourceInfo(memoryStream, null);
-            System.Windows.Resources.StreamResourceInfo fileInfo = System.Windows.Application.GetResourceStream(new Uri(oZipClass.ZipName, UriKind.Relative));
-            StreamReader stream = new StreamReader(fileInfo.Stream);
+            ICSharpCode.SharpZipLib.Zip.ZipFile zipInfo = new ICSharpCode.SharpZipLib.Zip.ZipFile(memoryStream);
+            ICSharpCode.SharpZipLib.Zip.ZipEntry fileInfo = zipInfo.GetEntry(oZipClass.ZipName);
+            StreamReader stream = new StreamReader(zipInfo.GetInputStream(fileInfo));
             return stream;
         }
 
