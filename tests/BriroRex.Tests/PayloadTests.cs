@@ -48,5 +48,23 @@ namespace BriroRex.Tests
                 Assert.Equal(new byte[] { 1, 2, 3 }, read[0].ListItem);
             }
         }
+
+        // A zipped reply holds its file under ZipName (as BLL.ServerZip packs it); UnZipData reads
+        // that entry out of the bytes it is given.
+        [Fact]
+        public void UnZipDataReadsTheNamedEntryOfTheGivenZip()
+        {
+            byte[] content = new byte[] { 1, 2, 3 };
+            MemoryStream zipped = new MemoryStream();
+            using (ZipOutputStream zip = new ZipOutputStream(zipped))
+            {
+                zip.PutNextEntry(new ZipEntry("ClientList.txt"));
+                zip.Write(content, 0, content.Length);
+            }
+
+            byte[] read = FenraTo.DeCompressor.UnZipData(new clsZipFile { ZipName = "ClientList.txt", ZipStream = zipped.ToArray() });
+
+            Assert.Equal(content, read);
+        }
     }
 }
