@@ -36,7 +36,7 @@ namespace FenraTo
                 {
                     return;
                 }
-                // Transport failures show the inner web error, but they skip the transaction
+                // Transport failures show the inner web error, then reach the transaction
                 // rollback and loading reset further down.
                 AppControls.MyMessageHelper.ShowError(webException.Message, webException.StackTrace, vDefaultFocusControl);
             }
@@ -73,25 +73,25 @@ namespace FenraTo
                 {
                     AppControls.MyMessageHelper.ShowError("Error On Service Call (Check Service or Parameter Settings)", vException, null);
                 }
-                // The static overload passes null here, so it only shows the message.
-                if (vBaseControl == null)
-                {
-                    return;
-                }
-                // Rolls back the pending edit after a failed call so the half-applied changes are
-                // discarded.
-                if (vBaseControl.CurrCRUDControl != null)
-                {
-                    vBaseControl.CurrCRUDControl.CancelTransaction();
-                }
-                if (vBaseControl.IsLoading)
-                {
-                    vBaseControl.IsLoading = false;
-                }
-                if (vBaseControl.ShowTimer)
-                {
-                    vBaseControl.ShowTimer = false;
-                }
+            }
+            // The static overload passes null here, so it only shows the message.
+            if (vBaseControl == null)
+            {
+                return;
+            }
+            // Rolls back the pending edit after a failed call so the half-applied changes are
+            // discarded.
+            if (vBaseControl.CurrCRUDControl != null)
+            {
+                vBaseControl.CurrCRUDControl.CancelTransaction();
+            }
+            if (vBaseControl.IsLoading)
+            {
+                vBaseControl.IsLoading = false;
+            }
+            if (vBaseControl.ShowTimer)
+            {
+                vBaseControl.ShowTimer = false;
             }
         }
 
