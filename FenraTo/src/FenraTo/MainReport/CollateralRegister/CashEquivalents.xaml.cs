@@ -350,7 +350,7 @@ namespace FenraTo.MainReport.CollateralRegister
         {
             // Removing through a new delegate instance works because delegates compare equal by
             // target and method.
-            _ReportDataProxy.GetCashEquivalentsCompleted -= new EventHandler<GetCashEquivalentsCompletedEventArgs>(_ReportDataProxy_GetCashEquivalentsCompleted);
+            ((ReportDataServiceClient)sender).GetCashEquivalentsCompleted -= new EventHandler<GetCashEquivalentsCompletedEventArgs>(_ReportDataProxy_GetCashEquivalentsCompleted);
             // On success, Execute overwrites lstStockCollateral through its out
             // parameter. On any error the grid is emptied.
             if (DeCompressor.ErrorHandle(e.Error, "") && DeCompressor.Execute(e.Result, out lstStockCollateral, true))
@@ -392,7 +392,7 @@ namespace FenraTo.MainReport.CollateralRegister
         /// </summary>
         private void _ReportDataProxy_getCollateralRegisterPrintCompleted(object sender, getCollateralRegisterPrintCompletedEventArgs e)
         {
-            _ReportDataProxy.getCollateralRegisterPrintCompleted -= new EventHandler<getCollateralRegisterPrintCompletedEventArgs>(_ReportDataProxy_getCollateralRegisterPrintCompleted);
+            ((ReportDataServiceClient)sender).getCollateralRegisterPrintCompleted -= new EventHandler<getCollateralRegisterPrintCompletedEventArgs>(_ReportDataProxy_getCollateralRegisterPrintCompleted);
             if (DeCompressor.ErrorHandle(this, e.Error, ""))
             {
                 // The options dialog is closed only when the print request returns without error.
