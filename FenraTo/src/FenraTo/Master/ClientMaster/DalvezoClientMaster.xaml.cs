@@ -98,6 +98,7 @@ namespace FenraTo.Master.ClientMaster
             try
             {
                 string toUpper = ((System.Windows.Controls.ContentControl)sender).Content.ToString();
+                searchWindow.RadioButtonChecked -= new EventHandler(gc_RadioButtonChecked);
                 searchWindow.RadioButtonChecked += new EventHandler(gc_RadioButtonChecked);
                 this.loadSearch();
                 // Maps the chosen radio label to the service's search key. "Code" becomes "cc1",
