@@ -526,7 +526,7 @@ namespace FenraTo.LiveMarginReport
         void _Proxy_getClientCompleted(object sender, getClientCompletedEventArgs e)
         {
             // Each lookup gets its own proxy, so the handler is removed as soon as it fires.
-            _Proxy.getClientCompleted -= new EventHandler<getClientCompletedEventArgs>(_Proxy_getClientCompleted);
+            ((DayToDayServiceClient)sender).getClientCompleted -= new EventHandler<getClientCompletedEventArgs>(_Proxy_getClientCompleted);
             base.ShowTimer = false;
 
             if (e.Error == null)
