@@ -163,7 +163,7 @@ namespace FenraTo.LiveMarginReport
             NavPane.IsExpanded = false;
             // A new proxy is created on every request. Detaching here stops the handler from
             // staying attached to a proxy that is no longer used.
-            _LiveMarginProxy.getTurnoverDashBoardCompleted -= _LiveMarginProxy_getTurnoverDashBoardCompleted;
+            ((LiveMarginReportServiceClient)sender).getTurnoverDashBoardCompleted -= _LiveMarginProxy_getTurnoverDashBoardCompleted;
             if (e.Error == null)
             {
                 // The service result is decompressed into the entity list. If nothing comes out,
