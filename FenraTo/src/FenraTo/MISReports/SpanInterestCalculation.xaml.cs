@@ -751,7 +751,7 @@ namespace FenraTo.MISReports
 
         private void mClient_ArbitrageinterestCompleted(object sender, ArbitrageinterestCompletedEventArgs e)
         {
-            _MISReportProxy.ArbitrageinterestCompleted -= new EventHandler<ArbitrageinterestCompletedEventArgs>(mClient_ArbitrageinterestCompleted);
+            ((MISReportServiceClient)sender).ArbitrageinterestCompleted -= new EventHandler<ArbitrageinterestCompletedEventArgs>(mClient_ArbitrageinterestCompleted);
             grVwSpanIntCal.RptStartDate = dtpfromDate.DateTime.ToString("dd/MM/yyyy");
             grVwSpanIntCal.RptEndDate = dtpToDate.DateTime.ToString("dd/MM/yyyy");
             List<ArbitrageinterestSC> objArbitrageinterestSC = new List<ArbitrageinterestSC>();
@@ -769,7 +769,7 @@ namespace FenraTo.MISReports
             ShowTimer = false;
             grVwSpanIntCal.RptStartDate = dtpfromDate.DateTime.ToString("dd/MM/yyyy");
             grVwSpanIntCal.RptEndDate = dtpToDate.DateTime.ToString("dd/MM/yyyy");
-            _ReportDataProxy.SpaninterestcalculationCompleted -= new EventHandler<FenraTo.ReportDataProxy.SpaninterestcalculationCompletedEventArgs>(mClient_SpaninterestcalculationCompleted);
+            ((ReportDataServiceClient)sender).SpaninterestcalculationCompleted -= new EventHandler<FenraTo.ReportDataProxy.SpaninterestcalculationCompletedEventArgs>(mClient_SpaninterestcalculationCompleted);
             List<clsZipFile> objSpanInterestCalculationSC = null;
             grSpanIntCal.ItemsSource = null;
             List<SpanInterestCalculationSC> objSpanInterestCalculation = new List<SpanInterestCalculationSC>();
