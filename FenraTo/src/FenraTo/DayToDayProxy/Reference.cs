@@ -70,7 +70,7 @@ namespace FenraTo.DayToDayProxy {
         System.Data.DataSet getCCMClientList(out string HOAprStatus);
         
         [global::System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/DayToDayService/getCCMClientList", ReplyAction="http://tempuri.org/DayToDayService/getCCMClientListResponse")]
-        System.Threading.Tasks.Task<System.Data.DataSet> getCCMClientListAsync();
+        System.Threading.Tasks.Task<getCCMClientListResponse> getCCMClientListAsync(getCCMClientListRequest request);
         
         [global::System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/DayToDayService/getProfileAddSearchDetails", ReplyAction="http://tempuri.org/DayToDayService/getProfileAddSearchDetailsResponse")]
         System.Data.DataSet getProfileAddSearchDetails();
@@ -143,6 +143,71 @@ namespace FenraTo.DayToDayProxy {
         
         [global::System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/DayToDayService/SaveRecord", ReplyAction="http://tempuri.org/DayToDayService/SaveRecordResponse")]
         System.Threading.Tasks.Task<SaveRecordResponse> SaveRecordAsync(SaveRecordRequest request);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class getCCMClientListRequest {
+        
+        [global::System.ServiceModel.MessageBodyMemberAttribute(Name="getCCMClientList", Namespace="http://tempuri.org/", Order=0)]
+        [global::System.Xml.Serialization.XmlElementAttribute(Form=global::System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public FenraTo.DayToDayProxy.getCCMClientListRequestBody Body;
+        
+        public getCCMClientListRequest() {
+        }
+        
+        public getCCMClientListRequest(FenraTo.DayToDayProxy.getCCMClientListRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class getCCMClientListRequestBody {
+        
+        public getCCMClientListRequestBody() {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class getCCMClientListResponse {
+        
+        [global::System.ServiceModel.MessageBodyMemberAttribute(Name="getCCMClientListResponse", Namespace="http://tempuri.org/", Order=0)]
+        [global::System.Xml.Serialization.XmlElementAttribute(Form=global::System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public FenraTo.DayToDayProxy.getCCMClientListResponseBody Body;
+        
+        public getCCMClientListResponse() {
+        }
+        
+        public getCCMClientListResponse(FenraTo.DayToDayProxy.getCCMClientListResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class getCCMClientListResponseBody {
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public System.Data.DataSet getCCMClientListResult;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string HOAprStatus;
+        
+        public getCCMClientListResponseBody() {
+        }
+        
+        public getCCMClientListResponseBody(System.Data.DataSet getCCMClientListResult, string HOAprStatus) {
+            this.getCCMClientListResult = getCCMClientListResult;
+            this.HOAprStatus = HOAprStatus;
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
