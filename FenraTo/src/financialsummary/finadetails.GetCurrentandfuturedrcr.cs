@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Linq;
@@ -36,13 +37,14 @@ namespace financialsummary
 				lcDateclause = lcDateclause + " and '" + tdLastdate.ToString("dd-MMM-yyyy") + "'";
 				
 				string lcFirm = string.Empty;
+				List<OracleParameter> laParameters = new List<OracleParameter>();
 				if (!string.IsNullOrEmpty(tcFirmfilter))
 				{
-					lcFirm = " and firmno in (" + tcFirmfilter.Replace("|", "','") + ")";
+					lcFirm = " and firmno in (" + BindInList(tcFirmfilter.Replace("|", "~"), "firmf", laParameters) + ")";
 				}
 				if (!string.IsNullOrEmpty(tcProductfilter))
 				{
-					lcFirm = lcFirm + " and item_code in (" + tcProductfilter.Replace("|", ",") + ")";
+					lcFirm = lcFirm + " and item_code in (" + BindInList(tcProductfilter.Replace("|", "~"), "productf", laParameters) + ")";
 				}
 
 				string lcSubfilter = string.Empty;
@@ -201,19 +203,19 @@ namespace financialsummary
 				
 				if (tnEntirezone == 0)
 				{
-					lcstEntireZoneclause = " and (zone in (" + tcZonefilter.Replace("|", ",") + "))" + "";
+					lcstEntireZoneclause = " and (zone in (" + BindInList(tcZonefilter.Replace("|", "~"), "zonef", laParameters) + "))" + "";
 				}
 				if (tnEntireregion == 0)
 				{
-					lcstEntireRegionclause = " and (region in (" + tcRegionfilter.Replace("|", "','") + "))";
+					lcstEntireRegionclause = " and (region in (" + BindInList(tcRegionfilter.Replace("|", "~"), "regionf", laParameters) + "))";
 				}
 				if (tnEntirebranch == 0)
 				{
-					lcstEntireBranchclause = " and (branch_code in (" + tcBranchfilter.Replace("|", "','") + "))";
+					lcstEntireBranchclause = " and (branch_code in (" + BindInList(tcBranchfilter.Replace("|", "~"), "branchf", laParameters) + "))";
 				}
 				if (tnEntireexchange == 0)
 				{
-					lcstEntireExchangeclause = " and (exchange_cd in (" + tcExchangecode.Replace("|", ",") + "))";
+					lcstEntireExchangeclause = " and (exchange_cd in (" + BindInList(tcExchangecode.Replace("|", "~"), "exchangef", laParameters) + "))";
 				}
 				
 				lcSeparator = " ";
@@ -281,6 +283,8 @@ namespace financialsummary
 				}
 				
 				loVelmera.moDataadapter = new OracleDataAdapter(lcSqlclause, loVelmera.gcConn);
+				loVelmera.moDataadapter.SelectCommand.BindByName = true;
+				loVelmera.moDataadapter.SelectCommand.Parameters.AddRange(laParameters.ToArray());
 				int recordsAffected = loVelmera.moDataadapter.Fill(loFinadetails);
 				if (loFinadetails.Rows.Count == 0)
 				{
