@@ -503,10 +503,17 @@ namespace Stockacrosscategories
 
                 string lcSubquerystring = string.Empty;
 
+                List<OracleParameter> laParameters = new List<OracleParameter>();
+                string lcProductparameters = string.Empty;
                 if (tnEntireproduct == 0)
                 {
-
-                    lcProductstring = "AND PRODUCTCODE IN (" + @tcProductcode.Replace(@"""", @"'") + ")";
+                    string[] laProducts = tcProductcode.Split(',');
+                    for (int i = 0; i < laProducts.Length; i++)
+                    {
+                        lcProductparameters = lcProductparameters + (i == 0 ? "" : ",") + ":product" + i;
+                        laParameters.Add(new OracleParameter("product" + i, laProducts[i].Trim().Trim('"')));
+                    }
+                    lcProductstring = "AND PRODUCTCODE IN (" + lcProductparameters + ")";
                 }
 
                 if (tnIlliquidpickup == 1)
@@ -530,7 +537,7 @@ namespace Stockacrosscategories
                 {
                     if (tnEntireproduct == 0)
                     {
-                        lcProductstring = tcProductcode.Replace(@"""", "") + ")";
+                        lcProductstring = lcProductparameters + ")";
                     }
                     lcSqlstring = lcSqlstring + lcExecssString;
                     if (tnIlliquidpickup == 1)
@@ -547,7 +554,7 @@ namespace Stockacrosscategories
 
                     if (tnEntireproduct == 0)
                     {
-                        lcProductstring = tcProductcode.Replace(@"""", "") + ")";
+                        lcProductstring = lcProductparameters + ")";
                     }
                     if (tnIlliquidpickup == 1)
                     {
@@ -564,7 +571,7 @@ namespace Stockacrosscategories
 
                     if (tnEntireproduct == 0)
                     {
-                        lcProductstring = tcProductcode.Replace(@"""", "") + ")";
+                        lcProductstring = lcProductparameters + ")";
                     }
                     if (tnIlliquidpickup == 1)
                     {
@@ -583,7 +590,7 @@ namespace Stockacrosscategories
                 {
                     if (tnEntireproduct == 0)
                     {
-                        lcProductstring = tcProductcode.Replace(@"""", "") + ")";
+                        lcProductstring = lcProductparameters + ")";
                     }
                     lcSqlstring = lcSqlstring + lcExecssString + "";
                     lcSqlstring = lcSqlstring + lcExeHo + "";
@@ -597,7 +604,7 @@ namespace Stockacrosscategories
 
                     if (tnEntireproduct == 0)
                     {
-                        lcProductstring = tcProductcode.Replace(@"""", "") + ")";
+                        lcProductstring = lcProductparameters + ")";
                     }
                     if (loVelmera.glEnablesecurity)
                     {
@@ -610,7 +617,7 @@ namespace Stockacrosscategories
 
                     if (tnEntireproduct == 0)
                     {
-                        lcProductstring = tcProductcode.Replace(@"""", "") + ")";
+                        lcProductstring = lcProductparameters + ")";
                     }
                     if (loVelmera.glEnablesecurity)
                     {
@@ -623,6 +630,8 @@ namespace Stockacrosscategories
                 }
 
                 loVelmera.moDataadapter = new OracleDataAdapter(lcSqlstring, loVelmera.gcConn);
+                loVelmera.moDataadapter.SelectCommand.BindByName = true;
+                loVelmera.moDataadapter.SelectCommand.Parameters.AddRange(laParameters.ToArray());
                 loVelmera.moDataadapter.Fill(loDatatable);
                 loVelmera.gcErrormessage = "Number of Records Retrieved = " + loDatatable.Rows.Count.ToString();
 
