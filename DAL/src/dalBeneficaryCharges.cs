@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Data;
 using System.Data.Common;
@@ -9,6 +10,7 @@ using dalvezo;
 using LdAddon;
 using ftpservertransfer;
 using Microsoft.Practices.EnterpriseLibrary.Data;
+using Oracle.ManagedDataAccess.Client;
 
 namespace DAL
 {
@@ -392,11 +394,20 @@ namespace DAL
                ldBulkPayment += "SELECT 'All' BOOKTYPECODE,'' BOOKTYPENAME, 'ALL' EXNAME,'' EXPAYTYPE,0 BOOKTYPECOPKEY FROM DUAL WHERE 1 = 1 ";
                ldBulkPayment += "UNION ";
                ldBulkPayment += "SELECT  BOOKTYPE.BOOKTYPECODE BOOKTYPECODE , BOOKTYPE.BOOKTYPENAME BOOKTYPENAME, EXCODE.EXNAME EXNAME, '' EXPAYTYPE,  EXCODE.EXCMPKEY BOOKTYPECOPKEY ";
-               ldBulkPayment += string.Format("FROM  BOOKTYPE JOIN EXCODE ON BOOKTYPE.EXCMPKEY = EXCODE.EXCMPKEY  WHERE BOOKTYPE.FIRMNUMBER = {0}  AND EXCODE.EXNAME IN ({1})", FirmNumber, ExchCode);
+               List<OracleParameter> laParameters = new List<OracleParameter>();
+               string[] laExchCodes = ExchCode.Split(',');
+               string lcExchCodes = string.Empty;
+               for (int i = 0; i < laExchCodes.Length; i++)
+               {
+                   lcExchCodes = lcExchCodes + (i == 0 ? "" : ",") + ":exchcode" + i;
+                   laParameters.Add(new OracleParameter("exchcode" + i, laExchCodes[i].Trim().Trim('\'')));
+               }
+               laParameters.Add(new OracleParameter("firmnumber", FirmNumber));
+               ldBulkPayment += string.Format("FROM  BOOKTYPE JOIN EXCODE ON BOOKTYPE.EXCMPKEY = EXCODE.EXCMPKEY  WHERE BOOKTYPE.FIRMNUMBER = {0}  AND EXCODE.EXNAME IN ({1})", ":firmnumber", lcExchCodes);
 
                DBConnection.Initconnection(CurrUserObj, gcledgerCommon, true, "");
 
-               lcResultmsg = new dalLDClassLibrary(CurrUserObj).LD_DataTable(ldBulkPayment);
+               lcResultmsg = gcledgerCommon.Ld_Datatable(ldBulkPayment, laParameters.ToArray());
 
                lcResult = gcledgerCommon.gcErrormessage;
 
