@@ -58,12 +58,12 @@ namespace brokerage
 
                 if (tcExchangecode != null && tcExchangecode.Trim() != string.Empty)
                 {
-                    lcExchangestring = tnEntireexchange == 0 ? "and fxc.exchangecode in(" + Bindlist(tcExchangecode, "~", "exchangecode", loParameters) + ")" : "";
+                    lcExchangestring = tnEntireexchange == 0 ? "and fxc.exchangecode in(" + financialsummary.finadetails.BindInList(tcExchangecode, "exchangecode", loParameters) + ")" : "";
                 }
 
                 if (tcBooktypecode != null && tcBooktypecode.Trim() != string.Empty)
                 {
-                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + Bindlist(tcBooktypecode, "~", "booktypecode", loParameters) + ")" : "";
+                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + financialsummary.finadetails.BindInList(tcBooktypecode, "booktypecode", loParameters) + ")" : "";
                 }
                 tcSettlementstring = "";
                 if (tnEntireexchange == 0 && tnEntirebooktype == 0)
@@ -96,7 +96,7 @@ namespace brokerage
                         }
                     }
                 }
-                tcFirmstring = tnIgnorefirmnumber == 0 ? "and firmnumber= " + loVelmera.gcFirmnumber + "" : "and firmnumber in(" + Bindlist(tcFirmFilter, "~", "firmfilter", loParameters) + ")";
+                tcFirmstring = tnIgnorefirmnumber == 0 ? "and firmnumber= " + loVelmera.gcFirmnumber + "" : "and firmnumber in(" + financialsummary.finadetails.BindInList(tcFirmFilter, "firmfilter", loParameters) + ")";
 
                 string lcSublimitsselectque = "";
                 string lcBranchleft = "";
@@ -210,7 +210,7 @@ namespace brokerage
                 string lcProductstring = string.Empty;
                 if (tnEntireproduct == 0)
                 {
-                    lcProductstring = "and fxc.productcode in(" + Bindlist(tcProductfilter, "~", "productfilter", loParameters) + ")" + "";
+                    lcProductstring = "and fxc.productcode in(" + financialsummary.finadetails.BindInList(tcProductfilter.Replace(",", "~"), "productfilter", loParameters) + ")" + "";
                 }
                 string tablename = "fxcursett_common";
                 string tcSortcol1 = string.Empty;
@@ -342,11 +342,11 @@ namespace brokerage
 
                 if (tcExchangecode != null && tcExchangecode.Trim() != string.Empty)
                 {
-                    lcExchangestring = tnEntireexchange == 0 ? " and fxc.exchangecode in(" + Bindlist(tcExchangecode, "~", "exchangecode", loParameters) + ")" : "";
+                    lcExchangestring = tnEntireexchange == 0 ? " and fxc.exchangecode in(" + financialsummary.finadetails.BindInList(tcExchangecode, "exchangecode", loParameters) + ")" : "";
                 }
                 if (tcBooktypecode != null && tcBooktypecode.Trim() != string.Empty)
                 {
-                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + Bindlist(tcBooktypecode, "~", "booktypecode", loParameters) + ")" : "";
+                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + financialsummary.finadetails.BindInList(tcBooktypecode, "booktypecode", loParameters) + ")" : "";
                 }
                 tcSettlementstring = "";
                 if (tnEntireexchange == 0 && tnEntirebooktype == 0 && tnAngleselection != 11 && Math.Abs(tnAngleselection) != 6 && tnAngleselection != 9 && tnAngleselection != 5009 && Math.Abs(tnAngleselection) != 206)
@@ -379,7 +379,7 @@ namespace brokerage
                         }
                     }
                 }
-                tcFirmstring = tnIgnorefirmnumber == 0 ? " and fxc.firmnumber= " + loVelmera.gcFirmnumber + "" : "and fxc.firmnumber in(" + Bindlist(tcFirmFilter, "~", "firmfilter", loParameters) + ")";
+                tcFirmstring = tnIgnorefirmnumber == 0 ? " and fxc.firmnumber= " + loVelmera.gcFirmnumber + "" : "and fxc.firmnumber in(" + financialsummary.finadetails.BindInList(tcFirmFilter, "firmfilter", loParameters) + ")";
                 tablename = GetText(306098);
                 lcSublimitsselectque = "";
                 lcBranchleft = string.Empty;
@@ -491,7 +491,7 @@ namespace brokerage
                 }
                 if (tnEntireproduct == 0)
                 {
-                    lcProductstring = "and fxc.productcode in(" + Bindlist(tcProductfilter, "~", "productfilter", loParameters) + ")" + "";
+                    lcProductstring = "and fxc.productcode in(" + financialsummary.finadetails.BindInList(tcProductfilter.Replace(",", "~"), "productfilter", loParameters) + ")" + "";
                 }
                 if (tcTransactiontype != null)
                 {
@@ -616,11 +616,11 @@ namespace brokerage
 
                 if (tcExchangecode != null && tcExchangecode.Trim() != string.Empty)
                 {
-                    lcExchangestring = tnEntireexchange == 0 ? " and fxc.exchangecode in(" + Bindlist(tcExchangecode, "~", "exchangecode", loParameters) + ")" : "";
+                    lcExchangestring = tnEntireexchange == 0 ? " and fxc.exchangecode in(" + financialsummary.finadetails.BindInList(tcExchangecode, "exchangecode", loParameters) + ")" : "";
                 }
                 if (tcBooktypecode != null && tcBooktypecode.Trim() != string.Empty)
                 {
-                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + Bindlist(tcBooktypecode, "~", "booktypecode", loParameters) + ")" : "";
+                    tcBooktypestring = tnEntireexchange == 0 && tnEntirebooktype == 0 ? "and fxc.Booktype in(" + financialsummary.finadetails.BindInList(tcBooktypecode, "booktypecode", loParameters) + ")" : "";
                 }
                 tcSettlementstring = "";
                 if (tnEntireexchange == 0 && tnEntirebooktype == 0 && tnAngleselection != 11)
@@ -659,7 +659,7 @@ namespace brokerage
                         }
                     }
                 }
-                tcFirmstring = tnIgnorefirmnumber == 0 ? "and fxc.firmnumber= " + loVelmera.gcFirmnumber + "" : "and fxc.firmnumber in(" + Bindlist(tcFirmFilter, "~", "firmfilter", loParameters) + ")";
+                tcFirmstring = tnIgnorefirmnumber == 0 ? "and fxc.firmnumber= " + loVelmera.gcFirmnumber + "" : "and fxc.firmnumber in(" + financialsummary.finadetails.BindInList(tcFirmFilter, "firmfilter", loParameters) + ")";
                 if (tcTransactiontype != null)
                 {
                     if (tcTransactiontype == GetText(686878))
@@ -789,7 +789,7 @@ namespace brokerage
                 }
                 if (tnEntireproduct == 0)
                 {
-                    lcProductstring = "and fxc.productcode in(" + Bindlist(tcProductfilter, "~", "productfilter", loParameters) + ")" + "";
+                    lcProductstring = "and fxc.productcode in(" + financialsummary.finadetails.BindInList(tcProductfilter.Replace(",", "~"), "productfilter", loParameters) + ")" + "";
                 }
                 QryStr += GetText(502114);
                 QryStr = QryStr + GetText(697185) + lcBranchstring + GetText(6724);

@@ -157,12 +157,12 @@ namespace brokerage
 
                 if (!String.IsNullOrWhiteSpace(tcExchangecode))
                 {
-                    lcExchange = "And A.Exchange in (" + Bindlist(tcExchangecode, "|", "exchangecode", loParameters) + ")";
+                    lcExchange = "And A.Exchange in (" + financialsummary.finadetails.BindInList(tcExchangecode.Replace("|", "~"), "exchangecode", loParameters) + ")";
                 }
 
                 if (!String.IsNullOrWhiteSpace(tcBooktypecode))
                 {
-                    lcBooktype = (tnEntireexchange == 0 && tnEntirebooktype == 0) ? "And A.Booktype in (" + Bindlist(tcBooktypecode, "|", "booktypecode", loParameters) + ")" : "";
+                    lcBooktype = (tnEntireexchange == 0 && tnEntirebooktype == 0) ? "And A.Booktype in (" + financialsummary.finadetails.BindInList(tcBooktypecode.Replace("|", "~"), "booktypecode", loParameters) + ")" : "";
                 }
                 lcSettlement = "";
                 if (tnEntireexchange == 0)
@@ -181,7 +181,7 @@ namespace brokerage
                 }
 
 
-                lcFirm = (tnIgnorefirmnumber == 0) ? "And A.Firmnumber='" + loVelmera.gcFirmnumber + "' " : "AND A.FIRMNUMBER in (" + Bindlist(tcFirmFilter, "|", "firmfilter", loParameters) + ")";
+                lcFirm = (tnIgnorefirmnumber == 0) ? "And A.Firmnumber='" + loVelmera.gcFirmnumber + "' " : "AND A.FIRMNUMBER in (" + financialsummary.finadetails.BindInList(tcFirmFilter.Replace("|", "~"), "firmfilter", loParameters) + ")";
 
                 lcTranstype = "";
 
@@ -209,7 +209,7 @@ namespace brokerage
                 lcRegionfilter = string.Empty;
                 if (tnEntireZone == 0)
                 {
-                    lcZonefilter = "And Z.Zone in (" + Bindlist(tcZonefilter, "|", "zonefilter", loParameters) + ") ";
+                    lcZonefilter = "And Z.Zone in (" + financialsummary.finadetails.BindInList(tcZonefilter.Replace("|", "~"), "zonefilter", loParameters) + ") ";
                 }
 
                 // Region Filter
@@ -217,11 +217,11 @@ namespace brokerage
                 {
                     if (tnEntireZone == 0)
                     {
-                        lcRegionfilter = "And Z.Region in (" + Bindlist(tcRegionfilter, "|", "regionfilter", loParameters) + ") ";
+                        lcRegionfilter = "And Z.Region in (" + financialsummary.finadetails.BindInList(tcRegionfilter.Replace("|", "~"), "regionfilter", loParameters) + ") ";
                     }
                     else
                     {
-                        lcRegionfilter = "And Z.Region in (" + Bindlist(tcRegionfilter, "|", "regionfilter", loParameters) + ") ";
+                        lcRegionfilter = "And Z.Region in (" + financialsummary.finadetails.BindInList(tcRegionfilter.Replace("|", "~"), "regionfilter", loParameters) + ") ";
                     }
                 }
 
@@ -229,8 +229,8 @@ namespace brokerage
                 if (tnEntirebranch == 0)
                 {
                     lcBranchArrShow = "and Z.Hoflag <> 'Y' ";
-                    lcBranchArr = (lcBranchArr == string.Empty ? "and ( " : "and ( ( 1=1 " + lcBranchArr + " ) or ") + "Z.Branchname In (" + Bindlist(tcBranchfilter, "|", "branchfilter", loParameters) + ") ) ";
-                    lcIdno = (lcIdno == string.Empty ? "and ( " : "and ( ( 1=1 " + lcIdno + " ) or ") + "I.Campusname In (" + Bindlist(tcBranchfilter, "|", "branchfilter", loParameters) + ") ) ";
+                    lcBranchArr = (lcBranchArr == string.Empty ? "and ( " : "and ( ( 1=1 " + lcBranchArr + " ) or ") + "Z.Branchname In (" + financialsummary.finadetails.BindInList(tcBranchfilter.Replace("|", "~"), "branchfilter", loParameters) + ") ) ";
+                    lcIdno = (lcIdno == string.Empty ? "and ( " : "and ( ( 1=1 " + lcIdno + " ) or ") + "I.Campusname In (" + financialsummary.finadetails.BindInList(tcBranchfilter.Replace("|", "~"), "branchfilter", loParameters) + ") ) ";
                 }
 
                 switch (tnAngleselection)
@@ -556,7 +556,7 @@ namespace brokerage
                         lcSqlcmd = lcSqlcmd + lcFirm;
                         if (!String.IsNullOrEmpty(tcMainstring))
                         {
-                            lcSqlcmd = lcSqlcmd + " And A.Firmname in (" + Bindlist(tcMainstring, "|", "firmname", loParameters) + ")";
+                            lcSqlcmd = lcSqlcmd + " And A.Firmname in (" + financialsummary.finadetails.BindInList(tcMainstring.Replace("|", "~"), "firmname", loParameters) + ")";
                         }
 
                         lcSqlcmd = lcSqlcmd + " group by C.Userid,A.firmnumber,A.exchange,A.booktype,a.settlementcode,a.bargaintype,A.storedproc,A.Firmname,A.Scripname,Z.Branchname";

@@ -191,7 +191,7 @@ namespace brokerage
                     }
                 }
 
-                lcFirmnumber = ((tnIgnorefirmnumber == 0)) ? lcFirmnumber = lcFirmnumber + Environment.NewLine + " and firm_number = " + "'" + Escapequote(loVelmera.gcFirmnumber) + "'" : lcFirmnumber + Environment.NewLine + " and firm_number in (" + Bindlist(tcFirmFilter.Replace(";", ","), ",", "firmfilter", loParameters) + ")";
+                lcFirmnumber = ((tnIgnorefirmnumber == 0)) ? lcFirmnumber = lcFirmnumber + Environment.NewLine + " and firm_number = " + "'" + Escapequote(loVelmera.gcFirmnumber) + "'" : lcFirmnumber + Environment.NewLine + " and firm_number in (" + financialsummary.finadetails.BindInList(tcFirmFilter.Replace(";", "~").Replace(",", "~"), "firmfilter", loParameters) + ")";
                 lctransactiontype = "";
                 switch (tcTransactiontype) {
                     case "1":

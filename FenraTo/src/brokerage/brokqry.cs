@@ -11,26 +11,6 @@ namespace brokerage
     public partial class brokqry
     {
         /// <summary>
-        /// Binds a filter list the caller sends for an IN list, in place of splicing it in with
-        /// tcSeparator turned into ','. The items are parted by tcSeparator (and, in a list with no
-        /// quotes, such as the product codes "1,2,3", by commas too) and each loses the spaces and
-        /// quotes round it, so "'A~B'" binds A and B, the values the spliced text named.
-        /// Returns ":tcName0,:tcName1,..." for the IN list.
-        /// </summary>
-        private static string Bindlist(string tcList, string tcSeparator, string tcName, List<OracleParameter> loParameters)
-        {
-            string[] laSeparators = tcList.IndexOf('\'') < 0 ? new string[] { tcSeparator, "," } : new string[] { tcSeparator };
-            string[] laItems = tcList.Split(laSeparators, StringSplitOptions.None);
-            string[] laNames = new string[laItems.Length];
-            for (int i = 0; i < laItems.Length; i++)
-            {
-                laNames[i] = ":" + tcName + i;
-                loParameters.Add(new OracleParameter(tcName + i, laItems[i].Trim().Trim('\'')));
-            }
-            return string.Join(",", laNames);
-        }
-
-        /// <summary>
         /// The adapter for tcSql with BindByName set and each parameter of loParameters whose
         /// placeholder the text holds bound once (a filter built twice adds its names twice, and
         /// a filter a case leaves out of the text must not be bound).
@@ -94,13 +74,13 @@ namespace brokerage
                 if (!string.IsNullOrWhiteSpace(tcExchangecode))
                 {
                     lcExchangecode = (tnEntireexchange == 0) ? " and exchange_code in (" +
-                        Bindlist(tcExchangecode, "~", "exchangecode", loParameters) + ") " : "";
+                        financialsummary.finadetails.BindInList(tcExchangecode, "exchangecode", loParameters) + ") " : "";
                 }
 
                 if (!string.IsNullOrWhiteSpace(tcBooktypecode))
                 {
                     lcBooktypecode = (tnEntireexchange == 0 && tnEntirebooktype == 0) ? " and book_type in(" +
-                        Bindlist(tcBooktypecode, "~", "booktypecode", loParameters) + ")" : "";
+                        financialsummary.finadetails.BindInList(tcBooktypecode, "booktypecode", loParameters) + ")" : "";
                 }
 
                 lcSettlement = "";
@@ -115,7 +95,7 @@ namespace brokerage
                 }
 
                 lcFirmfilter = (tnIgnorefirmnumber == 0) ? (" AND FIRM_NO IN (" + loVelmera.gcFirmnumber + ") ") :
-                    (" AND FIRM_NO IN (" + Bindlist(tcFirmFilter, "~", "firmfilter", loParameters) + ") ");
+                    (" AND FIRM_NO IN (" + financialsummary.finadetails.BindInList(tcFirmFilter, "firmfilter", loParameters) + ") ");
 
                 if (tcMainstring.IndexOf("BILLED_SERTAX+BILLED_STT") > 0)
                     tcMainstring = tcMainstring.Replace("BILLED_SERTAX+BILLED_STT", "BILLED_SERTAX+BILLED_STT+BILLED_SECURITY_COST");
@@ -131,7 +111,7 @@ namespace brokerage
                 lcproductFilter = string.Empty;
                 if (tnEntireproduct == 0)
                 {
-                    lcproductFilter = " AND PRODUCT_CODE in (" + Bindlist(tcProductfilter, "~", "productfilter", loParameters) + ")";
+                    lcproductFilter = " AND PRODUCT_CODE in (" + financialsummary.finadetails.BindInList(tcProductfilter.Replace(",", "~"), "productfilter", loParameters) + ")";
                 }
 
 
@@ -209,15 +189,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -249,7 +229,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
 
 
@@ -257,20 +237,20 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
 
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -305,15 +285,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -360,15 +340,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -414,15 +394,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -454,7 +434,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
 
 
@@ -462,19 +442,19 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
 
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -515,7 +495,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
 
 
@@ -523,20 +503,20 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
 
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -591,15 +571,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -655,15 +635,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -690,15 +670,15 @@ namespace brokerage
 
                             if (tnEntireZone == 0)
                             {
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
                             if (tnEntireregion == 0)
                             {
-                                lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -728,7 +708,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
 
 
@@ -736,19 +716,19 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
                             break;
                         }
@@ -847,7 +827,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
 
 
@@ -855,19 +835,19 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
 
                             break;
@@ -904,7 +884,7 @@ namespace brokerage
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
                                 lcRelationFilter += "";
-                                lcZoneFilter = " and ZONE_CODE in (" + Bindlist(tcZonefilter, "~", "zonefilter", loParameters) + ")";
+                                lcZoneFilter = " and ZONE_CODE in (" + financialsummary.finadetails.BindInList(tcZonefilter, "zonefilter", loParameters) + ")";
                             }
 
 
@@ -912,19 +892,19 @@ namespace brokerage
                             {
                                 if (tnEntireZone == 0)
                                 {
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                                 }
                                 else
                                 {
                                     lcFilterFor += "";
                                     lcRelationFilter += "";
                                     lcRelationFilter += "";
-                                    lcRegionFilter = " and REGION_CODE in (" + Bindlist(tcRegionfilter, "~", "regionfilter", loParameters) + ")";
+                                    lcRegionFilter = " and REGION_CODE in (" + financialsummary.finadetails.BindInList(tcRegionfilter, "regionfilter", loParameters) + ")";
                                 }
                             }
                             if (tnEntirebranch == 0)
                             {
-                                lcBranchFilter += " and BRANCH_CODE in (" + Bindlist(tcBranchfilter, "~", "branchfilter", loParameters) + ")";
+                                lcBranchFilter += " and BRANCH_CODE in (" + financialsummary.finadetails.BindInList(tcBranchfilter, "branchfilter", loParameters) + ")";
                             }
                             break;
                         }

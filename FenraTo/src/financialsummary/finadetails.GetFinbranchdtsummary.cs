@@ -421,7 +421,7 @@ namespace financialsummary
         /// "zonef" returns ":zonef0,:zonef1", bound to "01" and "02". A null list throws here, and
         /// the caller's catch turns that into a null result.
         /// </summary>
-        private static string BindInList(string tcList, string tcPrefix, List<OracleParameter> laParameters)
+        internal static string BindInList(string tcList, string tcPrefix, List<OracleParameter> laParameters)
         {
             string[] laValues = tcList.Split('~');
             string[] laNames = new string[laValues.Length];
