@@ -169,11 +169,11 @@ namespace Poatoobligation
                 // '4') and zero amounts are excluded, and only transaction types with ro_reason
                 // 'C' are kept. Because that filter is on the outer-joined tratypmf, rows with no
                 // matching type are dropped.
-                loSql = " select rtrim(distinct a.firm_number) as firmnumber , rtrim(a.ref_number) as instidreference ,rtrim(a.tran_code) as tran_code , ";
+                loSql = " select distinct rtrim(a.firm_number) as firmnumber , rtrim(a.ref_number) as instidreference ,rtrim(a.tran_code) as tran_code , ";
                 loSql = loSql + " rtrim(a.dr_cr_flag) as dr_cr_flag , ROUND(a.tran_amount,2) as tran_amount	 , rtrim(c.rate_object_id)  as rate_object_id , a.null_flag ,nvl(a.ent_by,' ') as entby ";
                 loSql = loSql + " , nvl(d.nature,' ') as nature , nvl(d.dr_cr_flag,' ') as tran_code_flag , a.ref_number , nvl(a.prop_code,' ') as prop_code , rtrim(d.description) as tran_type_description , d.off_bs_flag ";
                 loSql = loSql + " , a.tran_type , a.chq_ref_pos ,nvl(a.prop_code,' ') as prop_code ";
-                loSql = loSql + " , a.exch_rate , a.exch_code ,a.exch_hc_rate ,nvl(a.instr_narration,' ') as instr_narration ,a.tran_code_desc , Round(a.tran_amount,2)  , Round(a.hc_amount,2) , d.ro_reason , d.ro_narration , a.ref_number ,e.nature as ledgernature ";
+                loSql = loSql + " , a.exch_rate , a.exch_code ,a.exch_hc_rate ,nvl(a.instr_narration,' ') as instr_narration ,a.tran_code_desc , Round(a.tran_amount,2)  , Round(a.hc_amount,2) as hc_amount , d.ro_reason , d.ro_narration , a.ref_number ,e.nature as ledgernature , b.org_ref_number , a.tran_date ";
                 loSql = loSql + " from trnmain a ";
                 loSql = loSql + " inner join trndetl b on a.ref_number = b.ref_number  and a.tran_batch_number = b.tran_batch_number  and a.trantype_code =b.trantype_code ";
                 loSql = loSql + " inner join brnchrat c on a.exch_code = c.exch_code and a.exch_rate = c.irate and a.tran_date >= c.istartdt and a.tran_date <=c.iexpirydate  ";
