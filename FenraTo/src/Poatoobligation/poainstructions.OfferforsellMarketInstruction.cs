@@ -352,12 +352,17 @@ loCommand.CommandText = loCommand.CommandText + "update  tbldpoffersell_export s
  OracleParameter loParrmoordno = new OracleParameter("rmoOrdno", OracleDbType.Char, 10);
  OracleParameter loParconfqty  = new OracleParameter("confirmedqty",OracleDbType.Double);
  OracleParameter loParconfrate = new OracleParameter("rate",OracleDbType.Double);
+ OracleParameter loParentrydate = new OracleParameter("entrydate", OracleDbType.Date);
+ OracleParameter loPardmatacconut = new OracleParameter("dmatacconut", OracleDbType.Varchar2);
  
    loParuniqueid.Value = uniqueid.ToArray();
    loParrmoordno.Value = rmoOrdno.ToArray();
    loParisincode.Value = companyISIN.ToArray();
   loParconfqty.Value = quantity.ToArray();
   loParconfrate.Value = rate.ToArray();
+  // Every row is matched on the POA date, as in the export update above.
+  loParentrydate.Value = Enumerable.Repeat(tdPoadate.Date, companyFirmNumberNumbers.Count()).ToArray();
+  loPardmatacconut.Value = dmatacconut.ToArray();
    
  loCommand.Parameters.Clear();
     
@@ -366,6 +371,8 @@ loCommand.CommandText = loCommand.CommandText + "update  tbldpoffersell_export s
     OracleParameter parisincode = loCommand.Parameters.Add(loParisincode);
     OracleParameter parconfqty = loCommand.Parameters.Add(loParconfqty);
     OracleParameter parrate = loCommand.Parameters.Add(loParconfrate);
+    loCommand.Parameters.Add(loParentrydate);
+    loCommand.Parameters.Add(loPardmatacconut);
    
    loCommand.ExecuteNonQuery();
    // The commit happens only after every array element has run, so the batch succeeds or fails as
