@@ -208,14 +208,16 @@ namespace Poatoobligation
                         {
 
                             loDatatableDpid = new DataTable();
-                            // The serial is the table's row count plus one. For example, 41 rows
-                            // give 42. COUNT never returns null, so the NVL default is not
+                            // The serial is the table's row count plus one, plus the number of
+                            // runs already numbered here, as none is inserted before the loop
+                            // ends. For example, 41 rows give 42, 43, ... to the first, second,
+                            // ... run. COUNT never returns null, so the NVL default is not
                             // reached.
                             lcQuerystring = "SELECT NVL((count(1) + 1),1)fxdserias from pos_cdsl_pledge_instruction";
 
                             loVelmera.moDataadapter = new OracleDataAdapter(lcQuerystring, loVelmera.gcConn);
                             loVelmera.moDataadapter.Fill(loDatatableDpid);
-                            lnGroupdatetimeserial = Convert.ToInt64(loDatatableDpid.Rows[0]["fxdserias"]);
+                            lnGroupdatetimeserial = Convert.ToInt64(loDatatableDpid.Rows[0]["fxdserias"]) + loliFxdserial.Distinct().Count();
 
                         }
 
