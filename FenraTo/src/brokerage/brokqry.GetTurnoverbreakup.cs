@@ -62,7 +62,7 @@ namespace brokerage
                             // the closing parenthesis.
                             for (i = 0; i <= loVelmera.gaSubbranchho.Length - 1; i++)
                             {
-                                lcZwhere = lcZwhere + "  (trmaster.subbrokercode='" + QuoteSqlText(loVelmera.gaSubbranchho[i]) + "' ";
+                                lcZwhere = lcZwhere + "  (trmaster.subbrokercode='" + QuoteSqlText(loVelmera.gaSubbranchho[i]) + "') ";
                                 if (i + 1 <= loVelmera.gaSubbranchho.Length - 1)
                                 {
                                     if (loVelmera.gaSubbranchho[i + 1].Trim() != string.Empty)
@@ -126,23 +126,24 @@ namespace brokerage
                                     {
                                         lcZwhere1 = lcZwhere1 + " (sbmaster.clearbrokerage='" + QuoteSqlText(loVelmera.gaSubbranchcode[i]) + "' ";
                                     }
-                                    // Same stop rule as the sub-broker list: codes are OR-joined
-                                    // up to the first blank entry, which closes the parenthesis.
+                                    // Same stop rule as the sub-broker list: each code's bracket is
+                                    // closed, and codes are OR-joined up to the first blank entry,
+                                    // which also closes the list's parenthesis.
                                     if (i + 1 <= loVelmera.gaSubbranchcode.Length - 1)
                                     {
                                         if (loVelmera.gaSubbranchcode[i + 1].Trim() != string.Empty)
                                         {
-                                            lcZwhere1 = lcZwhere1 + " or ";
+                                            lcZwhere1 = lcZwhere1 + ") or ";
                                         }
                                         else
                                         {
-                                            lcZwhere1 = lcZwhere1 + ")";
+                                            lcZwhere1 = lcZwhere1 + "))";
                                             break;
                                         }
                                     }
                                     else
                                     {
-                                        lcZwhere1 = lcZwhere1 + ")";
+                                        lcZwhere1 = lcZwhere1 + "))";
                                     }
                                 }
                             }
