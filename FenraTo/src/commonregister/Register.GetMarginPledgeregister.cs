@@ -94,6 +94,8 @@ public partial class Register
 											break;
 										}
 									}
+									else
+									{ lcFil = lcFil + ")"; }
 								}
 							}
 						}
@@ -206,7 +208,7 @@ public partial class Register
 					lcSelsql += ",igst as amount3";
 					lcSelsql += " from mis.report1";
 					lcSelsql += " where firm_id = '"+loVelmera.gcFirmnumber+"'";
-					lcSelsql += lcFilter + lcSub;
+					lcSelsql += lcFilter + lcSub + lcFil;
 
                     if (tlIgnoredate == false)
                     {
@@ -272,7 +274,7 @@ public partial class Register
 					lcSelsql += ",igst as amount3";
 					lcSelsql += " from mis.report1local";
 					lcSelsql += " where firm_id = '"+loVelmera.gcFirmnumber+"'";
-					lcSelsql += lcFilter + lcSub;
+					lcSelsql += lcFilter + lcSub + lcFil;
 
                     if (tlIgnoredate == false)
                     {
@@ -359,7 +361,7 @@ public partial class Register
 					lcSelsql += " join msecurtymaster s on (t.scripcd = s.scripcode and t.series = s.seriesname)";
 					lcSelsql += " left outer join mmasterproductcode m on (t.pcode = m.mktcode)";
 					lcSelsql += " where t.firm_id = '"+loVelmera.gcFirmnumber+"'";
-					lcSelsql += lcFilter + lcSub;
+					lcSelsql += lcFilter + lcSub + lcFil;
 
                     if (tlIgnoredate == false)
                     {
@@ -428,7 +430,7 @@ public partial class Register
 					lcSelsql += " left outer join msecurtymaster s on (t.scripcd = s.scripcode and t.series = s.seriesname)";
 					lcSelsql += " left outer join mmasterproductcode m on (t.pcode = m.mktcode)";
 					lcSelsql += " where t.firm_id = '"+loVelmera.gcFirmnumber+"'";
-					lcSelsql += lcFilter + lcSub;
+					lcSelsql += lcFilter + lcSub + lcFil;
                     if (tlIgnoredate == false)
                     {
                         lcSelsql += " and contractdate >= to_date('" + tdStartdate.ToString("yyyy-MM-dd") + "','rrrr-mm-dd')";
@@ -439,6 +441,7 @@ public partial class Register
 				}
 
 				loVelmera.moDataadapter = new oraDB.OracleDataAdapter(lcSelsql, loVelmera.gcConn);
+				loVelmera.moDataadapter.SelectCommand.BindByName = true;
 				if (lcSelsql.Contains(":recordtype"))
 					loVelmera.moDataadapter.SelectCommand.Parameters.Add(new oraDB.OracleParameter("recordtype", tcRecordtype.Trim().ToUpper()));
 				loVelmera.moDataadapter.Fill(loTable);
