@@ -341,7 +341,7 @@ namespace dalvezo
                 lcSql = lcSql + " union";
                 lcSql = lcSql + " select 'RKSHAREBAL' as coname,abs(round(round(rksharebal,2),2)) rksharebal,25 as col1,'0' as col2,'0' as col3 from viewrksharebal where unlimit<0";
                 lcSql = lcSql + " union";
-                lcSql = lcSql + " SELECT abs(round(SUM(B.NETPOSITION*C.CLOSERATE),2)) AS CASH  ,'NETPOSITION' as coname,27 as col1,'0' as col2,'0' as col3 FROM XYZ B, POS C";
+                lcSql = lcSql + " SELECT 'NETPOSITION' as coname,abs(round(SUM(B.NETPOSITION*C.CLOSERATE),2)) AS CASH,27 as col1,'0' as col2,'0' as col3 FROM XYZ B, POS C";
                 lcSql = lcSql + " WHERE  B.SBCODE=C.SBCODE AND B.NETPOSITION<0  AND (B.SBCODE LIKE '%EQ%' OR  B.SBCODE LIKE '%FU%') AND B.NETPOSITION<0 ";
                 lcSql = lcSql + " AND SECTYPE='C' and B.date1 <='" + stringapex() + " 23:59" + "' and B.SERIESGROUP in ('EQFUT','EQOPT') ";
                 lcSql = lcSql + " union";
@@ -775,10 +775,10 @@ namespace dalvezo
         }
         public string stringapex()
         {
-            // Splitting "1ST" on "S" gives the two items "1" and "T". The current day of the month
-            // is used as the index into them.
-            String[] strlist = "1ST".Split(new string[] { "S" }, StringSplitOptions.None);
-            string day = strlist.GetValue(DateTime.Now.Day).ToString();
+            // Splitting the current date and time on the blank gives the date first, in the
+            // dd/MMM/yyyy form the other date bounds of this class use.
+            String[] strlist = DateTime.Now.ToString("dd/MMM/yyyy HH:mm").Split(new string[] { " " }, StringSplitOptions.None);
+            string day = strlist.GetValue(0).ToString();
 
             return day;
 
