@@ -156,7 +156,7 @@ namespace BLL.DosReports.QueryData
                                                Convert.ToString(lVar.NPOAQTY).Trim().PadLeft(11).Substring(0, 11) +
                                                Convert.ToString(lVar.NPOAALLOCATEQTY).Trim().PadLeft(11).Substring(0, 11) +
                                                Convert.ToString(lVar.NPAYOUTQTY).Trim().PadLeft(11).Substring(0, 11) +
-                                               Convert.ToString(lVar.NPOAALLOCATEQTY).Trim().PadLeft(11).Substring(0, 11) +
+                                               Convert.ToString(lVar.NPAYOUTALLOCQTY).Trim().PadLeft(11).Substring(0, 11) +
                                                Convert.ToString(lVar.NFINALSHORTAGE).Trim().PadLeft(9).Substring(0, 9);
 
                             printLine += Environment.NewLine;
