@@ -41,15 +41,15 @@ namespace Model
         public string CSCRIPNAME { get { return _CSCRIPNAME; } set { _CSCRIPNAME = value; } }
 
         /// <summary>
-        /// NQUANTITY and NMKTRATE are int while the other amounts are double, so a double source
-        /// needs an explicit cast to assign them.
+        /// NQUANTITY is int while the other amounts are double, so a double source needs an
+        /// explicit cast to assign it.
         /// </summary>
         public int _NQUANTITY;
         public int NQUANTITY { get { return _NQUANTITY; } set { _NQUANTITY = value; } }
         public double _NHAIRCUT;
         public double NHAIRCUT { get { return _NHAIRCUT; } set { _NHAIRCUT = value; } }
-        public int _NMKTRATE;
-        public int NMKTRATE { get { return _NMKTRATE; } set { _NMKTRATE = value; } }
+        public double _NMKTRATE;
+        public double NMKTRATE { get { return _NMKTRATE; } set { _NMKTRATE = value; } }
         public double _NTOTCOLLVAL;
         public double NTOTCOLLVAL { get { return _NTOTCOLLVAL; } set { _NTOTCOLLVAL = value; } }
         #endregion
