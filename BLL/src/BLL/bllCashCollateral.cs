@@ -133,9 +133,9 @@ namespace BLL
         }
 
         /// <summary>
-        /// Maps the scrip layout in row order. Quantity and market rate go through bllBase.Int32
-        /// while haircut and total value go through bllBase.Double, so the rate is held as a whole
-        /// number. Every column read here must exist in the table.
+        /// Maps the scrip layout in row order. Quantity goes through bllBase.Int32 while haircut,
+        /// market rate and total value go through bllBase.Double. Every column read here must
+        /// exist in the table.
         /// </summary>
         public static List<modCashCollateral> FillDemat(DataTable vDataTable)
         {
@@ -159,7 +159,7 @@ namespace BLL
                                                                  CSCRIPNAME = bllBase.String(dr[ClsTables.Columns.CSCRIPTNAME]),
                                                                  NQUANTITY = bllBase.Int32(dr[ClsTables.Columns.NQUANTITY]),
                                                                  NHAIRCUT = bllBase.Double(dr[ClsTables.Columns.NHAIRCUT]),
-                                                                 NMKTRATE = bllBase.Int32(dr[ClsTables.Columns.NMKTRATE]),
+                                                                 NMKTRATE = bllBase.Double(dr[ClsTables.Columns.NMKTRATE]),
                                                                  NTOTCOLLVAL = bllBase.Double(dr[ClsTables.Columns.NTOTCOLLVAL]),
                                                                  DExpiryDate = bllBase.DateTime(dr[ClsTables.Columns.DENDDATE]),
                                                                  Ccollateral = bllBase.String(dr[ClsTables.Columns.CCOLLATERAL])
