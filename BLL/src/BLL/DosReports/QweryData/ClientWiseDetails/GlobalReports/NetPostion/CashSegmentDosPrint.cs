@@ -159,11 +159,11 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.GlobalReports.NetPostion
                     }
                     else if (objCashSegCriteria.OptionType.Equals(ReportOption.ScripWise))
                     {
-                        // Groups are keyed by client, exchange, settlement and book type. Rows are
-                        // selected by exchange, book type and settlement only.
+                        // Groups are keyed by client, exchange, settlement and book type, and rows
+                        // are selected by the same keys.
                         foreach (var loSettlement in DosBillSumm.GroupBy(row => new { row.CCLIENTCODE, row.CCLIENTNAME, row.CEXCHCODE, row.NSETTLEMENT, row.CBOOKTYPE }).Select(grp => grp.Key))
                         {
-                            CashSegList = DosBillSumm.Where(row => row.CEXCHCODE.Equals(loSettlement.CEXCHCODE) & row.CBOOKTYPE.Equals(loSettlement.CBOOKTYPE) & row.NSETTLEMENT.Equals(loSettlement.NSETTLEMENT)).ToList();
+                            CashSegList = DosBillSumm.Where(row => string.Equals(row.CCLIENTCODE, loSettlement.CCLIENTCODE) & string.Equals(row.CCLIENTNAME, loSettlement.CCLIENTNAME) & row.CEXCHCODE.Equals(loSettlement.CEXCHCODE) & row.CBOOKTYPE.Equals(loSettlement.CBOOKTYPE) & row.NSETTLEMENT.Equals(loSettlement.NSETTLEMENT)).ToList();
 
                             if (isHeadRequired && tnPageskip.Equals(1))
                             {
@@ -194,11 +194,11 @@ namespace BLL.DosReports.QweryData.ClientWiseDetails.GlobalReports.NetPostion
                     }
                     else if (objCashSegCriteria.OptionType.Equals(ReportOption.ExchWise))
                     {
-                        // Groups are keyed by scrip, exchange, settlement and book type. Rows are
-                        // selected by exchange, book type and settlement only.
+                        // Groups are keyed by scrip, exchange, settlement and book type, and rows
+                        // are selected by the same keys.
                         foreach (var loScripSettlement in DosBillSumm.GroupBy(row => new { row.CSCRIPCODE, row.CSCRIPNAME, row.CEXCHCODE, row.NSETTLEMENT, row.CBOOKTYPE }).Select(grp => grp.Key))
                         {
-                            CashSegList = DosBillSumm.Where(row => row.CEXCHCODE.Equals(loScripSettlement.CEXCHCODE) & row.CBOOKTYPE.Equals(loScripSettlement.CBOOKTYPE) & row.NSETTLEMENT.Equals(loScripSettlement.NSETTLEMENT)).ToList();
+                            CashSegList = DosBillSumm.Where(row => string.Equals(row.CSCRIPCODE, loScripSettlement.CSCRIPCODE) & string.Equals(row.CSCRIPNAME, loScripSettlement.CSCRIPNAME) & row.CEXCHCODE.Equals(loScripSettlement.CEXCHCODE) & row.CBOOKTYPE.Equals(loScripSettlement.CBOOKTYPE) & row.NSETTLEMENT.Equals(loScripSettlement.NSETTLEMENT)).ToList();
 
                             if (isHeadRequired && tnPageskip.Equals(1))
                             {
