@@ -84,9 +84,9 @@ namespace BLL
         }
 
         /// <summary>
-        /// Returns the filtered rows as compressed chunks. When the source table has rows, it also
-        /// starts the CSV report on a background worker and returns that report's file name through
-        /// CsvFileName. Otherwise CsvFileName stays empty.
+        /// Returns the filtered rows as compressed chunks. When any row passes the filter, it also
+        /// starts the CSV report of those rows on a background worker and returns that report's file
+        /// name through CsvFileName. Otherwise CsvFileName stays empty.
         /// </summary>
         public clsZipFile Spaninterestcalculation(string tcfirmnumber, DateTime tdStartdate, DateTime tdEnddate, int tnCreditInterest, int tnExcludefo, int tnSetoff, string tcExchangecode, int tnIncludemargin, double tnChargeabove, int tnAngleSelection, Model.SpanInterest Options, string tcRakshaksqlsource, string tcRakshaksqluser, string tcRakshaksqlpassword, string tcClientfilter, string tcBranchCode, string tcPanNumber, out string CsvFileName)
         {
@@ -102,8 +102,8 @@ namespace BLL
             string Filepath = bllBase.getDownloadPath() + @"\SpanInterest.xml";
 
             // When a PAN number is given, the user's branch, name and password are swapped for
-            // this call and put back afterwards. Every early exit between the swap and the restore
-            // would leave the user object changed.
+            // this call and put back afterwards, in a finally block, so an exception from the data
+            // call or the XML read still puts them back.
             if (!string.IsNullOrWhiteSpace(tcPanNumber))
             {
                 Userid = CurrUserObj.BranchID;
@@ -114,23 +114,28 @@ namespace BLL
                 CurrUserObj.Password = "<password>";
             }
 
-            if (File.Exists(Filepath))
+            try
             {
-                XmlReadMode lstatus = vDataTable.ReadXml(Filepath);
+                if (File.Exists(Filepath))
+                {
+                    XmlReadMode lstatus = vDataTable.ReadXml(Filepath);
+                }
+                else
+                {
+                    vDataTable = new dalSpanInterestCalculation(CurrUserObj).Spaninterestcalculation(tcfirmnumber, tdStartdate, tdEnddate, lnAccountType, tnCreditInterest, tnExcludefo, tnSetoff, tcExchangecode, tnIncludemargin, tnChargeabove, tnAngleSelection, tcRakshaksqlsource, tcRakshaksqluser, tcRakshaksqlpassword, tcClientfilter);
+                }
+                XmlFileWriter.FileWrite("SpanIntCal.txt", "End Date" + DateTime.Now.ToString());
             }
-            else
+            finally
             {
-                vDataTable = new dalSpanInterestCalculation(CurrUserObj).Spaninterestcalculation(tcfirmnumber, tdStartdate, tdEnddate, lnAccountType, tnCreditInterest, tnExcludefo, tnSetoff, tcExchangecode, tnIncludemargin, tnChargeabove, tnAngleSelection, tcRakshaksqlsource, tcRakshaksqluser, tcRakshaksqlpassword, tcClientfilter);
-            }
-            XmlFileWriter.FileWrite("SpanIntCal.txt", "End Date" + DateTime.Now.ToString());
-
-            // Puts back the values saved before the data call. The test must match the one that
-            // made the swap, so both read tcPanNumber.
-            if (!string.IsNullOrWhiteSpace(tcPanNumber))
-            {
-                CurrUserObj.BranchID = Userid;
-                CurrUserObj.UserName = Username;
-                CurrUserObj.Password = Password;
+                // Puts back the values saved before the data call. The test must match the one that
+                // made the swap, so both read tcPanNumber.
+                if (!string.IsNullOrWhiteSpace(tcPanNumber))
+                {
+                    CurrUserObj.BranchID = Userid;
+                    CurrUserObj.UserName = Username;
+                    CurrUserObj.Password = Password;
+                }
             }
 
             // AND binds tighter than OR. A row is kept if its debit and credit are both non-zero,
@@ -144,16 +149,16 @@ namespace BLL
             // chunks of 50000, 50000 and 20000.
             List<List<SpanInterestCalculationSC>> lstSplittedSP = Compressor.SplitIntoChunks(lstSpaninterestcalculationSC, 50000);
 
-            // This checks the unfiltered table. So the report can start even when the filter keeps
-            // no rows, and the report is built from every row, not only the filtered ones.
-            if (vDataTable != null && vDataTable.Rows.Count > 0)
+            // This checks the filtered table, so the report is built from the same rows as the
+            // returned data and is not started when the filter keeps no rows.
+            if (vdt != null && vdt.Rows.Count > 0)
             {
                 string Reportname = Guid.NewGuid().ToString() + ".zip";
                 CsvFileName = Reportname;
                 System.ComponentModel.BackgroundWorker Bg = new System.ComponentModel.BackgroundWorker();
                 // The worker holds on to the table, so the table must not be changed after this
                 // point.
-                Bg.DoWork += delegate { SpaninterestcalculationDisplay(vDataTable, Reportname, Options); };
+                Bg.DoWork += delegate { SpaninterestcalculationDisplay(vdt, Reportname, Options); };
                 Bg.RunWorkerAsync();
             }
 
