@@ -28,7 +28,7 @@ namespace DAL
 {
     public class dalLDClassLibrary
     {
-        public static Database currentDatabase { get; set; }
+        public Database currentDatabase { get; set; }
         private string lcErrorMessage;
         private ldclasslibrary objlssrv = null;
         private modUser lLoginUser = null;
