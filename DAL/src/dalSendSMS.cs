@@ -124,6 +124,13 @@ namespace DAL
                     // the order the cursors were added.
                     DBHelper.AddCursor(ref DBCursor, "SMSProviderID");
                     DBHelper.AddCursor(ref DBCursor, "SMSProviderData");
+                    // The query's named variables are bound by name. The message type is 0, the type
+                    // the SMS send logs its messages under (SMSLogWrite).
+                    ((Oracle.ManagedDataAccess.Client.OracleCommand)DBCursor).BindByName = true;
+                    db.AddInParameter(DBCursor, "fromfirm", System.Data.DbType.String, _CurrentUser.FirmNumber);
+                    db.AddInParameter(DBCursor, "fyear", System.Data.DbType.String, _CurrentUser.FinancialYear);
+                    db.AddInParameter(DBCursor, "smsproid", System.Data.DbType.Int32, pnSmsproviderid);
+                    db.AddInParameter(DBCursor, "msgtype", System.Data.DbType.Int32, 0);
                     
                     SMSProIdData = db.ExecuteDataSet(DBCursor);
                     errorMessage = Ldclass.gcErrormessage;
