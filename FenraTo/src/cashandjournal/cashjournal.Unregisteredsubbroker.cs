@@ -223,9 +223,8 @@ namespace cashandjournal
                 lcSqlcmd += "b.transferred,b.tran_status,b.firm_number";
                 lcSqlcmd = lcSqlcmd + " from unregistered_subbroker b where b.firm_number=:firm_number";
                 lcSqlcmd += " and b.unauthorised_brokertype='OFFS'";
-                // series_tag is compared with the same :firm_number bind. BindByName allows one
-                // name to be used twice in the text.
-                lcSqlcmd = lcSqlcmd + " and b.series_tag=:firm_number";
+                // series_tag is compared with the caller's series tag.
+                lcSqlcmd = lcSqlcmd + " and b.series_tag=:series_tag";
                 lcSqlcmd = lcSqlcmd + " and b.subbroker is not null" + lcSbcondition;
                 lcSqlcmd = lcSqlcmd + " and b.contract_date >= :start_date";
                 lcSqlcmd = lcSqlcmd + " and b.contract_date <= :end_date";
@@ -239,6 +238,7 @@ namespace cashandjournal
                 // their appearance in the SQL.
                 loSelcmd.BindByName = true;
                 loSelcmd.Parameters.Add(":firm_number", Oracle.ManagedDataAccess.Client.OracleDbType.Varchar2).Value = loVelmera.gcFirmnumber;
+                loSelcmd.Parameters.Add(":series_tag", Oracle.ManagedDataAccess.Client.OracleDbType.Varchar2).Value = tcSeriestag;
                 // Dates are passed as dd-MMM-yyyy strings. Oracle converts them implicitly, so the
                 // comparison depends on the session's date format and language accepting that
                 // form.
