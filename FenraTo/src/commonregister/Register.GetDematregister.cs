@@ -271,7 +271,7 @@ namespace commonregister
 
                             lsSql += " AND releasetype = 0 ";
 
-                            lsSql += " ) s";
+                            lsSql += " ) s UNION ALL ";
 
                             break;
                         case "SELL":
@@ -312,7 +312,7 @@ namespace commonregister
 
                             lsSql += " AND releasetype = 0 ";
 
-                            lsSql = lsSql + " ) s";
+                            lsSql = lsSql + " ) s UNION ALL ";
 
                             break;
                         default:
