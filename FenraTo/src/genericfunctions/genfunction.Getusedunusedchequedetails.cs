@@ -49,12 +49,12 @@ namespace genericfunctions
                 }
                 System.Data.DataTable loDataTable = new System.Data.DataTable();
                 string lcBranchStr = string.Empty;
-                string lcCheckTableName = string.Empty;
-                string lcCmTableName = string.Empty;
+                string lcCheckTableName = "LFMCHEQUEISSUE";
+                string lcCmTableName = "LFMCHEQUEMASTER";
                 string lcSqlBranchStr1 = string.Empty;
                 List<OracleParameter> loParameters = new List<OracleParameter>();
                 
-                // Table names and branch filters are set only for branch ids beginning with "A".
+                // Branch filters are set only for branch ids beginning with "A".
                 if (loVelmera.gcBranchid.Substring(0, 1) == "A")
                 {
                     if (loVelmera.gcBranchid != "WD3")
