@@ -179,8 +179,8 @@ namespace genericfunctions
                             // and year, so later calls leave the first assignment untouched. Both
                             // income bounds are inclusive: with 500000, a band of 250001 to 500000
                             // qualifies. ROWNUM = 1 with no ORDER BY takes whichever qualifying
-                            // row Oracle returns first. Here any profession qualifies as long as
-                            // its code is non-null.
+                            // row Oracle returns first. As in the lookup below, the profession must
+                            // equal the occupation.
                             lcSQL = "INSERT INTO ACLASGN1 (FLD_CUSTOMERID, FLD_I_FIRMCODE, FLD_ACCOUNTGROUP, FLD_ACCOUNTTYPE, FLD_F_ACTYEAR)";
                             lcSQL = lcSQL + " SELECT :CLIENTCODE, :FIRMCODE, ";
                             lcSQL = lcSQL + "FLD_ID, FLD_GLCODE, :ACTYEAR FROM LDPARAMETER WHERE NOT EXISTS (SELECT 1 FROM ACLASGN1 WHERE FLD_CUSTOMERID = :CLIENTCODE AND FLD_I_FIRMCODE = :FIRMCODE AND FLD_F_ACTYEAR = :ACTYEAR)";
@@ -189,7 +189,7 @@ namespace genericfunctions
                             lcSQL = lcSQL + " AND FLD_ANNUALINCOMEFROM <= " + tnAnnualincome;
                             lcSQL += " AND FLD_ID IS NOT NULL";
                             lcSQL += " AND FLD_GLCODE IS NOT NULL";
-                            lcSQL += " AND FLD_PROFESSIONCODE IS NOT NULL";
+                            lcSQL += " AND FLD_PROFESSIONCODE = :PROFESSIONCODE";
                             lcSQL = lcSQL + " AND FLD_ANNUALINCOMETO >= " + tnAnnualincome;
                             lcSQL += " AND ROWNUM = 1";
                             loOracleCommand.CommandText = lcSQL;
@@ -199,11 +199,12 @@ namespace genericfunctions
                             // This takes the first four characters of the financial year. A
                             // shorter value throws.
                             loOracleCommand.Parameters.Add("ACTYEAR", loVelmera.gcFinancialyear.Substring(0, 4));
+                            loOracleCommand.Parameters.Add("PROFESSIONCODE", tcOccupation);
                             loOracleCommand.ExecuteNonQuery();
 
                             lcParameterId = string.Empty;
 
-                            // Unlike the insert above, this lookup requires the profession to
+                            // Like the insert above, this lookup requires the profession to
                             // equal the occupation. The lowest FLD_ID wins, and the income bounds
                             // are again inclusive.
                             lcSQL = "SELECT FLD_GLCODE,FLD_ID";
