@@ -175,6 +175,7 @@ namespace genericfunctions
                 loSql = loSql + "AND map_cashledger.ldg_rowtype >= 0 \n";
                 loSql += loBranchFilter;
                 loSql = loSql + "\n" + lcExchangeFilter + "\n" + lcBranchFilter + "\n" + lcProduct;
+                loSql += " GROUP BY SUBSTR (TRIM (mst_clientmaster.clm_exchange), 1, 4), SUBSTR (TRIM (mst_clientmaster.clm_branch), 1, 8) \n";
 
                 // UNION ALL takes its column names from the first SELECT, so booked-profit sums
                 // come back under cbvalue. Both parts must keep the same 13 columns in the same
