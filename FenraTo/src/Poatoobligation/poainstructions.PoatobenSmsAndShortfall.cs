@@ -324,12 +324,12 @@ namespace Poatoobligation
                                     else
                                     {
                                         // When it does not fit, the remainder is converted to lots
-                                        // as floor plus one. For example, with 150 available, 100
+                                        // rounded up. For example, with 150 available, 100
                                         // already allocated and 50-share lots, the remainder is 50
-                                        // and the row gets floor(50/50)+1 = 2 lots.
+                                        // and the row gets ceiling(50/50) = 1 lot.
                                         double lnRemainingshare = Convert.ToDouble(loRow["nQty"]) - lnallocatedshare;
                                         if (Convert.ToDouble(loDbShortFall.Rows[lnCount1]["nTrade_lot_size"]) * Convert.ToDouble(loDbShortFall.Rows[lnCount1]["mbf_exempted_shares"]) > 0)
-                                            loDbShortFall.Rows[lnCount1]["nFine_Share"] = Math.Floor(lnRemainingshare / (Convert.ToDouble(loDbShortFall.Rows[lnCount1]["nTrade_lot_size"]) * Convert.ToDouble(loDbShortFall.Rows[lnCount1]["mbf_exempted_shares"]))) + 1;
+                                            loDbShortFall.Rows[lnCount1]["nFine_Share"] = Math.Ceiling(lnRemainingshare / (Convert.ToDouble(loDbShortFall.Rows[lnCount1]["nTrade_lot_size"]) * Convert.ToDouble(loDbShortFall.Rows[lnCount1]["mbf_exempted_shares"])));
 
                                         lnallocatedshare = Convert.ToDouble(loRow["nQty"]);
                                     }
