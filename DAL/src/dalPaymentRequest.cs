@@ -582,10 +582,10 @@ namespace DAL
                     if (ErrorHelper.HasError(ErrReturn))
                         throw new Exception(ErrReturn);
 
-                    // The application form is deleted only when the check above found no row for
+                    // The application form is deleted only when the check above found its row for
                     // this token and client; otherwise the rejection is rolled back and
                     // "Operational Error" is returned.
-                    if (dt.Rows.Count == 0)
+                    if (dt.Rows.Count > 0)
                     {
                         ErrMsg = "Payment Request Rejected";
                         rcQuery.Clear();
