@@ -259,7 +259,7 @@ namespace DAL
 
                 // This appends the user's branch-scope clause, or nothing when the branch id is
                 // out of scope.
-                lcstr = lcstr + Loginoperatorfilter(" AND ", " ", 2, true, loldclasslibrary);
+                lcstr = lcstr + Loginoperatorfilter("RPT_CMDASHBOARD", "BRANCH", 2, true, loldclasslibrary);
 
                 if (tbOnlyTradedClient == true)
                 {
@@ -392,7 +392,7 @@ namespace DAL
                 lcstr = lcstr + " from RPT_CODASHBOARD";
                 lcstr = lcstr + " where 1=1";
 
-                lcstr = lcstr + Loginoperatorfilter(" AND ", " ", 2, true, loldclasslibrary);
+                lcstr = lcstr + Loginoperatorfilter("RPT_CODASHBOARD", "BRANCH", 2, true, loldclasslibrary);
 
                 loldclasslibrary.moDataadapter = new OracleDataAdapter(lcstr, myConnection);
                 loldclasslibrary.moDataadapter.Fill(dtResult);
