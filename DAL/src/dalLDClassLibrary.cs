@@ -917,8 +917,8 @@ namespace DAL
                      if (code.Trim() != "")
                      Branch = Branch + code.Trim() + ",";
                  }
-                 var qry = "'BASIC'" + Branch.Replace(",", "','") + "',";
-                     qry = qry.Replace(@"','","");
+                 var qry = "'BASIC','" + Branch.Replace(",", "','") + "'";
+                     qry = qry.Replace(@",''","");
                      return qry;
              }
             finally
@@ -980,6 +980,7 @@ namespace DAL
                        cmdInsert = new OracleCommand(lcDefaultSql, lcon);
                        cmdInsert.Parameters.Add("NREPORTCODE", lcReportCode);
                        cmdInsert.ExecuteNonQuery();
+                       cmdInsert.Dispose();
                    }
                    tcSql = "INSERT INTO BDLETTERLAYOUT(LAYOUT_NAME,LAYOUT_STREAM,LCDEFAULT,NREPORTCODE)";
                    tcSql += " VALUES(:LAYOUT_STREAM,:LAYOUT,:LCDEFAULT,:NREPORTCODE)";
@@ -1013,6 +1014,9 @@ namespace DAL
                    {
                        lcResult = "Please Check the issue in Saving !...";
                    }
+                   cmdInsert.Dispose();
+                   lcon.Close();
+                   lcon.Dispose();
                }
                else
                {
@@ -1055,6 +1059,9 @@ namespace DAL
                {
                    lcResult = "Please Check the issue in Saving !...";
                }
+               cmdUpdate.Dispose();
+               lcon.Close();
+               lcon.Dispose();
                return lcResult;
            }
            finally
