@@ -17,6 +17,7 @@ namespace BriroRex.BLL.Authentication
 {
     public class bllLogin
     {
+        [ThreadStatic]
         static modUser vModUser = null;
 
         public bllLogin(modUser currentUser)
