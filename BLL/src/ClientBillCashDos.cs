@@ -166,25 +166,24 @@ public class ClientBillCashDos
                                                 this.lnPlineno = 16;
                                             }
 
-                                            // Each numeric column is formatted as currency with
+                                            // Each numeric column is formatted with two decimals
+                                            // and no currency symbol or group separators, using
                                             // InvariantCulture, padded on the left to 12
-                                            // characters and cut to 12. Longer values lose their
-                                            // rightmost characters. For example, 1234567.5 becomes
-                                            // "¤1,234,567.50" (13 characters) and prints as
-                                            // "¤1,234,567.5". Text columns pad to a set width and
-                                            // then keep one character less (11, 10, 21, 11), which
-                                            // leaves a spacing column.
+                                            // characters and cut to 12. For example, 1234567.5
+                                            // prints as "  1234567.50". Text columns pad to a set
+                                            // width and then keep one character less (11, 10, 21,
+                                            // 11), which leaves a spacing column.
                                             ScripDes = Condesemode +
-                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NCRQTY) == "" | Convert.ToString(itemLedger.NCRQTY) == "" ? "" : Convert.ToDouble(itemLedger.NCRQTY).ToString("C", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " " +
-                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NCRAMOUNT) == "" | Convert.ToString(itemLedger.NCRAMOUNT) == "" ? "" : Convert.ToDouble(itemLedger.NCRAMOUNT).ToString("C", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " " +
-                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NCRRATE) == "" | Convert.ToString(itemLedger.NCRRATE) == "" ? "" : Convert.ToDouble(itemLedger.NCRRATE).ToString("C", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " " +
+                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NCRQTY) == "" | Convert.ToString(itemLedger.NCRQTY) == "" ? "" : Convert.ToDouble(itemLedger.NCRQTY).ToString("F", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " " +
+                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NCRAMOUNT) == "" | Convert.ToString(itemLedger.NCRAMOUNT) == "" ? "" : Convert.ToDouble(itemLedger.NCRAMOUNT).ToString("F", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " " +
+                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NCRRATE) == "" | Convert.ToString(itemLedger.NCRRATE) == "" ? "" : Convert.ToDouble(itemLedger.NCRRATE).ToString("F", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " " +
                                                        itemLedger.CDRMARKER.Trim().PadRight(12).Substring(0, 11) + " " +
                                                        itemLedger.CSCRIPCODE.Trim().PadRight(11).Substring(0, 10) + " " +
                                                        itemLedger.PCSCRIPNAME.Trim().PadRight(21).Substring(0, 21) + " " +
                                                        itemLedger.CCRMARKER.Trim().PadRight(12).Substring(0, 11) + " " +
-                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NDRQTY) == "" | Convert.ToString(itemLedger.NDRQTY) == "" ? "" : Convert.ToDouble(itemLedger.NDRQTY).ToString("C", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " " +
-                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NDRAMOUNT) == "" | Convert.ToString(itemLedger.NDRAMOUNT) == "" ? "" : Convert.ToDouble(itemLedger.NDRAMOUNT).ToString("C", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " " +
-                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NDRRATE) == "" | Convert.ToString(itemLedger.NDRRATE) == "" ? "" : Convert.ToDouble(itemLedger.NDRRATE).ToString("C", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " ";
+                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NDRQTY) == "" | Convert.ToString(itemLedger.NDRQTY) == "" ? "" : Convert.ToDouble(itemLedger.NDRQTY).ToString("F", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " " +
+                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NDRAMOUNT) == "" | Convert.ToString(itemLedger.NDRAMOUNT) == "" ? "" : Convert.ToDouble(itemLedger.NDRAMOUNT).ToString("F", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " " +
+                                                       System.Convert.ToString(Convert.ToString(Convert.ToString(itemLedger.NDRRATE) == "" | Convert.ToString(itemLedger.NDRRATE) == "" ? "" : Convert.ToDouble(itemLedger.NDRRATE).ToString("F", System.Globalization.CultureInfo.InvariantCulture)).PadLeft(12).Substring(0, 12)) + " ";
 
                                             lcDesc = ScripDes + System.Environment.NewLine;
                                             WritetoFile(lnSameLine, lcDesc);
@@ -266,11 +265,11 @@ public class ClientBillCashDos
                 // prints as 300. Zero or a positive value is printed as payable.
                 if (dbl_BalucF < 0)
                 {
-                    lcCallUponMargin = "Cal Upon Margin: " + Math.Abs(dbl_BalucF).ToString("C", System.Globalization.CultureInfo.InvariantCulture).PadLeft(12).Substring(0, 12);
+                    lcCallUponMargin = "Cal Upon Margin: " + Math.Abs(dbl_BalucF).ToString("F", System.Globalization.CultureInfo.InvariantCulture).PadLeft(12).Substring(0, 12);
                 }
                 else
                 {
-                    lcCallUponMargin = "Call Payble: " + dbl_BalucF.ToString("C", System.Globalization.CultureInfo.InvariantCulture).PadLeft(12).Substring(0, 12);
+                    lcCallUponMargin = "Call Payble: " + dbl_BalucF.ToString("F", System.Globalization.CultureInfo.InvariantCulture).PadLeft(12).Substring(0, 12);
 
                 }
                 string lcrunningLeadgerBal = string.Empty;
@@ -281,7 +280,7 @@ public class ClientBillCashDos
                 }
                 else
                 {
-                    lcrunningLeadgerBal = "Ledger Balance: " + ld_LedgerBalance.ToString("C", System.Globalization.CultureInfo.InvariantCulture).PadLeft(12).Substring(0, 12);
+                    lcrunningLeadgerBal = "Ledger Balance: " + ld_LedgerBalance.ToString("F", System.Globalization.CultureInfo.InvariantCulture).PadLeft(12).Substring(0, 12);
                 }
 
                 string lcPrintLine2 = string.Empty;
