@@ -114,6 +114,25 @@ namespace FenraTo
                             if (MyMessageHelper.CloseFlag ==true)
                             {
                                 PrintDocument pd = new PrintDocument();
+                                // Each page draws the next lines of the report file in a fixed-width
+                                // font, so its columns stay aligned; a line holding a form feed
+                                // (char 12) ends its page.
+                                string[] lines = File.ReadAllLines(strDocName);
+                                int nextLine = 0;
+                                pd.PrintPage += (senders, pe) =>
+                                {
+                                    System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 7);
+                                    float lineTop = pe.MarginBounds.Top;
+                                    while (nextLine < lines.Length && lineTop + font.GetHeight(pe.Graphics) <= pe.MarginBounds.Bottom)
+                                    {
+                                        string line = lines[nextLine++];
+                                        pe.Graphics.DrawString(line.Replace("\f", ""), font, System.Drawing.Brushes.Black, pe.MarginBounds.Left, lineTop);
+                                        lineTop += font.GetHeight(pe.Graphics);
+                                        if (line.Contains("\f")) break;
+                                    }
+                                    font.Dispose();
+                                    pe.HasMorePages = nextLine < lines.Length;
+                                };
                                 // EndPrint fires once the job has been handed off, so the message
                                 // does not confirm paper output.
                                 pd.EndPrint += (senders, ex) =>
