@@ -113,8 +113,10 @@ namespace FenraTo.MainReports
                             List<modCashBankRecPayZoom> _CashBankRecPayZoom = DeCompressor.Execute<List<modCashBankRecPayZoom>>(_IList[0].ListItem);
                             List<CashrepaZoom> _CashrepaZoom = DeCompressor.Execute<List<CashrepaZoom>>(_IList[1].ListItem);
 
-                            // Only the first header row is used. An empty header list makes
-                            // FirstOrDefault return null, and that throws here.
+                            // Only the first header row is used. A voucher that is not found
+                            // comes back with no rows, and the screen is then left as it is.
+                            if (_CashBankRecPayZoom.Count == 0 || _CashrepaZoom.Count == 0)
+                                return;
                             CashBankRecDispParam.VoucherDate = _CashBankRecPayZoom.FirstOrDefault().CBDATE.ToString("dd/MM/yyyy");
                             CashBankRecDispParam.VoucherNo =  _CashBankRecPayZoom.FirstOrDefault().CBNUMBER ;
                             CashBankRecDispParam.HoBranch =  _CashBankRecPayZoom.FirstOrDefault().BRANCHCODE ;
