@@ -106,7 +106,10 @@ namespace FenraTo.MainReports
                         objcashbankrecpayzoom_parm = DeCompressor.Decompress<List<modCashBankRecPayZoom>>(objListContainer[0].ListItem);
                         objcashbankrecpayzoom = DeCompressor.Decompress<List<CashrepaZoom>>(objListContainer[1].ListItem);
 
-                        // Only the first header row is read, and at least one row is expected.
+                        // Only the first header row is read. A voucher that is not found comes
+                        // back with no rows, and the screen is then left as it is.
+                        if (objcashbankrecpayzoom_parm.Count == 0 || objcashbankrecpayzoom.Count == 0)
+                            return;
                         CashBankRecDispParam.VoucherDate = objcashbankrecpayzoom_parm.FirstOrDefault().CBDATE.ToString("yyyy/MM/dd");
                         CashBankRecDispParam.VoucherNo = objcashbankrecpayzoom_parm.FirstOrDefault().CBNUMBER;
                         CashBankRecDispParam.HoBranch = objcashbankrecpayzoom_parm.FirstOrDefault().BRANCHCODE;
